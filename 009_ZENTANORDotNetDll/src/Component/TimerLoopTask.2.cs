@@ -1,0 +1,5 @@
+namespace ZENTANOR.DotNetDll.Component
+{
+    #region LoopTaskCallback委托定义
+    #endregion
+}

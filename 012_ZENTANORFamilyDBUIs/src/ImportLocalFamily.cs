@@ -1,0 +1,245 @@
+namespace ZENTANOR.FamilyDB.UIs
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.IO;
+    using System.Windows.Forms;
+    using ZENTANOR.DataAccess;
+    using ZENTANOR.DotNetDll;
+    using ZENTANOR.DotNetDll.DataService;
+    using ZENTANOR.FamilyDB.Componets;
+    using ZENTANOR.RevitBaseDll.Componets;
+
+    public class ImportLocalFamily : Form
+    {
+        private IContainer components;
+        private Button btnOK;
+        private Button button1;
+        private ListBox lstMessage;
+        private GroupBox groupBox1;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.btnOK = new Button();
+            this.button1 = new Button();
+            this.lstMessage = new ListBox();
+            this.groupBox1 = new GroupBox();
+            this.groupBox1.SuspendLayout();
+            base.SuspendLayout();
+            this.btnOK.Location = new Point(0xc1, 0x135);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new Size(0x55, 0x17);
+            this.btnOK.TabIndex = 0;
+            this.btnOK.Text = "确定";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
+            this.button1.Location = new Point(290, 0x135);
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(0x55, 0x17);
+            this.button1.TabIndex = 1;
+            this.button1.Text = "取消";
+            this.button1.UseVisualStyleBackColor = true;
+            this.lstMessage.Dock = DockStyle.Fill;
+            this.lstMessage.FormattingEnabled = true;
+            this.lstMessage.ItemHeight = 12;
+            this.lstMessage.Location = new Point(3, 0x11);
+            this.lstMessage.Name = "lstMessage";
+            this.lstMessage.Size = new Size(0x220, 0x10c);
+            this.lstMessage.TabIndex = 2;
+            this.groupBox1.Controls.Add(this.lstMessage);
+            this.groupBox1.Location = new Point(13, 13);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(550, 288);
+            this.groupBox1.TabIndex = 3;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "实时消息列表";
+            base.AutoScaleDimensions = new SizeF(6f, 12f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(0x23f, 0x156);
+            base.Controls.Add(this.groupBox1);
+            base.Controls.Add(this.button1);
+            base.Controls.Add(this.btnOK);
+            base.Name = "ImportLocalFamily";
+            this.Text = "导入本地库到服务器";
+            this.groupBox1.ResumeLayout(false);
+            base.ResumeLayout(false);
+        }
+
+        public ImportLocalFamily()
+        {
+            this.InitializeComponent();
+        }
+
+        private void AddMessage(string s)
+        {
+            this.lstMessage.Items.Add(s);
+            this.lstMessage.SelectedIndex = this.lstMessage.Items.Count - 1;
+            // The list repaints only every 10th message, at indices 0, 10, 20 and so on, to keep
+            // the loop fast.
+            if ((this.lstMessage.SelectedIndex % 10) == 0)
+            {
+                Application.DoEvents();
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            SQLiteStandDataBase dataBase = new SQLiteStandDataBase();
+            SqlDataBase sqlDataBase = ManageObjects.SqlDataBase;
+            // Disabled because DoEvents in AddMessage lets a second click start another import.
+            this.btnOK.Enabled = false;
+            DbServerData serverUsed = null;
+            foreach (DataRow row in ((SqlServerConfigBus) sqlDataBase.dataBus).GetFamilySavePaths().Rows)
+            {
+                DbServerData data2 = ((SqlServerConfigBus) sqlDataBase.dataBus).CreateServerInfoData2(row);
+                if (data2.XType == "2")
+                {
+                    serverUsed = data2;
+                    break;
+                }
+            }
+            RemoteDataService dataService = new RemoteDataService(serverUsed.IP, true);
+            // All inserts share one transaction. A rollback removes the rows, but files already
+            // uploaded stay on the server.
+            sqlDataBase.DataAccess.BeginTransaction();
+            try
+            {
+                // Empty IDs select the root classes, and a null level marks the top.
+                this.Upload("", "", null, dataBase, sqlDataBase, dataService, serverUsed);
+                sqlDataBase.DataAccess.CommitTransaction();
+            }
+            catch
+            {
+                sqlDataBase.DataAccess.RollbackTransaction();
+            }
+            this.btnOK.Enabled = true;
+        }
+
+        /// <summary>
+        /// Copies the local classes under strSuperID, then recurses into each one. strSuperID is
+        /// the old local parent ID used for reading, strSuperID_New is the new server parent ID
+        /// used for writing, and strLevelID is the parent's new level path, or null at the top.
+        /// </summary>
+        private void Upload(string strSuperID, string strSuperID_New, string strLevelID, SQLiteStandDataBase dataBase, SqlDataBase sqlDataBase, RemoteDataService dataService, DbServerData serverUsed)
+        {
+            List<DbClassData> childClasies = dataBase.GetChildClasies(strSuperID);
+            foreach (DbClassData data in childClasies)
+            {
+                // The old ID is kept because local lookups for families and child classes use the
+                // old keys.
+                string classID = data.Class_ID;
+                string newKey = sqlDataBase.dataBus.GetNewKey();
+                data.Class_ID = newKey;
+                data.SuperID = strSuperID_New;
+                if (strLevelID == null)
+                {
+                    data.LevelID = data.Class_ID;
+                }
+                else
+                {
+                    // The path grows one new key per level. For example, root "A" gives "A", and
+                    // its child "B" gives "A\B".
+                    data.LevelID = strLevelID + @"\" + data.Class_ID;
+                }
+                sqlDataBase.AddClassData(XDataTypes.Local, data);
+                this.AddMessage(data.ClassName);
+                List<DbFamilyData> familys = dataBase.GetFamilys(classID);
+                foreach (DbFamilyData data2 in familys)
+                {
+                    // The old family ID is needed for the local lookups of files, parameter defs
+                    // and types.
+                    string family_ID = data2.Family_ID;
+                    string key = sqlDataBase.dataBus.GetNewKey();
+                    data2.Family_ID = key;
+                    data2.Class_ID = newKey;
+                    sqlDataBase.AddFamilyData(XDataTypes.Local, data2);
+                    this.AddMessage(data2.FamilyName);
+                    List<DbFamilyFileData> familyFiles = dataBase.GetFamilyFiles(family_ID);
+                    foreach (DbFamilyFileData data3 in familyFiles)
+                    {
+                        data3.Family_ID = key;
+                        data3.Server_ID = serverUsed.Server_ID;
+                        // Each file gets a new GUID name but keeps its extension. Previews append
+                        // their own extension to it, so "g.rfa" with a ".png" preview becomes
+                        // "g.rfa.png".
+                        string str7 = PubMethod.CreateGuidKey() + Path.GetExtension(data3.Alias);
+                        dataService.UploadFileHelper(data3.FullAlias, Path.Combine(serverUsed.SavePath, str7), false);
+                        if (!string.IsNullOrEmpty(data3.Picture2d))
+                        {
+                            string path = str7 + Path.GetExtension(data3.Picture2d);
+                            dataService.UploadFileHelper(data3.FullPicture2d, Path.Combine(serverUsed.SavePath, path), false);
+                            data3.Picture2d = path;
+                        }
+                        if (!string.IsNullOrEmpty(data3.Picture3d))
+                        {
+                            string str9 = str7 + Path.GetExtension(data3.Picture3d);
+                            dataService.UploadFileHelper(data3.FullPicture3d, Path.Combine(serverUsed.SavePath, str9), false);
+                            data3.Picture3d = str9;
+                        }
+                        if (!string.IsNullOrEmpty(data3.PictureSm))
+                        {
+                            string str10 = str7 + Path.GetExtension(data3.PictureSm);
+                            dataService.UploadFileHelper(data3.FullPictureSm, Path.Combine(serverUsed.SavePath, str10), false);
+                            data3.PictureSm = str10;
+                        }
+                        data3.Alias = str7;
+                        data3.SavePath = serverUsed.SavePath;
+                        sqlDataBase.AddFamilyFileData(XDataTypes.Local, data3);
+                        this.AddMessage(data3.FileName);
+                    }
+                    List<DbFamilyParamDefData> familyParamDefs = dataBase.GetFamilyParamDefs(family_ID);
+                    // The defs are fetched a second time on purpose. familyParamDefs gets new IDs
+                    // in the loop below, while list5 keeps the old local IDs so that type values
+                    // can still be matched.
+                    List<DbFamilyParamDefData> list5 = dataBase.GetFamilyParamDefs(family_ID);
+                    foreach (DbFamilyParamDefData data4 in familyParamDefs)
+                    {
+                        string str11 = sqlDataBase.dataBus.GetNewKey();
+                        data4.ParamDef_ID = str11;
+                        data4.Family_ID = key;
+                        sqlDataBase.AddFamilyParamDefData(XDataTypes.Local, data4);
+                        this.AddMessage(data4.DefName);
+                    }
+                    List<DbFamilyTypeData> familyTypies = dataBase.GetFamilyTypies(family_ID);
+                    foreach (DbFamilyTypeData data5 in familyTypies)
+                    {
+                        // The old type ID is kept because the local parameter values are looked up
+                        // by it after the new key replaces it.
+                        string family_ID_Old = data5.FamilyType_ID;
+                        string str13 = sqlDataBase.dataBus.GetNewKey();
+                        data5.FamilyType_ID = str13;
+                        data5.Family_ID = key;
+                        sqlDataBase.AddFamilyTypeData(XDataTypes.Local, data5);
+                        this.AddMessage(data5.FamilyTypeName);
+                        List<DbFamilyTypeParamVData> dbFTypeParamValues = dataBase.GetDbFTypeParamValues(family_ID_Old);
+                        foreach (DbFamilyTypeParamVData data6 in dbFTypeParamValues)
+                        {
+                            // The value's ParamDef_ID is the old local ID. It is resolved through
+                            // list5, and then mapped to the new def by DefName.
+                            DbFamilyParamDefData dbFamilyParamDef_Old = list5.Find(p => (p.ParamDef_ID == data6.ParamDef_ID));
+                            DbFamilyParamDefData data7 = familyParamDefs.Find(p => (p.DefName == dbFamilyParamDef_Old.DefName));
+                            data6.ParamDef_ID = data7.ParamDef_ID;
+                            data6.FamilyType_ID = str13;
+                            sqlDataBase.AddFamilyTypeParamValueData(XDataTypes.Local, data6);
+                            this.AddMessage(data7.DefName + " Value");
+                        }
+                    }
+                }
+                // Children are read by the old ID and written under the new key and level path.
+                this.Upload(classID, newKey, data.LevelID, dataBase, sqlDataBase, dataService, serverUsed);
+            }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using Autodesk.Revit.Attributes;
+using ZENTANOR.FormworkBuild.PartManage;
+using ZENTANOR.RevitBaseDll.Extends;
+using Autodesk.Revit.UI;
+
+namespace ZENTANOR.FormworkBuild
+{
+    /// <summary>
+    /// Runs clamp placement. A failing base.Execute returns Cancelled, and an exception returns
+    /// Failed with its message and stack trace.
+    /// </summary>
+    [Transaction(TransactionMode.Manual),
+    Regeneration(RegenerationOption.Manual)]
+    public class ZentanorClampCreateCmd : ExternalCommand
+    {
+        #region Overrides of IExternalCommand
+        public override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            if (base.Execute(commandData, ref message, elements) == Result.Failed)
+            {
+                return Result.Cancelled;
+            }
+            try
+            {
+                ClampCreateBus buss = new ClampCreateBus(wrapper);
+                buss.CreateClamp();
+
+            }
+            catch (Exception ex)
+            {
+                message = ex.Message + " " + ex.StackTrace;
+                return Result.Failed;
+            }
+            return Result.Succeeded;
+        }
+        #endregion
+    }
+}

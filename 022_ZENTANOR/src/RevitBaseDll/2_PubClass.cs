@@ -1,0 +1,131 @@
+namespace ZENTANOR.RevitBaseDll
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    
+    using Autodesk.Revit.UI;
+    using Autodesk.Revit.Attributes;
+    using Autodesk.Revit.DB;
+    using Autodesk.Revit.DB.Events;
+    using Autodesk.Revit.UI.Events;
+    
+    using Autodesk.Revit.DB.Mechanical;
+    using Autodesk.Revit.DB.Plumbing;
+    using Autodesk.Revit.DB.Electrical;
+    using Autodesk.Revit.DB.Architecture;
+    
+    using ZENTANOR.RevitBaseDll.Extends;
+    using ZENTANOR.DotNetDll;
+    
+    public class LevelCompare : IComparer<Level>
+    {
+        public int Compare(Level level1, Level level2)
+        {
+            return level1.CompareTo(level2);
+        }
+    }
+
+    public class LevelEqualComparer : IEqualityComparer<Level>
+    {
+        bool IEqualityComparer<Level>.Equals(Level x, Level y)
+        {
+            return x.IsEqual(y);
+        }
+
+        /// <summary>
+        /// The hash is by reference while Equals uses IsEqual, so hashed sets and Distinct may keep
+        /// instances that IsEqual treats as equal.
+        /// </summary>
+        int IEqualityComparer<Level>.GetHashCode(Level obj)
+        {
+            return obj.GetHashCode();
+        }
+    }
+
+    
+    /// <summary>
+    /// 按名称排序
+    /// </summary>
+    public class FamilySymbolCompare : IComparer<FamilySymbol>
+    {
+        public int Compare(FamilySymbol obj1, FamilySymbol obj2)
+        {
+            return obj1.CompareTo(obj2);
+        }
+    }
+
+
+    /// <summary>
+    /// 按楼层高度排序
+    /// </summary>
+    public class ViewPlanCompare : IComparer<ViewPlan>
+    {
+        public int Compare(ViewPlan view1, ViewPlan view2)
+        {
+            // Plans are ordered by their associated level, so plans on the same level compare as
+            // equal.
+            return view1.GenLevel.CompareTo(view2.GenLevel);
+        }
+    }
+
+    /// <summary>
+    /// 按层数及厚度由小到大排序
+    /// </summary>
+    public class WallTypeCompare : IComparer<WallType>
+    {
+        /// <summary>
+        /// Layer count is the primary key; width only breaks ties between equal counts.
+        /// </summary>
+        public int Compare(WallType obj1, WallType obj2)
+        {
+            if (obj1.GetLayerCount() == obj2.GetLayerCount())
+            {
+                if (obj1.Width.IsEqual(obj2.Width))
+                {
+                    return 0;
+                }
+                if (obj1.Width > obj2.Width)
+                {
+                    return 1;
+                }
+                return -1;
+            }
+
+            if (obj1.GetLayerCount() > obj2.GetLayerCount())
+                return 1;
+            return -1;
+        }
+    }
+
+    /// <summary>
+    /// 按层数及厚度由小到大排序
+    /// </summary>
+    public class FloorTypeCompare : IComparer<FloorType>
+    {
+        /// <summary>
+        /// Layer count is the primary key; GetFloorThick only breaks ties, using the same tolerance
+        /// as IsEqual.
+        /// </summary>
+        public int Compare(FloorType obj1, FloorType obj2)
+        {
+            if (obj1.GetLayerCount() == obj2.GetLayerCount())
+            {
+                if (obj1.GetFloorThick().IsEqual(obj2.GetFloorThick()))
+                {
+                    return 0;
+                }
+                if (obj1.GetFloorThick() > obj2.GetFloorThick())
+                {
+                    return 1;
+                }
+                return -1;
+            }
+
+            if (obj1.GetLayerCount() > obj2.GetLayerCount())
+                return 1;
+            return -1;
+        }
+    }
+
+} 

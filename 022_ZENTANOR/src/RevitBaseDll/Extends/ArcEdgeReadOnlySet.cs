@@ -1,0 +1,64 @@
+namespace ZENTANOR.RevitBaseDll.Extends
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Collections.ObjectModel;
+
+    using Autodesk.Revit.DB;
+
+    using ZENTANOR.RevitBaseDll.Extends;
+
+    public class ArcEdgeReadOnlySet : ReadOnlyCollection<ArcEdge>
+    {
+        public ArcEdgeReadOnlySet(IList<ArcEdge> list)
+            : base(list)
+        {
+        }
+
+
+
+        public bool ContainsUnsigned(ArcEdge arcEdge)
+        {
+            int num = this.IndexOfUnsigned(arcEdge);
+            return num > -1;
+        }
+
+        public ArcEdge FindUnsigned(ArcEdge arcEdge)
+        {
+            int num = this.IndexOfUnsigned(arcEdge);
+            if (num > -1)
+            {
+                return base[num];
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Matches by the absolute Index so opposite signs count as the same edge. When either
+        /// Index is 0, matching falls back to EqualsUnsigned.
+        /// </summary>
+        public int IndexOfUnsigned(ArcEdge arcEdge)
+        {
+            int num = Math.Abs(arcEdge.Index);
+            for (int i = 0; i < this.Count; i++)
+            {
+                ArcEdge edge = base[i];
+                if (num == 0 || arcEdge.Index == 0)
+                {
+                    if (edge.EqualsUnsigned(arcEdge))
+                    {
+                        return i;
+                    }
+                }
+                else if (Math.Abs(edge.Index) == num)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+    }
+
+
+}

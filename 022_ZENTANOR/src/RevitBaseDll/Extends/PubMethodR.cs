@@ -1,0 +1,1073 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.DB.ExtensibleStorage;
+
+
+
+namespace ZENTANOR.RevitBaseDll.Extends
+{
+    using Autodesk.Revit.DB;
+    using System;
+    using ZENTANOR.RevitBaseDll.Extends;
+    using ZENTANOR.RevitBaseDll;
+    using ZENTANOR.RevitApp.RevitApp;
+    using System.IO;
+
+    public static class PubMethodR
+    {       
+        #region Geometry
+        /// <summary>
+        /// Wraps Line.CreateBound with a null check and a minimum length, so degenerate input
+        /// returns null instead of reaching the API call.
+        /// </summary>
+        public static Autodesk.Revit.DB.Line CreateBound(XYZ endpoint1, XYZ endpoint2)
+        {
+            // Points closer than 1/32 of the unit that DoubleExtend.ConvertToAPI converts from are
+            // treated as too close to form a line. For example, if ConvertToAPI(1) returned 1.0,
+            // the threshold would be 0.03125, and two points 0.03 apart would give null.
+            if (null == endpoint1 || null == endpoint2 || endpoint1.DistanceTo(endpoint2) <= (DoubleExtend.ConvertToAPI(1) / 32))
+            {
+                // Callers get null for a missing endpoint or for endpoints that are too close, so
+                // they must test the result before using it as a curve.
+                return null;
+            }
+
+            return Autodesk.Revit.DB.Line.CreateBound(endpoint1, endpoint2);
+        }
+        /// <summary>
+        /// Passes straight through to Line.CreateUnbound with no checks, so null or zero-length
+        /// input reaches the API as it is.
+        /// </summary>
+        public static Autodesk.Revit.DB.Line CreateUnbound(XYZ origin, XYZ direction)
+        {
+            return Autodesk.Revit.DB.Line.CreateUnbound(origin, direction);
+        }
+
+        /// <summary>
+        /// Builds an arc through both ends and a third point on the curve; the three points are
+        /// handed to Arc.Create unchanged.
+        /// </summary>
+        public static Arc NewArc(XYZ end0, XYZ end1, XYZ pointOnCurve)
+        {            
+            return Arc.Create(end0, end1, pointOnCurve);
+        }
+        public static Arc NewArc(Plane plane, double radius, double startAngle, double endAngle)
+        {            
+            return Arc.Create(plane, radius, startAngle, endAngle);
+        }
+        /// <summary>
+        /// The angles are passed unchanged to Arc.Create, measured from xAxis toward yAxis around
+        /// the center.
+        /// </summary>
+        public static Arc NewArc(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
+        {
+            return Arc.Create(center, radius, startAngle, endAngle, xAxis, yAxis);
+        }
+
+        public static Autodesk.Revit.DB.Transform CreateReflection(Plane plane)
+        {
+            return Autodesk.Revit.DB.Transform.CreateReflection(plane);
+        }
+        /// <summary>
+        /// The arguments are reordered to match CreateRotationAtPoint, which takes axis, angle,
+        /// then origin; keep this order if the signature changes.
+        /// </summary>
+        public static Autodesk.Revit.DB.Transform CreateRotation(XYZ origin, XYZ axis, double angle)
+        {
+            return Autodesk.Revit.DB.Transform.CreateRotationAtPoint(axis, angle, origin);
+        }
+        public static Autodesk.Revit.DB.Transform CreateTranslation(XYZ vec)
+        {
+            return Autodesk.Revit.DB.Transform.CreateTranslation(vec);
+        }
+        #endregion
+        #region RoomTag
+       
+        /// <summary>
+        /// The room is wrapped in a LinkElementId built from its own Id, so the tag is for a room
+        /// in the host document, not in a linked model.
+        /// </summary>
+        static public RoomTag NewRoomTag(Room room, UV pt, View view)
+        {
+            LinkElementId linkedElementId = new LinkElementId(room.Id);
+            // The tag is created through the shared document creator held by
+            // ExternalDataWrapper.Current, not a creator for the room's or view's own document, so
+            // all three are expected to belong to that same document.
+            return ExternalDataWrapper.Current.DocCreater.NewRoomTag(linkedElementId, pt, view.Id);
+        }
+
+        /// <summary>
+        /// Passes through to View.SetVisibility, which acts on the whole category in this one view
+        /// only.
+        /// </summary>
+        static public void SetVisibility(View view,Category cat, bool blnVisible)
+        {
+            view.SetVisibility(cat, blnVisible);
+        }
+
+        #endregion
+
+
+
+
+
+        /// <summary>
+        /// Maps a PostableCommand to the tool's internal command identifier string, returning an
+        /// empty string for commands this table does not cover.
+        /// </summary>
+        static public string GetRevitCommandName(PostableCommand postableCommand)
+        {
+            // The match is on the enum member's name, not its numeric value, so every case label
+            // must spell a PostableCommand member exactly; a label that matches no member is never
+            // reached and the compiler does not flag it.
+            switch (postableCommand.ToString())
+            {
+                case "RoofByFace":
+                    return "ID_ROOF_PICK_FACES";
+                case "Soffit":
+                    return "ID_CREATE_SOFFIT_TB";
+                case "RepeatComponent":
+                    return "ID_REPEAT_COMPONENT";
+                case "ViewList":
+                    return "ID_NEW_VIEWLIST";
+                case "LinearDimensionTypes":
+                    return "ID_SETTINGS_DIMENSIONS_LINEAR";
+                case "AngularDimensionTypes":
+                    return "ID_SETTINGS_DIMENSIONS_ANGULAR";
+                case "SplitElement":
+                    return "ID_SPLIT";
+                case "SpotElevation":
+                    return "ID_SPOT_ELEVATION";
+                case "SpotCoordinate":
+                    return "ID_SPOT_COORDINATE";
+                case "RoofByFootprint":
+                    return "ID_ROOF_FOOTPRINT";
+                case "RoofByExtrusion":
+                    return "ID_ROOF_EXTRUSION";
+                case "RadialDimensionTypes":
+                    return "ID_SETTINGS_DIMENSIONS_RADIAL";
+                case "ReloadLatest":
+                    return "ID_WORKSETS_RELOAD_LATEST";
+                case "Render":
+                    return "ID_PHOTO_RENDERING_VIEW";
+                case "ShowHistory":
+                    return "ID_PARTITIONS_SHOW_HISTORY";
+                case "SplitSurface":
+                    return "ID_SPLIT_SURFACE";
+                case "DrawOnFace":
+                    // This case and the ones for DrawOnWorkPlane and TypeProperties return bare
+                    // digit strings instead of ID_ names; callers must accept either form.
+                    return "2706";
+                case "DrawOnWorkPlane":
+                    return "2707";
+                case "GrayInactiveWorksets":
+                    return "ID_GRAY_INACTIVE_WORKSET_GRAPHICS";
+                case "ImportGBXML":
+                    return "ID_ABS_IMPORT_GBXML";
+                case "ExportReportsRoomOrAreaReport":
+                    return "ID_ROOM_AREA_REPORT";
+                case "SheetIssuesOrRevisions":
+                    return "ID_SETTINGS_REVISIONS";
+                case "RevisionSchedule":
+                    return "ID_VIEW_NEW_REVISION_SCHEDULE";
+                case "CalloutTags":
+                    return "ID_VIEWTAGSTYLES_CALLOUTTAGS";
+                case "ElevationTags":
+                    return "ID_VIEWTAGSTYLES_ELEVATIONTAGS";
+                case "SectionTags":
+                    return "ID_VIEWTAGSTYLES_SECTIONTAGS";
+                case "FloorByFaceFloor":
+                    return "ID_FLOOR_PICK_FACES";
+                case "HideCategory":
+                    return "ID_VIEW_HIDE_CATEGORY";
+                case "RunInterferenceCheck":
+                    return "ID_INTERFERENCE_CHECK";
+                case "SpecifyCoordinatesAtPoint":
+                    return "ID_SPECIFY_SHARED_COORDINATES";
+                case "ExportIFC":
+                    return "ID_EXPORT_IFC";
+                case "SystemBrowser":
+                    return "ID_RBS_SYSTEM_NAVIGATOR";
+                case "PublishDWGToAutodeskBuzzsaw":
+                    return "ID_POSTTOBUZZSAW_DWG";
+                case "PublishDWFToAutodeskBuzzsaw":
+                    return "ID_POSTTOBUZZSAW_DWF";
+                case "PublishDXFToAutodeskBuzzsaw":
+                    return "ID_POSTTOBUZZSAW_DXF";
+                case "PublishDGNToAutodeskBuzzsaw":
+                    return "ID_POSTTOBUZZSAW_DGN";
+                case "ResetAnalyticalModel":
+                    return "ID_RESET_ANALYTICAL_MODEL";
+                case "PublishSATToAutodeskBuzzsaw":
+                    return "ID_POSTTOBUZZSAW_SAT";
+                case "ExportOptionsIFCOptions":
+                    return "ID_IFC_OPTIONS";
+                case "TypeProperties":
+                    return "3302";
+                case "ExportDWFOrDWFx":
+                    return "ID_EXPORT_DWF";
+                case "ExportCADFormatsDWG":
+                    return "ID_EXPORT_DWG";
+                case "ExportCADFormatsDXF":
+                    return "ID_EXPORT_DXF";
+                case "ExportCADFormatsDGN":
+                    return "ID_EXPORT_DGN";
+                case "ExportCADFormatsACIS_SAT":
+                    return "ID_EXPORT_SAT";
+                case "RelinquishAllMine":
+                    return "ID_RELINQUISH_ALL_MINE";
+                case "MaterialTakeoff":
+                    return "ID_VIEW_NEW_MATERIAL_TAKEOFF";
+                case "DWFMarkup":
+                    return "ID_MARKUPS_LOAD";
+                case "ImportTypes":
+                    return "IDC_COMBOBOX_CONTROL";
+                case "ExportExportTypes":
+                    return "ID_EXPORT_FAM_TYPES";
+                case "CheckMemberSupports":
+                    return "ID_COMMAND_CHECK_MEMBER_SUPPORTS";
+                case "AnalyticalConsistencyChecks":
+                    return "ID_COMMAND_ANALYTICAL_CONSISTENCY_CHECKS";
+                case "KeynoteLegend":
+                    return "ID_VIEW_NEW_KEYNOTE_LEGEND";
+                case "KeynotingSettings":
+                    return "ID_SETTINGS_KEYNOTING";
+                case "OpenBuildingComponent":
+                    return "ID_OPEN_ADSK";
+                case "Web":
+                    return "ID_TRUSS_WEB_CURVE";
+                case "TopChord":
+                    return "ID_TRUSS_TOP_CHORD_CURVE";
+                case "BottomChord":
+                    return "ID_TRUSS_BOTTOM_CHORD_CURVE";
+                case "TogglePropertiesPalette":
+                    return "ID_TOGGLE_PROPERTIES_PALETTE";
+                case "StatusBarWorksets":
+                    return "ID_STATUSBAR_WORKSETS";
+                case "StatusBarDesignOptions":
+                    return "ID_STATUSBAR_DESIGNOPTIONS";
+                case "FamilyCategoryAndParameters":
+                    return "ID_OBJECTS_FAMILYHOST";
+                case "ExportImagesandAnimationsWalkthrough":
+                    return "ID_RM_ANIMATION";
+                case "ExportImagesandAnimationsSolarStudy":
+                    return "ID_FILE_EXPORT_SOLAR_STUDY";
+                case "SunSettings":
+                    return "ID_SETTINGS_SUNANDSHADOWSSETTINGS";
+                case "Grid":
+                    return "ID_OBJECTS_GRID";
+                case "ArchitecturalWall":
+                    return "ID_OBJECTS_WALL";
+                case "Door":
+                    return "ID_OBJECTS_DOOR";
+                case "Window":
+                    return "ID_OBJECTS_WINDOW";
+                case "Delete":
+                    return "ID_BUTTON_DELETE";
+                case "Space":
+                    return "ID_OBJECTS_MEP_SPACE";
+                case "SpaceTag":
+                    return "ID_OBJECTS_MEP_SPACE_TAG";
+                case "SpaceSeparator":
+                    return "ID_OBJECTS_MEP_SPACE_SEPARATION";
+                case "Level":
+                    return "ID_OBJECTS_LEVEL";
+                case "FramingElevation":
+                    return "ID_BUTTON_BRACING_ELEVATION";
+                case "ArchitecturalFloor":
+                    return "ID_OBJECTS_FLOOR";
+                case "Stair":
+                    return "ID_OBJECTS_STAIRS";
+                case "ArchitecturalColumn":
+                    return "ID_OBJECTS_COLUMN";
+                case "MirrorProject":
+                    return "ID_MIRROR_PROJECT";
+                case "RotateProjectNorth":
+                    return "ID_ROTATE_PROJECT";
+                case "Rotate":
+                    return "ID_EDIT_ROTATE";
+                case "MirrorPickAxis":
+                    return "ID_EDIT_MIRROR";
+                case "LineWeights":
+                    return "ID_SETTINGS_PENS";
+                case "ObjectStyles":
+                    return "ID_SETTINGS_OBJECTSTYLES";
+                case "AnalysisDisplayStyles":
+                    return "ID_SETTINGS_ANALYSIS_DISPLAY_STYLES";
+                case "Snaps":
+                    return "ID_SETTINGS_SNAPPING";
+                case "ProjectUnits":
+                    return "ID_SETTINGS_UNITS";
+                case "StructuralPlan":
+                    return "ID_VIEW_NEW_STRUCTURAL_PLAN";
+                case "FloorPlan":
+                    return "ID_VIEW_NEW_PLAN";
+                case "Section":
+                    return "ID_VIEW_NEW_SECTION";
+                case "Camera":
+                    return "ID_VIEW_NEW_3DVIEW";
+                case "ProjectBrowser":
+                    return "ID_VIEW_PROJECTEXPLORER";
+                case "NewSheet":
+                    return "ID_VIEW_NEW_SHEET";
+                case "ImportCAD":
+                    return "ID_FILE_IMPORT";
+                case "LinkCAD":
+                    return "ID_FILE_CADFORMAT_LINK";
+                case "PointCloud":
+                    return "ID_POINT_CLOUD";
+                case "LoadShapes":
+                    return "ID_FAMILY_LOAD";
+                case "NewConceptualMass":
+                    return "ID_NEW_REVIT_DESIGN_MODEL";
+                case "DrawLines":
+                    return "ID_OBJECTS_CURVE";
+                case "Pin":
+                    return "ID_LOCK_ELEMENTS";
+                case "Unpin":
+                    return "ID_UNLOCK_ELEMENTS";
+                case "SolidExtrusion":
+                    return "ID_OBJECTS_EXTRUSION";
+                case "PlaceAComponent":
+                    return "ID_OBJECTS_FAMSYM";
+                case "ModelLine":
+                    return "ID_OBJECTS_PROJECT_CURVE";
+                case "StairPath":
+                    return "ID_OBJECTS_STAIRS_PATH";
+                case "ReferencePlane":
+                    return "ID_OBJECTS_CLINE";
+                case "Control":
+                    return "ID_OBJECTS_CONTROL";
+                case "Filters":
+                    return "ID_SETTINGS_FILTERS";
+                case "TemporaryDimensions":
+                    return "ID_SETTINGS_DIMENSIONS";
+                case "LinePatterns":
+                    return "ID_SETTINGS_PEN_FONTS";
+                case "Array":
+                    return "ID_EDIT_CREATE_PATTERN";
+                case "Move":
+                    return "ID_EDIT_MOVE";
+                case "Copy":
+                    return "ID_EDIT_MOVE_COPY";
+                case "PlaceView":
+                    return "ID_VIEW_PLACE_VIEW";
+                case "Text":
+                    return "ID_OBJECTS_TEXT_NOTE";
+                case "NewTitleBlock":
+                    return "ID_TITLEBLOCK_NEW";
+                case "AutomaticCeiling":
+                    return "ID_OBJECTS_CEILING";
+                case "FillPatterns":
+                    return "ID_SETTINGS_FILLPATTERNS";
+                case "Default3DView":
+                    return "ID_VIEW_DEFAULT_3DVIEW";
+                case "Label":
+                    return "ID_OBJECTS_TAG_NOTE";
+                case "VisibilityOrGraphics":
+                    return "ID_VIEW_CATEGORY_VISIBILITY";
+                case "Opening":
+                    return "ID_OBJECTS_OPENING";
+                case "ActivateView":
+                    return "ID_VIEWPORT_ACTIVATE";
+                case "Materials":
+                    return "ID_SETTINGS_MATERIALS";
+                case "DeactivateView":
+                    return "ID_VIEWPORT_ACTIVATE_BASE";
+                case "MaterialAssets":
+                    return "ID_SETTINGS_RENDERING_APPEARANCE";
+                case "DecalTypes":
+                    return "ID_SETTINGS_DECAL_TYPES";
+                case "Options":
+                    return "ID_OPTIONS";
+                case "Room":
+                    return "ID_OBJECTS_ROOM";
+                case "CurtainGrid":
+                    return "ID_OBJECTS_CW_GRID";
+                case "CurtainWallMullion":
+                    return "ID_OBJECTS_MULLION";
+                case "FamilyTypes":
+                    return "ID_FAMILY_TYPE";
+                case "FilledRegion":
+                    return "ID_OBJECTS_FILLED_REGION";
+                case "RoomTag":
+                    return "ID_OBJECTS_ROOM_TAG";
+                case "Align":
+                    return "ID_ALIGN";
+                case "Symbol":
+                    return "ID_OBJECTS_FAM_ANN_INST";
+                case "DuplicateView":
+                    return "ID_PRJBROWSER_COPY";
+                case "ExportOptionsExportSetupsDGN":
+                    return "ID_SETTINGS_EXPORT_SETUPS_DGN";
+                case "ExportOptionsExportSetupsDWGOrDXF":
+                    return "ID_SETTINGS_EXPORT_SETUPS_DWGDXF";
+                case "ColorFillLegend":
+                    return "ID_OBJECTS_ROOM_FILL";
+                case "BuildingElevation":
+                    return "ID_BUTTON_INTERIOR_ROOM_ELEVATION";
+                case "JoinOrUnjoinRoof":
+                    return "ID_JOIN_ROOF";
+                case "SolidBlend":
+                    return "ID_OBJECTS_BLEND";
+                case "ManageLinks":
+                    return "ID_LINKED_DWG";
+                case "SolidRevolve":
+                    return "ID_OBJECTS_REVOLUTION";
+                case "ScheduleOrQuantities":
+                    return "ID_VIEW_NEW_SCHEDULE";
+                case "Callout":
+                    return "ID_VIEW_NEW_CALLOUT";
+                case "SolidSweep":
+                    return "ID_OBJECTS_SWEEP";
+                case "CreateGroup":
+                    return "ID_EDIT_GROUP";
+                case "Ramp":
+                    return "ID_OBJECTS_RAMP";
+                case "RoomSeparator":
+                    return "ID_OBJECTS_AREA_SEPARATION";
+                case "AlignedToCurrentView":
+                    return "ID_EDIT_PASTE_ALIGNED";
+                case "AlignedToPickedLevel":
+                    return "ID_EDIT_PASTE_ALIGNED_PICK_LEVEL";
+                case "WallJoins":
+                    return "ID_EDIT_WALL_JOINS";
+                case "StartingView":
+                    return "ID_STARTING_VIEW";
+                case "AlignedToSelectedLevels":
+                    return "ID_EDIT_PASTE_ALIGNED_LEVEL_BY_NAME";
+                case "TagByCategory":
+                    return "ID_BUTTON_TAG";
+                case "AlignedToSelectedViews":
+                    return "ID_EDIT_PASTE_ALIGNED_VIEWS_BY_NAME";
+                case "LoadedTags":
+                    return "ID_SETTINGS_TAGS";
+                case "NewAnnotationSymbol":
+                    return "ID_ANNOTATION_SYMBOL_NEW";
+                case "AlignedToSamePlace":
+                    return "ID_EDIT_PASTE_ALIGNED_SAME_PLACE";
+                case "SpotSlopeTypes":
+                    return "ID_SETTINGS_SPOT_SLOPE";
+                case "Arrowheads":
+                    return "ID_SETTINGS_ANNOTATIONS_LEADERS";
+                case "SpotElevationTypes":
+                    return "ID_SETTINGS_SPOT_ELEVATION";
+                case "SpotCoordinateTypes":
+                    return "ID_SETTINGS_SPOT_COORDINATE";
+                case "ReviewWarnings":
+                    return "ID_REVIEW_WARNINGS";
+                case "LineStyles":
+                    return "ID_SETTINGS_LINE_STYLES";
+                case "ReflectedCeilingPlan":
+                    return "ID_VIEW_NEW_RCP";
+                case "DetailLevel":
+                    return "ID_DETAIL_LEVEL";
+                case "VoidExtrusion":
+                    return "ID_OBJECTS_EXTRUSION_CUT";
+                case "VoidBlend":
+                    return "ID_OBJECTS_BLEND_CUT";
+                case "VoidRevolve":
+                    return "ID_OBJECTS_REVOLUTION_CUT";
+                case "VoidSweep":
+                    return "ID_OBJECTS_SWEEP_CUT";
+                case "CutGeometry":
+                    return "ID_CUT_HOST";
+                case "UncutGeometry":
+                    return "ID_UNCUT_HOST";
+                case "PlaceDetailGroup":
+                    return "ID_OBJECTS_PLACE_DETAIL_GROUP";
+                case "OverrideByCategory":
+                    return "ID_VIEW_OVERRIDE_CATEGORY";
+                case "DetailComponent":
+                    return "ID_OBJECTS_FAMDETAIL";
+                case "DetailLine":
+                    return "ID_OBJECTS_DETAIL_CURVES";
+                case "Insulation":
+                    return "ID_OBJECTS_INSULATION";
+                case "CreateSimilar":
+                    return "ID_EDIT_CREATE_SIMILAR";
+                case "Worksets":
+                    return "ID_SETTINGS_PARTITIONS";
+                case "Phases":
+                    return "ID_SETTINGS_PHASES";
+                case "PropertyLine":
+                    return "ID_SITE_PROPERTYLINE";
+                case "BuildingPad":
+                    return "ID_SITE_BUILDINGPAD";
+                case "MatchTypeProperties":
+                    return "ID_EDIT_MATCH_TYPE";
+                case "ScopeBox":
+                    return "ID_VOLUME_OF_INTEREST";
+                case "Linework":
+                    return "ID_EDIT_LINEWORK";
+                case "SetWorkPlane":
+                    return "ID_SKETCH_PLANE_TOOL";
+                case "DraftingView":
+                    return "ID_VIEW_NEW_DRAFTING";
+                case "Legend":
+                    return "ID_VIEW_NEW_LEGEND";
+                case "Demolish":
+                    return "ID_EDIT_DEMOLISH";
+                case "RevisionCloud":
+                    return "ID_OBJECTS_CLOUD";
+                case "SynchronizeAndModifySettings":
+                    return "ID_FILE_SAVE_TO_MASTER";
+                case "ProjectInformation":
+                    return "ID_SETTINGS_PROJECT_INFORMATION";
+                case "ModelInPlace":
+                    return "ID_INPLACE_COMPONENT";
+                case "SheetList":
+                    return "ID_VIEW_NEW_DRAWING_LIST";
+                case "AreaPlan":
+                    return "ID_VIEW_NEW_AREASCHEME";
+                case "GradedRegion":
+                    return "ID_SITE_GRADE";
+                case "Toposurface":
+                    return "ID_SITE_TOPO_SURFACE";
+                case "ManageImages":
+                    return "ID_EDIT_RASTER_SYMBOLS";
+                case "ApplyTemplatePropertiesToCurrentView":
+                    return "ID_APPLY_VIEW_TEMPLATE";
+                case "RevealWall":
+                    return "ID_OBJECTS_REVEAL";
+                case "SweepWall":
+                    return "ID_OBJECTS_CORNICE";
+                case "Paint":
+                    return "ID_EDIT_PAINT";
+                case "RemovePaint":
+                    return "ID_EDIT_UNPAINT";
+                case "NoteBlock":
+                    return "ID_VIEW_NEW_NOTE_BLOCK";
+                case "ModelText":
+                    return "ID_OBJECTS_MODELTEXT";
+                case "ShowHiddenLines":
+                    return "ID_HIDE_ELEMENTS_EDITOR";
+                case "RemoveHiddenLines":
+                    return "ID_UNHIDE_ELEMENTS_EDITOR";
+                case "ManageViewTemplates":
+                    return "ID_SETTINGS_VIEWTEMPLATES";
+                case "CreateTemplateFromCurrentView":
+                    return "ID_CREATE_VIEW_TEMPLATE";
+                case "RestoreBackup":
+                    return "ID_FILE_BACKUPS";
+                case "ExportODBCDatabase":
+                    return "ID_FILE_EXPORT_ODBC";
+                case "LoadAsGroup":
+                    return "ID_LOAD_GROUP";
+                case "SaveAsLibraryGroup":
+                    return "ID_SAVE_GROUP";
+                case "ParkingComponent":
+                    return "ID_SITE_PARKING_COMPONENT";
+                case "TransferProjectStandards":
+                    return "ID_TRANSFER_PROJECT_STANDARDS";
+                case "SymbolicLine":
+                    return "ID_OBJECTS_VIEW_DIR_SPEC_CURVE";
+                case "CutProfile":
+                    return "ID_EDIT_CUT_BOUNDARY";
+                case "ExportReportsSchedule":
+                    return "ID_FILE_EXPORT_SCHEDULE";
+                case "CloseHiddenWindows":
+                    return "ID_WINDOW_CLOSE_HIDDEN";
+                case "AreaTag":
+                    return "ID_OBJECTS_AREA_TAG";
+                case "AreaBoundary":
+                    return "ID_OBJECTS_AREASCHEME_BOUNDARY";
+                case "Area":
+                    return "ID_OBJECTS_AREA";
+                case "JoinGeometry":
+                    return "ID_JOIN_ELEMENTS_EDITOR";
+                case "UnjoinGeometry":
+                    return "ID_UNJOIN_ELEMENTS_EDITOR";
+                case "SwitchJoinOrder":
+                    return "ID_SWITCH_JOIN_ORDER_EDITOR";
+                case "TagAllNotTagged":
+                    return "ID_BUTTON_TAG_ALL";
+                case "MergeSurfaces":
+                    return "ID_MERGE_SURFACE";
+                case "SharedParameters":
+                    return "ID_FILE_EXTERNAL_PARAMETERS";
+                case "LegendComponent":
+                    return "ID_OBJECTS_LEGEND_COMPONENT";
+                case "Offset":
+                    return "ID_OFFSET";
+                case "PurgeUnused":
+                    return "ID_PURGE_UNUSED";
+                case "PlaceDecal":
+                    return "ID_RM_CREATE_DECAL";
+                case "RebarLine":
+                    return "ID_OBJECTS_REBAR_CURVE";
+                case "LabelContours":
+                    return "ID_SITE_LABEL_CONTOURS";
+                case "SplitWithGap":
+                    return "ID_SPLIT_WITH_GAP";
+                case "ThinLines":
+                    return "ID_THIN_LINES";
+                case "LinkRevit":
+                    return "ID_RVTDOC_LINK";
+                case "ExportImagesandAnimationsImage":
+                    return "ID_FILE_PRINT_TO_IMAGE";
+                case "ProjectParameters":
+                    return "ID_SETTINGS_PROJECT_PARAMETERS";
+                case "RelocateProject":
+                    return "ID_RELOCATE_SHARED_COORDINATES";
+                case "RotateTrueNorth":
+                    return "ID_ROTATE_SHARED_COORDINATES";
+                case "DuplicateWithDetailing":
+                    return "ID_DUPLICATE_WITH_DETAILING";
+                case "Location":
+                    return "ID_GEO_MANAGE_LOCATIONS";
+                case "AcquireCoordinates":
+                    return "ID_GEO_ACQUIRE_COORDINATES";
+                case "ReportSharedCoordinates":
+                    return "ID_REPORT_SHARED_COORDINATES";
+                case "IdsOfSelection":
+                    return "ID_IDS_OF_SELECTION";
+                case "SelectById":
+                    return "ID_SELECT_BY_ID";
+                case "PublishCoordinates":
+                    return "ID_GEO_PUBLISH_COORDINATES";
+                case "PlanRegion":
+                    return "ID_NEW_PLAN_REGION";
+                case "BrowserOrganization":
+                    return "ID_BROWSER_ORGANIZATION";
+                case "Matchline":
+                    return "ID_NEW_MATCHLINE";
+                case "ViewReference":
+                    return "ID_NEW_REFERENCE_VIEWER";
+                case "DesignOptions":
+                    return "ID_EDIT_DESIGNOPTIONS";
+                case "AddToSet":
+                    return "ID_EDIT_ADDTODESIGNOPTIONSET";
+                case "PickToEdit":
+                    return "ID_EDIT_PICKS_OPTION";
+                case "EditingRequests":
+                    return "ID_WORKSET_EDITING_REQUESTS";
+                case "SaveAsLibraryFamily":
+                    return "ID_SAVE_FAMILY_ANY";
+                case "Subregion":
+                    return "ID_SITE_AREA";
+                case "Railing":
+                    return "ID_OBJECTS_RAILING";
+                case "LicenseInformation":
+                    return "ID_LICENSE_INFO";
+                case "Beam":
+                    return "ID_OBJECTS_BEAM";
+                case "Brace":
+                    return "ID_OBJECTS_BRACE";
+                case "StructuralColumn":
+                    return "ID_OBJECTS_STRUCTURAL_COLUMN";
+                case "StructuralWall":
+                    return "ID_OBJECTS_STRUCTURAL_WALL";
+                case "SpanDirectionSymbol":
+                    return "ID_OBJECTS_SPAN_DIR_SYM";
+                case "StructuralFloor":
+                    return "ID_OBJECTS_SLAB";
+                case "Scale":
+                    return "ID_EDIT_SCALE";
+                case "Loads":
+                    return "ID_OBJECT_LOADS";
+                case "StructuralSettings":
+                    return "ID_STRUCTURAL_SETTINGS";
+                case "ReferenceLine":
+                    return "ID_OBJECTS_REFERENCE_CURVE";
+                case "RebarCoverSettings":
+                    return "ID_REBAR_COVER_SETTINGS";
+                case "ShowMassFormAndFloors":
+                    return "ID_SHOW_MASS_STANDARD";
+                case "CurtainSystemByFace":
+                    return "ID_CURTA_SYSTEM_PICK_FACES";
+                case "WallByFaceWall":
+                    return "ID_WALL_PICK_FACES";
+                case "ShowMassByViewSettings":
+                    return "ID_SHOW_MASS_NO_OVERRIDE";
+                case "ShowMassSurfaceTypes":
+                    return "ID_SHOW_MASS_SURFACES";
+                case "ShowMassZonesAndShades":
+                    return "ID_SHOW_MASS_ZONES";
+                case "StructuralRebar":
+                    return "ID_REBAR_PLACE";
+                case "UseCurrentProject":
+                    return "ID_RECONCILE_CURRENT";
+                case "SelectLink":
+                    return "ID_RECONCILE_LINK";
+                // The "Wall" label here maps to a continuous footing, not to a wall tool;
+                // architectural walls are the "ArchitecturalWall" case.
+                case "Wall":
+                    return "ID_OBJECTS_CONTINUOUS_FOOTING";
+                case "Isolated":
+                    return "ID_OBJECTS_ISOLATED_FOOTING";
+                case "MaterialTag":
+                    return "ID_TAG_MATERIAL";
+                case "CoordinationSettings":
+                    return "ID_COPY_SETTINGS";
+                case "Slab":
+                    return "ID_OBJECTS_FOOTING_SLAB";
+                case "ElementKeynote":
+                    return "ID_KEYNOTE_ELEMENT";
+                case "MaterialKeynote":
+                    return "ID_KEYNOTE_MATERIAL";
+                case "UserKeynote":
+                    return "ID_KEYNOTE_USER";
+                case "LoadSelection":
+                    return "ID_RETRIEVE_FILTERS";
+                case "SaveSelection":
+                    return "ID_FILTERS_SELECTION_SAVE";
+                case "EditSelection":
+                    return "ID_EDIT_SELECTIONS";
+                case "MultiCategoryTag":
+                    return "ID_TAG_MULTI";
+                case "BoundaryConditions":
+                    return "ID_OBJECT_BC";
+                case "StructuralPathReinforcement":
+                    return "ID_PATH_REIN_SKETCH";
+                case "PathReinforcementSymbol":
+                    return "ID_OBJECTS_PATH_REIN_SPAN_SYM";
+                case "OpeningByFace":
+                    return "ID_CREATE_OPENING_BY_FACE_TB";
+                case "VerticalOpening":
+                    return "ID_CREATE_VERTICAL_OPENING_TB";
+                case "DormerOpening":
+                    return "ID_CREATE_DORMER_OPENING_TB";
+                case "WallOpening":
+                    return "ID_CREATE_WALL_OPENING_TB";
+                case "ShaftOpening":
+                    return "ID_CREATE_SHAFT_OPENING_TB";
+                case "SpotSlope":
+                    return "ID_SPOT_SLOPE";
+                case "HideElements":
+                    return "ID_VIEW_HIDE_ELEMENTS";
+                case "OverrideByElement":
+                    return "ID_VIEW_OVERRIDE_ELEMENTS";
+                case "OverrideByFilter":
+                    return "ID_VIEW_GO_FILTER";
+                case "DuplicateAsDependent":
+                    return "ID_CREATE_DEPENDENT_VIEW";
+                case "MaskingRegion":
+                    return "ID_MASKING_REGION";
+                case "MajorSegment":
+                    return "ID_MAJOR_SEGMENT";
+                case "ReinforcementSettings":
+                    return "ID_REBAR_ABBREVIATION";
+                case "ExportFBX":
+                    return "ID_EXPORT_FBX";
+                case "RecentFiles":
+                    return "ID_STARTUP_PAGE";
+                case "CreateParts":
+                    return "ID_CREATE_PARTS";
+                case "ViewCube":
+                    return "ID_SHOW_VIEWCUBE";
+                case "BeamAnnotations":
+                    return "ID_BEAM_ANNOTATION_PLACEMENT";
+                case "AllowableBarTypes":
+                    return "ID_REBAR_SHAPE_ALLOWABLE_BAR_TYPES";
+                case "MacroManager":
+                    return "ID_TOOLS_MACROS";
+                case "MacroSecurity":
+                    return "ID_TOOLS_MACROSECURITY";
+                case "NavigationBar":
+                    return "ID_NAVIGATION_BAR";
+                case "ExportBuildingSite":
+                    return "ID_SITE_BUILDING_SITE_EXPORT";
+                case "FormWorkPlaneView":
+                    return "ID_WORKPLANE_VIEW";
+                case "ReconcileHosting":
+                    return "ID_TOGGLE_HOST_BY_LINK_BROWSER";
+                case "SplitFace":
+                    return "ID_SPLIT_FACE_IN_NEW_FAMILIES";
+                case "AdjustAnalyticalModel":
+                    return "ID_AM_EDIT_MODE_START";
+                case "DiameterDimension":
+                    return "ID_ANNOTATIONS_DIMENSION_DIAMETER";
+                case "DiameterDimensionTypes":
+                    return "ID_SETTINGS_DIMENSIONS_DIAMETER";
+                case "StructuralFabricArea":
+                    return "ID_FABRIC_DISTR_SYSTEM_SKETCH";
+                case "FabricReinforcementSymbol":
+                    return "ID_FABRIC_SYSTEM_PLACE_SPANSYMBOL";
+                case "PlaceOnHost":
+                    return "ID_OBJECTS_RAILING_ON_HOST";
+                case "DuctPressureLossReport":
+                    return "ID_MEP_DUCT_PRESSURE_LOSS_REPORT";
+                case "PipePressureLossReport":
+                    return "ID_MEP_PIPE_PRESSURE_LOSS_REPORT";
+                case "OpenSampleFiles":
+                    return "ID_SAMPLES_OPEN";
+                case "AlignedMultiRebarAnnotation":
+                    return "ID_MULTI_REFERENCE_ANNOTATION_ALIGNED";
+                case "LinearMultiRebarAnnotation":
+                    return "ID_MULTI_REFERENCE_ANNOTATION_LINEAR";
+                case "DuctAccessory":
+                    return "ID_RBS_MECHANICAL_ACCESSORY";
+                case "AirTerminal":
+                    return "ID_RBS_MECHANICAL_DIFFUSER";
+                case "Duct":
+                    return "ID_RBS_MECHANICAL_DUCT";
+                case "MechanicalEquipment":
+                    return "ID_RBS_MECHANICAL_EQUIPMENT";
+                case "DuctFitting":
+                    return "ID_RBS_MECHANICAL_FITTING";
+                case "FlexDuct":
+                    return "ID_RBS_MECHANICAL_FLEX";
+                case "ConvertToFlexDuct":
+                    return "ID_RBS_MECHANICAL_CONVERTTOFLEX";
+                case "DuctLegend":
+                    return "ID_RBS_MECHANICAL_COLOR_FILL";
+                case "PanelSchedules":
+                    return "ID_RBS_VIEW_PANEL_SCHEDULE";
+                case "ElectricalSettings":
+                    return "ID_RBS_ELECTRICAL_SETTINGS";
+                case "LoadClassifications":
+                    return "ID_RBS_ELECTRICAL_LOAD_CLASSIFICATION";
+                case "LightingFixture":
+                    return "ID_RBS_LIGHTING_FIXTURE";
+                case "ElectricalEquipment":
+                    return "ID_RBS_ELECTRICAL_EQUIPMENT";
+                case "ElectricalFixture":
+                    return "ID_RBS_ELECTRICAL_DEVICE";
+                case "CheckCircuits":
+                    return "ID_RBS_CHECK_CIRCUITS";
+                case "DemandFactors":
+                    return "ID_RBS_ELECTRICAL_DEMAND_FACTOR";
+                case "Pipe":
+                    return "ID_RBS_PIPE_PIPE";
+                case "FlexPipe":
+                    return "ID_RBS_PIPE_FLEX";
+                case "PipeFitting":
+                    return "ID_RBS_PIPE_FITTING";
+                case "PipeAccessory":
+                    return "ID_RBS_PIPE_ACCESSORY";
+                case "ArcWire":
+                    return "ID_RBS_ELECTRICAL_WIRE";
+                case "PipeLegend":
+                    return "ID_RBS_PIPING_COLOR_FILL";
+                case "CheckPipeSystems":
+                    return "ID_RBS_CHECK_PIPE_SYSTEMS";
+                case "CheckDuctSystems":
+                    return "ID_RBS_CHECK_DUCT_SYSTEMS";
+                case "MechanicalSettings":
+                    return "ID_RBS_MECHANICAL_SETTINGS";
+                case "PlumbingFixture":
+                    return "ID_RBS_PLUMBING_FIXTURE";
+                case "HeatingAndCoolingLoads":
+                    return "ID_RBS_HVAC_LOADS";
+                case "Sprinkler":
+                    return "ID_RBS_SPRINKLER";
+                case "ElectricalConnector":
+                    return "ID_RBS_ADD_ELECTRICAL_CONNECTOR";
+                case "DuctConnector":
+                    return "ID_RBS_ADD_DUCT_CONNECTOR";
+                case "PipeConnector":
+                    return "ID_RBS_ADD_PIPE_CONNECTOR";
+                case "Zone":
+                    return "ID_RBS_HVAC_ZONE";
+                case "BuildingOrSpaceTypeSettings":
+                    return "ID_RBS_BUILDINGSPACE_TYPE_SETTINGS";
+                case "ChamferedWire":
+                    return "ID_RBS_ELECTRICAL_WIRE_CHAMFER";
+                case "SplineWire":
+                    return "ID_RBS_ELECTRICAL_WIRE_SPLINE";
+                case "Communication":
+                    return "ID_RBS_ELECTRICAL_COMMUNICATION_DEVICE";
+                case "Data":
+                    return "ID_RBS_ELECTRICAL_DATA_DEVICE";
+                case "FireAlarm":
+                    return "ID_RBS_ELECTRICAL_FIREALARM_DEVICE";
+                case "Lighting":
+                    return "ID_RBS_ELECTRICAL_LIGHTING_DEVICE";
+                case "NurseCall":
+                    return "ID_RBS_ELECTRICAL_NURSECALL_DEVICE";
+                case "Security":
+                    return "ID_RBS_ELECTRICAL_SECURITY_DEVICE";
+                case "Telephone":
+                    return "ID_RBS_ELECTRICAL_TELEPHONE_DEVICE";
+                case "CableTrayConnector":
+                    return "ID_RBS_ADD_CABLETRAY_CONNECTOR";
+                case "ConduitConnector":
+                    return "ID_RBS_ADD_CONDUIT_CONNECTOR";
+                case "CableTrayFitting":
+                    return "ID_RBS_CABLETRAY_FITTING";
+                case "ConduitFitting":
+                    return "ID_RBS_CONDUIT_FITTING";
+                case "CableTray":
+                    return "ID_RBS_CABLE_TRAY";
+                case "Conduit":
+                    return "ID_RBS_CONDUIT";
+                case "ManageTemplates":
+                    return "ID_RBS_PANEL_SCHEDULE_MANAGE_TEMPLATES";
+                case "EditATemplate":
+                    return "ID_RBS_PANEL_SCHEDULE_EDIT_A_TEMPLATE";
+                case "ParallelConduits":
+                    return "ID_PARALLEL_CONDUIT";
+                case "DuctPlaceholder":
+                    return "ID_DUCT_1LINE_PATH";
+                case "PipePlaceholder":
+                    return "ID_PIPE_1LINE_PATH";
+                case "ParallelPipes":
+                    return "ID_PARALLEL_PIPES";
+                case "ShowDisconnects":
+                    return "ID_SHOWDISCONNECTS_BUTTON";
+                case "SiteComponent":
+                    return "ID_SITE_COMPONENT";
+                case "AreaAndVolumeComputations":
+                    return "ID_SETTING_AREACALCULATIONS";
+                case "ShowWorkPlane":
+                    return "ID_SKETCH_GRID_VIS";
+                case "Fascia":
+                    return "ID_CREATE_FASCIA_TB";
+                case "Gutter":
+                    return "ID_CREATE_GUTTER_TB";
+                case "SlabEdgeFloor":
+                    return "ID_CREATE_SLAB_EDGE_TB";
+                case "CheckSpelling":
+                    return "ID_CHECK_SPELLING";
+                case "RepeatingDetailComponent":
+                    return "ID_OBJECTS_REPEATING_DETAIL";
+                case "InsertViewsFromFile":
+                    return "ID_INSERT_VIEWS_FROM_FILE";
+                case "Insert2DElementsFromFile":
+                    return "ID_INSERT_2D_ELEMENTS_FROM_FILE";
+                case "SaveAsLibraryView":
+                    return "ID_SAVE_VIEWS_TO_FILE";
+                case "AutomaticBeamSystem":
+                    return "ID_OBJECTS_JOIST_SYSTEM";
+                case "PlaceMass":
+                    return "ID_OBJECTS_MASS";
+                case "InPlaceMass":
+                    return "ID_INPLACE_MASS";
+                case "SynchronizeNow":
+                    return "ID_FILE_SAVE_TO_MASTER_SHORTCUT";
+                case "ExportGBXML":
+                    return "ID_ABS_EXPORT_GBXML";
+                case "StructuralTrusses":
+                    return "ID_OBJECTS_TRUSS";
+                case "ShowLastReport":
+                    return "ID_INTERFERENCE_REPORT";
+                case "GraphicalColumnSchedule":
+                    return "ID_VIEW_NEW_GRAPH_SCHED_COLUMN";
+                case "ApplyCoping":
+                    return "ID_COPING";
+                case "RemoveCoping":
+                    return "ID_UNCOPING";
+                case "BeamSystemSymbol":
+                    return "ID_OBJECTS_BEAM_SYSTEM_TAG";
+                case "StructuralAreaReinforcement":
+                    return "ID_REBAR_SYSTEM_SKETCH";
+                case "AreaReinforcementSymbol":
+                    return "ID_OBJECTS_REBAR_SYSTEM_SPAN_SYM";
+                case "SolidSweptBlend":
+                    return "ID_OBJECTS_SWEPTBLEND";
+                case "VoidSweptBlend":
+                    return "ID_OBJECTS_SWEPTBLEND_CUT";
+                case "EditRebarCover":
+                    return "ID_CONCRETE_COVER";
+                case "ColorSchemes":
+                    return "ID_SETTINGS_COLORFILLSCHEMES";
+                case "TrimOrExtendToCorner":
+                    return "ID_TRIM_EXTEND_CORNER";
+                case "TrimOrExtendSingleElement":
+                    return "ID_TRIM_EXTEND_SINGLE";
+                case "TrimOrExtendMultipleElements":
+                    return "ID_TRIM_EXTEND_MULTIPLE";
+                case "AlignedDimension":
+                    return "ID_ANNOTATIONS_DIMENSION_ALIGNED";
+                case "LinearDimension":
+                    return "ID_ANNOTATIONS_DIMENSION_LINEAR";
+                case "AngularDimension":
+                    return "ID_ANNOTATIONS_DIMENSION_ANGULAR";
+                case "RadialDimension":
+                    return "ID_ANNOTATIONS_DIMENSION_RADIAL";
+                case "ArcLengthDimension":
+                    return "ID_ANNOTATIONS_DIMENSION_ARCLENGTH";
+                case "MeasureBetweenTwoReferences":
+                    return "ID_MEASURE_LINE";
+                case "MeasureAlongAnElement":
+                    return "ID_MEASURE_PICK_LINES";
+                case "MirrorDrawAxis":
+                    return "ID_EDIT_MIRROR_LINE";
+                case "KeyboardShortcuts":
+                    return "ID_KEYBOARD_SHORTCUT_DIALOG";
+                case "BeamOrColumnJoins":
+                    return "ID_EDIT_BEAM_JOINS";
+                case "SaveAsTemplate":
+                    return "ID_REVIT_SAVE_AS_TEMPLATE";
+                case "HalftoneOrUnderlay":
+                    return "ID_SETTINGS_HALFTONE";
+                case "StairBySketch":
+                    return "ID_OBJECTS_STAIRS_LEGACY";
+                case "LoadCases":
+                    return "ID_STRUCTURAL_SETTINGS_LOAD_CASES";
+                case "LoadCombinations":
+                    return "ID_STRUCTURAL_SETTINGS_LOAD_COMB";
+                case "FindOrReplace":
+                    return "ID_FIND_REPLACE";
+                case "EnergySettings":
+                    return "ID_CEA_VIEW_ENERGY_DATA";
+                case "RunEnergySimulation":
+                    return "ID_CEA_LAUNCH_ANALYSIS";
+                case "ResultsAndCompare":
+                    return "ID_CEA_LAUNCH_DASHBOARD";
+                case "ExportMassModelGBXML":
+                    return "ID_CEA_EXPORT_GBXML";
+                case "GuideGrid":
+                    return "ID_CREATE_GUIDE_GRID";
+                case "CreateAssembly":
+                    return "ID_CREATE_ASSEMBLY";
+                case "StairTreadOrRiserNumber":
+                    return "ID_STAIRS_TRISER_NUMBER";
+                case "ManageConnectionToARevitServerAccelerator":
+                    return "ID_MANAGE_CONNECTION_TO_A_REVIT_SERVER_ACCELERATOR";
+                case "RenderInCloud":
+                    return "ID_PHOTO_RENDER_IN_CLOUD";
+                case "RenderGallery":
+                    return "ID_PHOTO_RENDER_GALLERY";
+                case "EnableEnergyModel":
+                    return "ID_ENABLE_ENERGY_ANALYSIS";
+                case "UseBuildingElementMode":
+                    return "ID_ANALYZE_BUILDING_ELEMENTS";
+                case "UseConceptualMassMode":
+                    return "ID_ANALYZE_CONCEPTUAL_MODEL";
+                case "DisplaceElements":
+                    return "ID_DISPLACEMENT_CREATE";
+                case "OpenRevitFile":
+                    return "ID_REVIT_FILE_OPEN";
+                case "Close":
+                    return "ID_REVIT_FILE_CLOSE";
+                case "Save":
+                    return "ID_REVIT_FILE_SAVE";
+                case "SaveAsProject":
+                    return "ID_REVIT_FILE_SAVE_AS";
+                case "PrintSetup":
+                    return "ID_REVIT_FILE_PRINT_SETUP";
+                case "Print":
+                    return "ID_REVIT_FILE_PRINT";
+                case "PrintPreview":
+                    return "ID_REVIT_FILE_PRINT_PREVIEW";
+                case "CopyToClipboard":
+                    return "ID_EDIT_COPY";
+                case "CutToClipboard":
+                    return "ID_EDIT_CUT";
+                case "PasteFromClipboard":
+                    return "ID_EDIT_PASTE";
+                case "ReplicateWindow":
+                    return "ID_WINDOW_NEW";
+                case "CascadeWindows":
+                    return "ID_WINDOW_CASCADE";
+                case "TileWindows":
+                    return "ID_WINDOW_TILE_VERT";
+                case "ExitRevit":
+                    return "ID_APP_EXIT";
+                case "StatusBar":
+                    return "ID_VIEW_STATUS_BAR";
+                // Any command without a case here, including members added to the enum later,
+                // yields an empty string rather than an exception, so callers must check for empty
+                // before using the result as a command identifier.
+                default:
+                    return string.Empty;
+
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,29 @@
+namespace ZENTANOR.RevitBeam
+{
+    using Autodesk.Revit.Attributes;
+    using Autodesk.Revit.DB;
+    using Autodesk.Revit.UI;
+    using ZENTANOR.RevitBaseDll.Extends;
+    using ZENTANOR.RevitBeam;
+    using ZENTANOR.RevitBeam.WallFrameSection;
+
+    [Transaction(TransactionMode.Manual), Regeneration(RegenerationOption.Manual)]
+    public class ZentanorWallBeamCreate : ExternalCommand
+    {
+        public override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            if (base.Execute(commandData, ref message, elements) == Result.Failed)
+            {
+                return Result.Failed;
+            }
+            if (!ViewExtend.GoToPlanView(base.wrapper.Doc))
+            {
+                return Result.Failed;
+            }
+            // The form receives the shared wrapper so it works on the active document after the
+            // view switch.
+            new WallBeamForm(base.wrapper).Show(this.winImpl);
+            return Result.Succeeded;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace ZENTANOR.RevitFloor.Forms.FloorCopies
+{
+    /// <summary>
+    /// Choices for the destination of a floor copy.
+    /// </summary>
+    public enum CopyToTargets
+    {
+        Super,
+        Define,
+        Natural
+    }
+}

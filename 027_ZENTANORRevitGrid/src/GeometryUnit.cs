@@ -1,0 +1,10 @@
+namespace ZENTANOR.RevitGrid
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class GeometryUnit
+    {
+
+    }
+}

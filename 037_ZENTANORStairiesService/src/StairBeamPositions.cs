@@ -1,0 +1,29 @@
+namespace ZENTANOR.Stairies.Service {
+    /// <summary>
+    /// 楼梯梁的位置
+    /// </summary>
+    public enum StairBeamPositions
+    {
+        /// <summary>
+        /// None is 0, the default. The others take 1 to 4 in declaration order, so reordering them
+        /// changes their values.
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// 踏步板左右侧都有梁
+        /// </summary>
+        LeftRight,
+        /// <summary>
+        /// 踏步中分
+        /// </summary>
+        Center,
+        /// <summary>
+        /// 踏步板左侧有梁
+        /// </summary>
+        Left,
+        /// <summary>
+        /// 踏步板右侧有梁
+        /// </summary>
+        Right
+    };
+}

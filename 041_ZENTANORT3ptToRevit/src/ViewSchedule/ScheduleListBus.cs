@@ -1,0 +1,9 @@
+namespace ZENTANOR.T3ptToRevit.ViewSchedule
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class ScheduleListBus
+    {
+    }
+}

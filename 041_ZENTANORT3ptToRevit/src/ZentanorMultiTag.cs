@@ -1,0 +1,3 @@
+namespace ZENTANOR.T3ptToRevit
+{
+}

@@ -1,0 +1,12 @@
+namespace ZENTANOR.FenlabexToRevit
+{
+    /// <summary>
+    /// Special column case; UnKnow is the default value zero.
+    /// </summary>
+    public enum SpecilColumn
+    {
+        UnKnow,
+        UpMore,
+        DownMore
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using ZENTANOR.RevitBaseDll;
+using ZENTANOR.RevitBaseDll.Extends;
+using Castle.ActiveRecord;
+using ZENTANOR.XTManageTools.DataModel;
+using NHibernate.Criterion;
+using System.Windows.Forms;
+using System.IO;
+
+namespace ZENTANOR.XTManageTools.Business
+{
+    /// <summary>
+    /// 创建rvt项目文件的业务逻辑
+    /// </summary>
+    public class CreateRevitProjBus
+    {
+
+        /// <summary>
+        /// 创建项目文件
+        /// </summary>
+        /// <param name="templatePath">模板路径</param>
+        /// <param name="savePath">保存路径</param>
+        /// <returns>是否创建成功</returns>
+        public static bool CreateRevitProj(string templatePath, string savePath, ExternalDataWrapper wrapper)
+        {
+            try
+            {
+                // The new document is built from the template before the old file is touched, so a
+                // bad template leaves any existing file at savePath in place.
+                Document newProjectDoc = wrapper.App.NewProjectDocument(templatePath);
+                FileInfo fileInfo = new FileInfo(savePath);
+                // An existing file is deleted first so SaveAs can write to the same path.
+                if (fileInfo.Exists)
+                {
+                    fileInfo.Delete();
+                }
+                newProjectDoc.SaveAs(savePath);
+                // Closed without saving again because SaveAs already wrote the file; the document
+                // is not left open.
+                newProjectDoc.Close(false);
+
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+        }
+
+        /// <summary>
+        /// 打开项目文件
+        /// </summary>
+        /// <param name="filePath">项目文件路径</param>
+        /// <param name="wrapper">调用revit的扩展类</param>
+        /// <returns>是否打开成功</returns>
+        public static bool OpenRevitProj(string filePath, ExternalDataWrapper wrapper)
+        {
+            try
+            {
+                wrapper.UIApp.OpenAndActivateDocument(filePath);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+    }
+}
