@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds the whole solution and runs every test under Mono with Xvfb.
+# Ends with the line "N passed, N failed"; exits non-zero when a test fails or the build breaks.
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build Zentanor.sln -nologo -v q -clp:ErrorsOnly
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+mkdir -p out
+status=0
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
+  -noshadow -parallel none -xml out/test-results.xml "$@" || status=$?
+python3 - <<'PY'
+import xml.etree.ElementTree as ET
+a = ET.parse("out/test-results.xml").getroot().find("assembly")
+print(f"{a.get('passed')} passed, {int(a.get('failed')) + int(a.get('errors', 0))} failed")
+PY
+exit $status
