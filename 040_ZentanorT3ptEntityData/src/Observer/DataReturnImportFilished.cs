@@ -1,7 +1,6 @@
 using Zentanor.T3ptEntityData.Ge;
 using Zentanor.T3ptEntityData.DCPData.ZENTANOR_ZentanorDCP_Db_Warpper;
 using Zentanor.T3ptEntityData.Db.Axis;
-using Zentanor.T3ptEntityData.Db.Load;
 using Zentanor.T3ptEntityData.Db;
 
 namespace Zentanor.T3ptEntityData.Observer

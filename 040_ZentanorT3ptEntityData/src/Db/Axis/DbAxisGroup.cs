@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zentanor.T3ptEntityData.Ge;
-using Zentanor.T3ptEntityData.Db.TszbEntity;
 
 namespace Zentanor.T3ptEntityData.Db.Axis
 {
