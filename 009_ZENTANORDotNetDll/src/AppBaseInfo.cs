@@ -2,11 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Drawing;
-using ZENTANOR.DotNetDll.SystemFrame;
-using ZENTANOR.DotNetDll.DbAccess;
-using ZENTANOR.DotNetDll.SoftRegister;
-using ZENTANOR.DotNetDll.SystemFrame.Dll.Com;
-using System.Data.SQLite;
 
 namespace ZENTANOR.DotNetDll
 {

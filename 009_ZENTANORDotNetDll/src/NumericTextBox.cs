@@ -184,7 +184,7 @@ namespace ZENTANOR.DotNetDll
         /// <param name="CurPos"></param>
         private void ValidNumeric(KeyPressEventArgs e, int KeyAsc, int CurPos)
         {
-            WinForms.NumbericValidate.OnKeyPress(this, e);
+            WinForms.NumbericValidate.OnKeyPress(this, e, MinValue, MaxValue);
         }
 
         #endregion

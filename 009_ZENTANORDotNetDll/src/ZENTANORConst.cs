@@ -50,7 +50,11 @@ namespace ZENTANOR.DotNetDll
         /// <summary>
         /// 板构件
         /// </summary>
-        Slab = 3
+        Slab = 3,
+        /// <summary>
+        /// 结构构件
+        /// </summary>
+        Structure = 4
     }
     /// <summary>
     /// 注册表根节选项枚举

@@ -38,7 +38,7 @@ namespace ZENTANOR.DotNetDll.Configration
         bool LoadFormDataDetails(String strDetailName, params Control[] controls);              //加载指定范围内的界面数据
         bool SaveFormData();                                                                    //保存系统界面数据
         bool SaveFormDataDetails(String strDetailName, params Control[] controls);              //保存指定范围内的界面数据
-        ZENTANOR.DotNetDll.CtrlDataResult GetControlData(Control control);                           //获取控件的当前值
+        CtrlDataResult GetControlData(Control control);                                              //获取控件的当前值
         bool ApplyControlData(Control control, Object value);                                   //应用控件的当前值
         #endregion
     }

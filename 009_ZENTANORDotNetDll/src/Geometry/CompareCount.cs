@@ -109,23 +109,4 @@ namespace ZENTANOR.DotNetDll.Geometry
             }
         }
     }
-
-    /// <summary>
-    /// 点相对于点的方向,这样确保默认点的逼近方式
-    /// </summary>
-    public enum RelationOptions
-    {
-        /// <summary>
-        /// 上
-        /// </summary>
-        Up,
-        /// <summary>
-        /// 下
-        /// </summary>
-        Down,
-        /// <summary>
-        /// 覆盖
-        /// </summary>
-        Override
-    }
 }

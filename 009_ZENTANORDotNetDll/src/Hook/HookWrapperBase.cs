@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ZENTANOR.DotNetDll.Base;
 using ZENTANOR.DotNetDll.Drawing;
 
 namespace ZENTANOR.DotNetDll.Hook

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Security.Principal;
 using ZENTANOR.DotNetDll.Configration;
-using ZENTANOR.DotNetDll.Database;
 
 namespace ZENTANOR.DotNetDll.WinForms
 {

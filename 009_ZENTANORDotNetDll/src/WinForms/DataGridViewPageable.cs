@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using PagedDataSource = System.Web.UI.WebControls.PagedDataSource;
 
 namespace ZENTANOR.DotNetDll.WinForms
 {

@@ -13,11 +13,11 @@ namespace ZENTANOR.DotNetDll.WinForms
         private ComboBoxEx ctrl;
         private object[] items;
 
-        public MEListItem(string strLable, object[] items, int intSelectedIndex)
+        public MEListItem(string strLable, object[] items, int intSelectedIndex = 0)
             : this(strLable, items, false, intSelectedIndex)
         { }
 
-        public MEListItem(string strLable, object[] items, bool isDropdownOnly, int intSelectedIndex)
+        public MEListItem(string strLable, object[] items, bool isDropdownOnly, int intSelectedIndex = 0)
             : base(strLable, MEItemDataTypes.List, 60)
         {
             ctrl = new ComboBoxEx();

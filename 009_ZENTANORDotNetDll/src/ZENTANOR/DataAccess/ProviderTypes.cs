@@ -11,6 +11,11 @@ namespace ZENTANOR.DataAccess
         SqlServer = 1,
         Oracle = 2,
         SQLite = 3,
+        /// <summary>
+        /// Other names under which callers name the same two providers.
+        /// </summary>
+        SqlClient = SqlServer,
+        Sqlite = SQLite,
     }
     #endregion
 }

@@ -1,5 +1,0 @@
-namespace ZENTANOR.DotNetDll.Component
-{
-    #region LoopTaskCallback委托定义
-    #endregion
-}
