@@ -17,6 +17,10 @@ namespace ZENTANOR.TsptInterfaceWrap
     {
 
         private List<TddEntity> listAll = new List<TddEntity>();
+        /// <summary>
+        /// The copy of the drawing that the last read made in the temp folder, for DeleteTempFile.
+        /// </summary>
+        private string m_TempFile;
         public List<TddEntity> DwgEntity
         {
             get { return listAll; }
@@ -60,6 +64,7 @@ namespace ZENTANOR.TsptInterfaceWrap
                             }
                             strNewFile = Path.Combine(AppBaseInfo.TempPath, Path.GetFileName(strDwgFile));
                             File.Copy(strDwgFile, strNewFile, true);
+                            m_TempFile = strNewFile;
                         }
                         catch (Exception)
                         {
@@ -82,9 +87,16 @@ namespace ZENTANOR.TsptInterfaceWrap
                 MessageBox.Show(ex.Message + ex.StackTrace);
             }
         }
+        /// <summary>
+        /// Deletes the temp copy of the drawing last read; the drawing itself is never deleted.
+        /// </summary>
         public void DeleteTempFile()
         {
-
+            if (m_TempFile != null)
+            {
+                File.Delete(m_TempFile);
+                m_TempFile = null;
+            }
         }
         public List<TddEntity> GetTddEntityLayer(string strLayer)
         {
@@ -290,7 +302,7 @@ namespace ZENTANOR.TsptInterfaceWrap
             // they are either empty or one entry per vertex.
             for (int i = 0; i < pPolyline.NumberOfVertices; i++)
             {
-                listSegmentType.Add(pPolyline.GetSegmentType(i));
+                listSegmentType.Add((TddSegmentType)pPolyline.GetSegmentType(i));
                 listPoint.Add(GetTddXyz(pPolyline.GetPoint3dAt(i)));
                 if (pPolyline.HasWidth)
                 {

@@ -1,0 +1,14 @@
+// Replacement of the Teigha drawing library, written from the callers in
+// 007_ZENTANORTsptInterfaceWrap: the kind of one segment of a Polyline (from vertex i to
+// the next). Its numbers are the ones TddSegmentType of 004 holds.
+namespace Teigha.DatabaseServices
+{
+    public enum SegmentType
+    {
+        Line = 0,
+        Arc = 1,
+        Coincident = 2,
+        Point = 3,
+        Empty = 4,
+    }
+}
