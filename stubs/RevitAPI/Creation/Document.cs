@@ -1,0 +1,132 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
+using Autodesk.Revit.DB.Structure;
+
+namespace Autodesk.Revit.Creation
+{
+    /// <summary>
+    /// Makes elements in a document. Each new element keeps its inputs: its location, type, host
+    /// and level, the level also as the level parameter(s) the element has.
+    /// </summary>
+    public class Document
+    {
+        private readonly Autodesk.Revit.DB.Document document;
+
+        internal Document(Autodesk.Revit.DB.Document document)
+        {
+            this.document = document;
+        }
+
+        public Level NewLevel(double elevation)
+        {
+            return document.AddElement(new Level { Elevation = elevation, Name = "Level " + (document.Elements.OfType<Level>().Count() + 1) });
+        }
+
+        /// <summary>A grid on the line, named with the next free number.</summary>
+        public Grid NewGrid(Line line) { return AddGrid(line); }
+
+        public Grid NewGrid(Arc arc) { return AddGrid(arc); }
+
+        private Grid AddGrid(Curve curve)
+        {
+            int number = document.Elements.OfType<Grid>().Count() + 1;
+            while (document.Elements.OfType<Grid>().Any(g => g.Name == number.ToString())) { number++; }
+            return document.AddElement(new Grid(curve) { Name = number.ToString() });
+        }
+
+        public Floor NewFloor(CurveArray profile, FloorType floorType, Level level, bool structural)
+        {
+            var floor = new Floor { Profile = profile };
+            floor.ChangeTypeId(floorType.Id);
+            floor.LevelId = level.Id;
+            document.AddElement(floor);
+            floor.AddParameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM, 0.0);
+            floor.AddParameter(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL, structural ? 1 : 0);
+            return floor;
+        }
+
+        /// <summary>A point-based instance on the level.</summary>
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Level level, StructuralType structuralType)
+        {
+            return NewFamilyInstance(location, symbol, null, level, structuralType);
+        }
+
+        /// <summary>A point-based instance in the host (on the host's level).</summary>
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, StructuralType structuralType)
+        {
+            Level level = host == null ? null : document.GetElement(host.LevelId) as Level;
+            return NewFamilyInstance(location, symbol, host, level, structuralType);
+        }
+
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, Level level, StructuralType structuralType)
+        {
+            var instance = new FamilyInstance(symbol, structuralType) { Location = new LocationPoint(location), Host = host };
+            document.AddElement(instance);
+            if (level != null)
+            {
+                instance.LevelId = level.Id;
+                if (structuralType == StructuralType.Column)
+                {
+                    instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, level.Id);
+                    instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, 0.0);
+                    instance.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, level.Id);
+                    instance.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, 0.0);
+                }
+                else
+                {
+                    instance.AddParameter(BuiltInParameter.FAMILY_LEVEL_PARAM, level.Id);
+                }
+            }
+            return instance;
+        }
+
+        /// <summary>An instance on a face, at the point, its reference direction along the vector.</summary>
+        public FamilyInstance NewFamilyInstance(Face face, XYZ location, XYZ referenceDirection, FamilySymbol symbol)
+        {
+            double rotation = XYZ.BasisX.AngleOnPlaneTo(referenceDirection, XYZ.BasisZ);
+            var instance = new FamilyInstance(symbol, StructuralType.NonStructural)
+            {
+                Location = new LocationPoint(location, rotation),
+                Host = face.Reference == null ? null : document.GetElement(face.Reference),
+                HostFace = face.Reference,
+            };
+            return document.AddElement(instance);
+        }
+
+        /// <summary>A rectangular opening in the wall between the two corners.</summary>
+        public Opening NewOpening(Wall wall, XYZ pntStart, XYZ pntEnd)
+        {
+            return document.AddElement(new Opening { Host = wall, IsRectBoundary = true, BoundaryRect = new List<XYZ> { pntStart, pntEnd } });
+        }
+
+        /// <summary>An opening in the host bounded by the profile.</summary>
+        public Opening NewOpening(Element hostElement, CurveArray profile, bool isPerpendicularFace)
+        {
+            return document.AddElement(new Opening { Host = hostElement, IsRectBoundary = false, BoundaryRect = new List<XYZ>(), BoundaryCurves = profile });
+        }
+
+        public DetailCurve NewDetailCurve(View view, Curve geometryCurve)
+        {
+            return document.AddElement(new DetailCurve { GeometryCurve = geometryCurve, OwnerViewId = view.Id });
+        }
+
+        public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane)
+        {
+            return document.AddElement(new ModelCurve { GeometryCurve = geometryCurve, SketchPlane = sketchPlane });
+        }
+
+        public TextNote NewTextNote(View view, XYZ origin, XYZ baseVec, XYZ upVec, double lineWidth, TextAlignFlags textAlign, string text)
+        {
+            return document.AddElement(new TextNote { Text = text, Coord = origin, OwnerViewId = view.Id, Location = new LocationPoint(origin) });
+        }
+
+        /// <summary>A tag of the room at the point, in the view.</summary>
+        public RoomTag NewRoomTag(LinkElementId roomId, UV point, ElementId viewId)
+        {
+            return document.AddElement(new RoomTag { TaggedLocalRoomId = roomId.HostElementId, OwnerViewId = viewId, Location = new LocationPoint(new XYZ(point.U, point.V, 0)) });
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+namespace Autodesk.Revit.DB
+{
+    /// <summary>An element that is a curve (model or detail line).</summary>
+    public class CurveElement : Element
+    {
+        public Curve GeometryCurve
+        {
+            get { return Location == null ? null : ((LocationCurve)Location).Curve; }
+            set { Location = new LocationCurve(value); }
+        }
+    }
+}

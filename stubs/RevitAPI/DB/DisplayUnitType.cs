@@ -1,0 +1,10 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+namespace Autodesk.Revit.DB
+{
+    /// <summary>A unit values are shown in.</summary>
+    public enum DisplayUnitType
+    {
+        DUT_CUSTOM,
+        DUT_MILLIMETERS,
+    }
+}

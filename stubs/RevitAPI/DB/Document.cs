@@ -1,0 +1,181 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>
+    /// Storage model: a Document keeps its elements in a dictionary by ElementId (AddElement gives
+    /// the next id); each Element carries its own parameters, location, entities and geometry.
+    /// While a Transaction/SubTransaction/TransactionGroup is open, changes are logged as undo
+    /// steps, so RollBack restores them. Nothing is read from or written to disk.
+    /// </summary>
+    public class Document : IDisposable
+    {
+        private readonly SortedDictionary<int, Element> elements = new SortedDictionary<int, Element>();
+        private int nextId = 1;
+        private readonly List<Action> undoLog = new List<Action>();
+        internal Transaction openTransaction;
+        internal int openGroups;
+        private FamilyManager familyManager;
+
+        /// <summary>
+        /// Stand-in only: an empty document of the application. A path ending in .rfa makes a
+        /// family document; the file itself is not read.
+        /// </summary>
+        public Document(Application application, string pathName)
+        {
+            Application = application;
+            PathName = pathName ?? string.Empty;
+            Title = string.IsNullOrEmpty(PathName) ? "Project" + (application.documents.Count + 1) : Path.GetFileNameWithoutExtension(PathName);
+            IsFamilyDocument = PathName.EndsWith(".rfa", StringComparison.OrdinalIgnoreCase);
+            Settings = new Settings(this);
+            ParameterBindings = new BindingMap();
+            Create = new Autodesk.Revit.Creation.Document(this);
+            ProjectInformation = AddElement(new ProjectInfo());
+            application.documents.Add(this);
+        }
+
+        public Application Application { get; private set; }
+        public string Title { get; private set; }
+        public string PathName { get; private set; }
+        public bool IsFamilyDocument { get; private set; }
+        public Autodesk.Revit.Creation.Document Create { get; private set; }
+        public Settings Settings { get; private set; }
+        public BindingMap ParameterBindings { get; private set; }
+        public ProjectInfo ProjectInformation { get; private set; }
+
+        /// <summary>The view shown for the document; UIDocument.ActiveView changes it.</summary>
+        public View ActiveView { get; internal set; }
+
+        /// <summary>The family's parameters and types; null for a project document.</summary>
+        public FamilyManager FamilyManager
+        {
+            get
+            {
+                if (IsFamilyDocument && familyManager == null) { familyManager = new FamilyManager(this); }
+                return familyManager;
+            }
+        }
+
+        public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
+
+        /// <summary>The elements in id order.</summary>
+        internal IEnumerable<Element> Elements { get { return elements.Values; } }
+
+        /// <summary>Stand-in only: puts the element into the document under the next free id.</summary>
+        public T AddElement<T>(T element) where T : Element
+        {
+            element.Id = new ElementId(nextId++);
+            element.Document = this;
+            elements.Add(element.Id.IntegerValue, element);
+            Record(() => elements.Remove(element.Id.IntegerValue));
+            return element;
+        }
+
+        public Element GetElement(ElementId id)
+        {
+            Element element;
+            return id != null && elements.TryGetValue(id.IntegerValue, out element) ? element : null;
+        }
+
+        public Element GetElement(Reference reference)
+        {
+            return reference == null ? null : GetElement(reference.ElementId);
+        }
+
+        /// <summary>Deletes the element and what depends on it (instances and openings it hosts); returns all ids deleted.</summary>
+        public ICollection<ElementId> Delete(ElementId elementId)
+        {
+            var deleted = new List<ElementId>();
+            Element element = GetElement(elementId);
+            if (element == null) { return deleted; }
+            elements.Remove(elementId.IntegerValue);
+            Record(() => elements[elementId.IntegerValue] = element);
+            deleted.Add(elementId);
+            foreach (Element dependent in elements.Values.Where(e => e.IsDependentOn(element)).ToList())
+            {
+                deleted.AddRange(Delete(dependent.Id));
+            }
+            return deleted;
+        }
+
+        public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
+        {
+            var deleted = new List<ElementId>();
+            foreach (ElementId id in elementIds.ToList()) { deleted.AddRange(Delete(id)); }
+            return deleted;
+        }
+
+        /// <summary>Nothing is deferred in the stand-in, so there is nothing to bring up to date.</summary>
+        public void Regenerate()
+        {
+        }
+
+        /// <summary>Joins touching walls, floors and the like; the stand-in keeps no joins, so there is nothing to do.</summary>
+        public void AutoJoinElements()
+        {
+        }
+
+        /// <summary>Loads a family file: a family named as the file, with one type of the same name.</summary>
+        public bool LoadFamily(string filename, out Family family)
+        {
+            family = null;
+            string name = Path.GetFileNameWithoutExtension(filename);
+            if (!File.Exists(filename) || elements.Values.OfType<Family>().Any(f => f.Name == name)) { return false; }
+            family = AddElement(new Family { Name = name });
+            AddElement(new FamilySymbol(family) { Name = name });
+            return true;
+        }
+
+        public bool LoadFamily(string filename)
+        {
+            Family family;
+            return LoadFamily(filename, out family);
+        }
+
+        public bool Save()
+        {
+            Application.OnDocumentSaving(this);
+            Application.OnDocumentSaved(this);
+            return true;
+        }
+
+        public bool Close(bool saveModified)
+        {
+            if (DocumentClosing != null) { DocumentClosing(this, new DocumentClosingEventArgs(this)); }
+            Application.OnDocumentClosing(this);
+            Application.documents.Remove(this);
+            return true;
+        }
+
+        public void Dispose()
+        {
+        }
+
+        /// <summary>Logs an undo step while a transaction or group is open.</summary>
+        internal void Record(Action undo)
+        {
+            if (openTransaction != null || openGroups > 0) { undoLog.Add(undo); }
+        }
+
+        internal int UndoMark { get { return undoLog.Count; } }
+
+        /// <summary>Undoes the steps logged after the mark.</summary>
+        internal void UndoTo(int mark)
+        {
+            for (int i = undoLog.Count - 1; i >= mark; i--) { undoLog[i](); }
+            undoLog.RemoveRange(mark, undoLog.Count - mark);
+        }
+
+        /// <summary>Forgets the log once nothing is open any more.</summary>
+        internal void ForgetUndoIfClosed()
+        {
+            if (openTransaction == null && openGroups == 0) { undoLog.Clear(); }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>A type other elements are made of (wall type, family symbol, level type ...).</summary>
+    public class ElementType : Element
+    {
+        /// <summary>A copy of the type under a new name, in the same document.</summary>
+        public virtual ElementType Duplicate(string name)
+        {
+            if (Document.Elements.Any(e => e.GetType() == GetType() && e.Name == name))
+            {
+                throw new ArgumentException("A type named \"" + name + "\" exists already.");
+            }
+            var copy = (ElementType)Copy();
+            copy.Name = name;
+            return Document.AddElement(copy);
+        }
+    }
+}

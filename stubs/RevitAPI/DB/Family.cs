@@ -1,0 +1,27 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>A loaded family; its types are the FamilySymbols that name it.</summary>
+    public class Family : Element
+    {
+        /// <summary>The category of the family's types and instances.</summary>
+        public Category FamilyCategory { get; set; }
+
+        public FamilySymbolSet Symbols
+        {
+            get
+            {
+                var set = new FamilySymbolSet();
+                if (Document != null)
+                {
+                    foreach (FamilySymbol symbol in Document.Elements.OfType<FamilySymbol>().Where(s => s.Family == this)) { set.Append(symbol); }
+                }
+                return set;
+            }
+        }
+
+        public override Category Category { get { return FamilyCategory; } }
+    }
+}

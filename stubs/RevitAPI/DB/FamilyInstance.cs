@@ -1,0 +1,73 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB.Structure;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>
+    /// A placed family type: at a point (LocationPoint) or along a curve (LocationCurve), maybe in
+    /// a host. Without geometry of its own it shows its symbol's geometry placed by GetTransform.
+    /// </summary>
+    public class FamilyInstance : Element
+    {
+        /// <summary>Stand-in only: an instance of the type (Document.Create.NewFamilyInstance makes one in a document).</summary>
+        public FamilyInstance(FamilySymbol symbol, StructuralType structuralType)
+        {
+            Symbol = symbol;
+            StructuralType = structuralType;
+        }
+
+        public FamilySymbol Symbol
+        {
+            get { return symbolOf(GetTypeId()); }
+            set { symbol = value; ChangeTypeId(value.Id); }
+        }
+
+        private FamilySymbol symbol;
+
+        private FamilySymbol symbolOf(ElementId id)
+        {
+            return (Document == null ? null : Document.GetElement(id) as FamilySymbol) ?? symbol;
+        }
+
+        public StructuralType StructuralType { get; private set; }
+
+        /// <summary>The element hosting the instance (a wall for a door, ...), or null.</summary>
+        public Element Host { get; internal set; }
+
+        /// <summary>The face the instance was placed on, or null.</summary>
+        public Reference HostFace { get; internal set; }
+
+        public override Category Category { get { return Symbol == null ? null : Symbol.Category; } }
+
+        /// <summary>The placement: at the location point, turned by its rotation; or at the start of the location curve.</summary>
+        public Transform GetTransform()
+        {
+            var point = Location as LocationPoint;
+            if (point != null)
+            {
+                Transform rotation = Transform.CreateRotationAtPoint(XYZ.BasisZ, point.Rotation, XYZ.Zero);
+                rotation.Origin = point.Point;
+                return rotation;
+            }
+            var curve = Location as LocationCurve;
+            return curve != null && curve.Curve.IsBound ? Transform.CreateTranslation(curve.Curve.GetEndPoint(0)) : Transform.Identity;
+        }
+
+        /// <summary>The symbol's geometry, not placed.</summary>
+        public GeometryElement GetOriginalGeometry(Options options)
+        {
+            return Symbol == null ? new GeometryElement(Enumerable.Empty<GeometryObject>()) : Symbol.get_Geometry(options);
+        }
+
+        internal override IEnumerable<GeometryObject> GetGeometryObjects()
+        {
+            if (geometry.Count > 0 || Symbol == null || Symbol.geometry.Count == 0) { return geometry; }
+            return new GeometryObject[] { new GeometryInstance(Symbol.geometry, GetTransform()) };
+        }
+
+        internal override bool IsDependentOn(Element other) { return Host == other; }
+    }
+}

@@ -1,0 +1,23 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>A type of a family; its instances are FamilyInstances.</summary>
+    public class FamilySymbol : ElementType, IComparable<FamilySymbol>
+    {
+        /// <summary>Stand-in only: a type of the family (Document.LoadFamily makes one too).</summary>
+        public FamilySymbol(Family family)
+        {
+            Family = family;
+        }
+
+        public Family Family { get; private set; }
+
+        public override Category Category { get { return Family == null ? null : Family.FamilyCategory; } }
+
+        /// <summary>Orders types by name.</summary>
+        public int CompareTo(FamilySymbol other) { return string.Compare(Name, other.Name, StringComparison.Ordinal); }
+    }
+}

@@ -1,0 +1,20 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+namespace Autodesk.Revit.DB
+{
+    /// <summary>A named height.</summary>
+    public class Level : Element
+    {
+        private double elevation;
+
+        public double Elevation
+        {
+            get { return elevation; }
+            set
+            {
+                double old = elevation;
+                Record(() => elevation = old);
+                elevation = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+namespace Autodesk.Revit.DB
+{
+    public class Material : Element
+    {
+        /// <summary>A copy of the material under a new name, in the same document.</summary>
+        public Material Duplicate(string name)
+        {
+            var copy = (Material)Copy();
+            copy.Name = name;
+            return Document.AddElement(copy);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+namespace Autodesk.Revit.DB
+{
+    public class SlabShapeCrease
+    {
+        internal SlabShapeCrease(Curve curve)
+        {
+            Curve = curve;
+        }
+
+        public Curve Curve { get; private set; }
+    }
+}

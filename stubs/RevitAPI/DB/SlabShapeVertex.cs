@@ -1,0 +1,13 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+namespace Autodesk.Revit.DB
+{
+    public class SlabShapeVertex
+    {
+        internal SlabShapeVertex(XYZ position)
+        {
+            Position = position;
+        }
+
+        public XYZ Position { get; internal set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class RebarBarType : ElementType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+namespace Autodesk.Revit.DB
+{
+    /// <summary>How text is aligned at its point.</summary>
+    public enum TextAlignFlags
+    {
+        TEF_ALIGN_MIDDLE,
+    }
+}

@@ -1,0 +1,68 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>
+    /// A named change to a document: Start, then Commit (keep the changes) or RollBack (undo them).
+    /// One transaction at a time per document; disposing a started one rolls it back.
+    /// </summary>
+    public class Transaction : IDisposable
+    {
+        private readonly Document document;
+        private TransactionStatus status = TransactionStatus.Uninitialized;
+        private int mark;
+
+        public Transaction(Document document, string name)
+        {
+            this.document = document;
+            Name = name;
+        }
+
+        public Transaction(Document document) : this(document, string.Empty)
+        {
+        }
+
+        public string Name { get; private set; }
+
+        public TransactionStatus Start()
+        {
+            if (status == TransactionStatus.Started || document.openTransaction != null)
+            {
+                throw new InvalidOperationException("A transaction is already open in the document.");
+            }
+            document.openTransaction = this;
+            mark = document.UndoMark;
+            status = TransactionStatus.Started;
+            return status;
+        }
+
+        public TransactionStatus Commit()
+        {
+            if (status != TransactionStatus.Started) { throw new InvalidOperationException("The transaction has not been started."); }
+            document.openTransaction = null;
+            document.ForgetUndoIfClosed();
+            status = TransactionStatus.Committed;
+            return status;
+        }
+
+        public TransactionStatus RollBack()
+        {
+            if (status != TransactionStatus.Started) { throw new InvalidOperationException("The transaction has not been started."); }
+            document.UndoTo(mark);
+            document.openTransaction = null;
+            document.ForgetUndoIfClosed();
+            status = TransactionStatus.RolledBack;
+            return status;
+        }
+
+        public TransactionStatus GetStatus() { return status; }
+        public bool HasStarted() { return status != TransactionStatus.Uninitialized; }
+        public bool HasEnded() { return status == TransactionStatus.Committed || status == TransactionStatus.RolledBack; }
+
+        public void Dispose()
+        {
+            if (status == TransactionStatus.Started) { RollBack(); }
+        }
+    }
+}

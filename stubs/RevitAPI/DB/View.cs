@@ -1,0 +1,68 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>
+    /// A view of the model. It keeps its own hidden elements and categories; by default it looks
+    /// down the Z axis with X to the right.
+    /// </summary>
+    public class View : Element
+    {
+        internal readonly HashSet<ElementId> hiddenIds = new HashSet<ElementId>();
+        internal readonly HashSet<ElementId> hiddenCategoryIds = new HashSet<ElementId>();
+
+        public View()
+        {
+            ViewDirection = XYZ.BasisZ;
+            RightDirection = XYZ.BasisX;
+            UpDirection = XYZ.BasisY;
+            Origin = XYZ.Zero;
+        }
+
+        /// <summary>The view's name (the older name of Name).</summary>
+        public string ViewName { get { return Name; } }
+
+        /// <summary>Set when the view is made.</summary>
+        public ViewType ViewType { get; set; }
+
+        /// <summary>The level a plan view is made for; null for others.</summary>
+        public Level GenLevel { get; set; }
+
+        public bool IsTemplate { get; set; }
+
+        /// <summary>From the view toward the viewer.</summary>
+        public XYZ ViewDirection { get; internal set; }
+        public XYZ RightDirection { get; internal set; }
+        public XYZ UpDirection { get; internal set; }
+        public XYZ Origin { get; internal set; }
+
+        public SketchPlane SketchPlane { get; set; }
+        public DisplayStyle DisplayStyle { get; set; }
+        public ViewDetailLevel DetailLevel { get; set; }
+
+        public void HideElements(ICollection<ElementId> elementIds)
+        {
+            foreach (ElementId id in elementIds)
+            {
+                if (hiddenIds.Add(id)) { Record(() => hiddenIds.Remove(id)); }
+            }
+        }
+
+        public void UnhideElements(ICollection<ElementId> elementIds)
+        {
+            foreach (ElementId id in elementIds)
+            {
+                if (hiddenIds.Remove(id)) { Record(() => hiddenIds.Add(id)); }
+            }
+        }
+
+        /// <summary>Shows or hides a whole category in this view.</summary>
+        public void SetVisibility(Category category, bool visible)
+        {
+            if (visible) { hiddenCategoryIds.Remove(category.Id); } else { hiddenCategoryIds.Add(category.Id); }
+        }
+
+        public bool GetVisibility(Category category) { return !hiddenCategoryIds.Contains(category.Id); }
+    }
+}

@@ -1,0 +1,27 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+namespace Autodesk.Revit.DB
+{
+    /// <summary>A 3D view, looked at from an eye position.</summary>
+    public class View3D : View
+    {
+        public View3D()
+        {
+            ViewType = ViewType.ThreeD;
+        }
+
+        public BoundingBoxXYZ SectionBox { get; private set; }
+        public bool IsActiveWorkPlaneHidden { get; private set; }
+
+        public void SetOrientation(ViewOrientation3D orientation)
+        {
+            Origin = orientation.EyePosition;
+            UpDirection = orientation.UpDirection.Normalize();
+            ViewDirection = (-orientation.ForwardDirection).Normalize();
+            RightDirection = orientation.ForwardDirection.CrossProduct(orientation.UpDirection).Normalize();
+        }
+
+        public void SetSectionBox(BoundingBoxXYZ boundingBox) { SectionBox = boundingBox; }
+
+        public void HideActiveWorkPlane() { IsActiveWorkPlaneHidden = true; }
+    }
+}

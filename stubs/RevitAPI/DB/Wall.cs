@@ -1,0 +1,80 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>
+    /// A wall along its location curve, from its base level (plus base offset) up by its height;
+    /// the parameters WALL_BASE_CONSTRAINT, WALL_BASE_OFFSET, WALL_USER_HEIGHT_PARAM,
+    /// WALL_HEIGHT_TYPE, WALL_TOP_OFFSET and WALL_STRUCTURAL_SIGNIFICANT hold those inputs.
+    /// </summary>
+    public class Wall : HostObject
+    {
+        public Wall()
+        {
+            builtInCategory = BuiltInCategory.OST_Walls;
+        }
+
+        public WallType WallType
+        {
+            get { return Document == null ? null : Document.GetElement(GetTypeId()) as WallType; }
+            set { ChangeTypeId(value.Id); }
+        }
+
+        public double Width { get { return WallType == null ? 0 : WallType.Width; } }
+
+        /// <summary>Whether the wall has been flipped, turning its exterior side over.</summary>
+        public bool Flipped { get; private set; }
+
+        /// <summary>The exterior side: to the right of the location line looking along it (left when flipped).</summary>
+        public XYZ Orientation
+        {
+            get
+            {
+                var curve = ((LocationCurve)Location).Curve;
+                XYZ along = curve is Line ? ((Line)curve).Direction : (curve.GetEndPoint(1) - curve.GetEndPoint(0)).Normalize();
+                XYZ right = along.CrossProduct(XYZ.BasisZ).Normalize();
+                return Flipped ? -right : right;
+            }
+        }
+
+        /// <summary>A wall on the curve, of the type, based on the level, up by height from the offset.</summary>
+        public static Wall Create(Document document, Curve curve, ElementId wallTypeId, ElementId levelId, double height, double offset, bool flip, bool structural)
+        {
+            var wall = new Wall { Location = new LocationCurve(curve), Flipped = flip };
+            wall.ChangeTypeId(wallTypeId);
+            wall.LevelId = levelId;
+            document.AddElement(wall);
+            wall.AddParameter(BuiltInParameter.WALL_BASE_CONSTRAINT, levelId);
+            wall.AddParameter(BuiltInParameter.WALL_BASE_OFFSET, offset);
+            wall.AddParameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM, height);
+            wall.AddParameter(BuiltInParameter.WALL_HEIGHT_TYPE, ElementId.InvalidElementId);
+            wall.AddParameter(BuiltInParameter.WALL_TOP_OFFSET, 0.0);
+            wall.AddParameter(BuiltInParameter.WALL_STRUCTURAL_SIGNIFICANT, structural ? 1 : 0);
+            return wall;
+        }
+
+        /// <summary>The location line swept by the width and from the base to the top.</summary>
+        internal override List<XYZ> GetExtentPoints()
+        {
+            var locationCurve = Location as LocationCurve;
+            if (geometry.Count > 0 || locationCurve == null) { return base.GetExtentPoints(); }
+            var level = Document == null ? null : Document.GetElement(LevelId) as Level;
+            Parameter offset = get_Parameter(BuiltInParameter.WALL_BASE_OFFSET), height = get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM);
+            double bottom = (level == null ? 0 : level.Elevation) + (offset == null ? 0 : offset.AsDouble());
+            double top = bottom + (height == null ? 0 : height.AsDouble());
+            XYZ side = Orientation * (Width / 2);
+            var points = new List<XYZ>();
+            foreach (XYZ p in locationCurve.Curve.Tessellate())
+            {
+                foreach (XYZ q in new[] { p + side, p - side })
+                {
+                    points.Add(new XYZ(q.X, q.Y, bottom));
+                    points.Add(new XYZ(q.X, q.Y, top));
+                }
+            }
+            return points;
+        }
+    }
+}
