@@ -1,8 +1,5 @@
 using System;
 using System.Text;
-using ZENTANOR.DotNetDll.Licensing;
-using ZENTANOR.DotNetDll.Licensing.Spec;
-using ZENTANOR.DotNetDll.Licensing.Support;
 using System.IO;
 
 namespace ZENTANOR.DotNetDll.Security2

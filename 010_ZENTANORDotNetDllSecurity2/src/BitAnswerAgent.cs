@@ -4,10 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using ZENTANOR.DotNetDll.Licensing;
-using ZENTANOR.DotNetDll.Licensing.Support;
-using ZENTANOR.DotNetDll.Licensing.Spec;
-using ZENTANOR.DotNetDll.Security2.Spec;
 using System.Xml;
 using System.Runtime;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZENTANOR.DotNetDll.Security2;
 using System.Xml;
-using ZENTANOR.Common.Extend;
 
 namespace ZENTANOR.DotNetDll.Security2
 {
@@ -697,6 +696,10 @@ namespace ZENTANOR.DotNetDll.Security2
     public enum Features
     {
         /// <summary>
+        /// 默认模块（启动程序列出的模块）
+        /// </summary>
+        Default = 0,
+        /// <summary>
         /// BIM公用
         /// </summary>
         [FeatureDisplayAttribute("星河BIM公用模块")]
@@ -778,6 +781,11 @@ namespace ZENTANOR.DotNetDll.Security2
     /// </summary>
     public enum FeaturesBits
     {
+        /// <summary>
+        /// 默认模块（显示名取字段名）
+        /// </summary>
+        [FeatureDisplayAttribute()]
+        Default = 0,
         /// <summary>
         /// BIM公用
         /// </summary>

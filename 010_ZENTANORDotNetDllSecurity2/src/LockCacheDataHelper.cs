@@ -1,5 +1,5 @@
 using System;
-using ZENTANOR.DotNetDll.Component.ObjectDisposeManager;
+using ZENTANOR.DotNetDll.Component;
 
 namespace ZENTANOR.DotNetDll.Security2
 {

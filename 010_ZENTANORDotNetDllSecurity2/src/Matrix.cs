@@ -190,7 +190,7 @@ namespace ZENTANOR.DotNetDll.Security2
                     if (nextX >= itm.Length) { nextX = 0; }
                     itemA = itm[k];
                     itemB = itm[nextX];
-                    S = ZENTANOR.DotNetDll.Security2.SerializerHelper.SerializeObject(new Int32[] { itemB.X, itemB.Y });
+                    S = ZENTANOR.DotNetDll.SerializerHelper.SerializeObject(new Int32[] { itemB.X, itemB.Y });
                     itemA.Next = S;
                 }
             }

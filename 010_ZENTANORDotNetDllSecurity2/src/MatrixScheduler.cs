@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ZENTANOR.DotNetDll.Licensing;
-using ZENTANOR.DotNetDll.Licensing.Spec;
-using ZENTANOR.DotNetDll.Licensing.Support;
 
 namespace ZENTANOR.DotNetDll.Security2
 {

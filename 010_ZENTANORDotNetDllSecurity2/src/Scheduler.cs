@@ -7,10 +7,6 @@ using ZENTANOR.DotNetDll.Component;
 namespace ZENTANOR.DotNetDll.Security2
 {
     /// <summary>
-    /// A single check step. Its result decides whether CheckAll goes on.
-    /// </summary>
-    public delegate TResults CheckHandler();
-    /// <summary>
     /// Base scheduler. Logs the feature's proxies in and out and runs the checks in random order.
     /// Once disposed, IsStarted, Start and Stop return Error.
     /// </summary>

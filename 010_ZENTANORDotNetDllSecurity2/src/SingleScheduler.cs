@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZENTANOR.DotNetDll.Logger;
 
 namespace ZENTANOR.DotNetDll.Security2
 {

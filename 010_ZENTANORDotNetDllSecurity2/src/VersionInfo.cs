@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ZENTANOR.DotNetDll.Licensing;
-using ZENTANOR.DotNetDll.Licensing.Spec;
-using ZENTANOR.DotNetDll.Licensing.Support;
-using ZENTANOR.DotNetDll.Security2.Spec;
 
 namespace ZENTANOR.DotNetDll.Security2
 {
