@@ -8,7 +8,6 @@ using ZENTANOR.DotNetDll.DataService;
 using ZENTANOR.BaseInfo.DataModel;
 using ZENTANOR.XTManage.Common;
 using System.Data.Common;
-using ZENTANOR.XTCenter.DataModel.ViewModel;
 
 namespace ZENTANOR.XTCenter.Business
 {

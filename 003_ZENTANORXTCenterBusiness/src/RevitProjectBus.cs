@@ -63,7 +63,7 @@ namespace ZENTANOR.XTCenter.Business
         /// </summary>
         public static String GetRevitLocation(RevitVersion Ver)
         {
-            RevitProduct[] temp = RevitProductUtility.GetAllInstalledRevitProducts();
+            RevitProduct[] temp = RevitProductUtility.GetAllInstalledRevitProducts().ToArray();
 
             List<RevitProduct> m_RevitProduct = temp.Where(m => m.Version == Ver).ToList();
             if (m_RevitProduct.Count > 0)

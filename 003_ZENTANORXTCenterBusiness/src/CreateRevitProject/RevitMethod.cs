@@ -6,6 +6,7 @@ using ZENTANOR.XTManage.Common.DataModel;
 using ZENTANOR.DotNetDll.DataService;
 using System.IO;
 using ZENTANOR.DotNetDll;
+using ProjectData = ZENTANOR.XTCenter.DataModel.ProjectData;
 
 namespace ZENTANOR.XTCenter.Business.CreateRevitProject
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ZENTANOR.Win.UI;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.Win.UI.GridView;
 using ZENTANOR.XTManage.Common.DataModel;
 namespace ZENTANOR.XTManage.Common.Forms
 {

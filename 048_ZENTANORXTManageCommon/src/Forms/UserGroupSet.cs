@@ -667,6 +667,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             this.treeGroupUser.Size = new Size(179, 268);
             this.treeGroupUser.TabIndex = 0;
             this.treeGroupUser.TriStateMode = true;
+            this.treeGroupUser.Edited += new EventHandler(this.treeGroupUser_Edited);
             // 
             // btnAddGroup
             // 

@@ -116,6 +116,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             this.btnFirst.RightToLeftAutoMirrorImage = true;
             this.btnFirst.Size = new System.Drawing.Size(23, 22);
             this.btnFirst.Text = "移到第一条记录";
+            this.btnFirst.Click += new System.EventHandler(this.btnItem_Click);
             // 
             // btnPrev
             // 
@@ -125,6 +126,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             this.btnPrev.RightToLeftAutoMirrorImage = true;
             this.btnPrev.Size = new System.Drawing.Size(23, 22);
             this.btnPrev.Text = "移到上一条记录";
+            this.btnPrev.Click += new System.EventHandler(this.btnItem_Click);
             // 
             // bindingNavigatorSeparator
             // 
@@ -139,6 +141,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             this.drpListPages.Size = new System.Drawing.Size(50, 25);
             this.drpListPages.Text = "0";
             this.drpListPages.ToolTipText = "当前位置";
+            this.drpListPages.SelectedIndexChanged += new System.EventHandler(this.drpListPages_SelectedIndexChanged);
             // 
             // bindingNavigatorSeparator1
             // 
@@ -153,6 +156,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             this.btnNext.RightToLeftAutoMirrorImage = true;
             this.btnNext.Size = new System.Drawing.Size(23, 22);
             this.btnNext.Text = "移到下一条记录";
+            this.btnNext.Click += new System.EventHandler(this.btnItem_Click);
             // 
             // btnLast
             // 
@@ -162,6 +166,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             this.btnLast.RightToLeftAutoMirrorImage = true;
             this.btnLast.Size = new System.Drawing.Size(23, 22);
             this.btnLast.Text = "移到最后一条记录";
+            this.btnLast.Click += new System.EventHandler(this.btnItem_Click);
             // 
             // bindingNavigatorSeparator2
             // 
@@ -178,6 +183,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             // 
             this.drpListPageSizes.Name = "drpListPageSizes";
             this.drpListPageSizes.Size = new System.Drawing.Size(80, 25);
+            this.drpListPageSizes.SelectedIndexChanged += new System.EventHandler(this.drpListPageSizes_SelectedIndexChanged);
             // 
             // zentanorGridView
             // 

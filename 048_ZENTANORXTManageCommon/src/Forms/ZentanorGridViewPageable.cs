@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.Win.UI;
 using ZENTANOR.DotNetDll;
+using PagedDataSource = System.Web.UI.WebControls.PagedDataSource;
 
 namespace ZENTANOR.XTManage.Common.Forms
 {
@@ -368,7 +369,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             }
 
             // When both are supplied, DataBindRows takes precedence over DataSource.
-            if (e.DataBindRows != null)
+            if (e.DataBindRows.Count > 0)
             {
                 if (e.DataBindRows.Count <= 0)
                 {
@@ -472,9 +473,8 @@ namespace ZENTANOR.XTManage.Common.Forms
 
             view.Rows.Clear();//根据数据绑定新的数据
 
+            // A new enumerator starts at the first item of the current page.
             IEnumerator pagedEnum = this.PagedDataSourceObject.GetEnumerator();
-            // The enumerator is reset so the walk starts at the first item of the current page.
-            pagedEnum.Reset();
 
             // 初始化序列码
 
@@ -519,6 +519,9 @@ namespace ZENTANOR.XTManage.Common.Forms
                     // columns are filled in grid column order.
                     foreach (GridViewDataColumn item in view.Columns)
                     {
+                        // The order column is not in the row; its number is inserted below.
+                        if (this.AutoDataOrderColumn && item.Name == "WWWTSZCOMCNINDEX")
+                            continue;
                         values.Add(rs[item.FieldName]);
                     }
 

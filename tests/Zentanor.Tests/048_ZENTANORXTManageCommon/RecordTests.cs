@@ -1,0 +1,43 @@
+using Xunit;
+using ZENTANOR.XTManage.Common;
+
+namespace Zentanor.Tests.XTManageCommon
+{
+    public class RecordTests
+    {
+        public RecordTests()
+        {
+            XTDatabase.Clear();
+        }
+
+        [Fact]
+        public void SQLiteClassTreeIsSavedAndReadBackWithItsParent()
+        {
+            StdClassData root = new StdClassData { ClassName = "门", SuperID = "" };
+            root.Create();
+            StdClassData child = new StdClassData { ClassName = "单扇门", SuperID = root.Class_ID };
+            child.Create();
+
+            StdClassData read = ZentanorRecordBaseSQLite.Find<StdClassData>(child.Class_ID);
+            Assert.Equal("单扇门", read.ClassName);
+            Assert.Equal("门", read.Parent.ClassName);
+            Assert.Equal(2, ZentanorRecordBaseSQLite.FindAll<StdClassData>().Length);
+
+            ZentanorRecordBaseSQLite.DeleteAll<StdClassData>();
+            Assert.Empty(ZentanorRecordBaseSQLite.FindAll<StdClassData>());
+        }
+
+        [Fact]
+        public void FileRecordsAreKeyedByFamilyAndSerialNumber()
+        {
+            new FamilyFileData { FamilyFileID = new FamilyFileKey { Family_ID = "F1", SerialNo = 1 }, FileName = "a.rfa", FileSize = 5000000000L }.Create();
+            new FamilyFileData { FamilyFileID = new FamilyFileKey { Family_ID = "F1", SerialNo = 2 }, FileName = "b.rfa" }.Create();
+
+            Assert.Equal("b.rfa", FamilyFileData.Get(new FamilyFileKey { Family_ID = "F1", SerialNo = 2 }).FileName);
+            Assert.Equal(5000000000L, FamilyFileData.Get(new FamilyFileKey { Family_ID = "F1", SerialNo = 1 }).FileSize);
+
+            FamilyFileData.DeleteAll();
+            Assert.Empty(FamilyFileData.FindAll());
+        }
+    }
+}

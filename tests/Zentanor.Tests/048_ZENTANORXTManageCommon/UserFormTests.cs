@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Castle.ActiveRecord;
+using NHibernate.Criterion;
+using Xunit;
+using ZENTANOR.Win.UI;
+using ZENTANOR.XTManage.Common.DataModel;
+using ZENTANOR.XTManage.Common.Forms;
+
+namespace Zentanor.Tests.XTManageCommon
+{
+    public class UserFormTests
+    {
+        public UserFormTests()
+        {
+            XTDatabase.Clear();
+            // 公司 holds 结构所 (two enabled users and a disabled one) and 建筑所 (no users).
+            new DeptData { Dept_ID = "D1", DeptName = "公司", SuperID = "", ChildFlag = 2, DataOrder = 1 }.Create();
+            new DeptData { Dept_ID = "D2", DeptName = "结构所", SuperID = "D1", ChildFlag = 0, DataOrder = 2 }.Create();
+            new DeptData { Dept_ID = "D3", DeptName = "建筑所", SuperID = "D1", ChildFlag = 0, DataOrder = 3 }.Create();
+            new UserData { Usr_ID = "U1", Dept_ID = "D2", CnName = "张三", UsrName = "zhangs", IsEnable = true }.Create();
+            new UserData { Usr_ID = "U2", Dept_ID = "D2", CnName = "王五", UsrName = "wangw", IsEnable = false }.Create();
+            new UserData { Usr_ID = "U3", Dept_ID = "D2", CnName = "李四", UsrName = "lis", IsEnable = true }.Create();
+            new UserGroupData { Group_ID = "G1", GroupName = "自定义分组0" }.Create();
+            new UserGroupUsersData { UserGroupUsersDataKey = new UserGroupUsersDataKey { Group_ID = "G1", Usr_ID = "U1" } }.Create();
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void GroupEditorShowsOnlyDepartmentsWithEnabledUsersAndAddsTheCheckedOnes()
+        {
+            using (UserGroupSet form = new UserGroupSet())
+            {
+                form.Show();
+                ZentanorTreeView departs = Field<ZentanorTreeView>(form, "treeDepartUser");
+                ZentanorTreeView groups = Field<ZentanorTreeView>(form, "treeGroupUser");
+                ZentanorTreeNode office = departs.Nodes[0].Nodes[0];
+                Assert.Equal(1, departs.Nodes[0].Nodes.Count);
+                Assert.Equal("结构所", office.Text);
+                Assert.Equal(new[] { "张三(zhangs)", "李四(lis)" }, office.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+
+                office.Nodes[1].Checked = true;
+                groups.SelectedNode = groups.Nodes[0];
+                Field<ZentanorButton>(form, "btnAdd").PerformClick();
+
+                UserGroupUsersData[] members = ActiveRecordBase<UserGroupUsersData>.FindAll(Restrictions.Eq(UserGroupUsersData.Properties.Group_ID, "G1"));
+                Assert.Equal(new[] { "U1", "U3" }, members.Select(m => m.Usr_ID).OrderBy(id => id).ToArray());
+                Assert.Equal(2, groups.Nodes[0].Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void UserSelectReturnsTheMembersOfTheCheckedGroup()
+        {
+            using (UserSelect form = new UserSelect())
+            {
+                form.Show();
+                ZentanorPageView pages = Field<ZentanorPageView>(form, "tabUserSelect");
+                pages.SelectedPage = Field<ZentanorPageViewPage>(form, "tabGroupUser");
+                ZentanorTreeView groups = Field<ZentanorTreeView>(form, "treeGroupUser");
+                groups.Nodes[0].Checked = true;
+                Field<ZentanorButton>(form, "btnConfirm").PerformClick();
+
+                Assert.Equal(new[] { "U1" }, form.SelectedUserIDs.ToArray());
+                Assert.Equal("张三(zhangs)", form.SelectUserString);
+            }
+        }
+    }
+}
