@@ -1,5 +1,4 @@
 using System;
-using ZENTANOR.ModelBase.Basic.Entity;
 
 namespace ZENTANOR.EvlaTo
 {

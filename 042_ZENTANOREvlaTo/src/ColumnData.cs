@@ -1,4 +1,3 @@
-using ZENTANOR.ModelBase.Basic.Entity;
 
 namespace ZENTANOR.EvlaTo
 {

@@ -122,7 +122,7 @@ namespace ZENTANOR.PribeVo
 
                     bool blnValidRebar = false;
                     RebarData objRebar = new RebarData();
-                    objRebar.BelongType = MemberType.KL;
+                    objRebar.BelongType = MemberType.Beam;
                     objRebar.DefId = strDefId;
                     objRebar.StandardFloor = intStandardFloor;
                     objRebar.SerialNo = drBeam["SerialNo"].ToString();
@@ -311,7 +311,7 @@ namespace ZENTANOR.PribeVo
                         }
                         if (objRebar.RebarDia > 0)
                         {
-                            objRebar.RebarFunction = ZentanorRebarFunType.ShelfRebar;
+                            objRebar.RebarFunction = ZentanorRebarFunType.BeamShelfRebar;
                             objRebar.StartStrideNo = intStrideNo;
                             objRebar.EndStrideNo = intStrideNo;
                             int intIsHang = int.Parse(drBeamStride["IsHang"].ToString());
@@ -560,7 +560,7 @@ namespace ZENTANOR.PribeVo
                                 if (objRebar.EndStrideNo <= arrDrBeamStride.Length)
                                 {
                                     //下部纵筋
-                                    objRebar.RebarFunction = ZentanorRebarFunType.DownRebar;
+                                    objRebar.RebarFunction = ZentanorRebarFunType.BeamDownRebar;
 
                                     // 判断下部纵筋形式
                                     int intRebarLayout = CommonBusData.GetRebarLayout(strDownRebar);
@@ -816,7 +816,7 @@ namespace ZENTANOR.PribeVo
                                     objRebar.EndLinkType = 1;
                                 }
                                 //##梁的腰筋信息
-                                objRebar.RebarFunction = ZentanorRebarFunType.WaistRebar;
+                                objRebar.RebarFunction = ZentanorRebarFunType.BeamWaistRebar;
                                 string strWaistRebar = drBeamStride["WaistRebar"].ToString();
                                 strLastWaistRebar = strWaistRebar;
                                 // ##根据腰筋类型
@@ -898,7 +898,7 @@ namespace ZENTANOR.PribeVo
                             continue;
                         }
                         // 计算个数
-                        objRebar.RebarFunction = ZentanorRebarFunType.HoopRebar;
+                        objRebar.RebarFunction = ZentanorRebarFunType.BeamHoopRebar;
                         objRebar.RebarDivision = "第" + intStrideNo + "跨箍筋,";
                         objRebar.StartStrideNo = intStrideNo;
                         objRebar.EndStrideNo = intStrideNo;
@@ -1028,7 +1028,7 @@ namespace ZENTANOR.PribeVo
                     objRebar.Remark = "";
                     objRebar.RebarType = "DragRebar";
                     objRebar.RebarShape = "DragHoop";
-                    objRebar.RebarFunction = ZentanorRebarFunType.DragRebar;
+                    objRebar.RebarFunction = ZentanorRebarFunType.BeamDragRebar;
                     foreach (System.Data.DataRow drBeamStride in arrDrBeamStride)
                     {
                         //拉筋类型
@@ -1751,7 +1751,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="drBeams"></param>
         public void GetUpRebarLength(int intRebarRow, double dHcLeft, double dHcRight, RebarData objRebar, DataRow[] drBeams)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.ThroughUpRebar;
+            objRebar.RebarFunction = ZentanorRebarFunType.BeamThroughRebar;
             double dLeftVertical = 0;
             double dRightVertical = 0;
             double dLeftVertical2 = 0;
@@ -2674,7 +2674,7 @@ namespace ZENTANOR.PribeVo
             objRebar.LeftDownBend = 0;
             objRebar.RightDownBend = 0;
             objRebar.PerLength = 0;
-            objRebar.RebarFunction = ZentanorRebarFunType.RebarTaper;
+            objRebar.RebarFunction = ZentanorRebarFunType.BeamSeatRebar;
             //## 判断悬挑支座
             int intIsHangStart = ((drBeams[intStartStrideNo - 1]["IsHang"].ToString())).ToInt();
             int intIsHangEnd = ((drBeams[intEndStrideNo - 1]["IsHang"].ToString())).ToInt();

@@ -198,12 +198,12 @@ namespace ZENTANOR.PribeVo
             // Section types other than RECT and CIRCLE leave the volume at zero.
             switch (objCol.SectType)
             {
-                case ZentanorSectionType.RECT:
+                case ZentanorSectionType.SectRect:
                     // Floor height times B times H divided by 1e9 gives cubic metres when all
                     // three are in millimetres: 3000 * 500 * 600 / 1e9 = 0.9.
                     dmVol = dmFloorHigh * objRebar.B * objRebar.H / 1e9;
                     break;
-                case ZentanorSectionType.CIRCLE:
+                case ZentanorSectionType.SectCircle:
                     dmVol = dmFloorHigh * CommonBusData.GetCircleArea(objRebar.B) / 1e9;
                     break;
             }

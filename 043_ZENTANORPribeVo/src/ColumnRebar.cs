@@ -44,7 +44,7 @@ namespace ZENTANOR.PribeVo
                 try
                 {
                     objRebar = new RebarData();
-                    objRebar.BelongType = MemberType.COLUMN;
+                    objRebar.BelongType = MemberType.Column;
                     objRebar.DefId = drStructFloor["DefId"].ToString();
                     objRebar.StructFloor = int.Parse(drStructFloor["StructFloor"].ToString());
                     objRebar.SerialNo = drStructFloor["SerialNo"].ToString();
@@ -204,11 +204,11 @@ namespace ZENTANOR.PribeVo
                                     dStaightLinkLen = dCFoundHigh - dCFoundPt;
                                     break;
                             }
-                            objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                             BottomInsertRebar(objRebar.ConerRebar, objRebar, dStaightLinkLen, 0.5);
-                            objRebar.RebarPostion = ZentanorRebarPosType.X;
+                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                             BottomInsertRebar(objRebar.BRebar, objRebar, dStaightLinkLen, 1);
-                            objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                             BottomInsertRebar(objRebar.HRebar, objRebar, dStaightLinkLen, 1);
 
                             // Top columns skip vertical splicing and go straight to anchorage.
@@ -219,11 +219,11 @@ namespace ZENTANOR.PribeVo
                                 {
                                     case "标准柱":
                                     case "上柱筋>下柱":
-                                        objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                         BottomVerticalRebar(objRebar.ConerRebar, objRebar, drFrist, 1, 0, 0);
-                                        objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                         BottomVerticalRebar(objRebar.BRebar, objRebar, drFrist, 2, 0, 0);
-                                        objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                         BottomVerticalRebar(objRebar.HRebar, objRebar, drFrist, 2, 0, 0);
                                         break;
                                     case "变截面柱":
@@ -234,9 +234,9 @@ namespace ZENTANOR.PribeVo
                                         break;
                                     case "下柱筋>上柱":
                                         dSourceLen = GetFloorHigh(objRebar) - objRebar.ClearHigh / 3 + Math.Max(dPNHeight / 6, Math.Max(dMaxRebarDia, 500));
-                                        objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                         BottomVerticalRebar(objRebar.ConerRebar, objRebar, drFrist, 1, 0, 0);
-                                        objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                         // CompareRebarCount returns the absolute difference in
                                         // count. Twice that number is removed from the continuous
                                         // bars and handled separately as extra bars.
@@ -250,7 +250,7 @@ namespace ZENTANOR.PribeVo
                                         {
                                             BottomVerticalRebar(objRebar.BRebar, objRebar, drFrist, 2, 0, 0);
                                         }
-                                        objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                         intIndex = CompareRebarCount(objRebar.HRebar, strPHRebar);
                                         if (intIndex > 0)
                                         {
@@ -263,14 +263,14 @@ namespace ZENTANOR.PribeVo
                                         }
                                         break;
                                     case "上柱筋直径>下柱":
-                                        objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                         // When the upper diameter is larger, the bars are
                                         // shortened by dDeltaLen. This is presumably because the
                                         // thicker bars from above carry through the joint zone.
                                         BottomVerticalRebar(objRebar.ConerRebar, objRebar, drFrist, 1, 0, -dDeltaLen);
-                                        objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                         BottomVerticalRebar(objRebar.BRebar, objRebar, drFrist, 2, 0, -dDeltaLen);
-                                        objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                         BottomVerticalRebar(objRebar.HRebar, objRebar, drFrist, 2, 0, -dDeltaLen);
                                         break;
 
@@ -306,7 +306,7 @@ namespace ZENTANOR.PribeVo
                                             double dDownChangeH2 = double.Parse(drDownColumn["ChangeH2"].ToString());
 
                                             // HRebar
-                                            objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                             // A step on one B side converts half the H bars into
                                             // offset bars. A step on both sides converts all of
                                             // them. dUpDelta records 2 or 4 for the corner
@@ -330,7 +330,7 @@ namespace ZENTANOR.PribeVo
                                                 MiddleVerticalRebar(objRebar.HRebar, objRebar, 2, 0, 0);
                                             }
                                             // BRebar
-                                            objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                             if (dDownChangeH1 > 0 || dDownChangeH2 > 0)
                                             {
                                                 if (dDownChangeH1 > 0 && dDownChangeH2 > 0)
@@ -351,7 +351,7 @@ namespace ZENTANOR.PribeVo
                                             }
 
                                             // ConerRebar
-                                            objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                             // The corner bars are fully offset only when some face
                                             // had steps on both sides. Otherwise half follow the
                                             // step and half run straight.
@@ -367,10 +367,10 @@ namespace ZENTANOR.PribeVo
                                             break;
                                         case "上柱筋>下柱":
                                             blnHadDeal = true;
-                                            objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                             MiddleVerticalRebar(objRebar.ConerRebar, objRebar, 1, 0, 0);
 
-                                            objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                             intIndex = CompareRebarCount(objRebar.BRebar, strDownBRebar);
 
                                             if (intIndex > 0)
@@ -382,7 +382,7 @@ namespace ZENTANOR.PribeVo
                                             {
                                                 MiddleVerticalRebar(objRebar.BRebar, objRebar, 2, 0, 0);
                                             }
-                                            objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                             intIndex = CompareRebarCount(objRebar.HRebar, strDownHRebar);
                                             if (intIndex > 0)
                                             {
@@ -396,15 +396,15 @@ namespace ZENTANOR.PribeVo
                                             break;
                                         case "上柱筋直径>下柱":
                                             blnHadDeal = true;
-                                            objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                             // The lower column used shortened bars, so these bars
                                             // are lengthened by the same dDeltaLen to meet them.
                                             MiddleVerticalRebar(objRebar.ConerRebar, objRebar, 1, 0, dDeltaLen);
 
-                                            objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                             MiddleVerticalRebar(objRebar.BRebar, objRebar, 2, 0, dDeltaLen);
 
-                                            objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                             MiddleVerticalRebar(objRebar.HRebar, objRebar, 2, 0, dDeltaLen);
                                             break;
                                     }
@@ -414,20 +414,20 @@ namespace ZENTANOR.PribeVo
                                         {
                                             case "标准柱":
                                             case "上柱筋>下柱":
-                                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                                 MiddleVerticalRebar(objRebar.ConerRebar, objRebar, 1, 0, 0);
-                                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                                 MiddleVerticalRebar(objRebar.BRebar, objRebar, 2, 0, 0);
-                                                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                                 MiddleVerticalRebar(objRebar.HRebar, objRebar, 2, 0, 0);
                                                 break;
                                             case "变截面柱":
                                                 ChangeSectionThis(objRebar, dSourceLen, drFrist, strFloorType);
                                                 break;
                                             case "下柱筋>上柱":
-                                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                                 MiddleVerticalRebar(objRebar.ConerRebar, objRebar, 1, 0, 0);
-                                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                                 intIndex = CompareRebarCount(objRebar.BRebar, strPBRebar);
                                                 if (intIndex > 0)
                                                 {
@@ -438,7 +438,7 @@ namespace ZENTANOR.PribeVo
                                                 {
                                                     MiddleVerticalRebar(objRebar.BRebar, objRebar, 2, 0, 0);
                                                 }
-                                                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                                 intIndex = CompareRebarCount(objRebar.HRebar, strPHRebar);
                                                 if (intIndex > 0)
                                                 {
@@ -451,13 +451,13 @@ namespace ZENTANOR.PribeVo
                                                 }
                                                 break;
                                             case "上柱筋直径>下柱":
-                                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                                 MiddleVerticalRebar(objRebar.ConerRebar, objRebar, 1, 0, -dDeltaLen);
 
-                                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                                 MiddleVerticalRebar(objRebar.BRebar, objRebar, 2, 0, -dDeltaLen);
 
-                                                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                                 MiddleVerticalRebar(objRebar.HRebar, objRebar, 2, 0, -dDeltaLen);
                                                 break;
 
@@ -473,19 +473,19 @@ namespace ZENTANOR.PribeVo
                                     {
                                         case "梁上柱":
                                         case "墙上柱":
-                                            objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                             ColMainRebarAdd(objRebar.ConerRebar, objRebar, dSourceLen, drFrist, 1, 0);
-                                            objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                             ColMainRebarAdd(objRebar.BRebar, objRebar, dSourceLen, drFrist, 2, 0);
-                                            objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                             ColMainRebarAdd(objRebar.HRebar, objRebar, dSourceLen, drFrist, 2, 0);
                                             break;
                                         default:
-                                            objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                             MiddleVerticalRebar(objRebar.ConerRebar, objRebar, 1, 0, 0);
-                                            objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                             MiddleVerticalRebar(objRebar.BRebar, objRebar, 2, 0, 0);
-                                            objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                             MiddleVerticalRebar(objRebar.HRebar, objRebar, 2, 0, 0);
                                             break;
                                     }
@@ -503,7 +503,7 @@ namespace ZENTANOR.PribeVo
                     // ignored. A spec without '@' throws, and the row is skipped by the catch.
                     if (objRebar.HoopRebar.Length > 0)
                     {
-                        objRebar.RebarFunction = ZentanorRebarFunType.GJ;
+                        objRebar.RebarFunction = ZentanorRebarFunType.ColHoopRebar;
                         string strHoopRebar = objRebar.HoopRebar;
                         int intIndex1 = strHoopRebar.IndexOf('(');
                         if (intIndex1 > 0)
@@ -672,7 +672,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="objRebar"></param>
         private void BigDoubleHoopRebar(RebarData objRebar)
         {
-            objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
             // The outer hoop is measured to the bar centre line: section side − 2 × (cover + hoop
             // diameter).
             double dPlus = objRebar.ProtectThick + objRebar.RebarDia;
@@ -696,12 +696,12 @@ namespace ZENTANOR.PribeVo
 
             if (!blnX)
             {
-                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                 dDotHeight = objRebar.B - 2 * dPlus;
             }
             else
             {
-                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                 dDotHeight = objRebar.H - 2 * dPlus;
             }
 
@@ -1172,53 +1172,53 @@ namespace ZENTANOR.PribeVo
                         switch (strPositionType)
                         {
                             case "中柱":
-                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                 DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "变截面柱", 0, 0, blnBase);
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                 DirectionBeamRebar(objRebar.BRebar, objRebar, 1, "变截面柱", 0, 0, blnBase);
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                 DirectionBeamRebar(objRebar.HRebar, objRebar, 1, "变截面柱", 0, 0, blnBase);
                                 break;
                             case "边柱":
-                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                 DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "变截面柱", 0, 0, blnBase);
 
                                 DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "", 0, 0, blnBase);
                                 bool blnIndex = CompareRebarSize(objRebar.BRebar, objRebar.HRebar);
                                 if (blnIndex)
                                 {
-                                    objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                     FarBeamRebar(objRebar.BRebar, objRebar, 1, "", 0, 0, blnBase);
                                     DirectionSideRebar(objRebar.BRebar, objRebar, 0, "变截面柱", 0, 0, blnBase);
 
-                                    objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                     DirectionBeamRebar(objRebar.HRebar, objRebar, 1, "", 0, 0, blnBase);
                                 }
                                 else
                                 {
-                                    objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                     FarBeamRebar(objRebar.HRebar, objRebar, 1, "", 0, 0, blnBase);
                                     DirectionSideRebar(objRebar.HRebar, objRebar, 0, "变截面柱", 0, 0, blnBase);
 
-                                    objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                     DirectionBeamRebar(objRebar.BRebar, objRebar, 1, "", 0, 0, blnBase);
                                 }
                                 break;
                             case "角柱":
-                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                 DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "", 0, 0, blnBase);
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                 FarBeamRebar(objRebar.HRebar, objRebar, 1, "", 0, 0, blnBase);
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                 FarBeamRebar(objRebar.BRebar, objRebar, 2, "", 0, 0, blnBase);
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                 DirectionSideRebar(objRebar.HRebar, objRebar, 3, "变截面柱", 0, 0, blnBase);
-                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                 DirectionSideRebar(objRebar.BRebar, objRebar, 4, "变截面柱", 0, 0, blnBase);
                                 break;
                         }
@@ -1227,10 +1227,10 @@ namespace ZENTANOR.PribeVo
                         switch (objRebar.PositionType)
                         {
                             case "中柱":
-                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                 DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "", 0, 0, blnBase);
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                 intIndex = CompareRebarCount(objRebar.BRebar, strBRebar);
                                 if (intIndex > 0)
                                 {
@@ -1242,7 +1242,7 @@ namespace ZENTANOR.PribeVo
                                     DirectionBeamRebar(objRebar.BRebar, objRebar, 1, "", 0, 0, blnBase);
                                 }
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                 intIndex = CompareRebarCount(objRebar.HRebar, strHRebar);
                                 if (intIndex > 0)
                                 {
@@ -1255,10 +1255,10 @@ namespace ZENTANOR.PribeVo
                                 }
                                 break;
                             case "边柱":
-                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                 DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "", 0, 0, blnBase);
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                 bool blnBigger = CompareRebarSize(objRebar.BRebar, objRebar.HRebar);
                                 if (blnBigger)
                                 {
@@ -1276,7 +1276,7 @@ namespace ZENTANOR.PribeVo
                                         DirectionSideRebar(objRebar.BRebar, objRebar, 0, "", 0, 0, blnBase);
                                     }
 
-                                    objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                     intIndex = CompareRebarCount(objRebar.HRebar, strHRebar);
                                     if (intIndex > 0)
                                     {
@@ -1290,7 +1290,7 @@ namespace ZENTANOR.PribeVo
                                 }
                                 else
                                 {
-                                    objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                     intIndex = CompareRebarCount(objRebar.HRebar, strHRebar);
                                     if (intIndex > 0)
                                     {
@@ -1305,7 +1305,7 @@ namespace ZENTANOR.PribeVo
                                         DirectionSideRebar(objRebar.HRebar, objRebar, 0, "", 0, 0, blnBase);
                                     }
 
-                                    objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                     intIndex = CompareRebarCount(objRebar.BRebar, strBRebar);
                                     if (intIndex > 0)
                                     {
@@ -1319,10 +1319,10 @@ namespace ZENTANOR.PribeVo
                                 }
                                 break;
                             case "角柱":
-                                objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                                 DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "", 0, 0, blnBase);
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                                 intIndex = CompareRebarCount(objRebar.BRebar, strBRebar);
                                 if (intIndex > 0)
                                 {
@@ -1337,7 +1337,7 @@ namespace ZENTANOR.PribeVo
                                     DirectionSideRebar(objRebar.BRebar, objRebar, 4, "", 0, 0, blnBase);
                                 }
 
-                                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                                 intIndex = CompareRebarCount(objRebar.HRebar, strHRebar);
                                 if (intIndex > 0)
                                 {
@@ -1400,54 +1400,54 @@ namespace ZENTANOR.PribeVo
                 switch (strPositionType)
                 {
                     case "中柱":
-                        objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                         DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "", 0, dDeltaLen, blnBase);
 
-                        objRebar.RebarPostion = ZentanorRebarPosType.X;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                         DirectionBeamRebar(objRebar.BRebar, objRebar, 1, "", 0, dDeltaLen, blnBase);
 
-                        objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                         DirectionBeamRebar(objRebar.HRebar, objRebar, 1, "", 0, dDeltaLen, blnBase);
                         break;
                     case "边柱":
-                        objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                         DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "", 0, dDeltaLen, blnBase);
 
                         bool blnIndex = CompareRebarSize(objRebar.BRebar, objRebar.HRebar);
                         if (blnIndex)
                         {
-                            objRebar.RebarPostion = ZentanorRebarPosType.X;
+                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                             FarBeamRebar(objRebar.BRebar, objRebar, 1, "", 0, dDeltaLen, blnBase);
                             DirectionSideRebar(objRebar.BRebar, objRebar, 0, "", 0, dDeltaLen, blnBase);
 
-                            objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                             DirectionBeamRebar(objRebar.HRebar, objRebar, 1, "", 0, dDeltaLen, blnBase);
                         }
                         else
                         {
-                            objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                             FarBeamRebar(objRebar.HRebar, objRebar, 1, "", 0, dDeltaLen, blnBase);
                             DirectionSideRebar(objRebar.HRebar, objRebar, 0, "", 0, dDeltaLen, blnBase);
 
-                            objRebar.RebarPostion = ZentanorRebarPosType.X;
+                            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                             DirectionBeamRebar(objRebar.BRebar, objRebar, 1, "", 0, dDeltaLen, blnBase);
                         }
                         break;
                     case "角柱":
-                        objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
                         DirectionBeamRebar(objRebar.ConerRebar, objRebar, 0.5, "", 0, dDeltaLen, blnBase);
 
-                        objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                         FarBeamRebar(objRebar.HRebar, objRebar, 1, "", 0, dDeltaLen, blnBase);
 
-                        objRebar.RebarPostion = ZentanorRebarPosType.X;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                         FarBeamRebar(objRebar.BRebar, objRebar, 2, "", 0, dDeltaLen, blnBase);
 
 
-                        objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                         DirectionSideRebar(objRebar.HRebar, objRebar, 3, "", 0, dDeltaLen, blnBase);
 
-                        objRebar.RebarPostion = ZentanorRebarPosType.X;
+                        objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                         DirectionSideRebar(objRebar.BRebar, objRebar, 4, "", 0, dDeltaLen, blnBase);
                         break;
                 }
@@ -1469,13 +1469,13 @@ namespace ZENTANOR.PribeVo
             {
                 if (objRebar.ChangeB1 > 0 && objRebar.ChangeB2 > 0)
                 {
-                    objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                     ColMainRebarAdd(objRebar.HRebar, objRebar, dSourceLen, drUpColumn, 2, 0);
                     dUpDelta = 4;
                 }
                 else
                 {
-                    objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                     ColMainRebarAdd(objRebar.HRebar, objRebar, dSourceLen, drUpColumn, 1, 0);
                     dDownDelta = 1;
                     dUpDelta = 2;
@@ -1503,11 +1503,11 @@ namespace ZENTANOR.PribeVo
                 }
                 if (intIndex > 0)
                 {
-                    objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                    objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                     ColMainRebarAdd(objRebar.HRebar, objRebar, dSourceLen, drUpColumn, 0, intIndex);
                 }
 
-                objRebar.RebarPostion = ZentanorRebarPosType.Y;
+                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarH;
                 if (strFloorType == "底层")
                 {
                     BottomVerticalRebar(objRebar.HRebar, objRebar, drUpColumn, dDownDelta, intIndex, 0);
@@ -1519,7 +1519,7 @@ namespace ZENTANOR.PribeVo
             }
 
             // BRebar
-            objRebar.RebarPostion = ZentanorRebarPosType.X;
+            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
             dDownDelta = 0;
             if (objRebar.ChangeH1 > 0 || objRebar.ChangeH2 > 0)
             {
@@ -1550,7 +1550,7 @@ namespace ZENTANOR.PribeVo
             }
 
 
-            objRebar.RebarPostion = ZentanorRebarPosType.X;
+            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
             if (dDownDelta > 0)
             {
                 int intIndex = 0;
@@ -1569,7 +1569,7 @@ namespace ZENTANOR.PribeVo
                     ColMainRebarAdd(objRebar.BRebar, objRebar, dSourceLen, drUpColumn, 0, intIndex);
                 }
 
-                objRebar.RebarPostion = ZentanorRebarPosType.X;
+                objRebar.RebarPostion = ZentanorRebarPosType.ColRebarB;
                 if (strFloorType == "底层")
                 {
                     BottomVerticalRebar(objRebar.BRebar, objRebar, drUpColumn, dDownDelta, intIndex, 0);
@@ -1581,7 +1581,7 @@ namespace ZENTANOR.PribeVo
             }
 
             // ConerRebar
-            objRebar.RebarPostion = ZentanorRebarPosType.CORNER;
+            objRebar.RebarPostion = ZentanorRebarPosType.ColRebarC;
             if (dUpDelta == 4)
             {
                 ColMainRebarAdd(objRebar.ConerRebar, objRebar, dSourceLen, drUpColumn, 1, 0);
@@ -1782,7 +1782,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="dMultiply">个数乘子</param>
         private void BottomInsertRebar(string strRebar, RebarData objRebar, double dStraightLinkLen, double dMultiply)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.ZJL;
+            objRebar.RebarFunction = ZentanorRebarFunType.ColSubInsertRebar;
             double dRebarDia = 0;
             int intRebarCount = 0;
             string strGrade = "";
@@ -1874,7 +1874,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="dMultiply">个数乘子</param>
         private void BottomVerticalRebar(string strRebar, RebarData objRebar, DataRow drUpColumn, double dMultiply, int intSubtract, double dDeltaLen)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.KZZ;
+            objRebar.RebarFunction = ZentanorRebarFunType.ColMainRebar;
             double dRebarDia = 0;
             int intRebarCount = 0;
             string strGrade = "";
@@ -1990,7 +1990,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="dMultiply">个数乘子</param>
         private void MiddleVerticalRebar(string strRebar, RebarData objRebar, double dMultiply, int intSubtract, double dDeltaLen)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.KZZ;
+            objRebar.RebarFunction = ZentanorRebarFunType.ColMainRebar;
             double dRebarDia = 0;
             int intRebarCount = 0;
             string strGrade = "";
@@ -2108,7 +2108,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="blnBase"></param>
         private void DirectionBeamRebar(string strRebar, RebarData objRebar, double dMultiply, string strSpecialCol, int intSubtract, double dDeltaLen, bool blnBase)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.KZZ;
+            objRebar.RebarFunction = ZentanorRebarFunType.ColMainRebar;
             double dRebarDia = 0;
             int intRebarCount = 0;
             string strGrade = "";
@@ -2248,7 +2248,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="blnBase"></param>
         private void FarBeamRebar(string strRebar, RebarData objRebar, int intRow, string strSpecialCol, int intSubtract, double dDeltaLen, bool blnBase)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.KZZ;
+            objRebar.RebarFunction = ZentanorRebarFunType.ColMainRebar;
             double dRebarDia = 0;
             int intRebarCount = 0;
             string strGrade = "";
@@ -2484,7 +2484,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="blnBase"></param>
         private void DirectionSideRebar(string strRebar, RebarData objRebar, int intRow, string strSpecialCol, int intSubtract, double dDeltaLen, bool blnBase)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.KZZ;
+            objRebar.RebarFunction = ZentanorRebarFunType.ColMainRebar;
             double dRebarDia = 0;
             int intRebarCount = 0;
             string strGrade = "";
@@ -2615,7 +2615,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="objRebar"></param>
         private void ColMainRebarAdd(string strRebar, RebarData objRebar, double dSourceLen, DataRow drUpColumn, double dMultiply, int intAdd)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.KZZ;
+            objRebar.RebarFunction = ZentanorRebarFunType.ColMainRebar;
             double dRebarDia = 0;
             int intRebarCount = 0;
             string strGrade = "";
@@ -2703,7 +2703,7 @@ namespace ZENTANOR.PribeVo
         /// <param name="objRebar"></param>
         private void ChangeSectionUp(string strRebar, RebarData objRebar, double dSourceLen, double dL2, double dMultiply)
         {
-            objRebar.RebarFunction = ZentanorRebarFunType.KZZ;
+            objRebar.RebarFunction = ZentanorRebarFunType.ColMainRebar;
             double dRebarDia = 0;
             int intRebarCount = 0;
             string strGrade = "";

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
-using ZENTANOR.PribeVo.DataModel.SerialDataBase;
+using static ZENTANOR.PribeVo.DataModel.SerialDataBase;
 namespace ZENTANOR.PribeVo.UserForm
 {
 	/// <summary>
@@ -28,7 +28,7 @@ namespace ZENTANOR.PribeVo.UserForm
 			string strSourceDataField="";
 			string strTitle="";
 			int iDivisor=1;
-			if(typeTotalData==PribeVo.TotalType.FromTotalLength)
+			if(typeTotalData==TotalType.Length)
 			{
 				if(PlParent1==null)
 					return;
@@ -84,7 +84,7 @@ namespace ZENTANOR.PribeVo.UserForm
 				}
 			}
 			
-			if(ReportType==ReportAnalysis.BeamReport)
+			if(ReportType==ReportTypeOptions.BeamReport)
 				FormatBeam(dtRebarData);
 			
 			if(IsEnd)
@@ -138,7 +138,7 @@ namespace ZENTANOR.PribeVo.UserForm
 					}				
 				}
 
-				if(typeTotalData==PribeVo.TotalType.FromTotalLength)
+				if(typeTotalData==TotalType.Length)
 					CreateGrid(dtRebarData,PlParent1);
 				else
 					CreateGrid(dtRebarData,PlParent2);

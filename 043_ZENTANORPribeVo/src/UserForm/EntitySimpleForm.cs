@@ -5,7 +5,7 @@ using C1.Win.C1FlexGrid;
 using System.Collections;
 using System.Data.SqlTypes;
 
-using ZENTANOR.PribeVo.DataModel.SerialDataBase;
+using static ZENTANOR.PribeVo.DataModel.SerialDataBase;
 
 namespace ZENTANOR.PribeVo.UserForm
 {
