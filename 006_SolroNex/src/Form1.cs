@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
+using ZENTANOR.DotNetDll;
 
 namespace SolroNex
 {
@@ -95,7 +96,7 @@ namespace SolroNex
             this.txColumnName2 = new System.Windows.Forms.TextBox();
             this.btnInsertColumn2 = new System.Windows.Forms.Button();
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.dataGridViewComboBoxColumnExtend1 = new SolroNex.DataGridViewComboBoxColumnExtend();
+            this.dataGridViewComboBoxColumnExtend1 = new ZENTANOR.DotNetDll.DataGridViewComboBoxColumnExtend();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTableParam)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTables)).BeginInit();
             this.SuspendLayout();
@@ -397,11 +398,12 @@ namespace SolroNex
 
         private void btnColumnDelete_Click(object sender, EventArgs e)
         {
-            if (m_ColumnRowIndex > -1 && m_ColumnRowIndex < m_Columns.Rows.Count)
+            // The index is the selected row of dgvTableParam, which shows the filtered view.
+            if (m_ColumnRowIndex > -1 && m_ColumnRowIndex < m_DataView.Count)
             {
                 if (m_Columns.Rows.Count > 0)
                 {
-                    m_Columns.Rows[m_ColumnRowIndex].Delete();
+                    m_DataView[m_ColumnRowIndex].Delete();
                 }
             }
         }

@@ -126,8 +126,14 @@ namespace ZENTANOR.FamilyDB.ServerConfig
             LoadHistoryDataSources();
             LoadSavedConfig();
             LoadSavePaths();
-            LoadZENTANORServices();
-            LoadMSSQLServices();
+            // Where the system has no service manager to list (Mono on Linux throws
+            // NotImplementedException), the two service pages stay empty.
+            try
+            {
+                LoadZENTANORServices();
+                LoadMSSQLServices();
+            }
+            catch (NotImplementedException) { }
         }
 
         private void LoadZENTANORServices()
@@ -498,7 +504,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig
                         // here to persist the value.
                         configFile.Items["ConnectString"] = connectString;
                     }
-                    RegistryHelper.SetKeyValue(RegistryKeyOption.LocalMachine, RegistryConnectStringKey, connectString);
+                    RegistryHelper.SetKeyValue(RegistryKeyOption.HKEY_LOCAL_MACHINE, RegistryConnectStringKey, connectString);
                     MessageShowBase.Infomation("保存成功，请继续！");
                 }
             }

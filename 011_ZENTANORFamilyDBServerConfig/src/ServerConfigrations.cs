@@ -1,4 +1,3 @@
-using ZENTANOR.DotNetDll.Common.Logger;
 using System.IO;
 using ZENTANOR.DotNetDll.Configration;
 using System.Collections.Generic;
