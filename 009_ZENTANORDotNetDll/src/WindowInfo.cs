@@ -16,5 +16,10 @@ namespace ZENTANOR.DotNetDll
         public IntPtr Hwnd { get; private set; }
 
         public string Text { get; private set; }
+
+        /// <summary>
+        /// 附加信息，由调用者设置（如窗口对应的视图）
+        /// </summary>
+        public object Tag { get; set; }
     }
 }

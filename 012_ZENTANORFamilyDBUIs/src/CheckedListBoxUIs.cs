@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows;
-using System.Windows.Controls;
 namespace ZENTANOR.FamilyDB.UIs
 {
     public interface ICheckedBoxData 

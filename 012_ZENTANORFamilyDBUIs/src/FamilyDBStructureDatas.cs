@@ -1,7 +1,5 @@
-using System.Data.SQLite;
 using Autodesk.Revit.DB;
 using System.Windows;
-using ZENTANOR.FamilyDB.Models;
 using ZENTANOR.FamilyDB.Componets;
 
 namespace ZENTANOR.FamilyDB.UIs

@@ -194,7 +194,7 @@ namespace ZENTANOR.FamilyDB.UIs
                 var xdataType = selFamilies[0].XDataType;
                 var downFiles = this.objSqlDataBase.GetFamilyFileDatas(xdataType, selFamilies);
                 var sPath = folderBrowserDlg.SelectedPath;
-                var isOk = FileOperateHelper.DowloadFile(downFiles.ToArray(), sPath);
+                var isOk = FileOperateHelper.DowloadFile(downFiles.ToArray(), sPath, DowloadOptions.File);
                 if (isOk)
                 {
                     // Download counters are updated only after every file was written
@@ -237,13 +237,13 @@ namespace ZENTANOR.FamilyDB.UIs
                 }
                 switch (sf.XDataType)
                 {
-                    case XDataTypes.RFA:
+                    case XDataTypes.Public:
                         rfaIds.Add(sf.Family_ID);
                         break;
-                    case XDataTypes.RFT:
+                    case XDataTypes.Private:
                         rftIds.Add(sf.Family_ID);
                         break;
-                    case XDataTypes.RVT:
+                    case XDataTypes.History:
                         rvtIds.Add(sf.Family_ID);
                         break;
                     // Items with any other XDataType are skipped and never removed.
@@ -263,7 +263,7 @@ namespace ZENTANOR.FamilyDB.UIs
             // place.
             if (rfaIds.Count > 0)
             {
-                msgError = this.objSqlDataBase.DeleteFamilyDatas(XDataTypes.RFA, rfaIds.ToArray(), ManageObjects.DataService, true, true);
+                msgError = this.objSqlDataBase.DeleteFamilyDatas(XDataTypes.Public, rfaIds.ToArray(), ManageObjects.DataService, true, true);
                 if (msgError != null && msgError.Length > 0)
                 {
                     MessageShowBase.Infomation(msgError);
@@ -272,7 +272,7 @@ namespace ZENTANOR.FamilyDB.UIs
             }
             if (rftIds.Count > 0)
             {
-                msgError = this.objSqlDataBase.DeleteFamilyDatas(XDataTypes.RFT, rftIds.ToArray(), ManageObjects.DataService, true, true);
+                msgError = this.objSqlDataBase.DeleteFamilyDatas(XDataTypes.Private, rftIds.ToArray(), ManageObjects.DataService, true, true);
                 if (msgError != null && msgError.Length > 0)
                 {
                     MessageShowBase.Infomation(msgError);
@@ -281,7 +281,7 @@ namespace ZENTANOR.FamilyDB.UIs
             }
             if (rvtIds.Count > 0)
             {
-                msgError = this.objSqlDataBase.DeleteFamilyDatas(XDataTypes.RVT, rvtIds.ToArray(), ManageObjects.DataService, true, true);
+                msgError = this.objSqlDataBase.DeleteFamilyDatas(XDataTypes.History, rvtIds.ToArray(), ManageObjects.DataService, true, true);
                 if (msgError != null && msgError.Length > 0)
                 {
                     MessageShowBase.Infomation(msgError);
@@ -334,7 +334,7 @@ namespace ZENTANOR.FamilyDB.UIs
                 var colInfo = new GridColumnInfo();
                 colInfo.ColName = cols[i];
                 colInfo.HeaderText = colHeaders[i];
-                colInfo.ColumnType = ColumnTypes.TextBoxColumn;
+                colInfo.ColumnType = ColumnTypes.Text;
                 colInfo.ReadOnly = true;
                 colInfo.Width = colWidths[i];
 
@@ -374,7 +374,7 @@ namespace ZENTANOR.FamilyDB.UIs
             {
                 var colInfo = new GridColumnInfo();
                 colInfo.ColName = cols[i];
-                colInfo.ColumnType = ColumnTypes.TextBoxColumn;
+                colInfo.ColumnType = ColumnTypes.Text;
                 colInfo.HeaderText = colHeaders[i];
                 colInfo.ReadOnly = true;
                 colInfo.Width = colWidths[i];
@@ -461,7 +461,7 @@ namespace ZENTANOR.FamilyDB.UIs
             }
         }
 
-        public XDataTypes CurrentFamilySaveType { get { return XDataTypes.RVT; } }
+        public XDataTypes CurrentFamilySaveType { get { return XDataTypes.History; } }
 
         private void contextMenuFamily_Opening(object sender, CancelEventArgs e)
         {
@@ -539,7 +539,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     // Edit downloads go to the user's work path rather than a chosen folder. The
                     // copy is opened in Revit and this window then closes.
                     var sPathEdit = LoginUserInfo.WorkPath;
-                    var downResultEdit = FileOperateHelper.DowloadFile(downFileEdit, sPathEdit);
+                    var downResultEdit = FileOperateHelper.DowloadFile(downFileEdit, sPathEdit, DowloadOptions.File);
                     if (downResultEdit.Succeeded)
                     {
                         ExternalDataWrapper.Current.UIApp.OpenAndActivateDocument(downResultEdit.ClientFullFileName);

@@ -1,5 +1,3 @@
-using System.Data.SQLite;
-using ZENTANOR.FamilyDB.Models;
 using ZENTANOR.FamilyDB.Componets;
 
 namespace ZENTANOR.FamilyDB.UIs

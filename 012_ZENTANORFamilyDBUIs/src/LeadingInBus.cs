@@ -52,7 +52,7 @@ namespace ZENTANOR.FamilyDB.UIs
         /// This is a static initializer, so it runs once, on first use of the class. The server and
         /// save path it reads stay fixed for the rest of the process.
         /// </summary>
-        private static DbServerData m_Server = objSqlDataBase.GetFamilySavePath(XDataTypes.Machine);
+        private static DbServerData m_Server = objSqlDataBase.GetFamilySavePath(XDataTypes.Public);
 
         #endregion
 
@@ -76,12 +76,12 @@ namespace ZENTANOR.FamilyDB.UIs
                 DirectoryInfo dirInfo = new DirectoryInfo(folderDlg.SelectedPath);
                 // The chosen folder itself becomes a category under classData, matched by folder
                 // name. An existing category with that name is reused rather than duplicated.
-                DbClassData newClassData = objSqlDataBase.GetClassData(XDataTypes.Machine, classData.Class_ID, dirInfo.Name);
+                DbClassData newClassData = objSqlDataBase.GetClassData(XDataTypes.Public, classData.Class_ID, dirInfo.Name);
                 //如果当前路径不存在目标分类，则新建分类
                 if (newClassData == null)
                 {
                     //族分类中数量
-                    var count = objSqlDataBase.GetClassDatas(XDataTypes.Machine, classData.Class_ID).Count;
+                    var count = objSqlDataBase.GetClassDatas(XDataTypes.Public, classData.Class_ID).Count;
 
                     newClassData = new DbClassData();
                     newClassData.ClassName = dirInfo.Name;
@@ -97,7 +97,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     newClassData.Spec_ID = classData.Spec_ID;
                     newClassData.LevelID = classData.LevelID + "-" + newClassData.Class_ID;
 
-                    objSqlDataBase.AddClassData(XDataTypes.Machine, newClassData);
+                    objSqlDataBase.AddClassData(XDataTypes.Public, newClassData);
                 }
                 int familyCount = GetFileCount(dirInfo);
                 // Closes a progress window left open by an earlier run before a new one may be
@@ -174,12 +174,12 @@ namespace ZENTANOR.FamilyDB.UIs
             {
                 // A subfolder reuses an existing child category of the same name, so importing the
                 // same tree again does not duplicate categories.
-                DbClassData newClassData = objSqlDataBase.GetClassData(XDataTypes.Machine,classData.Class_ID, newDirInfo.Name);
+                DbClassData newClassData = objSqlDataBase.GetClassData(XDataTypes.Public,classData.Class_ID, newDirInfo.Name);
                 //如果当前路径不存在目标分类，则新建分类
                 if (newClassData== null)
                 {
                     //族分类中数量
-                    var count = objSqlDataBase.GetClassDatas(XDataTypes.Machine, classData.Class_ID).Count;
+                    var count = objSqlDataBase.GetClassDatas(XDataTypes.Public, classData.Class_ID).Count;
 
                     newClassData = new DbClassData();
                     newClassData.ClassName = newDirInfo.Name;
@@ -194,7 +194,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     newClassData.Spec_ID = classData.Spec_ID;
                     newClassData.LevelID = classData.LevelID + "-" + newClassData.Class_ID;
 
-                    objSqlDataBase.AddClassData(XDataTypes.Machine, newClassData);
+                    objSqlDataBase.AddClassData(XDataTypes.Public, newClassData);
                 }
 
                 if (newClassData != null)
@@ -210,7 +210,7 @@ namespace ZENTANOR.FamilyDB.UIs
         /// </summary>
         static void LeadingIn(string filePath, string ClassID)
         {
-            string classPath = objSqlDataBase.GetClassPath(XDataTypes.Machine, ClassID);
+            string classPath = objSqlDataBase.GetClassPath(XDataTypes.Public, ClassID);
             // Drops the first segment of the class path, up to the first backslash. For example,
             // "Root\A\B" becomes "A\B". With no backslash the path becomes empty, and files go
             // directly under the server save path.
@@ -287,7 +287,7 @@ namespace ZENTANOR.FamilyDB.UIs
             }
 
             //已存在族数据
-            if (objSqlDataBase.CheckFamilyNameExists(XDataTypes.Machine,ClassID, objDbFamilyData.FamilyName))
+            if (objSqlDataBase.CheckFamilyNameExists(XDataTypes.Public,ClassID, objDbFamilyData.FamilyName))
             {
                 m_UnLeadingInFamily = m_UnLeadingInFamily + objDbFamilyData.FamilyName + ";";
 
@@ -304,7 +304,7 @@ namespace ZENTANOR.FamilyDB.UIs
 
             // The file, parameter and type records below all take Family_ID from this object after
             // the add, so the add must come first.
-            objSqlDataBase.AddFamilyData(XDataTypes.Machine, objDbFamilyData);
+            objSqlDataBase.AddFamilyData(XDataTypes.Public, objDbFamilyData);
             if (progress != null)
             {
                 progress.UpdateStatus(index);
@@ -408,7 +408,7 @@ namespace ZENTANOR.FamilyDB.UIs
 
             #endregion
 
-            objSqlDataBase.AddFamilyFileData(XDataTypes.Machine, objDbFamilyFileData);
+            objSqlDataBase.AddFamilyFileData(XDataTypes.Public, objDbFamilyFileData);
             if (progress != null)
             {
                 progress.UpdateStatus(index);
@@ -479,7 +479,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     var exportParamDef_ID = objDbFamilyParamDefData.ParamDef_ID;
                     objDbFamilyParamDefData.Family_ID = objDbFamilyData.Family_ID;
                     objDbFamilyParamDefData.ParamDef_ID = null;
-                    objSqlDataBase.AddFamilyParamDefData(XDataTypes.Machine, objDbFamilyParamDefData);
+                    objSqlDataBase.AddFamilyParamDefData(XDataTypes.Public, objDbFamilyParamDefData);
 
                     // Two parameter definitions with the same exported ID, or a missing ID, make
                     // Dictionary.Add throw and stop the import.
@@ -516,7 +516,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     }
                 }
                 objDbFamilyTypeData.Family_ID = objDbFamilyData.Family_ID;
-                objSqlDataBase.AddFamilyTypeData(XDataTypes.Machine, objDbFamilyTypeData);
+                objSqlDataBase.AddFamilyTypeData(XDataTypes.Public, objDbFamilyTypeData);
 
                 #region 类型对应值
 
@@ -559,7 +559,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     var valuesID = keyValuePairs[objDbFamilyTypeParamVData.ParamDef_ID];
 
                     objDbFamilyTypeParamVData.ParamDef_ID = valuesID;               
-                    objSqlDataBase.AddFamilyTypeParamValueData(XDataTypes.Machine, objDbFamilyTypeParamVData);
+                    objSqlDataBase.AddFamilyTypeParamValueData(XDataTypes.Public, objDbFamilyTypeParamVData);
                 }
 
                 #endregion               

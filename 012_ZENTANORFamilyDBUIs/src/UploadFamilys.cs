@@ -392,7 +392,7 @@ namespace ZENTANOR.FamilyDB.UIs
                 toolTip1.SetToolTip(this.txtParentClass, this.txtParentClass.Text);
 
 
-                if (dbClass.XDataType == XDataTypes.Families_Specialty)
+                if (dbClass.XDataType == XDataTypes.Public)
                 {
                     DbClassActionInfo objDbClassInfo = new DbClassActionInfo(dbClass);
 

@@ -20,9 +20,9 @@ namespace ZENTANOR.FamilyDB.UIs
                {
                    // Only these three types try an automatic login and then the login dialog;
                    // every other type gets a message and false.
-                   case XDataTypes.One:
-                   case XDataTypes.Three:
-                   case XDataTypes.Four:
+                   case XDataTypes.Public:
+                   case XDataTypes.Private:
+                   case XDataTypes.History:
                        if (LoginManager.AutoLoginServer())
                        {
                            return true;

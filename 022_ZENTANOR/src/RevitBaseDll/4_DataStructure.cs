@@ -6,6 +6,7 @@ namespace ZENTANOR.RevitBaseDll
     using Autodesk.Revit.DB;
 
     using ZENTANOR.RevitBaseDll.Extends;
+    using ZENTANOR.DotNetDll;
 
     /// <summary>
     /// 排序条件

@@ -319,7 +319,7 @@ namespace ZENTANOR.RevitBaseDll
         /// <summary>
         /// Tag holds the key rather than the value, so GetTagItem returns the key.
         /// </summary>
-        public static KeyValueEntity CreateKeyValueItem<Tkey, TValue>(Tkey key, TValue value)
+        public static KeyValueEntity CreateKeyValueItem<Tkey, TValue>(this Tkey key, TValue value)
         {
             return new KeyValueEntity()
             {

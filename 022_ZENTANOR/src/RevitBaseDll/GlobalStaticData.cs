@@ -3,9 +3,6 @@ namespace ZENTANOR.RevitBaseDll
     using Autodesk.Revit.DB;
     using Autodesk.Revit.DB.Events;
     using Autodesk.Revit.UI;
-    using Autodesk.Revit.DB.Mechanical;
-    using Autodesk.Revit.DB.Plumbing;
-    using Autodesk.Revit.DB.Electrical;
     using Autodesk.Revit.DB.Architecture;
 
     using ZENTANOR.RevitBaseDll.Extends;

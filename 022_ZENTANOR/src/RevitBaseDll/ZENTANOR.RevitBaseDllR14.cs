@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Drawing;
-using ZENTANOR.DotNetDll.Extend;
 
 namespace ZENTANOR.RevitBaseDll
 {
@@ -516,7 +515,16 @@ namespace ZENTANOR.RevitBaseDll.Extends
         [CnText("天花板平面")]
         CeilingPlan,
         [CnText("结构平面")]
-        StructuralPlan
+        StructuralPlan,
+        /// <summary>
+        /// View kinds the later parts name; they carry no Chinese text.
+        /// </summary>
+        EngineeringPlan,
+        FloorEngineeringPlan,
+        FloorPlanTop,
+        NaturalPlan,
+        StructurePlan,
+        UnKnow,
     }
 
     /// <summary>
@@ -1131,6 +1139,41 @@ namespace ZENTANOR.RevitBaseDll.XData
         /// WallOpening is 17, placed before PrimaryColumn at 18.
         /// </summary>
         WallOpening,//洞口过梁
-        PrimaryColumn//主钢柱（多层框架柱）
+        PrimaryColumn,//主钢柱（多层框架柱）
+        /// <summary>
+        /// Types the later parts store, numbered on from 19.
+        /// </summary>
+        BFB_ZCZJZC,
+        BZZC,
+        Beam,
+        BeamDiagonal,
+        BocColumn,
+        Brace,
+        CL,
+        DeckingBeam,
+        Default,
+        ElLaTiao,
+        ElSpanDoor,
+        FourSteelBeam,
+        FourSteelColumn,
+        KZZ,
+        LtSmall,
+        NT,
+        P400DianJIa,
+        STSColumn,
+        Small,
+        TieBar,
+        TopUnderpropTB,
+        Wall,
+        WindowColumn,
+        XC,
+        ZC,
+        ZL,
+        墙面横梁,
+        异性钢结构柱,
+        拉条,
+        支撑杆,
+        檩条,
+        钢结构柱,
     }
 }

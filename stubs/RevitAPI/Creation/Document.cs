@@ -83,6 +83,19 @@ namespace Autodesk.Revit.Creation
             return instance;
         }
 
+        /// <summary>A curve-based instance (a beam or brace) along the curve, on the level.</summary>
+        public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, StructuralType structuralType)
+        {
+            var instance = new FamilyInstance(symbol, structuralType) { Location = new LocationCurve(curve) };
+            document.AddElement(instance);
+            if (level != null)
+            {
+                instance.LevelId = level.Id;
+                instance.AddParameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM, level.Id);
+            }
+            return instance;
+        }
+
         /// <summary>An instance on a face, at the point, its reference direction along the vector.</summary>
         public FamilyInstance NewFamilyInstance(Face face, XYZ location, XYZ referenceDirection, FamilySymbol symbol)
         {
@@ -106,6 +119,15 @@ namespace Autodesk.Revit.Creation
         public Opening NewOpening(Element hostElement, CurveArray profile, bool isPerpendicularFace)
         {
             return document.AddElement(new Opening { Host = hostElement, IsRectBoundary = false, BoundaryRect = new List<XYZ>(), BoundaryCurves = profile });
+        }
+
+        /// <summary>A work plane in the plane.</summary>
+        public SketchPlane NewSketchPlane(Plane plane) { return SketchPlane.Create(document, plane); }
+
+        /// <summary>A group of the elements.</summary>
+        public Group NewGroup(ICollection<ElementId> elementIds)
+        {
+            return document.AddElement(new Group(elementIds));
         }
 
         public DetailCurve NewDetailCurve(View view, Curve geometryCurve)

@@ -4,6 +4,7 @@ namespace Autodesk.Revit.DB
     /// <summary>The built-in categories the project names; the stand-in numbers them itself (negative, as category ids are).</summary>
     public enum BuiltInCategory
     {
+        INVALID = -1,
         OST_Ceilings = -2000001,
         OST_Columns = -2000002,
         OST_CurtainWallMullions = -2000003,

@@ -42,5 +42,9 @@ namespace Autodesk.Revit.DB
         WALL_TOP_OFFSET = -1000035,
         WALL_USER_HEIGHT_PARAM = -1000036,
         Z_OFFSET_HOSTED = -1000037,
+        VIEW_DISCIPLINE = -1000038,
+        TEXT_FONT = -1000039,
+        TEXT_SIZE = -1000040,
+        TEXT_WIDTH_SCALE = -1000041,
     }
 }

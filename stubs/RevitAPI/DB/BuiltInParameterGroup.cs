@@ -5,5 +5,6 @@ namespace Autodesk.Revit.DB
     public enum BuiltInParameterGroup
     {
         INVALID = -1,
+        PG_GEOMETRY = -5000101,
     }
 }

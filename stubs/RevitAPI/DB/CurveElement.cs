@@ -9,5 +9,8 @@ namespace Autodesk.Revit.DB
             get { return Location == null ? null : ((LocationCurve)Location).Curve; }
             set { Location = new LocationCurve(value); }
         }
+
+        /// <summary>The line style (a GraphicsStyle) the curve is drawn with; null for the default.</summary>
+        public Element LineStyle { get; set; }
     }
 }

@@ -6,5 +6,8 @@ namespace Autodesk.Revit.DB
     {
         DUT_CUSTOM,
         DUT_MILLIMETERS,
+        DUT_METERS,
+        DUT_SQUARE_METERS,
+        DUT_CUBIC_METERS,
     }
 }

@@ -117,6 +117,18 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>Joins touching walls, floors and the like; the stand-in keeps no joins, so there is nothing to do.</summary>
+        private Units units = new Units();
+
+        /// <summary>A copy of the document's display units.</summary>
+        public Units GetUnits() { return units.Copy(); }
+
+        public void SetUnits(Units newUnits)
+        {
+            Units old = units;
+            Record(() => units = old);
+            units = newUnits.Copy();
+        }
+
         public void AutoJoinElements()
         {
         }

@@ -10,7 +10,7 @@ namespace Autodesk.Revit.DB
     /// A placed family type: at a point (LocationPoint) or along a curve (LocationCurve), maybe in
     /// a host. Without geometry of its own it shows its symbol's geometry placed by GetTransform.
     /// </summary>
-    public class FamilyInstance : Element
+    public class FamilyInstance : Instance
     {
         /// <summary>Stand-in only: an instance of the type (Document.Create.NewFamilyInstance makes one in a document).</summary>
         public FamilyInstance(FamilySymbol symbol, StructuralType structuralType)
@@ -43,7 +43,9 @@ namespace Autodesk.Revit.DB
         public override Category Category { get { return Symbol == null ? null : Symbol.Category; } }
 
         /// <summary>The placement: at the location point, turned by its rotation; or at the start of the location curve.</summary>
-        public Transform GetTransform()
+        internal override Transform InstanceTransform() { return GetTransform(); }
+
+        public new Transform GetTransform()
         {
             var point = Location as LocationPoint;
             if (point != null)

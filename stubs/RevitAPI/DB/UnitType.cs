@@ -6,5 +6,6 @@ namespace Autodesk.Revit.DB
     {
         UT_Undefined,
         UT_Custom,
+        UT_Length,
     }
 }

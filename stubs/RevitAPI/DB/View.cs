@@ -37,6 +37,9 @@ namespace Autodesk.Revit.DB
         public XYZ UpDirection { get; internal set; }
         public XYZ Origin { get; internal set; }
 
+        /// <summary>The template applied to the view; InvalidElementId when none.</summary>
+        public ElementId ViewTemplateId { get; set; } = ElementId.InvalidElementId;
+
         public SketchPlane SketchPlane { get; set; }
         public DisplayStyle DisplayStyle { get; set; }
         public ViewDetailLevel DetailLevel { get; set; }

@@ -9,6 +9,15 @@ namespace Autodesk.Revit.DB
             ViewType = ViewType.ThreeD;
         }
 
+        /// <summary>A new isometric 3D view of the type.</summary>
+        public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
+        {
+            var view = new View3D();
+            view.ChangeTypeId(viewFamilyTypeId);
+            view.SetOrientation(new ViewOrientation3D(XYZ.Zero, new XYZ(-1, 1, 2), new XYZ(-1, 1, -1)));
+            return document.AddElement(view);
+        }
+
         public BoundingBoxXYZ SectionBox { get; private set; }
         public bool IsActiveWorkPlaneHidden { get; private set; }
 

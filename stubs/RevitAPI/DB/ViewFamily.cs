@@ -9,5 +9,6 @@ namespace Autodesk.Revit.DB
         CeilingPlan,
         StructuralPlan,
         Section,
+        ThreeDimensional,
     }
 }

@@ -6,6 +6,22 @@ namespace Autodesk.Revit.DB
     {
         private PlanViewRange viewRange = new PlanViewRange();
 
+        /// <summary>A new plan view of the level, of the type (a floor plan unless the type says otherwise).</summary>
+        public static ViewPlan Create(Document document, ElementId viewFamilyTypeId, ElementId levelId)
+        {
+            var type = document.GetElement(viewFamilyTypeId) as ViewFamilyType;
+            var view = new ViewPlan
+            {
+                GenLevel = document.GetElement(levelId) as Level,
+                ViewType = type != null && type.ViewFamily == ViewFamily.CeilingPlan ? ViewType.CeilingPlan : ViewType.FloorPlan,
+            };
+            view.ChangeTypeId(viewFamilyTypeId);
+            view.LevelId = levelId;
+            document.AddElement(view);
+            view.AddParameter(BuiltInParameter.VIEW_DISCIPLINE, 1);
+            return view;
+        }
+
         public PlanViewRange GetViewRange() { return viewRange.Copy(); }
 
         public void SetViewRange(PlanViewRange newViewRange)

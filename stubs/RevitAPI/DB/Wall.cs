@@ -55,6 +55,13 @@ namespace Autodesk.Revit.DB
             return wall;
         }
 
+        /// <summary>A wall of the document's first wall type (or none) on the curve, 10 feet high from the level.</summary>
+        public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural)
+        {
+            WallType type = document.Elements.OfType<WallType>().FirstOrDefault();
+            return Create(document, curve, type == null ? ElementId.InvalidElementId : type.Id, levelId, 10, 0, false, structural);
+        }
+
         /// <summary>The location line swept by the width and from the base to the top.</summary>
         internal override List<XYZ> GetExtentPoints()
         {

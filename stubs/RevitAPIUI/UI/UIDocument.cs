@@ -27,6 +27,22 @@ namespace Autodesk.Revit.UI
         {
         }
 
+        /// <summary>
+        /// Places instances of the type at the points the user picks, on the active view's level,
+        /// until the user cancels the pick.
+        /// </summary>
+        public void PromptForFamilyInstancePlacement(FamilySymbol familySymbol)
+        {
+            View view = ActiveView;
+            while (true)
+            {
+                XYZ point;
+                try { point = Selection.PickPoint("放置构件"); }
+                catch (Autodesk.Revit.Exceptions.OperationCanceledException) { return; }
+                Document.Create.NewFamilyInstance(point, familySymbol, view == null ? null : view.GenLevel, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
+            }
+        }
+
         /// <summary>The view shown; setting another raises ViewActivating, then ViewActivated.</summary>
         public View ActiveView
         {

@@ -1,11 +1,9 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.ExtensibleStorage;
-using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extend;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Componets;
 using ZENTANOR.RevitBaseDll.ZentanorElementTypes;

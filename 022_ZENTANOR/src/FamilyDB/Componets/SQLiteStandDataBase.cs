@@ -7,9 +7,7 @@ using System.IO;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Componets;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Forms;
 
-using ZENTANOR.FamilyDB.Componets.DbOperate;
 
 namespace ZENTANOR.FamilyDB.Componets
 {

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using ZENTANOR.DataAccess;
-using ZENTANOR.Revit;
-using ZENTANOR.Revit.Create;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.UI;

@@ -29,7 +29,7 @@ namespace ZENTANOR.FamilyDB.Componets
         /// Virtual, so a subclass can report a different database kind while reusing all the
         /// routing below.
         /// </summary>
-        public virtual XDbTypes XDbType { get { return XDbTypes.Sqlserver; } }
+        public virtual XDbTypes XDbType { get { return XDbTypes.SqlSever; } }
 
         #region 4.服务器信息表
         /// <summary>

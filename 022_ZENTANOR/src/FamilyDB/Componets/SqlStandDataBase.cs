@@ -7,7 +7,6 @@ using ZENTANOR.DotNetDll;
 using ZENTANOR.FamilyDB.Componets;
 using ZENTANOR.RevitBaseDll.Componets;
 using ZENTANOR.DataAccess;
-using ZENTANOR.IO;
 using System.IO;
 using System.Data;
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.ImpExpFun;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extend;
 using Autodesk.Revit.DB.Structure;
 
 namespace ZENTANOR.RevitBaseDll.BIMData
@@ -233,7 +231,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
             return dcpEle;
         }
 
-        public static DcpLevel GetDcpLevel(Element elem)
+        public static DcpLevel GetDcpLevel(this Element elem)
         {
             DcpLevel level = null ;
             if (elem != null)

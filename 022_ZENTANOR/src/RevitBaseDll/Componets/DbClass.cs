@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.FamilyDB.Componets;
-using ZENTANOR.RevitBaseDll.Env;
 
 
 namespace ZENTANOR.RevitBaseDll.Componets

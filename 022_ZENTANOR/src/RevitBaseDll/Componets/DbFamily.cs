@@ -6,7 +6,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.ApplicationServices;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.WinControls;
 using ZENTANOR.FamilyDB.Componets;
 
 namespace ZENTANOR.RevitBaseDll.Componets

@@ -1,6 +1,5 @@
 using System;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.RevitBaseDll.Env;
 
 
 namespace ZENTANOR.RevitBaseDll.Componets

@@ -2,7 +2,6 @@ using System;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Interface;
 
 namespace ZENTANOR.RevitBaseDll.Componets
 {

@@ -7,7 +7,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extends;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.Creation;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Mechanical;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

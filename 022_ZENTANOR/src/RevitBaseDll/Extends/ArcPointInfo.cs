@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extend;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

@@ -1,5 +1,4 @@
 using System;
-using ZENTANOR.DotNetDll.WinControls;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.ApplicationServices;

@@ -1,7 +1,6 @@
 using System;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extend;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

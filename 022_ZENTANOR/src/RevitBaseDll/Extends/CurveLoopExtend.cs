@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZENTANOR.DotNetDll.Geometry.Geometry2d;
+using ZENTANOR.DotNetDll.Geometry;
+using static ZENTANOR.DotNetDll.Geometry.Geometry2d;
 using Autodesk.Revit.DB;
-using ZENTANOR.DotNetDll.Extend;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
-using ZENTANOR.DotNetDll.Geometry.Geometry2d;
+using static ZENTANOR.DotNetDll.Geometry.Geometry2d;
 using RDB = Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
 

@@ -3,31 +3,6 @@ using Autodesk.Revit.DB;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {
-  #region ExternalDataWrapper
-
-  /// <summary>
-  /// 提供运行外部处理函数时，需要的数据。
-  /// 目前添加了如下数据：Revit外部应用程序。
-  /// </summary>
-  public class ExternalDataWrapper
-  {
-    /// <summary>
-    /// 获取Revit的外部应用程序。
-    /// </summary>
-    public UIApplication UIApplication;
-
-    /// <summary>
-    /// 用于初始化ExternalDataWrapper类的新实例。
-    /// </summary>
-    /// <param name="app">Revit的外部应用程序。</param>
-    public ExternalDataWrapper(UIApplication app)
-    {
-      UIApplication = app;
-    }
-  }
-
-  #endregion
-
   #region ExternalEventHandler
 
   /// <summary>

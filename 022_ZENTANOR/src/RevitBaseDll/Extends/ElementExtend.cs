@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using ZENTANOR.DotNetDll.Extend;
 using ZENTANOR.DotNetDll;
 using System.Windows.Forms;
 

@@ -25,5 +25,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
             return list.ToArray();
         }
+
+        /// <summary>
+        /// 构件列表的Id
+        /// </summary>
+        public static IList<ElementId> ToElementIds(this IEnumerable<Element> elements)
+        {
+            return elements.Where(e => e != null).Select(e => e.Id).ToList();
+        }
     }
 }

@@ -9,6 +9,22 @@ namespace ZENTANOR.RevitBaseDll.Extends
     // ElementType
     public static partial class ElementTypeExtend
     {
+        /// <summary>
+        /// 复制类型并转换为 T
+        /// </summary>
+        public static T DuplicateT<T>(this ElementType type, string name) where T : ElementType
+        {
+            return (T)type.Duplicate(name);
+        }
+
+        /// <summary>
+        /// 复制类型
+        /// </summary>
+        public static T DuplicateT<T>(this T type, string name) where T : ElementType
+        {
+            return (T)type.Duplicate(name);
+        }
+
         // Xx是否存在构件类型
         public static bool ExistElementType(this Document doc, BuiltInCategory cat)
         {

@@ -18,6 +18,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
         //用于在操作之后关闭界面
         bool m_OwnerFormClosed;
 
+        /// <summary>
+        /// 获取Revit的外部应用程序。
+        /// </summary>
+        public UIApplication UIApplication;
+
         public ExternalCommandData CommandData
         {
             get { return commandData; }
@@ -36,6 +41,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public ExternalDataWrapper(UIApplication uiApp)
         {
             this.uiApp = uiApp;
+            UIApplication = uiApp;
             m_Current = this;
         }
 

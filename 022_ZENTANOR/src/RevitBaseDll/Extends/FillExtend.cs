@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using ZENTANOR.DotNetDll.Extend;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

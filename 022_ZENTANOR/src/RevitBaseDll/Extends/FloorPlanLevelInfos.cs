@@ -5,7 +5,6 @@ using Autodesk.Revit.DB;
 
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extend;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

@@ -88,7 +88,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     return inverse ? false : true;
                 }
             }
-            if ((sOption & SelectionOption.StFoundation) > 0)
+            if ((sOption & SelectionOption.Foundation) > 0)
             {
                 if (isFI && fi.IsStFoundation())
                 {

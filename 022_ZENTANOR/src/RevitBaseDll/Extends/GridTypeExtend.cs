@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.RevitBaseDll.View;
 using ZENTANOR.DotNetDll.Configration;
 using ZENTANOR.RevitBaseDll.Extends;
 
@@ -323,7 +323,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         private static bool GetGridTypeIsShowName(this GridType type)
         {
             var result = false;
-            var labelTypeElement = type.GetParameterElement((BuiltInParameter)-1006700);
+            var labelTypeElement = type.GetParameterElement((BuiltInParameter)(-1006700));
             if (labelTypeElement != null)
             {
                 // Any head element other than the unnumbered family counts as showing the name.
@@ -373,7 +373,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             // multiplying by 100 restores it. For example, 3750 is stored as 37.5 mm and named
             // 3750, which matches GetGridTypeName(tagType, isShowName, ...).
             nameStr.Append(" 末段长度" + (length.ConvertFromAPI() * 100).Round());
-            var elem = type.GetParameterElement((BuiltInParameter)-1006700);
+            var elem = type.GetParameterElement((BuiltInParameter)(-1006700));
             if (elem != null)
             {
                 nameStr.Append(" 轴网标头" + titleType);

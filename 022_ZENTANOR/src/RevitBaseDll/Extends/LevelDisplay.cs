@@ -1,6 +1,5 @@
 using System;
 using Autodesk.Revit.DB;
-using ZENTANOR.RevitBaseDll.Env;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

@@ -47,7 +47,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <param name="dOffset"></param>
         /// <param name="listLevel"></param>
         /// <returns></returns>
-        public static Level GetLevel(this List<Level> listLevel, double dZ, out double dOffset)
+        public static Level GetLevel(this IList<Level> listLevel, double dZ, out double dOffset)
         {
             // Starts at the lowest level so a dZ below every level still maps to the first one,
             // giving a negative offset; an empty list throws here.

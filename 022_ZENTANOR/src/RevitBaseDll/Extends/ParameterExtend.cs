@@ -10,7 +10,6 @@ using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.ApplicationServices;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.RevitBaseDll.Wrapper;
 
 #endregion // Namespaces
 

@@ -11,7 +11,6 @@ namespace ZENTANOR.RevitBaseDll.Extends
     using System;
     using ZENTANOR.RevitBaseDll.Extends;
     using ZENTANOR.RevitBaseDll;
-    using ZENTANOR.RevitApp.RevitApp;
     using System.IO;
 
     public static class PubMethodR

@@ -6,6 +6,7 @@ using System.IO;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.Attributes;
+using ZENTANOR.DotNetDll;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extend;
 using System.Windows.Forms;
 using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Analysis;
 namespace ZENTANOR.RevitBaseDll.Extends
 {
     public static class RoofBaseExtend

@@ -7,8 +7,6 @@ using ZENTANOR.RevitBaseDll.XData;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.DB.Structure;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.DotNetDll.Extend;
-using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.Architecture;
 
 namespace ZENTANOR.RevitBaseDll.Extends
@@ -672,9 +670,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
             if ((elem is FamilyInstance) && (elem.GetFamilyInstance().IsBeam()))
             {
                 // Same beam check as the purline filter, but only beams whose stored data reads
-                // PrimaryBeam pass.
+                // Primary pass.
                 BeamTypeEnum l = elem.GetBeamXData();
-                if (l == BeamTypeEnum.PrimaryBeam)
+                if (l == BeamTypeEnum.Primary)
                 {
                     return true;
                 }

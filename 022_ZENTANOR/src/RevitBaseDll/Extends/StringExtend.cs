@@ -8,6 +8,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
     public static class StringExtend
     {
         /// <summary>
+        /// 显示提示信息
+        /// </summary>
+        public static Autodesk.Revit.UI.TaskDialogResult Show(this string strMessage)
+        {
+            return MessageShow.Show(strMessage);
+        }
+
+        /// <summary>
         /// 把{x,y,z}转为point
         /// </summary>
         /// <param name="strPtStr"></param>

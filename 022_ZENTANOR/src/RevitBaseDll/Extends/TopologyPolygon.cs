@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Autodesk.Revit.DB;
-using ZENTANOR.DotNetDll.Geometry.Geometry2d;
+using ZENTANOR.DotNetDll.Geometry;
+using static ZENTANOR.DotNetDll.Geometry.Geometry2d;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {

@@ -10,7 +10,6 @@ using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.UI.Selection;
 
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extends;
 
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;

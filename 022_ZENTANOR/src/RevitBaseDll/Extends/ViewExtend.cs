@@ -659,7 +659,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     views.Add(view);
                 }
             }
-            return views.OrderBy(viewNameSelector).ToList();
+            return views.OrderBy<ViewSection, string>(viewNameSelector).ToList();
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using Autodesk.Revit.DB;
 
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extend;
 using ZENTANOR.DotNetDll.Geometry;
 
 using GeoPointD = ZENTANOR.DotNetDll.Geometry.Geometry2d.PointD;
@@ -217,9 +216,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 if(first.Y.IsEqual(second.Y)) {
                     if(first.X.IsEqual(second.X)) { return 0; }
                     switch(optionHowCompare) {
-                        case XYXSequenceOptions.FromLeftToRight:
+                        case XYXSequenceOptions.LeftBottomRightTop:
                             return first.X > second.X ? 1 : -1;
-                        case XYXSequenceOptions.FromRightToLeft:
+                        case XYXSequenceOptions.RightBottomLeftTop:
                         default:
                             return first.X < second.X ? 1 : -1;
                     }
@@ -452,6 +451,30 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     return first.X.IsEqual(second.X) && first.Y.IsEqual(second.Y);
             }
         }
+        /// <summary> 以该点为起点的直线（两点过近时为 null） </summary>
+        public static Line CreateBound(this XYZ start, XYZ end)
+        {
+            return PubMethodR.CreateBound(start, end);
+        }
+
+        /// <summary> 以该点为起点、经过中间点的圆弧 </summary>
+        public static Arc NewArc(this XYZ start, XYZ end, XYZ middle)
+        {
+            return PubMethodR.NewArc(start, end, middle);
+        }
+
+        /// <summary> 以该点为圆心的圆弧 </summary>
+        public static Arc NewArc(this XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
+        {
+            return PubMethodR.NewArc(center, radius, startAngle, endAngle, xAxis, yAxis);
+        }
+
+        /// <summary> 点集中是否已有该点 </summary>
+        public static bool ExsitsInlist(this IList<XYZ> listPoints, XYZ pt)
+        {
+            return pt.ExsitsInlist(listPoints);
+        }
+
         /// <summary> 转换为Revit内部单位 </summary>
         public static XYZ ConvertToAPI(this XYZ xyz)
         {

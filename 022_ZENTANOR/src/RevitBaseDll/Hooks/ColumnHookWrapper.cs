@@ -19,7 +19,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks
         private MouseTrackInfo mouseTrackInfo;
 
         public ColumnHookWrapper(CreatePreviewImageHandler handler, IntPtr viewHwnd)
-            : base(KeyBordHookFlags.MOUSE, viewHwnd)
+            : base(KeyBordHookFlags.Mouse, viewHwnd)
         {
             mouseTrackInfo = new MouseTrackInfo();
             this.handler = handler;

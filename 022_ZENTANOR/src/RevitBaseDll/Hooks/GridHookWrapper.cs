@@ -45,7 +45,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks {
         protected override void OnMouseActivity(object sender, MouseActivityEventArgs e) {
             // Only mouse moves and left-button releases move the preview; all other mouse activity
             // is ignored.
-            if (e.ActivityType != MouseActivityType.LeftButtonUp && e.ActivityType != MouseActivityType.MouseMove) return;
+            if (e.ActivityType != MouseActivityType.LButtonUp && e.ActivityType != MouseActivityType.MouseMove) return;
             // hasInited is set last in the constructor, so events arriving before the fields are
             // assigned draw nothing.
             if (PreviewImage == null || BlackLinePreviewImage == null || !hasInited) { return; }

@@ -15,7 +15,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks
         /// picks it up on the first mouse event.
         /// </summary>
         public ImageHookWrapper(CreatePreviewImageHandler previwHandler, IntPtr viewHwnd)
-            : base(KeyBordHookFlags.KeyDown, viewHwnd)
+            : base(KeyBordHookFlags.Mouse, viewHwnd)
         {
             this.previwHandler = previwHandler;
             mouseTrackInfo = new MouseTrackInfo();
@@ -30,8 +30,8 @@ namespace ZENTANOR.RevitBaseDll.Hooks
          {
              // Only left-button release and mouse move drive the preview; every other mouse
              // message is dropped.
-             if (e.ActivityType != WM_LBUTTONUP
-                 && e.ActivityType != WM_MOUSEMOVE )
+             if (e.ActivityType != MouseActivityType.LButtonUp
+                 && e.ActivityType != MouseActivityType.MouseMove )
                  return;
 
             if (!hasInited || mouseTrackInfo == null)

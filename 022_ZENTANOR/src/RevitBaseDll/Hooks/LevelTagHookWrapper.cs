@@ -5,9 +5,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll.Geometry;
 using ZENTANOR.DotNetDll.Hook;
-using ZENTANOR.DotNetDll.Win32APIMethod;
-using ZENTANOR.RevitBaseDll.Forms;
-using ZENTANOR.RevitBaseDll.Wrapper;
+using static ZENTANOR.DotNetDll.Win32APIMethod;
+using Win32APIMethod = ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Drawing;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.Attributes;
@@ -34,7 +33,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks
         Font font;
 
         public LevelTagHookWrapper(CreatePreviewImageHandler preview,IntPtr viewHandle)
-            : base(KeyBordHookFlags.MouseActivity, viewHandle)
+            : base(KeyBordHookFlags.Mouse, viewHandle)
         {
             // Kept here so Dispose can release it.
             font = new Font("宋体", 9.0f);
@@ -117,7 +116,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks
         {
             // Only moves and left-button releases drive tracking. Other mouse events leave the
             // preview untouched.
-            if (e.ActivityType != MouseActivityType.LeftButtonUp && e.ActivityType != MouseActivityType.MouseMove)
+            if (e.ActivityType != MouseActivityType.LButtonUp && e.ActivityType != MouseActivityType.MouseMove)
             {
                 return;
             }
@@ -478,7 +477,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks
                                         // For left-facing tags the line extends left, otherwise
                                         // right. Its length is width minus half the offset. For
                                         // example, width 60 and offset 20 give 50 px.
-                                        if ((levelTagRelation.RelationGraphics == RelationOptions.DownLeft) || (levelTagRelation.RelationGraphics == RelationOptions.UpLeft))
+                                        if ((levelTagRelation.RelationGraphics == RelationOptions.LeftDown) || (levelTagRelation.RelationGraphics == RelationOptions.LeftUp))
                                         {
                                             opositePoint = new PointF(levelTagRefenceTypeListRelation.VOther.X - (levelTagImgWidth-levelTagImgRXTDx/2), levelTagRefenceTypeListRelation.VOther.Y);
                                         }

@@ -24,7 +24,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks
         /// stays null, so the arc-only and line-only members must not be called in the wrong mode.
         /// </summary>
         public LineArcHookWrapper(bool isLine, IntPtr viewHwnd)
-            : base(KeyBordHookFlags.KeyBordHookFlagsGlobal | KeyBordHookFlags.KeyBordHookFlagsApplication, viewHwnd)
+            : base(KeyBordHookFlags.Keybord | KeyBordHookFlags.Mouse, viewHwnd)
         {
             this.isLine = isLine;
 
@@ -109,7 +109,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks
         {
             // Only cursor moves and left-button releases reach the drawing code; other mouse
             // activity is dropped.
-            if (e.ActivityType != MouseActivityFlags.CursorMove && e.ActivityType != MouseActivityFlags.LeftButtonUp)
+            if (e.ActivityType != MouseActivityType.MouseMove && e.ActivityType != MouseActivityType.LButtonUp)
                 return;
             if (this.hasInited == false)
                 return;

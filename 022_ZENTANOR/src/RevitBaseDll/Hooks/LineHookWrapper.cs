@@ -20,7 +20,7 @@ namespace ZENTANOR.RevitBaseDll.Hooks
         /// The hook listens to mouse events only and is bound to the given view window. hasInited
         /// is set last, after the track info exists.
         /// </summary>
-        public LineHookWrapper(IntPtr viewHwnd) : base(KeyBordHookFlags.MOUSE, viewHwnd)
+        public LineHookWrapper(IntPtr viewHwnd) : base(KeyBordHookFlags.Mouse, viewHwnd)
         {
             mouseTrackInfo = new MouseTrackInfoEx();
             hasInited = true;

@@ -1,5 +1,4 @@
 using ZENTANOR.DotNetDll.Configration;
-using ZENTANOR.RevitBaseDll.Util;
 
 namespace ZENTANOR.RevitBaseDll.UserControls
 {

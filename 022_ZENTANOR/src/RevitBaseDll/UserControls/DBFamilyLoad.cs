@@ -663,12 +663,12 @@ namespace ZENTANOR.RevitBaseDll.UserControls
                             if ((item.Definition.IsReadOnly) || !string.IsNullOrEmpty(item.Definition.Formula))
                             {
                                 cell.ReadOnly = true;
-                                dgPara.Rows[tagX].DefaultCellStyle.BackColor = Color.FromArgb(240, 240, 240);
+                                dgPara.Rows[tagX].DefaultCellStyle.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
                             }
                             else
                             {
                                 cell.ReadOnly = false;
-                                dgPara.Rows[tagX].DefaultCellStyle.BackColor = Color.White;
+                                dgPara.Rows[tagX].DefaultCellStyle.BackColor = System.Drawing.Color.White;
                             }
                         }
                     }

@@ -7,7 +7,6 @@ using System.Drawing;
 using ZENTANOR.RevitBaseDll.Extends;
 using System.ComponentModel;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extend;
 
 namespace ZENTANOR.RevitBaseDll.WinForms
 {

@@ -12,7 +12,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
     /// <summary>
     /// 在分层前选择不参与分层的标高
     /// </summary>
-    public class SelectSplitLevelForm : ZENTANOR.DotNetDll.WinForm.ModelessForm
+    public class SelectSplitLevelForm : ZENTANOR.RevitBaseDll.WinForms.ModelessForm
     {
         /// <summary>
         /// 设计器变量

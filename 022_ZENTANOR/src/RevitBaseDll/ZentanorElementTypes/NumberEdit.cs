@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.ExternalCommand;
-using ZENTANOR.RevitBaseDll.FormExtends;
-using ZENTANOR.RevitBaseDll.ZentanorBtnBaseForms;
 using ZENTANOR.RevitBaseDll.ElementTypes.Base;
 
 namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes

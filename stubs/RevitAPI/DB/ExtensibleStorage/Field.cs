@@ -18,6 +18,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Type ValueType { get; private set; }
         public UnitType UnitType { get; private set; }
         internal bool IsArray { get; private set; }
+        /// <summary>The key type of a map field; null for simple and array fields.</summary>
+        internal Type KeyType { get; set; }
         public Schema Schema { get; internal set; }
     }
 }

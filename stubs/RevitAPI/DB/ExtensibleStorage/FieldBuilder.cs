@@ -29,6 +29,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             return this;
         }
 
-        internal Field Build() { return new Field(fieldName, valueType, isArray, unitType); }
+        /// <summary>The key type of a map field; null for simple and array fields.</summary>
+        internal Type KeyType { get; set; }
+
+        internal Field Build() { return new Field(fieldName, valueType, isArray, unitType) { KeyType = KeyType }; }
     }
 }

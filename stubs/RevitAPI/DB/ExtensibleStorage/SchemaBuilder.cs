@@ -42,6 +42,14 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             return field;
         }
 
+        /// <summary>A field holding a dictionary from keys of one type to values of another.</summary>
+        public FieldBuilder AddMapField(string fieldName, Type keyType, Type valueType)
+        {
+            var field = new FieldBuilder(fieldName, valueType, false) { KeyType = keyType };
+            fields.Add(field);
+            return field;
+        }
+
         public Schema Finish()
         {
             return Schema.Register(new Schema(guid, schemaName, fields.ConvertAll(f => f.Build())));

@@ -21,6 +21,14 @@ namespace Autodesk.Revit.DB.Structure
 
         public Curve GetCurve() { return curve; }
 
+        /// <summary>The analytical curves: the one curve, or none.</summary>
+        public System.Collections.Generic.IList<Curve> GetCurves(AnalyticalCurveType curveType)
+        {
+            var curves = new System.Collections.Generic.List<Curve>();
+            if (curve != null) { curves.Add(curve); }
+            return curves;
+        }
+
         internal override bool IsDependentOn(Element other) { return ElementOwner == other; }
     }
 }

@@ -13,7 +13,7 @@ namespace Autodesk.Revit.UI.Selection
             Max = max;
         }
 
-        public XYZ Min { get; private set; }
-        public XYZ Max { get; private set; }
+        public XYZ Min { get; set; }
+        public XYZ Max { get; set; }
     }
 }

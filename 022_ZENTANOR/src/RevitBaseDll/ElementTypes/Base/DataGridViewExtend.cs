@@ -12,9 +12,9 @@ namespace ZENTANOR.RevitBaseDll.ElementTypes.Base
             dGv.Rows.Clear();
             foreach (ParameterSchema pSchema in pSchemas)
             {
-                // Only writable parameters in the Data group get a row; others are never shown or
+                // Only writable parameters in the Type group get a row; others are never shown or
                 // returned by GetETypeBaseData.
-                if (pSchema.ParameterGroup == ParameterGroup.Data && !pSchema.ReadOnly)
+                if (pSchema.ParameterGroup == ParameterGroup.Type && !pSchema.ReadOnly)
                 {
                     int rowIndex = dGv.Rows.Add();
                     DataGridViewTextBoxCell cellNameShowUse = (DataGridViewTextBoxCell)dGv.Rows[rowIndex].Cells["NameShowUse"];

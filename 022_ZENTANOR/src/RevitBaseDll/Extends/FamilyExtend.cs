@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace ZENTANOR.RevitBaseDll.Extends
+{
+    /// <summary>
+    /// 族扩展：载入族文件，按名称取族类型
+    /// </summary>
+    public static class FamilyExtend
+    {
+        /// <summary>
+        /// 取文档中与族文件同名（且类别相符）的族，没有时载入该族文件；都不成功时为 null
+        /// </summary>
+        public static Family LoadFamilyExt(this Document doc, string familyFileName, BuiltInCategory category = BuiltInCategory.INVALID)
+        {
+            string name = Path.GetFileNameWithoutExtension(familyFileName);
+            Family family = doc.FilterElements<Family>().Find(f => f.Name == name
+                && (category == BuiltInCategory.INVALID || f.FamilyCategory == null || f.FamilyCategory.IsEqual(category)));
+            if (family == null)
+            {
+                doc.LoadFamily(familyFileName, out family);
+            }
+            return family;
+        }
+
+        /// <summary>
+        /// 文档中的族
+        /// </summary>
+        public static List<Family> GetFamilys(this Document doc)
+        {
+            return doc.FilterElements<Family>();
+        }
+
+        /// <summary>
+        /// 文档中某类别的族
+        /// </summary>
+        public static List<Family> GetFamilys(this Document doc, BuiltInCategory category)
+        {
+            return doc.FilterElements<Family>().FindAll(f => f.FamilyCategory != null && f.FamilyCategory.IsEqual(category));
+        }
+
+        /// <summary>
+        /// 按名称取族类型；名称为空时取第一个类型，没有该名称的类型时为 null
+        /// </summary>
+        public static FamilySymbol GetFamilySymbol(this Family family, string symbolName)
+        {
+            IEnumerable<FamilySymbol> symbols = family.Symbols.Cast<FamilySymbol>();
+            if (string.IsNullOrEmpty(symbolName))
+            {
+                return symbols.FirstOrDefault();
+            }
+            return symbols.FirstOrDefault(s => s.Name == symbolName);
+        }
+
+        /// <summary>
+        /// 取参数值与给定值都相同的族类型，没有时由第一个类型复制（以各值连成的名称命名）并设置这些参数
+        /// </summary>
+        public static FamilySymbol GetFamilySymbol(this Family family, Dictionary<string, double> parameters)
+        {
+            return family.GetFamilySymbol(parameters.ToDictionary(p => p.Key, p => (object)p.Value));
+        }
+
+        /// <summary>
+        /// 取参数值与给定值都相同的族类型，没有时由第一个类型复制（以各值连成的名称命名）并设置这些参数
+        /// </summary>
+        public static FamilySymbol GetFamilySymbol(this Family family, Dictionary<string, object> parameters)
+        {
+            FamilySymbol match = family.Symbols.Cast<FamilySymbol>().FirstOrDefault(s => parameters.All(p =>
+            {
+                Parameter parameter = s.GetParameter(p.Key);
+                return parameter != null && object.Equals(Convert.ToString(parameter.GetParameterValue()), Convert.ToString(p.Value));
+            }));
+            if (match != null)
+            {
+                return match;
+            }
+            string name = string.Join("x", parameters.Values.Select(v => Convert.ToString(v)));
+            return family.GetFamilySymbol(name, parameters);
+        }
+
+        /// <summary>
+        /// 按名称取族类型，没有时由第一个类型复制；再设置类型参数（没有或只读的参数跳过）
+        /// </summary>
+        public static FamilySymbol GetFamilySymbol(this Family family, string symbolName, Dictionary<string, object> parameters)
+        {
+            FamilySymbol symbol = family.GetFamilySymbol(symbolName);
+            if (symbol == null)
+            {
+                FamilySymbol first = family.GetFamilySymbol("");
+                if (first == null)
+                {
+                    return null;
+                }
+                symbol = first.DuplicateT<FamilySymbol>(symbolName);
+            }
+            if (parameters != null)
+            {
+                foreach (KeyValuePair<string, object> pair in parameters)
+                {
+                    Parameter parameter = symbol.GetParameter(pair.Key);
+                    if (parameter != null)
+                    {
+                        parameter.SetParameterValue(pair.Value);
+                    }
+                }
+            }
+            return symbol;
+        }
+    }
+}

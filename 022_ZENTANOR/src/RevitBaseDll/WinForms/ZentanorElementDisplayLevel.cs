@@ -1,0 +1,26 @@
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using ZENTANOR.RevitBaseDll.Extends;
+
+namespace ZENTANOR.RevitBaseDll.WinForms
+{
+    /// <summary>
+    /// 分层显示
+    /// </summary>
+    [Transaction(TransactionMode.Manual)]
+    [Regeneration(RegenerationOption.Manual)]
+    public class ZentanorElementDisplayLevel : ExternalCommand
+    {
+        public override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            if (base.Execute(commandData, ref message, elements) == Result.Cancelled)
+            {
+                return Result.Cancelled;
+            }
+            ElementDisplayLevel form = new ElementDisplayLevel();
+            form.Show(winImpl);
+            return Result.Succeeded;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>Elements gathered into one group.</summary>
+    public class Group : Element
+    {
+        private readonly List<ElementId> memberIds;
+
+        public Group(IEnumerable<ElementId> memberIds)
+        {
+            this.memberIds = memberIds.ToList();
+        }
+
+        public IList<ElementId> GetMemberIds() { return memberIds.ToList(); }
+    }
+}
