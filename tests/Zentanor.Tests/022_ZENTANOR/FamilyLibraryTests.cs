@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using ZENTANOR.DotNetDll;
+using ZENTANOR.FamilyDB.Componets;
+using ZENTANOR.RevitBaseDll;
+using ZENTANOR.RevitBaseDll.Componets;
+using Xunit;
+
+namespace Zentanor.Tests.RevitBaseDll
+{
+    /// <summary>
+    /// The family library on the local standard library (SQLite, DB under the install folder,
+    /// made afresh for every test from the shipped schema), through the data access the add-ins
+    /// use: SqlDataBase routes the local data type to it, TFamilyDataBase reads class groups.
+    /// </summary>
+    public class FamilyLibraryTests : IDisposable
+    {
+        private static readonly string DbFolder = Path.Combine(AppBaseInfo.AppRunPath, "DB");
+        private readonly SqlDataBase db;
+
+        public FamilyLibraryTests()
+        {
+            Reset();
+            db = ManageObjects.SqlDataBase;
+        }
+
+        public void Dispose()
+        {
+            Reset();
+        }
+
+        internal static void Reset()
+        {
+            ManageObjects.Dispose();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            if (Directory.Exists(DbFolder)) Directory.Delete(DbFolder, true);
+        }
+
+        private DbClassData AddClass(string strName, string strSuperID, string strRemark = null)
+        {
+            DbClassData data = new DbClassData { ClassName = strName, SuperID = strSuperID, IsShow = true, Remark = strRemark };
+            Assert.Equal(1, db.AddClassData(XDataTypes.Local, data));
+            return data;
+        }
+
+        /// <summary>
+        /// A door family with a width parameter and one type of width 900.
+        /// </summary>
+        private DbFamilyData AddDoorFamily(string strClassID)
+        {
+            DbFamilyData family = new DbFamilyData { FamilyName = "M0921", Class_ID = strClassID, IsShow = true };
+            db.AddFamilyData(XDataTypes.Local, family);
+            DbFamilyParamDefData width = new DbFamilyParamDefData { Family_ID = family.Family_ID, DefName = "宽度", StorageType = StorageType.Double, IsShow = true, DefaultValue = "900" };
+            db.AddFamilyParamDefData(XDataTypes.Local, width);
+            DbFamilyTypeData type = new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = "900x2100", IsShow = true };
+            db.AddFamilyTypeData(XDataTypes.Local, type);
+            db.AddFamilyTypeParamValueData(XDataTypes.Local, new DbFamilyTypeParamVData { ParamDef_ID = width.ParamDef_ID, FamilyType_ID = type.FamilyType_ID, HasValue = true, StorageValue = "900", StorageValueString = "900" });
+            return family;
+        }
+
+        [Fact]
+        public void ClassGroupLoadsItsFamiliesAndSavesTypes()
+        {
+            DbClassData door = AddClass("门", "Std_JZ", DbClassData.ClassLevelsPrefix + (int)DbClassGroups.Door);
+            DbClassData single = AddClass("单扇门", door.Class_ID);
+            AddDoorFamily(single.Class_ID);
+
+            DbClass root = new TFamilyDataBase().GetDbClass(DbClassGroups.Door);
+            Assert.Equal("门", root.ClassName);
+            DbFamily family = Assert.Single(Assert.Single(root.Childs).Familys);
+            DbFamilyType type = Assert.Single(family.Types);
+            Assert.Equal("900", type.TypeParameters[0].StorageValue);
+            Assert.Same(family.Parameters[0], type.TypeParameters[0].Definition);
+
+            // A new name adds a type with its values; a known name rewrites that type's values.
+            TFamilyDataBase dataBase = new TFamilyDataBase();
+            dataBase.SaveType(family, "1000x2100", new Dictionary<string, ParamValuePair> { { "宽度", new ParamValuePair(1000.0, "1000") } });
+            dataBase.SaveType(family, "900x2100", new Dictionary<string, ParamValuePair> { { "宽度", new ParamValuePair(910.0, "910") } });
+
+            DbFamily reloaded = new TFamilyDataBase().GetDbClass(DbClassGroups.Door).Childs[0].Familys[0];
+            Assert.Equal(new[] { "900x2100", "1000x2100" }, reloaded.Types.Select(t => t.FamilyTypeName));
+            Assert.Equal(new[] { "910", "1000" }, reloaded.Types.Select(t => t.TypeParameters[0].StorageValue));
+            Assert.Null(new TFamilyDataBase().GetDbClass(DbClassGroups.Window));
+        }
+
+        [Fact]
+        public void ClassLevelAndPathFollowTheParents()
+        {
+            DbClassData door = AddClass("门", "Std_JZ");
+            DbClassData single = AddClass("单扇门", door.Class_ID);
+
+            Assert.Equal("Local-Std_JZ-" + door.Class_ID + "-" + single.Class_ID, db.GetClassData(XDataTypes.Local, single.Class_ID).LevelID);
+            Assert.Equal(@"本地标准库\建筑\门\单扇门", db.GetClassPath(XDataTypes.Local, single.Class_ID));
+            Assert.Equal(single.Class_ID, db.ExistsClassPath(XDataTypes.Local, @"本地标准库\建筑\门\单扇门").Class_ID);
+            Assert.Null(db.ExistsClassPath(XDataTypes.Local, @"本地标准库\结构\门"));
+            Assert.True(db.CheckClassNameExists(XDataTypes.Local, door.Class_ID, "单扇门"));
+            Assert.False(db.CheckClassNameExists(XDataTypes.Local, door.Class_ID, "单扇门", single.Class_ID));
+
+            // Moving a class recomputes the levels of the classes below it.
+            door.SuperID = "Std_JG";
+            db.UpdateClassData(XDataTypes.Local, door);
+            db.UpdateClassLevel(XDataTypes.Local, door.Class_ID);
+            Assert.Equal("Local-Std_JG-" + door.Class_ID + "-" + single.Class_ID, db.GetClassData(XDataTypes.Local, single.Class_ID).LevelID);
+            Assert.Equal(new[] { door.Class_ID, single.Class_ID }, db.GetALLClassDatas(XDataTypes.Local, "Std_JG").Select(c => c.Class_ID));
+        }
+
+        [Fact]
+        public void DeletingFamiliesRemovesTheirRecordsAndFiles()
+        {
+            DbFamilyData family = AddDoorFamily("Std_JZ");
+            string strFile = Path.Combine(Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID), "M0921.rfa");
+            Directory.CreateDirectory(Path.GetDirectoryName(strFile));
+            File.WriteAllText(strFile, "rfa");
+            db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = "M0921.rfa", SavePath = family.Family_ID });
+            string strTypeID = db.GetFamilyTypeDatas(XDataTypes.Local, family.Family_ID)[0].FamilyType_ID;
+            Assert.Equal(1, db.GetFamilyCount(XDataTypes.Local, "Std_JZ"));
+
+            string strError = db.DeleteFamilyDatas(XDataTypes.Local, new[] { family.Family_ID }, ManageObjects.DataServiceLocal, true, true);
+
+            Assert.Equal(string.Empty, strError);
+            Assert.Null(db.GetFamilyData(XDataTypes.Local, family.Family_ID));
+            Assert.Empty(db.GetFamilyParamDefDatas(XDataTypes.Local, family.Family_ID));
+            Assert.Empty(db.GetFamilyTypeParamValueDatas(XDataTypes.Local, strTypeID));
+            Assert.Empty(db.GetFamilyFileDatas(XDataTypes.Local, family.Family_ID));
+            Assert.False(File.Exists(strFile));
+        }
+
+        [Fact]
+        public void ServerLibrariesNeedALogin()
+        {
+            LoginUserInfo.LoginServer = null;
+            Assert.True(ManageObjects.CheckUserLogin(XDataTypes.Local));
+            Assert.False(ManageObjects.CheckUserLogin(XDataTypes.Public));
+            Assert.Throws<ServerConnectConfigException>(() => db.GetClassDatas(XDataTypes.Public, string.Empty));
+        }
+    }
+}
