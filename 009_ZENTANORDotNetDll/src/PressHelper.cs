@@ -1,27 +1,24 @@
 using System;
-using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace ZENTANOR.DotNetDll
 {
     /// <summary>
-    /// 向窗口发送按键（WM_KEYDOWN、WM_KEYUP），如向主程序发送快捷键
+    /// 向窗口发送按键，如向主程序发送快捷键
     /// </summary>
     public static class PressHelper
     {
-        private const uint WM_KEYDOWN = 0x0100;
-        private const uint WM_KEYUP = 0x0101;
-
-        [DllImport("user32.dll")]
-        private static extern bool PostMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
-
         /// <summary>
-        /// 发送一个键：字母按其大写的虚拟键码，其余字符按其字符码（如Esc为27）
+        /// 发送一个键到窗口（本程序的WinForms窗口）：字母按其大写，Esc为27
         /// </summary>
         public static void KeyPress(IntPtr hWnd, char key)
         {
-            IntPtr vk = new IntPtr(char.ToUpperInvariant(key));
-            PostMessage(hWnd, WM_KEYDOWN, vk, IntPtr.Zero);
-            PostMessage(hWnd, WM_KEYUP, vk, IntPtr.Zero);
+            Control control = hWnd == IntPtr.Zero ? null : Control.FromHandle(hWnd);
+            if (control == null) return;
+            Form form = control.FindForm();
+            if (form != null) form.Activate();
+            string keys = key == (char)27 ? "{ESC}" : "{" + char.ToUpperInvariant(key) + "}";
+            SendKeys.Send(keys);
         }
 
         /// <summary>

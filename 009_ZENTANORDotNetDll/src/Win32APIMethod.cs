@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using System.Text;
+using System.Windows.Forms;
 
 namespace ZENTANOR.DotNetDll
 {
     /// <summary>
-    /// Win32 API(user32.dll)窗口和光标方法
+    /// 窗口和光标方法(Win32 API的窗口函数)，作用于本程序的WinForms窗口：user32.dll在Mono下没有这些函数
     /// </summary>
     public static class Win32APIMethod
     {
@@ -32,57 +32,81 @@ namespace ZENTANOR.DotNetDll
             }
         }
 
-        private const uint WM_CLOSE = 0x0010;
-        private const int SW_SHOWNORMAL = 1;
-        private const uint RDW_INVALIDATE = 0x0001;
-        private const uint RDW_ERASE = 0x0004;
-        private const uint RDW_ALLCHILDREN = 0x0080;
-        private const uint RDW_UPDATENOW = 0x0100;
+        /// <summary>
+        /// The window behind a handle, if it is one of this program's own WinForms windows.
+        /// </summary>
+        private static Control FromHandle(IntPtr hWnd)
+        {
+            return hWnd == IntPtr.Zero ? null : Control.FromHandle(hWnd);
+        }
 
-        private delegate bool EnumWindowsProc(IntPtr hWnd, IntPtr lParam);
+        public static bool GetCursorPos(ref POINTAPI lpPoint)
+        {
+            Point pt = Cursor.Position;
+            lpPoint = new POINTAPI(pt.X, pt.Y);
+            return true;
+        }
 
-        [DllImport("user32.dll")]
-        public static extern bool GetCursorPos(ref POINTAPI lpPoint);
+        public static bool ScreenToClient(IntPtr hWnd, ref POINTAPI lpPoint)
+        {
+            Control control = FromHandle(hWnd);
+            if (control == null) return false;
+            Point pt = control.PointToClient(new Point(lpPoint.X, lpPoint.Y));
+            lpPoint = new POINTAPI(pt.X, pt.Y);
+            return true;
+        }
 
-        [DllImport("user32.dll")]
-        public static extern bool ScreenToClient(IntPtr hWnd, ref POINTAPI lpPoint);
+        public static bool SetForegroundWindow(HandleRef hWnd)
+        {
+            Control control = FromHandle(hWnd.Handle);
+            Form form = control == null ? null : control.FindForm();
+            if (form == null) return false;
+            form.Activate();
+            return true;
+        }
 
-        [DllImport("user32.dll")]
-        public static extern bool SetForegroundWindow(HandleRef hWnd);
+        public static IntPtr SetActiveWindow(HandleRef hWnd)
+        {
+            Form previous = Form.ActiveForm;
+            SetForegroundWindow(hWnd);
+            return previous == null ? IntPtr.Zero : previous.Handle;
+        }
 
-        [DllImport("user32.dll")]
-        public static extern IntPtr SetActiveWindow(HandleRef hWnd);
+        /// <summary>
+        /// True when the window was disabled before.
+        /// </summary>
+        public static bool EnableWindow(HandleRef hWnd, bool bEnable)
+        {
+            Control control = FromHandle(hWnd.Handle);
+            if (control == null) return false;
+            bool wasDisabled = !control.Enabled;
+            control.Enabled = bEnable;
+            return wasDisabled;
+        }
 
-        [DllImport("user32.dll")]
-        public static extern bool EnableWindow(HandleRef hWnd, bool bEnable);
-
-        [DllImport("user32.dll")]
-        public static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
-
-        [DllImport("user32.dll", EntryPoint = "RedrawWindow")]
-        private static extern bool RedrawWindow(IntPtr hWnd, IntPtr lprcUpdate, IntPtr hrgnUpdate, uint flags);
-
-        [DllImport("user32.dll", EntryPoint = "ShowWindow")]
-        private static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
-
-        [DllImport("user32.dll")]
-        private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern int GetWindowTextLength(IntPtr hWnd);
-
-        [DllImport("user32.dll", EntryPoint = "GetWindowText", CharSet = CharSet.Auto)]
-        private static extern int GetWindowText(IntPtr hWnd, StringBuilder lpString, int nMaxCount);
-
-        [DllImport("user32.dll")]
-        private static extern bool EnumChildWindows(IntPtr hWndParent, EnumWindowsProc lpEnumFunc, IntPtr lParam);
+        /// <summary>
+        /// Puts the window into the new parent and gives the old parent's handle.
+        /// </summary>
+        public static IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent)
+        {
+            Control child = FromHandle(hWndChild);
+            if (child == null) return IntPtr.Zero;
+            Control oldParent = child.Parent;
+            Form form = child as Form;
+            if (form != null) form.TopLevel = false;
+            child.Parent = FromHandle(hWndNewParent);
+            return oldParent == null ? IntPtr.Zero : oldParent.Handle;
+        }
 
         /// <summary>
         /// 立即重绘窗口及其子窗口
         /// </summary>
         public static bool RedrawWindow(IntPtr hWnd)
         {
-            return RedrawWindow(hWnd, IntPtr.Zero, IntPtr.Zero, RDW_INVALIDATE | RDW_ERASE | RDW_ALLCHILDREN | RDW_UPDATENOW);
+            Control control = FromHandle(hWnd);
+            if (control == null) return false;
+            control.Refresh();
+            return true;
         }
 
         /// <summary>
@@ -90,7 +114,14 @@ namespace ZENTANOR.DotNetDll
         /// </summary>
         public static bool ShowWindow(IntPtr hWnd)
         {
-            return ShowWindow(hWnd, SW_SHOWNORMAL);
+            Control control = FromHandle(hWnd);
+            if (control == null) return false;
+            bool wasVisible = control.Visible;
+            Form form = control as Form;
+            if (form != null && form.WindowState == FormWindowState.Minimized) form.WindowState = FormWindowState.Normal;
+            control.Show();
+            if (form != null) form.Activate();
+            return wasVisible;
         }
 
         /// <summary>
@@ -98,7 +129,8 @@ namespace ZENTANOR.DotNetDll
         /// </summary>
         public static void CloseWindow(IntPtr hWnd)
         {
-            SendMessage(hWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+            Form form = FromHandle(hWnd) as Form;
+            if (form != null) form.Close();
         }
 
         /// <summary>
@@ -106,9 +138,8 @@ namespace ZENTANOR.DotNetDll
         /// </summary>
         public static string GetWindowText(IntPtr hWnd)
         {
-            StringBuilder text = new StringBuilder(GetWindowTextLength(hWnd) + 1);
-            GetWindowText(hWnd, text, text.Capacity);
-            return text.ToString();
+            Control control = FromHandle(hWnd);
+            return control == null ? string.Empty : control.Text;
         }
 
         /// <summary>
@@ -117,12 +148,18 @@ namespace ZENTANOR.DotNetDll
         public static WindowInfo[] GetChildWindows(IntPtr hWndParent)
         {
             List<WindowInfo> windows = new List<WindowInfo>();
-            EnumChildWindows(hWndParent, (hWnd, lParam) =>
-            {
-                windows.Add(new WindowInfo(hWnd, GetWindowText(hWnd)));
-                return true;
-            }, IntPtr.Zero);
+            Control parent = FromHandle(hWndParent);
+            if (parent != null) AddChildWindows(parent, windows);
             return windows.ToArray();
+        }
+
+        private static void AddChildWindows(Control parent, List<WindowInfo> windows)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                windows.Add(new WindowInfo(child.Handle, child.Text));
+                AddChildWindows(child, windows);
+            }
         }
     }
 }
