@@ -12,7 +12,7 @@ namespace ZENTANOR.WindowDoor.Create
             string fixName = string.Empty;
             switch (windowType)
             {
-                case StandardWindowTypes.SanGuang:
+                case StandardWindowTypes.GuDing:
                     fixName = "Gdw_";
                     break;
                 case StandardWindowTypes.PingKaiS:
@@ -21,10 +21,10 @@ namespace ZENTANOR.WindowDoor.Create
                 case StandardWindowTypes.PingKaiD:
                     fixName = "PkwD_";
                     break;
-                case StandardWindowTypes.LiTiS:
+                case StandardWindowTypes.LiZhuanS:
                     fixName = "LitS_";
                     break;
-                case StandardWindowTypes.LiTiD:
+                case StandardWindowTypes.LiZhuanD:
                     fixName = "LitD_";
                     break;
                 case StandardWindowTypes.TuiLaS:
@@ -33,7 +33,7 @@ namespace ZENTANOR.WindowDoor.Create
                 case StandardWindowTypes.TuiLaD:
                     fixName = "TuilwD_";
                     break;
-                case StandardWindowTypes.BaoYwPT:
+                case StandardWindowTypes.BaiYePuTong:
                     fixName = "BywPT_";
                     break;
                 case StandardWindowTypes.TuChuang:
@@ -51,40 +51,40 @@ namespace ZENTANOR.WindowDoor.Create
             string fixName = string.Empty;
             switch (doorType)
             {
-                case StandardDoorTypes.PingKaiS:
+                case StandardDoorTypes.MPingKaiS:
                     fixName = "PkdoorS_";
                     break;
-                case StandardDoorTypes.PingKaiD:
+                case StandardDoorTypes.MPingKaiD:
                     fixName = "PkdoorD_";
                     break;
-                case StandardDoorTypes.TuiLaS:
+                case StandardDoorTypes.MTuiLaS:
                     fixName = "TuiladoorS_";
                     break;
-                case StandardDoorTypes.TuiLaD:
+                case StandardDoorTypes.MTuiLaD:
                     fixName = "TuiladoorD_";
                     break;
-                case StandardDoorTypes.WuLiC:
+                case StandardDoorTypes.MLianChuang:
                     fixName = "Wlcdoor_";
                     break;
-                case StandardDoorTypes.FangHuoS:
+                case StandardDoorTypes.MFangHuoS:
                     fixName = "FanghdoorS_";
                     break;
-                case StandardDoorTypes.FangHouD:
+                case StandardDoorTypes.MFangHuoD:
                     fixName = "FanghdoorD_";
                     break;
-                case StandardDoorTypes.PuAiJuanLian:
+                case StandardDoorTypes.MJuanLian:
                     fixName = "MJuanLian_";
                     break;
-                case StandardDoorTypes.PuAiRenFang:
+                case StandardDoorTypes.MRenFang:
                     fixName = "MRenFang_";
                     break;
-                case StandardDoorTypes.PuAiTiSheng:
+                case StandardDoorTypes.MTiSheng:
                     fixName = "MTiSheng_";
                     break;
-                case StandardDoorTypes.PuAiZheDie:
+                case StandardDoorTypes.MZheDie:
                     fixName = "MZheDie_";
                     break;
-                case StandardDoorTypes.PuAiZiMuShi:
+                case StandardDoorTypes.MZiMu:
                     fixName = "MZiMu_";
                     break;
             }

@@ -9,6 +9,7 @@ using System.Linq;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.WinForms;
+using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Configration;
 
 

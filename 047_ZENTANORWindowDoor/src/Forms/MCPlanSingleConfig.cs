@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.WinForms;
+using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Configration;
 using System.Linq;
 

@@ -61,7 +61,7 @@ namespace ZENTANOR.WindowDoor.Forms
             {
                 // Any text other than the door item counts as window, including an empty
                 // selection.
-                return (drpTypes.Text.Trim() == "门") ? TelementTypes.门 : TelementTypes.窗;
+                return (drpTypes.Text.Trim() == "门") ? TelementTypes.Door : TelementTypes.Window;
             }
         }
         /// <summary>
@@ -71,7 +71,7 @@ namespace ZENTANOR.WindowDoor.Forms
         private void LoadTypeDetails()
         {
             var domains = new List<GridEditorRow>();
-            if (CurrectTelementType == TelementTypes.门)
+            if (CurrectTelementType == TelementTypes.Door)
             {
                 domains.Add(new GridEditorRow("单扇平开门", new object[] { "M" }, false));
                 domains.Add(new GridEditorRow("双扇平开门", new object[] { "M" }, false));
@@ -139,10 +139,10 @@ namespace ZENTANOR.WindowDoor.Forms
             var main = gridViewEditor.Parameters;
             switch (CurrectTelementType)
             {
-                case TelementTypes.门:
+                case TelementTypes.Door:
                     ConfigSupport.Default[SerialNumberConfigNameM] = main;
                     break;
-                case TelementTypes.窗:
+                case TelementTypes.Window:
                     ConfigSupport.Default[SerialNumberConfigNameC] = main;
                     break;
             }
@@ -156,7 +156,7 @@ namespace ZENTANOR.WindowDoor.Forms
 
             switch (_hostTelementType)
             {
-                case TelementTypes.门:
+                case TelementTypes.Door:
                     return ConfigSupport.Default.GetObjectT<Dictionary<string, string>>(SerialNumberConfigNameM);
                 default:
                     return ConfigSupport.Default.GetObjectT<Dictionary<string, string>>(SerialNumberConfigNameC);

@@ -14,7 +14,6 @@ using ZENTANOR.RevitBaseDll.Componets;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.WindowDoor.Create;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.WindowDoor.Extends;
 namespace ZENTANOR.WindowDoor.Forms
 {
     public partial class MCSetupNew : HostSetup, IHostEleSetup, IHostEleConfig
@@ -36,7 +35,7 @@ namespace ZENTANOR.WindowDoor.Forms
         }
         private void ConfigData()
         {
-            if (this._hostTelementType == TelementTypes.Wall)
+            if (this._hostTelementType == TelementTypes.Door)
             {
                 this.Text = "门设置";
                 this.lblType.Text = "门类型";
@@ -62,9 +61,9 @@ namespace ZENTANOR.WindowDoor.Forms
                 // Doors and windows keep their saved settings under separate config names.
                 switch (this._hostTelementType)
                 {
-                    case TelementTypes.Wall:
+                    case TelementTypes.Door:
                         return "tsradoor";
-                    case TelementTypes.Extra:
+                    case TelementTypes.Window:
                     default:
                         return "tsrawindow";
                 }
@@ -75,7 +74,7 @@ namespace ZENTANOR.WindowDoor.Forms
             base.InitData();
             switch (this._hostTelementType)
             {
-                case TelementTypes.Wall:
+                case TelementTypes.Door:
                     {
                         int[] SillHeight = new int[]
                         {
@@ -96,7 +95,7 @@ namespace ZENTANOR.WindowDoor.Forms
                     }
                     this.LoadDoorTypes();
                     break;
-                case TelementTypes.Extra:
+                case TelementTypes.Window:
                     {
                         int[] SillHeight = new int[]
                         {
@@ -134,11 +133,11 @@ namespace ZENTANOR.WindowDoor.Forms
             }
             // Saved settings can carry the other element's default prefix. It is swapped so that a
             // window dialog never starts with "M" and a door dialog never starts with "C".
-            if (this.txtQueueFixText.Text.Trim() == "M" && this._hostTelementType == TelementTypes.Extra)
+            if (this.txtQueueFixText.Text.Trim() == "M" && this._hostTelementType == TelementTypes.Window)
             {
                 this.txtQueueFixText.Text = "C";
             }
-            if (this.txtQueueFixText.Text.Trim() == "C" && this._hostTelementType == TelementTypes.Wall)
+            if (this.txtQueueFixText.Text.Trim() == "C" && this._hostTelementType == TelementTypes.Door)
             {
                 this.txtQueueFixText.Text = "M";
             }
@@ -411,50 +410,50 @@ namespace ZENTANOR.WindowDoor.Forms
             switch (dbClass.ClassName)
             {
                 case "单扇平开门":
-                    return (int)StandardDoorTypes.SingleHinged;
+                    return (int)StandardDoorTypes.MPingKaiS;
                 case "双扇平开门":
-                    return (int)StandardDoorTypes.DoubleHinged;
+                    return (int)StandardDoorTypes.MPingKaiD;
                 case "单扇推拉门":
-                    return (int)StandardDoorTypes.SinglePush;
+                    return (int)StandardDoorTypes.MTuiLaS;
                 case "双扇推拉门":
-                    return (int)StandardDoorTypes.DoublePush;
+                    return (int)StandardDoorTypes.MTuiLaD;
                 case "门连窗":
-                    return (int)StandardDoorTypes.DoorWin;
+                    return (int)StandardDoorTypes.MLianChuang;
                 case "单扇防火门":
-                    return (int)StandardDoorTypes.SingleFiredProof;
+                    return (int)StandardDoorTypes.MFangHuoS;
                 case "双扇防火门":
-                    return (int)StandardDoorTypes.DoubleFiredProof;
+                    return (int)StandardDoorTypes.MFangHuoD;
                 case "卷帘门":
-                    return (int)StandardDoorTypes.RollUp;
+                    return (int)StandardDoorTypes.MJuanLian;
                 case "人防门":
-                    return (int)StandardDoorTypes.AirRaid;
+                    return (int)StandardDoorTypes.MRenFang;
                 case "提升门":
-                    return (int)StandardDoorTypes.Rise;
+                    return (int)StandardDoorTypes.MTiSheng;
                 case "折叠门":
-                    return (int)StandardDoorTypes.Fold;
+                    return (int)StandardDoorTypes.MZheDie;
                 case "子母门":
-                    return (int)StandardDoorTypes.ZiMu;
+                    return (int)StandardDoorTypes.MZiMu;
 
 
 
 
 
                 case "固定窗":
-                    return (int)StandardWindowTypes.Fixed;
+                    return (int)StandardWindowTypes.GuDing;
                 case "单扇平开窗":
-                    return (int)StandardWindowTypes.SingleHinged;
+                    return (int)StandardWindowTypes.PingKaiS;
                 case "双扇平开窗":
-                    return (int)StandardWindowTypes.DoubleHinged;
+                    return (int)StandardWindowTypes.PingKaiD;
                 case "单扇立转窗":
-                    return (int)StandardWindowTypes.SingleHorizontal;
+                    return (int)StandardWindowTypes.LiZhuanS;
                 case "双扇立转窗":
-                    return (int)StandardWindowTypes.DoubleHorizontal;
+                    return (int)StandardWindowTypes.LiZhuanD;
                 case "单扇推拉窗":
-                    return (int)StandardWindowTypes.SinglePush;
+                    return (int)StandardWindowTypes.TuiLaS;
                 case "双扇推拉窗":
-                    return (int)StandardWindowTypes.DoublePush;
+                    return (int)StandardWindowTypes.TuiLaD;
                 case "普通百叶窗":
-                    return (int)StandardWindowTypes.ShangLiang;
+                    return (int)StandardWindowTypes.BaiYePuTong;
                 case "凸窗":
                     return (int)StandardWindowTypes.TuChuang;
 
@@ -469,7 +468,7 @@ namespace ZENTANOR.WindowDoor.Forms
         {
             get
             {
-                if (this._hostTelementType != TelementTypes.Wall)
+                if (this._hostTelementType != TelementTypes.Door)
                 {
                     // A window dialog always reports -1 for the door type, so door-only lookups
                     // fall to their default branches.
@@ -578,7 +577,7 @@ namespace ZENTANOR.WindowDoor.Forms
             get
             {
                 // A door dialog always reports -1 for the window type.
-                if (this._hostTelementType != TelementTypes.Extra)
+                if (this._hostTelementType != TelementTypes.Window)
                 {
                     return (StandardWindowTypes)(-1);
                 }
@@ -801,19 +800,19 @@ namespace ZENTANOR.WindowDoor.Forms
                     {
                         case VisiableOptions.None:
                             break;
-                        case VisiableOptions.L:
+                        case VisiableOptions.KJ01:
                             myParamSet.Add(new NamedParam("KJ01", 1));
                             break;
-                        case VisiableOptions.R:
+                        case VisiableOptions.KJ02:
                             myParamSet.Add(new NamedParam("KJ02", 1));
                             break;
-                        case VisiableOptions.M:
+                        case VisiableOptions.KJ03:
                             myParamSet.Add(new NamedParam("KJ03", 1));
                             break;
-                        case VisiableOptions.Thr:
+                        case VisiableOptions.ThreeLine:
                             myParamSet.Add(new NamedParam("三线可见性", 1));
                             break;
-                        case VisiableOptions.Four:
+                        case VisiableOptions.FourLine:
                             myParamSet.Add(new NamedParam("四线可见性", 1));
                             break;
                         default:
@@ -882,9 +881,9 @@ namespace ZENTANOR.WindowDoor.Forms
             {
                 switch (this.HostTelementType)
                 {
-                    case TelementTypes.Wall:
+                    case TelementTypes.Door:
                         break;
-                    case TelementTypes.Extra:
+                    case TelementTypes.Window:
                         return "WINDOW_" + this.WindowType.ToString() + "_" + this.DetailNameOld;
                 }
 
@@ -897,9 +896,9 @@ namespace ZENTANOR.WindowDoor.Forms
             {
                 switch (this.HostTelementType)
                 {
-                    case TelementTypes.Wall:
+                    case TelementTypes.Door:
                         break;
-                    case TelementTypes.Extra:
+                    case TelementTypes.Window:
                         return "WINDOW_" + this.WindowType.ToString() + "_" + this.DetailName;
                 }
                 return "DOOR_" + this.DoorType.ToString() + "_" + this.DetailName;
@@ -946,7 +945,7 @@ namespace ZENTANOR.WindowDoor.Forms
                 else
                 {
                     string cur = "M";
-                    if (this._hostTelementType == TelementTypes.Extra)
+                    if (this._hostTelementType == TelementTypes.Window)
                     {
                         cur = "C";
                     }
@@ -961,7 +960,7 @@ namespace ZENTANOR.WindowDoor.Forms
                 // default letter.
                 if (strQueue.Length <= 0 || strQueue.Length > 6)
                 {
-                    if (this._hostTelementType == TelementTypes.Extra)
+                    if (this._hostTelementType == TelementTypes.Window)
                     {
                         strQueue = "C";
                     }
@@ -1019,25 +1018,25 @@ namespace ZENTANOR.WindowDoor.Forms
         {
             switch (this._hostTelementType)
             {
-                case TelementTypes.Wall:
+                case TelementTypes.Door:
                     {
                         // The serial-number config is read again on every call, so config edits
                         // apply the next time the code is rebuilt.
-                        var configs = MCSerialNumber.GetSerialNumberConfig(TelementTypes.Wall);
+                        var configs = MCSerialNumber.GetSerialNumberConfig(TelementTypes.Door);
                         switch (this.DoorType)
                         {
 
-                            case StandardDoorTypes.SingleHinged:
+                            case StandardDoorTypes.MPingKaiS:
                                 return GetDefaultCode(configs, "单扇平开门", "M");
-                            case StandardDoorTypes.DoubleHinged:
+                            case StandardDoorTypes.MPingKaiD:
                                 return GetDefaultCode(configs, "双扇平开门", "M");
-                            case StandardDoorTypes.SinglePush:
+                            case StandardDoorTypes.MTuiLaS:
                                 return GetDefaultCode(configs, "单扇推拉门", "M");
-                            case StandardDoorTypes.DoublePush:
+                            case StandardDoorTypes.MTuiLaD:
                                 return GetDefaultCode(configs, "双扇推拉门", "M");
-                            case StandardDoorTypes.DoorWin:
+                            case StandardDoorTypes.MLianChuang:
                                 return GetDefaultCode(configs, "门连窗", "MLC");
-                            case StandardDoorTypes.SingleFiredProof:
+                            case StandardDoorTypes.MFangHuoS:
                                 // Fire door keys include the rating inside full-width parentheses.
                                 // The default prefix is "FM" plus the first character of the
                                 // rating, so the rating "甲级" gives "FM甲", and an empty rating
@@ -1045,19 +1044,19 @@ namespace ZENTANOR.WindowDoor.Forms
                                 var val = this.FangHuoLevel;
                                 var valPre = val.Length > 1 ? val.Substring(0, 1) : val;
                                 return GetDefaultCode(configs, "单扇防火门（" + val + "）", "FM" + valPre);
-                            case StandardDoorTypes.DoubleFiredProof:
+                            case StandardDoorTypes.MFangHuoD:
                                 var val2 = this.FangHuoLevel;
                                 var valPre2 = val2.Length > 1 ? val2.Substring(0, 1) : val2;
                                 return GetDefaultCode(configs, "双扇防火门（" + val2 + "）", "FM" + valPre2);
-                            case StandardDoorTypes.RollUp:
+                            case StandardDoorTypes.MJuanLian:
                                 return GetDefaultCode(configs, "卷帘门", "JM");
-                            case StandardDoorTypes.AirRaid:
+                            case StandardDoorTypes.MRenFang:
                                 return GetDefaultCode(configs, "人防门", "RFM");
-                            case StandardDoorTypes.Rise:
+                            case StandardDoorTypes.MTiSheng:
                                 return GetDefaultCode(configs, "提升门", "TM");
-                            case StandardDoorTypes.Fold:
+                            case StandardDoorTypes.MZheDie:
                                 return GetDefaultCode(configs, "折叠门", "ZM");
-                            case StandardDoorTypes.ZiMu:
+                            case StandardDoorTypes.MZiMu:
                                 return GetDefaultCode(configs, "子母门", "ZMM");
                             default:
                                 break;
@@ -1065,26 +1064,26 @@ namespace ZENTANOR.WindowDoor.Forms
                         break;
                     }
 
-                case TelementTypes.Extra:
+                case TelementTypes.Window:
                     {
-                        var configs = MCSerialNumber.GetSerialNumberConfig(TelementTypes.Extra);
+                        var configs = MCSerialNumber.GetSerialNumberConfig(TelementTypes.Window);
                         switch (this.WindowType)
                         {
-                            case StandardWindowTypes.Fixed:
+                            case StandardWindowTypes.GuDing:
                                 return GetDefaultCode(configs, "固定窗", "C");
-                            case StandardWindowTypes.SingleHinged:
+                            case StandardWindowTypes.PingKaiS:
                                 return GetDefaultCode(configs, "单扇平开窗", "C");
-                            case StandardWindowTypes.DoubleHinged:
+                            case StandardWindowTypes.PingKaiD:
                                 return GetDefaultCode(configs, "双扇平开窗", "C");
-                            case StandardWindowTypes.SingleHorizontal:
+                            case StandardWindowTypes.LiZhuanS:
                                 return GetDefaultCode(configs, "单扇立转窗", "C");
-                            case StandardWindowTypes.DoubleHorizontal:
+                            case StandardWindowTypes.LiZhuanD:
                                 return GetDefaultCode(configs, "双扇立转窗", "C");
-                            case StandardWindowTypes.SinglePush:
+                            case StandardWindowTypes.TuiLaS:
                                 return GetDefaultCode(configs, "单扇推拉窗", "C");
-                            case StandardWindowTypes.DoublePush:
+                            case StandardWindowTypes.TuiLaD:
                                 return GetDefaultCode(configs, "双扇推拉窗", "C");
-                            case StandardWindowTypes.ShangLiang:
+                            case StandardWindowTypes.BaiYePuTong:
                                 return GetDefaultCode(configs, "普通百叶窗", "C");
                             case StandardWindowTypes.TuChuang:
                                 return GetDefaultCode(configs, "凸窗", "TC");
@@ -1141,85 +1140,85 @@ namespace ZENTANOR.WindowDoor.Forms
             string key = string.Empty;
             switch (this._hostTelementType)
             {
-                case TelementTypes.Wall:
+                case TelementTypes.Door:
 
                     switch (this.DoorType)
                     {
-                        case StandardDoorTypes.SingleHinged:
+                        case StandardDoorTypes.MPingKaiS:
                             key = configs["单扇平开门"];
                             switch (key)
                             {
                                 case "单扇平开门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇平开门60":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇平开门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 // A value ending in "D" keeps the 90 degree angle but switches the
                                 // visibility option to R.
                                 case "单扇平开门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.R;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 default:
                                     break;
                             }
 
                             break;
-                        case StandardDoorTypes.DoubleHinged:
+                        case StandardDoorTypes.MPingKaiD:
                             key = configs["双扇平开门"];
                             switch (key)
                             {
                                 case "双扇平开门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇平开门60":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇平开门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇平开门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.R;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 default:
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.SinglePush:
+                        case StandardDoorTypes.MTuiLaS:
                             key = configs["单扇推拉门"];
                             switch (key)
                             {
                                 case "单扇推拉门1":
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇推拉门2":
-                                    visiableOption = VisiableOptions.R;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 default:
                                     break;
                             }
 
                             break;
-                        case StandardDoorTypes.DoublePush:
+                        case StandardDoorTypes.MTuiLaD:
                             key = configs["双扇推拉门"];
                             switch (key)
                             {
                                 case "双扇推拉门1":
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇推拉门2":
-                                    visiableOption = VisiableOptions.R;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 default:
                                     break;
@@ -1228,7 +1227,7 @@ namespace ZENTANOR.WindowDoor.Forms
                             break;
                         // For a door with a window, the angle is set but no visibility option is
                         // used.
-                        case StandardDoorTypes.DoorWin:
+                        case StandardDoorTypes.MLianChuang:
                             key = configs["门连窗"];
                             switch (key)
                             {
@@ -1249,56 +1248,56 @@ namespace ZENTANOR.WindowDoor.Forms
                             }
 
                             break;
-                        case StandardDoorTypes.SingleFiredProof:
+                        case StandardDoorTypes.MFangHuoS:
                             key = configs["单扇防火门"];
                             switch (key)
                             {
                                 case "单扇防火门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇防火门60":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇防火门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇防火门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.R;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 default:
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.DoubleFiredProof:
+                        case StandardDoorTypes.MFangHuoD:
                             key = configs["双扇防火门"];
                             switch (key)
                             {
                                 case "双扇防火门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇防火门60":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇防火门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇防火门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.R;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 default:
                                     break;
                             }
 
                             break;
-                        case StandardDoorTypes.RollUp:
+                        case StandardDoorTypes.MJuanLian:
                             key = configs["卷帘门"];
                             switch (key)
                             {
@@ -1313,7 +1312,7 @@ namespace ZENTANOR.WindowDoor.Forms
                             }
 
                             break;
-                        case StandardDoorTypes.AirRaid:
+                        case StandardDoorTypes.MRenFang:
                             key = configs["人防门"];
                             switch (key)
                             {
@@ -1336,44 +1335,44 @@ namespace ZENTANOR.WindowDoor.Forms
                             break;
                         // Lift doors never set an angle or a visibility option, whatever the
                         // config value.
-                        case StandardDoorTypes.Rise:
+                        case StandardDoorTypes.MTiSheng:
                             key = configs["提升门"];
                             visiableOption = VisiableOptions.None;
                             break;
-                        case StandardDoorTypes.Fold:
+                        case StandardDoorTypes.MZheDie:
                             key = configs["折叠门"];
                             switch (key)
                             {
                                 case "折叠门1":
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "折叠门2":
-                                    visiableOption = VisiableOptions.R;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 default:
                                     break;
                             }
 
                             break;
-                        case StandardDoorTypes.ZiMu:
+                        case StandardDoorTypes.MZiMu:
                             key = configs["子母门"];
                             switch (key)
                             {
                                 case "子母门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "子母门45D":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.R;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 case "子母门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.L;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "子母门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.M;
+                                    visiableOption = VisiableOptions.KJ03;
                                     break;
                                 default:
                                     break;
@@ -1384,10 +1383,10 @@ namespace ZENTANOR.WindowDoor.Forms
                             break;
                     }
                     break;
-                case TelementTypes.Extra:
+                case TelementTypes.Window:
                     switch (this.WindowType)
                     {
-                        case StandardWindowTypes.Fixed:
+                        case StandardWindowTypes.GuDing:
                             key = configs["固定窗"];
 
 
@@ -1396,10 +1395,10 @@ namespace ZENTANOR.WindowDoor.Forms
                             switch (key)
                             {
                                 case "固定窗_三线":
-                                    visiableOption = VisiableOptions.Thr;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "固定窗_四线":
-                                    visiableOption = VisiableOptions.Four;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                                 default:
                                     break;
@@ -1407,42 +1406,42 @@ namespace ZENTANOR.WindowDoor.Forms
 
                             break;
                         // Single and double leaf windows of the same kind share one config entry.
-                        case StandardWindowTypes.SingleHinged:
-                        case StandardWindowTypes.DoubleHinged:
+                        case StandardWindowTypes.PingKaiS:
+                        case StandardWindowTypes.PingKaiD:
                             key = configs["单双扇平开窗"];
 
                             switch (key)
                             {
                                 case "单双扇平开窗_三线":
-                                    visiableOption = VisiableOptions.Thr;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "单双扇平开窗_四线":
-                                    visiableOption = VisiableOptions.Four;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                                 default:
                                     break;
                             }
 
                             break;
-                        case StandardWindowTypes.SingleHorizontal:
-                        case StandardWindowTypes.DoubleHorizontal:
+                        case StandardWindowTypes.LiZhuanS:
+                        case StandardWindowTypes.LiZhuanD:
                             key = configs["单双扇立转窗"];
 
                             switch (key)
                             {
                                 case "单双扇立转窗_三线":
-                                    visiableOption = VisiableOptions.Thr;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "单双扇立转窗_四线":
-                                    visiableOption = VisiableOptions.Four;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                                 default:
                                     break;
                             }
 
                             break;
-                        case StandardWindowTypes.SinglePush:
-                        case StandardWindowTypes.DoublePush:
+                        case StandardWindowTypes.TuiLaS:
+                        case StandardWindowTypes.TuiLaD:
                             key = configs["单双扇推拉窗"];
 
                             openAngle = null;
@@ -1450,26 +1449,26 @@ namespace ZENTANOR.WindowDoor.Forms
                             switch (key)
                             {
                                 case "单双扇推拉窗_二线":
-                                    visiableOption = VisiableOptions.thirdF;
+                                    visiableOption = VisiableOptions.TwoLine;
                                     break;
                                 case "单双扇推拉窗_四线":
-                                    visiableOption = VisiableOptions.Four;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                                 default:
                                     break;
                             }
 
                             break;
-                        case StandardWindowTypes.ShangLiang:
+                        case StandardWindowTypes.BaiYePuTong:
                             key = configs["普通百叶窗"];
 
                             switch (key)
                             {
                                 case "普通百叶窗_三线":
-                                    visiableOption = VisiableOptions.Thr;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "普通百叶窗_四线":
-                                    visiableOption = VisiableOptions.Four;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                                 default:
                                     break;
@@ -1494,7 +1493,7 @@ namespace ZENTANOR.WindowDoor.Forms
                 var xDataType = dbClass.XDataType;
                 bool hasChanged;
 
-                if (this._hostTelementType == TelementTypes.Wall)
+                if (this._hostTelementType == TelementTypes.Door)
                 {
                     FamilyNavigater.ShowFamilyManager(xDataType, DbClassGroups.Door, out hasChanged);
                 }

@@ -775,22 +775,22 @@ namespace ZENTANOR.WindowDoor.Forms
                     VisiableOptions vo = this.VisiableOption;
                     switch(vo)
                     {
-                        case VisiableOptions.Kj01:
+                        case VisiableOptions.KJ01:
                             vSet.Add(new NamedParam("KJ01", 1));
                             break;
-                        case VisiableOptions.Kj02:
+                        case VisiableOptions.KJ02:
                             vSet.Add(new NamedParam("KJ02", 1));
                             break;
-                        case VisiableOptions.Kj03:
+                        case VisiableOptions.KJ03:
                             vSet.Add(new NamedParam("KJ03", 1));
                             break;
-                        case VisiableOptions.断线可见性:
+                        case VisiableOptions.TwoLine:
                             vSet.Add(new NamedParam("断线可见性", 1));
                             break;
-                        case VisiableOptions.三线可见性:
+                        case VisiableOptions.ThreeLine:
                             vSet.Add(new NamedParam("三线可见性", 1));
                             break;
-                        case VisiableOptions.四线可见性:
+                        case VisiableOptions.FourLine:
                             vSet.Add(new NamedParam("四线可见性", 1));
                             break;
                     }
@@ -1026,36 +1026,36 @@ namespace ZENTANOR.WindowDoor.Forms
                     dicCodes = MCSerialNumber.GetSerialNumberConfig(TelementTypes.Door);
                     switch (this.DoorType)
                     {
-                        case StandardDoorTypes.SingleLeafHinged:
+                        case StandardDoorTypes.MPingKaiS:
                             return this.GetDefaultCode(dicCodes, "单扇平开门", "M");
-                        case StandardDoorTypes.TwinLeafHinged:
+                        case StandardDoorTypes.MPingKaiD:
                             return this.GetDefaultCode(dicCodes, "双扇平开门", "M");
-                        case StandardDoorTypes.SingleLeafSliding:
+                        case StandardDoorTypes.MTuiLaS:
                             return this.GetDefaultCode(dicCodes, "单扇推拉门", "M");
-                        case StandardDoorTypes.TwinLeafSliding:
+                        case StandardDoorTypes.MTuiLaD:
                             return this.GetDefaultCode(dicCodes, "双扇推拉门", "M");
-                        case StandardDoorTypes.DoorWindowConnected:
+                        case StandardDoorTypes.MLianChuang:
                             return this.GetDefaultCode(dicCodes, "门连窗", "MLC");
-                        case StandardDoorTypes.FireSingleLeafDoor:
+                        case StandardDoorTypes.MFangHuoS:
                             // Fire doors look up their prefix under a key that includes the full
                             // rating in full-width parentheses. The fallback prefix is "FM" plus
                             // the first character of the rating. An empty rating gives just "FM".
                             string vFangHuoLevel = this.FangHuoLevel;
                             string vFangHuo = vFangHuoLevel.Length > 1 ? vFangHuoLevel.Substring(0, 1) : vFangHuoLevel;
                             return this.GetDefaultCode(dicCodes, "单扇防火门（" + vFangHuoLevel + "）", "FM" + vFangHuo);
-                        case StandardDoorTypes.FireTwinLeafDoor:
+                        case StandardDoorTypes.MFangHuoD:
                             string vFangHuoLevel2 = this.FangHuoLevel;
                             string vFangHuo2 = vFangHuoLevel2.Length > 1 ? vFangHuoLevel2.Substring(0, 1) : vFangHuoLevel2;
                             return this.GetDefaultCode(dicCodes, "双扇防火门（" + vFangHuoLevel2 + "）", "FM" + vFangHuo2);
-                        case StandardDoorTypes.RollingDoor:
+                        case StandardDoorTypes.MJuanLian:
                             return this.GetDefaultCode(dicCodes, "卷帘门", "JM");
-                        case StandardDoorTypes.CivilAirDefenceDoor:
+                        case StandardDoorTypes.MRenFang:
                             return this.GetDefaultCode(dicCodes, "人防门", "RFM");
-                        case StandardDoorTypes.TemporaryLifting:
+                        case StandardDoorTypes.MTiSheng:
                             return this.GetDefaultCode(dicCodes, "提升门", "TM");
-                        case StandardDoorTypes.MortuaryDoor:
+                        case StandardDoorTypes.MZheDie:
                             return this.GetDefaultCode(dicCodes, "折叠门", "ZM");
-                        case StandardDoorTypes.TwinDoor:
+                        case StandardDoorTypes.MZiMu:
                             return this.GetDefaultCode(dicCodes, "子母门", "ZMM");
                         default:
                             break;
@@ -1065,24 +1065,24 @@ namespace ZENTANOR.WindowDoor.Forms
                     dicCodes = MCSerialNumber.GetSerialNumberConfig(TelementTypes.Window);
                     switch (this.WindowType)
                     {
-                        case StandardWindowTypes.SingleFixedWindow:
+                        case StandardWindowTypes.GuDing:
                             return this.GetDefaultCode(dicCodes, "固定窗", "C");
 
-                        case StandardWindowTypes.SingLeafHinged:
+                        case StandardWindowTypes.PingKaiS:
                             return this.GetDefaultCode(dicCodes, "单扇平开窗", "C");
-                        case StandardWindowTypes.TwinLeafHinged:
+                        case StandardWindowTypes.PingKaiD:
                             return this.GetDefaultCode(dicCodes, "双扇平开窗", "C");
-                        case StandardWindowTypes.SingleLeafVerticalRotating:
+                        case StandardWindowTypes.LiZhuanS:
                             return this.GetDefaultCode(dicCodes, "单扇立转窗", "C");
-                        case StandardWindowTypes.TwinLeafVerticalRotating:
+                        case StandardWindowTypes.LiZhuanD:
                             return this.GetDefaultCode(dicCodes, "双扇立转窗", "C");
-                        case StandardWindowTypes.SingleLeavesPushPull:
+                        case StandardWindowTypes.TuiLaS:
                             return this.GetDefaultCode(dicCodes, "单扇推拉窗", "C");
-                        case StandardWindowTypes.TwinLeavesPushPull:
+                        case StandardWindowTypes.TuiLaD:
                             return this.GetDefaultCode(dicCodes, "双扇推拉窗", "C");
-                        case StandardWindowTypes.CommonLouver:
+                        case StandardWindowTypes.BaiYePuTong:
                             return this.GetDefaultCode(dicCodes, "普通百叶窗", "C");
-                        case StandardWindowTypes.BayWindow:
+                        case StandardWindowTypes.TuChuang:
                             return this.GetDefaultCode(dicCodes, "凸窗", "TC");
                         default:
                             break;
@@ -1137,79 +1137,79 @@ namespace ZENTANOR.WindowDoor.Forms
                 case TelementTypes.Door:
                     switch (this.DoorType)
                     {
-                        case StandardDoorTypes.SingleLeafHinged:
+                        case StandardDoorTypes.MPingKaiS:
                             xinghao = defaultConfigs["单扇平开门"];
                             switch (xinghao)
                             {
                                 case "单扇平开门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇平开门60":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇平开门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇平开门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj02;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.TwinLeafHinged:
+                        case StandardDoorTypes.MPingKaiD:
                             xinghao = defaultConfigs["双扇平开门"];
                             switch (xinghao)
                             {
                                 case "双扇平开门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇平开门60":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇平开门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇平开门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj02;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.SingleLeafSliding:
+                        case StandardDoorTypes.MTuiLaS:
                             xinghao = defaultConfigs["单扇推拉门"];
                             switch (xinghao)
                             {
                                 case "单扇推拉门1":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇推拉门2":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.Kj02;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.TwinLeafSliding:
+                        case StandardDoorTypes.MTuiLaD:
                             xinghao = defaultConfigs["双扇推拉门"];
                             switch (xinghao)
                             {
                                 case "双扇推拉门1":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇推拉门2":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.Kj02;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.DoorWindowConnected:
+                        case StandardDoorTypes.MLianChuang:
                             xinghao = defaultConfigs["门连窗"];
                             switch (xinghao)
                             {
@@ -1227,51 +1227,51 @@ namespace ZENTANOR.WindowDoor.Forms
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.FireSingleLeafDoor:
+                        case StandardDoorTypes.MFangHuoS:
                             xinghao = defaultConfigs["单扇防火门"];
                             switch (xinghao)
                             {
                                 case "单扇防火门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇防火门60":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇防火门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "单扇防火门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj02;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.FireTwinLeafDoor:
+                        case StandardDoorTypes.MFangHuoD:
                             xinghao = defaultConfigs["双扇防火门"];
                             switch (xinghao)
                             {
                                 case "双扇防火门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇防火门60":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇防火门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "双扇防火门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj02;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.RollingDoor:
+                        case StandardDoorTypes.MJuanLian:
                             xinghao = defaultConfigs["卷帘门"];
                             switch (xinghao)
                             {
@@ -1285,7 +1285,7 @@ namespace ZENTANOR.WindowDoor.Forms
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.CivilAirDefenceDoor:
+                        case StandardDoorTypes.MRenFang:
                             xinghao = defaultConfigs["人防门"];
                             switch (xinghao)
                             {
@@ -1307,46 +1307,46 @@ namespace ZENTANOR.WindowDoor.Forms
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.TemporaryLifting:
+                        case StandardDoorTypes.MTiSheng:
                             xinghao = defaultConfigs["提升门"];
                             // Lifting doors get no angle and no visibility option, whatever their
                             // configured style.
                             openAngle = null;
                             visiableOption = VisiableOptions.None;
                             break;
-                        case StandardDoorTypes.MortuaryDoor:
+                        case StandardDoorTypes.MZheDie:
                             xinghao = defaultConfigs["折叠门"];
                             switch (xinghao)
                             {
                                 case "折叠门1":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "折叠门2":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.Kj02;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                             }
                             break;
-                        case StandardDoorTypes.TwinDoor:
+                        case StandardDoorTypes.MZiMu:
                             xinghao = defaultConfigs["子母门"];
                             switch (xinghao)
                             {
                                 case "子母门45":
                                     openAngle = 45;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "子母门45D":
                                     openAngle = 60;
-                                    visiableOption = VisiableOptions.Kj02;
+                                    visiableOption = VisiableOptions.KJ02;
                                     break;
                                 case "子母门90":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj01;
+                                    visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "子母门90D":
                                     openAngle = 90;
-                                    visiableOption = VisiableOptions.Kj03;
+                                    visiableOption = VisiableOptions.KJ03;
                                     break;
                             }
                             break;
@@ -1356,78 +1356,78 @@ namespace ZENTANOR.WindowDoor.Forms
                 case TelementTypes.Window:
                     switch (this.WindowType)
                     {
-                        case StandardWindowTypes.SingleFixedWindow:
+                        case StandardWindowTypes.GuDing:
                             xinghao = defaultConfigs["固定窗"];
                             switch (xinghao)
                             {
                                 case "固定窗_三线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.三线可见性;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "固定窗_四线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.四线可见性;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                             }
                             break;
 
-                        case StandardWindowTypes.SingLeafHinged:
+                        case StandardWindowTypes.PingKaiS:
                             xinghao = defaultConfigs["单扇平开窗"];
                             switch (xinghao)
                             {
                                 case "单扇平开窗_三线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.三线可见性;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "单扇平开窗_四线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.四线可见性;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                             }
                             break;
-                        case StandardWindowTypes.TwinLeafHinged:
+                        case StandardWindowTypes.PingKaiD:
                             xinghao = defaultConfigs["双扇平开窗"];
                             switch (xinghao)
                             {
                                 case "双扇平开窗_三线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.三线可见性;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "双扇平开窗_四线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.四线可见性;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                             }
                             break;
-                        case StandardWindowTypes.SingleLeafVerticalRotating:
+                        case StandardWindowTypes.LiZhuanS:
                             xinghao = defaultConfigs["单扇立转窗"];
                             switch (xinghao)
                             {
                                 case "单扇立转窗_三线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.三线可见性;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "单扇立转窗_四线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.四线可见性;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                             }
                             break;
-                        case StandardWindowTypes.TwinLeafVerticalRotating:
+                        case StandardWindowTypes.LiZhuanD:
                             xinghao = defaultConfigs["双扇立转窗"];
                             switch (xinghao)
                             {
                                 case "双扇立转窗_三线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.三线可见性;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "双扇立转窗_四线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.四线可见性;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                             }
                             break;
-                        case StandardWindowTypes.SingleLeavesPushPull:
+                        case StandardWindowTypes.TuiLaS:
                             xinghao = defaultConfigs["单扇推拉窗"];
                             // For sliding windows the style ending in "_二线" maps to 断线可见性.
                             openAngle = null;
@@ -1435,45 +1435,45 @@ namespace ZENTANOR.WindowDoor.Forms
                             {
                                 case "单扇推拉窗_二线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.断线可见性;
+                                    visiableOption = VisiableOptions.TwoLine;
                                     break;
                                 case "单扇推拉窗_四线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.四线可见性;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                             }
                             break;
-                        case StandardWindowTypes.TwinLeavesPushPull:
+                        case StandardWindowTypes.TuiLaD:
                             xinghao = defaultConfigs["双扇推拉窗"];
                             openAngle = null;
                             switch (xinghao)
                             {
                                 case "双扇推拉窗_二线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.断线可见性;
+                                    visiableOption = VisiableOptions.TwoLine;
                                     break;
                                 case "双扇推拉窗_四线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.四线可见性;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                             }
                             break;
-                        case StandardWindowTypes.CommonLouver:
+                        case StandardWindowTypes.BaiYePuTong:
                             xinghao = defaultConfigs["普通百叶窗"];
                             switch (xinghao)
                             {
                                 case "普通百叶窗_三线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.三线可见性;
+                                    visiableOption = VisiableOptions.ThreeLine;
                                     break;
                                 case "普通百叶窗_四线":
                                     openAngle = null;
-                                    visiableOption = VisiableOptions.四线可见性;
+                                    visiableOption = VisiableOptions.FourLine;
                                     break;
                             }
                             break;
                         // Bay windows read no style and get no angle and no visibility option.
-                        case StandardWindowTypes.BayWindow:
+                        case StandardWindowTypes.TuChuang:
                             break;
                     }
                     break;

@@ -39,6 +39,8 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<DocumentSavedEventArgs> DocumentSaved;
         public event EventHandler<DocumentSavingAsEventArgs> DocumentSavingAs;
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
+        public event EventHandler<DocumentCreatedEventArgs> DocumentCreated;
+        public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
 
         /// <summary>The shared parameter file, or null when none is set or it does not exist.</summary>
         public DefinitionFile OpenSharedParameterFile()
@@ -67,7 +69,13 @@ namespace Autodesk.Revit.ApplicationServices
         {
             var document = new Document(this, null);
             if (DocumentOpened != null) { DocumentOpened(this, new DocumentOpenedEventArgs(document)); }
+            if (DocumentCreated != null) { DocumentCreated(this, new DocumentCreatedEventArgs(document)); }
             return document;
+        }
+
+        internal void OnDocumentClosed()
+        {
+            if (DocumentClosed != null) { DocumentClosed(this, new DocumentClosedEventArgs()); }
         }
 
         internal void OnDocumentSaving(Document document)

@@ -25,5 +25,7 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<DocumentSavedEventArgs> DocumentSaved { add { application.DocumentSaved += value; } remove { application.DocumentSaved -= value; } }
         public event EventHandler<DocumentSavingAsEventArgs> DocumentSavingAs { add { application.DocumentSavingAs += value; } remove { application.DocumentSavingAs -= value; } }
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing { add { application.DocumentClosing += value; } remove { application.DocumentClosing -= value; } }
+        public event EventHandler<DocumentCreatedEventArgs> DocumentCreated { add { application.DocumentCreated += value; } remove { application.DocumentCreated -= value; } }
+        public event EventHandler<DocumentClosedEventArgs> DocumentClosed { add { application.DocumentClosed += value; } remove { application.DocumentClosed -= value; } }
     }
 }

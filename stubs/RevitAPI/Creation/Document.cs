@@ -96,6 +96,15 @@ namespace Autodesk.Revit.Creation
             return instance;
         }
 
+        /// <summary>A line-based instance drawn in the view, on the view's level.</summary>
+        public FamilyInstance NewFamilyInstance(Line line, FamilySymbol symbol, View specView)
+        {
+            var instance = new FamilyInstance(symbol, StructuralType.NonStructural) { Location = new LocationCurve(line), OwnerViewId = specView.Id };
+            document.AddElement(instance);
+            if (specView.GenLevel != null) { instance.LevelId = specView.GenLevel.Id; }
+            return instance;
+        }
+
         /// <summary>An instance on a face, at the point, its reference direction along the vector.</summary>
         public FamilyInstance NewFamilyInstance(Face face, XYZ location, XYZ referenceDirection, FamilySymbol symbol)
         {
@@ -132,23 +141,75 @@ namespace Autodesk.Revit.Creation
 
         public DetailCurve NewDetailCurve(View view, Curve geometryCurve)
         {
-            return document.AddElement(new DetailCurve { GeometryCurve = geometryCurve, OwnerViewId = view.Id });
+            DetailCurve curve = geometryCurve is Line ? new DetailLine() : new DetailCurve();
+            curve.GeometryCurve = geometryCurve;
+            curve.OwnerViewId = view.Id;
+            return document.AddElement(curve);
         }
 
         public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane)
         {
-            return document.AddElement(new ModelCurve { GeometryCurve = geometryCurve, SketchPlane = sketchPlane });
+            ModelCurve curve = geometryCurve is Line ? new ModelLine() : new ModelCurve();
+            curve.GeometryCurve = geometryCurve;
+            curve.SketchPlane = sketchPlane;
+            return document.AddElement(curve);
         }
 
         public TextNote NewTextNote(View view, XYZ origin, XYZ baseVec, XYZ upVec, double lineWidth, TextAlignFlags textAlign, string text)
         {
-            return document.AddElement(new TextNote { Text = text, Coord = origin, OwnerViewId = view.Id, Location = new LocationPoint(origin) });
+            return document.AddElement(new TextNote { Text = text, Coord = origin, Width = lineWidth, OwnerViewId = view.Id, Location = new LocationPoint(origin) });
+        }
+
+        /// <summary>A tag of the element in the view, its head at the point.</summary>
+        public IndependentTag NewTag(View dbView, Element elemToTag, bool addLeader, TagMode tagMode, TagOrientation tagOrientation, XYZ pnt)
+        {
+            var tag = new IndependentTag { TaggedLocalElementId = elemToTag.Id, OwnerViewId = dbView.Id, HasLeader = addLeader, TagOrientation = tagOrientation };
+            document.AddElement(tag);
+            tag.TagHeadPosition = pnt;
+            return tag;
         }
 
         /// <summary>A tag of the room at the point, in the view.</summary>
         public RoomTag NewRoomTag(LinkElementId roomId, UV point, ElementId viewId)
         {
             return document.AddElement(new RoomTag { TaggedLocalRoomId = roomId.HostElementId, OwnerViewId = viewId, Location = new LocationPoint(new XYZ(point.U, point.V, 0)) });
+        }
+
+        /// <summary>A grid on each curve of the array (a line or an arc).</summary>
+        public ElementSet NewGrids(CurveArray curves)
+        {
+            var grids = new ElementSet();
+            foreach (Curve curve in curves) { grids.Insert(AddGrid(curve)); }
+            return grids;
+        }
+
+        /// <summary>A dimension in the view along the line, measuring between the references.</summary>
+        public Dimension NewDimension(View view, Line line, ReferenceArray references)
+        {
+            var dimension = new Dimension { OwnerViewId = view.Id };
+            document.AddElement(dimension);
+            dimension.Measure(line, references);
+            return dimension;
+        }
+
+        public Dimension NewDimension(View view, Line line, ReferenceArray references, DimensionType dimensionType)
+        {
+            Dimension dimension = NewDimension(view, line, references);
+            if (dimensionType != null) { dimension.ChangeTypeId(dimensionType.Id); }
+            return dimension;
+        }
+
+        /// <summary>A reference plane through the two ends, reaching out along cutVec.</summary>
+        public ReferencePlane NewReferencePlane(XYZ bubbleEnd, XYZ freeEnd, XYZ cutVec, View pView)
+        {
+            return document.AddElement(new ReferencePlane(bubbleEnd, freeEnd, cutVec));
+        }
+
+        /// <summary>A view-specific instance (a detail component or annotation symbol) at the point in the view.</summary>
+        public FamilyInstance NewFamilyInstance(XYZ origin, FamilySymbol symbol, View specView)
+        {
+            var instance = new FamilyInstance(symbol, StructuralType.NonStructural) { Location = new LocationPoint(origin), OwnerViewId = specView.Id };
+            return document.AddElement(instance);
         }
     }
 }

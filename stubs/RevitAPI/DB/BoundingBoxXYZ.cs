@@ -14,5 +14,8 @@ namespace Autodesk.Revit.DB
 
         public XYZ Min { get; set; }
         public XYZ Max { get; set; }
+
+        /// <summary>Where the box stands: Min and Max are in the coordinates of this transform.</summary>
+        public Transform Transform { get; set; } = Transform.Identity;
     }
 }

@@ -32,5 +32,16 @@ namespace Autodesk.Revit.DB
         OST_Walls = -2000025,
         OST_WindowTags = -2000026,
         OST_Windows = -2000027,
+        OST_StairsRuns = -2000028,
+        OST_StairsLandings = -2000029,
+        OST_StairsStringerCarriage = -2000030,
+        OST_Assemblies = -2000031,
+        OST_RoofSoffit = -2000032,
+        OST_GridHeads = -2000033,
+        OST_StructConnections = -2000034,
+        OST_TextNotes = -2000035,
+        OST_StructuralFramingTags = -2000036,
+        OST_GenericAnnotation = -2000037,
+        OST_StructuralFramingSystem = -2000038,
     }
 }

@@ -9,8 +9,20 @@ namespace Autodesk.Revit.DB
     {
         private readonly Dictionary<BuiltInCategory, Category> categories = new Dictionary<BuiltInCategory, Category>();
 
+        private readonly Document document;
+
         internal Categories(Document document)
         {
+            this.document = document;
+        }
+
+        /// <summary>A new subcategory (a line style) of the category, with its projection style in the document.</summary>
+        public Category NewSubcategory(Category parentCategory, string name)
+        {
+            var style = document.AddElement(new GraphicsStyle { Name = name, GraphicsStyleType = GraphicsStyleType.Projection });
+            var subcategory = new Category(parentCategory, name, style.Id);
+            style.GraphicsStyleCategory = subcategory;
+            return subcategory;
         }
 
         [System.Runtime.CompilerServices.IndexerName("Items")]
@@ -21,7 +33,7 @@ namespace Autodesk.Revit.DB
             Category result;
             if (!categories.TryGetValue(category, out result))
             {
-                result = new Category(category);
+                result = new Category(category) { document = document };
                 categories.Add(category, result);
             }
             return result;

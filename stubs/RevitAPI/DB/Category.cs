@@ -11,7 +11,42 @@ namespace Autodesk.Revit.DB
             Name = name.StartsWith("OST_") ? name.Substring(4) : name;
         }
 
+        /// <summary>A subcategory (a line style) of the parent, its id that of its projection style.</summary>
+        internal Category(Category parent, string name, ElementId id)
+        {
+            Parent = parent;
+            Name = name;
+            Id = id;
+            document = parent.document;
+        }
+
         public ElementId Id { get; private set; }
         public string Name { get; private set; }
+
+        /// <summary>The category a subcategory belongs to; null for a top category.</summary>
+        public Category Parent { get; private set; }
+
+        internal Document document;
+        private readonly System.Collections.Generic.Dictionary<GraphicsStyleType, int> lineWeights = new System.Collections.Generic.Dictionary<GraphicsStyleType, int>();
+
+        /// <summary>The document's style that draws the category in projection or cut, made on first use.</summary>
+        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType)
+        {
+            GraphicsStyle style = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<GraphicsStyle>(document.Elements),
+                g => g.GraphicsStyleCategory == this && g.GraphicsStyleType == graphicsStyleType);
+            return style ?? document.AddElement(new GraphicsStyle { Name = Name, GraphicsStyleCategory = this, GraphicsStyleType = graphicsStyleType });
+        }
+
+        public void SetLineWeight(int lineWeight, GraphicsStyleType graphicsStyleType)
+        {
+            lineWeights[graphicsStyleType] = lineWeight;
+        }
+
+        /// <summary>The line weight set for projection or cut; null when none was set.</summary>
+        public int? GetLineWeight(GraphicsStyleType graphicsStyleType)
+        {
+            int weight;
+            return lineWeights.TryGetValue(graphicsStyleType, out weight) ? weight : (int?)null;
+        }
     }
 }

@@ -38,6 +38,9 @@ namespace Autodesk.Revit.DB
             return PointAt(GetEndParameter(index));
         }
 
+        /// <summary>The end point, under the older indexed-property name.</summary>
+        public XYZ get_EndPoint(int index) { return GetEndPoint(index); }
+
         public double GetEndParameter(int index)
         {
             if (index != 0 && index != 1) { throw new ArgumentOutOfRangeException("index"); }
@@ -203,5 +206,8 @@ namespace Autodesk.Revit.DB
             yield return a.PointAt(phi + delta);
             yield return a.PointAt(phi - delta);
         }
+
+        /// <summary>Whether the curve is periodic: true for an arc (part of a circle), false for a line.</summary>
+        public bool IsCyclic { get { return this is Arc; } }
     }
 }

@@ -3,5 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public class CurveArray : ItemArray<Curve>
     {
+        /// <summary>Puts the curve at the index (the array's size adds it at the end).</summary>
+        public void Insert(Curve item, int index) { items.Insert(index, item); }
     }
 }

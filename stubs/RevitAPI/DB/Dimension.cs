@@ -1,4 +1,7 @@
 // Part of the plain stand-in of the host's API, written from the project's callers.
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Autodesk.Revit.DB
 {
     /// <summary>A dimension; a multi-segment one has its segments.</summary>
@@ -7,9 +10,63 @@ namespace Autodesk.Revit.DB
         public Dimension()
         {
             Segments = new DimensionSegmentArray();
+            References = new ReferenceArray();
         }
 
         public DimensionSegmentArray Segments { get; private set; }
         public int NumberOfSegments { get { return Segments.Size; } }
+
+        /// <summary>What the dimension measures between, in order.</summary>
+        public ReferenceArray References { get; private set; }
+
+        /// <summary>The line the dimension is drawn along.</summary>
+        public Curve Curve { get; internal set; }
+
+        /// <summary>The view the dimension is drawn in.</summary>
+        public View View { get { return Document == null ? null : Document.GetElement(OwnerViewId) as View; } }
+
+        public DimensionType DimensionType
+        {
+            get { return Document == null ? null : Document.GetElement(GetTypeId()) as DimensionType; }
+            set { ChangeTypeId(value.Id); }
+        }
+
+        /// <summary>The measured length of a one-segment dimension; null for a multi-segment one.</summary>
+        public double? Value { get; private set; }
+
+        /// <summary>
+        /// Stand-in only: measures between the references along the line: each reference stands
+        /// at the point it was picked at, or else at the start of the referenced element's curve
+        /// (a grid, a reference plane, a curve-located element) or at its location point.
+        /// </summary>
+        internal void Measure(Line line, ReferenceArray references)
+        {
+            Curve = line;
+            foreach (Reference reference in references) { References.Append(reference); }
+            XYZ origin = line.GetEndPoint(0);
+            XYZ direction = line.Direction;
+            List<double> positions = references.Select(r => (PointOf(r) - origin).DotProduct(direction)).ToList();
+            if (positions.Count == 2)
+            {
+                Value = System.Math.Abs(positions[1] - positions[0]);
+                return;
+            }
+            for (int i = 1; i < positions.Count; i++)
+            {
+                XYZ middle = origin + direction * ((positions[i - 1] + positions[i]) / 2);
+                Segments.Append(new DimensionSegment(middle, System.Math.Abs(positions[i] - positions[i - 1])));
+            }
+        }
+
+        private XYZ PointOf(Reference reference)
+        {
+            if (reference.GlobalPoint != null) { return reference.GlobalPoint; }
+            Element element = Document.GetElement(reference.ElementId);
+            if (element is Grid) { return ((Grid)element).Curve.GetEndPoint(0); }
+            if (element is ReferencePlane) { return ((ReferencePlane)element).BubbleEnd; }
+            if (element != null && element.Location is LocationCurve) { return ((LocationCurve)element.Location).Curve.GetEndPoint(0); }
+            if (element != null && element.Location is LocationPoint) { return ((LocationPoint)element.Location).Point; }
+            return XYZ.Zero;
+        }
     }
 }

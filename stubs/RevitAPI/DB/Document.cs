@@ -83,6 +83,37 @@ namespace Autodesk.Revit.DB
             return id != null && elements.TryGetValue(id.IntegerValue, out element) ? element : null;
         }
 
+        /// <summary>The element of that unique id, or null.</summary>
+        public Element GetElement(string uniqueId)
+        {
+            return elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);
+        }
+
+        private readonly Dictionary<Guid, ElementId> sharedParameterIds = new Dictionary<Guid, ElementId>();
+
+        /// <summary>The document's id of the shared parameter, the same on every element; given on first use.</summary>
+        internal ElementId SharedParameterId(ExternalDefinition definition)
+        {
+            ElementId id;
+            if (!sharedParameterIds.TryGetValue(definition.GUID, out id))
+            {
+                id = new ElementId(nextId++);
+                sharedParameterIds.Add(definition.GUID, id);
+            }
+            return id;
+        }
+
+        /// <summary>The name of the parameter of that id: a built-in parameter's, or that of any element's parameter with the id; null when none.</summary>
+        internal string ParameterName(ElementId parameterId)
+        {
+            if (parameterId.IntegerValue < 0 && Enum.IsDefined(typeof(BuiltInParameter), parameterId.IntegerValue))
+            {
+                return ((BuiltInParameter)parameterId.IntegerValue).ToString();
+            }
+            Parameter parameter = elements.Values.SelectMany(e => e.Parameters.Cast<Parameter>()).FirstOrDefault(p => p.Id == parameterId);
+            return parameter == null ? null : parameter.Definition.Name;
+        }
+
         public Element GetElement(Reference reference)
         {
             return reference == null ? null : GetElement(reference.ElementId);
@@ -157,11 +188,24 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
+        /// <summary>
+        /// Saves the document under a new path, which it then has. The stand-in does not write
+        /// its elements: the file is a copy of the one the document was opened from (an empty
+        /// file for a new document).
+        /// </summary>
+        public void SaveAs(string filepath)
+        {
+            if (File.Exists(PathName)) { File.Copy(PathName, filepath, true); } else { File.WriteAllBytes(filepath, new byte[0]); }
+            PathName = filepath;
+            Title = Path.GetFileNameWithoutExtension(filepath);
+        }
+
         public bool Close(bool saveModified)
         {
             if (DocumentClosing != null) { DocumentClosing(this, new DocumentClosingEventArgs(this)); }
             Application.OnDocumentClosing(this);
             Application.documents.Remove(this);
+            Application.OnDocumentClosed();
             return true;
         }
 
@@ -188,6 +232,19 @@ namespace Autodesk.Revit.DB
         internal void ForgetUndoIfClosed()
         {
             if (openTransaction == null && openGroups == 0) { undoLog.Clear(); }
+        }
+
+        /// <summary>Opens the family for editing: a new family document named after it.</summary>
+        public Document EditFamily(Family loadedFamily)
+        {
+            if (!loadedFamily.IsEditable) { throw new InvalidOperationException("The family cannot be edited."); }
+            return new Document(Application, loadedFamily.Name + ".rfa");
+        }
+
+        /// <summary>The worksets of the document; the stand-in's documents are not workshared, so it has none.</summary>
+        public WorksetTable GetWorksetTable()
+        {
+            return new WorksetTable(this);
         }
     }
 }

@@ -30,6 +30,18 @@ namespace Autodesk.Revit.DB
         }
 
         public ElementId Id { get; internal set; }
+
+        private string uniqueId;
+
+        /// <summary>
+        /// The element's id that stays the same across documents; made from a new GUID and the
+        /// element id unless a test sets it (stand-in only setter).
+        /// </summary>
+        public string UniqueId
+        {
+            get { return uniqueId ?? (uniqueId = Guid.NewGuid().ToString() + "-" + Id.IntegerValue.ToString("x8")); }
+            set { uniqueId = value; }
+        }
         public Document Document { get; internal set; }
 
         /// <summary>The view a view-specific element (detail curve, text, tag) belongs to; InvalidElementId for model elements.</summary>
@@ -258,8 +270,12 @@ namespace Autodesk.Revit.DB
             copy.geometry = new List<GeometryObject>(geometry);
             copy.location = location == null ? null : location.Copy(copy);
             copy.Id = ElementId.InvalidElementId;
+            copy.uniqueId = null;
             copy.Document = null;
             return copy;
         }
+
+        /// <summary>False once the element has been deleted from its document.</summary>
+        public bool IsValidObject { get { return Document == null || Document.GetElement(Id) == this; } }
     }
 }

@@ -26,6 +26,9 @@ namespace Autodesk.Revit.DB
 
         public static ElementId InvalidElementId { get { return new ElementId(-1); } }
 
+        /// <summary>Compares the id numbers: negative, 0 or positive.</summary>
+        public int Compare(ElementId id) { return IntegerValue.CompareTo(id.IntegerValue); }
+
         public int CompareTo(ElementId other) { return IntegerValue.CompareTo(other.IntegerValue); }
 
         public override bool Equals(object obj)

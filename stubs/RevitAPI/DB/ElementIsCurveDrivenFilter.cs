@@ -6,6 +6,10 @@ namespace Autodesk.Revit.DB
     {
         private readonly bool inverted;
 
+        public ElementIsCurveDrivenFilter() : this(false)
+        {
+        }
+
         public ElementIsCurveDrivenFilter(bool inverted)
         {
             this.inverted = inverted;

@@ -41,6 +41,43 @@ namespace Autodesk.Revit.DB
             return elementIds.SelectMany(id => CopyElement(document, id, translation)).ToList();
         }
 
+        /// <summary>
+        /// Copies the elements of the source view into the destination view, moved by the
+        /// transform: a copy on the source view's level goes to the destination view's level, by the
+        /// difference of their elevations.
+        /// </summary>
+        public static ICollection<ElementId> CopyElements(View sourceView, ICollection<ElementId> elementsToCopy, View destinationView, Transform additionalTransform, CopyPasteOptions options)
+        {
+            Document document = sourceView.Document;
+            Level from = sourceView.GenLevel;
+            Level to = destinationView.GenLevel;
+            XYZ rise = from != null && to != null ? new XYZ(0, 0, to.Elevation - from.Elevation) : XYZ.Zero;
+            List<ElementId> copies = new List<ElementId>();
+            foreach (ElementId id in elementsToCopy)
+            {
+                Element copy = document.GetElement(id).Copy();
+                document.AddElement(copy);
+                if (from != null && to != null && copy.LevelId == from.Id) { copy.LevelId = to.Id; }
+                foreach (Parameter parameter in copy.Parameters)
+                {
+                    if (from != null && to != null && parameter.StorageType == StorageType.ElementId && parameter.AsElementId() == from.Id) { parameter.Set(to.Id); }
+                }
+                if (copy.OwnerViewId == sourceView.Id) { copy.OwnerViewId = destinationView.Id; }
+                MoveElement(document, copy.Id, rise + additionalTransform.Origin);
+                copies.Add(copy.Id);
+            }
+            return copies;
+        }
+
+        /// <summary>Adds a copy of the element with its geometry reflected in the plane; the element itself stays.</summary>
+        public static void MirrorElement(Document document, ElementId elementId, Plane plane)
+        {
+            Element copy = document.GetElement(elementId).Copy();
+            document.AddElement(copy);
+            Transform reflection = Transform.CreateReflection(plane);
+            TransformGeometry(copy, reflection);
+        }
+
         private static void TransformGeometry(Element element, Transform transform)
         {
             List<GeometryObject> old = element.geometry;

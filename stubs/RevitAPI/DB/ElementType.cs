@@ -18,5 +18,11 @@ namespace Autodesk.Revit.DB
             copy.Name = name;
             return Document.AddElement(copy);
         }
+
+        /// <summary>The type's preview picture; the stand-in renders none, so it is null.</summary>
+        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size)
+        {
+            return null;
+        }
     }
 }

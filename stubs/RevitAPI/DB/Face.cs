@@ -39,6 +39,27 @@ namespace Autodesk.Revit.DB
         /// <summary>The (u, v) of a point on the surface.</summary>
         internal abstract UV Parameters(XYZ point);
 
+        /// <summary>The nearest point of the face's surface, or null when it falls outside the face's (u, v) extent.</summary>
+        public IntersectionResult Project(XYZ point)
+        {
+            UV uv = Parameters(point);
+            BoundingBoxUV box = GetBoundingBox();
+            if (uv.U < box.Min.U - Curve.Tolerance || uv.U > box.Max.U + Curve.Tolerance
+                || uv.V < box.Min.V - Curve.Tolerance || uv.V > box.Max.V + Curve.Tolerance) { return null; }
+            XYZ onFace = Evaluate(uv);
+            return new IntersectionResult(onFace, uv, onFace.DistanceTo(point));
+        }
+
+        /// <summary>The unit normal at (u, v): the cross product of the surface's directions along u and v there.</summary>
+        public XYZ ComputeNormal(UV parameters)
+        {
+            const double step = 1e-3;
+            XYZ at = Evaluate(parameters);
+            XYZ alongU = Evaluate(new UV(parameters.U + step, parameters.V)) - at;
+            XYZ alongV = Evaluate(new UV(parameters.U, parameters.V + step)) - at;
+            return alongU.CrossProduct(alongV).Normalize();
+        }
+
         public BoundingBoxUV GetBoundingBox()
         {
             List<UV> uvs = OuterPoints().Select(Parameters).ToList();

@@ -23,5 +23,8 @@ namespace Autodesk.Revit.DB
         }
 
         public override Category Category { get { return FamilyCategory; } }
+
+        /// <summary>Whether the family can be opened for editing; true unless a test says otherwise.</summary>
+        public bool IsEditable { get; set; } = true;
     }
 }

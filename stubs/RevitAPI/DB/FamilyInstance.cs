@@ -40,6 +40,31 @@ namespace Autodesk.Revit.DB
         /// <summary>The face the instance was placed on, or null.</summary>
         public Reference HostFace { get; internal set; }
 
+        /// <summary>The side the instance faces: its wall host's exterior side, else its own Y axis turned by its rotation; reversed once flipped.</summary>
+        public XYZ FacingOrientation
+        {
+            get
+            {
+                var wall = Host as Wall;
+                XYZ facing = wall != null && wall.Location is LocationCurve ? wall.Orientation : GetTransform().OfVector(XYZ.BasisY);
+                return FacingFlipped ? -facing : facing;
+            }
+        }
+
+        /// <summary>Whether flipFacing has turned the instance to face the other side.</summary>
+        public bool FacingFlipped { get; private set; }
+
+        public bool flipFacing()
+        {
+            bool old = FacingFlipped;
+            Record(() => FacingFlipped = old);
+            FacingFlipped = !old;
+            return true;
+        }
+
+        /// <summary>The instance's own X axis, turned by its rotation.</summary>
+        public XYZ HandOrientation { get { return GetTransform().OfVector(XYZ.BasisX); } }
+
         public override Category Category { get { return Symbol == null ? null : Symbol.Category; } }
 
         /// <summary>The placement: at the location point, turned by its rotation; or at the start of the location curve.</summary>

@@ -17,6 +17,22 @@ namespace Autodesk.Revit.DB
 
         public override Category Category { get { return Family == null ? null : Family.FamilyCategory; } }
 
+        /// <summary>A copy under the new name; type names are unique within the family.</summary>
+        public override ElementType Duplicate(string name)
+        {
+            foreach (Element e in Document.Elements)
+            {
+                var symbol = e as FamilySymbol;
+                if (symbol != null && symbol.Family == Family && symbol.Name == name)
+                {
+                    throw new ArgumentException("A type named \"" + name + "\" exists already.");
+                }
+            }
+            var copy = (ElementType)Copy();
+            copy.Name = name;
+            return Document.AddElement(copy);
+        }
+
         /// <summary>Orders types by name.</summary>
         public int CompareTo(FamilySymbol other) { return string.Compare(Name, other.Name, StringComparison.Ordinal); }
     }

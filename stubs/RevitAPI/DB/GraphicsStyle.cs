@@ -6,5 +6,8 @@ namespace Autodesk.Revit.DB
     {
         /// <summary>The category (or line style subcategory) the style draws.</summary>
         public Category GraphicsStyleCategory { get; set; }
+
+        /// <summary>Whether the style draws projection or cut lines.</summary>
+        public GraphicsStyleType GraphicsStyleType { get; set; }
     }
 }

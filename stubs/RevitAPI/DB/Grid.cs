@@ -10,6 +10,19 @@ namespace Autodesk.Revit.DB
         public Grid(Curve curve)
         {
             Curve = curve;
+            AddParameter(BuiltInParameter.DATUM_TEXT, string.Empty);
+        }
+
+        /// <summary>The grid's name is its DATUM_TEXT parameter: setting either changes both.</summary>
+        public override string Name
+        {
+            get { return get_Parameter(BuiltInParameter.DATUM_TEXT).AsString() ?? string.Empty; }
+            set { get_Parameter(BuiltInParameter.DATUM_TEXT).Set(value ?? string.Empty); }
+        }
+
+        /// <summary>The stand-in shows every grid on every level, so there is nothing to extend.</summary>
+        public void ExtendToAllLevels()
+        {
         }
 
         public Curve Curve { get; private set; }

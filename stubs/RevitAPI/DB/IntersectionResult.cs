@@ -11,7 +11,16 @@ namespace Autodesk.Revit.DB
             Distance = distance;
         }
 
+        /// <summary>Stand-in only: a point found on a face, with its (u, v) there.</summary>
+        internal IntersectionResult(XYZ point, UV uvPoint, double distance)
+        {
+            XYZPoint = point;
+            UVPoint = uvPoint;
+            Distance = distance;
+        }
+
         public XYZ XYZPoint { get; private set; }
+        public UV UVPoint { get; private set; }
         public double Parameter { get; private set; }
         public double Distance { get; private set; }
     }

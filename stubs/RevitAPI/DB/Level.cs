@@ -16,5 +16,12 @@ namespace Autodesk.Revit.DB
                 elevation = value;
             }
         }
+
+        /// <summary>The level's type (its head symbol and line).</summary>
+        public LevelType LevelType
+        {
+            get { return Document == null ? null : Document.GetElement(GetTypeId()) as LevelType; }
+            set { ChangeTypeId(value.Id); }
+        }
     }
 }

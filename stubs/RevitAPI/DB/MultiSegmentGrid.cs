@@ -24,5 +24,23 @@ namespace Autodesk.Revit.DB
                 : grid.Document.Elements.OfType<MultiSegmentGrid>().FirstOrDefault(m => m.gridIds.Contains(grid.Id));
             return owner == null ? ElementId.InvalidElementId : owner.Id;
         }
+
+        /// <summary>
+        /// A grid of the type along each curve of the loop, joined into one multi-segment grid;
+        /// the segments take the name of the whole.
+        /// </summary>
+        public static ElementId Create(Document document, ElementId typeId, CurveLoop curveLoop, ElementId sketchPlaneId)
+        {
+            var grids = new List<Grid>();
+            foreach (Curve curve in curveLoop)
+            {
+                var grid = document.AddElement(new Grid(curve));
+                grid.ChangeTypeId(typeId);
+                grids.Add(grid);
+            }
+            var multiSegmentGrid = document.AddElement(new MultiSegmentGrid(grids.Select(g => g.Id)));
+            multiSegmentGrid.ChangeTypeId(typeId);
+            return multiSegmentGrid.Id;
+        }
     }
 }

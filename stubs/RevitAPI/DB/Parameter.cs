@@ -33,16 +33,21 @@ namespace Autodesk.Revit.DB
         /// <summary>The shared parameter's GUID; Guid.Empty for others.</summary>
         public Guid GUID { get { return IsShared ? ((ExternalDefinition)Definition).GUID : Guid.Empty; } }
 
-        /// <summary>The built-in parameter's id, or the element-independent id of the definition.</summary>
+        /// <summary>The built-in parameter's id, or the element-independent id of the definition (a shared parameter's is the document's).</summary>
         public ElementId Id
         {
             get
             {
+                var externalDefinition = Definition as ExternalDefinition;
+                if (externalDefinition != null && Element.Document != null) { return Element.Document.SharedParameterId(externalDefinition); }
                 var internalDefinition = Definition as InternalDefinition;
                 return internalDefinition != null && internalDefinition.BuiltInParameter != BuiltInParameter.INVALID
                     ? new ElementId(internalDefinition.BuiltInParameter) : ElementId.InvalidElementId;
             }
         }
+
+        /// <summary>The unit AsValueString shows the value in: the stand-in shows internal units.</summary>
+        public DisplayUnitType DisplayUnitType { get { return DisplayUnitType.DUT_CUSTOM; } }
 
         public double AsDouble() { return value is double ? (double)value : 0; }
         public int AsInteger() { return value is int ? (int)value : 0; }
@@ -124,6 +129,7 @@ namespace Autodesk.Revit.DB
             switch (type)
             {
                 case ParameterType.Text: return StorageType.String;
+                case ParameterType.Integer: return StorageType.Integer;
                 case ParameterType.Invalid: return StorageType.None;
                 default: return StorageType.Double;
             }

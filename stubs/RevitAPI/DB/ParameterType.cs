@@ -10,5 +10,6 @@ namespace Autodesk.Revit.DB
         Area,
         Volume,
         Angle,
+        Integer,
     }
 }

@@ -3,5 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public class ReferenceArray : ItemArray<Reference>
     {
+        /// <summary>Puts the reference at the index (the size appends it).</summary>
+        public void Insert(Reference item, int index) { items.Insert(index, item); }
     }
 }

@@ -16,6 +16,9 @@ namespace Autodesk.Revit.DB
         public XYZ FreeEnd { get; private set; }
         public XYZ Normal { get; private set; }
 
+        /// <summary>The plane as a reference (to dimension to).</summary>
+        public Reference Reference { get { return new Reference(this); } }
+
         /// <summary>From the free end toward the bubble end.</summary>
         public XYZ Direction { get { return (BubbleEnd - FreeEnd).Normalize(); } }
     }

@@ -41,5 +41,18 @@ namespace Autodesk.Revit.DB
         {
             return new Solid(Faces.Select(f => (Face)f.Transformed(transform)));
         }
+
+        /// <summary>
+        /// The volume enclosed by the planar faces: a third of the sum of each face's area times
+        /// the distance of its plane from the origin along its normal.
+        /// </summary>
+        public double Volume
+        {
+            get
+            {
+                double sum = Faces.OfType<PlanarFace>().Sum(f => f.Origin.DotProduct(f.Normal) * f.Area);
+                return System.Math.Abs(sum) / 3;
+            }
+        }
     }
 }

@@ -5,5 +5,9 @@ namespace Autodesk.Revit.DB
     public enum TextAlignFlags
     {
         TEF_ALIGN_MIDDLE,
+        TEF_ALIGN_TOP,
+        TEF_ALIGN_LEFT,
+        TEF_ALIGN_RIGHT,
+        TEF_ALIGN_CENTER,
     }
 }

@@ -2,9 +2,25 @@
 namespace Autodesk.Revit.DB
 {
     /// <summary>Text placed in a view.</summary>
-    public class TextNote : Element
+    public class TextNote : TextElement
     {
-        public string Text { get; set; }
-        public XYZ Coord { get; internal set; }
+        private XYZ coord;
+
+        /// <summary>Where the note stands: its location point, which moves with it.</summary>
+        public XYZ Coord
+        {
+            get { return Location is LocationPoint ? ((LocationPoint)Location).Point : coord; }
+            internal set { coord = value; }
+        }
+
+        /// <summary>The width of the note's text box.</summary>
+        public double Width { get; set; }
+
+        /// <summary>The note's type (its font, size and width factor).</summary>
+        public TextNoteType TextNoteType
+        {
+            get { return Document == null ? null : Document.GetElement(GetTypeId()) as TextNoteType; }
+            set { ChangeTypeId(value.Id); }
+        }
     }
 }

@@ -12,6 +12,7 @@ namespace Autodesk.Revit.DB
         private readonly Document document;
         private TransactionStatus status = TransactionStatus.Uninitialized;
         private int mark;
+        private FailureHandlingOptions failureHandlingOptions = new FailureHandlingOptions();
 
         public Transaction(Document document, string name)
         {
@@ -40,6 +41,11 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Commit()
         {
             if (status != TransactionStatus.Started) { throw new InvalidOperationException("The transaction has not been started."); }
+            // The stand-in raises no failures of its own; a preprocessor sees an empty list.
+            if (failureHandlingOptions.Preprocessor != null)
+            {
+                failureHandlingOptions.Preprocessor.PreprocessFailures(new FailuresAccessor(new System.Collections.Generic.List<FailureMessageAccessor>()));
+            }
             document.openTransaction = null;
             document.ForgetUndoIfClosed();
             status = TransactionStatus.Committed;
@@ -57,6 +63,8 @@ namespace Autodesk.Revit.DB
         }
 
         public TransactionStatus GetStatus() { return status; }
+        public FailureHandlingOptions GetFailureHandlingOptions() { return failureHandlingOptions; }
+        public void SetFailureHandlingOptions(FailureHandlingOptions options) { failureHandlingOptions = options; }
         public bool HasStarted() { return status != TransactionStatus.Uninitialized; }
         public bool HasEnded() { return status == TransactionStatus.Committed || status == TransactionStatus.RolledBack; }
 

@@ -54,6 +54,12 @@ namespace Autodesk.Revit.DB
             return Origin + OfVector(point);
         }
 
+        /// <summary>The transform that applies right first, then this one.</summary>
+        public Transform Multiply(Transform right)
+        {
+            return new Transform(OfPoint(right.Origin), OfVector(right.BasisX), OfVector(right.BasisY), OfVector(right.BasisZ));
+        }
+
         public static Transform CreateTranslation(XYZ vector)
         {
             return new Transform(vector, XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ);

@@ -29,5 +29,8 @@ namespace Autodesk.Revit.DB
         {
             return string.Format("({0}, {1})", U, V);
         }
+
+        /// <summary>The origin (0, 0).</summary>
+        public static UV Zero { get { return new UV(0, 0); } }
     }
 }

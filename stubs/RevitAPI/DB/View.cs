@@ -21,7 +21,10 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>The view's name (the older name of Name).</summary>
-        public string ViewName { get { return Name; } }
+        public string ViewName { get { return Name; } set { Name = value; } }
+
+        /// <summary>The view's scale (100 for 1:100).</summary>
+        public int Scale { get; set; } = 100;
 
         /// <summary>Set when the view is made.</summary>
         public ViewType ViewType { get; set; }

@@ -7,5 +7,36 @@ namespace Autodesk.Revit.DB
         {
             ViewType = ViewType.Section;
         }
+
+        /// <summary>
+        /// A section view of the type, looking along the box's -Z (its transform's BasisZ points
+        /// at the viewer), with its origin at the box's transform origin.
+        /// </summary>
+        public static ViewSection CreateSection(Document document, ElementId viewFamilyTypeId, BoundingBoxXYZ sectionBox)
+        {
+            Transform transform = sectionBox.Transform;
+            var view = new ViewSection
+            {
+                Name = "Section " + (System.Linq.Enumerable.Count(System.Linq.Enumerable.OfType<ViewSection>(document.Elements)) + 1),
+                Origin = transform.Origin,
+                RightDirection = transform.BasisX,
+                UpDirection = transform.BasisY,
+                ViewDirection = transform.BasisZ,
+            };
+            view.ChangeTypeId(viewFamilyTypeId);
+            return document.AddElement(view);
+        }
+
+        /// <summary>
+        /// A section marker in the parent view, from the head point to the tail point, that
+        /// refers to an existing view (no new view is made); it carries that view's name.
+        /// </summary>
+        public static void CreateReferenceSection(Document document, ElementId parentViewId, ElementId viewIdToReference, XYZ headPoint, XYZ tailPoint)
+        {
+            Element referenced = document.GetElement(viewIdToReference);
+            var marker = new Element { Name = referenced == null ? string.Empty : referenced.Name, Location = new LocationCurve(Line.CreateBound(headPoint, tailPoint)) };
+            marker.OwnerViewId = parentViewId;
+            document.AddElement(marker);
+        }
     }
 }

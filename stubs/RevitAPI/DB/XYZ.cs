@@ -32,6 +32,7 @@ namespace Autodesk.Revit.DB
         public XYZ Add(XYZ source) { return new XYZ(X + source.X, Y + source.Y, Z + source.Z); }
         public XYZ Subtract(XYZ source) { return new XYZ(X - source.X, Y - source.Y, Z - source.Z); }
         public XYZ Multiply(double value) { return new XYZ(X * value, Y * value, Z * value); }
+        public XYZ Negate() { return new XYZ(-X, -Y, -Z); }
         public double DotProduct(XYZ source) { return X * source.X + Y * source.Y + Z * source.Z; }
 
         public XYZ CrossProduct(XYZ source)

@@ -10,6 +10,9 @@ namespace Autodesk.Revit.UI
         }
 
         public DockablePaneId Id { get; private set; }
+        /// <summary>Stand-in only: the title and content a registered window was given.</summary>
+        public string Title { get; internal set; }
+        public object Content { get; internal set; }
         public bool IsShown() { return shown; }
         public void Show() { shown = true; }
         public void Hide() { shown = false; }

@@ -51,6 +51,18 @@ namespace Autodesk.Revit.UI
             return uiDocument;
         }
 
+        /// <summary>The dockable window of the id (registered at start-up, or an empty one).</summary>
+        public DockablePane GetDockablePane(DockablePaneId id)
+        {
+            DockablePane pane;
+            if (!session.Panes.TryGetValue(id.Guid, out pane))
+            {
+                pane = new DockablePane(id);
+                session.Panes.Add(id.Guid, pane);
+            }
+            return pane;
+        }
+
         /// <summary>Posts a built-in command to run after the current one; the stand-in's built-in commands do nothing.</summary>
         public void PostCommand(RevitCommandId commandId)
         {

@@ -91,6 +91,15 @@ namespace Autodesk.Revit.UI
             return pane;
         }
 
+        /// <summary>Adds a dockable window: the provider fills in its content and first place at once.</summary>
+        public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider)
+        {
+            if (session.Panes.ContainsKey(id.Guid)) { throw new ArgumentException("The dockable pane \"" + title + "\" is registered already."); }
+            var data = new DockablePaneProviderData();
+            provider.SetupDockablePane(data);
+            session.Panes.Add(id.Guid, new DockablePane(id) { Title = title, Content = data.FrameworkElement });
+        }
+
         private List<RibbonPanel> FindTab(string tabName)
         {
             return session.Tabs.Where(t => t.Key == tabName).Select(t => t.Value).FirstOrDefault();

@@ -17,6 +17,9 @@ namespace Autodesk.Revit.UI
         public Document Document { get; private set; }
         public Autodesk.Revit.UI.Selection.Selection Selection { get; private set; }
 
+        /// <summary>The session the document is open in.</summary>
+        public UIApplication Application { get { return new UIApplication(Document.Application); } }
+
         /// <summary>Redraws the active view; the stand-in draws nothing.</summary>
         public void RefreshActiveView()
         {
@@ -24,6 +27,10 @@ namespace Autodesk.Revit.UI
 
         /// <summary>Zooms the active view to the elements; the stand-in has no view to zoom.</summary>
         public void ShowElements(ElementSet elements)
+        {
+        }
+
+        public void ShowElements(Element element)
         {
         }
 

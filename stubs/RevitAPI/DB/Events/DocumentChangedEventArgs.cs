@@ -8,5 +8,12 @@ namespace Autodesk.Revit.DB.Events
     {
         public DocumentChangedEventArgs(Document document) { Document = document; }
         public Document Document { get; private set; }
+
+        public Document GetDocument() { return Document; }
+
+        /// <summary>The elements the change added; none unless the host hands them in.</summary>
+        public System.Collections.Generic.ICollection<ElementId> GetAddedElementIds() { return AddedElementIds; }
+
+        internal System.Collections.Generic.List<ElementId> AddedElementIds { get; } = new System.Collections.Generic.List<ElementId>();
     }
 }

@@ -58,6 +58,11 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public void Set<T>(Field field, T value, DisplayUnitType unitType) { Set(field, value); }
 
+        /// <summary>The value of the schema's field of that name.</summary>
+        public T Get<T>(string fieldName) { return Get<T>(Schema.GetField(fieldName)); }
+
+        public void Set<T>(string fieldName, T value) { Set(Schema.GetField(fieldName), value); }
+
         private void CheckField(Field field)
         {
             if (!RecognizedField(field)) { throw new ArgumentException("The field does not belong to the entity's schema."); }

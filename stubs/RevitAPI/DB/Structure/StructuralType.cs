@@ -8,5 +8,6 @@ namespace Autodesk.Revit.DB.Structure
         Beam,
         Brace,
         Column,
+        Footing,
     }
 }

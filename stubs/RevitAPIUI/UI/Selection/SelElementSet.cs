@@ -4,7 +4,7 @@ using Autodesk.Revit.DB;
 namespace Autodesk.Revit.UI.Selection
 {
     /// <summary>The elements the user has selected in a document.</summary>
-    public class SelElementSet : ItemArray<Element>
+    public class SelElementSet : ElementSet
     {
         public void Add(Element element) { Insert(element); }
     }

@@ -58,7 +58,7 @@ namespace Autodesk.Revit.UI.Selection
             while (true)
             {
                 Reference reference = ToReference(Next(statusPrompt, typeof(Reference)));
-                if (Allows(selectionFilter, reference)) { return reference; }
+                if (Allows(selectionFilter, reference, objectType)) { return reference; }
             }
         }
 
@@ -68,7 +68,7 @@ namespace Autodesk.Revit.UI.Selection
 
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
         {
-            return ToList(Next(statusPrompt, typeof(IList<Reference>))).Select(ToReference).Where(r => Allows(selectionFilter, r)).ToList();
+            return ToList(Next(statusPrompt, typeof(IList<Reference>))).Select(ToReference).Where(r => Allows(selectionFilter, r, objectType)).ToList();
         }
 
         public IList<Element> PickElementsByRectangle() { return PickElementsByRectangle(null, string.Empty); }
@@ -126,11 +126,12 @@ namespace Autodesk.Revit.UI.Selection
             return Expect<IEnumerable>(answer).Cast<object>();
         }
 
-        private bool Allows(ISelectionFilter filter, Reference reference)
+        /// <summary>A pick of whole elements asks the filter about the element only; other picks ask about the reference too.</summary>
+        private bool Allows(ISelectionFilter filter, Reference reference, ObjectType objectType)
         {
             if (filter == null) { return true; }
             Element element = document.GetElement(reference);
-            return element != null && filter.AllowElement(element) && filter.AllowReference(reference, reference.GlobalPoint);
+            return element != null && filter.AllowElement(element) && (objectType == ObjectType.Element || filter.AllowReference(reference, reference.GlobalPoint));
         }
     }
 }

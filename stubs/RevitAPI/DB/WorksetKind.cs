@@ -1,0 +1,12 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+
+namespace Autodesk.Revit.DB
+{
+    public enum WorksetKind
+    {
+        UserWorkset,
+        FamilyWorkset,
+        StandardWorkset,
+        ViewWorkset,
+    }
+}
