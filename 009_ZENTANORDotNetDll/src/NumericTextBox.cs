@@ -142,7 +142,7 @@ namespace ZENTANOR.DotNetDll
             }
         }
 
-        public double GetDouble(double defaultValue)
+        public double GetDouble(double defaultValue = 0)
         {
             double? v = Value;
             if (v.HasValue) return v.Value;

@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace ZENTANOR.DotNetDll
 {
     /// <summary>
@@ -15,12 +17,37 @@ namespace ZENTANOR.DotNetDll
         }
 
         /// <summary>
+        /// Whether the text is a number in the current culture, with the number in result (0 when not).
+        /// </summary>
+        public static bool ToDouble(this string value, out double result)
+        {
+            return double.TryParse(value, out result);
+        }
+
+        /// <summary>
+        /// The text as a double; null when it is no number (an empty box).
+        /// </summary>
+        public static double? GetValue(this string value)
+        {
+            double d;
+            return double.TryParse(value, out d) ? d : (double?)null;
+        }
+
+        /// <summary>
         /// The text as an int; 0 when it is no whole number.
         /// </summary>
         public static int ToInt(this string value)
         {
             int i;
             return int.TryParse(value, out i) ? i : 0;
+        }
+
+        /// <summary>
+        /// The runs of digits in the text, in order: "KL512" gives { "512" }, "3F-2" { "3", "2" }.
+        /// </summary>
+        public static string[] GetNumberItem(this string value)
+        {
+            return System.Text.RegularExpressions.Regex.Matches(value ?? "", @"\d+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).ToArray();
         }
     }
 }

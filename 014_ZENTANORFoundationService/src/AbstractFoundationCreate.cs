@@ -281,6 +281,17 @@ namespace ZENTANOR.Foundation.Service
         }
 
         /// <summary>
+        /// 按创建方式拾取插入点：单点，选取轴线上的交点，或框选区域内的轴网交点（每点一次）
+        /// </summary>
+        /// <param name="createStyle">创建方式</param>
+        /// <returns>插入点，取消时为null</returns>
+        public XPointInfoArray GetInsertPoints(ZENTANOR.RevitBaseDll.CreateStyles createStyle)
+        {
+            XPointInfoArray points = new CreateStyleUnitls(wrapper).PickPoints(createStyle);
+            return points == null ? null : new XPointInfoArray(points.NoRepeatXPointInfos);
+        }
+
+        /// <summary>
         /// 基础的，取参数
         /// </summary>
         /// <param name="column"></param>

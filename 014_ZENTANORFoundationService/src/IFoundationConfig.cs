@@ -28,6 +28,35 @@ namespace ZENTANOR.Foundation.Service
         /// 框架柱下条形
         /// </summary>
         ColumnUnderTJ,
+        /// <summary>
+        /// 基础命令与其设定窗体的类型：命令以前一个名称打开窗体，窗体以后一个名称给出同一类型
+        /// </summary>
+        WallBar,
+        Wall = WallBar,
+        StakeBar,
+        column = StakeBar,
+        Support,
+        SloWEdge = Support,
+        SelfColumn,
+        SelfStake = SelfColumn,
+        SelfColumn_NoStruct,
+        Stake = SelfColumn_NoStruct,
+        /// <summary>
+        /// 按点、按线布置的基础（ByPoint、ByCurve）
+        /// </summary>
+        独立基础,
+        杯口基础,
+        锥形基础,
+        条形基础,
+        坡屋面基础,
+        墙下条形基础,
+        承台,
+        柱下独基,
+        桩基,
+        条基,
+        垫层,
+        桩承台,
+        圈梁,
     }
     /// <summary>
     /// 基础构件的传递数据

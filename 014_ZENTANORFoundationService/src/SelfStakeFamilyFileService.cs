@@ -19,7 +19,10 @@ namespace ZENTANOR.Foundation.Service
         /// <summary>
         /// 棱台形
         /// </summary>
-        Trapezia
+        Trapezia,
+        // 设定窗体中的名称
+        Round = Normer,
+        Cone = Trapezia,
     }
     /// <summary>
     /// 杯口类型
@@ -37,7 +40,11 @@ namespace ZENTANOR.Foundation.Service
         /// <summary>
         /// 圆形杯口
         /// </summary>
-        Circle
+        Circle,
+        // 设定窗体中的名称
+        Plane = None,
+        Rect = Rectangle,
+        Cir = Circle,
     }
     /// <summary>
     /// 独立基础族的文件服务提供

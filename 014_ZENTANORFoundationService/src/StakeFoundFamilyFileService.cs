@@ -27,7 +27,12 @@ namespace ZENTANOR.Foundation.Service
         /// <summary>
         /// 灌注桩
         /// </summary>
-        GuanZhu
+        GuanZhu,
+        // 设定窗体中的名称
+        预制砼方桩 = YZRectangle,
+        预制砼管桩 = YZCircle,
+        钢管桩 = SteelCircle,
+        灌注桩 = GuanZhu,
     }
     /// <summary>
     /// 桩基族的文件服务提供

@@ -39,6 +39,21 @@ namespace ZENTANOR.Foundation
                 case FoundationTypes.坡屋面基础:
                     iFoundation = new ByCurve(foundType);
                     break;
+                case FoundationTypes.WallBar:
+                    iFoundation = new WallBarSetup();
+                    break;
+                case FoundationTypes.StakeBar:
+                    iFoundation = new ColumnBarSetup();
+                    break;
+                case FoundationTypes.Support:
+                    iFoundation = new SupportSetup();
+                    break;
+                case FoundationTypes.SelfColumn:
+                    iFoundation = new SelfStakeSetup();
+                    break;
+                case FoundationTypes.SelfColumn_NoStruct:
+                    iFoundation = new StakeFoudSetup();
+                    break;
                 // Other kinds open no window, yet still report success.
                 default:
                     break;

@@ -509,7 +509,7 @@ namespace ZENTANOR.Foundation
                                     {
                                         // View fallback order: a FloorEngineeringPlan view of the
                                         // base level, then a ceiling plan, then the active view.
-                                        var viewPlan = wrapper.Doc.GetViewPlan(wallBaseLevel, ViewTypeT.FloorEngineeringPlan);
+                                        View viewPlan = wrapper.Doc.GetViewPlan(wallBaseLevel, ViewTypeT.FloorEngineeringPlan);
                                         if (viewPlan == null)
                                         {
                                             viewPlan = wrapper.Doc.GetViewPlan(wallBaseLevel, ViewTypeT.CeilingPlan);

@@ -379,7 +379,7 @@ namespace ZENTANOR.Foundation
                                 }
                                 FamilyInstanceCreate.ConfigSymbolParams(fs, namedParams);
                                 Level levelRef = setup.RefLevel;
-                                double dOffset = setup.OffsetBase.Value.ConvertToAPI();
+                                dOffset = setup.OffsetBase.Value.ConvertToAPI();
                                 for (int i = 0; i < listInserts.Count; i++)
                                 {
                                     Line line = listInserts[i].GetLine();

@@ -6,7 +6,6 @@ namespace ZENTANOR.FrameSection
     using System.Windows.Forms;
     using Autodesk.Revit.DB;
     using ZENTANOR.DotNetDll;
-    using ZENTANOR.RevitApi;
 
     /// <summary>
     /// 获得梁的族

@@ -24,6 +24,13 @@ namespace ZENTANOR.FrameSection
             this.baseElevation = baseElevation;
         }
 
+        /// <summary>
+        /// The curves are placed at Z 0 (the slab opening and roof parts, 031 and 034, draw so).
+        /// </summary>
+        public ElementCreateStyle(ExternalDataWrapper wrapper) : this(wrapper, 0)
+        {
+        }
+
         private double baseElevation;
 
 
@@ -114,7 +121,7 @@ namespace ZENTANOR.FrameSection
                             // Two equal points cannot form a line, so the user is told and asked
                             // to pick again. Any other result, including a cancelled pick, leaves
                             // the loop and is checked below.
-                            if (list.Count == 2 && list[0].CompareTo(list[1]) == 0)
+                            if (list.Count == 2 && list[0].CompareTo(list[1], XYXSequenceOptions.LeftBottomRightTop) == 0)
                             {
                                 TaskDialog.Show("revit", "选取直线的两点相同，不能创建墙！");
                             }

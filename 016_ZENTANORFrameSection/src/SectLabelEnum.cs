@@ -22,6 +22,32 @@ namespace ZENTANOR.FrameSection
         TopRight,
         DownLeft,
         DownRight,
+        /// <summary>
+        /// Names that the beam part's wall-frame jobs (023) give the sides of a wall. The door and
+        /// window openings move their jambs along X on the walls at the lowest and highest Y (B0,
+        /// B1, LtoR, RtoL: Left/Right) and along Y on the walls at the lowest and highest X (L0,
+        /// L1, StoB, BtoS: Front/Back). The wall beams lie along the top, bottom, left or right
+        /// edge of the columns (XNegative/上近墙布置 = Up, XPositive/下近墙布置 = Down,
+        /// YNegative/左近墙布置 = Left, YPositive/右近墙布置 = Right).
+        /// </summary>
+        Front = 8,
+        Back = 9,
+        B0 = Left,
+        B1 = Right,
+        L0 = Front,
+        L1 = Back,
+        RtoL = Left,
+        LtoR = Right,
+        StoB = Front,
+        BtoS = Back,
+        XNegative = Up,
+        XPositive = Down,
+        YNegative = Left,
+        YPositive = Right,
+        上近墙布置 = Up,
+        下近墙布置 = Down,
+        左近墙布置 = Left,
+        右近墙布置 = Right,
     }
 
     /// <summary>
@@ -58,7 +84,15 @@ namespace ZENTANOR.FrameSection
         /// Up is 0 and therefore the value of an unset field.
         /// </summary>
         Up,
-        Down
+        Down,
+        // The beam part's wall beams (023) turn their section up, down, left or right.
+        上 = Up,
+        下 = Down,
+        Left = 2,
+        Right = 3,
+        // The floor part's level notes (026) put the tag at the left or right end.
+        左 = Left,
+        右 = Right
     }
 
     /// <summary>
@@ -71,7 +105,9 @@ namespace ZENTANOR.FrameSection
         /// </summary>
         Up,
         RightUp,
-        Right
+        Right,
+        // The level marks (030) also place their text at the lower left of the point.
+        LeftDown
     }
 
     /// <summary>
@@ -95,7 +131,24 @@ namespace ZENTANOR.FrameSection
         //层面参照线
         RefLine,
         //层面参照线负
-        RefLineUnder
+        RefLineUnder,
+        // The level marks of the sign part (030), named as their families are: the plain mark,
+        // with a base line, with a leader, with both, the solid and the dot mark, the practice
+        // note and the modular label's point.
+        直标,
+        基线,
+        引出_,
+        基线_引出_,
+        T实心,
+        T圆点,
+        做法标注,
+        模数标注界面定义,
+        // The floor part's level notes (026) name the same marks by their look.
+        圆点 = T圆点,
+        箭头 = T实心,
+        无 = Null,
+        引出 = 引出_,
+        基线引出 = 基线_引出_
     }
 
     /// <summary>
@@ -375,7 +428,15 @@ namespace ZENTANOR.FrameSection
         /// <summary>
         /// 外方内方
         /// </summary>
-        FloorSquare = 52
+        FloorSquare = 52,
+        /// <summary>
+        /// Section kinds that the column edit form (024) tells apart when it fills the reference
+        /// values (WT: T from B and H; TW: from U and T; WW: from H and U). No section name maps to
+        /// them in SectionDefinition.ToEnum.
+        /// </summary>
+        WT = 61,
+        TW = 62,
+        WW = 63
     }
 
     /// <summary>
@@ -409,7 +470,11 @@ namespace ZENTANOR.FrameSection
         ChengGan,
         ColumnZhiCheng,
         RoofZhiCheng,
-        TopColumnZhiCheng
+        TopColumnZhiCheng,
+        // 梁、钢构件、冷弯Z型卷檩钢：标准型钢规格选择的调用方
+        WForm,
+        STeel,
+        冷弯Z型卷檩钢
     }
 
     /// <summary>

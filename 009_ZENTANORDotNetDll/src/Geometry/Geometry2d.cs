@@ -42,6 +42,14 @@ namespace ZENTANOR.DotNetDll.Geometry
                 return Geometry2d.Angle(this, s, e);
             }
 
+            /// <summary>
+            /// True when both coordinates agree within the tolerance EP (1e-6).
+            /// </summary>
+            public bool IsEquals(PointD p)
+            {
+                return p != null && Math.Abs(p.X - X) < EP && Math.Abs(p.Y - Y) < EP;
+            }
+
             public override bool Equals(object obj)
             {
                 PointD p = obj as PointD;

@@ -16,6 +16,11 @@ namespace ZENTANOR.DotNetDll.Geometry
         Right = 6,
         Up = 7,
         Down = 8,
-        Override = 9
+        Override = 9,
+        // 标高符号的方位 (the floor part's level tags name the corners so)
+        右上 = RightUp,
+        右下 = RightDown,
+        左上 = LeftUp,
+        左下 = LeftDown
     }
 }

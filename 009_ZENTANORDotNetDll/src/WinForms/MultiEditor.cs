@@ -48,13 +48,22 @@ namespace ZENTANOR.DotNetDll.WinForms
         /// </summary>
         public void LoadGroupEditorItems(List<MultiEditorItem[]> itemGroups, string[] tabPageNames)
         {
+            LoadGroupEditorItems(itemGroups, tabPageNames, 1);
+        }
+
+        /// <summary>
+        /// As above, each page laying its entries out in intColumnCount label/control column pairs,
+        /// row by row.
+        /// </summary>
+        public void LoadGroupEditorItems(List<MultiEditorItem[]> itemGroups, string[] tabPageNames, int intColumnCount)
+        {
             ClearEditorItems();
             TabControl tabControl = new TabControl();
             tabControl.Dock = DockStyle.Fill;
             for (int i = 0; i < itemGroups.Count; i++)
             {
                 TabPage page = new TabPage(tabPageNames != null && i < tabPageNames.Length ? tabPageNames[i] : string.Empty);
-                page.Controls.Add(CreateItemsPanel(itemGroups[i], 0));
+                page.Controls.Add(CreateItemsPanel(itemGroups[i], 0, intColumnCount));
                 tabControl.TabPages.Add(page);
             }
             this.Controls.Add(tabControl);
@@ -174,8 +183,10 @@ namespace ZENTANOR.DotNetDll.WinForms
             }
         }
 
-        private Control CreateItemsPanel(MultiEditorItem[] items, int intLableWidth)
+        private Control CreateItemsPanel(MultiEditorItem[] items, int intLableWidth, int intColumnCount = 1)
         {
+            intColumnCount = Math.Max(1, intColumnCount);
+            int rowCount = (items.Length + intColumnCount - 1) / intColumnCount;
             MultiEditorItemCollection group = new MultiEditorItemCollection(items);
             if (intLableWidth <= 0)
             {
@@ -187,12 +198,16 @@ namespace ZENTANOR.DotNetDll.WinForms
             TableLayoutPanel panel = new TableLayoutPanel();
             panel.Dock = DockStyle.Fill;
             panel.AutoScroll = true;
-            panel.ColumnCount = 2;
-            panel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, intLableWidth));
-            panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            panel.RowCount = items.Length + 1;
+            panel.ColumnCount = 2 * intColumnCount;
+            for (int c = 0; c < intColumnCount; c++)
+            {
+                panel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, intLableWidth));
+                panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F / intColumnCount));
+            }
+            panel.RowCount = rowCount + 1;
             for (int i = 0; i < items.Length; i++)
             {
+                int row = i / intColumnCount, column = 2 * (i % intColumnCount);
                 MultiEditorItem item = items[i];
                 Label label = new Label();
                 label.Text = item.Label;
@@ -200,9 +215,12 @@ namespace ZENTANOR.DotNetDll.WinForms
                 label.Dock = DockStyle.Fill;
                 item.Control.Name = item.Label;
                 item.Control.Dock = DockStyle.Fill;
-                panel.RowStyles.Add(new RowStyle(SizeType.Absolute, RowHeight * item.Label.Split('\n').Length));
-                panel.Controls.Add(label, 0, i);
-                panel.Controls.Add(item.Control, 1, i);
+                if (column == 0)
+                {
+                    panel.RowStyles.Add(new RowStyle(SizeType.Absolute, RowHeight * item.Label.Split('\n').Length));
+                }
+                panel.Controls.Add(label, column, row);
+                panel.Controls.Add(item.Control, column + 1, row);
                 item.ValueChanged += Item_ValueChanged;
                 editorItems.Add(item);
             }

@@ -1,5 +1,4 @@
 using System;
-using Revit.SDK.Samples.FoundationTask.CS.Command;
 using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.Foundation.Service;
 

@@ -5,7 +5,6 @@ using ZENTANOR.Foundation.Service;
 
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Utilities;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll.WinForms;
 using System.Collections.Generic;

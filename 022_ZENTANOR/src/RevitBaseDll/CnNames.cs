@@ -428,7 +428,89 @@ namespace ZENTANOR.RevitBaseDll
         /// <summary>
         /// 结合轴网自动放置,轴网参考线在p1,p4两定位点的直线上
         /// </summary>
-        AutoSet=7
+        AutoSet=7,
+        /// <summary>
+        /// Names that the frame-section and foundation parts give the same ways of picking: the
+        /// forms' 单点/轴线/区域 (point, grid, area) choices are read by the pickers as
+        /// UsePoint/UseGrid/UseArea, 直线/连续直线/圆弧 as AnyLine/PolyLine/AnyArc.
+        /// </summary>
+        Lines = UsePoint,
+        PickPoint = UsePoint,
+        PickPoints = UsePoint,
+        SinglePoint = UsePoint,
+        Free = UsePoint,
+        FreeStyle = UsePoint,
+        pick = UsePoint,
+        直接生成 = UsePoint,
+        Grid = UseGrid,
+        PickGrids = UseGrid,
+        Grids = UseGrid,
+        GridStyle = UseGrid,
+        Parallel = UseGrid,
+        PickByGrid = UseGrid,
+        real = UseGrid,
+        Range = UseArea,
+        PickRange = UseArea,
+        AreaStyle = UseArea,
+        Intervally = UseArea,
+        point = UseArea,
+        AnyLines = AnyLine,
+        StraightLine = AnyLine,
+        PolyLines = PolyLine,
+        StreetLine = PolyLine,
+        Arc = AnyArc,
+        /// <summary>
+        /// Points picked one by one, on a grid or in an area (ElementCreateStyle.GetCreateXYZ),
+        /// numbered on from 8.
+        /// </summary>
+        Point = 8,
+        GridPoint = 9,
+        RangePoint = 10,
+        // Ways of picking of the concrete grade setting (008), numbered on from 36.
+        OneByOne = 36,
+        More = 37,
+        Rectangle = 38,
+        // Names that the column part (024) gives the same ways: a point or a single picked column,
+        // columns on a grid line, columns or grid crossings in an area.
+        StickPicking = UsePoint,
+        DrivenElement = UsePoint,
+        GridPicking = UseGrid,
+        GridLineWhole = UseGrid,
+        AlongRebar = UseGrid,
+        BaseGrid = UseGrid,
+        RangePicking = UseArea,
+        InRange = UseArea,
+        SelectionByBox = UseArea,
+        LocationRangle = UseArea,
+        // Names that the slab and wall parts (031, 033) give the ways of picking: a single pick
+        // (单点, 单个, 点选) is Point, a box (区域, 框选) is UseArea; the slab outline drawn as
+        // lines that close (绘制) is PolyLine; the slab boundary of all elements in the view
+        // (自动) is numbered on from 39, as are the model line and room boundary ways.
+        Single = Point,
+        单个 = Point,
+        One = Point,
+        ManualType = Point,
+        By_Point = Point,
+        Area = UseArea,
+        框选 = UseArea,
+        Frame = UseArea,
+        Window = UseArea,
+        WindowSelection = UseArea,
+        By_Rectangle = UseArea,
+        Custom = PolyLine,
+        Line = PolyLine,
+        By_Closed_Area = PolyLine,
+        Auto = 39,
+        By_Selection = Auto,
+        By_Model_Line = 40,
+        By_Room_Boundary = 41,
+        // The wall part's (033) names of the wall form's ways of picking (PickCurveSelect): a
+        // drawn straight line (直线) is AnyLine; walls along a grid segment (单段), a grid (轴线) or
+        // the grids in an area (区域) are placed against one side, as UseLine, UseGrid, UseArea.
+        Straight_Line = AnyLine,
+        Fixed_Horizontal = UseLine,
+        Fixed_Vertical = UseGrid,
+        Fixed_Horizontal_Top = UseArea
 
     }
     /// <summary>

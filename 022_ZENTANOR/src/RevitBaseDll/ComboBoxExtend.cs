@@ -181,7 +181,7 @@ namespace ZENTANOR.RevitBaseDll
         /// Key and shown text are both the ToString of the value and the original object goes into
         /// Tag; a null value throws.
         /// </summary>
-        public static void LoadItems(this ComboBox drpList, object[] values)
+        public static void LoadItems(this ComboBox drpList, params object[] values)
         {
             drpList.Items.Clear();
             foreach (var item in values)

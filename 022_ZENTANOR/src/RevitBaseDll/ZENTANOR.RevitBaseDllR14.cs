@@ -87,7 +87,14 @@ namespace ZENTANOR.RevitBaseDll
         /// 核心内部线
         /// </summary>
         [CnText("内部")]
-        Interior
+        Interior,
+        // Names that the slab and wall parts (031, 033) give the sides: the exterior face is to
+        // the right of the location line, and the wall's placement sides are its finish faces.
+        基准面外测 = Exterior,
+        Right = Exterior,
+        Revit_Wall_Side_Finish_Ext = Exterior,
+        Revit_Wall_Located_Center = Center,
+        Revit_Wall_Side_FinishFace_Ins = Interior
     }
 
     /// <summary>
@@ -259,7 +266,23 @@ namespace ZENTANOR.RevitBaseDll.Componets
         Fw_CornerBoard,
         Fw_BoardTag,
         Fw_Part,
-        Fw_Beileng
+        Fw_Beileng,
+
+        // 基础的族分类，以中文名称称呼上面的 Basic_ 分组
+        承台 = Basic_TC,
+        柱下独基 = Basic_ZXDJ,
+        桩基 = Basic_ZJ,
+        柱下条基 = Basic_ZXTJ,
+        墙下条基 = Basic_QXTJ,
+
+        // 柱的族分类: the column part (024) names the architectural and structural groups so.
+        None = INVALID,
+        Arc = ACColunm,
+        Column = ACColunm,
+        Struct = STColumn,
+        StrColumn = STColumn,
+        // 阳台的族分类 (031)
+        阳台 = Verandah,
        
     }
 
@@ -400,7 +423,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <summary>
         /// 楼板
         /// </summary>
-        Face
+        Face,
+        /// <summary>
+        /// 柱等基点驱动 (the column part's name for Point)
+        /// </summary>
+        Base = Point
     }
     /// <summary>
     /// 格网视图显示方向
@@ -481,7 +508,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         SetParameters,
         SetLocationPoint,
-        SetLocationCurve
+        SetLocationCurve,
+        // The names the floor part (026) gives the same actions: the level and offset parameters
+        // changed (Modify, Offset), the element moved to a new point or curve.
+        Modify = SetParameters,
+        Offset = SetParameters,
+        reLocationPoint = SetLocationPoint,
+        reLocationCurve = SetLocationCurve
     }
 
     /// <summary>
@@ -569,6 +602,15 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         [CnText("协调")]
         Coordination = 0xfff,
+        /// <summary>
+        /// 结构（Structural 的另一名称）
+        /// </summary>
+        Structure = Structural,
+        /// <summary>
+        /// 建筑（Architectural 的另一名称，楼层部分使用）
+        /// </summary>
+        Architecture = Architectural,
+        Buildings = Architectural,
     }
 
     /// <summary>
@@ -657,7 +699,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// A new style should take the next free number so the existing 0 to 9 values keep their
         /// meaning.
         /// </summary>
-        OST_CurvesMediumLines=9//核心中等线
+        OST_CurvesMediumLines=9,//核心中等线
+        // 标注（030）所用的自定义线样式，按名称查找
+        Width2 = 10,
+        Width3 = 11,
+        直线 = 12,
+        剖面符号 = 13
 
     }
 
@@ -723,7 +770,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <summary>
         /// 只框选楼板
         /// </summary>
-        Floor=0x01000
+        Floor=0x01000,
+        /// <summary>
+        /// 框选族实例：every family-instance kind above (the beam part's roof purlin braces then
+        /// sort the picked instances by their beam data)
+        /// </summary>
+        FilterFamilyInstance = Column | StColumn | Beam | Door | Window | Foundation | Brace | StructuralFraming
     }
 
     /// <summary>
@@ -1074,7 +1126,8 @@ namespace ZENTANOR.RevitBaseDll.UserControls
         /// <summary>
         /// 框选
         /// </summary>
-        Frame
+        Frame,
+        框选 = Frame,
     }
 }
 

@@ -68,7 +68,9 @@ namespace Autodesk.Revit.Creation
             if (level != null)
             {
                 instance.LevelId = level.Id;
-                if (structuralType == StructuralType.Column)
+                // Structural and architectural columns stand between a base and a top level.
+                bool architecturalColumn = symbol != null && symbol.Category != null && symbol.Category.Id.IntegerValue == (int)BuiltInCategory.OST_Columns;
+                if (structuralType == StructuralType.Column || architecturalColumn)
                 {
                     instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, level.Id);
                     instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, 0.0);
@@ -128,6 +130,14 @@ namespace Autodesk.Revit.Creation
         public Opening NewOpening(Element hostElement, CurveArray profile, bool isPerpendicularFace)
         {
             return document.AddElement(new Opening { Host = hostElement, IsRectBoundary = false, BoundaryRect = new List<XYZ>(), BoundaryCurves = profile });
+        }
+
+        /// <summary>A slab edge of the type along the floor edges.</summary>
+        public SlabEdge NewSlabEdge(SlabEdgeType slabEdgeType, ReferenceArray references)
+        {
+            var edge = new SlabEdge { EdgeReferences = references };
+            edge.ChangeTypeId(slabEdgeType.Id);
+            return document.AddElement(edge);
         }
 
         /// <summary>A work plane in the plane.</summary>

@@ -43,5 +43,10 @@ namespace Autodesk.Revit.DB
         OST_StructuralFramingTags = -2000036,
         OST_GenericAnnotation = -2000037,
         OST_StructuralFramingSystem = -2000038,
+        OST_ProfileFamilies = -2000039,
+        OST_StructuralStiffener = -2000040,
+        OST_EdgeSlab = -2000041,
+        OST_Cornices = -2000042,
+        OST_Materials = -2000043,
     }
 }

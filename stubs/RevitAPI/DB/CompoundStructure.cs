@@ -29,11 +29,26 @@ namespace Autodesk.Revit.DB
         public ElementId GetMaterialId(int layerIndex) { return layers[layerIndex].MaterialId; }
         public void SetMaterialId(int layerIndex, ElementId materialId) { layers[layerIndex].MaterialId = materialId; }
 
-        public void SetNumberOfShellLayers(ShellLayerType shellLayerType, int numLayers) { ExteriorShellLayerCount = numLayers; }
+        /// <summary>The number of interior shell layers.</summary>
+        public int InteriorShellLayerCount { get; private set; }
+
+        public int GetNumberOfShellLayers(ShellLayerType shellLayerType)
+        {
+            return shellLayerType == ShellLayerType.Interior ? InteriorShellLayerCount : ExteriorShellLayerCount;
+        }
+
+        /// <summary>The index of the layer whose material is the structural material.</summary>
+        public int StructuralMaterialIndex { get; set; }
+
+        public void SetNumberOfShellLayers(ShellLayerType shellLayerType, int numLayers)
+        {
+            if (shellLayerType == ShellLayerType.Interior) InteriorShellLayerCount = numLayers;
+            else ExteriorShellLayerCount = numLayers;
+        }
 
         /// <summary>The total thickness.</summary>
         public double GetWidth() { return layers.Sum(l => l.Width); }
 
-        internal CompoundStructure Copy() { return new CompoundStructure(layers) { ExteriorShellLayerCount = ExteriorShellLayerCount }; }
+        internal CompoundStructure Copy() { return new CompoundStructure(layers) { ExteriorShellLayerCount = ExteriorShellLayerCount, InteriorShellLayerCount = InteriorShellLayerCount, StructuralMaterialIndex = StructuralMaterialIndex }; }
     }
 }

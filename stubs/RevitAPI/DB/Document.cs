@@ -64,6 +64,9 @@ namespace Autodesk.Revit.DB
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
 
+        /// <summary>The pairs of element ids whose geometry is joined (JoinGeometryUtils).</summary>
+        internal List<KeyValuePair<int, int>> joins = new List<KeyValuePair<int, int>>();
+
         /// <summary>The elements in id order.</summary>
         internal IEnumerable<Element> Elements { get { return elements.Values; } }
 

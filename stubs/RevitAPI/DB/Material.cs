@@ -3,6 +3,11 @@ namespace Autodesk.Revit.DB
 {
     public class Material : Element
     {
+        public Material()
+        {
+            builtInCategory = BuiltInCategory.OST_Materials;
+        }
+
         /// <summary>A copy of the material under a new name, in the same document.</summary>
         public Material Duplicate(string name)
         {

@@ -6,5 +6,10 @@ namespace Autodesk.Revit.DB
     {
         None,
         Structure,
+        Substrate,
+        Insulation,
+        Finish1,
+        Finish2,
+        Membrane,
     }
 }

@@ -86,6 +86,9 @@ namespace Autodesk.Revit.DB
 
         public void SetFilters(IList<ScheduleFilter> filters) { this.filters = filters.ToList(); }
 
+        /// <summary>Puts the filter at the index of the filter list.</summary>
+        public void InsertFilter(ScheduleFilter filter, int index) { filters.Insert(index, filter); }
+
         public IList<ScheduleSortGroupField> GetSortGroupFields() { return sortGroupFields.ToList(); }
 
         public void SetSortGroupFields(IList<ScheduleSortGroupField> fields) { sortGroupFields = fields.ToList(); }

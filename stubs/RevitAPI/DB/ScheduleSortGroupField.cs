@@ -12,5 +12,10 @@ namespace Autodesk.Revit.DB
 
         public ScheduleFieldId FieldId { get; set; }
         public ScheduleSortOrder SortOrder { get; set; }
+
+        /// <summary>Whether each group ends with a footer row, with the group's count and title.</summary>
+        public bool ShowFooter { get; set; }
+        public bool ShowFooterCount { get; set; }
+        public bool ShowFooterTitle { get; set; }
     }
 }

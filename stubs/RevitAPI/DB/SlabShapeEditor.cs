@@ -32,6 +32,14 @@ namespace Autodesk.Revit.DB
             }
         }
 
+        /// <summary>Ends shape editing: the floor's top is flat again.</summary>
+        public void ResetSlabShape()
+        {
+            IsEnabled = false;
+            SlabShapeVertices = new SlabShapeVertexArray();
+            SlabShapeCreases = new SlabShapeCreaseArray();
+        }
+
         /// <summary>Raises the vertex by the offset.</summary>
         public void ModifySubElement(SlabShapeVertex vertex, double offset)
         {

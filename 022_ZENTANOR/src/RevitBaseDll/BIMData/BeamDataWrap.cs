@@ -9,14 +9,14 @@ namespace ZENTANOR.RevitBaseDll.BIMData
     /// <summary>
     /// 梁的相关数据处理
     /// </summary>
-    public class BeamDataWrap
+    public static class BeamDataWrap
     {
         /// <summary>
         /// 获取梁编号
         /// </summary>
         /// <param name="beam">梁对象</param>
         /// <returns>字符串</returns>
-        public static string GetBeamNo(FamilyInstance beam)
+        public static string GetBeamNo(this FamilyInstance beam)
         {
             // A missing value becomes an empty string, so callers can compare with == without a
             // null check.
@@ -40,7 +40,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="beam">梁对象</param>
         /// <returns>字符串</returns>
-        public static string GetBeamStrideNo(FamilyInstance beam)
+        public static string GetBeamStrideNo(this FamilyInstance beam)
         {
             string strbeamNo = beam.GetElementData<string>(DataEnum.BeamStrideNo);
             if (strbeamNo == null)

@@ -91,5 +91,72 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             return curves.ToCurveArray();
         }
+
+        /// <summary> 两数组的曲线在平面上一一相同（与顺序和高度无关） </summary>
+        public static bool IsEqual2(this CurveArray array1, CurveArray array2)
+        {
+            return array1.Cast<Curve>().Select(c => c.NewZ()).ToCurveArray().IsEqual(array2.Cast<Curve>().Select(c => c.NewZ()).ToCurveArray());
+        }
+
+        /// <summary> 索引 start 至 end（含两端）的曲线 </summary>
+        public static CurveArray Region(this CurveArray array, int start, int end)
+        {
+            return array.Cast<Curve>().Skip(start).Take(end - start + 1).ToCurveArray();
+        }
+
+        /// <summary>
+        /// 闭合轮廓中索引 start 至 end 的各边向轮廓内偏移 offset；相邻的直线偏移后相交于角点，
+        /// 首尾两条直线延至其前后未偏移的边
+        /// </summary>
+        public static List<Curve> GetInnerOffset(this CurveArray array, int start, int end, double offset)
+        {
+            List<Curve> curves = array.Cast<Curve>().ToList();
+            // The loop's turning sense (signed area in plan) tells which side of each edge is
+            // inside: the left for a counter-clockwise loop.
+            List<XYZ> points = curves.SelectMany(c => c.Tessellate().Take(c.Tessellate().Count - 1)).ToList();
+            double area = 0;
+            for (int i = 0; i < points.Count; i++)
+            {
+                XYZ p = points[i], q = points[(i + 1) % points.Count];
+                area += p.X * q.Y - q.X * p.Y;
+            }
+            List<Curve> result = new List<Curve>();
+            for (int i = start; i <= end; i++)
+            {
+                Curve curve = curves[i];
+                XYZ tangent = (curve.Evaluate(0.5, true) - curve.Evaluate(0.49, true)).Normalize();
+                XYZ left = XYZ.BasisZ.CrossProduct(tangent);
+                XYZ inside = curve.Evaluate(0.5, true) + (area >= 0 ? left : -left);
+                result.Add(curve.Offset(inside, offset));
+            }
+            for (int i = 0; i < result.Count; i++)
+            {
+                Line line = result[i] as Line;
+                if (line == null)
+                {
+                    continue;
+                }
+                Line before = (i == 0 ? curves[(start - 1 + curves.Count) % curves.Count] : result[i - 1]) as Line;
+                Line after = (i == result.Count - 1 ? curves[(end + 1) % curves.Count] : result[i + 1]) as Line;
+                XYZ p0 = before == null ? null : PlanIntersection(line, before);
+                XYZ p1 = after == null ? null : PlanIntersection(line, after);
+                result[i] = Line.CreateBound(p0 ?? line.GetEndPoint(0), p1 ?? line.GetEndPoint(1));
+            }
+            return result;
+        }
+
+        /// <summary> 两直线（无限长）在直线 line 高度处的平面交点，平行时为 null </summary>
+        private static XYZ PlanIntersection(Line line, Line other)
+        {
+            XYZ p = line.GetEndPoint(0), d = line.GetEndPoint(1) - p;
+            XYZ q = other.GetEndPoint(0), e = other.GetEndPoint(1) - q;
+            double cross = d.X * e.Y - d.Y * e.X;
+            if (System.Math.Abs(cross) < 1e-9)
+            {
+                return null;
+            }
+            double t = ((q.X - p.X) * e.Y - (q.Y - p.Y) * e.X) / cross;
+            return p + d * t;
+        }
     }
 }

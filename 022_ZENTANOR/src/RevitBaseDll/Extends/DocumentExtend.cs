@@ -253,7 +253,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <summary>
         /// 位于两标高之间（按偏移，单位毫米）的模型构件
         /// </summary>
-        public static List<Element> GetAvailablyElements(Document doc, Level baseLevel, Level topLevel, double baseOffset, double topOffset, ViewDisciplineT viewDisciplineT)
+        public static List<Element> GetAvailablyElements(this Document doc, Level baseLevel, Level topLevel, double baseOffset, double topOffset, ViewDisciplineT viewDisciplineT)
         {
             List<Element> elementsUp;
             return GetAvailablyElements(doc, baseLevel, topLevel, baseOffset, topOffset, viewDisciplineT, out elementsUp);
@@ -342,12 +342,29 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 某类别中包围盒与同类别其它构件重叠（有体积）的构件
+        /// 某类别中包围盒相互重叠（有体积）的构件，按重叠处分组：一组为彼此相连地重叠的构件，不与其它构件重叠的构件不出现
         /// </summary>
-        public static List<Element> GetOverlapElements(this Document doc, BuiltInCategory category)
+        public static List<List<Element>> GetOverlapElements(this Document doc, BuiltInCategory category)
         {
             List<Element> elements = doc.FilterElements(category).FindAll(e => e.get_BoundingBox(null) != null);
-            return elements.FindAll(e => elements.Exists(o => o.Id != e.Id && Overlaps(e.get_BoundingBox(null), o.get_BoundingBox(null))));
+            List<List<Element>> groups = new List<List<Element>>();
+            while (elements.Count > 0)
+            {
+                List<Element> group = new List<Element> { elements[0] };
+                elements.RemoveAt(0);
+                for (int i = 0; i < group.Count; i++)
+                {
+                    BoundingBoxXYZ box = group[i].get_BoundingBox(null);
+                    List<Element> touching = elements.FindAll(o => Overlaps(box, o.get_BoundingBox(null)));
+                    elements.RemoveAll(touching.Contains);
+                    group.AddRange(touching);
+                }
+                if (group.Count > 1)
+                {
+                    groups.Add(group);
+                }
+            }
+            return groups;
         }
 
         /// <summary>
@@ -366,6 +383,22 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 type.SetParameter(BuiltInParameter.TEXT_WIDTH_SCALE, widthFactor);
             }
             return type;
+        }
+
+        /// <summary>
+        /// 名称对应的文字类型；没有时为 null
+        /// </summary>
+        public static TextNoteType FindTextNodeType(this Document doc, string name)
+        {
+            return doc.FilterElements<TextNoteType>().Find(t => t.Name == name);
+        }
+
+        /// <summary>
+        /// 名称对应的文字类型；没有时为文档的第一个文字类型
+        /// </summary>
+        public static TextNoteType GetTextNodeType(this Document doc, string name)
+        {
+            return doc.FindTextNodeType(name) ?? doc.FilterElements<TextNoteType>().FirstOrDefault();
         }
 
         /// <summary>
@@ -439,6 +472,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public static void MoveElement(this Document doc, ElementId id, XYZ translation)
         {
             ElementTransformUtils.MoveElement(doc, id, translation);
+        }
+
+        /// <summary>
+        /// 镜像构件（保留原构件）
+        /// </summary>
+        public static void MirrorElement(this Document doc, ElementId id, Plane plane)
+        {
+            ElementTransformUtils.MirrorElement(doc, id, plane);
         }
 
         /// <summary>

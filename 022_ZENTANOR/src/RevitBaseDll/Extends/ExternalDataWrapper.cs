@@ -50,6 +50,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
             get { return m_Current; }
         }
 
+        readonly RvtVersion rvtVersion = new RvtVersion();
+
+        /// <summary>The handling of the host version in use.</summary>
+        public RvtVersion RvtVersion
+        {
+            get { return rvtVersion; }
+        }
+
         public UIApplication UIApp
         {
             get { return uiApp; }

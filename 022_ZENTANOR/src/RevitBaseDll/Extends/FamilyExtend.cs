@@ -109,5 +109,21 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             return symbol;
         }
+
+        /// <summary>
+        /// 族文件的预览图：与族文件同名的图片（.png、.jpg、.bmp）的路径，没有时为空字符串
+        /// </summary>
+        public static string GetFamilyImage(Document doc, string familyFilePath)
+        {
+            foreach (string extension in new[] { ".png", ".jpg", ".bmp" })
+            {
+                string imagePath = Path.ChangeExtension(familyFilePath, extension);
+                if (File.Exists(imagePath))
+                {
+                    return imagePath;
+                }
+            }
+            return string.Empty;
+        }
     }
 }

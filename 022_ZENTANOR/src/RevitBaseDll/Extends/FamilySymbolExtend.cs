@@ -54,5 +54,23 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             return doc.GetFamilySymbol(familyFileName, category, null, parameters);
         }
+
+        /// <summary>
+        /// 该名称的楼板边缘类型（没有时由文档中第一个楼板边缘类型复制），其轮廓为该轮廓族类型
+        /// </summary>
+        public static SlabEdgeType GetSlabEdgeType(this Document doc, string typeName, ElementId profileId)
+        {
+            List<SlabEdgeType> types = doc.FilterElements<SlabEdgeType>();
+            SlabEdgeType type = types.FirstOrDefault(t => t.Name == typeName);
+            if (type == null && types.Count > 0)
+            {
+                type = (SlabEdgeType)types[0].Duplicate(typeName);
+            }
+            if (type != null)
+            {
+                type.SetParameter(BuiltInParameter.SLAB_EDGE_PROFILE_PARAM, profileId);
+            }
+            return type;
+        }
     }
 }

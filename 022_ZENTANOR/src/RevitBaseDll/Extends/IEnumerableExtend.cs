@@ -20,5 +20,23 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             return source.Cast<T>().ToList();
         }
+
+        /// <summary> 第 index 个元素（转换为 T）；超出范围时为 T 的默认值 </summary>
+        public static T GetByIndexT<T>(this IEnumerable source, int index)
+        {
+            return source.Cast<T>().Skip(index).FirstOrDefault();
+        }
+
+        /// <summary> 逐个元素由 converter 转换为新对象 </summary>
+        public static IEnumerable<T> CastNew<T>(this IEnumerable source, System.Func<object, T> converter)
+        {
+            return source.Cast<object>().Select(converter);
+        }
+
+        /// <summary> 转换为 T 的数组 </summary>
+        public static T[] GetArraryT<T>(this IEnumerable source)
+        {
+            return source.Cast<T>().ToArray();
+        }
     }
 }

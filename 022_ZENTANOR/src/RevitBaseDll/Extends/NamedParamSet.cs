@@ -43,6 +43,19 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 throw new KeyNotFoundException(name);
             }
+            return ValueT<T>(param);
+        }
+
+        /// <summary>
+        /// 按位置取参数值并转换为 T
+        /// </summary>
+        public T GetValueT<T>(int index)
+        {
+            return ValueT<T>(this[index]);
+        }
+
+        private static T ValueT<T>(NamedParam param)
+        {
             if (param.Value is T)
             {
                 return (T)param.Value;

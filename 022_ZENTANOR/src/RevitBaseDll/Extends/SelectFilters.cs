@@ -436,6 +436,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
             this.flag = flag;
         }
         /// <summary>
+        /// 可选的构件：Null 加上墙 0x4、结构柱 0x2，即上面的 7、5、3
+        /// </summary>
+        public enum AllType { Null = 1 }
+        public StWallOrStColumnSelectionFilter(AllType flag) : this((int)flag)
+        {
+        }
+        /// <summary>
         /// The flag picks the rule: 7 accepts structural walls and structural columns, 5 accepts
         /// only structural walls, 3 accepts only structural columns. Any other value rejects every
         /// element.

@@ -16,6 +16,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
+        /// 显示一般消息框
+        /// </summary>
+        public static void Infomation(this string strMessage)
+        {
+            MessageShow.Infomation(strMessage);
+        }
+
+        /// <summary>
         /// 把{x,y,z}转为point
         /// </summary>
         /// <param name="strPtStr"></param>

@@ -12,9 +12,15 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary> 磅（1/72 英寸）转毫米 </summary>
-        public static double PointToMM(double point)
+        public static double PointToMM(this double point)
         {
             return InchToMM(point / 72.0);
+        }
+
+        /// <summary> 毫米转磅 </summary>
+        public static double MMToPoint(this double mm)
+        {
+            return mm / 25.4 * 72.0;
         }
     }
 }

@@ -27,6 +27,16 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return docCreater.NewSketchPlane(plane);
         }
 
+        /// <summary> 新建剖面视图：视图类型为空时用第一个剖面视图类型 </summary>
+        public static ViewSection NewViewSection(Document doc, BoundingBoxXYZ box, ViewFamilyType viewFamilyType)
+        {
+            if (viewFamilyType == null)
+            {
+                viewFamilyType = doc.FilterElements<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == ViewFamily.Section);
+            }
+            return ViewSection.CreateSection(doc, viewFamilyType == null ? ElementId.InvalidElementId : viewFamilyType.Id, box);
+        }
+
         /// <summary> 新建有界直线 </summary>
         public static Line NewLineBoundVer(this Autodesk.Revit.Creation.Application appCreater, XYZ start, XYZ end)
         {

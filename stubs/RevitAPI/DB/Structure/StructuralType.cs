@@ -9,5 +9,6 @@ namespace Autodesk.Revit.DB.Structure
         Brace,
         Column,
         Footing,
+        UnknownFraming,
     }
 }
