@@ -489,6 +489,22 @@ namespace ZENTANOR.PribeVo
             return bmp;
         }
 
+        /// <summary>
+        /// 把配筋字符串（如 4C25）画成给定大小的图片，供表格的图片列显示
+        /// </summary>
+        public static Bitmap ConvertStringToBitmap(Size size, string strText)
+        {
+            Bitmap bmp = new Bitmap(size.Width, size.Height);
+            using (Graphics g = Graphics.FromImage(bmp))
+            using (Font font = new Font("Arial", 9))
+            {
+                g.Clear(Color.White);
+                g.DrawString(strText ?? "", font, Brushes.Black, new RectangleF(0, 0, size.Width, size.Height),
+                    new StringFormat { LineAlignment = StringAlignment.Center });
+            }
+            return bmp;
+        }
+
         private static KeyValuePair<PointF, string> Label(float x, float y, string strText)
         {
             return new KeyValuePair<PointF, string>(new PointF(x, y), strText);

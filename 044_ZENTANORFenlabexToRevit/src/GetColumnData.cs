@@ -2,7 +2,7 @@ using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.EvlaTo;
 using ZENTANOR.PribeVo;
-using ZENTANOR.FenlabexToRevit.LeftWindow;
+using static ZENTANOR.FenlabexToRevit.LeftWindow;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;

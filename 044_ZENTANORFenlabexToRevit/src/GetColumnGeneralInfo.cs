@@ -1,6 +1,6 @@
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.FenlabexToRevit.LeftWindow;
+using static ZENTANOR.FenlabexToRevit.LeftWindow;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;

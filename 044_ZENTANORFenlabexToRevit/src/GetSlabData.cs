@@ -10,7 +10,7 @@ using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.FenlabexToRevit.Slab;
 using ZENTANOR.EvlaTo;
-using LeftWindow;
+using static ZENTANOR.FenlabexToRevit.LeftWindow;
 
 namespace ZENTANOR.FenlabexToRevit
 {

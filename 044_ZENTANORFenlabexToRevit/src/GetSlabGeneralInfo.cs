@@ -4,7 +4,7 @@ using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.EvlaTo;
-using LeftWindow;
+using static ZENTANOR.FenlabexToRevit.LeftWindow;
 
 namespace ZENTANOR.FenlabexToRevit
 {

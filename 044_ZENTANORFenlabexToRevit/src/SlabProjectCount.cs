@@ -6,7 +6,7 @@ using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.EvlaTo;
 using ZENTANOR.PribeVo;
-using LeftWindow;
+using static ZENTANOR.FenlabexToRevit.LeftWindow;
 using ZENTANOR.DotNetDll;
 using System.Windows.Forms;
 

@@ -12,7 +12,6 @@ using ZENTANOR.FenlabexToRevit.Slab;
 using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.RevitBaseDll.DataStorage;
 
 namespace ZENTANOR.FenlabexToRevit
 {

@@ -41,7 +41,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             get
             {
                 // Cached on first use, so later changes to rebarDataList are not reflected here.
-                hoopRebarList = hoopRebarList ?? rebarDataList.FindAll(p => p.RebarType == "HoopRebar" && p.RebarFunction == ZentanorRebarFunType.BEAM_HOOPREBAR);
+                hoopRebarList = hoopRebarList ?? rebarDataList.FindAll(p => p.RebarType == "HoopRebar" && p.RebarFunction == ZentanorRebarFunType.BeamHoopRebar);
                 return hoopRebarList;
             }
         }
@@ -49,7 +49,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
         //WaistRebar腰筋,HookRebar钩筋,DragRebar拉筋
         private List<RebarData> WaistRebarList
         {
-            get { return rebarDataList.FindAll(p => p.RebarType == "WaistRebar" && p.RebarFunction == ZentanorRebarFunType.BEAM_WAISTREBAR); }
+            get { return rebarDataList.FindAll(p => p.RebarType == "WaistRebar" && p.RebarFunction == ZentanorRebarFunType.BeamWaistRebar); }
         }
 
         private List<RebarShape> RebarShapeList
@@ -92,7 +92,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
         {
             m_Cancel = false;
             List<int> recordFloors = new List<int>();
-            var rebarFun = ZentanorRebarFunType.BEAM_HOOPREBAR;
+            var rebarFun = ZentanorRebarFunType.BeamHoopRebar;
             string title = "正在生成";
             if (rebarType == "HoopRebar")
             {
@@ -101,7 +101,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             else if (rebarType == "DragRebar")
             {
                 title += "梁拉筋...";
-                rebarFun = ZentanorRebarFunType.BEAM_DRAGREBAR;
+                rebarFun = ZentanorRebarFunType.BeamDragRebar;
             }
             var rebarDatas = rebarDataList.FindAll(p => p.RebarType == rebarType && p.RebarFunction == rebarFun);
             if (rebarDatas.Count == 0) return Result.Cancelled;

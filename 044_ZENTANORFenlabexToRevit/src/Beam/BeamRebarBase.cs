@@ -7,17 +7,10 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 
 using ZENTANOR.DotNetDll;
-using ZENTANOR.RevitBaseDll.RevitDB;
-using ZENTANOR.RevitBaseDll.RevitOP;
 using ZENTANOR.RevitBaseDll.BIMData;
-using ZENTANOR.RevitBaseDll.View;
-using ZENTANOR.RevitBaseDll.Document;
-using ZENTANOR.RevitBaseDll.RevitCommon;
-using ZENTANOR.RevitBaseDll.RevitStruOP;
 
 using ZENTANOR.EvlaTo;
 using ZENTANOR.PribeVo;
-using ZENTANOR.PribeVo.EntityOp;
 
 namespace ZENTANOR.FenlabexToRevit.Beam
 {
@@ -94,7 +87,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
 
         public static List<RebarData> GetDownRebarData(string strBeamId, int intStrideNo)
         {
-            return ProjectDeal.BeamRebarList.FindAll(p => p.DefId == strBeamId && p.StartStrideNo == intStrideNo && p.RebarFunction == ZentanorRebarFunType.BeamAnchorRebar);
+            return ProjectDeal.BeamRebarList.FindAll(p => p.DefId == strBeamId && p.StartStrideNo == intStrideNo && p.RebarFunction == ZentanorRebarFunType.BeamDownRebar);
         }
 
         /// <summary>

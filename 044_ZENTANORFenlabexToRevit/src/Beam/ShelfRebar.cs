@@ -201,7 +201,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                 foreach (RebarData item in data)
                 {
                     // A record must match both the function enum and the type string.
-                    if (item.RebarFunction == ZentanorRebarFunType.SHELFREBAR && item.RebarType == "ShelfRebar") getData.Add(item);
+                    if (item.RebarFunction == ZentanorRebarFunType.BeamShelfRebar && item.RebarType == "ShelfRebar") getData.Add(item);
                 }
             return getData;
         }
@@ -212,7 +212,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             if (data != null)
                 foreach (RebarData item in data)
                 {
-                    if (item.RebarFunction == ZentanorRebarFunType.WAISTREBAR && item.RebarType == "WaistRebar") getData.Add(item);
+                    if (item.RebarFunction == ZentanorRebarFunType.BeamWaistRebar && item.RebarType == "WaistRebar") getData.Add(item);
                 }
             return getData;
         }

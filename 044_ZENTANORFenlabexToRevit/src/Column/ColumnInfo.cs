@@ -175,7 +175,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
             {
                 VRebar = rebar;
                 RebarCount = 0;
-                double dias = CommonBusData.GetRebarInfo(rebar, ref RebarCount, ref unit, ref Grade);
+                double dias = CommonBusData.GetRebarInfo(rebar, out RebarCount, out unit, out Grade);
 
                 // Corner bars are always four; the rest of the total is split evenly over the four
                 // side groups. Example: 12 bars gives 4 corner bars and (12 - 4) / 4 = 2 per side.
@@ -267,10 +267,10 @@ namespace ZENTANOR.FenlabexToRevit.Column
                 int RebarCount1 = 0; //钢筋根数
                 double dia1;
 
-                dia = CommonBusData.GetRebarInfo(rebar1, ref RebarCount, ref unit, ref Grade);
+                dia = CommonBusData.GetRebarInfo(rebar1, out RebarCount, out unit, out Grade);
                 // Grade and unit share the same refs in both calls, so the second part's values
                 // are the ones kept.
-                dia1 = CommonBusData.GetRebarInfo(rebar2, ref RebarCount1, ref unit, ref Grade);
+                dia1 = CommonBusData.GetRebarInfo(rebar2, out RebarCount1, out unit, out Grade);
 
                 double dis = 0;
                 if (RebarCount > RebarCount1)
@@ -308,12 +308,12 @@ namespace ZENTANOR.FenlabexToRevit.Column
                     // be formatted the same way as No and LevelNo. isFoot picks 柱插筋 records
                     // instead of 柱筋.
                     datas = ProjectDeal.ColumnRebarList.Where(r => r.SerialNo == No && r.StructFloor.ToString() == LevelNo
-                        && r.RebarFunction == ZentanorRebarFunType.柱筋).ToList();
+                        && r.RebarFunction == ZentanorRebarFunType.ColMainRebar).ToList();
                 }
                 else
                 {
                     datas = ProjectDeal.ColumnRebarList.Where(r => r.SerialNo == No && r.StructFloor.ToString() == LevelNo
-                        && r.RebarFunction == ZentanorRebarFunType.柱插筋).ToList();
+                        && r.RebarFunction == ZentanorRebarFunType.ColSubInsertRebar).ToList();
                 }
 
                 // With no match, Thick stays 0 and all rebar info lists stay null.
@@ -321,13 +321,13 @@ namespace ZENTANOR.FenlabexToRevit.Column
                 {
                     // Cover is read from the first matched record only.
                     Thick = ((double)datas[0].ProtectThick).ConvertToAPI();
-                    ConnerRebarInfo = datas.Where(t => t.RebarPostion == ZentanorRebarPosType.角筋).Distinct().Select(t => new RebarInfo(t)).ToList();
-                    HMidRebarInfo = datas.Where(t => t.RebarPostion == ZentanorRebarPosType.H侧面筋).Distinct().Select(t => new RebarInfo(t)).ToList();
-                    BMidRebarInfo = datas.Where(t => t.RebarPostion == ZentanorRebarPosType.B侧面筋).Select(t => new RebarInfo(t)).ToList();
+                    ConnerRebarInfo = datas.Where(t => t.RebarPostion == ZentanorRebarPosType.ColRebarC).Distinct().Select(t => new RebarInfo(t)).ToList();
+                    HMidRebarInfo = datas.Where(t => t.RebarPostion == ZentanorRebarPosType.ColRebarH).Distinct().Select(t => new RebarInfo(t)).ToList();
+                    BMidRebarInfo = datas.Where(t => t.RebarPostion == ZentanorRebarPosType.ColRebarB).Select(t => new RebarInfo(t)).ToList();
                     // Hoop records are taken from the full list whatever isFoot is, and only when
                     // some longitudinal records matched.
                     HoopRebarInfo = ProjectDeal.ColumnRebarList.Where(r => r.SerialNo == No && r.StructFloor.ToString() == LevelNo
-                        && r.RebarFunction == ZentanorRebarFunType.箍筋).ToList();
+                        && r.RebarFunction == ZentanorRebarFunType.ColHoopRebar).ToList();
                     if (ConnerRebarInfo == null || BMidRebarInfo == null || HMidRebarInfo == null)
                     {
                         Globals.Log(string.Format("ID为{0}的柱，角筋，H边中部筋，B边中部筋为空，请检查！", Id));

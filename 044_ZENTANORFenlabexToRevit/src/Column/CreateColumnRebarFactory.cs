@@ -58,7 +58,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
                     {
                         while (true)
                         {
-                            var selectionFilter = new FreeSelectionFilter(SelectionOption.ColumnElement);
+                            var selectionFilter = new FreeSelectionFilter(SelectionOption.StColumn);
                             var reference = m_revit.Application.ActiveUIDocument.Selection.PickObject(ObjectType.Element, selectionFilter, "请选择柱");
                             m_hostObject = m_doc.GetElement(reference) as FamilyInstance;
                             if (m_hostObject != null)
@@ -215,7 +215,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
 
         private bool CreateColumnRebarByCurve()
         {
-            var columnInfo = new ColumnInfo(m_hostObject);
+            var columnInfo = new ColumnInfo(m_hostObject, false);
             // A serial number that is empty or one character long is treated as having no design
             // data. Returning false makes the caller count this column as failed.
             if (string.IsNullOrEmpty(columnInfo.No)||columnInfo.No.Length==1)
@@ -277,7 +277,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
         {
             var columnRebars = new Dictionary<int, Rebar>();
             var hookRebarInfo =
-                columnInfo.HoopRebarInfo.FirstOrDefault(t => t.RebarPostion == ZentanorRebarPosType.HookRebar);
+                columnInfo.HoopRebarInfo.FirstOrDefault(t => t.RebarPostion == ZentanorRebarPosType.ColRebarC);
             if (hookRebarInfo == null) return null;
             var hookInfo = new RebarInfo(hookRebarInfo);
             CreateHook(columnInfo, hookRebarInfo, hookInfo);
@@ -341,7 +341,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
         {
             // The stagger offsets always come from floor "1" starter rows, whatever floor this
             // column is on.
-            var columnOfRebars=  GetRebarData(columnInfo.No, "1").Where(r => r.RebarFunction == ZentanorRebarFunType.ColumnInsert).ToList();
+            var columnOfRebars=  GetRebarData(columnInfo.No, "1").Where(r => r.RebarFunction == ZentanorRebarFunType.ColSubInsertRebar).ToList();
             if (columnOfRebars.Count == 0)
             {
                 Globals.Log($"柱ID:{m_hostObject.Id};error:无法获取底座插筋");
@@ -485,9 +485,9 @@ namespace ZENTANOR.FenlabexToRevit.Column
         {
             try
             {
-                var spe1Rebarfo = columnInfo.HoopRebarInfo.Where(t => t.RebarPostion == ZentanorRebarPosType.SpecialHoopRebar1)
+                var spe1Rebarfo = columnInfo.HoopRebarInfo.Where(t => t.RebarPostion == ZentanorRebarPosType.ColRebarB)
                     .ToList();
-                var spe2Rebarfo = columnInfo.HoopRebarInfo.Where(t => t.RebarPostion == ZentanorRebarPosType.SpecialHoopRebar2)
+                var spe2Rebarfo = columnInfo.HoopRebarInfo.Where(t => t.RebarPostion == ZentanorRebarPosType.ColRebarH)
                     .ToList();
 
                 // Shape index 32 in the sorted list is used for both the outer hoops and the
@@ -545,7 +545,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
             }
             // Main bars from lower floors of the same column are grouped by floor and section, and
             // one row per group is kept.
-            var columnUpRebars = ProjectDeal.ColumnRebarList.Where(t => t.SerialNo == columnInfo.No && t.StructFloor < Convert.ToInt32(columnInfo.LevelNo) && t.RebarFunction == ZentanorRebarFunType.ColumnMain)
+            var columnUpRebars = ProjectDeal.ColumnRebarList.Where(t => t.SerialNo == columnInfo.No && t.StructFloor < Convert.ToInt32(columnInfo.LevelNo) && t.RebarFunction == ZentanorRebarFunType.ColMainRebar)
                 .GroupBy(t => $"{t.StructFloor}-{t.RebarSection}").ToList();
 
             var upRebarData = columnUpRebars.Select(t => t.FirstOrDefault()).ToList();
@@ -709,10 +709,10 @@ namespace ZENTANOR.FenlabexToRevit.Column
         {
             var  rebarBarType = columnInfo.ConnerRebarInfo[0].RebarBarType;
             // With no starter rows for this floor, no starter bars are made.
-            var gjRebar=GetRebarData(columnInfo.No, columnInfo.LevelNo).Where(r => r.RebarFunction == ZentanorRebarFunType.ColumnInsert).ToList();
+            var gjRebar=GetRebarData(columnInfo.No, columnInfo.LevelNo).Where(r => r.RebarFunction == ZentanorRebarFunType.ColSubInsertRebar).ToList();
             if(gjRebar.Count==0) return;
             var hookRebarInfo =
-                columnInfo.HoopRebarInfo.FirstOrDefault(t => t.RebarPostion == ZentanorRebarPosType.HookRebar);
+                columnInfo.HoopRebarInfo.FirstOrDefault(t => t.RebarPostion == ZentanorRebarPosType.ColRebarC);
             if (hookRebarInfo == null) return;
             var rebarinfo = new RebarInfo(hookRebarInfo);
             // Starter bars are inset by a full corner diameter, while the main bars are inset by

@@ -144,9 +144,9 @@ namespace ZENTANOR.FenlabexToRevit.Column
                 {
                     //二次处理这2个柱的信息
                     double dBar1 = 0;
-                    int intBarCount1 = ColumnDealData.GetVerticalRebar(drColumn, ref dBar1);
+                    int intBarCount1 = ColumnDealData.GetVerticalRebar(drColumn, out dBar1);
                     double dBar2 = 0;
-                    int intBarCount2 = ColumnDealData.GetVerticalRebar(drUpColumn, ref dBar2);
+                    int intBarCount2 = ColumnDealData.GetVerticalRebar(drUpColumn, out dBar2);
                 }
             }
             //处理变层柱

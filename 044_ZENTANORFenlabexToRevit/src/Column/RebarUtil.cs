@@ -27,21 +27,24 @@ namespace ZENTANOR.FenlabexToRevit.Column
             RebarBarType newRbType;
             if(Globals.RebarBarTypeList == null) return null;
             // A match needs both the displayed diameter text (the diameter followed by " mm") and
-            // the displayed unit record text ("钢筋 - " followed by the grade); a type differing in
-            // either one is not reused.
+            // the displayed unit record text ("钢筋 - " followed by the grade), or a type this method
+            // made before, named diameter+grade.
             newRbType =
                 Globals.RebarBarTypeList.FirstOrDefault(r => r.GetParameter(BuiltInParameter.REBAR_BAR_DIAMETER).AsValueString() == rebarDiameter + " mm" &&
-                                                             r.get_Parameter(BuiltInParameter.SCHEDULE_UNIT_RECORD_NAME).AsValueString() == "钢筋 - " + rebarGrade);
+                                                             r.get_Parameter(BuiltInParameter.SCHEDULE_UNIT_RECORD_NAME).AsValueString() == "钢筋 - " + rebarGrade
+                                                             || r.Name == rebarDiameter + rebarGrade);
             if (newRbType == null)
             {
                 // With no match, the first listed type is duplicated under the name
                 // diameter+grade, for example "12" and "HRB400" give "12HRB400". An empty list
                 // throws here.
                 newRbType = Globals.RebarBarTypeList[0].DuplicateT<RebarBarType>(rebarDiameter + rebarGrade);
-                newRbType.SetParameter(BuiltInParameter.REBAR_BAR_DIAMETER, Convert.ToDouble(rebarDiameter));
+                newRbType.SetParameter(BuiltInParameter.REBAR_BAR_DIAMETER, Convert.ToDouble(rebarDiameter).ConvertToAPI());
                 newRbType.GetParameter(BuiltInParameter.SCHEDULE_UNIT_RECORD_NAME).SetValueString(rebarGrade);
                 // The slab width is set to 4.5 times the diameter, for example 12 gives 54.
                 newRbType.SetParameter(BuiltInParameter.REBAR_BAR_SLAB_WIDTH,rebarDiameter.ToDouble() * 4.5);
+                // The new type is found by its name on the next call for the same diameter and grade.
+                Globals.RebarBarTypeList.Add(newRbType);
             }
 
             return newRbType;

@@ -5,7 +5,6 @@ using System.Windows.Documents;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Data;
-using ZENTANOR.FENLABEX;
 
 namespace ZENTANOR.FenlabexToRevit.Column
 {

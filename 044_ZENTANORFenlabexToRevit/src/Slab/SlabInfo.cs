@@ -9,11 +9,6 @@ using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.EvlaTo;
-using ZENTANOR.DotNetDll.FenlabexDataStructure;
-using ZENTANOR.FenlabexToRevit.Slab.BLL;
-using ZENTANOR.FenlabexToRevit.Slab.Model;
-using ZENTANOR.RevitBaseDll.FenlabexDataStructure;
-using ZENTANOR.DotNetDll.FenlabexDataStructure.BBS;
 
 namespace ZENTANOR.FenlabexToRevit.Slab
 {

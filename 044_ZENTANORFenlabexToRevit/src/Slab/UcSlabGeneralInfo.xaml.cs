@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows;
 using System.Windows.Controls;
-using ZENTANOR.Global;
-using ZENTANOR.TsddInterface;
-using ZENTANOR.Forms.WPFForms;
 
 
 namespace ZENTANOR.FenlabexToRevit.Slab

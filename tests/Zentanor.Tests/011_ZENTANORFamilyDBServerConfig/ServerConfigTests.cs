@@ -32,11 +32,14 @@ namespace Zentanor.Tests.FamilyDBServerConfig
             {
                 configFile.Items["ConnectString"] = SavedConnectString;
             }
-            // The file is written on the thread pool after Dispose.
-            for (int i = 0; i < 600 && ServerConfigrations.CurrentConnectString.Length == 0; i++)
+            // The file is written on the thread pool after Dispose. It is not read before it is
+            // there: every ConfigFile queues a save of what it read when it is disposed, so an
+            // early read would write the empty store back over it.
+            for (int i = 0; i < 600 && !(File.Exists(ServerConfigrations.ConfigFileName) && new FileInfo(ServerConfigrations.ConfigFileName).Length > 0); i++)
             {
                 Thread.Sleep(100);
             }
+            Thread.Sleep(500);
             Form = new ServerConfig();
             Form.Show();
             Application.DoEvents();
