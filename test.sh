@@ -9,7 +9,7 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 mkdir -p out
 status=0
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
+timeout 3600 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
   -noshadow -parallel none -xml out/test-results.xml "$@" || status=$?
 python3 - <<'PY'
 import xml.etree.ElementTree as ET

@@ -49,5 +49,22 @@ namespace ZENTANOR.DotNetDll
         {
             return System.Text.RegularExpressions.Regex.Matches(value ?? "", @"\d+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).ToArray();
         }
+
+        /// <summary>
+        /// The text as a flag: "True"/"False" by name, otherwise a whole number other than 0 is true.
+        /// </summary>
+        public static bool ToBool(this string value)
+        {
+            bool b;
+            return bool.TryParse(value, out b) ? b : value.ToInt() != 0;
+        }
+
+        /// <summary>
+        /// The text as a hexadecimal number: "0000001F" gives 31.
+        /// </summary>
+        public static long HexStrToLong(string value)
+        {
+            return System.Convert.ToInt64(value, 16);
+        }
     }
 }

@@ -105,7 +105,7 @@ namespace ZENTANOR.RevitBeam
 
             // The insertion point is the plan centre of the opening's bounding box, lifted to the
             // box's top, so the lintel sits on the head of the opening.
-            XYZ vec = bbox.Min.XYZMiddle(bbox.Max).NewZ(bbox.Max.Z);
+            XYZ vec = bbox.Min.MiddlePoint(bbox.Max).NewZ(bbox.Max.Z);
             // The thickness is rounded to whole millimetres because GetBeamStandardName compares
             // it with exact integers such as 240 and 370.
             wallWidth = (int)Math.Round(hostWall.WallType.Width.ConvertFromAPI());

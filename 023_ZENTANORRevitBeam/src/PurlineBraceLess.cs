@@ -6,6 +6,7 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using System.Windows.Forms;
 using ZENTANOR.RevitBaseDll;
+using XData = ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.FrameSection;
 namespace ZENTANOR.RevitBeam
@@ -34,7 +35,7 @@ namespace ZENTANOR.RevitBeam
             {
                 switch (createType)
                 {
-                    case CreateStyles.SinglePurlineBrace:
+                    case CreateStyles.PickPoint:
                         Element purlineElement = wrapper.UIApp.PickElement("光标点取布置隅撑的檩条。", SelectionFilters.Purline);
                         FamilyInstance f_purline = purlineElement as FamilyInstance;
                         if (f_purline == null) return Result.Cancelled;
@@ -61,7 +62,7 @@ namespace ZENTANOR.RevitBeam
                             return Result.Cancelled;
                         }
                         break;
-                    case CreateStyles.PurlineAll:  //构件整根布置
+                    case CreateStyles.Grid:  //构件整根布置
                         Element purline = wrapper.UIApp.PickElement("光标点取布置隅撑的檩条。", SelectionFilters.Purline);
                         // Closing the setup dialog cancels after the pick, before any brace is
                         // created.
@@ -73,7 +74,7 @@ namespace ZENTANOR.RevitBeam
                             CreatePurlineBrace(item.Value, item.Key, purline as FamilyInstance);
                         }
                         break;
-                    case CreateStyles.BlockPurlineAll:  //光标框选整根布置
+                    case CreateStyles.Range:  //光标框选整根布置
                         var linemas = wrapper.UIApp.WindowSelectElement("请框选布置檩条的梁！", SelectionFilters.Purline);
                         if (linemas == null || linemas.Count == 0 || setup.IsClosed) return Result.Cancelled;
                         foreach (Element element in linemas)
@@ -156,7 +157,7 @@ namespace ZENTANOR.RevitBeam
             transaction.Start();
             try
             {
-                FamilySymbol type = wrapper.Doc.GetBeamType(SectionEnum.HW8, setup.SectionType);
+                FamilySymbol type = wrapper.Doc.GetBeamType(SectionEnum.HotRolledAngleIron, setup.SectionType);
                 // Without a loadable section type nothing is created and the call returns
                 // silently.
                 if (type == null)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Win32;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.FrameSection;
 using ZENTANOR.RevitBaseDll;

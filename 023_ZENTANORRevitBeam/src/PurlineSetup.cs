@@ -171,11 +171,11 @@ namespace ZENTANOR.RevitBeam
                 // same line fall into one group.
                 if (line.IsHorizontal())
                 {
-                    value = line.MiddlePoint().X.FromAPIRound();
+                    value = line.MiddlePoint().X.FromAPI().Round();
                 }
                 else
                 {
-                    value = line.MiddlePoint().Y.FromAPIRound();
+                    value = line.MiddlePoint().Y.FromAPI().Round();
                 }
                 if (dicLocation.ContainsKey(value))
                 {
@@ -247,16 +247,16 @@ namespace ZENTANOR.RevitBeam
                     ZDirectionJustification zJust = firstElement.GetFamilyInstance().GetVJustification();
                     switch (zJust)
                     {
-                        case ZDirectionJustification.ZBottom:
+                        case ZDirectionJustification.Bottom:
                             h1 = 0;
                             break;
-                        case ZDirectionJustification.ZCenter:
+                        case ZDirectionJustification.Center:
                             h1 = (halfBeamZLength * Math.Tan(dAngle) + f1) / 2;
                             break;
-                        case ZDirectionJustification.ZTop:
+                        case ZDirectionJustification.Top:
                             h1 = halfBeamZLength * Math.Tan(dAngle) + f1;
                             break;
-                        case ZDirectionJustification.ZOffset:
+                        case ZDirectionJustification.Other:
                             h1 = firstElement.GetFamilyInstance().GetZOffset();
                             break;
                     }
@@ -320,7 +320,7 @@ namespace ZENTANOR.RevitBeam
             //主构建种类
             StructuralType structuralType = StructuralType.Beam;
             //绘制线长度至屋脊处长度
-            double dLineLength = lineBeam.Length.FromAPIRound() - dUpSpace;
+            double dLineLength = lineBeam.Length.FromAPI().Round() - dUpSpace;
             //檩条绘制个数
             int numberLT = (int)(dLineLength / dLtSpace) + 1;
 
@@ -557,7 +557,7 @@ namespace ZENTANOR.RevitBeam
                     SectionDefinition.ToEnum(this.cbType.SelectedItem.ToString()),
                     this.cbSection.SelectedItem.ToString());
                 FamilySymbol typeLaT =
-                    BeamSection.GetBeamType(base.wrapper.Doc, SectionEnum.角钢L, "D-" + this.cbLaTDia.Text);
+                    BeamSection.GetBeamType(base.wrapper.Doc, SectionEnum.CircleSteel, "D-" + this.cbLaTDia.Text);
                 FamilySymbol typeXc = BeamSection.GetBeamType(base.wrapper.Doc,
                     SectionDefinition.ToEnum(this.cbXcType.SelectedItem.ToString()),
                      this.cbXcSection.SelectedItem.ToString());
@@ -602,7 +602,7 @@ namespace ZENTANOR.RevitBeam
 
                         instance1.SetElementData<int>(DataEnum.Type, (int)ii1);
 
-                        instance1.SetVJustification(ZDirectionJustification.ZCenter);
+                        instance1.SetVJustification(ZDirectionJustification.Center);
                     }
                 }
                 //绘制撑杆
@@ -617,7 +617,7 @@ namespace ZENTANOR.RevitBeam
 
                         instanceXc1.SetElementData<int>(DataEnum.Type, (int)ii1);
 
-                        instanceXc1.SetVJustification(ZDirectionJustification.ZCenter);
+                        instanceXc1.SetVJustification(ZDirectionJustification.Center);
                     }
                 }
                 tran.Commit();
@@ -646,9 +646,9 @@ namespace ZENTANOR.RevitBeam
             SectionEnum tempSe = SectionDefinition.ToEnum(stType);
             switch (tempSe)
             {
-                case SectionEnum.C型钢:
-                case SectionEnum.Z型钢:
-                case SectionEnum.H型钢_轻型:
+                case SectionEnum.LwYappCSteel:
+                case SectionEnum.LwXZSteel:
+                case SectionEnum.HotRolledLJHSteel:
                     // Only these three section kinds supply a height "h". Any other kind returns
                     // 0, which leaves the purlins unraised by section depth.
                     dH = dicSteelP["h"].ToString().ToDouble();

@@ -131,7 +131,7 @@ namespace ZENTANOR.RevitBeam
                 t1.Start();
                 try
                 {
-                    var fsi = BeamSection.GetBeamType( this.wrapper.Doc, SectionEnum.Purline, SectionType );
+                    var fsi = BeamSection.GetBeamType( this.wrapper.Doc, SectionEnum.HotRolledAngleIron, SectionType );
                     // Returning here leaves t1 started and neither committed nor rolled back.
                     if( fsi == null ) return Result.Cancelled;
                     this.CreatePurlineBrace( fiBeam, fiPlocation, fsi );
@@ -174,7 +174,7 @@ namespace ZENTANOR.RevitBeam
                 t2.Start();
                 try
                 {
-                    var fsi = BeamSection.GetBeamType( this.wrapper.Doc, SectionEnum.Purline, SectionType );
+                    var fsi = BeamSection.GetBeamType( this.wrapper.Doc, SectionEnum.HotRolledAngleIron, SectionType );
                     // Returning here leaves t2 started and neither committed nor rolled back.
                     if( fsi == null ) return Result.Cancelled;
                     // Every beam is paired with every purlin; pairs that do not cross return early

@@ -115,7 +115,7 @@ namespace ZENTANOR.RevitBeam
                 FamilyInstance fiBeam = null;
                 FamilyInstance fiColumn = null;
                 Reference onePoint = this.wrapper.UIApp.PickReference("请选择梁或结构柱。",
-                   new FreeSelectionFilter(SelectionOption.Beam | SelectionOption.ColumnStructural),
+                   new FreeSelectionFilter(SelectionOption.Beam | SelectionOption.StColumn),
                    ObjectType.Element);
                 if (onePoint == null)
                 {
@@ -141,7 +141,7 @@ namespace ZENTANOR.RevitBeam
                     fiBeam = familyInstance;
 
                     Reference columnRef = this.wrapper.UIApp.PickReference("请选择结构柱。",
-                       new FreeSelectionFilter(SelectionOption.ColumnStructural),
+                       new FreeSelectionFilter(SelectionOption.StColumn),
                        ObjectType.Element);
                     Element eleColumn = this.wrapper.Doc.GetElement(columnRef);
                     fiColumn = eleColumn.GetFamilyInstance();
@@ -151,7 +151,7 @@ namespace ZENTANOR.RevitBeam
                 transaction.Start();
                 try
                 {
-                    FamilySymbol familySymbol = BeamSection.GetBeamType(this.wrapper.Doc, SectionEnum.角钢_45_LUG_JCT_U, this.SectionType);
+                    FamilySymbol familySymbol = BeamSection.GetBeamType(this.wrapper.Doc, SectionEnum.HotRolledAngleIron, this.SectionType);
                     if (familySymbol == null)
                     {
                         return Autodesk.Revit.UI.Result.Cancelled;
@@ -180,7 +180,7 @@ namespace ZENTANOR.RevitBeam
             if (this.chkUseRange.Checked)
             {
                 List<Element> pickOnWindow = this.wrapper.UIApp.WindowSelectElement("请框选墙面横梁和结构柱！",
-                                             new FreeSelectionFilter(SelectionOption.Beam | SelectionOption.ColumnStructural));
+                                             new FreeSelectionFilter(SelectionOption.Beam | SelectionOption.StColumn));
                 if (pickOnWindow == null)
                 {
                     return Autodesk.Revit.UI.Result.Cancelled;
@@ -209,7 +209,7 @@ namespace ZENTANOR.RevitBeam
                 transaction.Start();
                 try
                 {
-                    FamilySymbol familySymbol = BeamSection.GetBeamType(this.wrapper.Doc, SectionEnum.角钢_45_LUG_JCT_U, this.SectionType);
+                    FamilySymbol familySymbol = BeamSection.GetBeamType(this.wrapper.Doc, SectionEnum.HotRolledAngleIron, this.SectionType);
                     if (familySymbol == null)
                     {
                         return Autodesk.Revit.UI.Result.Cancelled;
@@ -367,7 +367,7 @@ namespace ZENTANOR.RevitBeam
                     var smallSlot = Math.Min(bbx.LengthX(), bbx.LengthY()).ConvertFromAPI();
                     // Braces sit at the top of the girt's bounding box, raised by the section's
                     // "x" parameter.
-                    var height = bbx.Max().Z + familySymbol.GetParameterDouble("x");
+                    var height = bbx.Max.Z + familySymbol.GetParameterDouble("x");
 
                     //当孔距尺寸相同时 隅撑的长度会超出孔距  需要将总长度增加
                     double extraLong = 0d;

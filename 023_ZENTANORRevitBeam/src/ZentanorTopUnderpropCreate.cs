@@ -20,7 +20,7 @@ namespace ZENTANOR.RevitBeam
                 return Result.Failed;
             }
             // Restricts the view switch to a floor-plan view before the top prop form opens.
-            if (!ViewExtend.GoToPlanView(base.wrapper.Doc, ViewSelect.ShowViewEnum.平面视图))
+            if (!ViewExtend.GoToPlanView(base.wrapper.Doc, ViewSelect.ShowViewEnum.Viewplan))
             {
                 return Result.Failed;
             }

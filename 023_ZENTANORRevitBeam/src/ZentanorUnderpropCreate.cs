@@ -21,7 +21,7 @@ namespace ZENTANOR.RevitBeam
             }
             // Only the plain floor-plan view kind is accepted here, unlike the default used by the
             // roof variant.
-            if (!ViewExtend.GoToPlanView(base.wrapper.Doc, ViewSelect.ShowViewEnum.平面视图))
+            if (!ViewExtend.GoToPlanView(base.wrapper.Doc, ViewSelect.ShowViewEnum.Viewplan))
             {
                 return Result.Failed;
             }

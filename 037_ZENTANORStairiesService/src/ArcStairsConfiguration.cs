@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.StairiesInterfaceR14.I;
-using ZENTANOR.StairiesFactory;
 
-using ZENTANOR.RevitBaseDll.R14;
 
 namespace ZENTANOR.Stairies.Service
 {

@@ -448,8 +448,9 @@ namespace ZENTANOR.Stairies.Service
             var sym = GetRectangleBeamType();
             FamilyInstance inst = dictProp.DocCreater.NewFamilyInstance(line1, sym, refLevel, StructuralType.Beam);
 
-            // A single-run beam is justified Left, while the beam between two runs uses Right.
-            inst.SetHJustification(HorizontalJustification.Left);
+            // A single-run beam is justified to side 1 (left), while the beam between two runs uses
+            // side 2 (right).
+            inst.SetHJustification(ZENTANOR.RevitBaseDll.LateralJustification.Side1);
 
             var elevation = line1.StartPoint().Z;
             var delvationlevel = refLevel.Elevation;
@@ -491,7 +492,7 @@ namespace ZENTANOR.Stairies.Service
             
             // The beam follows the longest connection between the endpoints of the two lines at
             // the landing elevation.
-            var lineLanding = StairsLandingUtils.FindLongestEndpointConnection(line1, line2);
+            var lineLanding = GeometryUtils.FindLongestEndpointConnection(line1, line2);
 
             // Only the left support width is applied here, through ExtendLength.
             if (StairsLeftSideBeamWidth.HasValue)
@@ -500,7 +501,7 @@ namespace ZENTANOR.Stairies.Service
             }
             var sym = GetRectangleBeamType();
             FamilyInstance inst = dictProp.DocCreater.NewFamilyInstance(lineLanding, sym, refLevel, StructuralType.Beam);
-            inst.SetHJustification(HorizontalJustification.Right);
+            inst.SetHJustification(ZENTANOR.RevitBaseDll.LateralJustification.Side2);
             var elevation = lineLanding.StartPoint().Z;
             var delvationlevel = refLevel.Elevation;
             if (this.LandingBeamWidth.HasValue)

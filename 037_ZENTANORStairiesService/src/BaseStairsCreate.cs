@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.StairiesFactory;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.StairiesInterfaceR14.I;
 
-using ZENTANOR.RevitBaseDll.R14;
 
 namespace ZENTANOR.Stairies.Service
 {

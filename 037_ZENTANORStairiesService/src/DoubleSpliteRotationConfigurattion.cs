@@ -4,7 +4,6 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Extends.SelObject;
 using Stairs = Autodesk.Revit.DB.Architecture.Stairs;
 
 namespace ZENTANOR.Stairies.Service {

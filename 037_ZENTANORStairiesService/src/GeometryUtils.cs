@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ZENTANOR.RevitBaseDll.Extends;
 
 
-using ZENTANOR.RevitBaseDll.R14;
 
 namespace ZENTANOR.Stairies.Service 
 {

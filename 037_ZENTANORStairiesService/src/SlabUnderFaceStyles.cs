@@ -15,7 +15,22 @@ namespace ZENTANOR.Stairies.Service {
         /// <summary>
         /// 踏步斜板
         /// </summary>
-        JieTiStyle
+        JieTiStyle,
 
+        // The same values under the names the stair commands and forms use.
+        无 = None,
+        Normal = None,
+        平滑式 = PingHuaStyle,
+        Flat = PingHuaStyle,
+        Smooth = PingHuaStyle,
+        SmoothType = PingHuaStyle,
+        阶梯式 = JieTiStyle,
+        Step = JieTiStyle,
+        Stepped = JieTiStyle,
+        StairStepped = JieTiStyle,
+        Steps = JieTiStyle,
+        Ladder = JieTiStyle,
+        StepType = JieTiStyle,
+        TreadRiserType = JieTiStyle,
     };
 }

@@ -24,6 +24,27 @@ namespace ZENTANOR.Stairies.Service {
         /// <summary>
         /// 踏步板右侧有梁
         /// </summary>
-        Right
+        Right,
+
+        // The same values under the names the stair commands and forms use.
+        无梯梁 = None,
+        NoBeam = None,
+        两侧 = LeftRight,
+        Both = LeftRight,
+        BothSide = LeftRight,
+        Bothsides = LeftRight,
+        All = LeftRight,
+        中间 = Center,
+        Mid = Center,
+        MidOfWidth = Center,
+        Middle = Center,
+        左侧 = Left,
+        BorderLeft = Left,
+        LeftSide = Left,
+        Outside = Left,
+        右侧 = Right,
+        BorderRight = Right,
+        RightSide = Right,
+        Inside = Right,
     };
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB;
-using ZENTANOR.RevitBaseDll.Filter;
 using ZENTANOR.RevitBaseDll.Extends;
 
 namespace ZENTANOR.Stairies.Service

@@ -3,8 +3,6 @@ using Autodesk.Revit.DB;
 using ArchitectureStairs = Autodesk.Revit.DB.Architecture.Stairs;
 using ArchitectureStairsRun = Autodesk.Revit.DB.Architecture.StairsRun;
 using ArchitectureStairsLanding = Autodesk.Revit.DB.Architecture.StairsLanding;
-using ArchitectureStairsFlight = Autodesk.Revit.DB.Architecture.StairsFlight;
-using ArchitectureStairsRunSketchLine = Autodesk.Revit.DB.Architecture.StairsRunSketchLine;
 using ZENTANOR.RevitBaseDll;
 
 namespace ZENTANOR.Stairies.Service

@@ -5,7 +5,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Extends.SelObject;
 
 namespace ZENTANOR.Stairies.Service {
     /// <summary>

@@ -2,7 +2,6 @@ using ZENTANOR.RevitBaseDll.Extends;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.StairiesList;
-using ZENTANOR.RevitBaseDll.Xmls;
 using Autodesk.Revit.UI;
 using System.Windows.Forms;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.WinForms.ModelessForm;
 using Line = Autodesk.Revit.DB.Line;
 using View = Autodesk.Revit.DB.View;
 using Point = System.Drawing.Point;

@@ -3,7 +3,6 @@ using Autodesk.Revit.UI;
 using System;
 using System.Windows.Forms;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.WinForms.ModelessForm;
 using ZENTANOR.RevitBaseDll;
 using Autodesk.Revit.Creation;
 using System.Collections.Generic;

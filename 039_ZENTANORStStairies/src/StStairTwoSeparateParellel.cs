@@ -5,13 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
 using C1.Win.C1FlexGrid;
-using CSMessageBox = ZENTANOR.DotNetDll.CSMessageBox;
 using Autodesk.Revit.DB;
 
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.WinForms.ModelessForm;
 
 namespace ZENTANOR.StStairies
 {

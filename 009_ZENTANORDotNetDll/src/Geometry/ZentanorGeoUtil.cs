@@ -14,7 +14,7 @@ namespace ZENTANOR.DotNetDll.Geometry
         /// Uses the current culture for the numbers, so a comma decimal separator would produce
         /// text that StringToXYZ cannot split back correctly.
         /// </summary>
-        public static string XYZToString(ZentanorXYZ xyz)
+        public static string XYZToString(this ZentanorXYZ xyz)
         {
             return xyz.x + "," + xyz.y + "," + xyz.z;
         }

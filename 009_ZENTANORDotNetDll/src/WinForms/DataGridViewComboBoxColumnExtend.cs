@@ -66,6 +66,14 @@ namespace ZENTANOR.DotNetDll
             }
         }
 
+        /// <summary>
+        /// The drop-down that edits the cell.
+        /// </summary>
+        public override Type EditType
+        {
+            get { return typeof(DataGridViewComboBoxEditingControlExtend); }
+        }
+
         public override object Clone()
         {
             DataGridViewComboBoxCellExtend cell = (DataGridViewComboBoxCellExtend)base.Clone();

@@ -116,6 +116,15 @@ namespace ZENTANOR.DotNetDll.WinForms
         }
 
         /// <summary>
+        /// Enables or disables the whole editor; the forms read Enabled to tell whether its
+        /// entries apply.
+        /// </summary>
+        public void SetEnabled(bool enabled)
+        {
+            this.Enabled = enabled;
+        }
+
+        /// <summary>
         /// The parameters of all entries marked IsParameter: the entry's data reader decides them
         /// when it has one, else the label names the value.
         /// </summary>

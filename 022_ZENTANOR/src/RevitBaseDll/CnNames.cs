@@ -392,6 +392,9 @@ namespace ZENTANOR.RevitBaseDll
         End = 1,
         All = 2,
         None = 3,
+        // 模型导入（041）的轴网：命名轴网只在起点显示轴号，未命名轴网两端显示
+        First = Start,
+        FirstAndLast = All,
     }
     /// <summary>
     /// Values are explicit, and the default value 0 is UsePoint.
@@ -510,7 +513,38 @@ namespace ZENTANOR.RevitBaseDll
         Straight_Line = AnyLine,
         Fixed_Horizontal = UseLine,
         Fixed_Vertical = UseGrid,
-        Fixed_Horizontal_Top = UseArea
+        Fixed_Horizontal_Top = UseArea,
+        // The room part's (035) names: a boundary or finish drawn or picked point by point
+        // (手绘, 点选) is Point, box selection (框选) is UseArea; the roof part's (034) drawn
+        // closed outline is PolyLine.
+        PointCreate = Point,
+        Manual = Point,
+        WindowSelect = UseArea,
+        CurveByRecta = UseArea,
+        AreaCreate = UseArea,
+        MutliWindow = UseArea,
+        Loop = PolyLine,
+        // The curtain wall part's (020) names: a grid segment (单段) is picked by a point on it,
+        // as UsePoint; a grid (轴线) is UseGrid, an area (区域) UseArea, a drawn line (直线) AnyLine.
+        single = UsePoint,
+        Arch = UseGrid,
+        area = UseArea,
+        line = AnyLine,
+        // The formwork part's (013) names: one panel (单板), a wall corner picked by its walls
+        // (墙角) or every panel singly is Point; two panels at a time (双板, a corner by its two
+        // panels) is numbered 42; an area of panels or corners (区域, 通道) is UseArea; a closed
+        // area of picked curves is PolyLine.
+        Single2 = 42,
+        Double = Single2,
+        AlongLine = Single2,
+        依据模板墙角 = Single2,
+        ALLSingle = Point,
+        光标选指墙角 = Point,
+        Multi = UseArea,
+        AreaNoOpen = UseArea,
+        TongDao = UseArea,
+        光标框选带角墙 = UseArea,
+        CurveSelect = PolyLine
 
     }
     /// <summary>
@@ -545,13 +579,18 @@ namespace ZENTANOR.RevitBaseDll
     public enum FamilyHostType
     {
         /// <summary>
-        /// Values are explicit and not contiguous: Wall is 1 and Roof is 4. Values 0, 2 and 3 have
-        /// no member, so default(FamilyHostType) is unnamed.
+        /// Values are explicit and not contiguous, the family's hosting behaviour: Wall is 1, Roof
+        /// is 4 and a family with no host (GenericModel) 0; values 2 and 3 have no member.
         /// </summary>
         [CnText("墙")]
         Wall=1,
         [CnText("屋顶")]
         Roof=4,
+        /// <summary>
+        /// 不基于主体的常规模型（主体行为参数为 0）
+        /// </summary>
+        [CnText("常规模型")]
+        GenericModel = 0,
     }
     /// <summary>
     /// An implementer exposes SelectChanged so that callers can react when the selection changes.

@@ -94,7 +94,12 @@ namespace ZENTANOR.RevitBaseDll
         Right = Exterior,
         Revit_Wall_Side_Finish_Ext = Exterior,
         Revit_Wall_Located_Center = Center,
-        Revit_Wall_Side_FinishFace_Ins = Interior
+        Revit_Wall_Side_FinishFace_Ins = Interior,
+        // The room and roof parts' (035, 034) names: the inner and outer faces of the picked
+        // walls, the roof outline along their outer faces.
+        InnerSide = Interior,
+        OuterSide = Exterior,
+        Outline = Exterior
     }
 
     /// <summary>
@@ -283,6 +288,18 @@ namespace ZENTANOR.RevitBaseDll.Componets
         StrColumn = STColumn,
         // 阳台的族分类 (031)
         阳台 = Verandah,
+        // 模板的族分类 (013): 大模板、角模、背楞与配件
+        Template = Fw_BigBoard,
+        Temporarily = Fw_BigBoard,
+        ConcreteFormYingJiao = Fw_CornerBoard,
+        FormworkBuild = Fw_Beileng,
+        back_round = Fw_Beileng,
+        族_背楞 = Fw_Beileng,
+        FormWork = Fw_Part,
+        Brace = Fw_Part,
+        Clamp = Fw_Part,
+        Shelf = Fw_Part,
+        WallBolt = Fw_Part,
        
     }
 
@@ -402,6 +419,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// 竖着放梁
         /// </summary>
         Y = 0X002,
+        // The roof part's (034) names: a face's U and V directions.
+        U = X,
+        V = Y,
     }
     /// <summary>
     /// 支撑的方向
@@ -611,6 +631,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         Architecture = Architectural,
         Buildings = Architectural,
+        // 模型导入（041）的结构平面
+        StructuralPlan = Structural,
+        // 结构与建筑模型互导（017）的结构平面
+        VIEW_DISC_STRUCTURAL = Structural,
     }
 
     /// <summary>
@@ -656,7 +680,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <summary>
         /// RefPlane is 0x10; with all targets set the mask is 0x1F.
         /// </summary>
-        RefPlane = 0x00010
+        RefPlane = 0x00010,
+        // Sources the roof part (034) asks for; the box pick takes none of them.
+        Floor = 0x00020,
+        Curtain = 0x00040,
+        Roof = 0x00080
     }
 
     /// <summary>
@@ -671,7 +699,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
         //核心粗线
         CurvesWideLines,
         //高空线
-        OverheadLines  
+        OverheadLines,
+        // 自定义虚线（模型导入 041 的图纸线）
+        CustomDashed
     }
 
     /// <summary>
@@ -704,7 +734,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
         Width2 = 10,
         Width3 = 11,
         直线 = 12,
-        剖面符号 = 13
+        剖面符号 = 13,
+        // 模型导入（041）图纸中的隐藏线，按名称查找
+        HIDDEN_3_0MM = 14
 
     }
 
@@ -1128,6 +1160,9 @@ namespace ZENTANOR.RevitBaseDll.UserControls
         /// </summary>
         Frame,
         框选 = Frame,
+        // The room part's (035) names of box selection.
+        Area = Frame,
+        Window = Frame,
     }
 }
 

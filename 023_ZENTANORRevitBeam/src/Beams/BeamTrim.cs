@@ -6,7 +6,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 
-using ZENTANOR.DotNetDll.Geometry.Geometry2d;
+using ZENTANOR.DotNetDll.Geometry;
+using static ZENTANOR.DotNetDll.Geometry.Geometry2d;
 using ZENTANOR.DotNetDll;
 
 namespace ZENTANOR.RevitBeam.Beams

@@ -35,7 +35,7 @@ namespace ZENTANOR.RevitBeam.Beams
                 ItalicBeam formLink = new ItalicBeam(this);
                 if (formLink.ShowDialog() == DialogResult.OK)
                 {
-                    View vw = wrapper.Doc.ActiveView;
+                    Autodesk.Revit.DB.View vw = wrapper.Doc.ActiveView;
                     try
                     {
                         FamilyInstance family = element as FamilyInstance;

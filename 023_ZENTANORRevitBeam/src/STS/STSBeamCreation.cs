@@ -76,7 +76,7 @@ namespace ZENTANOR.RevitBeam.STS
                 var type = this.setup.CreateType;
                 switch (type)
                 {
-                    case CreateStyles.Line:
+                    case CreateStyles.UseLine:
                         CreateStyleUnitls unitls = new CreateStyleUnitls(this.wrapper);
                         var line = unitls.PickLine();
                         if (line == null)
@@ -85,7 +85,7 @@ namespace ZENTANOR.RevitBeam.STS
                         }
                         lines.Add(line);
                         break;
-                    case CreateStyles.Column:
+                    case CreateStyles.UseGrid:
                         var unitls2 = new CreateStyleUnitls(this.wrapper);
                         Grid grid;
                         var columns = unitls2.PickColumnsByGrid(out grid);
@@ -109,7 +109,7 @@ namespace ZENTANOR.RevitBeam.STS
                         var newLine2 = PubMethodR.CreateBound(startPoint, endPoint);
                         lines.Add(newLine2);
                         break;
-                    case CreateStyles.VerticalGrid:
+                    case CreateStyles.UseArea:
                         var styleUnitls2 = new CreateStyleUnitls(this.wrapper);
                         var vgrid = styleUnitls2.PickGridIsLineGrid("选择一根轴线作为梁方向<取消>：");
                         if (vgrid == null)

@@ -9,12 +9,10 @@ using System.IO;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using Autodesk.Revit.DB;
-using ZENTANOR.DotNetDll.UserControls;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Search;
 using ZENTANOR.RevitBaseDll.WinForms;
 #endregion
 
@@ -415,6 +413,14 @@ namespace ZENTANOR.RevitBeam.STS
         /// <summary>
         ///     钢梁类型
         /// </summary>
+        /// <summary>
+        ///     底部标高：梁放在当前视图的标高上
+        /// </summary>
+        public Level BaseLevel
+        {
+            get { return wrapper.ActiveView.GenLevel; }
+        }
+
         public BeamTypes BeamType
         {
             get { return BeamTypes.Single; }
@@ -535,15 +541,15 @@ namespace ZENTANOR.RevitBeam.STS
         {
             get
             {
-                // The checks run in order and fall back to StyleA, so the pick-point option wins
+                // The checks run in order and fall back to UseLine, so the pick-point option wins
                 // if more than one is set. Normally only one radio button in the group is checked.
                 if (chkUsePickPoint.Checked)
-                    return CreateStyles.StyleA;
+                    return CreateStyles.UseLine;
                 if (chkUseGrid.Checked)
-                    return CreateStyles.StyleC;
+                    return CreateStyles.UseGrid;
                 if (chkUseRange.Checked)
-                    return CreateStyles.StyleD;
-                return CreateStyles.StyleA;
+                    return CreateStyles.UseArea;
+                return CreateStyles.UseLine;
             }
         }
 

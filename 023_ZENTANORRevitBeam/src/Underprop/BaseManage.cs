@@ -64,11 +64,11 @@ namespace ZENTANOR.RevitBeam.Underprop
                 // section for column and top bracing, or a single angle for plane bracing.
                 if (form is UnderpropForm || form is TopUnderpropForm)
                 {
-                    beamType = BeamSection.GetBeamType(wrapper.Doc, SectionEnum.Angle2, "2L160x14");
+                    beamType = BeamSection.GetBeamType(wrapper.Doc, SectionEnum.HotRolledAngleIronCombine, "2L160x14");
                 }
                 else if (form is PlaneUnderpropForm)
                 {
-                    beamType = BeamSection.GetBeamType(wrapper.Doc, SectionEnum.Angle1, "L160x14");
+                    beamType = BeamSection.GetBeamType(wrapper.Doc, SectionEnum.HotRolledAngleIron, "L160x14");
                 }
             }
             return beamType;
@@ -149,7 +149,7 @@ namespace ZENTANOR.RevitBeam.Underprop
             if (form is TopUnderpropForm topUnderpropForm)
             {
                 string planeSection = topUnderpropForm.PlaneSection;
-                beamType = ((!string.IsNullOrEmpty(planeSection)) ? BeamSection.GetBeamType(wrapper.Doc, form.SecEnum, planeSection) : BeamSection.GetBeamType(wrapper.Doc, SectionEnum.Angle2, "2L160x14"));
+                beamType = ((!string.IsNullOrEmpty(planeSection)) ? BeamSection.GetBeamType(wrapper.Doc, form.SecEnum, planeSection) : BeamSection.GetBeamType(wrapper.Doc, SectionEnum.HotRolledAngleIronCombine, "2L160x14"));
             }
             return beamType;
         }
@@ -337,14 +337,14 @@ namespace ZENTANOR.RevitBeam.Underprop
                         // Each beam's start, centre and end are sorted by the E option, so index 1
                         // is the middle of the three points and indexes 0 and 2 are the outer
                         // ones.
-                        list2.Sort(new XYZComparerOption(XYZOptions.E));
+                        list2.Sort(new XYZComparerOption(XYZOptions.Y));
                         List<XYZ> list3 = new List<XYZ>
                         {
                             leftStart2,
                             leftCenter2,
                             leftEnd2
                         };
-                        list3.Sort(new XYZComparerOption(XYZOptions.E));
+                        list3.Sort(new XYZComparerOption(XYZOptions.Y));
                         leftOne = PubMethodR.CreateBound(list2[1], list3[1]);
                         // The right and left segments join the opposite ends of the two beams
                         // after the E-order sort, so they run corner to corner across the bay
@@ -479,17 +479,17 @@ namespace ZENTANOR.RevitBeam.Underprop
                 double controlValue = 0.0;
                 switch (form.SecEnum)
                 {
-                    case SectionEnum.Angle1:
-                    case SectionEnum.Angle1P:
+                    case SectionEnum.HotRolledAngleIron:
+                    case SectionEnum.HotRolledNAngleIron:
                         controlValue = symbol.GetParameterDouble("b");
                         break;
-                    case SectionEnum.Angle2:
-                    case SectionEnum.Angle2P:
+                    case SectionEnum.HotRolledAngleIronCombine:
+                    case SectionEnum.HotRolledAngleIronSCombine:
                         // Double-angle widths are two flange widths plus a 10 gap converted to API
                         // units. For example, b = 160 gives 330 in millimetre terms.
                         controlValue = symbol.GetParameterDouble("b") * 2.0 + 10.0.ConvertToAPI();
                         break;
-                    case SectionEnum.Angle3:
+                    case SectionEnum.HotRolledAngleIronLCombine:
                         controlValue = symbol.GetParameterDouble("b1") * 2.0 + 10.0.ConvertToAPI();
                         break;
                 }
@@ -664,7 +664,7 @@ namespace ZENTANOR.RevitBeam.Underprop
                 // kept.
                 if (sameX.Count > 2)
                 {
-                    sameX.Sort(new XYZComparerOption(XYZOptions.E));
+                    sameX.Sort(new XYZComparerOption(XYZOptions.Y));
                     for (int i = 1; i < sameX.Count - 1; i++)
                     {
                         dictionary.Remove(sameX[i]);

@@ -5,10 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.WinForms;
-using ZENTANOR.RevitBase.HistoryData;
-using ZENTANOR.RevitBase.Save;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Store;
 using ZENTANOR.RevitBeam.Properties;
 
 namespace ZENTANOR.RevitBeam.Underprop

@@ -8,6 +8,7 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 
 using ZENTANOR.FrameSection;
+using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.XData;

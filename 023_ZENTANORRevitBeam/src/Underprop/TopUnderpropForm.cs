@@ -2,10 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Steels;
-using ZENTANOR.RevitBeam.Resources;
-using ZENTANOR.RevitBeam.Steels;
-using RevMessageBox = ZENTANOR.RevitBaseDll.Extends.RevMessageBox;
 
 namespace ZENTANOR.RevitBeam.Underprop {
     public partial class TopUnderpropForm : BaseUnderpropForm {

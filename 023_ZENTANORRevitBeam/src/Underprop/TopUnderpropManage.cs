@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using DotNetDll.Extend;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.XData;
-using ZENTANOR.RevitBaseDll.XDataBeam;
 using Autodesk.Revit.UI;
 
 namespace ZENTANOR.RevitBeam.Underprop {

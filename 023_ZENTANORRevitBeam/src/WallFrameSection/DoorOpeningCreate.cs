@@ -6,11 +6,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZENTANOR.FrameSection;
+using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.UIWindow;
 using ZENTANOR.RevitBaseDll.XData;
-using ZENTANOR.RevitBeam.Base;
 
 namespace ZENTANOR.RevitBeam.WallFrameSection
 {

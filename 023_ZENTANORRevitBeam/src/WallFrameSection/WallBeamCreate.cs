@@ -10,6 +10,7 @@ using Autodesk.Revit.UI.Selection;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
+using XData = ZENTANOR.RevitBaseDll.XData;
 using FamilyInstance = Autodesk.Revit.DB.FamilyInstance;
 using FI = Autodesk.Revit.DB.FamilyInstance;
 using System.Windows.Forms;

@@ -147,7 +147,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 FamilySymbol symbol = null;
                 // The symbol is looked up by a type name built from the diameter, e.g. Diameter 89
                 // gives "D-89".
-                symbol = FrameSection.ColumnSection.GetColumnType(wraper.Doc, SectionEnum.圆钢管柱, "D-" + Diameter);
+                symbol = FrameSection.ColumnSection.GetColumnType(wraper.Doc, SectionEnum.CircleSteel, "D-" + Diameter);
                 return symbol;
             }
         }
@@ -156,7 +156,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             get
             {
                 FamilySymbol symbol = null;
-                symbol = FrameSection.BeamSection.GetBeamType(wraper.Doc, SectionEnum.圆钢管柱, "D-" + Diameter);
+                symbol = FrameSection.BeamSection.GetBeamType(wraper.Doc, SectionEnum.CircleSteel, "D-" + Diameter);
                 return symbol;
             }
         }
@@ -290,7 +290,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
         {
             switch (SectionDefinition.ToEnum(SteelType))
             {
-                case SectionEnum.工字钢柱:
+                case SectionEnum.HotRolledGSteel:
                     switch (Direction)
                     {
                         case LevelTagDir.上:
@@ -307,7 +307,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                             break;
                     }
                     break;
-                case SectionEnum.钢管柱:
+                case SectionEnum.HJCircleSteel:
                     // Steel pipe: offsets are half of "tw", negative at top and positive at base.
                     ColumnTopSet = -BeamSymbol.GetParameterDouble("tw") / 2;
                     ColumnBaseSet = BeamSymbol.GetParameterDouble("tw") / 2;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using RevitUtility;
-using ZENTANOR.Stairies.Presentation;
 using sWin = System.Windows;
 using ZENTANOR.Stairies.Service;
 
@@ -21,5 +19,21 @@ namespace ZENTANOR.Stairies.Creation
         /// Extra classification for electrically driven stairs.
         /// </summary>
         string SubType { get; }
+    }
+
+    public interface IAutoStairsSetup : IStairsSetup, IAutoStairsConfig
+    {
+    }
+
+    public interface IFloorStairsSetup : IStairsSetup, IFloorStairsConfig
+    {
+    }
+
+    public interface IArcStairsSetup : IStairsSetup, IArcStairsConfig
+    {
+    }
+
+    public interface ITriangleSetup : IArcStairsSetup, ITriangleConfig
+    {
     }
 }

@@ -321,10 +321,10 @@ namespace ZENTANOR.Stairies.Forms
             //加载插入点位置
             txtImagePrev.FillInsertPoint(InsertLocations.Point1);
             // 加载当前所有标高
-            drpTopLevels.LoadItemsT<Level>(wrapper.Doc, new LevelCompare());
+            drpTopLevels.LoadItemsT<Level>(wrapper.Doc, new LevelCompare(), false);
             // Both lists get every level sorted by LevelCompare; choosing a base level then
             // refills the top list with higher levels only.
-            drpBaseLevels.LoadItemsT<Level>(wrapper.Doc, new LevelCompare());
+            drpBaseLevels.LoadItemsT<Level>(wrapper.Doc, new LevelCompare(), false);
 
             var listStrs = new string[] {
                     "自动扶梯"

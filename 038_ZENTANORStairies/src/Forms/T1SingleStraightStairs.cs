@@ -177,7 +177,7 @@ namespace ZENTANOR.Stairies.Forms
             // drawn on it.
             this.LoadPrevImage(this.txtImagePrev, this.StairsStyle);
             this.txtImagePrev.FillInsertPoint(0);
-            this.drpStairsTypes.LoadItemsT<StairTypeOptions>(new StairTypeOptions[] { StairTypeOptions.SlabStair, StairTypeOptions.BeamStair }, new[] { "板式梯", "梁式梯" });
+            this.drpStairsTypes.LoadItemsT(new StairTypeOptions[] { StairTypeOptions.SlabStair, StairTypeOptions.BeamStair }, new[] { "板式梯", "梁式梯" });
 
             // A slab thickness of 0 is kept in the list because the beam-stair type selects it by
             // key "0"; removing it would leave that selection unmatched.
@@ -185,7 +185,7 @@ namespace ZENTANOR.Stairies.Forms
             // Index 2 selects 100, the same thickness the slab-stair type later selects by key.
             this.drpSlabThickness.SelectedIndex = 2;
 
-            this.drpSlabUnderFace.LoadItemsT<SlabUnderFaceStyles>(new[] { SlabUnderFaceStyles.Smooth, SlabUnderFaceStyles.Stepped }, new[] { "平滑式", "阶梯式" });
+            this.drpSlabUnderFace.LoadItemsT(new[] { SlabUnderFaceStyles.Smooth, SlabUnderFaceStyles.Stepped }, new[] { "平滑式", "阶梯式" });
 
             // The slab checkbox starts cleared; the stair-type handler checks it again when the
             // slab stair is selected.
@@ -200,7 +200,7 @@ namespace ZENTANOR.Stairies.Forms
             this.drpStairBeamWidth.LoadItems(new object[] { 100, 250, 280, 300, 350, 400 });
             this.drpStairBeamHeight.LoadItems(new object[] { 300, 350, 400, 450, 500 });
             this.drpStairBeamHeight.LoadItems(new object[] { 300, 350, 400, 450, 500 });
-            this.drpStairBeamPosition.LoadItemsT<StairBeamPositions>(new[] { StairBeamPositions.BothSide, StairBeamPositions.MidOfWidth, StairBeamPositions.BorderLeft, StairBeamPositions.BorderRight }, new[] { "两侧", "中间", "左侧", "右侧" });
+            this.drpStairBeamPosition.LoadItemsT(new[] { StairBeamPositions.BothSide, StairBeamPositions.MidOfWidth, StairBeamPositions.BorderLeft, StairBeamPositions.BorderRight }, new[] { "两侧", "中间", "左侧", "右侧" });
             this.drpStairBeamToTreadLen.LoadItems(new object[] { 0, 100, 120, 140, 150, 180, 200 });
 
             this.drpLandingBeamWidth.LoadItems(new object[] { 250, 280, 300, 350, 400 });
@@ -416,7 +416,7 @@ namespace ZENTANOR.Stairies.Forms
                         // on the thickness value.
                         this.drpSlabUnderFace.SelectItemBykey(SlabUnderFaceStyles.Smooth.ToString());
 
-                        this.drpBeamTypes.LoadItemsT<StairBeamOptions>(new[] { StairBeamOptions.YesPlatformBeam, StairBeamOptions.NoPlatformBeam }, new[] { "有平台梁", "无平台梁" });
+                        this.drpBeamTypes.LoadItemsT(new[] { StairBeamOptions.YesPlatformBeam, StairBeamOptions.NoPlatformBeam }, new[] { "有平台梁", "无平台梁" });
 
                         break;
                     }
@@ -433,7 +433,7 @@ namespace ZENTANOR.Stairies.Forms
                         this.drpSlabThickness.SelectItemBykey("0");
                         this.drpSlabUnderFace.SelectItemBykey(SlabUnderFaceStyles.Stepped.ToString());
 
-                        this.drpBeamTypes.LoadItemsT<StairBeamOptions>(new[] { StairBeamOptions.BeamStairPositive, StairBeamOptions.BeamStairNegative }, new[] { "正梁", "反梁" });
+                        this.drpBeamTypes.LoadItemsT(new[] { StairBeamOptions.BeamStairPositive, StairBeamOptions.BeamStairNegative }, new[] { "正梁", "反梁" });
 
                         break;
                     }

@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
+using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.Stairies.Service;

@@ -6,7 +6,6 @@ using ZENTANOR.RevitBaseDll;
 using System.Linq;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll.WinForms;
-using ZENTANOR.DotNetDll.MathHelper;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.Stairies.Creation;
 using ZENTANOR.Stairies.Service;

@@ -9,7 +9,6 @@ using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.Stairies.Creation;
 using ZENTANOR.Stairies.Service;
-using ZENTANOR.RevitBaseDll.Wapper;
 
 namespace ZENTANOR.Stairies.Forms
 {

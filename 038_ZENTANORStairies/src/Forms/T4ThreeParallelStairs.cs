@@ -12,7 +12,6 @@ using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Extends.Views;
 using ZENTANOR.Stairies.Service;
 using ZENTANOR.Stairies.Creation;
 #endregion

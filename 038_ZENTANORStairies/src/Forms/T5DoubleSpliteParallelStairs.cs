@@ -10,7 +10,6 @@ using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Windows;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.Stairies.Creation;
 using ZENTANOR.Stairies.Service;

@@ -275,7 +275,7 @@ namespace ZENTANOR.Stairies.Forms
                     this.drpSlabUnderFace.SelectItemBykey(SlabUnderFaceStyles.Smooth.ToString());
                     // The beam-type list is reloaded for each stair type. The beam handler then
                     // runs and updates the landing-beam checkbox.
-                    this.drpBeamTypes.LoadItemsT<StairBeamOptions, string>(new[] { StairBeamOptions.NoPlatformBeam, StairBeamOptions.NoLandingBeam }, new[] { "有平台梁", "无平台梁" });
+                    this.drpBeamTypes.LoadItemsT<StairBeamOptions, string>(new[] { StairBeamOptions.UseLangdingBeam, StairBeamOptions.NoLandingBeam }, new[] { "有平台梁", "无平台梁" });
                     break;
                 case StairTypeOptions.BeamStair://梁式梯
                     // For a beam stair the slab is kept but its thickness is set to 0 and its
@@ -300,7 +300,7 @@ namespace ZENTANOR.Stairies.Forms
                 // For the two slab-style options the landing-beam checkbox is set and locked, so
                 // the user cannot contradict the chosen option. For the beam-stair options it
                 // stays editable and is cleared by default.
-                case StairBeamOptions.NoPlatformBeam://有平台梁
+                case StairBeamOptions.UseLangdingBeam://有平台梁
                     this.chkLandingBeam.Checked = true;
                     this.chkLandingBeam.Enabled = false;
                     break;
@@ -403,7 +403,7 @@ namespace ZENTANOR.Stairies.Forms
             // With this beam option the run length counts one tread fewer than the riser count.
             // For example, 20 risers at 260 gives 19 × 260 = 4940. Every other option gives 20 ×
             // 260 = 5200.
-            if (StairBeamOption == StairBeamOptions.NoPlatformBeam)
+            if (StairBeamOption == StairBeamOptions.UseLangdingBeam)
             {
                 total = (step - 1) * TreadDepth;
             }
@@ -631,7 +631,7 @@ namespace ZENTANOR.Stairies.Forms
                         {
                             return StairBeamOptions.NoLandingBeam;
                         }
-                        return StairBeamOptions.NoPlatformBeam;
+                        return StairBeamOptions.UseLangdingBeam;
                     }
                     return result.Value;
                 }
@@ -642,12 +642,12 @@ namespace ZENTANOR.Stairies.Forms
                     switch (this.StairTypeOption)
                     {
                         case StairTypeOptions.SlabStair:
-                            return StairBeamOptions.NoPlatformBeam;
+                            return StairBeamOptions.UseLangdingBeam;
                         case StairTypeOptions.BeamStair:
                             return StairBeamOptions.OppositePlatformBeam;
                     }
                 }
-                return StairBeamOptions.NoPlatformBeam;
+                return StairBeamOptions.UseLangdingBeam;
             }
         }
 

@@ -8,7 +8,6 @@ using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.Stairies.Creation;
-using ZENTANOR.RevitBaseDll.Settings;
 using ZENTANOR.DotNetDll.WinForms;
 
 namespace ZENTANOR.Stairies.Forms

@@ -10,19 +10,15 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.Creation;
 using Autodesk.Revit.DB;
 
-using ZENTANOR.Stairies.Config;
 using ZENTANOR.Stairies.Creation;
 using ZENTANOR.Stairies.Service;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Stairs;
 
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Config;
 using ZENTANOR.RevitBaseDll.Extends;
 
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.WinForms;
-using ZENTANOR.DotNetDll.Extends;
 
 namespace ZENTANOR.Stairies.Forms
 {

@@ -9,7 +9,6 @@ using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.Stairies.Creation;
 using ZENTANOR.Stairies.Forms;
 using ZENTANOR.Stairies.Service;
-using ZENTANOR.Stairies.Service.StairsCreateExtends;
 
 
 namespace ZENTANOR.Stairies.Forms

@@ -3,14 +3,14 @@ using ZENTANOR.Stairies.Forms;
 using ZENTANOR.Stairies.Service;
 namespace ZENTANOR.Stairies.Forms
 {
-    public class WinHelper
+    public static class WinHelper
     {
         /// <summary>
         /// 获取楼梯类型
         /// </summary>
         /// <param name="form"></param>
         /// <returns></returns>
-        public static StairsStyles GetStairsCreateType(Form form)
+        public static StairsStyles GetStairsCreateType(this Form form)
         {
             // Each dialog type maps to exactly one style, and the first matching branch wins, so a
             // dialog subclassing another dialog would take the parent's style if the parent is

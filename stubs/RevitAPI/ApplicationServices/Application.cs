@@ -20,6 +20,8 @@ namespace Autodesk.Revit.ApplicationServices
         public Application()
         {
             Create = new Autodesk.Revit.Creation.Application();
+            // A new session: the extensible storage schemas of an earlier one are gone.
+            Autodesk.Revit.DB.ExtensibleStorage.Schema.ForgetAll();
         }
 
         public string VersionNumber { get { return "2014"; } }
@@ -92,5 +94,14 @@ namespace Autodesk.Revit.ApplicationServices
         {
             if (DocumentClosing != null) { DocumentClosing(this, new DocumentClosingEventArgs(document)); }
         }
-    }
+    
+
+        /// <summary>A new, unsaved family document from the family template (named after it, .rfa).</summary>
+        public Document NewFamilyDocument(string templateFileName)
+        {
+            var document = new Document(this, Path.ChangeExtension(Path.GetFileName(templateFileName), ".rfa"));
+            if (DocumentCreated != null) { DocumentCreated(this, new DocumentCreatedEventArgs(document)); }
+            return document;
+        }
+}
 }

@@ -34,5 +34,7 @@ namespace Autodesk.Revit.Creation
         public CategorySet NewCategorySet() { return new CategorySet(); }
         public InstanceBinding NewInstanceBinding(CategorySet categorySet) { return new InstanceBinding(categorySet); }
         public TypeBinding NewTypeBinding(CategorySet categorySet) { return new TypeBinding(categorySet); }
+
+        public CurveArray NewCurveArray() { return new CurveArray(); }
     }
 }

@@ -45,6 +45,7 @@ namespace Autodesk.Revit.Creation
             document.AddElement(floor);
             floor.AddParameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM, 0.0);
             floor.AddParameter(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL, structural ? 1 : 0);
+            floor.AddParameter(BuiltInParameter.LEVEL_PARAM, level.Id);
             return floor;
         }
 
@@ -76,6 +77,8 @@ namespace Autodesk.Revit.Creation
                     instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, 0.0);
                     instance.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, level.Id);
                     instance.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, 0.0);
+                    // Whether the column moves with the grids it stands on (0: it does not).
+                    instance.AddParameter(BuiltInParameter.GRID_MOVE_WITH_MISSING_GRIDS, 0);
                 }
                 else
                 {
@@ -132,6 +135,17 @@ namespace Autodesk.Revit.Creation
             return document.AddElement(new Opening { Host = hostElement, IsRectBoundary = false, BoundaryRect = new List<XYZ>(), BoundaryCurves = profile });
         }
 
+        /// <summary>A shaft opening bounded by the profile, from the bottom level up to the top level.</summary>
+        public Opening NewOpening(Level bottomLevel, Level topLevel, CurveArray profile)
+        {
+            var opening = document.AddElement(new Opening { IsRectBoundary = false, BoundaryRect = new List<XYZ>(), BoundaryCurves = profile });
+            opening.AddParameter(BuiltInParameter.WALL_BASE_CONSTRAINT, bottomLevel.Id);
+            opening.AddParameter(BuiltInParameter.WALL_HEIGHT_TYPE, topLevel.Id);
+            opening.AddParameter(BuiltInParameter.WALL_BASE_OFFSET, 0.0);
+            opening.AddParameter(BuiltInParameter.WALL_TOP_OFFSET, 0.0);
+            return opening;
+        }
+
         /// <summary>A slab edge of the type along the floor edges.</summary>
         public SlabEdge NewSlabEdge(SlabEdgeType slabEdgeType, ReferenceArray references)
         {
@@ -147,6 +161,14 @@ namespace Autodesk.Revit.Creation
         public Group NewGroup(ICollection<ElementId> elementIds)
         {
             return document.AddElement(new Group(elementIds));
+        }
+
+        /// <summary>A detail curve in the view on each curve of the array.</summary>
+        public DetailCurveArray NewDetailCurveArray(View view, CurveArray geometryCurveArray)
+        {
+            var curves = new DetailCurveArray();
+            foreach (Curve curve in geometryCurveArray) { curves.curves.Add(NewDetailCurve(view, curve)); }
+            return curves;
         }
 
         public DetailCurve NewDetailCurve(View view, Curve geometryCurve)
@@ -167,7 +189,11 @@ namespace Autodesk.Revit.Creation
 
         public TextNote NewTextNote(View view, XYZ origin, XYZ baseVec, XYZ upVec, double lineWidth, TextAlignFlags textAlign, string text)
         {
-            return document.AddElement(new TextNote { Text = text, Coord = origin, Width = lineWidth, OwnerViewId = view.Id, Location = new LocationPoint(origin) });
+            var note = new TextNote { Text = text, Coord = origin, Width = lineWidth, OwnerViewId = view.Id, Location = new LocationPoint(origin) };
+            // A new note takes the document's first text type, as the host gives it its default type.
+            TextNoteType type = document.Elements.OfType<TextNoteType>().FirstOrDefault();
+            if (type != null) { note.ChangeTypeId(type.Id); }
+            return document.AddElement(note);
         }
 
         /// <summary>A tag of the element in the view, its head at the point.</summary>
@@ -176,6 +202,7 @@ namespace Autodesk.Revit.Creation
             var tag = new IndependentTag { TaggedLocalElementId = elemToTag.Id, OwnerViewId = dbView.Id, HasLeader = addLeader, TagOrientation = tagOrientation };
             document.AddElement(tag);
             tag.TagHeadPosition = pnt;
+            tag.AddParameter(BuiltInParameter.LEADER_LINE, addLeader ? 1 : 0);
             return tag;
         }
 
@@ -221,5 +248,145 @@ namespace Autodesk.Revit.Creation
             var instance = new FamilyInstance(symbol, StructuralType.NonStructural) { Location = new LocationPoint(origin), OwnerViewId = specView.Id };
             return document.AddElement(instance);
         }
-    }
+
+        /// <summary>
+        /// A roof on the level over the closed footprint; the footprint lines come back as the
+        /// roof's sketch lines, none of them defining a slope yet.
+        /// </summary>
+        public FootPrintRoof NewFootPrintRoof(CurveArray footPrint, Level level, RoofType roofType, out ModelCurveArray footPrintToModelCurvesMapping)
+        {
+            var roof = new FootPrintRoof { Footprint = footPrint, LevelId = level.Id };
+            roof.ChangeTypeId(roofType.Id);
+            document.AddElement(roof);
+            roof.AddParameter(BuiltInParameter.ROOF_BASE_LEVEL_PARAM, level.Id);
+            roof.AddParameter(BuiltInParameter.ROOF_LEVEL_OFFSET_PARAM, 0.0);
+            footPrintToModelCurvesMapping = new ModelCurveArray();
+            foreach (Curve curve in footPrint)
+            {
+                ModelCurve line = curve is Line ? new ModelLine() : new ModelCurve();
+                line.GeometryCurve = curve;
+                footPrintToModelCurvesMapping.Append(line);
+            }
+            roof.SketchLines = footPrintToModelCurvesMapping;
+            return roof;
+        }
+
+        /// <summary>A gutter of the type (none: the default) along the roof edges.</summary>
+        public Gutter NewGutter(GutterType gutterType, ReferenceArray planarLinesAndEdges)
+        {
+            var gutter = new Gutter();
+            if (gutterType != null) { gutter.ChangeTypeId(gutterType.Id); }
+            foreach (Reference reference in planarLinesAndEdges) { gutter.AddSegment(reference); }
+            return document.AddElement(gutter);
+        }
+
+        /// <summary>
+        /// Rooms in every region on the level that its walls and room separation lines enclose
+        /// and no room holds yet. Each room is named 房间, numbered on from the highest number,
+        /// placed at a point inside its region and bounded by it; its upper limit is its own
+        /// level, 8 feet up.
+        /// </summary>
+        public ICollection<ElementId> NewRooms2(Level level)
+        {
+            var bounding = new List<KeyValuePair<Curve, Element>>();
+            foreach (Wall wall in document.Elements.OfType<Wall>().Where(w => w.LevelId == level.Id && w.Location is LocationCurve))
+            {
+                Parameter bounds = wall.get_Parameter(BuiltInParameter.WALL_ATTR_ROOM_BOUNDING);
+                if (bounds == null || !bounds.HasValue || bounds.AsInteger() != 0) { bounding.Add(new KeyValuePair<Curve, Element>(((LocationCurve)wall.Location).Curve, wall)); }
+            }
+            foreach (ModelCurve line in document.Elements.OfType<ModelCurve>().Where(c => c.LevelId == level.Id && c.Category != null && c.Category.Id.IntegerValue == (int)BuiltInCategory.OST_RoomSeparationLines))
+            {
+                bounding.Add(new KeyValuePair<Curve, Element>(line.GeometryCurve, line));
+            }
+            List<Room> existing = document.Elements.OfType<Room>().Where(r => r.LevelId == level.Id && r.Location is LocationPoint).ToList();
+            int number = document.Elements.OfType<Room>().Select(r => { int n; return int.TryParse(r.Number, out n) ? n : 0; }).DefaultIfEmpty(0).Max();
+            var ids = new List<ElementId>();
+            foreach (List<RoomRegions.Piece> region in RoomRegions.Find(bounding))
+            {
+                if (existing.Any(r => RoomRegions.Contains(region, ((LocationPoint)r.Location).Point))) { continue; }
+                XYZ point = RoomRegions.InnerPoint(region);
+                var room = new Room { Location = new LocationPoint(new XYZ(point.X, point.Y, level.Elevation)), LevelId = level.Id };
+                document.AddElement(room);
+                room.Name = "房间";
+                room.Number = (++number).ToString();
+                room.SetBoundary(new[] { region.Select(p => p.Curve) }, new[] { region.Select(p => p.Element) });
+                room.AddParameter(BuiltInParameter.ROOM_LEVEL_ID, level.Id);
+                room.AddParameter(BuiltInParameter.ROOM_UPPER_LEVEL, level.Id);
+                room.AddParameter(BuiltInParameter.ROOM_UPPER_OFFSET, 8.0);
+                room.AddParameter(BuiltInParameter.ROOM_LOWER_OFFSET, 0.0);
+                ids.Add(room.Id);
+            }
+            return ids;
+        }
+
+        /// <summary>Room separation lines in the plane, on the view's level.</summary>
+        public ModelCurveArray NewRoomBoundaryLines(SketchPlane sketchPlane, CurveArray curves, View view)
+        {
+            var lines = new ModelCurveArray();
+            foreach (Curve curve in curves)
+            {
+                ModelCurve line = NewModelCurve(curve, sketchPlane);
+                line.builtInCategory = BuiltInCategory.OST_RoomSeparationLines;
+                if (view.GenLevel != null) { line.LevelId = view.GenLevel.Id; }
+                lines.Append(line);
+            }
+            return lines;
+        }
+
+        /// <summary>An area boundary line of the area plan, in the plane.</summary>
+        public ModelCurve NewAreaBoundaryLine(SketchPlane sketchPlane, Curve geometryCurve, ViewPlan areaView)
+        {
+            ModelCurve line = NewModelCurve(geometryCurve, sketchPlane);
+            line.builtInCategory = BuiltInCategory.OST_AreaSchemeLines;
+            line.OwnerViewId = areaView.Id;
+            if (areaView.GenLevel != null) { line.LevelId = areaView.GenLevel.Id; }
+            return line;
+        }
+
+        /// <summary>A tag of the area at the point, in the area plan.</summary>
+        public AreaTag NewAreaTag(ViewPlan areaView, Area area, UV point)
+        {
+            return document.AddElement(new AreaTag { Area = area, OwnerViewId = areaView.Id, Location = new LocationPoint(new XYZ(point.U, point.V, 0)) });
+        }
+
+        /// <summary>A roof on the level extruded from the profile on the plane, from start to end along the plane's normal.</summary>
+        public ExtrusionRoof NewExtrusionRoof(CurveArray profile, ReferencePlane refPlane, Level level, RoofType roofType, double extrusionStart, double extrusionEnd)
+        {
+            var roof = new ExtrusionRoof { Profile = profile, ReferencePlane = refPlane, LevelId = level.Id };
+            roof.ChangeTypeId(roofType.Id);
+            document.AddElement(roof);
+            roof.AddParameter(BuiltInParameter.ROOF_CONSTRAINT_LEVEL_PARAM, level.Id);
+            roof.AddParameter(BuiltInParameter.ROOF_LEVEL_OFFSET_PARAM, 0.0);
+            roof.AddParameter(BuiltInParameter.EXTRUSION_START_PARAM, extrusionStart);
+            roof.AddParameter(BuiltInParameter.EXTRUSION_END_PARAM, extrusionEnd);
+            return roof;
+        }
+
+        /// <summary>A reference plane through the two ends and the third point.</summary>
+        public ReferencePlane NewReferencePlane2(XYZ bubbleEnd, XYZ freeEnd, XYZ thirdPnt, View pView)
+        {
+            return document.AddElement(new ReferencePlane(bubbleEnd, freeEnd, thirdPnt - freeEnd));
+        }
+    
+
+        /// <summary>A point-based instance in the host (or none), its X axis along the reference direction.</summary>
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, XYZ referenceDirection, Element host, StructuralType structuralType)
+        {
+            FamilyInstance instance = NewFamilyInstance(location, symbol, host, structuralType);
+            instance.Location = new LocationPoint(location, XYZ.BasisX.AngleOnPlaneTo(referenceDirection, XYZ.BasisZ));
+            return instance;
+        }
+
+        /// <summary>A point-based instance with no level or host.</summary>
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType)
+        {
+            return NewFamilyInstance(location, symbol, null, null, structuralType);
+        }
+
+        /// <summary>A new drafting view.</summary>
+        public ViewDrafting NewViewDrafting()
+        {
+            return document.AddElement(new ViewDrafting());
+        }
+}
 }

@@ -48,5 +48,16 @@ namespace Autodesk.Revit.DB
         OST_EdgeSlab = -2000041,
         OST_Cornices = -2000042,
         OST_Materials = -2000043,
+        OST_Gutter = -2000044,
+        OST_Areas = -2000045,
+        OST_AreaSchemes = -2000046,
+        OST_AreaTags = -2000047,
+        OST_RoomSeparationLines = -2000048,
+        OST_AreaSchemeLines = -2000049,
+        OST_MultiCategoryTags = -2000050,
+        OST_ViewportLabel = -2000051,
+        OST_Viewers = -2000052,
+        OST_TitleBlocks = -2000053,
+        OST_Lines = -2000054,
     }
 }

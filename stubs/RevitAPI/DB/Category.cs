@@ -48,5 +48,9 @@ namespace Autodesk.Revit.DB
             int weight;
             return lineWeights.TryGetValue(graphicsStyleType, out weight) ? weight : (int?)null;
         }
-    }
+    
+
+        /// <summary>The colour of the category's lines; black until set.</summary>
+        public Color LineColor { get; set; } = new Color(0, 0, 0);
+}
 }

@@ -16,5 +16,11 @@ namespace Autodesk.Revit.DB
         public ElementId MaterialId { get; set; }
 
         internal CompoundStructureLayer Copy() { return new CompoundStructureLayer(Width, Function, MaterialId); }
-    }
+    
+
+        /// <summary>A layer to be filled in (width 0, structure function, no material).</summary>
+        public CompoundStructureLayer() : this(0, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId)
+        {
+        }
+}
 }

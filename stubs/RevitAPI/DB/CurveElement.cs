@@ -4,6 +4,12 @@ namespace Autodesk.Revit.DB
     /// <summary>An element that is a curve (model or detail line).</summary>
     public class CurveElement : Element
     {
+        /// <summary>Model and detail lines are of the Lines category.</summary>
+        public CurveElement()
+        {
+            builtInCategory = BuiltInCategory.OST_Lines;
+        }
+
         public Curve GeometryCurve
         {
             get { return Location == null ? null : ((LocationCurve)Location).Curve; }

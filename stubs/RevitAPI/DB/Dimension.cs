@@ -10,14 +10,26 @@ namespace Autodesk.Revit.DB
         public Dimension()
         {
             Segments = new DimensionSegmentArray();
-            References = new ReferenceArray();
         }
 
         public DimensionSegmentArray Segments { get; private set; }
         public int NumberOfSegments { get { return Segments.Size; } }
 
-        /// <summary>What the dimension measures between, in order.</summary>
-        public ReferenceArray References { get; private set; }
+        /// <summary>
+        /// What the dimension measures between, in order; a new array on every read, so changing
+        /// it leaves the dimension as it is.
+        /// </summary>
+        public ReferenceArray References
+        {
+            get
+            {
+                var copy = new ReferenceArray();
+                foreach (Reference reference in references) { copy.Append(reference); }
+                return copy;
+            }
+        }
+
+        private readonly List<Reference> references = new List<Reference>();
 
         /// <summary>The line the dimension is drawn along.</summary>
         public Curve Curve { get; internal set; }
@@ -42,10 +54,14 @@ namespace Autodesk.Revit.DB
         internal void Measure(Line line, ReferenceArray references)
         {
             Curve = line;
-            foreach (Reference reference in references) { References.Append(reference); }
             XYZ origin = line.GetEndPoint(0);
             XYZ direction = line.Direction;
-            List<double> positions = references.Select(r => (PointOf(r) - origin).DotProduct(direction)).ToList();
+            // The references stand in their order along the line, whatever order they came in.
+            List<Reference> ordered = references.OrderBy(r => (PointOf(r) - origin).DotProduct(direction)).ToList();
+            this.references.AddRange(ordered);
+            List<double> positions = ordered.Select(r => (PointOf(r) - origin).DotProduct(direction)).ToList();
+            // The dimension's value parameter: the length it measures from end to end.
+            if (positions.Count > 1) { AddParameter(BuiltInParameter.DIM_VALUE, System.Math.Abs(positions[positions.Count - 1] - positions[0])); }
             if (positions.Count == 2)
             {
                 Value = System.Math.Abs(positions[1] - positions[0]);
@@ -68,5 +84,12 @@ namespace Autodesk.Revit.DB
             if (element != null && element.Location is LocationPoint) { return ((LocationPoint)element.Location).Point; }
             return XYZ.Zero;
         }
-    }
+    
+
+        /// <summary>Text shown before the value.</summary>
+        public string Prefix { get; set; }
+
+        /// <summary>Text shown in place of the measured value; null shows the value.</summary>
+        public string ValueOverride { get; set; }
+}
 }

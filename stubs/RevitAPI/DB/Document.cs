@@ -249,5 +249,15 @@ namespace Autodesk.Revit.DB
         {
             return new WorksetTable(this);
         }
-    }
+    
+
+        /// <summary>Closes the document, saving it when modified (as Close(true)).</summary>
+        public bool Close() { return Close(true); }
+
+        /// <summary>The creation methods of a family document.</summary>
+        public Autodesk.Revit.Creation.FamilyItemFactory FamilyCreate
+        {
+            get { return IsFamilyDocument ? new Autodesk.Revit.Creation.FamilyItemFactory(this) : null; }
+        }
+}
 }

@@ -86,6 +86,9 @@ namespace Autodesk.Revit.DB
             }
         }
 
+        /// <summary>The level the element is based on; null when it has none.</summary>
+        public Level Level { get { return Document == null ? null : Document.GetElement(levelId) as Level; } }
+
         public ParameterSet Parameters
         {
             get
@@ -251,6 +254,11 @@ namespace Autodesk.Revit.DB
             return false;
         }
 
+        /// <summary>Called after one of the element's parameters took a new value (a room updates its height).</summary>
+        internal virtual void ParameterSet(Parameter parameter)
+        {
+        }
+
         /// <summary>Notes an undo step in the document's open transaction.</summary>
         internal void Record(Action undo)
         {
@@ -277,5 +285,19 @@ namespace Autodesk.Revit.DB
 
         /// <summary>False once the element has been deleted from its document.</summary>
         public bool IsValidObject { get { return Document == null || Document.GetElement(Id) == this; } }
-    }
+    
+
+        /// <summary>Changes the type of the element of that id in the document.</summary>
+        public static void ChangeTypeId(Document document, ElementId elementId, ElementId typeId)
+        {
+            document.GetElement(elementId).ChangeTypeId(typeId);
+        }
+
+        /// <summary>Changes the type of the elements of those ids in the document; returns the ids.</summary>
+        public static System.Collections.Generic.ICollection<ElementId> ChangeTypeId(Document document, System.Collections.Generic.ICollection<ElementId> elementIds, ElementId typeId)
+        {
+            foreach (ElementId id in elementIds) { ChangeTypeId(document, id, typeId); }
+            return elementIds;
+        }
+}
 }

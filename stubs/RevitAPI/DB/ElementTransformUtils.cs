@@ -93,5 +93,17 @@ namespace Autodesk.Revit.DB
             element.geometry = old.Select(g => g.Transformed(Transform.CreateTranslation(translation))).ToList();
             foreach (GeometryObject g in element.geometry) { g.SetOwner(element); }
         }
-    }
+    
+
+        /// <summary>Adds copies of the elements with their geometry reflected in the plane; the elements themselves stay.</summary>
+        public static void MirrorElements(Document document, ICollection<ElementId> elementIds, Plane plane)
+        {
+            foreach (ElementId id in elementIds.ToList()) { MirrorElement(document, id, plane); }
+        }
+
+        public static void RotateElements(Document document, ICollection<ElementId> elementIds, Line axis, double angle)
+        {
+            foreach (ElementId id in elementIds.ToList()) { RotateElement(document, id, axis, angle); }
+        }
+}
 }

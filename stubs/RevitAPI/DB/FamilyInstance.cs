@@ -96,5 +96,34 @@ namespace Autodesk.Revit.DB
         }
 
         internal override bool IsDependentOn(Element other) { return Host == other; }
-    }
+
+        /// <summary>
+        /// The room the instance stands in: the room on its level whose boundary holds its
+        /// location point; for an instance in a wall (a door, a window) the point half the wall's
+        /// width behind its facing side. Null when none does.
+        /// </summary>
+        public Architecture.Room Room
+        {
+            get
+            {
+                var point = Location as LocationPoint;
+                if (Document == null || point == null) { return null; }
+                XYZ at = point.Point;
+                var wall = Host as Wall;
+                if (wall != null) { at = at - FacingOrientation * (wall.Width / 2 + 0.01); }
+                ElementId levelId = LevelId != ElementId.InvalidElementId || Host == null ? LevelId : Host.LevelId;
+                return Document.Elements.OfType<Architecture.Room>().FirstOrDefault(r => r.LevelId == levelId && r.Contains(at));
+            }
+        }
+    
+
+        /// <summary>
+        /// The placement points of an adaptive instance. The stand-in's families define no
+        /// adaptive points, so the list is empty.
+        /// </summary>
+        public System.Collections.Generic.IList<FamilyPointPlacementReference> GetFamilyPointPlacementReferences()
+        {
+            return new System.Collections.Generic.List<FamilyPointPlacementReference>();
+        }
+}
 }

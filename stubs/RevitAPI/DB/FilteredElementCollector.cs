@@ -73,5 +73,19 @@ namespace Autodesk.Revit.DB
         }
 
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-    }
+    
+
+        /// <summary>The elements whose owner view is the view.</summary>
+        public FilteredElementCollector OwnedByView(ElementId viewId)
+        {
+            return WherePasses(new OwnedByViewFilter(viewId));
+        }
+
+        private class OwnedByViewFilter : ElementFilter
+        {
+            private readonly ElementId viewId;
+            public OwnedByViewFilter(ElementId viewId) { this.viewId = viewId; }
+            public override bool PassesFilter(Element element) { return element.OwnerViewId == viewId; }
+        }
+}
 }

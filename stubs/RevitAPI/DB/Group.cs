@@ -15,5 +15,14 @@ namespace Autodesk.Revit.DB
         }
 
         public IList<ElementId> GetMemberIds() { return memberIds.ToList(); }
-    }
+    
+
+        /// <summary>Dissolves the group: its members stay in the document, the group goes.</summary>
+        public ICollection<ElementId> UngroupMembers()
+        {
+            List<ElementId> members = memberIds.ToList();
+            Document.Delete(Id);
+            return members;
+        }
+}
 }

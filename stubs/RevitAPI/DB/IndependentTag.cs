@@ -18,6 +18,25 @@ namespace Autodesk.Revit.DB
 
         public bool HasLeader { get; set; }
 
+        /// <summary>The text the tag shows: the name of the tagged element's type, or of the element when it has none.</summary>
+        public string TagText
+        {
+            get
+            {
+                Element tagged = GetTaggedLocalElement();
+                if (tagged == null) { return string.Empty; }
+                Element type = tagged.Document.GetElement(tagged.GetTypeId());
+                return type != null ? type.Name : tagged.Name;
+            }
+        }
+
+        /// <summary>LEADER_LINE turns the leader on (1) or off (0).</summary>
+        internal override void ParameterSet(Parameter parameter)
+        {
+            var definition = parameter.Definition as InternalDefinition;
+            if (definition != null && definition.BuiltInParameter == BuiltInParameter.LEADER_LINE) { HasLeader = parameter.AsInteger() != 0; }
+        }
+
         public XYZ TagHeadPosition
         {
             get { return tagHeadPosition; }

@@ -5,7 +5,7 @@ using System.Linq;
 namespace Autodesk.Revit.DB
 {
     /// <summary>Passes elements that pass all of the filters.</summary>
-    public class LogicalAndFilter : ElementFilter
+    public class LogicalAndFilter : ElementLogicalFilter
     {
         private readonly List<ElementFilter> filters;
 

@@ -5,7 +5,7 @@ using System.Linq;
 namespace Autodesk.Revit.DB
 {
     /// <summary>Passes elements that pass any of the filters.</summary>
-    public class LogicalOrFilter : ElementFilter
+    public class LogicalOrFilter : ElementLogicalFilter
     {
         private readonly List<ElementFilter> filters;
 

@@ -8,6 +8,20 @@ namespace Autodesk.Revit.DB
             builtInCategory = BuiltInCategory.OST_Materials;
         }
 
+        private Color color;
+
+        /// <summary>The material's shading colour.</summary>
+        public Color Color
+        {
+            get { return color; }
+            set
+            {
+                Color old = color;
+                Record(() => color = old);
+                color = value;
+            }
+        }
+
         /// <summary>A copy of the material under a new name, in the same document.</summary>
         public Material Duplicate(string name)
         {

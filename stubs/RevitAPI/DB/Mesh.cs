@@ -20,5 +20,15 @@ namespace Autodesk.Revit.DB
         {
             return new Mesh(Vertices.Select(transform.OfPoint).ToList());
         }
-    }
+    
+
+        /// <summary>The count of triangles (three vertices each).</summary>
+        public int NumTriangles { get { return Vertices.Count / 3; } }
+
+        /// <summary>The triangle at the index.</summary>
+        public MeshTriangle get_Triangle(int index)
+        {
+            return new MeshTriangle(Vertices[3 * index], Vertices[3 * index + 1], Vertices[3 * index + 2]);
+        }
+}
 }

@@ -6,5 +6,8 @@ namespace Autodesk.Revit.DB
     {
         public bool ComputeReferences { get; set; }
         public View View { get; set; }
-    }
+    
+
+        public ViewDetailLevel DetailLevel { get; set; }
+}
 }

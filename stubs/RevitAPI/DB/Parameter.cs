@@ -97,6 +97,7 @@ namespace Autodesk.Revit.DB
             Element.Record(() => { value = oldValue; HasValue = oldHasValue; });
             value = newValue;
             HasValue = true;
+            Element.ParameterSet(this);
             return true;
         }
 

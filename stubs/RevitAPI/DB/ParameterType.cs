@@ -11,5 +11,6 @@ namespace Autodesk.Revit.DB
         Volume,
         Angle,
         Integer,
+        Number,
     }
 }

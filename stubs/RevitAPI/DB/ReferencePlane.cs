@@ -21,5 +21,8 @@ namespace Autodesk.Revit.DB
 
         /// <summary>From the free end toward the bubble end.</summary>
         public XYZ Direction { get { return (BubbleEnd - FreeEnd).Normalize(); } }
+
+        /// <summary>The plane through the two ends, with the plane's normal.</summary>
+        public Plane Plane { get { return new Plane(Normal, BubbleEnd); } }
     }
 }

@@ -47,5 +47,13 @@ namespace Autodesk.Revit.DB
 
         /// <summary>Whether the field's column is summed in the totals.</summary>
         public bool HasTotals { get; set; }
-    }
+    
+
+        private FormatOptions formatOptions;
+
+        /// <summary>How the field's values are shown; null uses the document's units.</summary>
+        public FormatOptions GetFormatOptions() { return formatOptions; }
+
+        public void SetFormatOptions(FormatOptions options) { formatOptions = options; }
+}
 }

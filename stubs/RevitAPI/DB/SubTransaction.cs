@@ -42,5 +42,9 @@ namespace Autodesk.Revit.DB
         {
             if (status == TransactionStatus.Started) { RollBack(); }
         }
-    }
+    
+
+        /// <summary>Whether a sub-transaction was started (committed or rolled back since, or not).</summary>
+        public bool HasStarted() { return status != TransactionStatus.Uninitialized; }
+}
 }

@@ -9,5 +9,6 @@ namespace Autodesk.Revit.DB
         TEF_ALIGN_LEFT,
         TEF_ALIGN_RIGHT,
         TEF_ALIGN_CENTER,
+        TEF_ALIGN_BOTTOM,
     }
 }

@@ -4,6 +4,11 @@ namespace Autodesk.Revit.DB
     /// <summary>Text placed in a view.</summary>
     public class TextNote : TextElement
     {
+        public TextNote()
+        {
+            builtInCategory = BuiltInCategory.OST_TextNotes;
+        }
+
         private XYZ coord;
 
         /// <summary>Where the note stands: its location point, which moves with it.</summary>

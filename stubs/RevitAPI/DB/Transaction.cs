@@ -65,12 +65,21 @@ namespace Autodesk.Revit.DB
         public TransactionStatus GetStatus() { return status; }
         public FailureHandlingOptions GetFailureHandlingOptions() { return failureHandlingOptions; }
         public void SetFailureHandlingOptions(FailureHandlingOptions options) { failureHandlingOptions = options; }
-        public bool HasStarted() { return status != TransactionStatus.Uninitialized; }
+        /// <summary>Whether the transaction is open: started and not yet committed or rolled back (the project's callers commit or roll back only when it is).</summary>
+        public bool HasStarted() { return status == TransactionStatus.Started; }
         public bool HasEnded() { return status == TransactionStatus.Committed || status == TransactionStatus.RolledBack; }
 
         public void Dispose()
         {
             if (status == TransactionStatus.Started) { RollBack(); }
         }
-    }
+    
+
+        /// <summary>Starts the transaction under the name.</summary>
+        public TransactionStatus Start(string transactionName)
+        {
+            Name = transactionName;
+            return Start();
+        }
+}
 }

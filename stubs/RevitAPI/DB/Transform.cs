@@ -82,5 +82,12 @@ namespace Autodesk.Revit.DB
             Func<XYZ, XYZ> reflect = v => v - n * (2 * v.DotProduct(n));
             return new Transform(n * (2 * plane.Origin.DotProduct(n)), reflect(XYZ.BasisX), reflect(XYZ.BasisY), reflect(XYZ.BasisZ));
         }
-    }
+    
+
+        /// <summary>Rotation by angle (radians, right hand) around the axis through the origin.</summary>
+        public static Transform CreateRotation(XYZ axis, double angle)
+        {
+            return CreateRotationAtPoint(axis, angle, XYZ.Zero);
+        }
+}
 }

@@ -18,13 +18,18 @@ namespace Autodesk.Revit.DB
             RightDirection = XYZ.BasisX;
             UpDirection = XYZ.BasisY;
             Origin = XYZ.Zero;
+            AddParameter(BuiltInParameter.VIEW_SCALE, 100);
         }
 
         /// <summary>The view's name (the older name of Name).</summary>
         public string ViewName { get { return Name; } set { Name = value; } }
 
-        /// <summary>The view's scale (100 for 1:100).</summary>
-        public int Scale { get; set; } = 100;
+        /// <summary>The view's scale (100 for 1:100), its VIEW_SCALE parameter.</summary>
+        public int Scale
+        {
+            get { return get_Parameter(BuiltInParameter.VIEW_SCALE).AsInteger(); }
+            set { get_Parameter(BuiltInParameter.VIEW_SCALE).Set(value); }
+        }
 
         /// <summary>Set when the view is made.</summary>
         public ViewType ViewType { get; set; }
@@ -70,5 +75,33 @@ namespace Autodesk.Revit.DB
         }
 
         public bool GetVisibility(Category category) { return !hiddenCategoryIds.Contains(category.Id); }
-    }
+    
+
+        private readonly Dictionary<ElementId, OverrideGraphicSettings> elementOverrides = new Dictionary<ElementId, OverrideGraphicSettings>();
+        private readonly Dictionary<ElementId, OverrideGraphicSettings> categoryOverrides = new Dictionary<ElementId, OverrideGraphicSettings>();
+
+        /// <summary>The overrides of the element in this view; empty settings when none.</summary>
+        public OverrideGraphicSettings GetElementOverrides(ElementId elementId)
+        {
+            OverrideGraphicSettings settings;
+            return elementOverrides.TryGetValue(elementId, out settings) ? new OverrideGraphicSettings(settings) : new OverrideGraphicSettings();
+        }
+
+        public void SetElementOverrides(ElementId elementId, OverrideGraphicSettings settings)
+        {
+            elementOverrides[elementId] = new OverrideGraphicSettings(settings);
+        }
+
+        /// <summary>The overrides of the category in this view; empty settings when none.</summary>
+        public OverrideGraphicSettings GetCategoryOverrides(ElementId categoryId)
+        {
+            OverrideGraphicSettings settings;
+            return categoryOverrides.TryGetValue(categoryId, out settings) ? new OverrideGraphicSettings(settings) : new OverrideGraphicSettings();
+        }
+
+        public void SetCategoryOverrides(ElementId categoryId, OverrideGraphicSettings settings)
+        {
+            categoryOverrides[categoryId] = new OverrideGraphicSettings(settings);
+        }
+}
 }

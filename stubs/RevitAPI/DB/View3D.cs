@@ -14,6 +14,8 @@ namespace Autodesk.Revit.DB
         {
             var view = new View3D();
             view.ChangeTypeId(viewFamilyTypeId);
+            // The view's name is also its VIEW_NAME parameter.
+            view.AddParameter(BuiltInParameter.VIEW_NAME, string.Empty);
             view.SetOrientation(new ViewOrientation3D(XYZ.Zero, new XYZ(-1, 1, 2), new XYZ(-1, 1, -1)));
             return document.AddElement(view);
         }
@@ -32,5 +34,16 @@ namespace Autodesk.Revit.DB
         public void SetSectionBox(BoundingBoxXYZ boundingBox) { SectionBox = boundingBox; }
 
         public void HideActiveWorkPlane() { IsActiveWorkPlaneHidden = true; }
+
+        /// <summary>Setting the VIEW_NAME parameter renames the view.</summary>
+        internal override void ParameterSet(Parameter parameter)
+        {
+            base.ParameterSet(parameter);
+            var definition = parameter.Definition as InternalDefinition;
+            if (definition != null && definition.BuiltInParameter == BuiltInParameter.VIEW_NAME)
+            {
+                Name = parameter.AsString();
+            }
+        }
     }
 }

@@ -5,5 +5,6 @@ namespace Autodesk.Revit.DB
     public enum ViewDetailLevel
     {
         Fine,
+        Coarse,
     }
 }

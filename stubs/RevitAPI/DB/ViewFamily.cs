@@ -10,5 +10,7 @@ namespace Autodesk.Revit.DB
         StructuralPlan,
         Section,
         ThreeDimensional,
+        Drafting,
+        Detail,
     }
 }

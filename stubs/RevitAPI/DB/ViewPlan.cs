@@ -30,5 +30,20 @@ namespace Autodesk.Revit.DB
             Record(() => viewRange = old);
             viewRange = newViewRange.Copy();
         }
+
+        /// <summary>The area scheme of an area plan; null for other plans.</summary>
+        public AreaScheme AreaScheme { get; private set; }
+
+        /// <summary>A new area plan of the scheme for the level, named after the level.</summary>
+        public static ViewPlan CreateAreaPlan(Document document, ElementId areaSchemeId, ElementId levelId)
+        {
+            var level = document.GetElement(levelId) as Level;
+            var view = new ViewPlan { GenLevel = level, ViewType = ViewType.AreaPlan, AreaScheme = document.GetElement(areaSchemeId) as AreaScheme };
+            view.LevelId = levelId;
+            document.AddElement(view);
+            view.Name = level.Name;
+            view.AddParameter(BuiltInParameter.VIEW_DISCIPLINE, 1);
+            return view;
+        }
     }
 }

@@ -91,5 +91,13 @@ namespace Autodesk.Revit.DB
         {
             return CreateSchedule(document, categoryId);
         }
-    }
+    
+
+        /// <summary>Whether the columns left to right exist and none of them is grouped under a caption yet.</summary>
+        public bool CanGroupHeaders(SectionType sectionType, int left, int row, int right)
+        {
+            return left >= 0 && left <= right && right < Definition.GetFieldCount()
+                && !headerGroups.Any(g => g.Item1 <= right && left <= g.Item3);
+        }
+}
 }

@@ -38,5 +38,27 @@ namespace Autodesk.Revit.DB
             marker.OwnerViewId = parentViewId;
             document.AddElement(marker);
         }
-    }
+    
+
+        /// <summary>A callout of the parent view (a detail view of the type), its box between the two points.</summary>
+        public static ViewSection CreateCallout(Document document, ElementId parentViewId, ElementId viewFamilyTypeId, XYZ point1, XYZ point2)
+        {
+            View parent = document.GetElement(parentViewId) as View;
+            var view = new ViewSection
+            {
+                Name = "Callout " + (System.Linq.Enumerable.Count(System.Linq.Enumerable.OfType<ViewSection>(document.Elements), v => v.ViewType == ViewType.Detail) + 1),
+                ViewType = ViewType.Detail,
+                Origin = (point1 + point2) / 2,
+                RightDirection = parent == null ? XYZ.BasisX : parent.RightDirection,
+                UpDirection = parent == null ? XYZ.BasisY : parent.UpDirection,
+                ViewDirection = parent == null ? XYZ.BasisZ : parent.ViewDirection,
+            };
+            view.ChangeTypeId(viewFamilyTypeId);
+            document.AddElement(view);
+            var marker = new Element { Name = view.Name, Location = new LocationCurve(Line.CreateBound(point1, point2)) };
+            marker.OwnerViewId = parentViewId;
+            document.AddElement(marker);
+            return view;
+        }
+}
 }

@@ -62,6 +62,27 @@ namespace Autodesk.Revit.DB
             return Create(document, curve, type == null ? ElementId.InvalidElementId : type.Id, levelId, 10, 0, false, structural);
         }
 
+        private CurtainGrid curtainGrid;
+
+        /// <summary>The grid of a curtain wall (its type's kind is Curtain); null for other walls.</summary>
+        public CurtainGrid CurtainGrid
+        {
+            get
+            {
+                if (WallType == null || WallType.Kind != WallKind.Curtain) { return null; }
+                return curtainGrid ?? (curtainGrid = new CurtainGrid(this));
+            }
+        }
+
+        /// <summary>The elevations of the wall's base (level plus base offset) and top (base plus height).</summary>
+        internal void GetBaseAndTop(out double bottom, out double top)
+        {
+            var level = Document == null ? null : Document.GetElement(LevelId) as Level;
+            Parameter offset = get_Parameter(BuiltInParameter.WALL_BASE_OFFSET), height = get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM);
+            bottom = (level == null ? 0 : level.Elevation) + (offset == null ? 0 : offset.AsDouble());
+            top = bottom + (height == null ? 0 : height.AsDouble());
+        }
+
         /// <summary>The location line swept by the width and from the base to the top.</summary>
         internal override List<XYZ> GetExtentPoints()
         {

@@ -35,5 +35,11 @@ namespace Autodesk.Revit.DB
         }
 
         internal override bool IsDependentOn(Element other) { return Host == other; }
+
+        /// <summary>The walls the sweep runs along.</summary>
+        public System.Collections.Generic.IList<ElementId> GetHostIds()
+        {
+            return Host == null ? new System.Collections.Generic.List<ElementId>() : new System.Collections.Generic.List<ElementId> { Host.Id };
+        }
     }
 }

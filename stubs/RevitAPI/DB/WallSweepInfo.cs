@@ -26,5 +26,8 @@ namespace Autodesk.Revit.DB
         public bool IsProfileFlipped { get; set; }
         public ElementId ProfileId { get; set; }
         public WallSide WallSide { get; set; }
+
+        /// <summary>The offset of the sweep from the wall's face.</summary>
+        public double WallOffset { get; set; }
     }
 }

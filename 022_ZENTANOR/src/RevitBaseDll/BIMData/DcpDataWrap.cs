@@ -170,7 +170,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="elem">需要获取DCP元素编号的元素</param>
         /// <returns></returns>
-        public static string GetDcpElementId(Element elem)
+        public static string GetDcpElementId(this Element elem)
         {
             // Returns the stored DCP id string. Callers treat null or empty as "not a DCP
             // element".
@@ -181,7 +181,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="elem">需要修改的DCP元素</param>
         /// <param name="strDcpId">DCP元素编号</param>
-        public static void SetDcpElementId(Element elem, string strDcpId)
+        public static void SetDcpElementId(this Element elem, string strDcpId)
         {
             ElementDataStorage.SetElementData<string>(elem, DataEnum.DCPT3PTHandle,strDcpId);
         }
@@ -190,7 +190,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="elem">需要获取楼层编号的元素</param>
         /// <returns></returns>
-        public static int GetDcpElementFloorId(Element elem)
+        public static int GetDcpElementFloorId(this Element elem)
         {
             return ElementDataStorage.GetElementData<int>( elem, DataEnum.DCPElementFloorId);
         }
@@ -199,7 +199,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="elem">需要设置楼层编号的元素</param>
         /// <param name="intFloorId">楼层编号</param>
-        public static void SetDcpElementFloorId(Element elem, int intFloorId)
+        public static void SetDcpElementFloorId(this Element elem, int intFloorId)
         {
             ElementDataStorage.SetElementData<int>(elem, DataEnum.DCPElementFloorId, intFloorId);
         }

@@ -26,6 +26,67 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return array.Cast<Curve>().Select(c => c.NewZ(dZ)).ToCurveArray();
         }
 
+        /// <summary> 每条曲线移到高度 0 </summary>
+        public static CurveArray NewZ(this CurveArray array)
+        {
+            return array.NewZ(0);
+        }
+
+        /// <summary>
+        /// 闭合轮廓整体向外偏移 offset：各边外移，相邻直线延至新的交点；圆弧沿半径外移
+        /// </summary>
+        public static CurveArray OffsetCurvies(this CurveArray array, double offset)
+        {
+            List<Curve> curves = array.Cast<Curve>().ToList();
+            if (offset == 0 || curves.Count < 3)
+            {
+                return curves.ToCurveArray();
+            }
+            // The loop's turning sense (signed area in plan) tells which side of each edge is
+            // outside: the right for a counter-clockwise loop.
+            List<XYZ> points = curves.SelectMany(c => c.Tessellate().Take(c.Tessellate().Count - 1)).ToList();
+            double area = 0;
+            for (int i = 0; i < points.Count; i++)
+            {
+                XYZ p = points[i], q = points[(i + 1) % points.Count];
+                area += p.X * q.Y - q.X * p.Y;
+            }
+            List<Curve> moved = new List<Curve>();
+            foreach (Curve curve in curves)
+            {
+                XYZ tangent = (curve.Evaluate(0.5, true) - curve.Evaluate(0.49, true)).Normalize();
+                XYZ left = XYZ.BasisZ.CrossProduct(tangent);
+                moved.Add(curve.Offset(curve.Evaluate(0.5, true) + (area >= 0 ? -left : left), offset));
+            }
+            List<Curve> result = new List<Curve>();
+            for (int i = 0; i < moved.Count; i++)
+            {
+                Line line = moved[i] as Line;
+                XYZ start = line == null ? null : Corner(moved[(i - 1 + moved.Count) % moved.Count] as Line, line);
+                XYZ end = line == null ? null : Corner(line, moved[(i + 1) % moved.Count] as Line);
+                result.Add(start == null || end == null ? moved[i] : PubMethodR.CreateBound(start, end));
+            }
+            return result.ToCurveArray();
+        }
+
+        /// <summary> 两直线（延长后）在平面上的交点，取第一条直线的高度；平行或不是直线时为 null </summary>
+        private static XYZ Corner(Line a, Line b)
+        {
+            if (a == null || b == null)
+            {
+                return null;
+            }
+            XYZ p = a.GetEndPoint(0), d = a.GetEndPoint(1) - p;
+            XYZ q = b.GetEndPoint(0), e = b.GetEndPoint(1) - q;
+            double denominator = d.X * e.Y - d.Y * e.X;
+            if (System.Math.Abs(denominator) < 1e-9)
+            {
+                return null;
+            }
+            double t = ((q.X - p.X) * e.Y - (q.Y - p.Y) * e.X) / denominator;
+            return new XYZ(p.X + d.X * t, p.Y + d.Y * t, p.Z);
+        }
+
         /// <summary> 在视图（为 null 时为当前视图）中按曲线画详图线 </summary>
         public static List<DetailCurve> DrawDetailLines(this CurveArray array, View view = null)
         {

@@ -30,11 +30,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 轮廓的角点处是否有模型构件（轮廓由构件围成）
+        /// 轮廓的角点处是否有构件（墙、梁、轴网等，轮廓由构件围成；平面上判断）
         /// </summary>
         public static bool ExistElement(this Document doc, List<CurveArray> loops)
         {
-            return loops.Any(loop => loop.Cast<Curve>().Any(c => doc.ExistElement(c.GetEndPoint(0))));
+            List<BoundingBoxXYZ> boxes = ModelElements(doc).Select(e => e.get_BoundingBox(null)).ToList();
+            return loops.Any(loop => loop.Cast<Curve>().Select(c => c.GetEndPoint(0)).Any(p => boxes.Any(b =>
+                p.X >= b.Min.X - 1e-6 && p.X <= b.Max.X + 1e-6 && p.Y >= b.Min.Y - 1e-6 && p.Y <= b.Max.Y + 1e-6)));
         }
 
         /// <summary>

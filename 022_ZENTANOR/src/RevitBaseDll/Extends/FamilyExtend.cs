@@ -35,6 +35,23 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
+        /// 文档中主体类型为 hostType 的族
+        /// </summary>
+        public static List<Family> GetFamilys(this Document doc, FamilyHostType hostType)
+        {
+            return doc.FilterElements<Family>().FindAll(f => f.GetHostType() == hostType);
+        }
+
+        /// <summary>
+        /// 族的预览图：取其第一个类型的预览图，没有类型时为 null
+        /// </summary>
+        public static System.Drawing.Bitmap GetPreviewImage(this Family family, System.Drawing.Size size)
+        {
+            FamilySymbol symbol = family.Symbols.Cast<FamilySymbol>().FirstOrDefault();
+            return symbol == null ? null : symbol.GetPreviewImage(size);
+        }
+
+        /// <summary>
         /// 文档中某类别的族
         /// </summary>
         public static List<Family> GetFamilys(this Document doc, BuiltInCategory category)

@@ -27,6 +27,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return source.Cast<T>().Skip(index).FirstOrDefault();
         }
 
+        /// <summary> 第 index 个元素；超出范围时为 T 的默认值 </summary>
+        public static T GetByIndexT<T>(this IEnumerable<T> source, int index)
+        {
+            return source.Skip(index).FirstOrDefault();
+        }
+
         /// <summary> 逐个元素由 converter 转换为新对象 </summary>
         public static IEnumerable<T> CastNew<T>(this IEnumerable source, System.Func<object, T> converter)
         {
@@ -37,6 +43,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public static T[] GetArraryT<T>(this IEnumerable source)
         {
             return source.Cast<T>().ToArray();
+        }
+
+        /// <summary> 转换为 object 数组 </summary>
+        public static object[] GetArrary(this IEnumerable source)
+        {
+            return source.Cast<object>().ToArray();
         }
     }
 }

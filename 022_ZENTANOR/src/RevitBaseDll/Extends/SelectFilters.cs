@@ -807,7 +807,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public bool AllowElement(Element elem)
         {
             // Only a non-zero stored node id marks a group member; 0 counts as not set.
-            int index = ElementDataStorage.GetElementData<int>(elem, DataEnum.T3PTJointNodeId);
+            int index = ElementDataStorage.GetElementData<int>(elem, DataEnum.jointComponentID);
             if (index != 0)
             {
                 return true;

@@ -171,6 +171,22 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return Wall.Create(doc, curve, wallType.Id, level.Id, height, offset, flip, structural);
         }
 
+        /// <summary> 按名称取视图类型（没有时由该视图族的类型复制一个），返回其Id </summary>
+        public static ElementId GetViewFamilyType(this Document doc, string typeName, ViewFamily family)
+        {
+            ViewFamilyType type = doc.FilterElements<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == family && t.Name == typeName);
+            if (type == null)
+            {
+                ViewFamilyType first = doc.FilterElements<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == family);
+                if (first == null)
+                {
+                    return ElementId.InvalidElementId;
+                }
+                type = first.Duplicate(typeName) as ViewFamilyType;
+            }
+            return type.Id;
+        }
+
         private static ElementId GetViewFamilyTypeId(Document doc, ViewFamily family)
         {
             ViewFamilyType type = doc.FilterElements<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == family);

@@ -44,6 +44,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return curves.ToArray();
         }
 
+        /// <summary> 经过该交点的曲线（不重复） </summary>
+        public Curve[] GetRefenceCurves(XYZ point)
+        {
+            return new XPointInfoArray(this.Where(i => i.Point.IsEqual(point))).GetRefenceCurves();
+        }
+
         /// <summary> 曲线上的交点（不重复） </summary>
         public XYZ[] GetPoints(Curve curve)
         {

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Panel = System.Windows.Forms.Panel;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll.Componets;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Panel = System.Windows.Forms.Panel;
 using System.Xml.XPath;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;

@@ -12,5 +12,12 @@ namespace Autodesk.Revit.DB.Architecture
         }
 
         public ElementId TaggedLocalRoomId { get; internal set; }
+
+        /// <summary>The tag's type; none when the tag was made without one.</summary>
+        public RoomTagType RoomTagType
+        {
+            get { return Document == null ? null : Document.GetElement(GetTypeId()) as RoomTagType; }
+            set { ChangeTypeId(value.Id); }
+        }
     }
 }

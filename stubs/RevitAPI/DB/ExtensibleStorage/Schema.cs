@@ -36,6 +36,12 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             lock (registered) { return registered.ToList(); }
         }
 
+        /// <summary>Forgets every schema (a new session starts).</summary>
+        internal static void ForgetAll()
+        {
+            lock (registered) { registered.Clear(); }
+        }
+
         internal static Schema Register(Schema schema)
         {
             lock (registered)
