@@ -130,7 +130,7 @@ namespace ZENTANOR.FormworkBuild
             // The base line starts at the location point and runs along X rotated by the location
             // angle for the panel width; e.g. angle 90° and width 2 gives a line from the point to
             // the point plus 2 along Y.
-            XYZ dier = basePt.VectorRotate(XYZ.BasisX, ro);
+            XYZ dier = XYZ.BasisX.VectorRotate(ro);
             double width = this.GetFormworkSize(element, "宽度");
             XYZ dierPt = basePt + dier * width;
             return XYZExtend.NewLine(basePt, dierPt);

@@ -2,6 +2,7 @@ using System;
 using Autodesk.Revit.Attributes;
 using ZENTANOR.FormworkBuild.BaseSetUp;
 using Autodesk.Revit.UI;
+using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;
 
 namespace ZENTANOR.FormworkBuild

@@ -3,6 +3,7 @@ using Autodesk.Revit.Attributes;
 using ZENTANOR.FormworkBuild.PartManage;
 using ZENTANOR.RevitBaseDll.Extends;
 using Autodesk.Revit.UI;
+using Autodesk.Revit.DB;
 
 namespace ZENTANOR.FormworkBuild
 {

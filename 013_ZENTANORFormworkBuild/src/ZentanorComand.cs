@@ -225,7 +225,7 @@ namespace ZENTANOR.FormworkBuild
                 bool result;
                 // The out result is not read. This command returns Succeeded whenever no exception
                 // is thrown.
-                FamilyNavigater.ShowFamilyManager(XDataTypes.DbPartNumber, DbClassGroups.FormWork, out result);
+                FamilyNavigater.ShowFamilyManager(XDataTypes.Local, DbClassGroups.FormWork, out result);
             }
             catch (Exception ex)
             {

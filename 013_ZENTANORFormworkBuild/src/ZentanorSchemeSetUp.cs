@@ -1,6 +1,7 @@
 using System;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
+using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.FormworkBuild.StreamDesign;
 

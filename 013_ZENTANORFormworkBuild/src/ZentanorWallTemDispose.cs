@@ -5,7 +5,6 @@ using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.FormworkBuild.BeilengManage;
 using Autodesk.Revit.DB;
 using ZENTANOR.FormworkBuild.TempDispose;
-using ZENTANOR.RevitBaseDll.Forms;
 
 namespace ZENTANOR.FormworkBuild
 {

@@ -7,7 +7,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB.Structure;
 
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Analysis;
 
 namespace ZENTANOR.RacToRst
 {

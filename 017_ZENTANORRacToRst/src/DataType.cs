@@ -7,7 +7,6 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB.Events;
 
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Analysis;
 
 
 namespace ZENTANOR.RacToRst

@@ -162,7 +162,7 @@ namespace ZENTANOR.RacToRst {
             // a string or an int.
             projdata.OtherObj = (object)m_ChangeAColumn;
 
-            DotNetDll.ProjectSerializer.SaveProjData(strProjFile, projdata);
+            DotNetDll.SerializerHelper.SaveProjData(strProjFile, projdata);
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace ZENTANOR.RacToRst {
         public static void GetProjData(string strProjFile) {
             // The 'as' cast yields null if the file holds a different type. The next line then
             // throws rather than leaving the old tables in place.
-            DotNetDll.ProjectData projdata = DotNetDll.ProjectSerializer.GetProjData(strProjFile) as DotNetDll.ProjectData;
+            DotNetDll.ProjectData projdata = DotNetDll.SerializerHelper.GetProjData(strProjFile) as DotNetDll.ProjectData;
             // The list must hold at least ten tables in the order written by SaveProjData, or the
             // indexing below throws ArgumentOutOfRangeException.
             List<System.Data.DataTable> listDtObj = projdata.ListDtObj;

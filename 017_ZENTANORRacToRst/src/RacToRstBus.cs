@@ -879,12 +879,12 @@ namespace ZENTANOR.RacToRst
       List<double> pramList = new List<double>();
       if (H == 0)
       {
-        tp = SectionEnum.CIRCULAR;
+        tp = SectionEnum.SectCircle;
         pramList.Add(B);
       }
       else
       {
-        tp = SectionEnum.RECTANGULAR;
+        tp = SectionEnum.SectRect;
         pramList.Add(B);
         pramList.Add(H);
       }
@@ -922,12 +922,12 @@ namespace ZENTANOR.RacToRst
       List<double> pramList = new List<double>();
       if (H == 0)
       {
-        tp = SectionEnum.ARCH_CIRCULAR;
+        tp = SectionEnum.ArcCircleColumn;
         pramList.Add(B);
       }
       else
       {
-        tp = SectionEnum.ARCH_RECTANGULAR;
+        tp = SectionEnum.ArcSquareColum;
         pramList.Add(B);
         pramList.Add(H);
       }
@@ -2045,7 +2045,7 @@ namespace ZENTANOR.RacToRst
         if (kvp.Key == "矩形宽度B" || kvp.Key == "矩形高度H")
           pramList.Add(kvp.Value);
       }
-      fs = BeamSection.GetBeamType(wrapper.Doc, SectionEnum.RECTANGULAR, pramList);
+      fs = BeamSection.GetBeamType(wrapper.Doc, SectionEnum.SectRect, pramList);
       Level level = null;
       List<Level> levels = wrapper.Doc.GetLevels();
       double dloff = 0;
@@ -2079,7 +2079,7 @@ namespace ZENTANOR.RacToRst
         if (kvp.Key == "矩形宽度B" || kvp.Key == "矩形高度H")
           pramList.Add(kvp.Value);
       }
-      fs = ColumnSection.GetColumnType(wrapper.Doc, SectionEnum.RECTANGULAR, pramList);
+      fs = ColumnSection.GetColumnType(wrapper.Doc, SectionEnum.SectRect, pramList);
       //将当前点转为当前层顶面的偏移值
       double bottomLevelElev = columnData.LocationPoint.Z.ConvertToAPI();
       List<Level> levels = wrapper.Doc.GetLevels();

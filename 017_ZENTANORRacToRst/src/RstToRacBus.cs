@@ -338,10 +338,10 @@ namespace ZENTANOR.RacToRst
             Autodesk.Revit.DB.FamilySymbol symbol = null;
             // Only rectangular sections get a type. Any other section leaves symbol null, and the
             // beam is skipped without a message.
-            if (beamData.Section == SectionEnum.Rectangular)//100矩形截面
+            if (beamData.Section == SectionEnum.SectRect)//100矩形截面
             {
                 symbol = BeamSection.GetBeamType(wrapper.Doc
-                    , SectionEnum.Rectangular
+                    , SectionEnum.SectRect
                     , beamData.Parameters);
             }
             Autodesk.Revit.DB.Level level = null;
@@ -373,20 +373,20 @@ namespace ZENTANOR.RacToRst
             if (columnData.LocationPoint != null)
             {
                 Autodesk.Revit.DB.FamilySymbol symbol = null;
-                if (columnData.Section == SectionEnum.Rectangular)
+                if (columnData.Section == SectionEnum.SectRect)
                 {
                     symbol = ColumnSection.GetColumnType(this.wrapper.Doc
-                    , SectionEnum.Rectangular
+                    , SectionEnum.SectRect
                     , columnData.Parameters);
                 }
-                else if (columnData.Section == SectionEnum.Polygon)
+                else if (columnData.Section == SectionEnum.SectPolygon)
                 {
                     // A polygon column with no section parameters gets no type and is skipped. The
                     // same happens for any section that is neither rectangular nor polygon.
                     if (columnData.Parameters.Count > 0)//截面参数有可能为空
                     {
                         symbol = ColumnSection.GetColumnType(this.wrapper.Doc
-                        , SectionEnum.Polygon
+                        , SectionEnum.SectPolygon
                         , columnData.Parameters);
                     }
 

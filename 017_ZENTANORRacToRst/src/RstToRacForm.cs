@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using ZENTANOR.RevitBaseDll.WinForms;
-using ZENTANOR.FrameSectionR14;
 
 namespace ZENTANOR.RacToRst
 {

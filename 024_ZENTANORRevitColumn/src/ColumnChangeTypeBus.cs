@@ -8,8 +8,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.DB.Structure;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.XData;
-using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Electrical;
 namespace ZENTANOR.RevitColumn
 {
     public class ColumnChangeTypeBus
@@ -27,7 +25,7 @@ namespace ZENTANOR.RevitColumn
             {
                 return Result.Cancelled;
             }
-            ColumnChangeType dialog = new ColumnChangeType();
+            ColumnModifyForm dialog = new ColumnModifyForm();
             dialog.IsStruct = isStructure;
             // Only the first column fills the dialog defaults; the chosen type then applies to
             // every selected column.
@@ -65,7 +63,7 @@ namespace ZENTANOR.RevitColumn
                             if (pp != null)
                             {
                                 var fi = wrapper.DocCreater.NewFamilyInstance(pp, element, item.GetBaseLevel(), st);
-                                fi.SetConcreteGrade(dialog.concreteGrade1.ConcreteText);
+                                fi.SetConcreteGrade(dialog.ConcreteText);
                                 ExternalDataWrapper.Current.Doc.RotateElement(fi, pp, (item.Location as LocationPoint).Rotation);
                                 if (fi != null)
                                 {

@@ -90,7 +90,7 @@ namespace ZENTANOR.RevitColumn
                         //==角度
                         if (dialog.AValue != 0)
                         {
-                            wrapper.Doc.RotateElement(column, column.GetLocationPoint(), dialog.AValue);
+                            wrapper.Doc.RotateElement(column, column.GetLocationPoint(), dialog.AValue.ToRadian());
                         }
 
                         // Regenerate so the size reflects the new type and offsets before it is

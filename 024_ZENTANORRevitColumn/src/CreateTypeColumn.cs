@@ -170,7 +170,7 @@ namespace ZENTANOR.RevitColumn
             // the designer default "C30" or the last value shown.
             if (BaseLevel != null)
             {
-                ViewPlanXData xdata = wrapper.Doc.GetXData(this.BaseLevel.Id);
+                ViewPlanXData xdata = XDataManage.GetXData(wrapper.Doc, this.BaseLevel.Id);
                 if (xdata != null)
                 {
                     this.concreteGrade1.ConcreteText = xdata.ColumnLevel;

@@ -80,13 +80,13 @@ namespace ZENTANOR.RevitGrid
                         }
                         else
                         {
-                            GridTypeExtend.ChangeGridType(newGrid, GridTitleType.ShowNone, true);
+                            GridTypeExtend.ChangeGridType(newGrid, GridTitleType.None, true);
                             break;
                         }
                     }
                     else
                     {
-                        GridTypeExtend.ChangeGridType(newGrid, GridTitleType.ShowNone, true);
+                        GridTypeExtend.ChangeGridType(newGrid, GridTitleType.None, true);
                         break;
                     }
                 }
@@ -162,12 +162,12 @@ namespace ZENTANOR.RevitGrid
             string gridName = "";
             switch (type)
             {
-                case GridNameRule.Num:
+                case GridNameRule.Number:
                     gridName = gridOption.KaiJianStr.ToString();
                     break;
 
-                case GridNameRule.Other:
-                case GridNameRule.Combine:
+                case GridNameRule.ChristcrossRow:
+                case GridNameRule.Both:
                     gridName = gridOption.JinShenStr;
                     if (string.IsNullOrEmpty(gridName))
                     {
@@ -203,18 +203,18 @@ namespace ZENTANOR.RevitGrid
             string reslut = null;
             switch (gridNameRule)
             {
-                case GridNameRule.Num:
+                case GridNameRule.Number:
                     var numberName = Convert.ToInt32(name);
                     numberName++;
                     reslut = numberName.ToString();
                     break;
 
-                case GridNameRule.Other:
+                case GridNameRule.ChristcrossRow:
                     reslut = GetGridNameByChristcrossRow(name, wipeOff);
 
                     break;
 
-                case GridNameRule.Combine:
+                case GridNameRule.Both:
                     reslut = GetGridNameByBoth(name, wipeOff);
                     break;
             }

@@ -347,26 +347,26 @@ namespace ZENTANOR.RevitGrid
                             // start and one with a start head gets both. On the end side, a grid
                             // with any head other than none becomes start-headed, and a headless
                             // one gets both.
-                            if (currentGrid.GetGridTitleType() != GridTitleType.首尾标头)
+                            if (currentGrid.GetGridTitleType() != GridTitleType.All)
                             {
                                 if (0 == lstObjectPt[i])
                                 {
-                                    if (currentGrid.GetGridTitleType() != GridTitleType.起点标头)
+                                    if (currentGrid.GetGridTitleType() != GridTitleType.Start)
                                     {
-                                        currentGrid.ChangeGridType(localGtype, GridTitleType.无标头);
+                                        currentGrid.ChangeGridType(localGtype, GridTitleType.None);
                                     }
                                     else
                                     {
-                                        currentGrid.ChangeGridType(localGtype, GridTitleType.首尾标头);
+                                        currentGrid.ChangeGridType(localGtype, GridTitleType.All);
                                     }
                                 }
-                                else if (currentGrid.GetGridTitleType() != GridTitleType.无标头)
+                                else if (currentGrid.GetGridTitleType() != GridTitleType.None)
                                 {
-                                    currentGrid.ChangeGridType(localGtype, GridTitleType.起点标头);
+                                    currentGrid.ChangeGridType(localGtype, GridTitleType.Start);
                                 }
                                 else
                                 {
-                                    currentGrid.ChangeGridType(localGtype, GridTitleType.首尾标头);
+                                    currentGrid.ChangeGridType(localGtype, GridTitleType.All);
                                 }
                             }
 
@@ -391,7 +391,7 @@ namespace ZENTANOR.RevitGrid
                     // head, even if the head logic above changed it.
                     if (ElementDataStorage.GetElementData<bool>(currentGrid, DataEnum.IsGridEndTitle))
                     {
-                        currentGrid.ChangeGridType(localGtype, GridTitleType.终点标头);
+                        currentGrid.ChangeGridType(localGtype, GridTitleType.End);
                     }
                 }
 
@@ -503,18 +503,18 @@ namespace ZENTANOR.RevitGrid
             {
                 var dis1 = interP.FindDistance2(curve2.StartPoint());
                 var dis2 = interP.FindDistance2(curve2.EndPoint());
-                if (grid.GetGridTitleType() != GridTitleType.无标头)
+                if (grid.GetGridTitleType() != GridTitleType.None)
                 {
                     // For a grid that has heads, a crossing nearer its start gives it a start
                     // head; otherwise it gets none. A headless grid gets heads at both ends.
                     if (dis1 < dis2)
-                        grid.ChangeGridType(GridTitleType.起点标头, true);
+                        grid.ChangeGridType(GridTitleType.Start, true);
                     else
-                        grid.ChangeGridType(GridTitleType.无标头, true);
+                        grid.ChangeGridType(GridTitleType.None, true);
                 }
                 else
                 {
-                    grid.ChangeGridType(GridTitleType.首尾标头, true);
+                    grid.ChangeGridType(GridTitleType.All, true);
                 }
             }
         }

@@ -61,7 +61,7 @@ namespace ZENTANOR.RevitInitSetup
             wrapper = new ExternalDataWrapper(commandData);
             // This command always returns Succeeded, so a failed return is not reported through
             // the command result.
-            DotNetDll.Security2.BitAnswerAgent.ExecuteCommand(DotNetDll.Security2.BitActions.Giveback);
+            DotNetDll.Security2.BitAnswerAgent.ExecuteCommand(DotNetDll.Security2.BitActions.UpdateReActive);
             return TR.Succeeded;
         }
     }
@@ -80,7 +80,7 @@ namespace ZENTANOR.RevitInitSetup
             wrapper = new ExternalDataWrapper(commandData);
             // No try/catch surrounds this call, so an exception here propagates to Revit instead
             // of being written to message.
-            DotNetDll.Security2.BitAnswerAgent.ExecuteCommand(DotNetDll.Security2.BitActions.Config);
+            DotNetDll.Security2.BitAnswerAgent.ExecuteCommand(DotNetDll.Security2.BitActions.ShowInfo);
             return TR.Succeeded; 
         }
     }

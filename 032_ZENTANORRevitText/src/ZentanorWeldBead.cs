@@ -27,7 +27,7 @@ namespace ZENTANOR.RevitText
             }
             // If the view switch fails or is declined, the command cancels without showing the
             // form.
-            if (!wrapper.Doc.GoToPlanView(ViewSelect.ShowViewEnum.PlanView))
+            if (!wrapper.Doc.GoToPlanView(ViewSelect.ShowViewEnum.Viewplan))
             {
                 return Result.Cancelled;
             }

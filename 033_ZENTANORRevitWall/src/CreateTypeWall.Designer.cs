@@ -1,6 +1,6 @@
 namespace ZENTANOR.RevitWall
 {
-    partial class CreateTypeWall : ZENTANOR.RevitBaseDll.WinForms.WallTypeBase
+    partial class CreateTypeWall : WallTypeBase
     {
         /// <summary>
         /// 必需的设计器变量。

@@ -7,7 +7,7 @@ using Autodesk.Revit.DB;
 
 namespace ZENTANOR.RevitWall
 {
-    public partial class CreateTypeWall : ZENTANOR.RevitBaseDll.WinForms.WallTypeBase
+    public partial class CreateTypeWall : WallTypeBase
     {
         /// <summary>
         /// blnStruct picks structural (true) or architectural walls and chooses which saved

@@ -1,7 +1,5 @@
 using Autodesk.Revit.DB;
 
-using static ZENTANOR.RevitBaseDll.Extends.WallTypeExtend;
-using static ZENTANOR.RevitBaseDll.Extends.CompoundStructureLayerExtend;
 using static ZENTANOR.RevitBaseDll.Extends.CompoundStructureExtend;
 
 namespace ZENTANOR.RevitWall

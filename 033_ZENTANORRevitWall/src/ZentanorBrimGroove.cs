@@ -15,7 +15,7 @@ namespace ZENTANOR.RevitWall
             {
                 return Result.Cancelled;
             }
-            Walls.BrimGroove add = new Walls.BrimGroove();
+            WallPlinth add = new WallPlinth();
             add.Show(this.winImpl);
             return Result.Succeeded;
         }

@@ -1,8 +1,6 @@
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
-using ZENTANOR.RevitBaseDll.Process.UI.Controls;
 using System.Windows.Forms;
-using ZENTANOR.RevitBaseDll.Process;
 
 namespace ZENTANOR.RevitWall
 {

@@ -73,7 +73,7 @@ namespace ZENTANOR.Roof
                         var curves = ClosedArea.GetRoofFootPrintCurveInfos(elms, offsetwide, sideType);
 
 
-                        TopologyPolyFinder tpf = new TopologyPolyFinder(curves);
+                        TopologyPolyFinder tpf = new TopologyPolyFinder(curves, 0);
                         TopologyPolygonSet polySet = tpf.Find();
                         // Only the largest combined closed polygon found among the footprint
                         // curves is used, so one roof is made per pick even if several closed

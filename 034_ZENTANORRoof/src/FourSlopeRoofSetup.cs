@@ -10,7 +10,6 @@ using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.Roof.Service;
 using ZENTANOR.Roof.Properties;
-using ZENTANOR.Roof.Command;
 
 namespace ZENTANOR.Roof
 {

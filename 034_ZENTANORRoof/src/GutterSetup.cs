@@ -355,7 +355,7 @@ namespace ZENTANOR.Roof
             try
             {
                 FamilySymbol symbol = GetNewProfileSymbol();
-                var type = symbol.GetElementType(wrapper.Doc, BuiltInCategory.OST_Gutter, (BuiltInParameter)(-1012836)) as GutterType;
+                var type = wrapper.Doc.GetElementType(symbol, BuiltInCategory.OST_Gutter, (BuiltInParameter)(-1012836)) as GutterType;
                 Gutter gutter = wrapper.DocCreater.NewGutter(type, ret);
                 // The storey name passed to the constructor is stored on the new gutter.
                 ElementDataStorage.SetElementData<string>(gutter, DataEnum.Level, LevelName);

@@ -3,14 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TG_Calculate;
 
-using FrameInput;
 using ZENTANOR.FrameSection;
-using ZENTANOR.RevitDataSource;
-using ZENTANOR.RevitServiceLine;
-using ZENTANOR.Wall;
-using ZENTANOR.Wall.Serveice;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;

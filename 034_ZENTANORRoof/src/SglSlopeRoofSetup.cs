@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 using Autodesk.Revit.DB;
 
-using ZENTANOR.Frame.Revit.MainRevit.Wrapper;
 using ZENTANOR.Roof;
 using ZENTANOR.Roof.Service;
-using ZENTANOR.Roof.Service.View;
-using ZENTANOR.Roof.Service.View.Middle;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.DotNetDll;
 

@@ -6,7 +6,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.DB.Structure;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.FrameSection.Super;
 
 namespace ZENTANOR.Roof
 {

@@ -21,7 +21,7 @@ namespace ZENTANOR.Room
 
         public SqlHelper()
         {
-            sqlDataAccess = new SqlDataAccess(ProviderTypes.SqlClient, strConnectString);
+            sqlDataAccess = new SqlDataAccess(ProviderTypes.SQLite, strConnectString);
         }
 
         public DataTable GetAtlasTable()

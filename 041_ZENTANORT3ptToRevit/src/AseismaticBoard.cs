@@ -54,7 +54,7 @@ namespace ZENTANOR.T3ptToRevit
             {
                 item = new AseismaticBoard();
                 int iNO = values[0].ToInt();
-                int iTP = GetTypeByStr(values[1]);
+                JointType iTP = GetTypeByStr(values[1]);
                 item = JointBase.SetThick(values[2], item, thickList);
                 item = JointBase.SetMat(values[3], item);
                 int iPOS = values[4].ToInt();

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using T3EntityData;
 using ZENTANOR.T3ptToRevit.BusinessDeal.CommonClass;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Utility;
 
 namespace ZENTANOR.T3ptToRevit 
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using ZENTANOR.DotNetDll;
-using Zentanor.T3ptEntityData.ValueObjects;
 
 namespace ZENTANOR.T3ptToRevit
 {

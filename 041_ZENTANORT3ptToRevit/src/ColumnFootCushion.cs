@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.T3ptToRevit;
-using ZENTANOR.T3ptToRevit.Dao;
 
 namespace ZENTANOR.T3ptToRevit
 { /// <summary>

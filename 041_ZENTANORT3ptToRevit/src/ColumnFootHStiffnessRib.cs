@@ -40,7 +40,7 @@ namespace ZENTANOR.T3ptToRevit
             {
                 item = new ColumnFootHStiffnessRib();
                 int iNO = values[0].ToInt();
-                int iTP = GetTypeByStr(values[1]);
+                JointType iTP = GetTypeByStr(values[1]);
                 // SetThick and SetMat return the instance used from here on, so their results must
                 // be kept.
                 item = JointBase.SetThick(values[2], item, thickList);

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Families;
+using ZENTANOR.DotNetDll;
 
 namespace ZENTANOR.T3ptToRevit
 {

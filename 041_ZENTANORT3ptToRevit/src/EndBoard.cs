@@ -40,7 +40,7 @@ namespace ZENTANOR.T3ptToRevit
             {
                 item = new EndBoard();
                 int iNO = values[0].ToInt();
-                int iTP = JointBase.GetTypeByStr(values[1]);
+                JointType iTP = JointBase.GetTypeByStr(values[1]);
                 // The returned instance replaces item, so later assignments go to whatever
                 // SetThick returns.
                 item = JointBase.SetThick(values[2], item, thickList);

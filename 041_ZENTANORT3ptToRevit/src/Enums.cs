@@ -11,6 +11,15 @@ namespace ZENTANOR.T3ptToRevit
         /// </summary>
         EBBS_Retange = 0,
         EBBS_Circle = 1,
+        /// <summary>
+        /// 矩形
+        /// </summary>
+        Rectangle = 0,
+
+        /// <summary>
+        /// 圆形
+        /// </summary>
+        Circular = 1,
     }
 
     /// <summary>
@@ -381,6 +390,10 @@ namespace ZENTANOR.T3ptToRevit
         L = -3,
         T = -2,
         I = -1,
+        /// <summary>
+        /// One leader line on a beam.
+        /// </summary>
+        II = -4,
         /// <summary>
         /// -999 is the marker for an unrecognized style. Parsing should fall back to it rather than
         /// to 0, which is not one of the defined styles.

@@ -12,6 +12,9 @@ using ZENTANOR.FrameSection;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.T3ptInterfaceWrap;
 using Zentanor.T3ptEntityData.DCPData;
+using ZENTANOR_ZentanorDCP_Db_Warpper = Zentanor.T3ptEntityData.DCPData.ZENTANOR_ZentanorDCP_Db_Warpper;
+using Ofcep_Db_Post = Zentanor.T3ptEntityData.DCPData.Ofcep_Db_Post;
+using OfcepB_Property = Zentanor.T3ptEntityData.DCPData.OfcepB_Property;
 
 namespace ZENTANOR.T3ptToRevit
 {
@@ -87,7 +90,7 @@ namespace ZENTANOR.T3ptToRevit
         /// </summary>
         public void ExecuteRun()
         {
-            AddLevels(GetElementData(wrapper.Doc.GetLevels().ToList()));
+            AddLevels(GetElementData(wrapper.Doc.GetLevels().ToList<Element>()));
             Dictionary<ElementId, ZENTANOR_ZentanorDCP_Db_Warpper.TDbDcpPMesh> dic = Read3DInfo();
             if (dic != null && dic.Count > 0)
             {
@@ -121,7 +124,7 @@ namespace ZENTANOR.T3ptToRevit
             }
             // Grids are added after the meshes; they are not in the mesh dictionary unless they
             // have geometry.
-            AddGrids(GetElementData(wrapper.Doc.GetGrids(null, false).ToList()));
+            AddGrids(GetElementData(wrapper.Doc.GetGrids(null, false).ToList<Element>()));
         }
 
         /// <summary>

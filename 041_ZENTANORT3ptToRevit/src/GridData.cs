@@ -2,7 +2,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Families;
 
 namespace ZENTANOR.T3ptToRevit
 {

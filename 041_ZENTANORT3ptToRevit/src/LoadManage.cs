@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
 using Zentanor.T3ptEntityData.DCPData;
 using ZENTANOR.FrameSection;
-using ZENTANOR.RevitBase;
+using ZENTANOR_ZentanorDCP_Db_Warpper = Zentanor.T3ptEntityData.DCPData.ZENTANOR_ZentanorDCP_Db_Warpper;
 
 namespace ZENTANOR.T3ptToRevit
 {

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZENTANOR.DotNetDll.Geometry;
 using System.Windows.Forms;
-using ZENTANOR.FrameSection.LoadData;
-using ZENTANOR.T3ptToRevit.Service;
-using ZENTANOR.FrameSection.LoadData.Data;
 using Zentanor.T3ptEntityData.Data;
-using Zentanor.T3ptEntityData.Interface;
-using ZENTANOR.DotNetDll.Geometry.EFC;
 namespace ZENTANOR.T3ptToRevit
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZENTANOR.T3ptToRevit.BusinessDeal.CommonClass;
-using ZENTANOR.T3ptToRevit.Node;
 using System.Xml;
 using ZENTANOR.DotNetDll;
 using Autodesk.Revit.DB.Structure;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Geometry;
 using System.Windows.Forms;
-using ZENTANOR.T3ptToRevit.Service;
 namespace ZENTANOR.T3ptToRevit
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll;
+using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Extends;
 
 namespace ZENTANOR.T3ptToRevit

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Zentanor.Extension.Data;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Extension.Base;
 
 namespace ZENTANOR.T3ptToRevit
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using Zentanor.Extension.Data;
-using ZENTANOR.DotNetDll.Extension.Text;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.T3ptBaseDll.Commen.Date.Element;
 using ZENTANOR.T3ptToRevit.BusinessDeal.CommonClass;
 
 namespace ZENTANOR.T3ptToRevit

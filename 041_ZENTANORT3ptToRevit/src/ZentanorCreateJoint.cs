@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using View = Autodesk.Revit.DB.View;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Debug;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork;
@@ -129,7 +129,7 @@ namespace ZENTANOR.T3ptToRevit
                     List<int> listJointId = new List<int>();
                     foreach (var item in list)
                     {
-                        int jointId = item.GetElementData<int>(DataEnum.关联节点编号);
+                        int jointId = item.GetElementData<int>(DataEnum.jointComponentID);
                         // Duplicate joint numbers are removed, so each joint gets only one view.
                         if (!listJointId.Exists(p => p.Equals(jointId)))
                         {
@@ -144,7 +144,7 @@ namespace ZENTANOR.T3ptToRevit
                         {
                             // Gathers every family instance in the document that carries this
                             // joint number, not only the selected ones.
-                            List<FamilyInstance> eleListJoint = eleList.FindAll(p => p.GetElementData<int>(DataEnum.关联节点编号).Equals(jointId));
+                            List<FamilyInstance> eleListJoint = eleList.FindAll(p => p.GetElementData<int>(DataEnum.jointComponentID).Equals(jointId));
                             if (eleListJoint != null && eleListJoint.Count > 0)
                             {
                                 ElementSet groupSet = new ElementSet();

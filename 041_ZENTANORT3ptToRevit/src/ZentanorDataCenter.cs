@@ -12,12 +12,12 @@ using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter;
 using System.Windows.Forms;
 using System;
+using System.Linq;
 using System.Xml.Linq;
 using System.IO;
 using ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork;
 using ZENTANOR.T3ptToRevit.T3PT.ImportModel;
 using ZENTANOR.T3ptToRevit.Forms;
-using ZENTANOR.T3ptToRevit.BusinessDeal.ADN2T3;
 
 
 namespace ZENTANOR.T3ptToRevit
@@ -91,7 +91,7 @@ namespace ZENTANOR.T3ptToRevit
             catch (Exception ex)
             {
                 MessageShow.Show(ex);
-                return Result.Error;
+                return Result.Failed;
             }
 
             return Result.Succeeded;
@@ -131,7 +131,7 @@ namespace ZENTANOR.T3ptToRevit
             catch (Exception ex)
             {
                 MessageBox.Show("设置失败！" + ex.Message);
-                return Result.Error;
+                return Result.Failed;
             }
 
             return Result.Succeeded;
@@ -168,7 +168,7 @@ namespace ZENTANOR.T3ptToRevit
             catch (Exception ex)
             {
                 MessageBox.Show("设置失败！" + ex.Message);
-                return Result.Error;
+                return Result.Failed;
             }
 
             return Result.Succeeded;

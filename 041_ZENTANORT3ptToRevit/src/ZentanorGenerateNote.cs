@@ -6,7 +6,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.WinForms.ViewSelect;
 using ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork;
 using ZENTANOR.T3ptToRevit.Forms;
 namespace ZENTANOR.T3ptToRevit

@@ -5,7 +5,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork;
-using ZENTANOR.RevitBaseDll.Debug;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.T3ptInterfaceWrap;
@@ -37,7 +36,7 @@ namespace ZENTANOR.T3ptToRevit
                     List<int> jointIdList = new List<int>();
                     foreach (var item in elementList)
                     {
-                        int jointId = item.GetElementData<int>(DataEnum.关联节点编号);
+                        int jointId = item.GetElementData<int>(DataEnum.jointComponentID);
                         if (!jointIdList.Exists(p => p.Equals(jointId)))
                         {
                             jointIdList.Add(jointId);

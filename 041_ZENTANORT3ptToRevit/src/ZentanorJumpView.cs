@@ -3,7 +3,7 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.WinForms.ViewSelect;
+using static ZENTANOR.RevitBaseDll.WinForms.ViewSelect;
 using ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork;
 using ZENTANOR.T3ptToRevit.T3PT.DrawPlane;
 

@@ -3,7 +3,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Debug;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork;
 

@@ -6,7 +6,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Debug;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.T3ptInterfaceWrap;

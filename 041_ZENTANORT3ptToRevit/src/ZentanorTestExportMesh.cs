@@ -3,7 +3,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.T3ptToRevit.T3PT.MemoryBIM.Entity;
 using ZENTANOR.T3ptToRevit.T3PT.ExportModel;
 
 namespace ZENTANOR.T3ptToRevit

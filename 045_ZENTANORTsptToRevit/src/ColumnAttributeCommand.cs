@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.RevitBase.DBUtility;
 using ZENTANOR.TsptToRevit.Column;
 
 #endregion

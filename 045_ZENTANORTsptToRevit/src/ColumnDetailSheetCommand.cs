@@ -43,9 +43,9 @@ namespace ZENTANOR.TsptToRevit
                     if (view != null && wrapper.UIDoc.ActiveView != null)
                         wrapper.UIDoc.ActiveView = view;
                 }
-                catch (Exception)
+                catch (Exception dbgEx)
                 {
-                    trans.RollBack();
+                    System.Console.WriteLine("DBG " + dbgEx); trans.RollBack();
                     return Result.Cancelled;
                 }
 

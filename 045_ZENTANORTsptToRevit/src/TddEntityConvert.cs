@@ -62,7 +62,7 @@ namespace ZENTANOR.TsptToRevit
                 TddSegmentType mSegmentType = pLine.GetSegmentType(i);
                 switch (mSegmentType)
                 {
-                    case TddSegmentType.kLine:
+                    case TddSegmentType.Line:
                         {
                             Autodesk.Revit.DB.Line tempLine = PubMethodR.CreateBound(p1, p2);
                             // Null results are skipped, so the returned list can hold fewer curves
@@ -73,7 +73,7 @@ namespace ZENTANOR.TsptToRevit
                             }
                             break;
                         }
-                    case TddSegmentType.kArc:
+                    case TddSegmentType.Arc:
                         {
                             XYZPair pP = new XYZPair(p1, p2);
                             double bulge = pLine.GetBulgeAt(i);

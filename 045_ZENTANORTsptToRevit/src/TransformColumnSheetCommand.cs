@@ -12,14 +12,10 @@ using Autodesk.Revit.UI.Selection;
 using System.IO;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.BIMData;
-using ZENTANOR.RevitBaseDll.BIMCommand;
-using ZENTANOR.RevitBaseDll.Views;
 using ZENTANOR.TsptEntityData.DatabaseServices;
-using ZENTANOR.TsptInterfaceWrap.DrawingPIEntity;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Extends;
 using ZENTANOR.TsptToRevit.Column;
-using ZENTANOR.TsptEntityData.Basic;
 
 namespace ZENTANOR.TsptToRevit
 {

@@ -1091,7 +1091,7 @@ namespace ZENTANOR.TsptToRevit
         /// 创建标注
         /// </summary>
         /// <param name="s">标注信息</param>
-        public void CreateDimensions(string[] s)
+        public void CreateDimensions(params string[] s)
         {
             List<TddEntity> tddEntityList = GetDimensionInfo(s);
             CreateDimensions(tddEntityList);

@@ -1,5 +1,6 @@
 using System.IO;
 using ZENTANOR.DotNetDll.DataService;
+using ZENTANOR.XTManage.Common.DataModel;
 
 namespace ZENTANOR.XTManage.Common
 {
@@ -16,6 +17,18 @@ namespace ZENTANOR.XTManage.Common
         {
             Directory.CreateDirectory(strFolder);
             File.Copy(strLocalFile, Path.Combine(strFolder, strFileName), true);
+        }
+
+        /// <summary>
+        /// Copies the file of the server's storage to the local file, replacing it; false when the
+        /// server holds no such file.
+        /// </summary>
+        public static bool DownLoadFile(string strServerFile, string strLocalFile, ServerData serverData)
+        {
+            if (!File.Exists(strServerFile))
+                return false;
+            File.Copy(strServerFile, strLocalFile, true);
+            return true;
         }
 
         /// <summary>Stops sharing the folder, when it exists.</summary>

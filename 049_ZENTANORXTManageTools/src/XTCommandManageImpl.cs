@@ -13,7 +13,7 @@ namespace ZENTANOR.XTManageTools
         public void Execute(int commandType,string message,ExternalDataWrapper wrapper)
         {
             string[] arr = message.Split('&');
-            InitializeData.Initialize("Database=ZENTANOR_XTManage;Data Source=192.168.2.8\\SqlServer2005;User Id=sa;Password=PASSWORD_PLACEHOLDER", true);
+            InitializeData.Initialize(InitializeData.ConnectionString, true);
             bool isStopRevit = false;
             switch (commandType)
             {

@@ -18,7 +18,7 @@ namespace ZENTANOR.XTManageTools
             base.Execute(commandData, ref message, elements);
                 // The database link is set up before the dialog opens, because the dialog lists
                 // projects stored in that database.
-                InitializeData.Initialize("Database=ZENTANOR_XTManage;Data Source=192.168.2.8\\SqlServer2005;User Id=sa;Password=<PASSWORD>", true);
+                InitializeData.Initialize(InitializeData.ConnectionString, true);
                 OpenRevitProject project = new OpenRevitProject();
                 // If the dialog is cancelled, nothing is opened, but the command still reports
                 // success.

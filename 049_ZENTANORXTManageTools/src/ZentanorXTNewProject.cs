@@ -18,7 +18,7 @@ namespace ZENTANOR.XTManageTools
         {
 
             base.Execute(commandData, ref message, elements);
-            InitializeData.Initialize("Database=ZENTANOR_XTManage;Data Source=192.168.2.8\\SqlServer2005;User Id=sa;Password=PASSWORD_PLACEHOLDER", true);
+            InitializeData.Initialize(InitializeData.ConnectionString, true);
             CreateRevitProject crp = new CreateRevitProject();
             if (crp.ShowDialog() == DialogResult.OK)
             {

@@ -21,6 +21,32 @@ namespace ZENTANOR.DotNetDll.Geometry
         右上 = RightUp,
         右下 = RightDown,
         左上 = LeftUp,
-        左下 = LeftDown
+        左下 = LeftDown,
+        // 向量相对 X 轴的象限方位（XYZExtend.QuadrantOptions）：坐标轴方向带 U，其间为四个象限
+        EU = 10,
+        I = 11,
+        NU = 12,
+        N = Left,
+        WU = 13,
+        W = 14,
+        SU = 15,
+        S = 16,
+        E = 17,
+        // 施工图导入（045）对同一方位的称呼
+        X轴正半轴 = EU,
+        Y轴正半轴 = NU,
+        X轴负半轴 = WU,
+        Y轴负半轴 = SU,
+        RightTop = I,
+        TopRight = I,
+        TopNW = I,
+        LeftTop = N,
+        TopLeft = N,
+        LeftBottom = W,
+        BottomLeft = W,
+        DownNW = W,
+        RightBottom = S,
+        BottomRight = S,
+        DownSE = S
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using ZENTANOR.RevitBase;
+using Color = System.Drawing.Color;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 

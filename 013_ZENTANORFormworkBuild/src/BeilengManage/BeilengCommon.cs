@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.FormworkBuild.FrameSection;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Componets;
 using ZENTANOR.RevitBaseDll.Extends;
@@ -105,6 +104,54 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                 height = param.GetParameterDoubleMm();
             }
             return height;
+        }
+
+        /// <summary>
+        /// 获取模板的高度（毫米）
+        /// </summary>
+        public static double GetTemplateHeight(this FamilyInstance fi)
+        {
+            return GetTemplateDouble(() => fi.GetTemplateHeightParam());
+        }
+
+        /// <summary>
+        /// 获取模板类型的高度（毫米）
+        /// </summary>
+        public static double GetTemplateHeight(this FamilySymbol symbol)
+        {
+            return GetTemplateDouble(() => symbol.GetTemplateHeightParam());
+        }
+
+        /// <summary>
+        /// 获取模板的宽度（毫米）
+        /// </summary>
+        public static double GetTemplateWidth(this FamilyInstance fi)
+        {
+            return GetTemplateDouble(() => fi.GetTemplateWidthParam());
+        }
+
+        /// <summary>
+        /// 获取模板类型的宽度（毫米）
+        /// </summary>
+        public static double GetTemplateWidth(this FamilySymbol symbol)
+        {
+            return GetTemplateDouble(() => symbol.GetTemplateWidthParam());
+        }
+
+        /// <summary>
+        /// 获取角模板的边长1（毫米）
+        /// </summary>
+        public static double GetJiaoTemplateWidth1(this FamilyInstance fi)
+        {
+            return GetTemplateDouble(() => GetTemplateParam(fi, m_JiaoWidth1));
+        }
+
+        /// <summary>
+        /// 获取角模板的边长2（毫米）
+        /// </summary>
+        public static double GetJiaoTemplateWidth2(this FamilyInstance fi)
+        {
+            return GetTemplateDouble(() => GetTemplateParam(fi, m_JiaoWidth2));
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.WinForms;
-using ZENTANOR.FormworkBuild.BaseSetUp.BaseData;
+using static ZENTANOR.FormworkBuild.BaseSetUp.BaseData;
 
 namespace ZENTANOR.FormworkBuild.BeilengManage
 {

@@ -148,16 +148,16 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
         /// </summary>
         private void SetValue(FamilyInstance fi)
         {
-            fi.SetElementData<bool>(DataEnum.EqualStatus, this.m_Form.IsEqualSpace);
+            fi.SetElementData<bool>(DataEnum.角背楞等背楞间距, this.m_Form.IsEqualSpace);
             // Spacing lists are stored as strings on the element so the form can be filled again
             // when the element is edited.
-            fi.SetElementData<string>(DataEnum.SpacingData, BeilengCommon.SpaceToString(this.m_Form.GetSpace()));
-            fi.SetElementData<int>(DataEnum.HoleCount1, this.m_Form.HoleCount1);
-            fi.SetElementData<string>(DataEnum.HoleData1, BeilengCommon.SpaceToString(this.m_Form.GetHoleSpace1()));
-            fi.SetElementData<string>(DataEnum.HoleElevationData1, BeilengCommon.SpaceToString(this.m_Form.GetHeightSpace1()));
-            fi.SetElementData<int>(DataEnum.HoleCount2, this.m_Form.HoleCount2);
-            fi.SetElementData<string>(DataEnum.HoleData2, BeilengCommon.SpaceToString(this.m_Form.GetHoleSpace2()));
-            fi.SetElementData<string>(DataEnum.HoleElevationData2, BeilengCommon.SpaceToString(this.m_Form.GetHeightSpace2()));
+            fi.SetElementData<IList<string>>(DataEnum.角背楞背楞间距, BeilengCommon.SpaceToString(this.m_Form.GetSpace()));
+            fi.SetElementData<int>(DataEnum.角背楞边1孔数, this.m_Form.HoleCount1);
+            fi.SetElementData<IList<string>>(DataEnum.角背楞边1穿墙孔横间距, BeilengCommon.SpaceToString(this.m_Form.GetHoleSpace1()));
+            fi.SetElementData<IList<string>>(DataEnum.角背楞边1穿墙孔纵间距, BeilengCommon.SpaceToString(this.m_Form.GetHeightSpace1()));
+            fi.SetElementData<int>(DataEnum.角背楞边2孔数, this.m_Form.HoleCount2);
+            fi.SetElementData<IList<string>>(DataEnum.角背楞边2穿墙孔横间距, BeilengCommon.SpaceToString(this.m_Form.GetHoleSpace2()));
+            fi.SetElementData<IList<string>>(DataEnum.角背楞边2穿墙孔纵间距, BeilengCommon.SpaceToString(this.m_Form.GetHeightSpace2()));
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.DotNetDll;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.UI;
 #endregion

@@ -5,7 +5,6 @@ using Autodesk.Revit.DB;
 using System.IO;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll.Componets;
-using ZENTANOR.RevitBaseDll.Forms;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
 

@@ -3,15 +3,14 @@ using System.IO;
 using System.Linq;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Componets;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
-using ZENTANOR.RevitBaseDll.Extends.Database;
 using System.Collections.Generic;
 using Autodesk.Revit.Creation;
 using Autodesk.Revit.UI.Selection;
-using ZENTANOR.FormworkBuild.ConstructionColumnFormwork;
 
 namespace ZENTANOR.FormworkBuild.PartManage
 {

@@ -7,7 +7,6 @@ using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Componets;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.UICommon;
 
 namespace ZENTANOR.FormworkBuild.PartManage
 {

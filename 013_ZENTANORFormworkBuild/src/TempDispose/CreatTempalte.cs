@@ -32,9 +32,9 @@ namespace ZENTANOR.FormworkBuild.TempDispose
                 rfaPath += "空板.rfa";
                 FamilySymbol symbol = null;
                 // The tag family is loaded inside a transaction because loading it changes the
-                // document.
+                // document; it sits in the install folder's family library.
                 tran.Start();
-                var tagSymbol = wrapper.Doc.GetFamilySymbol("E:\\ZENTANORRevit\\ZENTANOR.REVITPROJECT-RX\\IXRALIA.Debug\\ZentanorFamily\\类型标记\\模板类型标记.rfa",
+                var tagSymbol = wrapper.Doc.GetFamilySymbol(System.IO.Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily\\类型标记\\模板类型标记.rfa"),
                     BuiltInCategory.OST_MultiCategoryTags);
 
                 var unitVec = curve.UnitVector();

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.FormworkBuild.BaseSetUp;
-using ZENTANOR.FormworkBuild.Core;
 using ZENTANOR.RevitBaseDll.Extends;
 using Autodesk.Revit.DB;
 

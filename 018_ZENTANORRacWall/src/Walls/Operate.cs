@@ -5,8 +5,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.Attributes;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RacWall.Common;
-using ZENTANOR.DotNetDll.Common;
 
 namespace ZENTANOR.RacWall.Walls
 {

@@ -8,8 +8,6 @@ using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Joins;
-using ZENTANOR.RevitBaseDll.RevitSelection;
 using ZENTANOR.RevitBaseDll.WinForms;
 using Color = System.Drawing.Color;
 using Point = System.Drawing.Point;
@@ -618,7 +616,7 @@ namespace ZENTANOR.RacWall.Walls
                 dgvMaterial.Rows[irowIndex].ReadOnly = true;
                 DataGridViewTextBoxCell cell合计 = (DataGridViewTextBoxCell)dgvMaterial.Rows[dgvMaterial.Rows.Count - 1].Cells["顺序"];
                 cell合计.Value = "合计";
-                DataGridViewTextBoxCell cell合计厚度 = (DataGridViewTextBoxCell)dgvMaterial.Rows[dgvMaterial.Rows.Count - 1].Cells["厚度"];
+                DataGridViewCell cell合计厚度 = dgvMaterial.Rows[dgvMaterial.Rows.Count - 1].Cells["厚度"];
                 cell合计厚度.Value = thick.ToString();
                 this.wallWidth = thick;
 
@@ -626,7 +624,7 @@ namespace ZENTANOR.RacWall.Walls
                 dgvMaterial.Rows[irowIndex1].ReadOnly = true;
                 DataGridViewTextBoxCell cell原墙厚 = (DataGridViewTextBoxCell)dgvMaterial.Rows[dgvMaterial.Rows.Count - 1].Cells["顺序"];
                 cell原墙厚.Value = "原墙厚";
-                DataGridViewTextBoxCell cell原墙厚厚度 = (DataGridViewTextBoxCell)dgvMaterial.Rows[dgvMaterial.Rows.Count - 1].Cells["厚度"];
+                DataGridViewCell cell原墙厚厚度 = dgvMaterial.Rows[dgvMaterial.Rows.Count - 1].Cells["厚度"];
                 // When several walls are passed, the thickness of the last one is shown. With an
                 // empty list the field keeps its previous value, initially 0.
                 foreach (var item in wallList)

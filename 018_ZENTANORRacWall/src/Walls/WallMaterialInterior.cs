@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.DotNetDll.Common;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Data;
@@ -496,7 +495,7 @@ namespace ZENTANOR.RacWall.Walls
                 this.dgvMaterial.Rows[totalIndex].ReadOnly = true;
                 DataGridViewTextBoxCell ttotalCell = (DataGridViewTextBoxCell)this.dgvMaterial.Rows[this.dgvMaterial.Rows.Count - 1].Cells["顺序"];
                 ttotalCell.Value = "合计";
-                DataGridViewTextBoxCell totalCell = (DataGridViewTextBoxCell)this.dgvMaterial.Rows[this.dgvMaterial.Rows.Count - 1].Cells["厚度"];
+                DataGridViewCell totalCell = this.dgvMaterial.Rows[this.dgvMaterial.Rows.Count - 1].Cells["厚度"];
                 totalCell.Value = thickSum.ToString();
 
                 wallWidth = thickSum;
@@ -505,7 +504,7 @@ namespace ZENTANOR.RacWall.Walls
                 this.dgvMaterial.Rows[wallindex].ReadOnly = true;
                 DataGridViewTextBoxCell twallCell = (DataGridViewTextBoxCell)this.dgvMaterial.Rows[this.dgvMaterial.Rows.Count - 1].Cells["顺序"];
                 twallCell.Value = "原墙厚";
-                DataGridViewTextBoxCell wallCell = (DataGridViewTextBoxCell)this.dgvMaterial.Rows[this.dgvMaterial.Rows.Count - 1].Cells["厚度"];
+                DataGridViewCell wallCell = this.dgvMaterial.Rows[this.dgvMaterial.Rows.Count - 1].Cells["厚度"];
                 // Each wall overwrites the value, so the last wall in wallList is shown. An empty
                 // list keeps the previous dWallThick.
                 foreach (Wall w in wallList)

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
-using ZENTANOR.DotNetDll.Common;
 using ZENTANOR.RevitBaseDll.Extends;
 using Element = Autodesk.Revit.DB.Element;
 using OperationCanceledException = Autodesk.Revit.Exceptions.OperationCanceledException;

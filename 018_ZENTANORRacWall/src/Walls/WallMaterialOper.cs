@@ -5,10 +5,9 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
-using ZENTANOR.Model;
-using ZENTANOR.Model.View;
-using ZENTANOR.RevitBaseDll.Exceptions;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.DotNetDll.Extends;
+using Autodesk.Revit.DB.Structure;
 
 namespace ZENTANOR.RacWall.Walls
 {
@@ -565,7 +564,7 @@ namespace ZENTANOR.RacWall.Walls
         {
             string typeName = "";
             string mtype = materialType;
-            string value = wall.GetXRacData();
+            string value = Operate.GetXRacData(wall);
             WallType wallType = null;
 
             List<WallType> wallTypes = wrapper.Doc.FilterElements<WallType>();
@@ -770,5 +769,27 @@ namespace ZENTANOR.RacWall.Walls
             }
             return true;
         }
+    }
+    /// <summary>
+    /// Members take values 0 to 7 in declaration order, so Custom is 7.
+    /// </summary>
+    public enum MaterialType
+    {
+        A,
+        B,
+        C,
+        D,
+        E,
+        F,
+        G,
+        Custom
+    }
+    public struct LayerInfo
+    {
+        public string Function;
+
+        public string Material;
+
+        public double Thick;
     }
 }

@@ -48,10 +48,10 @@ namespace ZENTANOR.RAWall.Creation
             // creates no window and still returns Succeeded.
             switch (normerType)
             {
-                case CurtainNormerTypes.GJS:
+                case CurtainNormerTypes.Curtain:
                     cSetup = new CurtainWallSetupEx(normerType);
                     break;
-                case CurtainNormerTypes.YTSJ:
+                case CurtainNormerTypes.WallCurtain:
                     cSetup = new CurtainWallSetupEx(normerType);
                     break;
             }

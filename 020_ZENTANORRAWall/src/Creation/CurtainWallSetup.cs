@@ -10,7 +10,6 @@ using ZENTANOR.DotNetDll;
 using ZENTANOR.RAWall.Service;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.FilterUtils;
 
 namespace ZENTANOR.RAWall.Creation
 {
@@ -107,7 +106,7 @@ namespace ZENTANOR.RAWall.Creation
 				Curve[] curves;
 				//拾取族的边界线
 				Result res = Result.Succeeded;
-				if (setup.NormerType == CurtainNormerTypes.DrawnCurve)
+				if (setup.NormerType == CurtainNormerTypes.Curtain)
 				{
 					res = this.GetInsertCurvies(createType, out curves);
 				}
@@ -247,7 +246,7 @@ namespace ZENTANOR.RAWall.Creation
 			// In each branch one wall keeps only horizontal mullions and the other only vertical
 			// ones, and one type loses its automatic panel, so the two walls together show the
 			// grid.
-			if (hideMullionFun == HideMullionFuns.hideCenterMullion)
+			if (hideMullionFun == HideMullionFuns.Horizontal)
 			{
 				secondType.SetParameter(BuiltInParameter.AUTO_PANEL_WALL, ElementId.InvalidElementId);
 				//外部幕墙去掉水平竖梃
@@ -281,7 +280,7 @@ namespace ZENTANOR.RAWall.Creation
 				ElementId wallFirstTypeId = null;
 				// The mullion measured is the one that the branch in CreatePartHideMullion later
 				// removes from the outer wall.
-				if (hideMullionFun == HideMullionFuns.hideCenterMullion)
+				if (hideMullionFun == HideMullionFuns.Horizontal)
 				{
 					wallFirstTypeId = wallOuter.WallType.GetParameterElementId(BuiltInParameter.AUTO_MULLION_INTERIOR_VERT);
 				}

@@ -5,7 +5,6 @@ using ZENTANOR.DotNetDll;
 using ZENTANOR.RAWall.Service;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.FilterUtils;
 
 namespace ZENTANOR.RAWall.Creation
 {

@@ -29,7 +29,7 @@ namespace ZENTANOR.RAWall.Forms
 
             switch (normer)
             {
-                case CurtainNormerTypes.Splited:
+                case CurtainNormerTypes.WallCurtain:
                     {
                         this.chkLine.Visible = false;
                         this.chkArc.Visible = false;
@@ -44,7 +44,7 @@ namespace ZENTANOR.RAWall.Forms
 
                         break;
                     }
-                case CurtainNormerTypes.Normer:
+                case CurtainNormerTypes.Curtain:
                     {
                         this.lblLeftOffset.Visible = false;
                         this.lblRightOffset.Visible = false;
@@ -177,7 +177,7 @@ namespace ZENTANOR.RAWall.Forms
             // 默认玻璃
             this.PanelTypeName = "玻璃";
             this.PanelTypeOffset = 0;
-            this.HideMullionFun = HideMullionFuns.NoHide;
+            this.HideMullionFun = HideMullionFuns.None;
             LoadFormData();
 
             // Levels are loaded before the offsets are restored. The level-change handlers rewrite
@@ -256,7 +256,7 @@ namespace ZENTANOR.RAWall.Forms
 
         /// <summary>
         /// Returns 0 whenever the box is hidden, which is always the case for
-        /// CurtainNormerTypes.Normer. A stale value in the hidden box is therefore never used.
+        /// CurtainNormerTypes.Curtain. A stale value in the hidden box is therefore never used.
         /// </summary>
         public double LeftOffset
         {
@@ -808,7 +808,7 @@ namespace ZENTANOR.RAWall.Forms
 
                 // FUNCTION_PARAM is set to 1 only for the Splited variant. Otherwise the wall
                 // type's own value is left alone.
-                if (NormerType == CurtainNormerTypes.Splited)
+                if (NormerType == CurtainNormerTypes.WallCurtain)
                 {
                     ps.Add(BuiltInParameter.FUNCTION_PARAM, 1);
                 }
@@ -1012,7 +1012,7 @@ namespace ZENTANOR.RAWall.Forms
             }
 
             // 隐藏竖挺
-            if (HideMullionFun != HideMullionFuns.NoHide)
+            if (HideMullionFun != HideMullionFuns.None)
             {
                 if (MullionInteriorH == null || MullionBorder1H == null || MullionBorder2H == null)
                 {
@@ -1179,7 +1179,7 @@ namespace ZENTANOR.RAWall.Forms
             // Form-specific values therefore never carry over from an earlier choice.
             this.PanelTypeName = "玻璃";
             this.PanelTypeOffset = 0;
-            this.HideMullionFun = HideMullionFuns.NoHide;
+            this.HideMullionFun = HideMullionFuns.None;
 
             var cwallType = drpCWallTypes != null ? drpCWallTypes.SelectedItem.ToString() : string.Empty;
             var formalType = drpFormals.SelectedItem != null ? drpFormals.SelectedItem.ToString() : string.Empty;
@@ -1217,7 +1217,7 @@ namespace ZENTANOR.RAWall.Forms
                             // ValidateParams then requires all mullion types in both directions.
                             if (MessageShowBase.Question("要隐蔽水平竖挺（选是）吗？隐蔽垂直竖挺（选否）"))
                             {
-                                this.HideMullionFun = HideMullionFuns.Horizon;
+                                this.HideMullionFun = HideMullionFuns.Horizontal;
                             }
                             else
                             {

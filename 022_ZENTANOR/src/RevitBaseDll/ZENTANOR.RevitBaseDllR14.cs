@@ -701,7 +701,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
         //高空线
         OverheadLines,
         // 自定义虚线（模型导入 041 的图纸线）
-        CustomDashed
+        CustomDashed,
+        // 施工图导入（045）所用的线样式；Default 为不指定线型
+        Default,
+        Fixed,
+        传统,
+        SOLID,
+        MidDash,
+        DETAIL
     }
 
     /// <summary>

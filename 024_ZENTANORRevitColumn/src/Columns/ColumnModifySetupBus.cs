@@ -559,7 +559,7 @@ namespace ZENTANOR.RevitColumn.Columns
                     newMaterialName = oldMName;
                 }
 
-                material = wrapper.Doc.FindMaterial(newMaterialName);
+                material = wrapper.Doc.GetMaterial(newMaterialName);
                 if (material != null) break;
                 material = m.Duplicate(newMaterialName);
                 break;

@@ -323,7 +323,7 @@ namespace ZENTANOR.RevitColumn.Columns
             this.btnCancel = new Button();
             this.dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
             this.groupBox1.SuspendLayout();
-            this.dataGrid.BeginInit();
+            ((ISupportInitialize)this.dataGrid).BeginInit();
             base.SuspendLayout();
             this.label1.AutoSize = true;
             this.label1.Location = new Point(12, 9);
@@ -332,7 +332,7 @@ namespace ZENTANOR.RevitColumn.Columns
             this.label1.TabIndex = 0;
             this.label1.Text = "共有";
             this.labCount.AutoSize = true;
-            this.labCount.ForeColor = Color.Red;
+            this.labCount.ForeColor = System.Drawing.Color.Red;
             this.labCount.Location = new Point(0x2c, 9);
             this.labCount.Name = "labCount";
             this.labCount.Size = new Size(0x17, 12);
@@ -429,7 +429,7 @@ namespace ZENTANOR.RevitColumn.Columns
             base.Name = "BeamOverlapCheckForm";
             this.Text = "墙重叠检查";
             this.groupBox1.ResumeLayout(false);
-            this.dataGrid.EndInit();
+            ((ISupportInitialize)this.dataGrid).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

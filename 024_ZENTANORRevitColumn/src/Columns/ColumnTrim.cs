@@ -5,7 +5,8 @@ using Autodesk.Revit.UI;
 using System;
 using System.Collections.Generic;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.DotNetDll.Geometry.Geometry2d;
+using ZENTANOR.DotNetDll;
+using static ZENTANOR.DotNetDll.Geometry.Geometry2d;
 
 namespace ZENTANOR.RevitColumn.Columns
 {

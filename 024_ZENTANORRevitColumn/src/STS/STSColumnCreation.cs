@@ -7,10 +7,9 @@ using Autodesk.Revit.Exceptions;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.PullDownMenus;
+using XData = ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.RevitColumn;
 using ZENTANOR.FrameSection;
-using ZENTANOR.StrucType;
 
 namespace ZENTANOR.RevitColumn.STS
 {
@@ -97,7 +96,7 @@ namespace ZENTANOR.RevitColumn.STS
                     throw;
                 }
             }
-            catch (OperationCanceledException)
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
             {
                 return Result.Cancelled;
             }

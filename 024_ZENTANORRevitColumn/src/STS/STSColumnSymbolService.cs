@@ -3,8 +3,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDllR14;
-using ZENTANOR.FrameSections;
 
 
 namespace ZENTANOR.RevitColumn.STS

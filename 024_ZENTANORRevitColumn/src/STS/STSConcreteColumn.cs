@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
-using NetExtend = ZENTANOR.DotNetDll.NetExtend;
 using DataTable = System.Data.DataTable;
 using DataRow = System.Data.DataRow;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll.Extends;
 
 using StructureType = Autodesk.Revit.DB.Structure.StructuralType;
-using StructureMaterialType = Autodesk.Revit.DB.Structure.StructuralMaterialType;
-using StructureUsage = Autodesk.Revit.DB.Structure.StructuralInstanceUsage;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.XData;
 using XYZ = Autodesk.Revit.DB.XYZ;

@@ -8,7 +8,6 @@ using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitColumn;
 using ZENTANOR.FrameSection;
-using ZENTANOR.StrucType;
 
 namespace ZENTANOR.RevitColumn.STS
 {
@@ -154,7 +153,7 @@ namespace ZENTANOR.RevitColumn.STS
                     throw;
                 }
             }
-            catch (OperationCanceledException)
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
             {
                 return Result.Cancelled;
             }

@@ -213,7 +213,6 @@ namespace ZENTANOR.RevitColumn.STS
         #region Constructors
 
         public STSNTSetup(ZENTANOR.RevitBaseDll.Extends.ExternalDataWrapper wrapper)
-            : base(wrapper)
         {
             this.InitializeComponent();
 

@@ -71,10 +71,10 @@ namespace ZENTANOR.RevitColumn.STS
                         }
                         break;
                     case CreateStyles.GridLineWhole:
-                        listColumn = createUtils.PickFamilyInstancesByGrid(new AllowSTSColumn());
+                        listColumn = createUtils.PickFamilyInstancesByGrid(new AllowSTSColumn(), DrivenTypes.Base);
                         break;
                     case CreateStyles.SelectionByBox:
-                        listColumn = createUtils.PickFamilyInstancesByBox(new AllowSTSColumn());
+                        listColumn = createUtils.PickFamilyInstancesByBox(new AllowSTSColumn(), DrivenTypes.Base);
                         break;
                 }
                 // Null means the pick was cancelled or no creation style matched, and is reported

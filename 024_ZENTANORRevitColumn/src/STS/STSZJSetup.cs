@@ -385,7 +385,7 @@ namespace ZENTANOR.RevitColumn.STS
             itemMaoshuanType.ValueChanged += ListItemValueChanged;
             itemMaoshuanType.ExtendInfo.DataReader = new MaoshuanTypeDataReader(this.multiEditor1, this.wrapper);
             // The diameter is chosen from this fixed list and defaults to 24.
-            itemSetMaoshuan.Add(new MEListNumberItem("锚栓直径d", new double[] { 16, 18, 20, 22, 24, 27, 30, 33, 36, 39, 42, 45, 48, 52, 56, 60, 64, 68, 72, 76, 80, 85, 90, 95, 100 }, 24));
+            itemSetMaoshuan.Add(new MEListNumberItem("锚栓直径d", new double[] { 16, 18, 20, 22, 24, 27, 30, 33, 36, 39, 42, 45, 48, 52, 56, 60, 64, 68, 72, 76, 80, 85, 90, 95, 100 }, 24d));
             itemSetMaoshuan.Add(new MENumberItem("锚固长度la", 600));
             itemSetMaoshuan.Add(new MENumberItem("露出长度a", 70));
             // Edge distance fields depend on the base. JiaoJie T1 has one, e. T2 and T3 have e1

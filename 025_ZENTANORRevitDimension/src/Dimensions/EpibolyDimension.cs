@@ -7,7 +7,6 @@ using ZENTANOR.RevitDimension;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using System.Windows.Forms;
-using ZENTANOR.RevitDimension.Public;
 using ZENTANOR.DotNetDll;
 
 namespace ZENTANOR.RevitDimension.Dimensions
@@ -466,7 +465,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
                             Line pickOneLcLineClick = lcTwoClick.Curve as Line;
                             if (pickOneLcLineClick != null)
                             {
-                                List<Wall> allWallList = wrapper.Doc.GetWall(null);
+                                List<Wall> allWallList = wrapper.Doc.GetWall((Autodesk.Revit.DB.View)null);
 
                                 // The two picked walls are excluded, leaving only the walls that
                                 // meet them.

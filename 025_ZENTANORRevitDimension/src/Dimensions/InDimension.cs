@@ -4,6 +4,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
     using System.Linq;
     using Autodesk.Revit.DB;
     using ZENTANOR.RevitBaseDll.Extends;
+    using ZENTANOR.DotNetDll;
     using Extends = ZENTANOR.RevitBaseDll.Extends;
 
     /// <summary>

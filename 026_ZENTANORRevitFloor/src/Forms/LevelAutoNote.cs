@@ -11,6 +11,7 @@ using ZENTANOR.DotNetDll.Geometry;
 using ZENTANOR.FrameSection;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitFloor.Forms;
+using RelationOptions = ZENTANOR.DotNetDll.Geometry.RelationOptions;
 
 namespace ZENTANOR.RevitFloor.Forms
 {
@@ -213,7 +214,7 @@ namespace ZENTANOR.RevitFloor.Forms
                     else
                     {
                         // Instances with no edges fall back to their lines.
-                        GetPointList(instance.GetLines().ToList(), transType);
+                        GetPointList(instance.GetLines().ToList<Curve>(), transType);
                     }
                     CreateLevelNote(xList, yList, zList);
                 }

@@ -9,7 +9,6 @@ using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.DotNetDll;
 using System.Windows.Forms;
-using ZENTANOR.FrameSectionR14;
 using View = Autodesk.Revit.DB.View;
 
 namespace ZENTANOR.RevitFloor.Forms

@@ -132,7 +132,7 @@ namespace ZENTANOR.RevitGrid.Forms
             this.selectControl1.HasSingle = true;
             this.selectControl1.Location = new System.Drawing.Point(16, 13);
             this.selectControl1.Name = "selectControl1";
-            this.selectControl1.SelectStyle = ZENTANOR.RevitBaseDll.UserControls.SelectStyle.两者皆可;
+            this.selectControl1.SelectStyle = ZENTANOR.RevitBaseDll.UserControls.SelectStyle.None;
             this.selectControl1.Size = new System.Drawing.Size(216, 45);
             this.selectControl1.TabIndex = 0;
             // 

@@ -7,6 +7,7 @@ using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.DotNetDll.WinForms;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace ZENTANOR.RevitGrid.Forms
 {
@@ -867,7 +868,7 @@ namespace ZENTANOR.RevitGrid.Forms
             String[] strs1 = new String[] { "1,2,3,...", "A,B,C,...AA,AB,AC...", "A,B,C,...A1,B1,C1..." };
             // The rule combos hold the enum values as ints, so the order of nums must match the
             // display strings in strs1.
-            Int32[] nums = new Int32[] { GridNameRule.NumberNumberRule.GetHashCode(), GridNameRule.NumberABCRule.GetHashCode(), GridNameRule.ABCABCRule.GetHashCode() };
+            Int32[] nums = new Int32[] { GridNameRule.Number.GetHashCode(), GridNameRule.ChristcrossRow.GetHashCode(), GridNameRule.Both.GetHashCode() };
             cboLeftRule.DataSource = ValueTextPair<int, string>.CreateList( nums, strs1 );
             cboLeftRule.DisplayMember = "Name";
             // Depth defaults to the letter rule and bay to the number rule.
@@ -1046,9 +1047,9 @@ namespace ZENTANOR.RevitGrid.Forms
                         // pair.
                         Point top = startTopPointHeop;
                         Point bottom = startTopPointWeith;
-                        if( js == GridTitleType.Bottom || js == GridTitleType.Both )
+                        if( js == GridTitleType.End || js == GridTitleType.All )
                         {
-                            if( js == GridTitleType.Both )
+                            if( js == GridTitleType.All )
                             {
                                 CreateGridTag( g, pen, width, fontSize, showSize, top, bottom, false, isStart );
                             }
@@ -1061,7 +1062,7 @@ namespace ZENTANOR.RevitGrid.Forms
                     // kj is overwritten here, so the bay heads are always drawn at the bottom of
                     // the sketch whatever the caller passed; the None branch below and the
                     // Top/Both branches never run.
-                    kj = GridTitleType.Bottom;
+                    kj = GridTitleType.End;
                     if( kj != GridTitleType.None )
                     {
                         // Bay heads default to the lower ends of the vertical lines; Top or Both
@@ -1069,9 +1070,9 @@ namespace ZENTANOR.RevitGrid.Forms
                         Point left = leftEnd;
                         Point right = rightEnd;
                         Boolean isStart = true;
-                        if( kj == GridTitleType.Top || kj == GridTitleType.Both )
+                        if( kj == GridTitleType.Start || kj == GridTitleType.All )
                         {
-                            if( kj == GridTitleType.Both )
+                            if( kj == GridTitleType.All )
                             {
                                 CreateGridTag( g, pen, width, fontSize, showSize, left, right, true, isStart );
                             }

@@ -48,7 +48,7 @@ namespace ZENTANOR.RevitGrid.Forms
             this.selectControl1.HasSingle = true;
             this.selectControl1.Location = new System.Drawing.Point(25, 13);
             this.selectControl1.Name = "selectControl1";
-            this.selectControl1.SelectStyle = ZENTANOR.RevitBaseDll.UserControls.SelectStyle.PickSingle;
+            this.selectControl1.SelectStyle = ZENTANOR.RevitBaseDll.UserControls.SelectStyle.Single;
             this.selectControl1.Size = new System.Drawing.Size(216, 45);
             this.selectControl1.TabIndex = 0;
             // 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitGrid.Forms;
@@ -497,7 +498,7 @@ namespace ZENTANOR.RevitGrid.Manages
 
             var grid = CreateGrid(curve, otherPt, length);
             grid.ExtendToAllLevels();
-            grid.ChangeGridType(firstGrid.GridType, GridTitleType.Up | GridTitleType.Down);
+            grid.ChangeGridType(firstGrid.GridType, GridTitleType.All);
             grid.SetElementData<bool>(DataEnum.IsReference, true);
             // Reference grids take names from their own sequence and are flagged IsReference, not
             // IsNewCreate.
@@ -562,7 +563,7 @@ namespace ZENTANOR.RevitGrid.Manages
                     }
                     if (newGrid != null)
                     {
-                        newGrid.ChangeGridType(GridTitleType.Up, true);
+                        newGrid.ChangeGridType(GridTitleType.Start, true);
                         newGrid.ExtendToAllLevels();
                         Wrapper.Doc.Regenerate();
                         // The grid is passed as its own reference because it has no source grid to

@@ -9,14 +9,12 @@ using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Configration;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Forms;
 using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.RevitGrid.Forms;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Hooks;
 
 using Form = System.Windows.Forms.Form;
-using ZENTANOR.RevitBaseDll.Curves;
 
 namespace ZENTANOR.RevitGrid.Manages
 {
@@ -636,11 +634,11 @@ namespace ZENTANOR.RevitGrid.Manages
             // The flag only selects which end carries the grid title.
             if (isCreateGrid)
             {
-                grid.ChangeGridType(GridTitleType.Head, true);
+                grid.ChangeGridType(GridTitleType.Start, true);
             }
             else
             {
-                grid.ChangeGridType(GridTitleType.Foot, true);
+                grid.ChangeGridType(GridTitleType.End, true);
             }
 
             grid.ExtendToAllLevels();

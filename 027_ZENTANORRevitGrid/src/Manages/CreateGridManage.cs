@@ -415,7 +415,7 @@ namespace ZENTANOR.RevitGrid.Manages
                         }
 
                         // Sets the grid type to show no heads at either end.
-                        grid.ChangeGridType(RevitBaseDll.GridTitleType.都不在, true);
+                        grid.ChangeGridType(RevitBaseDll.GridTitleType.None, true);
 
                         grid.Name = GridNameManage.GetReferenceGridName();
 

@@ -179,7 +179,7 @@ namespace ZENTANOR.RevitGrid.Manages
             List<Grid> elements = Wrapper.Doc.GetGrids();
             // A grid counts if it crosses the box or its start point lies inside, so a grid wholly
             // inside still qualifies.
-            List<Grid> temp = elements.FindAll(p => box.IsIntersectCurve(p.Curve) || box.IsContainsPoint(p.Curve.StartPoint()));
+            List<Grid> temp = elements.FindAll(p => box.IsIntersectCurve(p.Curve) || box.Contains(p.Curve.StartPoint()));
             // result is still empty here, so this removal never drops anything.
             temp.RemoveAll(p => result.Exists(d => d.Id.IntegerValue.Equals(p.Id.IntegerValue)));
             result.AddRange(temp);
@@ -197,8 +197,8 @@ namespace ZENTANOR.RevitGrid.Manages
             XYZ startPoint = curve.StartPoint();
             XYZ endPoint = curve.EndPoint();
             List<XYZ> result = new List<XYZ>();
-            bool containsStart = box.IsContainsPoint(startPoint);
-            bool containsEnd = box.IsContainsPoint(endPoint);
+            bool containsStart = box.Contains(startPoint);
+            bool containsEnd = box.Contains(endPoint);
             if (containsStart)
             {
                 result.Add(startPoint);
@@ -280,7 +280,7 @@ namespace ZENTANOR.RevitGrid.Manages
             }
             else if (start == 0 && end == 0)
             {
-                grid.GridType = grid.GridType.ChangeGridType(GridTitleType.Both);
+                grid.GridType = grid.GridType.ChangeGridType(GridTitleType.All);
             }
             else if (start == 1 && end == 0)
             {

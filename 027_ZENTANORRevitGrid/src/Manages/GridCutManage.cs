@@ -259,17 +259,17 @@ namespace ZENTANOR.RevitGrid.Manages
           if (list2.Count > 1)
           {
             // Horizontal grids are ordered by X, vertical grids by Y, and sloped grids by X.
-            if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareY) == 0)
+            if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) == 0)
             {
-              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.CompareX);
+              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.X);
             }
-            else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareX) == 0)
+            else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) == 0)
             {
-              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.CompareY);
+              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.Y);
             }
-            else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareY) != 0 && curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareX) != 0)
+            else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) != 0 && curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) != 0)
             {
-              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.CompareX);
+              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.X);
             }
             if (!curve.IsArc())
             {
@@ -293,7 +293,7 @@ namespace ZENTANOR.RevitGrid.Manages
             xyz7 = curve.EndPoint();
             if (!curve.IsArc())
             {
-              if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareY) == 0)
+              if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) == 0)
               {
                 Curve curve3 = null;
                 if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
@@ -309,7 +309,7 @@ namespace ZENTANOR.RevitGrid.Manages
                 list.Add(curve3);
                 this.CreateGrid(grid, list, dimension);
               }
-              else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareX) == 0)
+              else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) == 0)
               {
                 Curve curve4 = null;
                 if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
@@ -325,7 +325,7 @@ namespace ZENTANOR.RevitGrid.Manages
                 list.Add(curve4);
                 this.CreateGrid(grid, list, dimension);
               }
-              else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareY) != 0 && curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareX) != 0)
+              else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) != 0 && curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) != 0)
               {
                 Curve curve5 = null;
                 if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
@@ -353,10 +353,10 @@ namespace ZENTANOR.RevitGrid.Manages
           {
             // With no crossing, the grid is deleted when it lies within the box's span on both
             // axes and is not rebuilt. A grid that lies outside the box is left untouched.
-            if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.CompareY) == 0)
+            if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) == 0)
             {
-              GetCurveMaxAndMinPoint(curve, ref xyz5, ref xyz7, XYZOptions.CompareX);
-              if (this.box.Max.CompareTo(this.box.Min, XYZOptions.CompareX) >= 0)
+              GetCurveMaxAndMinPoint(curve, ref xyz5, ref xyz7, XYZOptions.X);
+              if (this.box.Max.CompareTo(this.box.Min, XYZOptions.X) >= 0)
               {
                 xyz6 = this.box.Max;
                 xyz8 = this.box.Min;
@@ -373,8 +373,8 @@ namespace ZENTANOR.RevitGrid.Manages
             }
             else
             {
-              GetCurveMaxAndMinPoint(curve, ref xyz5, ref xyz7, XYZOptions.CompareY);
-              if (this.box.Max.CompareTo(this.box.Min, XYZOptions.CompareY) >= 0)
+              GetCurveMaxAndMinPoint(curve, ref xyz5, ref xyz7, XYZOptions.Y);
+              if (this.box.Max.CompareTo(this.box.Min, XYZOptions.Y) >= 0)
               {
                 xyz6 = this.box.Max;
                 xyz8 = this.box.Min;
@@ -391,7 +391,7 @@ namespace ZENTANOR.RevitGrid.Manages
             }
             // This is a second containment test on the raw start and end points against Min and
             // Max.
-            if (curve.StartPoint().CompareTo(min, XYZOptions.CompareY) >= 0 && curve.StartPoint().CompareTo(min, XYZOptions.CompareX) >= 0 && curve.StartPoint().CompareTo(max, XYZOptions.CompareY) <= 0 && curve.StartPoint().CompareTo(max, XYZOptions.CompareX) <= 0 && curve.EndPoint().CompareTo(min, XYZOptions.CompareY) <= 0 && curve.EndPoint().CompareTo(min, XYZOptions.CompareX) <= 0 && curve.EndPoint().CompareTo(max, XYZOptions.CompareY) <= 0 && curve.EndPoint().CompareTo(max, XYZOptions.CompareX) <= 0)
+            if (curve.StartPoint().CompareTo(min, XYZOptions.Y) >= 0 && curve.StartPoint().CompareTo(min, XYZOptions.X) >= 0 && curve.StartPoint().CompareTo(max, XYZOptions.Y) <= 0 && curve.StartPoint().CompareTo(max, XYZOptions.X) <= 0 && curve.EndPoint().CompareTo(min, XYZOptions.Y) <= 0 && curve.EndPoint().CompareTo(min, XYZOptions.X) <= 0 && curve.EndPoint().CompareTo(max, XYZOptions.Y) <= 0 && curve.EndPoint().CompareTo(max, XYZOptions.X) <= 0)
             {
               set.Insert(grid);
             }
@@ -442,20 +442,20 @@ namespace ZENTANOR.RevitGrid.Manages
         {
           grid2 = base.Wrapper.Doc.Create.NewGrid((Line)curve);
         }
-        if (gridTitleType == GridTitleType.START_AND_END)
+        if (gridTitleType == GridTitleType.All)
         {
           // A grid with heads at both ends gives each segment a head only on the end it shares
           // with the original.
           if (curve.StartPoint().IsEqual(grid.Curve.StartPoint()) || curve.StartPoint().IsEqual(grid.Curve.EndPoint()))
           {
-            grid2.GridType = grid.GridType.ChangeGridType(GridTitleType.START);
+            grid2.GridType = grid.GridType.ChangeGridType(GridTitleType.Start);
           }
           else if (curve.EndPoint().IsEqual(grid.Curve.StartPoint()) || curve.EndPoint().IsEqual(grid.Curve.EndPoint()))
           {
-            grid2.GridType = grid.GridType.ChangeGridType(GridTitleType.END);
+            grid2.GridType = grid.GridType.ChangeGridType(GridTitleType.End);
           }
         }
-        else if (gridTitleType == GridTitleType.END)
+        else if (gridTitleType == GridTitleType.End)
         {
           // For the single-head types, OneEnd and OneStart are swapped between arcs and lines.
           if (curve.IsArc())
@@ -467,11 +467,11 @@ namespace ZENTANOR.RevitGrid.Manages
             this.OneStart(grid, curve, grid2);
           }
         }
-        else if (gridTitleType == GridTitleType.NONE)
+        else if (gridTitleType == GridTitleType.None)
         {
-          grid2.GridType = grid.GridType.ChangeGridType(GridTitleType.NONE);
+          grid2.GridType = grid.GridType.ChangeGridType(GridTitleType.None);
         }
-        else if (gridTitleType == GridTitleType.START)
+        else if (gridTitleType == GridTitleType.Start)
         {
           if (curve.IsArc())
           {
@@ -537,17 +537,17 @@ namespace ZENTANOR.RevitGrid.Manages
     {
       if (line.StartPoint().IsEqual(grid.Curve.StartPoint()))
       {
-        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.START);
+        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.Start);
         return;
       }
       if (line.EndPoint().IsEqual(grid.Curve.StartPoint()))
       {
-        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.END);
+        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.End);
         return;
       }
       if (line.StartPoint().IsEqual(grid.Curve.EndPoint()) || line.EndPoint().IsEqual(grid.Curve.EndPoint()))
       {
-        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.NONE);
+        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.None);
       }
     }
 
@@ -555,17 +555,17 @@ namespace ZENTANOR.RevitGrid.Manages
     {
       if (line.StartPoint().IsEqual(grid.Curve.EndPoint()))
       {
-        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.START);
+        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.Start);
         return;
       }
       if (line.EndPoint().IsEqual(grid.Curve.EndPoint()))
       {
-        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.END);
+        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.End);
         return;
       }
       if (!line.StartPoint().IsEqual(grid.Curve.StartPoint()) || !line.EndPoint().IsEqual(grid.Curve.StartPoint()))
       {
-        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.NONE);
+        newGrid.GridType = grid.GridType.ChangeGridType(GridTitleType.None);
       }
     }
 
@@ -579,11 +579,11 @@ namespace ZENTANOR.RevitGrid.Manages
       XYZ xyz2 = grid.EndPoint();
       if (!xyz.IsEqual(xyz2))
       {
-        if (!this.box.IsContainsPoint(grid.StartPoint()))
+        if (!this.box.Contains(grid.StartPoint()))
         {
           crossList.Add(grid.StartPoint());
         }
-        if (!this.box.IsContainsPoint(grid.EndPoint()))
+        if (!this.box.Contains(grid.EndPoint()))
         {
           crossList.Add(grid.EndPoint());
         }
@@ -647,7 +647,7 @@ namespace ZENTANOR.RevitGrid.Manages
         Arc arc = list[l] as Arc;
         // A sub-arc whose start, end and midpoint all lie in the box is treated as inside and
         // dropped.
-        if (this.box.IsContainsPoint(arc.StartPoint()) && this.box.IsContainsPoint(arc.EndPoint()) && this.box.IsContainsPoint(arc.MiddlePoint()))
+        if (this.box.Contains(arc.StartPoint()) && this.box.Contains(arc.EndPoint()) && this.box.Contains(arc.MiddlePoint()))
         {
           list.RemoveAt(l);
         }

@@ -65,24 +65,24 @@ namespace ZENTANOR.RevitGrid.Manages
                                         // switching to 两端标头.
                                         if (startPoint.FindDistance2(intersectionPoint) < endPoint.FindDistance2(intersectionPoint))
                                         {
-                                            if (grid.GetGridTitleType() != GridTitleType.下标头)
+                                            if (grid.GetGridTitleType() != GridTitleType.End)
                                             {
-                                                grid.ChangeGridType(GridTitleType.上标头, true);
+                                                grid.ChangeGridType(GridTitleType.Start, true);
                                             }
                                             else
                                             {
-                                                grid.ChangeGridType(GridTitleType.两端标头, true);
+                                                grid.ChangeGridType(GridTitleType.All, true);
                                             }
                                         }
                                         else
                                         {
-                                            if (grid.GetGridTitleType() != GridTitleType.上标头)
+                                            if (grid.GetGridTitleType() != GridTitleType.Start)
                                             {
-                                                grid.ChangeGridType(GridTitleType.下标头, true);
+                                                grid.ChangeGridType(GridTitleType.End, true);
                                             }
                                             else
                                             {
-                                                grid.ChangeGridType(GridTitleType.两端标头, true);
+                                                grid.ChangeGridType(GridTitleType.All, true);
                                             }
                                         }
                                     }
@@ -550,12 +550,12 @@ namespace ZENTANOR.RevitGrid.Manages
 
             var clp = CurveLoop.Create(list);
 
-            GridType item = GridTypeExtend.GetGridType(GridTitleType.两端标头.ToString(), GridTitleType.下标头, true);
+            GridType item = GridTypeExtend.GetGridType("两端标头", GridTitleType.End, true);
             // Chains of three or more curves get markers at both ends. Shorter ones get the 下标头
             // type.
             if (list.Count >= 3)
             {
-                item = GridTypeExtend.GetGridType(GridTitleType.两端标头.ToString(), GridTitleType.两端标头, true);
+                item = GridTypeExtend.GetGridType("两端标头", GridTitleType.All, true);
             }
 
             var gridId = MultiSegmentGrid.Create(Wrapper.Doc, item.Id, clp, Wrapper.ActiveView.SketchPlane.Id);

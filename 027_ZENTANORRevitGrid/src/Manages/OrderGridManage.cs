@@ -434,7 +434,7 @@ namespace ZENTANOR.RevitGrid.Manages
                 int endBubble = grid.GridType.GetParameterInteger(BuiltInParameter.DATUM_BUBBLE_END_VISIBILITY);
                 if (startBubble == 0 && endBubble == 0)
                 {
-                    grid.ChangeGridType(GridTitleType.Both, true);
+                    grid.ChangeGridType(GridTitleType.All, true);
                 }
             }
         }
@@ -549,7 +549,7 @@ namespace ZENTANOR.RevitGrid.Manages
                     if (isRefGrid)
                     {
 
-                        grid.GridType = grid.GridType.ChangeGridType(GridTitleType.Both);
+                        grid.GridType = grid.GridType.ChangeGridType(GridTitleType.All);
                         grid.Name = this.GetMainName(grid.Name, headName);
                     }
                     else

@@ -302,7 +302,7 @@ namespace ZENTANOR.RevitGrid.Manages
                         break;
                 }
 
-                curType = GridTypeExtend.GetGridType("", GridTitleType.后缀2通用, true);
+                curType = GridTypeExtend.GetGridType("", GridTitleType.All, true);
                 var tempGrid = CreateGrid(isCreateGrid, endPoint, startPoint, curType, GridNameManage.GetGridNameJS);
                 newGrids.Add(tempGrid);
             }
@@ -342,7 +342,7 @@ namespace ZENTANOR.RevitGrid.Manages
                         RotateLineXyz(ref endPoint, ref startPoint, leftRightAngle, minPoint);
                         break;
                 }
-                curType = GridTypeExtend.GetGridType("", GridTitleType.后缀2通用, true);
+                curType = GridTypeExtend.GetGridType("", GridTitleType.All, true);
                 var tempGrid = CreateGrid(isCreateGrid, endPoint, startPoint, curType, GridNameManage.GetGridNameKJ);
                 newGrids.Add(tempGrid);
             }
@@ -519,7 +519,7 @@ namespace ZENTANOR.RevitGrid.Manages
             gridG.Name = GetGridName(gridG);
             if (isCreateGrid)
             {
-                gridG.ChangeGridType(GridTitleType.序号1对5无, true);
+                gridG.ChangeGridType(GridTitleType.None, true);
             }
             else
             {

@@ -23,7 +23,7 @@ namespace ZENTANOR.RevitGrid.Manages
         List<Autodesk.Revit.DB.View> viewList = new List<Autodesk.Revit.DB.View>();
         public Result Execute(ExternalDataWrapper wrapper)
         {
-            var form = new ViewSelect(wrapper.Doc, ViewSelect.ShowViewEnum.FloorPlan, true);
+            var form = new ViewSelect(wrapper.Doc, ViewSelect.ShowViewEnum.FloorViewPlan, true);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 foreach (var item in form.SelectViews)

@@ -276,7 +276,7 @@ namespace ZENTANOR.RevitInitSetup.InitSetup
         {
             // System-wide defaults take precedence; the copy stored in the project is read only
             // when none are found.
-            Dictionary<string, object> datas = base.LoadConfigFrom();
+            Dictionary<string, object> datas = base.LoadConfigFrom(THISKEY);
 
             if (datas == null)
             {
@@ -386,7 +386,7 @@ namespace ZENTANOR.RevitInitSetup.InitSetup
             // System-wide defaults are written only after the project copy has been committed.
             if (saveToSys)
             {
-                base.SaveConfigTo(datas);
+                base.SaveConfigTo(THISKEY, datas);
             }
 
             return true;

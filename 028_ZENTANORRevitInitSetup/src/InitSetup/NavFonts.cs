@@ -211,18 +211,18 @@ namespace ZENTANOR.RevitInitSetup.InitSetup
             // Whatever the rows now hold, loaded or default, is written to TConfigrations.Default:
             // row 0 to the text entries and row 1 to the dimension text entries.
             TConfigrations tes = TConfigrations.Default;
-            tes[TConfigNames.TextStyle] =
+            tes[TConfigNames.Text_Normer_FontFamily] =
                 new TConfigEntity(dgvFonts.Rows[0].Cells[1].Value.ToString());
-            tes[TConfigNames.TextSize] =
+            tes[TConfigNames.Text_Normer_FontSize] =
                 new TConfigEntity(dgvFonts.Rows[0].Cells[2].Value.ToString());
-            tes[TConfigNames.FormScale] =
+            tes[TConfigNames.Text_Normer_FontScale] =
                 new TConfigEntity(dgvFonts.Rows[0].Cells[3].Value.ToString());
 
-            tes[TConfigNames.DimTextStyle] =
+            tes[TConfigNames.Text_Measure_FontFamily] =
                 new TConfigEntity(dgvFonts.Rows[1].Cells[1].Value.ToString());
-            tes[TConfigNames.DimTextSize] =
+            tes[TConfigNames.Text_Measure_FontSize] =
                 new TConfigEntity(dgvFonts.Rows[1].Cells[2].Value.ToString());
-            tes[TConfigNames.DimFormScale] =
+            tes[TConfigNames.Text_Measure_FontScale] =
                 new TConfigEntity(dgvFonts.Rows[1].Cells[3].Value.ToString());
             return true;     
         }

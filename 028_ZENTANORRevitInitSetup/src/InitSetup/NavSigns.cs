@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Configration;
-using ZENTANOR.DotNetDll.Entity;
 using System.Linq;
 using ZENTANOR.DotNetDll.WinForms;
 

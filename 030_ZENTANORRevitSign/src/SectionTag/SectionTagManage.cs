@@ -273,7 +273,7 @@ namespace ZENTANOR.RevitSign.SectionTag
                     {
                         // Only the cache root is used. Library families for the built-in head
                         // styles are expected at "<cache>\<name>.rfa".
-                        string rootPath = LoadPartRfa(DbClassGroups.Fs_Mark);
+                        string rootPath = LoadPartRfa(DbClassGroups.SectionHead);
                         string path = rootPath + "\\" + familyName + ".rfa";
                         img = GetImage(path);
                         result = wrapper.Doc.GetFamilySymbol(path,

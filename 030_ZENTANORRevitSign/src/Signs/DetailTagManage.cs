@@ -7,7 +7,6 @@ using System.IO;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.FrameSection;
-using ZENTANOR.FrameSection.TagExtend;
 using ZENTANOR.RevitText;
 
 namespace ZENTANOR.RevitSign.Signs

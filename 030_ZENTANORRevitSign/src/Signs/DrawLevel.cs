@@ -7,7 +7,6 @@ using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.WinForms;
 using Autodesk.Revit.DB;
-using ZENTANOR.RevitBaseDll.Family;
 
 namespace ZENTANOR.RevitSign.Signs
 {
@@ -177,22 +176,22 @@ namespace ZENTANOR.RevitSign.Signs
                     {
                         if (chkRefLine.Checked)
                         {
-                            return LevelTagTypes.LevelNormerSoulArrow;//普通+带基线+引出线
+                            return LevelTagTypes.基线_引出_;//普通+带基线+引出线
                         }
                         else
                         {
-                            return LevelTagTypes.LevelNormerSoul;//普通+带基线				
+                            return LevelTagTypes.基线;//普通+带基线				
                         }
                     }
                     else
                     {
                         if (chkRefLine.Checked)
                         {
-                            return LevelTagTypes.LevelNormerArrow;//普通+引出线
+                            return LevelTagTypes.引出_;//普通+引出线
                         }
                         else
                         {
-                            return LevelTagTypes.LevelNormer;//普通												
+                            return LevelTagTypes.直标;//普通												
                         }
                     }
 
@@ -200,17 +199,17 @@ namespace ZENTANOR.RevitSign.Signs
                 }
                 else if (this.chkShiXing.Checked)//实心
                 {
-                    return LevelTagTypes.LevelDigOnlySolid;//≡
+                    return LevelTagTypes.T实心;//≡
 
                 }
                 else if (this.chkYuanXing.Checked)//圆心
                 {
-                    return LevelTagTypes.LevelDigOnlyCenter;//o	
+                    return LevelTagTypes.T圆点;//o	
 
                 }
                 else
                 {
-                    return LevelTagTypes.LevelNormer;//普通												
+                    return LevelTagTypes.直标;//普通												
                 }
 
             }
@@ -311,14 +310,14 @@ namespace ZENTANOR.RevitSign.Signs
             {
                 if (this.cboFontLocation.Text.Equals("上部"))
                 {
-                    return LevelTagLocation.Top;
+                    return LevelTagLocation.Up;
                 }
                 else if (this.cboFontLocation.Text.Equals("右上"))
                 {
-                    return LevelTagLocation.RightTop;
+                    return LevelTagLocation.RightUp;
                 }
                 else
-                    return LevelTagLocation.RightBotton;
+                    return LevelTagLocation.Right;
             }
         }
         #endregion

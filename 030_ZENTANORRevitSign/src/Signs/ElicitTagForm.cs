@@ -7,7 +7,6 @@ using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.GS;
 using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.RevitText.Text;
 using ElicitType = ZENTANOR.FrameSection.ElicitType;
@@ -165,7 +164,7 @@ namespace ZENTANOR.RevitSign.Signs
                     case ElicitType.MultiPointCentra:
                         this.radioMultiPointCentra.Checked = true;
                         break;
-                    case ElicitType.MultiPointPara:
+                    case ElicitType.MulituPra:
                         this.radioMulituPra.Checked = true;
                         break;
                     default:
@@ -279,7 +278,7 @@ namespace ZENTANOR.RevitSign.Signs
                     this.elicitType = ElicitType.MultiPointCentra;
                     break;
                 case "radioMulituPra":
-                    this.elicitType = ElicitType.MultiPointPara;
+                    this.elicitType = ElicitType.MulituPra;
                     break;
             }
         }

@@ -67,11 +67,11 @@ namespace ZENTANOR.RevitSign.Signs
                 // leaders until the user cancels a pick.
                 switch (_elcitTagForm.ElicitType)
                 {
-                    case ElicitType.TYPEONE:
+                    case ElicitType.SingPoint:
                         createElementSet = CreateNote(ref deleteDetail);
                         break;
 
-                    case ElicitType.TYPETWO:
+                    case ElicitType.MultiPointCentra:
                         createElementSet = CreateNote(ref deleteDetail);
                         if (createElementSet.Size > 0)
                         {
@@ -139,7 +139,7 @@ namespace ZENTANOR.RevitSign.Signs
 
                         break;
 
-                    case ElicitType.TYPTHREE:
+                    case ElicitType.MulituPra:
                         createElementSet = CreateNote(ref deleteDetail);
                         if (createElementSet.Size > 0)
                         {

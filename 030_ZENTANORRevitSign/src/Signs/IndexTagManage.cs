@@ -1,7 +1,6 @@
 namespace ZENTANOR.RevitSign.Signs
 {
     using ZENTANOR.RevitBaseDll.Extends;
-    using ZENTANOR.RevitSign.Views;
     using Autodesk.Revit.Creation;
     using Autodesk.Revit.DB;
     using Autodesk.Revit.UI;

@@ -7,9 +7,9 @@ using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Geometry;
+using RelationOptions = ZENTANOR.DotNetDll.Geometry.RelationOptions;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.FrameSection;
-using ZENTANOR.FrameSection.TagExtend;
 using ZENTANOR.RevitText;
 
 namespace ZENTANOR.RevitSign.Signs
@@ -245,7 +245,7 @@ namespace ZENTANOR.RevitSign.Signs
         private FamilyInstance CreatePoint(XYZ point)
         {
             SignCreateParams sParams = new SignCreateParams(wrapper);
-            FamilySymbol sym = sParams.GetLevelTagSymbol(RelationOptions.模数标注, LevelTagTypes.模数标注界面定义);
+            FamilySymbol sym = sParams.GetLevelTagSymbol(RelationOptions.Override, LevelTagTypes.模数标注界面定义);
             if (sym != null)
             {
                 FamilyInstance instance = wrapper.DocCreater.NewFamilyInstance(point, sym, wrapper.Doc.ActiveView);

@@ -7,6 +7,7 @@ using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.Geometry;
+using RelationOptions = ZENTANOR.DotNetDll.Geometry.RelationOptions;
 using Autodesk.Revit.DB;
 using Bitmap = System.Drawing.Bitmap;
 using Image = System.Drawing.Image;
@@ -300,7 +301,7 @@ namespace ZENTANOR.RevitSign.Signs
                             return Result.Cancelled;
                         }
 
-                        RelationOptions option = RelationOptions.TopRight;
+                        RelationOptions option = RelationOptions.RightUp;
                         FamilySymbol symbol = null;
                         // The dot and solid types are placed from a single pick. Every other type
                         // asks for a second point, whose position decides which way the tag faces.
@@ -347,22 +348,22 @@ namespace ZENTANOR.RevitSign.Signs
                                         {
                                             if (p2.Z >= point.Z)
                                             {
-                                                option = RelationOptions.TopRight;
+                                                option = RelationOptions.RightUp;
                                             }
                                             else
                                             {
-                                                option = RelationOptions.BottomRight;
+                                                option = RelationOptions.RightDown;
                                             }
                                         }
                                         else
                                         {
                                             if (p2.Z >= point.Z)
                                             {
-                                                option = RelationOptions.TopLeft;
+                                                option = RelationOptions.LeftUp;
                                             }
                                             else
                                             {
-                                                option = RelationOptions.BottomLeft;
+                                                option = RelationOptions.LeftDown;
                                             }
                                         }
                                     }
@@ -373,22 +374,22 @@ namespace ZENTANOR.RevitSign.Signs
                                         {
                                             if (p2.Z >= point.Z)
                                             {
-                                                option = RelationOptions.BottomLeft;
+                                                option = RelationOptions.LeftDown;
                                             }
                                             else
                                             {
-                                                option = RelationOptions.TopLeft;
+                                                option = RelationOptions.LeftUp;
                                             }
                                         }
                                         else
                                         {
                                             if (p2.Z >= point.Z)
                                             {
-                                                option = RelationOptions.BottomRight;
+                                                option = RelationOptions.RightDown;
                                             }
                                             else
                                             {
-                                                option = RelationOptions.TopRight;
+                                                option = RelationOptions.RightUp;
                                             }
                                         }
                                     }
@@ -511,7 +512,7 @@ namespace ZENTANOR.RevitSign.Signs
                 // them.
                 switch (options)
                 {
-                    case RelationOptions.TopLeft:
+                    case RelationOptions.LeftUp:
                         switch (levelType)
                         {
                             case FrameSection.LevelTagTypes.T圆点:
@@ -603,7 +604,7 @@ namespace ZENTANOR.RevitSign.Signs
                                 break;
                         }
                         break;
-                    case RelationOptions.BottomLeft:
+                    case RelationOptions.LeftDown:
                         switch (levelType)
                         {
                             case FrameSection.LevelTagTypes.T圆点:
@@ -689,7 +690,7 @@ namespace ZENTANOR.RevitSign.Signs
                                 break;
                         }
                         break;
-                    case RelationOptions.TopRight:
+                    case RelationOptions.RightUp:
                         switch (levelType)
                         {
                             case FrameSection.LevelTagTypes.T圆点:
@@ -779,7 +780,7 @@ namespace ZENTANOR.RevitSign.Signs
                                 break;
                         }
                         break;
-                    case RelationOptions.BottomRight:
+                    case RelationOptions.RightDown:
                         switch (levelType)
                         {
                             case FrameSection.LevelTagTypes.T圆点:
@@ -961,16 +962,16 @@ namespace ZENTANOR.RevitSign.Signs
                 default:
                     switch (option)
                     {
-                        case RelationOptions.TopLeft:
+                        case RelationOptions.LeftUp:
                             name += "左上";
                             break;
-                        case RelationOptions.BottomLeft:
+                        case RelationOptions.LeftDown:
                             name += "左下";
                             break;
-                        case RelationOptions.TopRight:
+                        case RelationOptions.RightUp:
                             name += "右上";
                             break;
-                        case RelationOptions.BottomRight:
+                        case RelationOptions.RightDown:
                             name += "右下";
                             break;
                     }
@@ -1267,7 +1268,7 @@ namespace ZENTANOR.RevitSign.Signs
         {
             List<Element> listElement = new List<Element>();
             // NoOption leaves the dot and solid family names without a suffix.
-            FamilySymbol symbol = this.GetLevelTagSymbol(RelationOptions.NoOption, levelTagType);
+            FamilySymbol symbol = this.GetLevelTagSymbol(RelationOptions.Override, levelTagType);
             if (symbol != null)
             {
                 FamilyInstance instance = wrapper.DocCreater.NewFamilyInstance(point, symbol,
@@ -1479,19 +1480,19 @@ namespace ZENTANOR.RevitSign.Signs
                 double l1 = UnitConverter.InchToMM(maxHeight).ConvertToAPI();
                 switch (form.FontLocation)
                 {
-                    case FrameSection.LevelTagLocation.上左:
+                    case FrameSection.LevelTagLocation.Up:
                         flag = TextAlignFlags.TEF_ALIGN_RIGHT;
                         point += this.baseY * 1;
                         break;
-                    case FrameSection.LevelTagLocation.上右:
+                    case FrameSection.LevelTagLocation.RightUp:
                         point += this.baseY * 1;
                         point += this.baseX * 1;
                         break;
-                    case FrameSection.LevelTagLocation.下右:
+                    case FrameSection.LevelTagLocation.Right:
                         point += this.baseX * 1;
                         point -= this.baseY * (l1 / 2);
                         break;
-                    case FrameSection.LevelTagLocation.下左:
+                    case FrameSection.LevelTagLocation.LeftDown:
                         break;
                 }
             }

@@ -6,6 +6,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.DotNetDll;
 using System.Windows.Forms;
 
 namespace ZENTANOR.RevitSlab.FloorModify

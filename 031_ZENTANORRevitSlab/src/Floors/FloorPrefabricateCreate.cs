@@ -8,7 +8,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitSteel;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.DotNetDll;
 

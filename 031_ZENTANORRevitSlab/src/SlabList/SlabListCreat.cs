@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Linq;
 using System.Windows.Forms;
+using Panel = System.Windows.Forms.Panel;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.Exceptions;
 using Autodesk.Revit.UI;

@@ -3,7 +3,6 @@ using System.Data;
 using ZENTANOR.RevitBaseDll.Extends;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitSteel;
 using ZENTANOR.DotNetDll;
 using System.IO;
 

@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.RevitSteel;
+using ZENTANOR.RevitBaseDll;
 
 namespace ZENTANOR.RevitSlab.Verandah
 {

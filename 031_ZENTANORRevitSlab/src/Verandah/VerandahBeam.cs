@@ -5,6 +5,7 @@ namespace ZENTANOR.RevitSlab.Verandah
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
+    using Color = System.Drawing.Color;
     using System.Reflection;
     using System.Windows.Forms;
     using Autodesk.Revit.DB;

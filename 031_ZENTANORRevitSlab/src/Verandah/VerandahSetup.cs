@@ -416,11 +416,11 @@ namespace ZENTANOR.RevitSlab.Verandah
                                     dicVolumn.Add("Beam", 0);
                                 }
 
-                                floor.SetElementData(DataEnum.VerandahFloor, thick.ToString());
-                                floor.SetElementData(DataEnum.VerandahFloorWallThick, dicVolumn["Wall"].ToString());
-                                floor.SetElementData(DataEnum.VerandahFloorSecBeamThick, dicVolumn["SecBeam"].ToString());
-                                floor.SetElementData(DataEnum.VerandahFloorBeamThick, dicVolumn["Beam"].ToString());
-                                floor.SetElementData(DataEnum.VerandahFloorIsBeam, this.IsBeamVerandah);
+                                floor.SetElementData(DataEnum.ElementVolumeForReinforcement, thick.ToString());
+                                floor.SetElementData(DataEnum.PlateVolumeForReinforcement, dicVolumn["Wall"].ToString());
+                                floor.SetElementData(DataEnum.BeamVolumeForReinforcement, dicVolumn["SecBeam"].ToString());
+                                floor.SetElementData(DataEnum.CornerVolumeForReinforcement, dicVolumn["Beam"].ToString());
+                                floor.SetElementData(DataEnum.BeamBalcony, this.IsBeamVerandah);
                             }
                         }
                     }

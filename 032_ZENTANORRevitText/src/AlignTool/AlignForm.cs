@@ -19,8 +19,8 @@ namespace ZENTANOR.RevitText.AlignTool
         {
             get
             {
-                if (this.rdoBorder.Checked) { return Configure.AlignType.BorderAlign; }
-                return Configure.AlignType.CenterAlign;
+                if (this.rdoBorder.Checked) { return AlignType.BorderAlign; }
+                return AlignType.CenterAlign;
             }
         }
         /// <summary>

@@ -25,7 +25,7 @@ namespace ZENTANOR.RevitText.AlignTool
                 #region 获取必要信息。
                 tran = new Transaction(wrapper.Doc, "ZentanorBeamAlignToColumn");
 
-                if (form.alignType == EnumBeamAlignType.Border)
+                if (form.alignType == AlignType.BorderAlign)
                 {
                     // 获取柱边
                     Reference FixedFaceReference = wrapper.UIApp.PickFaceReference("请选择基准柱的柱边。", SelectionFilters.AllColumnVerticalFace);

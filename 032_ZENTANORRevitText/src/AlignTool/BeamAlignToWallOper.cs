@@ -23,7 +23,7 @@ namespace ZENTANOR.RevitText.AlignTool
             var tran = new Transaction(wrapper.Doc, "ZentanorBeamAlignToWall");
             try
             {
-                if (form.alignType == Configure.AlignType.BorderAlign)//边齐
+                if (form.alignType == AlignType.BorderAlign)//边齐
                 {
                     Reference fixedFaceRef = wrapper.UIApp.PickFaceReference("请选择基准墙的墙边。", SelectionFilters.WallVerticalFace);
                     if (fixedFaceRef == null) { return Autodesk.Revit.UI.Result.Cancelled; }

@@ -24,7 +24,7 @@ namespace ZENTANOR.RevitText.AlignTool
                 #region 获取必要信息。
                 tran = new Transaction(wrapper.Doc, "ZentanorColumnAlignToBeam");
 
-                if (form.alignType == EnumBeamAlignType.Border)
+                if (form.alignType == AlignType.BorderAlign)
                 {
                     // 获取梁边
                     Reference FixedFaceReference = wrapper.UIApp.PickFaceReference("请选择基准梁的梁边。", SelectionFilters.BeamVerticalFace);

@@ -24,7 +24,7 @@ namespace ZENTANOR.RevitText.AlignTool
 
             try
             {
-                if (form.alignType == HowToAlign.Border)
+                if (form.alignType == AlignType.BorderAlign)
                 {
                     Reference refWall = wrapper.UIApp.PickFaceReference("请选择基准墙的墙边。", SelectionFilters.WallVerticalFace);
                     if (refWall == null)

@@ -19,7 +19,7 @@ namespace ZENTANOR.RevitText.AlignTool
             Transaction tran = new Transaction(wrapper.Doc, "ZentanorWallAlignToBeam");//创建事务
             try
             {
-                if (form.alignType == AlignType.AlongSide)//按梁边对齐
+                if (form.alignType == AlignType.BorderAlign)//按梁边对齐
                 {
                     Reference referenceFixedFace = wrapper.UIApp.PickFaceReference("请选择基准梁的梁边。", SelectionFilters.BeamVerticalFace);//选择参考的梁边
                     if (referenceFixedFace == null)

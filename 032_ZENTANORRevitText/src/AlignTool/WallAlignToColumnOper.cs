@@ -20,7 +20,7 @@ namespace ZENTANOR.RevitText.AlignTool
 
             try
             { 
-                if (form.alignType == AlignType.border)   
+                if (form.alignType == AlignType.BorderAlign)   
                 {
                     //选择基准柱的一个面.
                     Reference FixedFaceReference = wrapper.UIApp.PickFaceReference("请选择基准柱的柱边。", SelectionFilters.AllColumn);

@@ -31,7 +31,7 @@ namespace ZENTANOR.RevitText.AlignTool
             try
             {
                 #region 获取需要对齐到的构件和基准面、中心线
-                if (form.alignType == AlignType.Border)// 按面对齐
+                if (form.alignType == AlignType.BorderAlign)// 按面对齐
                 {
                     // 指定一个指定构件的指定面，同时亮显构件，保证不选择错误的构件的边线
                     Reference FixedFaceReference = wrapper.UIApp.PickFaceReference(

@@ -68,7 +68,7 @@ namespace ZENTANOR.RevitText.Text
             this.selectControl1.HasSingle = true;
             this.selectControl1.Location = new System.Drawing.Point(3, 17);
             this.selectControl1.Name = "selectControl1";
-            this.selectControl1.SelectStyle = ZENTANOR.RevitBaseDll.UserControls.SelectStyle.Multi;
+            this.selectControl1.SelectStyle = ZENTANOR.RevitBaseDll.UserControls.SelectStyle.Multiple;
             this.selectControl1.Size = new System.Drawing.Size(197, 37);
             this.selectControl1.TabIndex = 2;
             // 

@@ -210,6 +210,10 @@ namespace ZENTANOR.RevitText.Text
 
             DataView dv = new DataView(dt);
             bindingSource1.DataSource = dv;
+            // Bound again so that the grid makes the columns of the new table: Mono's grid keeps the
+            // columns it had when the binding source's data changes under it.
+            dgvInsertParams.DataSource = null;
+            dgvInsertParams.DataSource = bindingSource1;
 
             dgvInsertParams.Columns["TextNote"].Visible = false;
             dgvInsertParams.Columns["TextNoteIndex"].Visible = false;

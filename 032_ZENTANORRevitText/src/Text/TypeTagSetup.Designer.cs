@@ -33,7 +33,7 @@ namespace ZENTANOR.RevitText.Text
             this.selectControl1.HasSingle = true;
             this.selectControl1.Location = new System.Drawing.Point(19, 17);
             this.selectControl1.Name = "selectControl1";
-            this.selectControl1.SelectStyle = ZENTANOR.RevitBaseDll.UserControls.SelectStyle.Multi;
+            this.selectControl1.SelectStyle = ZENTANOR.RevitBaseDll.UserControls.SelectStyle.Multiple;
             this.selectControl1.Size = new System.Drawing.Size(219, 30);
             this.selectControl1.TabIndex = 0;
             // 

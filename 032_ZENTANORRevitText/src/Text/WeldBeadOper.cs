@@ -34,8 +34,8 @@ namespace ZENTANOR.RevitText.Text
                 ElementSet elementSet = new ElementSet();
                 switch (form.WeldForm)
                 {
-                    case WeldFormEnum.SingleLine:
-                    case WeldFormEnum.DoubleLine:
+                    case WeldFormEnum.Simple:
+                    case WeldFormEnum.Complex:
                         #region 角焊缝
                         List<DetailCurve> lineList = new List<DetailCurve>();
 
@@ -298,21 +298,21 @@ namespace ZENTANOR.RevitText.Text
                         // Exactly one of the four three-sided flags is set from the dialog
                         // direction: left gives 上, right gives 下, up gives 左, and anything else
                         // gives 右. Without three-sided welding, all four are cleared.
-                        if (form.dir == Dir.left)
+                        if (form.dir == Dir.Left)
                         {
                             instance.SetParameter("三面围（上）", 1);
                             instance.SetParameter("三面围（下）", 0);
                             instance.SetParameter("三面围（左）", 0);
                             instance.SetParameter("三面围（右）", 0); 
                         }
-                        else if (form.dir == Dir.right)
+                        else if (form.dir == Dir.Right)
                         {
                             instance.SetParameter("三面围（上）", 0);
                             instance.SetParameter("三面围（下）", 1);
                             instance.SetParameter("三面围（左）", 0);
                             instance.SetParameter("三面围（右）", 0); 
                         }
-                        else if (form.dir == Dir.up)
+                        else if (form.dir == Dir.Up)
                         {
                             instance.SetParameter("三面围（上）", 0);
                             instance.SetParameter("三面围（下）", 0);
@@ -354,12 +354,12 @@ namespace ZENTANOR.RevitText.Text
                     // Only left and right switch between the upper and lower variants. Any other
                     // direction leaves the family's own values in place. The same rule applies to
                     // the other groove, irregular and drawn butt weld cases below.
-                    if (form.dir == Dir.left)
+                    if (form.dir == Dir.Left)
                     {
                         instance.SetParameter("带钝边单边V形焊缝", 1);
                         instance.SetParameter("带钝边单边V型焊缝（下）", 0);
                     }
-                    else if (form.dir == Dir.right)
+                    else if (form.dir == Dir.Right)
                     {
                         instance.SetParameter("带钝边单边V形焊缝", 0);
                         instance.SetParameter("带钝边单边V型焊缝（下）", 1);
@@ -369,11 +369,11 @@ namespace ZENTANOR.RevitText.Text
                     // and explicitly off for right.
                     if (form.DoubleFaceWeld == 1)
                     {
-                        if (form.dir == Dir.left)
+                        if (form.dir == Dir.Left)
                         {
                             instance.SetParameter("S_双面焊_带钝边单边V形焊缝", 1);
                         }
-                        else if (form.dir == Dir.right)
+                        else if (form.dir == Dir.Right)
                         {
                             instance.SetParameter("S_双面焊_带钝边单边V形焊缝", 0);
                         }
@@ -391,12 +391,12 @@ namespace ZENTANOR.RevitText.Text
                     instance.SetParameter("钝边高度p", form.paramP.ConvertToAPI());
                     instance.SetParameter("焊件间隙b", form.paramB.ConvertToAPI());
                     instance.SetParameter("坡口角度a", form.paramA.ToRadian());
-                    if (form.dir == Dir.left)
+                    if (form.dir == Dir.Left)
                     {
                         instance.SetParameter("带钝边V形焊缝", 1);
                         instance.SetParameter("带钝边V形焊缝（下）", 0);
                     }
-                    else if (form.dir == Dir.right)
+                    else if (form.dir == Dir.Right)
                     {
                         instance.SetParameter("带钝边V形焊缝", 0);
                         instance.SetParameter("带钝边V形焊缝（下）", 1);
@@ -404,11 +404,11 @@ namespace ZENTANOR.RevitText.Text
 
                     if (form.DoubleFaceWeld == 1)
                     {
-                        if (form.dir == Dir.left)
+                        if (form.dir == Dir.Left)
                         {
                             instance.SetParameter("S_双面焊_带钝边V形焊缝", 1);
                         }
-                        else if (form.dir ==Dir.right)
+                        else if (form.dir ==Dir.Right)
                         {
                             instance.SetParameter("S_双面焊_带钝边V形焊缝", 0);
                         }
@@ -423,12 +423,12 @@ namespace ZENTANOR.RevitText.Text
                     instance.SetParameter("焊件间隙b", form.paramB.ConvertToAPI());
                     instance.SetParameter("左坡口角度a1", form.paramA1.ToRadian());
                     instance.SetParameter("右坡口角度a2", form.paramA2.ToRadian());
-                    if (form.dir == Dir.left)
+                    if (form.dir == Dir.Left)
                     {
                         instance.SetParameter("双边不对称坡口焊缝", 1);
                         instance.SetParameter("双边不对称坡口焊缝（下）", 0);
                     }
-                    else if (form.dir == Dir.right)
+                    else if (form.dir == Dir.Right)
                     {
                         instance.SetParameter("双边不对称坡口焊缝", 0);
                         instance.SetParameter("双边不对称坡口焊缝（下）", 1);
@@ -436,11 +436,11 @@ namespace ZENTANOR.RevitText.Text
 
                     if (form.DoubleFaceWeld == 1)
                     {
-                        if (form.dir == Dir.left)
+                        if (form.dir == Dir.Left)
                         {
                             instance.SetParameter("S-双面焊-双边不对称坡口焊缝", 1);
                         }
-                        else if (form.dir == Dir.right)
+                        else if (form.dir == Dir.Right)
                         {
                             instance.SetParameter("S-双面焊-双边不对称坡口焊缝", 0);
                         }
@@ -458,12 +458,12 @@ namespace ZENTANOR.RevitText.Text
                     instance.SetParameter("焊缝长度l", form.paramL.ConvertToAPI());
                     instance.SetParameter("（焊缝间隙e）", form.paramE.ConvertToAPI());
 
-                    if (form.dir == Dir.left)
+                    if (form.dir == Dir.Left)
                     {
                         instance.SetParameter("不规则焊缝（上）", 1);
                         instance.SetParameter("不规则焊缝（下）", 0);
                     }
-                    else if (form.dir == Dir.right)
+                    else if (form.dir == Dir.Right)
                     {
                         instance.SetParameter("不规则焊缝（上）", 0);
                         instance.SetParameter("不规则焊缝（下）", 1);
@@ -474,12 +474,12 @@ namespace ZENTANOR.RevitText.Text
                     instance.SetParameter("焊脚尺寸hf", form.paramHF.ConvertToAPI());
                     break;
                 case "绘制对接坡口焊缝":
-                    if (form.dir == Dir.left)
+                    if (form.dir == Dir.Left)
                     {
                         instance.SetParameter("绘制对接坡口焊缝", 1);
                         instance.SetParameter("绘制对接坡口焊缝（下）", 0);
                     }
-                    else if (form.dir == Dir.right)
+                    else if (form.dir == Dir.Right)
                     {
                         instance.SetParameter("绘制对接坡口焊缝", 0);
                         instance.SetParameter("绘制对接坡口焊缝（下）", 1);

@@ -1,6 +1,5 @@
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.DB;
-using ZENTANOR.RevitBaseDll.CommomDataFunction;
 
 namespace ZENTANOR.RevitWall.Openings
 {

@@ -9,7 +9,6 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.UI.Selection;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Enums;
 using ZENTANOR.DotNetDll.WinForms;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.WinForms;

@@ -6,6 +6,7 @@ namespace ZENTANOR.RevitWall.RetainingWalls
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
+    using Color = System.Drawing.Color;
     using System.IO;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;

@@ -56,7 +56,7 @@ namespace ZENTANOR.RevitWall.Walls
             }
             else if (c1 is Arc && c2 is Arc)
             {
-                isparallel = (c1 as Arc).IsParallelArc(c2 as Arc);
+                isparallel = (c1 as Arc).IsParallelArc(c2 as Arc, false);
             }
             if (w1 == null || w2 == null || w1.WallType.Name != w2.WallType.Name ||
                 isparallel == false || c1.Length != c2.Length || w1.Width != w2.Width)

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.DotNetDll.Geometry.Geometry2d;
+using ZENTANOR.DotNetDll.Geometry;
+using static ZENTANOR.DotNetDll.Geometry.Geometry2d;
 using Autodesk.Revit.DB.Structure;
-using ZENTANOR.RevitWall.Common;
 using Autodesk.Revit.UI.Selection;
 
 namespace ZENTANOR.RevitWall.Walls

@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Panel = System.Windows.Forms.Panel;
 using C1.Win.C1FlexGrid;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Collections.Generic;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;

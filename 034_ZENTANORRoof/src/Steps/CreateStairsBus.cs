@@ -71,7 +71,7 @@ namespace ZENTANOR.Roof.Steps
                         }
                         Wall wall = wrapper.Doc.GetElement(r) as Wall;
                         if (wall == null) { return Result.Cancelled; }
-                        offset = wrapper.Doc.GetWallSweepOrStairs(wall, out height);
+                        offset = wrapper.Doc.GetWallSweepOrSteps(wall, out height);
                     }
                     setup.GetTypeParams(out typePara);
                     transaction.Start();

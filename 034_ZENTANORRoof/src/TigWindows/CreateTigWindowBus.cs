@@ -140,7 +140,7 @@ namespace ZENTANOR.Roof.TigWindows
                             try
                             {
                                 //应用形状表达
-                                instances.ConfigInstanceParams(newParams);
+                                FamilyInstanceCreate.ConfigInstanceParams(instances, newParams);
 
                                 foreach (FamilyInstance fi in instances)
                                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;

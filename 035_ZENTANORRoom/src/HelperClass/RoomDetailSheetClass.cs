@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.Room.AppForm;
 
 namespace ZENTANOR.Room.HelperClass
 {

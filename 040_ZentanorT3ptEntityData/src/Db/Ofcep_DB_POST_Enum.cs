@@ -10,6 +10,7 @@ namespace Zentanor.T3ptEntityData.Db
         EBDBOT_3DView = (1 << 1),
         EBDBOT_Table = (1 << 2),
         EBDBOT_StartPage = (1 << 3),
+        BatchUpdate = (1 << 4),//批量更新
     }
 
     public enum EBDBTransactionType
@@ -21,5 +22,6 @@ namespace Zentanor.T3ptEntityData.Db
         /// </summary>
         EBDBTT_Remove_PreTemp = (1 << 0),    //前处理的临时模型【BEGIN】
         EBDBTT_Remove_Post = (1 << 1),    //删除后处理结果【BEGIN】
+        CMD_Test = (1 << 2),    //命令事务
     }
 }

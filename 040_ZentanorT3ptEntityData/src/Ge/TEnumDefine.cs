@@ -8,7 +8,15 @@ namespace Zentanor.T3ptEntityData.Ge
         kTextBase = 0,
         kTextBottom = 1,
         kTextVertMid = 2,
-        kTextTop = 3
+        kTextTop = 3,
+        // Names the T3PT drawing code (041) reads the same modes by.
+        TextBase = kTextBase,
+        TextBottom = kTextBottom,
+        TextVcenter = kTextVertMid,
+        TextTop = kTextTop,
+        VertBaseLine = kTextBase,
+        VertBottom = kTextBottom,
+        VertTop = kTextTop
     };
 
     /// <summary>
@@ -21,7 +29,16 @@ namespace Zentanor.T3ptEntityData.Ge
         kTextRight = 2,
         kTextAlign = 3,
         kTextMid = 4,
-        kTextFit = 5
+        kTextFit = 5,
+        // Names the T3PT drawing code (041) reads the same modes by.
+        TextLeft = kTextLeft,
+        TextRight = kTextRight,
+        TextMid = kTextMid,
+        TextFit = kTextFit,
+        HorzLeft = kTextLeft,
+        HorzRight = kTextRight,
+        HorzAligned = kTextAlign,
+        HorzMiddle = kTextMid
     };
 
     /// <summary>
@@ -137,6 +154,11 @@ namespace Zentanor.T3ptEntityData.Ge
         EWT_Butt = 1024,//对接焊透并连接同厚度钢材焊缝(KD1,KD2,KD3),
         EWT_Angle = 2048,//角焊透并连接同厚度钢材焊缝(K1,K2,K3),
         EWT_Plug = 4096,//开孔插销焊缝(PC1,PC2,PC3,PC4,PC5呼,PC6)
+
+        // The weld styles of the 2D weld table (041 draws them): corner, plug and groove welds.
+        CTSZ_WELD_CORNER = EWT_AngleWeld,
+        CTSZ_WELD_PLUG = EWT_StuffedWeld,
+        CTSZ_WELD_GROOVE = EWT_ButtNoVWeld,
     }
 
 
@@ -181,6 +203,15 @@ namespace Zentanor.T3ptEntityData.Ge
         EWGS_K = 5,
         EWGS_U = 6,
         EWGS_J = 7,
+        // Names the T3PT drawing code (041) reads the same shapes by.
+        NoGroove = EWGS_None,
+        I = EWGS_I,
+        V = EWGS_V,
+        X = EWGS_X,
+        L = EWGS_L,
+        K = EWGS_K,
+        U = EWGS_U,
+        J = EWGS_J,
     }
     /// <summary>
     /// 塞焊及槽焊焊缝加强围板
@@ -281,5 +312,8 @@ namespace Zentanor.T3ptEntityData.Ge
         EBNNT_ColumnBeam_PBrace_Ex = (1 << 8),				//柱梁支撑扩展节点			
         EBNNT_ColumnFoot_PBrace_Ex = (1 << 9),				//柱脚支撑扩展节点			
         EBNNT_PBeam_PBrace_Ex = (1 << 10),					//梁支撑扩展节点				
+
+        EPBNC_Other = (1 << 11),							//其他节点
+        EPBNC_OtherBrace = (1 << 12),						//其他支撑节点
     };
 }

@@ -189,5 +189,17 @@ namespace Zentanor.T3ptEntityData.Observer
         /// 模型剖切
         /// </summary>
         Revit_Section,
+
+        // The messages by the names the host add-in's observers (041) wait for.
+        KTraceFigure2D = EBDBEID_UPI_Return_Trace_Figure2D,
+        EOID_3D_TraceView = EBDBEID_UPI_Return_Trace_View3D,
+        EOID_DrawConstruction = EBDBEID_UPI_Return_Draw_2DFigure_Quantities,
+        类型_4102 = EBDBEID_UPI_Return_Draw_2DFigure_JointNodeBoard,
+        OB_GET_BASE_POINT_AND_ANGLE = EBDBEID_UPI_Get_CShap_BasdePointAndAngle,
+        EObserver_SelecteMenuKeyID = EBDBEID_UPI_Return_ImportDialogState_Cancel,
+        EObserver_SelectChangRunInfor = EBDBEID_UPI_Return_DCP_Import_Filished,
+        EDCP_RitImportFile = EBDBEID_UPI_Return_DCP_Import_Do,
+        EDCP_RitExportDoBefore = EDBEID_ZENTANOR_ZentanorB_Plugin_Export_Do_Before,
+        EObserver_PlugInFirstOrPrepareExportDCP = EBDBEID_UPI_Return_DCP_Export_Do,
     }
 }

@@ -170,5 +170,14 @@ namespace Zentanor.T3ptEntityData.Observer
         /// </summary>
         ESOT_Revit = ESOT_Level_User + 1,
 
+        // The subscriber types of the host add-in's observers (041).
+        EType_ModelessForm = ESOT_Revit,
+        EReturnTraceFigure2D = ESOT_Revit,
+        ESOT_UIRVT_2 = ESOT_Revit,
+        BaseDrawIndex = ESOT_Revit,
+        EInterfaceObserverType = ESOT_Import,
+        类型_2 = ESOT_Import,
+        ESendObserverType = EDBOT_ZENTANOR_ZentanorB_Plugin_Export,
+
     }
 }

@@ -6,15 +6,11 @@ using System.Drawing;
 using System.Linq;
 using ZENTANOR.RevitBaseDll.Extends;
 
-using T3ptInterfaceWrap;
 using ZENTANOR.FrameSection;
 using System.Data.SqlClient;
 using Autodesk.Revit.DB;
-using ZENTANOR.T3ptToRevit.BusinessDeal.TSZBLL;
-using ZENTANOR.T3ptToRevit.BusinessDeal.Model;
 using ZENTANOR.T3ptToRevit.BusinessDeal.CommonClass;
 using ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter;
-using ZENTANOR.T3ptToRevit.BusinessDeal.DAL;
 using ZENTANOR.DotNetDll;
 
 namespace ZENTANOR.T3ptToRevit.BusinessDeal

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Utility;
 using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.T3ptToRevit.BusinessDeal;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using C1.Win.C1FlexGrid;

@@ -114,7 +114,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         public NRevit.UI.Result Execute(string scheduleName)
         {
             List<ScheduleFilter> filters = new List<ScheduleFilter>();
-            ViewSchedule viewSchedule = wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", NRevit.DB.BuiltInCategory.OST_StructuralFraming, BeamArray, null);
+            Autodesk.Revit.DB.ViewSchedule viewSchedule = wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", NRevit.DB.BuiltInCategory.OST_StructuralFraming, BeamArray, null);
 
             // Field 2 is the material column; keeping only rows beginning with the concrete prefix
             // matches the material value that ModifyWallData writes.

@@ -6,8 +6,6 @@ using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using ZENTANOR.RevitBaseDll.Defaults;
-using DBService;
 
 namespace ZENTANOR.T3ptToRevit.UserListDatas
 {
@@ -140,7 +138,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             List<ScheduleFilter> filters = new List<ScheduleFilter>();
 
             //创建ViewSchedule视图对象
-            ViewSchedule scheduleView = wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_StructuralColumns, ColumnArray);
+            Autodesk.Revit.DB.ViewSchedule scheduleView = wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_StructuralColumns, ColumnArray);
 
             //循环拿到添加的每一个参数对应的ScheduleFieldId
             //Revit中ScheduleFieldId对应的是ViewSchedule中的FiledList中的参数排序
@@ -294,7 +292,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                     // skipped.
                     string iti = null;
                     //获得柱的材料类型
-                    foreach (Material item in VersionAdapter.GetMaterials(ColList[i]))
+                    foreach (Material item in ElementMaterialExtend.GetMaterials(ColList[i]))
                     {
                         iti += item.Name;
                     }

@@ -7,7 +7,6 @@ using System.Linq;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
 using C1.Win.C1FlexGrid;
-using ZENTANOR.Revit.Common.Statistics;
 
 namespace ZENTANOR.T3ptToRevit.UserListDatas
 {
@@ -224,7 +223,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         {
             // We need to create schedule view instance
             //创建明细表
-            ViewSchedule schedule = this.wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_Floors, SlabArray);
+            Autodesk.Revit.DB.ViewSchedule schedule = this.wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_Floors, SlabArray);
             //筛选出现浇的板，把其他的筛去
             ScheduleFieldId type = schedule.Definition.GetFieldId(2);
             // Field 2 is "板类型"; ModifyWallData writes "现浇砼板" there, so this filter keeps exactly

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Autodesk.Revit.DB;
 
-using ZENTANOR.T3ptToRevit.Help;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;
 
@@ -198,7 +197,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
             // Field order follows WallArray, so the field indices below are positions in that
             // array. For example, 8 is "高" and 1 is "墙类型".
-            ViewSchedule schedule = wrapper.Doc.CreateViewSchedule(scheduleName, BuiltInCategory.OST_Walls, WallArray);
+            Autodesk.Revit.DB.ViewSchedule schedule = wrapper.Doc.CreateViewSchedule(scheduleName, BuiltInCategory.OST_Walls, WallArray);
             ScheduleFieldId sfield1 = schedule.Definition.GetFieldId(8);
             ScheduleFilter sf1 = new ScheduleFilter(sfield1, ScheduleFilterType.LessThan, 0.0);
             scheduleFilterList.Add(sf1);

@@ -84,7 +84,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         {
             List<ScheduleFilter> listScheduleFilter = new List<ScheduleFilter>();
             // Field indices below depend on the order in BeamArray.
-            ViewSchedule viewSchedule = wrapper.Doc. CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_StructuralFraming, BeamArray);
+            Autodesk.Revit.DB.ViewSchedule viewSchedule = wrapper.Doc. CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_StructuralFraming, BeamArray);
             ScheduleFieldId scheduleFieldId = viewSchedule.Definition.GetFieldId(2);
             ScheduleFilter filterType1 = new ScheduleFilter( scheduleFieldId, ScheduleFilterType.Contains,"钢");
             listScheduleFilter.Add(filterType1);

@@ -144,7 +144,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
             // The fields come from BeamArray, so the field indexes used below follow that array's
             // order.
-            ViewSchedule viewSchedule = this.wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_StructuralFraming, this.BeamArray, null);
+            Autodesk.Revit.DB.ViewSchedule viewSchedule = this.wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_StructuralFraming, this.BeamArray, null);
             ScheduleFieldId localScheduleFieldId1 = viewSchedule.Definition.GetFieldId(2);
             // Field 2 is the material, and only rows whose material contains "砼钢" are shown. This
             // matches the value ModifyWallData writes.

@@ -249,7 +249,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             // Schedule field order follows ColumnArray, so each GetFieldId/GetField index below
             // relies on that order. Index 4 is "材料", 5 is "强度", 7 and 9 are the areas, and 11 to
             // 13 are the volumes.
-            ViewSchedule viewSchedule = wrapper.Doc.CreateViewSchedule(scheduleName+"工程量统计明细表",BuiltInCategory.OST_StructuralColumns,ColumnArray,null);//创建明细表
+            Autodesk.Revit.DB.ViewSchedule viewSchedule = wrapper.Doc.CreateViewSchedule(scheduleName+"工程量统计明细表",BuiltInCategory.OST_StructuralColumns,ColumnArray,null);//创建明细表
             ScheduleFieldId fieldId = viewSchedule.Definition.GetFieldId(4);
             // Only columns whose "材料" contains "砼钢" are listed. ModifyWallData writes that value
             // on every column it updates, so it has to run before this.

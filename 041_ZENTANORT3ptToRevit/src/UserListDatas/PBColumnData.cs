@@ -99,7 +99,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         {
             List<ScheduleFilter> listScheduleFilter = new List<ScheduleFilter>();
             //新建明细表
-            ViewSchedule viewSchedule = wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表",BuiltInCategory.OST_StructuralColumns, ColumnArray);
+            Autodesk.Revit.DB.ViewSchedule viewSchedule = wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表",BuiltInCategory.OST_StructuralColumns, ColumnArray);
             ScheduleFieldId scheduleFieldId = viewSchedule.Definition.GetFieldId(4);
             // Keeps only rows whose material parameter contains 钢, which ModifyWallData sets on
             // every non-concrete column.

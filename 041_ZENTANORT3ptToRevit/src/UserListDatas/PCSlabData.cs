@@ -227,7 +227,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
         public Result Execute(string scheduleName)
         {
-            ViewSchedule mySchedule = wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_Floors, SlabArray, null);
+            Autodesk.Revit.DB.ViewSchedule mySchedule = wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_Floors, SlabArray, null);
 
             //增加一个过滤器
             ScheduleFieldId fieldId = mySchedule.Definition.GetFieldId(2);

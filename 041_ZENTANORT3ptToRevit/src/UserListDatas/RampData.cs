@@ -61,7 +61,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             List<ScheduleFilter> filterList = new List<ScheduleFilter>();
             // The schedule's fields are the three shared parameters named in rampArray, so it only
             // has values after ModifyWallData has written them.
-            ViewSchedule areaSchedule = this.wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_Ramps, rampArray, null);
+            Autodesk.Revit.DB.ViewSchedule areaSchedule = this.wrapper.Doc.CreateViewSchedule(scheduleName + "工程量统计明细表", BuiltInCategory.OST_Ramps, rampArray, null);
             // Field 1 is 类别, which holds the family name; steps are told apart from ramps by
             // whether that name contains 台阶.
             var _sfiType = areaSchedule.Definition.GetFieldId(1);

@@ -8,7 +8,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.Exceptions;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Extends.UI;
 using ZENTANOR.Stairies.Creation;
 using ZENTANOR.Stairies.Service;
 using ZENTANOR.DotNetDll;
@@ -121,7 +120,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         public Result Execute(string scheduleName)
         {
             List<ScheduleFilter> inputFilter = new List<ScheduleFilter>();
-            ViewSchedule mySchedule = wrapper.Doc.CreateViewSchedule(scheduleName, BuiltInCategory.OST_Stairs, stairArray, null);
+            Autodesk.Revit.DB.ViewSchedule mySchedule = wrapper.Doc.CreateViewSchedule(scheduleName, BuiltInCategory.OST_Stairs, stairArray, null);
             if (mySchedule != null)
             {
                 // The new schedule is made active before it is formatted. A null schedule throws

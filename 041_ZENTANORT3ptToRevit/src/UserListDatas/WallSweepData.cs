@@ -65,7 +65,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
             // Volumes are grouped by their text rounded to three decimals, so 0.8001 and 0.7999
             // both fall in group 0.800.
-            var l = listvol.GroupBy(p => p.ToString("0.000"), (key, vaules) => new fb<string, IEnumerable<double>>(key, vaules));
+            var l = listvol.GroupBy(p => p.ToString("0.000"), (key, vaules) => new { volumn = key, values = vaules });
             int i = 0;
             foreach (var p in l)
             {

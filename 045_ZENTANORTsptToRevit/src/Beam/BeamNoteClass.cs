@@ -1593,7 +1593,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 YwRelationEntity rEntity = new YwRelationEntity(entity, beamPairList);
                 RelationOptionEnum relationOption = rEntity.RelationOption;
 
-                if (relationOption != RelationOptionEnum.Null)
+                if (relationOption != RelationOptionEnum.None)
                 {
                     FamilyInstance beam = GetBeam(rEntity.MiddlePosition, beamList);
                     if (beam != null)

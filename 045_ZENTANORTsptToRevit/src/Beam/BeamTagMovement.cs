@@ -86,7 +86,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 XYZ newPoint = curve.Project(point).XYZPoint;
                 // Up gives a RightUp tag and Down a RightDown tag; any other relation creates no
                 // tag, yet the old tag is still deleted below.
-                switch (curve.GetUpRelation(point))
+                switch (YwRelationEntity.GetUpRelation(curve, point))
                 {
                     case RelationOptionEnum.Up:
                         beamNoteHelper.CreateUpTag(nextBeam, RelationOptionEnum.RightUp, newPoint);

@@ -13,6 +13,7 @@ using Autodesk.Revit.UI;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.RevitBaseDll.Extends;
+using View = Autodesk.Revit.DB.View;
 
 namespace ZENTANOR.TsptToRevit.Column
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using ZENTANOR.RevitBaseDll.WinForms;
-using ZENTANOR.RevitBaseDll.SelectObject;
 using ZENTANOR.RevitBaseDll.Extends;
 using System.Text.RegularExpressions;
 

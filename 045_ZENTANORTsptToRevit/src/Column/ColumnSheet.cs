@@ -88,10 +88,9 @@ namespace ZENTANOR.TsptToRevit.Column
         }
         //组装数据
         List<string> ignoreZH = new List<string>();
-        // Sorts by the number after the first three characters of No, then by level, so rows of
-        // the same column sit together for merging. Throws if No is shorter than three characters
-        // or that part is not an integer.
-        List<ColumnInfo> orderCs = drs.OrderBy(t => Convert.ToInt32(t.No.Substring(3))).ThenBy(t => t.LevelNo).ToList();
+        // Sorts by the first run of digits in No ("KZ12" gives 12), then by level, so rows of the
+        // same column sit together for merging. Throws if No holds no digits.
+        List<ColumnInfo> orderCs = drs.OrderBy(t => Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(t.No, @"\d+").Value)).ThenBy(t => t.LevelNo).ToList();
         // j=-1 is the header row; j=k draws data row k, whose top edge is at
         // rows*height-(k+1)*height.
         for (int j = -1; j < rows-1; j++)

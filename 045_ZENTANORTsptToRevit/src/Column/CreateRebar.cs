@@ -4,7 +4,6 @@ using System.IO;
 using Autodesk.Revit.DB;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Extends;
-using TsptEntityData;
 using Line = Autodesk.Revit.DB.Line;
 
 namespace ZENTANOR.TsptToRevit.Column

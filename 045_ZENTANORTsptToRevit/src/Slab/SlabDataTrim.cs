@@ -5,7 +5,6 @@ using ZENTANOR.RevitBaseDll;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.TsptEntityData.DatabaseServices;
-using ZENTANOR.TsptEntityData.Geometry;
 using ZENTANOR.TsptInterfaceWrap;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;

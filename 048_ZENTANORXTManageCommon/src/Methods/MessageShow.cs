@@ -13,6 +13,12 @@ namespace ZENTANOR.XTManage.Common.Methods
             Infomation(strText);
         }
 
+        /// <summary>Asks the question, its text formatted with the arguments; true for Yes.</summary>
+        public static bool Question(string strFormat, params object[] args)
+        {
+            return Question(string.Format(strFormat, args));
+        }
+
         /// <summary>Shows the exception's message as an error.</summary>
         public static void ExceptionInfo(Exception ex)
         {

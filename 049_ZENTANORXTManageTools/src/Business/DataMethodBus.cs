@@ -33,10 +33,10 @@ namespace ZENTANOR.XTManageTools.Business
         }
         public static ArchivesData[] GetArchivesData(string strClassID)
         {
-            // Only Note and File archives are returned; other archive types under the same folder
-            // are left out.
+            // Only RVT and RVT2 archives (the types FileCount counts) are returned; other archive
+            // types under the same folder are left out.
             return ActiveRecordBase<ArchivesData>.FindAll(Restrictions.Eq(ArchivesData.Properties.ClassID, strClassID),
-                Restrictions.In(ArchivesData.Properties.ArchType, new int[] { (int)ArchType.Note, (int)ArchType.File }));
+                Restrictions.In(ArchivesData.Properties.ArchType, new int[] { (int)ArchTypes.RVT, (int)ArchTypes.RVT2 }));
 
         }
         public static bool hasChildren(string package_ID)

@@ -3,6 +3,7 @@ using Castle.ActiveRecord;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.XTManageTools.DataModel;
 using System.IO;
+using ProjectData = ZENTANOR.XTManageTools.DataModel.ProjectData;
 
 namespace ZENTANOR.XTManageTools.Business
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Framework.Config;
+using ZENTANOR.DotNetDll.Configration;
 
 namespace ZENTANOR.XTManageTools.DataModel
 {
@@ -13,6 +14,16 @@ namespace ZENTANOR.XTManageTools.DataModel
     public class InitializeData
     {
         private static bool IsInitialized = false;
+
+        /// <summary>
+        /// The connection to the management centre's database: the setting XTManage.ConnectString
+        /// (AppConfig, ZENTANOR.Revit.exe.config beside the add-in assemblies), else the server on
+        /// this machine.
+        /// </summary>
+        public static string ConnectionString
+        {
+            get { return AppConfig.Default["XTManage.ConnectString"] ?? "Database=ZENTANOR_XTManage;Data Source=127.0.0.1;User Id=sa;Password=PASSWORD_PLACEHOLDER"; }
+        }
 
         /// <summary>
         /// 初始化.
@@ -43,10 +54,10 @@ namespace ZENTANOR.XTManageTools.DataModel
                     List<Assembly> assemblies = new List<Assembly>();
 
                     assemblies.Add(Assembly.Load("ZENTANOR.XTManage.Common"));
-                    // Local mode maps entities from the R15 tools assembly; otherwise the two
+                    // Local mode maps entities from this tools assembly; otherwise the two
                     // shared data-model assemblies supply them.
                     if (isLocal)
-                        assemblies.Add(Assembly.Load("ZENTANOR.XTManageToolsR15"));
+                        assemblies.Add(Assembly.Load("ZENTANOR.XTManageToolsR14"));
                     else
                     {
                         assemblies.Add(Assembly.Load("ZENTANOR.BaseInfo.DataModel"));

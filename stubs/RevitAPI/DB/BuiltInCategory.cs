@@ -59,5 +59,7 @@ namespace Autodesk.Revit.DB
         OST_Viewers = -2000052,
         OST_TitleBlocks = -2000053,
         OST_Lines = -2000054,
+        OST_StructuralColumnTags = -2000055,
+        OST_DetailComponentTags = -2000056,
     }
 }

@@ -7,6 +7,16 @@ namespace Autodesk.Revit.DB
     /// <summary>A type other elements are made of (wall type, family symbol, level type ...).</summary>
     public class ElementType : Element
     {
+        public ElementType()
+        {
+        }
+
+        /// <summary>Stand-in only: a type of the category (a wall sweep type, say) with no class of its own.</summary>
+        public ElementType(BuiltInCategory category)
+        {
+            builtInCategory = category;
+        }
+
         /// <summary>A copy of the type under a new name, in the same document.</summary>
         public virtual ElementType Duplicate(string name)
         {

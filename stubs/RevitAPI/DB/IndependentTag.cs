@@ -9,9 +9,28 @@ namespace Autodesk.Revit.DB
         /// <summary>The tagged element of this document.</summary>
         public ElementId TaggedLocalElementId { get; internal set; }
 
+        /// <summary>The tagged element, as a link element id (the stand-in has no links: the host id).</summary>
+        public LinkElementId TaggedElementId
+        {
+            get { return new LinkElementId(TaggedLocalElementId); }
+        }
+
+        /// <summary>Where the leader bends.</summary>
+        public XYZ LeaderElbow { get; set; }
+
         public Element GetTaggedLocalElement()
         {
             return Document == null ? null : Document.GetElement(TaggedLocalElementId);
+        }
+
+        /// <summary>A tag's category is the category of its tag type.</summary>
+        public override Category Category
+        {
+            get
+            {
+                ElementType type = Document == null ? null : Document.GetElement(GetTypeId()) as ElementType;
+                return type != null && type.Category != null ? type.Category : base.Category;
+            }
         }
 
         public TagOrientation TagOrientation { get; set; }

@@ -27,5 +27,11 @@ namespace Autodesk.Revit.DB
             get { return Document == null ? null : Document.GetElement(GetTypeId()) as TextNoteType; }
             set { ChangeTypeId(value.Id); }
         }
+
+        /// <summary>The note's type, as the element's symbol.</summary>
+        public TextNoteType Symbol
+        {
+            get { return TextNoteType; }
+        }
     }
 }

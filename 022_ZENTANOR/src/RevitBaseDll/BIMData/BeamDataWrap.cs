@@ -30,7 +30,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="beam">梁对象</param>
         /// <param name="strBeamNo">编号</param>
-        public static void SetBeamNo(FamilyInstance beam, string strBeamNo)
+        public static void SetBeamNo(this FamilyInstance beam, string strBeamNo)
         {
             beam.SetElementData<string>(DataEnum.BeamNo, strBeamNo);
         }
@@ -52,7 +52,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="beam">梁对象</param>
         /// <param name="strBeamStrideNo">编号</param>
-        public static void SetBeamStrideNo(FamilyInstance beam, string strBeamStrideNo)
+        public static void SetBeamStrideNo(this FamilyInstance beam, string strBeamStrideNo)
         {
             beam.SetElementData<string>(DataEnum.BeamStrideNo, strBeamStrideNo);
         }

@@ -9,7 +9,7 @@ using ZENTANOR.RevitBaseDll.Extends;
 
 namespace ZENTANOR.RevitBaseDll.BIMData
 {
-    public class ColumnDataWrap
+    public static class ColumnDataWrap
     {
         /// <summary>
         /// 获取柱顶的梁
@@ -126,7 +126,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="elem"></param>
         /// <returns></returns>
-        public static int GetLabelType(Element elem)
+        public static int GetLabelType(this Element elem)
         {
             return elem.GetElementData<int>(DataEnum.LabelType);
         }
@@ -136,7 +136,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="elem"></param>
         /// <param name="intType"></param>
-        public static void SetLabelType(Element elem, int intType)
+        public static void SetLabelType(this Element elem, int intType)
         {
             elem.SetElementData<int>(DataEnum.LabelType, intType);
         }

@@ -578,7 +578,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         /// </summary>
         /// <param name="intFloorNo">楼层编号</param>
         /// <returns></returns>
-        public static int GetStructFloorId(int intFloorNo)
+        public static int GetStructFloorId(this int intFloorNo)
         {
             // Floor numbers are 1-based, and 0 or less is treated as the first floor. For example,
             // floor 3 reads levels[2].

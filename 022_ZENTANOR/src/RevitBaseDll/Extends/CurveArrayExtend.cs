@@ -20,6 +20,40 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return array;
         }
 
+        /// <summary> 转换为曲线列表 </summary>
+        public static List<Curve> ToList(this CurveArray array)
+        {
+            return array.Cast<Curve>().ToList();
+        }
+
+        /// <summary> 四条首尾相接的直线，相邻两边互相垂直 </summary>
+        public static bool IsRectangular(this CurveArray array)
+        {
+            List<Line> lines = array.Cast<Curve>().OfType<Line>().ToList();
+            if (array.Size != 4 || lines.Count != 4)
+            {
+                return false;
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                Line line = lines[i], next = lines[(i + 1) % 4];
+                if (!line.GetEndPoint(1).IsAlmostEqualTo(next.GetEndPoint(0)) || System.Math.Abs(line.Direction.DotProduct(next.Direction)) > 1e-6)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary> 各曲线起点的平均点（矩形时为中心） </summary>
+        public static XYZ MiddlePoint(this CurveArray array)
+        {
+            List<Curve> curves = array.Cast<Curve>().ToList();
+            XYZ sum = XYZ.Zero;
+            curves.ForEach(c => sum += c.GetEndPoint(0));
+            return curves.Count == 0 ? null : sum / curves.Count;
+        }
+
         /// <summary> 每条曲线移到高度 dZ </summary>
         public static CurveArray NewZ(this CurveArray array, double dZ)
         {

@@ -410,6 +410,31 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
+        /// 按尺寸（毫米）、字体、宽度系数与颜色取尺寸标注类型：名称由这些值组成，没有时由默认类型复制，
+        /// 再设置文字大小、字体、宽度系数与线颜色
+        /// </summary>
+        public static DimensionType CreateDimensionType(this Document doc, double tickSize, double witnessLineExtension, double witnessLineGap,
+            double dimensionLineExtension, double textOffset, double textSize, string fontName, double widthFactor, int color)
+        {
+            string name = string.Join("-", fontName, tickSize, witnessLineExtension, witnessLineGap, dimensionLineExtension, textOffset, textSize, widthFactor, color);
+            DimensionType type = doc.FilterElements<DimensionType>().Find(t => t.Name == name);
+            if (type == null)
+            {
+                DimensionType baseType = doc.GetDimensionType();
+                if (baseType == null)
+                {
+                    return null;
+                }
+                type = baseType.DuplicateT(name);
+                type.SetParameter(BuiltInParameter.TEXT_SIZE, textSize.ConvertToAPI());
+                type.SetParameter(BuiltInParameter.TEXT_FONT, fontName);
+                type.SetParameter(BuiltInParameter.TEXT_WIDTH_SCALE, widthFactor);
+                type.SetParameter(BuiltInParameter.LINE_COLOR, color);
+            }
+            return type;
+        }
+
+        /// <summary>
         /// 文档中全部模型构件包围盒的中心
         /// </summary>
         public static XYZ FindDocCenter(this Document doc)

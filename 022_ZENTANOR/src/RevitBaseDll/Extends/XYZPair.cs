@@ -7,6 +7,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
     /// </summary>
     public class XYZPair
     {
+        public XYZPair()
+        {
+        }
+
         public XYZPair(XYZ start, XYZ end)
         {
             Start = start;

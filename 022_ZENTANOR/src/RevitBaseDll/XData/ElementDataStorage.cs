@@ -104,6 +104,14 @@ namespace ZENTANOR.RevitBaseDll
         }
 
         /// <summary>
+        /// 设置列表扩展数据
+        /// </summary>
+        public static bool SetElementData<T>(this Element elem, DataEnum key, IList<T> value)
+        {
+            return SetElementData<IList<T>>(elem, key, value);
+        }
+
+        /// <summary>
         /// 删除该键的全部扩展数据
         /// </summary>
         public static bool DeleteStorageEntity(this Element elem, DataEnum key)

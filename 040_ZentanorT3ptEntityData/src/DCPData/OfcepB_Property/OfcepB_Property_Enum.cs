@@ -99,6 +99,26 @@ namespace Zentanor.T3ptEntityData.DCPData.OfcepB_Property
         EProST_Steel_Compsite_Begin = 700,
         EProST_Steel_Compsite_,
         EProST_Steel_Compsite_End,
+
+        // Steel kinds by the names the section export (041) gives them.
+        Isteel = EProST_Steel_I,//工字钢
+        HShaped = EProST_Steel_H,//H型钢
+        RectPipe = EProST_Steel_Box,//矩形钢管
+        SquarePipe = EProST_Steel_Box,//方钢管
+        CirclePipe = EProST_Steel_Pipe,//圆管
+        NormalSlotted = EProST_Steel_Channel,//槽钢
+        RollSlotted = EProST_Steel_Channel_Ex,//卷边槽钢
+        TShaped = EProST_Steel_T,//T型钢
+        Angle = EProST_Steel_L,//角钢
+        Circle = EProST_Steel_Solid_Round,//圆钢
+        TaperedIsteel = EProST_Tapered_I,//变截面工字钢
+        // Steel kinds with no type above.
+        EProST_Steel_Other_Begin = 800,
+        FlatSteel,//扁钢
+        SteelPlate,//钢板
+        SteelPipeRing,//钢管圈梁
+        RailSteel,//轨道钢
+        Other,//其他
         #endregion
     }
 

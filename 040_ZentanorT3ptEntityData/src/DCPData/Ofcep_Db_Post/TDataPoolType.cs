@@ -51,6 +51,11 @@ namespace Zentanor.T3ptEntityData.DCPData.Ofcep_Db_Post
         /// above.
         /// </summary>
         EBDBT_User = (1 << 24) - 1,
+
+        /// <summary>
+        /// The sub type of a member's data pool whose records are keyed by integer handles.
+        /// </summary>
+        DBTYPE_INTEGER = EBDBT_Default,
     }
 
     public enum EDataPoolType
@@ -196,5 +201,11 @@ namespace Zentanor.T3ptEntityData.DCPData.Ofcep_Db_Post
         EDPT_ZENTANOR_ZentanorDCP_Db_Warpper_DcpFeaMemb,
         EDPT_ZENTANOR_ZentanorDCP_Db_Warpper_DcpAreaElemt,
 
+        // Names the member export (041) gives the member pools.
+        TypePColumn = EDPT_ZENTANOR_ZentanorDCP_Db_Warpper_DcpPColumn,
+        TypePBeam = EDPT_ZENTANOR_ZentanorDCP_Db_Warpper_DcpPBeam,
+        TypePBrace = EDPT_ZENTANOR_ZentanorDCP_Db_Warpper_DcpPBrace,
+        TypePSlab = EDPT_ZENTANOR_ZentanorDCP_Db_Warpper_DcpPSlab,
+        TypePWall = EDPT_ZENTANOR_ZentanorDCP_Db_Warpper_DcpPWall,
     }
 }

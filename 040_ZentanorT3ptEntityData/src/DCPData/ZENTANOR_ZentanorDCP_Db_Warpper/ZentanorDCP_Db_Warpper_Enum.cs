@@ -71,6 +71,15 @@ namespace Zentanor.T3ptEntityData.DCPData.ZENTANOR_ZentanorDCP_Db_Warpper
         ESH_Rectangle = 1, //矩形洞口
         ESH_Circle = 2, //圆形洞口
         ESH_Polygon = 3, //多边形洞口
+
+        // Names the member import and export (041) give the same hole kinds.
+        EntireCloseness = ESH_All, //全体洞口
+        WallRoundHole = ESH_Rectangle, //矩形洞口
+        RoundHole = ESH_Circle, //圆形洞口
+        InterpolationMethod = ESH_Polygon, //多边形洞口
+        DCP_SECTHOLE_TYPE_RECT = ESH_Rectangle,
+        DCP_SECTHOLE_TYPE_CIRCLE = ESH_Circle,
+        DCP_SECTHOLE_TYPE_POLYGON = ESH_Polygon,
     }
 
 

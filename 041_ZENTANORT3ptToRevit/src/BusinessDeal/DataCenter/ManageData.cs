@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZENTANOR.T3ptToRevit.BusinessDeal.CommonClass;
-using ZENTANOR.T3ptToRevit.BusinessDeal.ProjectDataCenter;
-using ZENTANOR.T3ptToRevit.DataProcess.T3ptInterfaceWrap;
 using ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.DotNetDll;

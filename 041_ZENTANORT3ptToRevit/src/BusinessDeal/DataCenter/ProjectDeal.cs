@@ -10,7 +10,6 @@ using ZENTANOR.DotNetDll.Geometry;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.T3ptToRevit.BusinessDeal.CommonClass;
 using ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter;
-using ZENTANOR.T3ptToRevit.BusinessDeal.KH2;
 
 namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
 {

@@ -29,7 +29,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork
             Dictionary<string, string> dic = new Dictionary<string, string>();
             string cad = "";
             // Looks under the current user's registry hive only.
-            RegistryKey rk = RegistryHelper.GetKey(RegistryKeyOption.CurrentUser, "SOFTWARE\\ZentanorCAD\\Tssd2014");
+            RegistryKey rk = RegistryHelper.GetKey(RegistryKeyOption.HKEY_CURRENT_USER, "SOFTWARE\\ZentanorCAD\\Tssd2014");
             if (rk == null)
             {
                 MessageBox.Show("系统未安装TSSD2014,程序无法继续运行！");

@@ -8,6 +8,7 @@ using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.T3ptToRevit.BusinessDeal;
+using CommonClass = ZENTANOR.T3ptToRevit.BusinessDeal.CommonClass;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Zentanor.T3ptEntityData.DCPData;
@@ -120,7 +121,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DataManage
 
             // These writes happen after every entity is built. m_dcpNodes must already hold all
             // members at this point.
-            ProjectInformation pInfo = ExternalDataWrapper.Current.Doc.ProjectInformation;
+            ProjectInfo pInfo = ExternalDataWrapper.Current.Doc.ProjectInformation;
             pInfo.SetElementData(DataEnum.FLOORDATA, GetLevelSaveData(floors));
             pInfo.SetElementData(DataEnum.STRDATATION, m_dcpNodes);
             pInfo.SetElementData(DataEnum.NODEGDATATION, GetNodeData(nodeList,textlist));
@@ -547,7 +548,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DataManage
             result.AddRange(GetRevitGrid(dData));
 
 
-            ProjectInformation pInfo = ExternalDataWrapper.Current.Doc.ProjectInformation;
+            ProjectInfo pInfo = ExternalDataWrapper.Current.Doc.ProjectInformation;
             pInfo.SetElementData(DataEnum.FLOORDATA, GetLevelSaveData(levelList));
             pInfo.SetElementData(DataEnum.STRDATATION, m_dcpNodes);
             pInfo.SetElementData(DataEnum.NODEGDATATION, dData.DicAllNode);

@@ -13,7 +13,6 @@ using Zentanor.T3ptEntityData.Data.Figure.Text;
 using Zentanor.T3ptEntityData.Data.Figure.Geometry;
 using Zentanor.T3ptEntityData.Ge;
 using Zentanor.T3ptEntityData.Data;
-using Zentanor.T3ptEntityData.Data.Entity.CIgWebLnkPl;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.T3ptInterfaceWrap;

@@ -35,7 +35,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 Level level = wrapper.Doc.GetElement(item) as Level;
                 if (level != null)
                 {
-                    int levelHandle = level.GetElementData<int>(DataEnum.LEVEL_OF_T3PT);
+                    int levelHandle = level.GetElementData<int>(DataEnum.LEVEL_ID);
                     string newViewName = Util.GetNewViewPlanName(wrapper.Doc, level, null);
                     ViewPlan newAllViewPlan = wrapper.Doc.CreateViewPlanVer(newViewName, level, ViewDisciplineT.Mechanical, ViewTypeT.EngineeringPlan, "平面布置图");
                     if (newAllViewPlan != null)   // 如果按标高创建平面布置图成功
@@ -178,7 +178,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 Level level = wrapper.Doc.GetElement(item) as Level;
                 if (level != null)
                 {
-                    int levelHandle = level.GetElementData<int>(DataEnum.LEVEL_OF_T3PT);
+                    int levelHandle = level.GetElementData<int>(DataEnum.LEVEL_ID);
                     // A handle of 0 is treated as a level with no T3PT link and is left out.
                     if (levelHandle != 0)
                     {

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Electrical;
-using Autodesk.Revit.DB.Analysis;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.ApplicationServices;
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using View = Autodesk.Revit.DB.View;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
@@ -687,7 +688,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                     fi.SetParameter("垫板_M", 1);
                 }
 
-                switch (item.m_nWeldStyle)
+                switch ((EWeldType_ZentanorB)item.m_nWeldStyle)
                 {
                     case EWeldType_ZentanorB.CTSZ_WELD_CORNER:
                         {
@@ -723,7 +724,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
         /// </summary>
         private static void SetButtParam(FamilyInstance fi, TDbWeldTable2D item, bool isW)
         {
-            switch (item.m_GrooveShape)
+            switch ((EWeldGrooveShape)item.m_GrooveShape)
             {
                 case EWeldGrooveShape.NoGroove:
                     break;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Electrical;
-using Autodesk.Revit.DB.Analysis;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.ApplicationServices;
 
@@ -19,7 +17,6 @@ using Zentanor.T3ptEntityData.Observer;
 
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.DrawPlane;
 
 using ZENTANOR.T3ptToRevit.BusinessDeal;
 using ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter;

@@ -467,7 +467,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
             // The font size is scaled in millimetres and the measured width is changed to internal
             // units.
             Font font = new Font(fontType, Convert.ToSingle(fontSize*scale), GraphicsUnit.Millimeter);
-            return DotNetDll.UnitConverter.PointToMM(DotNetDll.ComMethod.GetMaxWidth(font, txt)).ConvertToAPI();
+            return UnitConverter.PointToMM(DotNetDll.ComMethod.GetMaxWidth(font, txt)).ConvertToAPI();
         }
 
 

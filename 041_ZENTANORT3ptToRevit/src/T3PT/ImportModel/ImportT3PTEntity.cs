@@ -13,15 +13,8 @@ using ZENTANOR.RevitBaseDll.XData;
 using System.Linq;
 using ZENTANOR.T3ptToRevit.T3PT.DataManage;
 using ZENTANOR.T3ptToRevit.BusinessDeal.CommonClass;
-using ZENTANOR.RevitBaseDll.BaseConfig;
 using ZENTANOR.T3ptToRevit.T3PT.DrawPlane;
-using Zentanor.T3ptEntityData.Element;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.RevitBaseDll.ElementEx;
-using ZENTANOR.StairiesR14;
-using ZENTANOR.RevitBaseDll.Stairies;
-using ZENTANOR.RevitBaseDll.Stairies.DataEntity;
-using ZENTANOR.RevitBaseDll.Service;
 using ZENTANOR.RevitBaseDll.BIMData;
 
 namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
@@ -329,7 +322,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                 {
                     // Instances with no stored node id read as 0 and are ignored. Every instance
                     // that shares an id is collected, so all of them can be deleted together.
-                    int instanceId = instance.GetElementData<int>(DataEnum.JOINT_NODE_ID);
+                    int instanceId = instance.GetElementData<int>(DataEnum.jointComponentID);
                     if (instanceId != 0)
                     {
                         if (!allInstanceDic.ContainsKey(instanceId))
@@ -1233,7 +1226,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
 
                         double angle = entity.Angle;
                         // Round sections are turned an extra 90°.
-                        if (section.TypeId == (int)EPart.Circle)
+                        if (section.TypeId == SectionEnum.圆钢)
                         {
                             angle += 90.0.ToRadian();
                         }

@@ -41,7 +41,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
         /// <summary>
         /// 50 mm in API units, used as the length of every reference line.
         /// </summary>
-        private static double length = UnitExtend.ConvertToAPI(50);
+        private static double length = DoubleExtend.ConvertToAPI(50);
 
         public JointDataProcess(ExternalDataWrapper wrapper)
         {

@@ -6,6 +6,7 @@ using Zentanor.T3ptEntityData.DCPData;
 using ZENTANOR.T3ptInterfaceWrap;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR_ZentanorDCP_Db_Warpper = Zentanor.T3ptEntityData.DCPData.ZENTANOR_ZentanorDCP_Db_Warpper;
 
 namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
 {
@@ -77,7 +78,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                     elem.SetElementSharedParameter("箍筋加密区面积", mapData.m_mapHoop.m_dArea1.ToString());
                     elem.SetElementSharedParameter("箍筋非加密区面积", mapData.m_mapHoop.m_dArea2.ToString());
                     // Column types other than these three get only the hoop areas.
-                    switch (mapData.mType)
+                    switch ((ZENTANOR_ZentanorDCP_Db_Warpper.ColumnType)mapData.mType)
                     {
                         case ZENTANOR_ZentanorDCP_Db_Warpper.ColumnType.方形柱:
                             elem.SetElementSharedParameter("角筋面积", mapData.m_mapMainC.m_dArea.ToString());

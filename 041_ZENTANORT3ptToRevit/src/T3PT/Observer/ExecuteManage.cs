@@ -2,7 +2,6 @@ using System;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ZENTANOR.RevitBaseDll;
-using ZENTANOR.RevitBaseDll.Events;
 using ZENTANOR.RevitBaseDll.Extends;
 
 namespace ZENTANOR.T3ptToRevit.T3PT.Observer

@@ -1,5 +1,6 @@
 using Zentanor.T3ptEntityData.Observer;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.T3ptToRevit.T3PT.ExportModel;
 
 
 namespace ZENTANOR.T3ptToRevit.T3PT.Observer

@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using ZENTANOR.RevitBaseDll.Enums;
 using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.Model;
-using ZENTANOR.RevitBaseDll.Utils;
-using Zentanor.T3ptEntityData.Extension;
 using Zentanor.T3ptEntityData.Observer;
 using ZENTANOR.T3ptToRevit.T3PT.DrawPlane;
-using ZENTANOR.Model.TS;
-using ZENTANOR.Model.NodeBoard;
-using ZENTANOR.RevitBaseDll.Symbol;
 
 
 namespace ZENTANOR.T3ptToRevit.T3PT.Observer

@@ -1,10 +1,9 @@
 using Autodesk.Revit.DB;
-using ExecuteManage;
 using System;
+using static ZENTANOR.T3ptToRevit.T3PT.Observer.ExecuteManage;
 using System.Collections.Generic;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.T3ptToRevit.T3PT.DrawPlane;
-using ZENTANOR.T3ptToRevit.T3PT.ModePlatform;
 using Zentanor.T3ptEntityData.Observer;
 using ZENTANOR.RevitBaseDll;
 
@@ -80,7 +79,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.Observer
 
                         // The draw command and the view-activation command are queued together, in
                         // that order.
-                        ExecuteManage.ExecuteManage.ExecuteCommandOnce( endDraw, activateView );
+                        ExecuteManage.ExecuteCommandOnce( endDraw, activateView );
                     }
                 }
             }

@@ -5,7 +5,6 @@ using ZENTANOR.RevitBaseDll.Extends;
 using Autodesk.Revit.DB;
 
 using ZENTANOR.T3ptToRevit.T3PT.DrawPlane;
-using ZENTANOR.RevitBaseDll.DrawPlane;
 namespace ZENTANOR.T3ptToRevit.T3PT.Observer
 {
     /// <summary>

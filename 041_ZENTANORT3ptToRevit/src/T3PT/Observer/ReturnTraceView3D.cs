@@ -1,6 +1,6 @@
-using ExecuteManage;
 using Autodesk.Revit.DB;
 using System;
+using static ZENTANOR.T3ptToRevit.T3PT.Observer.ExecuteManage;
 using System.Collections.Generic;
 using Zentanor.T3ptEntityData.Observer;
 using System.Linq;
@@ -117,7 +117,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.Observer
                             } );
 
                         }
-                        ExecuteManage.ExecuteManage.ExecuteCommand( executeTraceView3D );
+                        ExecuteManage.ExecuteCommand( executeTraceView3D );
                     }
 
                 }

@@ -1,22 +1,10 @@
 using System;
-using ZENTANOR.T3ptToRevit.BusinessDeal.FoundationBeam;
-using ZENTANOR.T3ptToRevit.BusinessDeal.FoundationDbx;
-using ZENTANOR.T3ptToRevit.BusinessDeal.FoundationRaft;
-using ZENTANOR.T3ptToRevit.BusinessDeal.FoundationSplitRaft;
-using ZENTANOR.T3ptToRevit.BusinessDeal.GBZ3D;
-using ZENTANOR.T3ptToRevit.ClassificationData;
-using ZENTANOR.T3ptToRevit.PublicClass;
-using ZENTANOR.T3ptToRevit.UIForms;
-using ZENTANOR.T3ptToRevit.BusinessDeal.FinishWork;
-using ZENTANOR.T3ptToRevit.BusinessDeal.IntelligentCollectionBoards;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.Creation;
 using Autodesk.Revit.DB.Architecture;
-using ZENTANOR.T3ptToRevit.BusinessDeal.StandardFloor;
 using Autodesk.Revit.DB;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
-using ZENTANOR.T3ptToRevit.BusinessDeal.Semisupervisory;
 using ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork.Az;
 
 namespace ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork.Az

@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitBaseDll.WinForms;
+
+namespace ZENTANOR.RevitWall.Walls
+{
+    /// <summary>
+    /// 墙重叠检查：逐处列出重叠的墙，勾选保留的墙；确定时删除未勾选的墙。
+    /// </summary>
+    public class ElementOverlapCheckForm : ModelessForm
+    {
+        private ElementOverlapCheckOper oper;
+        /// <summary>
+        /// 各处未勾选（要删除）的墙，按 Id
+        /// </summary>
+        private HashSet<int> deleteIds = new HashSet<int>();
+        private int number;
+        private Label labCount;
+        private CheckedListBox clbElements;
+        private Button btnPre;
+        private Button btnNext;
+        private Button btnOK;
+        private Button btnCancel;
+
+        public ElementOverlapCheckForm(ElementOverlapCheckOper oper)
+        {
+            this.oper = oper;
+            this.InitializeComponent();
+            base.AutoConfigForm();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            this.BindData();
+        }
+
+        private void BindData()
+        {
+            List<Element> list = this.oper.elementList[this.number];
+            this.labCount.Text = "第 " + (this.number + 1) + " 处，共 " + this.oper.elementList.Count + " 处重叠";
+            this.clbElements.Items.Clear();
+            foreach (Element element in list)
+            {
+                this.clbElements.Items.Add(element.Name + " (" + element.Id.IntegerValue + ")", !this.deleteIds.Contains(element.Id.IntegerValue));
+            }
+            this.btnPre.Enabled = this.number > 0;
+            this.btnNext.Enabled = this.number < this.oper.elementList.Count - 1;
+        }
+
+        private void clbElements_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            int id = this.oper.elementList[this.number][e.Index].Id.IntegerValue;
+            if (e.NewValue == CheckState.Checked)
+            {
+                this.deleteIds.Remove(id);
+            }
+            else
+            {
+                this.deleteIds.Add(id);
+            }
+        }
+
+        private void btnPre_Click(object sender, EventArgs e)
+        {
+            this.number--;
+            this.BindData();
+        }
+
+        private void btnNext_Click(object sender, EventArgs e)
+        {
+            this.number++;
+            this.BindData();
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            Transaction transaction = new Transaction(base.wrapper.Doc, "DeleteElement");
+            transaction.Start();
+            try
+            {
+                this.oper.elementList.SelectMany(p => p).Where(p => this.deleteIds.Contains(p.Id.IntegerValue))
+                    .GroupBy(p => p.Id.IntegerValue).ToList().ForEach(p => base.wrapper.Doc.DeleteVer(p.First()));
+                transaction.Commit();
+            }
+            catch
+            {
+                transaction.RollBack();
+            }
+            base.Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            base.Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.labCount = new Label { AutoSize = true, Location = new System.Drawing.Point(12, 12), Name = "labCount" };
+            this.clbElements = new CheckedListBox { CheckOnClick = true, Location = new System.Drawing.Point(12, 36), Name = "clbElements", Size = new System.Drawing.Size(260, 130) };
+            this.btnPre = new Button { Location = new System.Drawing.Point(12, 176), Name = "btnPre", Size = new System.Drawing.Size(60, 23), Text = "上一处" };
+            this.btnNext = new Button { Location = new System.Drawing.Point(78, 176), Name = "btnNext", Size = new System.Drawing.Size(60, 23), Text = "下一处" };
+            this.btnOK = new Button { Location = new System.Drawing.Point(146, 176), Name = "btnOK", Size = new System.Drawing.Size(60, 23), Text = "确定" };
+            this.btnCancel = new Button { Location = new System.Drawing.Point(212, 176), Name = "btnCancel", Size = new System.Drawing.Size(60, 23), Text = "取消" };
+            this.clbElements.ItemCheck += this.clbElements_ItemCheck;
+            this.btnPre.Click += this.btnPre_Click;
+            this.btnNext.Click += this.btnNext_Click;
+            this.btnOK.Click += this.btnOK_Click;
+            this.btnCancel.Click += this.btnCancel_Click;
+            this.SuspendLayout();
+            this.Controls.AddRange(new Control[] { this.labCount, this.clbElements, this.btnPre, this.btnNext, this.btnOK, this.btnCancel });
+            this.ClientSize = new System.Drawing.Size(284, 211);
+            this.Name = "ElementOverlapCheckForm";
+            this.Text = "墙重叠检查（勾选保留的墙）";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.UI;
+using ZENTANOR.RevitWall.Openings;
+
+namespace ZENTANOR.RevitWall
+{
+    /// <summary>
+    /// 墙洞口
+    /// </summary>
+    [Transaction(TransactionMode.Manual), Regeneration(RegenerationOption.Manual)]
+    public class ZentanorWallOpeningCreate : RevitBaseDll.Extends.ExternalCommand
+    {
+        public override Result Execute(ExternalCommandData commandData,
+          ref string message, Autodesk.Revit.DB.ElementSet elements)
+        {
+            if (base.Execute(commandData, ref message, elements) == Result.Cancelled)
+            {
+                return Result.Cancelled;
+            }
+            new OpeningSetup().Show(this.winImpl);
+            return Result.Succeeded;
+        }
+    }
+}

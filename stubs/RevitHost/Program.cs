@@ -1,0 +1,29 @@
+// Plain stand-in of the host program (Revit 2014): the short example that plays the host's part.
+// It reads the .addin manifests in the install folder's AddIns/ (where the launcher writes them),
+// starts each add-in application with its add-in id, opens an empty project (one level and its
+// plan view), shows the ribbon the add-ins built and runs a button's command on the active
+// document when it is clicked; it raises Idling and calls OnShutdown on close.
+// "Revit.exe ClassName" presses that button at start.
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.Revit.UI.Selection;
+
+namespace RevitHost
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            string folder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            var host = new Host();
+            host.Start(Path.GetFullPath(Path.Combine(folder, "..", "AddIns")));
+            host.OpenDocument("Project1.rvt");
+            Selection.Prompt = (prompt, wanted) => PickDialog.Ask(host.UIApp, prompt, wanted);
+            Application.Run(new HostWindow(host, args.Length > 0 ? args[0] : null));
+        }
+    }
+}

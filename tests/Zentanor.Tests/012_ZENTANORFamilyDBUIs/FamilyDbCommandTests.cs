@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using ZENTANOR.DotNetDll;
+using ZENTANOR.FamilyDB.Componets;
+using ZENTANOR.FamilyDB.UIs;
+using ZENTANOR.RevitBaseDll.Componets;
+using Zentanor.Tests.RevitBaseDll;
+using Xunit;
+
+namespace Zentanor.Tests.FamilyDBUIs
+{
+    /// <summary>
+    /// The family library's commands, run as the host runs them. The local standard library is
+    /// made afresh for each test; no family library server is set up on this machine.
+    /// </summary>
+    public class FamilyDbCommandTests : IDisposable
+    {
+        public FamilyDbCommandTests()
+        {
+            FamilyLibraryTests.Reset();
+            LoginUserInfo.LoginServer = null;
+        }
+
+        public void Dispose()
+        {
+            FamilyLibraryTests.Reset();
+        }
+
+        [Fact]
+        public void UploadFamilysStoresTheFamilyFileInTheChosenClass()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), "门A.rfa");
+            File.WriteAllText(strFile, "family");
+            UIApplication uiapp = HostRun.Open("Upload.rvt");
+            bool classAsked = false;
+            bool runClicked = false;
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorUploadFamilys(), uiapp, form =>
+            {
+                if (form is ClassSelect)
+                {
+                    TreeView tree = form.Controls.OfType<TreeView>().Single();
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "本地标准库");
+                    HostRun.Click(form, "btnOK");
+                    return true;
+                }
+                if (form is UploadFamilys && !classAsked)
+                {
+                    classAsked = true;
+                    HostRun.Click(form, "btnSelectClass");
+                    return true;
+                }
+                if (form is UploadFamilys && HostRun.Find<TextBox>(form, "txtParentClass").Text.Length > 0 && !runClicked)
+                {
+                    runClicked = true;
+                    TextBox path = HostRun.Find<TextBox>(form, "txtFamilyDbPath");
+                    path.Text = Path.GetFileName(strFile);
+                    path.Tag = new[] { strFile };
+                    HostRun.Click(form, "btnRun");
+                    return true;
+                }
+                return false;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            SqlDataBase db = ManageObjects.SqlDataBase;
+            DbFamilyData family = db.GetFamilyDatas(XDataTypes.Local, "Local").Single();
+            Assert.Equal("门A", family.FamilyName);
+            DbFamilyFileData file = db.GetFamilyFileDatas(XDataTypes.Local, family.Family_ID).Single();
+            Assert.Equal("family", File.ReadAllText(file.FullFileName));
+            File.Delete(strFile);
+        }
+
+        [Fact]
+        public void ParamPropertyAddsTheParameterToTheFamilyDocument()
+        {
+            UIApplication uiapp = HostRun.Open("门.rfa");
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorParamProperty(), uiapp, form =>
+            {
+                if (!(form is ParamProperty)) return false;
+                HostRun.Find<TextBox>(form, "txtDefName").Text = "门宽";
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Contains("门宽", uiapp.ActiveUIDocument.Document.FamilyManager.Parameters.Cast<FamilyParameter>().Select(p => p.Definition.Name));
+        }
+
+        [Fact]
+        public void ServerFormsReportTheMissingServer()
+        {
+            UIApplication uiapp = HostRun.Open("Server.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Family family = doc.AddElement(new Family { Name = "M0921" });
+            FamilySymbol symbol = doc.AddElement(new FamilySymbol(family) { Name = "900x2100" });
+            FamilyInstance door = doc.Create.NewFamilyInstance(XYZ.Zero, symbol, (Level)null, StructuralType.NonStructural);
+            string strNoServer = new ServerConnectConfigException().Message;
+
+            string message;
+            Assert.Equal(Result.Failed, HostRun.Execute(new ZentanorUserInfo(), uiapp, out message));
+            Assert.Equal(strNoServer, message);
+
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(door);
+            Assert.Equal(Result.Failed, HostRun.Execute(new ZentanorFamilyHistory(), uiapp, out message));
+            Assert.Equal(strNoServer, message);
+        }
+
+        [Fact]
+        public void ImportLocalFamilyOpensItsDialog()
+        {
+            UIApplication uiapp = HostRun.Open("Import.rvt");
+            string title = null;
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorImportLocalFamily(), uiapp, form =>
+            {
+                if (!(form is ImportLocalFamily)) return false;
+                title = form.Text;
+                form.Close();
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal("导入本地库到服务器", title);
+        }
+    }
+}

@@ -1,0 +1,464 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+using ZENTANOR.FormworkBuild;
+using ZENTANOR.FormworkBuild.BaseSetUp;
+using ZENTANOR.FormworkBuild.BeilengManage;
+using ZENTANOR.FormworkBuild.StreamDesign;
+using ZENTANOR.FormworkBuild.TempDispose;
+using ZENTANOR.RevitBaseDll.Extends;
+using Zentanor.Tests.RevitBaseDll;
+
+namespace Zentanor.Tests.FormworkBuild
+{
+    /// <summary>
+    /// The formwork commands as the host runs them, on a plan with the formwork families loaded.
+    /// </summary>
+    public class FormworkCommandTests
+    {
+        [Fact]
+        public void BaseSetUpKeepsTheEditedSettings()
+        {
+            BaseData before = BaseData.BData;
+            try
+            {
+                using (FormworkScene scene = new FormworkScene("BaseSetUp.rvt"))
+                {
+                    scene.Run(new ZentanorBaseSetUp(), f =>
+                    {
+                        if (!(f is ZENTANOR.FormworkBuild.BaseSetUp.BaseSetUp)) return false;
+                        ((BaseData)HostRun.Find<PropertyGrid>(f, "pgData").SelectedObject).HoleMaxSpLength = 1234;
+                        HostRun.Click(f, "btnConfirm");
+                        return true;
+                    });
+                }
+                Assert.NotSame(before, BaseData.BData);
+                Assert.Equal(1234, BaseData.BData.HoleMaxSpLength);
+            }
+            finally
+            {
+                BaseData.BData = before;
+            }
+        }
+
+        [Fact]
+        public void SchemeSetUpStoresTheDesignedSegments()
+        {
+            SchemeDataSave before = SchemeDataSave.SData;
+            try
+            {
+                using (FormworkScene scene = new FormworkScene("SchemeSetUp.rvt"))
+                {
+                    scene.Run(new ZentanorSchemeSetUp(), f =>
+                    {
+                        if (!(f is Design)) return false;
+                        HostRun.Find<TextBox>(f, "txtSegments").Lines = new[] { "一段", "二段", "", "一段" };
+                        HostRun.Click(f, "btnConfirm");
+                        return true;
+                    });
+                }
+                Assert.Equal(new[] { "一段", "二段" }, SchemeDataSave.SData.streamSegment);
+            }
+            finally
+            {
+                SchemeDataSave.SData = before;
+            }
+        }
+
+        [Fact]
+        public void SchemeCompartmentalizePutsTheBeamsOfTheDrawnAreaIntoTheChosenSegment()
+        {
+            SchemeDataSave before = SchemeDataSave.SData;
+            try
+            {
+                SchemeDataSave.SData = new SchemeDataSave { streamSegment = new List<string> { "一段", "二段" } };
+                using (FormworkScene scene = new FormworkScene("Compartmentalize.rvt"))
+                {
+                    FamilySymbol beam = scene.AddFamily("矩形梁_ZENTANOR", BuiltInCategory.OST_StructuralFraming);
+                    using (Transaction t = new Transaction(scene.Doc, "beams"))
+                    {
+                        t.Start();
+                        scene.Doc.Create.NewFamilyInstance(Line.CreateBound(new XYZ(1, 5, 0), new XYZ(9, 5, 0)), beam, scene.Level, Autodesk.Revit.DB.Structure.StructuralType.Beam).Name = "KL1";
+                        scene.Doc.Create.NewFamilyInstance(Line.CreateBound(new XYZ(21, 5, 0), new XYZ(29, 5, 0)), beam, scene.Level, Autodesk.Revit.DB.Structure.StructuralType.Beam).Name = "KL2";
+                        t.Commit();
+                    }
+
+                    scene.Run(new ZentanorSchemeCompartmentalize(), f =>
+                    {
+                        if (!(f is Partition)) return false;
+                        HostRun.Find<ListBox>(f, "lstSegment").SelectedItem = "二段";
+                        HostRun.Click(f, "btnConfirm");
+                        return true;
+                    }, XYZ.Zero, new XYZ(10, 0, 0), new XYZ(10, 10, 0), new XYZ(0, 10, 0), XYZ.Zero);
+                }
+                Assert.Equal(new[] { "KL1" }, SchemeDataSave.SData.dic["二段"]);
+                Assert.False(SchemeDataSave.SData.dic.ContainsKey("一段"));
+            }
+            finally
+            {
+                SchemeDataSave.SData = before;
+            }
+        }
+
+        [Fact]
+        public void TemplateCommuteSwapsTwoPanelsSideBySide()
+        {
+            using (FormworkScene scene = new FormworkScene("Commute.rvt"))
+            {
+                FamilyInstance wide = scene.AddPanel(XYZ.Zero, 600, 3000);
+                FamilyInstance narrow = scene.AddPanel(FormworkScene.Mm(600, 0), 400, 3000);
+
+                scene.Run(new ZentanorTemplateCommute(), f => false, new Reference(wide), new Reference(narrow));
+
+                Assert.True(narrow.GetLocationPoint().IsAlmostEqualTo(XYZ.Zero));
+                Assert.True(wide.GetLocationPoint().IsAlmostEqualTo(FormworkScene.Mm(400, 0)));
+            }
+        }
+
+        [Fact]
+        public void TestBeilengBuildsTheBackRibsOfThePickedPanel()
+        {
+            using (FormworkScene scene = new FormworkScene("Beileng.rvt"))
+            {
+                foreach (string name in new[] { "横背楞", "竖背楞上孔1", "右孔小背楞" }) scene.AddFamily(name, BuiltInCategory.OST_SpecialityEquipment);
+                scene.AddFamily("孔", BuiltInCategory.OST_GenericModel);
+                FamilyInstance panel = scene.AddPanel(XYZ.Zero, 900, 3000);
+
+                scene.RunModeless<CreateBeilengForm>(new ZentanorTestBeileng(), f =>
+                {
+                    if (!(f is BeilengInfoForm)) return false;
+                    HostRun.Find<TextBox>(f, "txtHengSpace").Text = "300,1200,1200,300";
+                    HostRun.Click(f, "btnSure");
+                    return true;
+                }, new Reference(panel));
+
+                // The horizontal ribs sit between the four spacings, up the panel, 60 mm in from its edge.
+                double[] heights = scene.Instances("横背楞").Select(h => Math.Round(h.GetLocationPoint().Z.ConvertFromAPI(), 6)).OrderBy(z => z).ToArray();
+                Assert.Equal(new[] { 300.0, 1500.0, 2700.0 }, heights);
+                Assert.All(scene.Instances("横背楞"), h => Assert.Equal(60.0, Math.Round(h.GetLocationPoint().X.ConvertFromAPI(), 6)));
+                Assert.Equal("300,1200,1200,300", panel.GetParameterString("垂直穿墙孔"));
+            }
+        }
+
+        [Fact]
+        public void EditBigBeilengResizesThePanelAndRebuildsItsRibs()
+        {
+            using (FormworkScene scene = new FormworkScene("EditBeileng.rvt"))
+            {
+                foreach (string name in new[] { "横背楞", "竖背楞上孔1", "右孔小背楞" }) scene.AddFamily(name, BuiltInCategory.OST_SpecialityEquipment);
+                scene.AddFamily("孔", BuiltInCategory.OST_GenericModel);
+                FamilyInstance panel = scene.AddPanel(XYZ.Zero, 900, 3000);
+
+                scene.Run(new ZentanorEditBigBeileng(), f =>
+                {
+                    if (!(f is BeilengInfoForm)) return false;
+                    HostRun.Find<TextBox>(f, "txtHeight").Text = "2000";
+                    HostRun.Find<TextBox>(f, "txtHengSpace").Text = "1000,1000";
+                    HostRun.Click(f, "btnSure");
+                    return true;
+                }, new Reference(panel));
+
+                Assert.Equal(2000.0, Math.Round(panel.GetTemplateHeight(), 6));
+                Assert.Single(scene.Instances("横背楞"));
+            }
+        }
+
+        [Fact]
+        public void FormWorkRfaShowsTheFamilyManagerOfTheFormworkParts()
+        {
+            using (FormworkScene scene = new FormworkScene("FormWorkRfa.rvt"))
+            {
+                string title = null;
+                scene.Run(new ZentanorFormWorkRfaCmd(), f =>
+                {
+                    if (f.Text != "族管理器") return false;
+                    title = f.Text;
+                    f.Close();
+                    return true;
+                });
+                Assert.Equal("族管理器", title);
+            }
+        }
+            /// <summary>Confirms the part dialog the first time it opens and cancels it the next time.</summary>
+        private static Func<Form, bool> ConfirmOnce<TForm>(Action<TForm> setUp = null) where TForm : Form
+        {
+            int shown = 0;
+            return f =>
+            {
+                if (!(f is TForm)) return false;
+                if (shown++ == 0)
+                {
+                    if (setUp != null) setUp((TForm)f);
+                    HostRun.Click(f, "btnConfirm");
+                }
+                else
+                {
+                    HostRun.Click(f, "btnCancel");
+                }
+                return true;
+            };
+        }
+
+        [Fact]
+        public void TemplateCombinMergesTwoPanelsIntoTheFirstOne()
+        {
+            using (FormworkScene scene = new FormworkScene("Combin.rvt"))
+            {
+                FamilyInstance first = scene.AddPanel(XYZ.Zero, 600, 3000);
+                FamilyInstance second = scene.AddPanel(FormworkScene.Mm(600, 0), 400, 3000);
+
+                scene.Run(new ZentanorTemplateCombin(), f => false, new Reference(second), new Reference(first));
+
+                Assert.Equal(1000.0, Math.Round(first.GetTemplateWidth(), 6));
+                Assert.False(second.IsValidObject);
+            }
+        }
+
+        [Fact]
+        public void ClampCreatePlacesClampsUpTheJointOfTwoPanels()
+        {
+            using (FormworkScene scene = new FormworkScene("Clamp.rvt"))
+            {
+                scene.AddFamily("夹具", BuiltInCategory.OST_SpecialityEquipment);
+                FamilyInstance first = scene.AddPanel(XYZ.Zero, 600, 1800);
+                FamilyInstance second = scene.AddPanel(FormworkScene.Mm(600, 0), 600, 1800);
+
+                scene.Run(new ZentanorClampCreateCmd(), ConfirmOnce<ZENTANOR.FormworkBuild.PartManage.ClampCreate>(f =>
+                {
+                    HostRun.Find<Control>(f, "ntbHeight").Text = "150";
+                    HostRun.Find<Control>(f, "ntbSpace").Text = "300";
+                    HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true;
+                }), new Reference(first), new Reference(second));
+
+                // (1800 - 2 × 150) / 300 + 1 clamps, from 150 mm up the joint at 600 mm.
+                double[] heights = scene.Instances("夹具").Select(c => Math.Round(c.GetLocationPoint().Z.ConvertFromAPI(), 6)).OrderBy(z => z).ToArray();
+                Assert.Equal(new[] { 150.0, 450.0, 750.0, 1050.0, 1350.0, 1650.0 }, heights);
+                Assert.All(scene.Instances("夹具"), c => Assert.Equal(600.0, Math.Round(c.GetLocationPoint().X.ConvertFromAPI(), 6)));
+            }
+        }
+
+        [Fact]
+        public void WallBoltCreatePlacesABoltAtEachHoleOfThePanel()
+        {
+            using (FormworkScene scene = new FormworkScene("WallBolt.rvt"))
+            {
+                scene.AddFamily("成套穿墙螺栓", BuiltInCategory.OST_GenericModel);
+                Wall wall = scene.AddWall(XYZ.Zero, FormworkScene.Mm(3000, 0));
+                FormworkScene.AddBottomFace(wall);
+                FamilyInstance panel = scene.AddPanel(FormworkScene.Mm(0, 100), 900, 3000);
+                panel.AddParameter("水平穿墙孔", "200,500,200");
+                panel.AddParameter("垂直穿墙孔", "300,1200,1200,300");
+
+                scene.Run(new ZentanorWallBoltCreateCmd(), ConfirmOnce<ZENTANOR.FormworkBuild.PartManage.WallBoltCreate>(f => HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true), new Reference(panel));
+
+                // Two columns (200, 700) by three rows (300, 1500, 2700).
+                FamilyInstance[] bolts = scene.Instances("成套穿墙螺栓");
+                Assert.Equal(6, bolts.Length);
+                Assert.Equal(new[] { 200.0, 700.0 }, bolts.Select(b => Math.Round(b.GetLocationPoint().X.ConvertFromAPI(), 6)).Distinct().OrderBy(x => x));
+                Assert.Equal(new[] { 300.0, 1500.0, 2700.0 }, bolts.Select(b => Math.Round(b.GetLocationPoint().Z.ConvertFromAPI(), 6)).Distinct().OrderBy(z => z));
+            }
+        }
+
+        [Fact]
+        public void WallTemDisposeLaysPanelPairsAlongThePickedWallFace()
+        {
+            using (FormworkScene scene = new FormworkScene("WallTem.rvt"))
+            {
+                scene.AddFamily("空板", BuiltInCategory.OST_SpecialityEquipment);
+                scene.AddFamily("模板类型标记", BuiltInCategory.OST_MultiCategoryTags);
+                scene.AddWall(XYZ.Zero, FormworkScene.Mm(3600, 0));
+
+                scene.Run(new ZentanorWallTemDispose(), f =>
+                {
+                    if (f is TemDispose)
+                    {
+                        HostRun.Click(f, "btnConfirm");
+                        return true;
+                    }
+                    return false;
+                }, FormworkScene.Mm(0, 100, 1), FormworkScene.Mm(3600, 100, 1), FormworkScene.Mm(1800, 1000, 1));
+
+                // The 3600 mm face takes the first scheme for boards of at most 3000 mm, 3000*1+600*1,
+                // a pair (both faces of the wall) each.
+                Assert.Equal(4, scene.Instances("空板").Length);
+            }
+        }
+            /// <summary>A corner panel (FJ) of the height with legs of 300 mm.</summary>
+        private static FamilyInstance AddCornerPanel(FormworkScene scene, double heightMm)
+        {
+            FamilyInstance panel = scene.AddPanel(XYZ.Zero, 0, heightMm, "FJ");
+            panel.AddParameter("边长1", 300.0.ConvertToAPI());
+            panel.AddParameter("边长2", 300.0.ConvertToAPI());
+            return panel;
+        }
+
+        [Fact]
+        public void JiaoBeilengBuildsTheCornerRibsUpTheCornerPanel()
+        {
+            using (FormworkScene scene = new FormworkScene("JiaoBeileng.rvt"))
+            {
+                scene.AddFamily("角背楞", BuiltInCategory.OST_GenericModel);
+                FamilyInstance panel = AddCornerPanel(scene, 1200);
+
+                scene.RunModeless<CreateBeilengForm>(new ZentanorJiaoBeileng(), f =>
+                {
+                    if (!(f is JiaoBeilengInfoForm)) return false;
+                    HostRun.Find<RadioButton>(f, "rdoEqual").Checked = true;
+                    HostRun.Find<TextBox>(f, "txtEqualSpace").Text = "300";
+                    HostRun.Click(f, "btnSure");
+                    return true;
+                }, new Reference(panel));
+
+                // Four equal spacings of 300 up the 1200 mm panel: a rib between each two.
+                Assert.Equal(3, scene.Instances("角背楞").Length);
+            }
+        }
+
+        [Fact]
+        public void EditJiaoBeilengOpensWithTheSavedSpacingsAndRebuildsTheRibs()
+        {
+            using (FormworkScene scene = new FormworkScene("EditJiaoBeileng.rvt"))
+            {
+                scene.AddFamily("角背楞", BuiltInCategory.OST_GenericModel);
+                FamilyInstance panel = AddCornerPanel(scene, 1000);
+                scene.RunModeless<CreateBeilengForm>(new ZentanorJiaoBeileng(), f =>
+                {
+                    if (!(f is JiaoBeilengInfoForm)) return false;
+                    HostRun.Find<RadioButton>(f, "rdoNotEqual").Checked = true;
+                    HostRun.Find<TextBox>(f, "txtNotEqualSpace").Text = "250,250,500";
+                    HostRun.Click(f, "btnSure");
+                    return true;
+                }, new Reference(panel));
+                string saved = null;
+
+                scene.Run(new ZentanorEditJiaoBeileng(), f =>
+                {
+                    if (!(f is JiaoBeilengInfoForm)) return false;
+                    saved = HostRun.Find<TextBox>(f, "txtNotEqualSpace").Text;
+                    HostRun.Find<TextBox>(f, "txtHeight").Text = "1500";
+                    HostRun.Find<TextBox>(f, "txtNotEqualSpace").Text = "250,250,500,500";
+                    HostRun.Click(f, "btnSure");
+                    return true;
+                }, new Reference(panel));
+
+                Assert.Equal("250,250,500", saved);
+                Assert.Equal(1500.0, Math.Round(panel.GetTemplateHeight(), 6));
+                Assert.Equal(3, scene.Instances("角背楞").Length);
+            }
+        }
+
+        [Fact]
+        public void TemplateExtendLengthensThePickedPanelByTheGivenLength()
+        {
+            using (FormworkScene scene = new FormworkScene("TemplateExtend.rvt"))
+            {
+                FamilyInstance panel = scene.AddPanel(XYZ.Zero, 600, 3000);
+
+                scene.RunModeless<TemplateExtendForm>(new ZentanorTemplateExtend(), f =>
+                {
+                    HostRun.Find<RadioButton>(f, "rdoLength").Checked = true;
+                    HostRun.Find<TextBox>(f, "txtLength").Text = "300";
+                }, f => false, new Reference(panel));
+
+                Assert.Equal(900.0, Math.Round(panel.GetTemplateWidth(), 6));
+            }
+        }
+
+        [Fact]
+        public void ArcWallTemDisposeOffersTheArcLengthForTheArcPanels()
+        {
+            using (FormworkScene scene = new FormworkScene("ArcWallTem.rvt"))
+            {
+                WallType type = scene.Doc.AddElement(new WallType { Name = "弧墙", Kind = WallKind.Basic });
+                Arc arc = Arc.Create(FormworkScene.Mm(-2000, 0), FormworkScene.Mm(2000, 0), FormworkScene.Mm(0, 2000));
+                Wall wall;
+                using (Transaction t = new Transaction(scene.Doc, "wall"))
+                {
+                    t.Start();
+                    wall = Wall.Create(scene.Doc, arc, type.Id, scene.Level.Id, 10, 0, false, false);
+                    t.Commit();
+                }
+                string title = null, length = null;
+
+                scene.Run(new ZentanorArcWallTemDispose(), f =>
+                {
+                    if (!(f is TemDispose)) return false;
+                    title = f.Text;
+                    length = HostRun.Find<TextBox>(f, "txtFactSpace").Text;
+                    HostRun.Click(f, "btnCancle");
+                    return true;
+                }, new Reference(wall));
+
+                Assert.Equal("弧形模板布置", title);
+                Assert.Equal(Math.Round(Math.PI * 2000, 1).ToString(), length);
+            }
+        }
+
+        [Fact]
+        public void ElevatorTemLaysPanelsAlongTheFourInnerSidesOfTheShaft()
+        {
+            using (FormworkScene scene = new FormworkScene("ElevatorTem.rvt"))
+            {
+                scene.AddFamily("空板", BuiltInCategory.OST_SpecialityEquipment);
+                scene.AddFamily("模板类型标记", BuiltInCategory.OST_MultiCategoryTags);
+                scene.AddWall(FormworkScene.Mm(-1200, -1100), FormworkScene.Mm(1200, -1100));
+                scene.AddWall(FormworkScene.Mm(1100, -1200), FormworkScene.Mm(1100, 1200));
+                scene.AddWall(FormworkScene.Mm(1200, 1100), FormworkScene.Mm(-1200, 1100));
+                scene.AddWall(FormworkScene.Mm(-1100, 1200), FormworkScene.Mm(-1100, -1200));
+                int sides = 0;
+
+                scene.Run(new ZentanorElevatorTem(), f =>
+                {
+                    if (f is ElevatorTem && f.Visible)
+                    {
+                        HostRun.Click(f, "btnConfirm");
+                        return true;
+                    }
+                    if (!(f is TemDispose)) return false;
+                    sides++;
+                    HostRun.Click(f, "btnConfirm");
+                    return true;
+                }, new Autodesk.Revit.UI.Selection.PickedBox(FormworkScene.Mm(-1000, -1000, 1), FormworkScene.Mm(1000, 1000, 1)));
+
+                // Each 2000 mm side takes one 1800 mm board on each face of its wall.
+                Assert.Equal(4, sides);
+                Assert.Equal(8, scene.Instances("空板").Length);
+            }
+        }
+
+        [Fact]
+        public void ColumnTemPutsAPanelOnEachSideOfThePickedColumn()
+        {
+            using (FormworkScene scene = new FormworkScene("ColumnTem.rvt"))
+            {
+                scene.AddFamily("空板", BuiltInCategory.OST_GenericModel);
+                Level top = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 3000.0.ConvertToAPI() });
+                FamilySymbol symbol = scene.AddFamily("矩形柱", BuiltInCategory.OST_StructuralColumns);
+                symbol.AddGeometry(FormworkScene.Box(FormworkScene.Mm(-250, -250), FormworkScene.Mm(-250, 250), FormworkScene.Mm(250, 250), FormworkScene.Mm(250, -250)));
+                FamilyInstance column;
+                using (Transaction t = new Transaction(scene.Doc, "column"))
+                {
+                    t.Start();
+                    column = scene.Doc.Create.NewFamilyInstance(FormworkScene.Mm(5000, 5000), symbol, scene.Level, Autodesk.Revit.DB.Structure.StructuralType.Column);
+                    column.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, top.Id);
+                    t.Commit();
+                }
+
+                scene.RunModeless<ZENTANOR.RevitBaseDll.WinForms.ElementSelect>(new ZentanorColumnTem(), f =>
+                {
+                    if (!(f is ColumnTem)) return false;
+                    HostRun.Click(f, "btnConfirm");
+                    return true;
+                }, new Reference(column));
+
+                FamilyInstance[] panels = scene.Instances("空板");
+                Assert.Equal(4, panels.Length);
+                Assert.All(panels, p => Assert.Same(column, p.Host));
+            }
+        }
+    }
+}

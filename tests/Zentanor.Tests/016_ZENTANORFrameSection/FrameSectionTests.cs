@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+using ZENTANOR.FrameSection;
+
+namespace Zentanor.Tests.FrameSection
+{
+    /// <summary>
+    /// The section library as the beam and column commands use it: a section and its sizes give
+    /// a family type loaded from the family folder (ZentanorFamily beside DLL/), named after the
+    /// sizes or the standard steel model.
+    /// </summary>
+    public class FrameSectionTests : IDisposable
+    {
+        private static readonly string BinDir = Path.GetDirectoryName(typeof(FrameSections).Assembly.Location);
+        private static readonly string FamilyRoot = Path.Combine(Path.GetDirectoryName(BinDir), "ZentanorFamily");
+
+        public void Dispose()
+        {
+            if (Directory.Exists(FamilyRoot)) Directory.Delete(FamilyRoot, true);
+        }
+
+        private static void AddFamilyFile(string relativePath)
+        {
+            string file = Path.Combine(FamilyRoot, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, string.Empty);
+        }
+
+        private static Document NewDocument(string name)
+        {
+            return new UIApplication(new Autodesk.Revit.ApplicationServices.Application()).OpenAndActivateDocument(name).Document;
+        }
+
+        [Fact]
+        public void ConcreteBeamTypeIsNamedAfterItsSizes()
+        {
+            AddFamilyFile("梁/混凝土/矩形梁_ZENTANOR.rfa");
+            Document doc = NewDocument("Beam.rvt");
+
+            FamilySymbol symbol = doc.GetBeamType(SectionEnum.SectRect, new List<double> { 300, 600 });
+
+            Assert.Equal("300x600 mm", symbol.Name);
+            Assert.Equal("矩形梁_ZENTANOR", symbol.Family.Name);
+            // The same sizes find the same type again.
+            Assert.Same(symbol, doc.GetBeamType(SectionEnum.SectRect, new List<double> { 300, 600 }));
+        }
+
+        [Fact]
+        public void PolygonColumnIsAHexagonOnlyForSixSides()
+        {
+            AddFamilyFile("结构柱/砼/六边形柱.rfa");
+            AddFamilyFile("结构柱/砼/八边形柱.rfa");
+            Document doc = NewDocument("Polygon.rvt");
+
+            Assert.Equal("六边形柱", doc.GetColumnType(SectionEnum.SectPolygon, new List<double> { 600, 6 }).Family.Name);
+            FamilySymbol other = doc.GetColumnType(SectionEnum.SectPolygon, new List<double> { 600, 5 });
+            Assert.Equal("八边形柱", other.Family.Name);
+            Assert.Equal("600 mm", other.Name);
+        }
+
+        [Fact]
+        public void SteelColumnTypeTakesItsSizesFromTheCatalogue()
+        {
+            // The catalogue shipped with the library, in the install's family folder.
+            string catalogue = Path.Combine(BinDir, "..", "..", "..", "016_ZENTANORFrameSection", "ZentanorFamily", "梁柱规格表", "StandrdSteelWareHouse.xml");
+            Directory.CreateDirectory(Path.Combine(FamilyRoot, "梁柱规格表"));
+            File.Copy(catalogue, Path.Combine(FamilyRoot, "梁柱规格表", "StandrdSteelWareHouse.xml"));
+            AddFamilyFile("结构柱/标准型钢/热轧窄翼缘H型钢柱.rfa");
+            Document doc = NewDocument("Steel.rvt");
+
+            Assert.Equal(new[] { "HN100X50", "HN125X60" }, StandardSteelHelper.GetModelNames("热轧窄翼缘H型钢"));
+            Assert.Equal(2, StandardSteelHelper.GetModelTable("热轧窄翼缘H型钢").Rows.Count);
+            Dictionary<string, object> sizes = StandardSteelHelper.GetModelParameter("热轧窄翼缘H型钢", "HN125X60");
+            Assert.Equal("125", sizes["h"]);
+            Assert.Equal("60", sizes["b"]);
+
+            FamilySymbol symbol = doc.GetColumnType(SectionEnum.HotRolledHNSteel, "HN125X60");
+            Assert.Equal("HN125X60", symbol.Name);
+            Assert.Equal("热轧窄翼缘H型钢柱", symbol.Family.Name);
+        }
+    }
+}

@@ -1,0 +1,180 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.UI;
+using Xunit;
+using ZENTANOR.RacToRst;
+using ZENTANOR.RevitBaseDll.Extends;
+using Zentanor.Tests.RevitBaseDll;
+
+namespace Zentanor.Tests.RacToRst
+{
+    /// <summary>
+    /// The data exchange commands as the host runs them: the file is chosen in the file dialog
+    /// the command opens, and the data is written from, or built into, the active document.
+    /// </summary>
+    public class RacToRstCommandTests : IDisposable
+    {
+        private static readonly string FamilyRoot = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(typeof(ZentanorSaveRstData).Assembly.Location)), "ZentanorFamily");
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "RacToRst" + Guid.NewGuid().ToString("N"));
+
+        public RacToRstCommandTests()
+        {
+            Directory.CreateDirectory(folder);
+            TaskDialog.Answers.Clear();
+            TaskDialog.Shown.Clear();
+        }
+
+        public void Dispose()
+        {
+            TaskDialog.Answers.Clear();
+            Directory.Delete(folder, true);
+            if (Directory.Exists(FamilyRoot)) Directory.Delete(FamilyRoot, true);
+        }
+
+        /// <summary>Types the file name into the open or save dialog and confirms it.</summary>
+        private static bool AnswerFileDialog(Form form, string path)
+        {
+            if (form.GetType().Name != "DialogForm") return false;
+            ComboBox fileName = form.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*"));
+            fileName.Text = path;
+            Button confirm = form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
+            form.BeginInvoke((Action)confirm.PerformClick);
+            return true;
+        }
+
+        private static Result Run(IExternalCommand command, UIApplication uiapp, Func<Form, bool> answer)
+        {
+            string message;
+            Result result = HostRun.ExecuteAnswering(command, uiapp, answer, out message);
+            Assert.True(result == Result.Succeeded, message);
+            return result;
+        }
+
+        private static FamilySymbol AddSymbol(Document doc, string familyName, string typeName, BuiltInCategory category)
+        {
+            Family family = doc.AddElement(new Family { Name = familyName, FamilyCategory = doc.Settings.Categories.get_Item(category) });
+            return doc.AddElement(new FamilySymbol(family) { Name = typeName });
+        }
+
+        [Fact]
+        public void SaveRstDataWritesTheBeamsAndWallsOfTheStructuralModel()
+        {
+            UIApplication uiapp = HostRun.Open("SaveRst.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level level = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            FamilySymbol symbol = AddSymbol(doc, "矩形梁_ZENTANOR", "300x600 mm", BuiltInCategory.OST_StructuralFraming);
+            symbol.AddParameter("B", 300.0.ConvertToAPI());
+            symbol.AddParameter("H", 600.0.ConvertToAPI());
+            WallType wallType = doc.AddElement(new WallType { Name = "剪力墙 200", Kind = WallKind.Basic });
+            using (Transaction t = new Transaction(doc, "model"))
+            {
+                t.Start();
+                doc.Create.NewFamilyInstance(Line.CreateBound(XYZ.Zero, new XYZ(6000.0.ConvertToAPI(), 0, 0)), symbol, level, StructuralType.Beam);
+                Wall.Create(doc, Line.CreateBound(new XYZ(0, 10, 0), new XYZ(10, 10, 0)), wallType.Id, level.Id, 10, 0, false, true);
+                t.Commit();
+            }
+            string file = Path.Combine(folder, "rst.xml");
+
+            Run(new ZentanorSaveRstData(), uiapp, f => AnswerFileDialog(f, file));
+
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            Assert.Equal("1", xml.SelectSingleNode("ZENTANORStructData/梁信息/梁数量").InnerText);
+            Assert.Equal("0,0,0", xml.SelectSingleNode("ZENTANORStructData/梁信息/梁1/起点").InnerText);
+            Assert.Equal("6000,0,0", xml.SelectSingleNode("ZENTANORStructData/梁信息/梁1/终点").InnerText);
+            Assert.Equal("1", xml.SelectSingleNode("ZENTANORStructData/梁信息/梁1/截面类型").InnerText);
+            Assert.Equal("300", xml.SelectSingleNode("ZENTANORStructData/梁信息/梁1/截面参数1").InnerText);
+            Assert.Equal("600", xml.SelectSingleNode("ZENTANORStructData/梁信息/梁1/截面参数2").InnerText);
+            Assert.Equal("1", xml.SelectSingleNode("ZENTANORStructData/剪力墙信息/剪力墙数量").InnerText);
+        }
+
+        [Fact]
+        public void InputRsDataBuildsTheChosenBeamsFromTheStructuralFile()
+        {
+            UIApplication uiapp = HostRun.Open("InputRst.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            string familyFile = Path.Combine(FamilyRoot, "梁", "混凝土", "矩形梁_ZENTANOR.rfa");
+            Directory.CreateDirectory(Path.GetDirectoryName(familyFile));
+            File.WriteAllText(familyFile, string.Empty);
+            string file = Path.Combine(folder, "rst.xml");
+            File.WriteAllText(file,
+                "<ZENTANORStructData><梁信息><梁数量>1</梁数量><梁1><起点>0,0,0</起点><终点>6000,0,0</终点><凸度>0</凸度>" +
+                "<截面类型>1</截面类型><截面参数1>300</截面参数1><截面参数2>600</截面参数2></梁1></梁信息></ZENTANORStructData>");
+
+            Run(new ZentanorInputRsData(), uiapp, f =>
+            {
+                if (AnswerFileDialog(f, file)) return true;
+                if (!(f is RstToRacForm)) return false;
+                HostRun.Find<CheckBox>(f, "chkBeam").Checked = true;
+                HostRun.Click(f, "btnOk");
+                return true;
+            });
+
+            FamilyInstance beam = doc.FilterElements<FamilyInstance>().Single(fi => fi.StructuralType == StructuralType.Beam);
+            Assert.Equal("300x600 mm", beam.Symbol.Name);
+            Curve curve = ((LocationCurve)beam.Location).Curve;
+            Assert.True(curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(6000.0.ConvertToAPI(), 0, 0)));
+        }
+
+        [Fact]
+        public void SaveRacDataWritesTheLevelsAndGridsOfTheArchitecturalModel()
+        {
+            UIApplication uiapp = HostRun.Open("SaveRac.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level first = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            doc.AddElement(new Level { Name = "2F", Elevation = 10 });
+            WallType wallType = doc.AddElement(new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic });
+            using (Transaction t = new Transaction(doc, "model"))
+            {
+                t.Start();
+                doc.Create.NewGrid(Line.CreateBound(XYZ.Zero, new XYZ(0, 20, 0))).Name = "1";
+                Wall.Create(doc, Line.CreateBound(new XYZ(5, 0, 0), new XYZ(5, 20, 0)), wallType.Id, first.Id, 10, 0, false, false);
+                t.Commit();
+            }
+            string file = Path.Combine(folder, "rac.xml");
+
+            Run(new ZentanorSaveRacData(), uiapp, f =>
+            {
+                if (!(f is ExportElementSetXml)) return false;
+                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                f.BeginInvoke((Action)f.Close);
+                return true;
+            });
+
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            Assert.Equal("2", xml.SelectSingleNode("建筑构件导出信息/标高信息/标高数量").InnerText);
+            Assert.Equal(new[] { "1F", "2F" }, xml.SelectNodes("建筑构件导出信息/标高信息/*/LevelName").Cast<XmlNode>().Select(n => n.InnerText).OrderBy(n => n));
+            Assert.Equal("1", xml.SelectSingleNode("建筑构件导出信息/轴网信息/轴网1/轴线名称").InnerText);
+            Assert.Equal("0,20,0", xml.SelectSingleNode("建筑构件导出信息/轴网信息/轴网1/终点").InnerText);
+        }
+
+        [Fact]
+        public void ReadRacDataBuildsTheLevelsAndGridsOfTheArchitecturalFile()
+        {
+            UIApplication uiapp = HostRun.Open("ReadRac.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            string file = Path.Combine(folder, "rac.xml");
+            File.WriteAllText(file,
+                "<建筑构件导出信息><标高信息><标高数量>1</标高数量><标高1><LevelName>2F</LevelName><Elevation>10</Elevation></标高1></标高信息>" +
+                "<轴网信息><轴网数量>1</轴网数量><轴网1><轴线名称>A</轴线名称><起点>0,0,0</起点><终点>20,0,0</终点><凸度>0</凸度></轴网1></轴网信息></建筑构件导出信息>");
+
+            Run(new ZentanorReadRacData(), uiapp, f => AnswerFileDialog(f, file));
+
+            Level level = doc.FilterElements<Level>().Single();
+            Assert.Equal("2F", level.Name);
+            Assert.Equal(10, level.Elevation);
+            Assert.Contains(doc.FilterElements<ViewPlan>(), v => v.Name == "2F");
+            Grid grid = doc.FilterElements<Grid>().Single();
+            Assert.Equal("A", grid.Name);
+            Assert.True(grid.Curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(20, 0, 0)));
+        }
+    }
+}

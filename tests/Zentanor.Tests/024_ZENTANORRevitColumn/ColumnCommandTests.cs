@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using Xunit;
+using ZENTANOR.DotNetDll;
+using ZENTANOR.FamilyDB.Componets;
+using ZENTANOR.RevitBaseDll.Componets;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitBaseDll.UserControls;
+using ZENTANOR.RevitBaseDll.WinForms;
+using ZENTANOR.RevitColumn;
+using ZENTANOR.RevitColumn.ColList;
+using ZENTANOR.RevitColumn.STS;
+using Zentanor.Tests.RevitBaseDll;
+
+namespace Zentanor.Tests.RevitColumn
+{
+    /// <summary>
+    /// A plan of 1F with 2F 10 ft above it, as the column commands find it.
+    /// </summary>
+    internal class ColumnScene
+    {
+        public static readonly string FamilyRoot = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily");
+
+        public UIApplication UIApp;
+        public Document Doc;
+        public Level Level;
+        public Level Top;
+
+        public ColumnScene(string fileName)
+        {
+            UIApp = HostRun.Open(fileName);
+            Doc = UIApp.ActiveUIDocument.Document;
+            Level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            Top = Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
+            UIApp.ActiveUIDocument.ActiveView = Doc.AddElement(new ViewPlan { Name = "1F", ViewType = ViewType.FloorPlan, GenLevel = Level });
+        }
+
+        /// <summary>A loaded family of the category with one type.</summary>
+        public FamilySymbol AddSymbol(string familyName, string typeName, BuiltInCategory category)
+        {
+            Family family = Doc.AddElement(new Family { Name = familyName, FamilyCategory = Doc.Settings.Categories.get_Item(category) });
+            return Doc.AddElement(new FamilySymbol(family) { Name = typeName });
+        }
+
+        public FamilyInstance AddColumn(XYZ point, FamilySymbol symbol, StructuralType structuralType)
+        {
+            using (Transaction t = new Transaction(Doc, "column"))
+            {
+                t.Start();
+                FamilyInstance column = Doc.Create.NewFamilyInstance(point, symbol, Level, structuralType);
+                column.SetTopLevel(Top);
+                t.Commit();
+                return column;
+            }
+        }
+
+        /// <summary>The family file a command loads (the stand-in reads only its name).</summary>
+        public static void AddFamilyFile(string relativePath)
+        {
+            string file = Path.Combine(FamilyRoot, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, string.Empty);
+        }
+
+        /// <summary>
+        /// Runs a command that opens a modeless form, then the form's job on the host's Idling
+        /// until the picks run out (the user then closes the form); dialogs the job opens are
+        /// answered by answer.
+        /// </summary>
+        public TForm RunPlacement<TForm>(IExternalCommand command, Func<Form, bool> answer = null, Action<TForm> setUp = null) where TForm : Form
+        {
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(command, UIApp, out message));
+            TForm form = HostRun.Shown<TForm>();
+            if (setUp != null) setUp(form);
+            Selection.Prompt = (prompt, type) => { form.Close(); return null; };
+            HostRun.Answering(answer ?? (f => false), () => UIApp.RaiseIdling());
+            Assert.True(form.IsDisposed);
+            return form;
+        }
+    }
+
+    /// <summary>
+    /// The column commands as the host runs them, on a plan of 1F with 2F above it; the column
+    /// families come from the local standard library, made afresh for each test.
+    /// </summary>
+    public class ColumnCommandTests : IDisposable
+    {
+        private const double Mm = 1 / 304.8;
+
+        public ColumnCommandTests()
+        {
+            FamilyLibraryTests.Reset();
+            Selection.Answers.Clear();
+            TaskDialog.Answers.Clear();
+        }
+
+        public void Dispose()
+        {
+            FamilyLibraryTests.Reset();
+            Selection.Answers.Clear();
+            Selection.Prompt = null;
+            TaskDialog.Answers.Clear();
+            string folder = Path.Combine(ColumnScene.FamilyRoot, "结构柱");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            File.Delete(Path.Combine(AppBaseInfo.FamilyCachePath, "矩形柱.rfa"));
+        }
+
+        /// <summary>
+        /// The column class group with a class holding the family 矩形柱 of one type, 400x600
+        /// (b and h), as the library keeps it.
+        /// </summary>
+        private static void AddLibraryColumn(DbClassGroups group, string strClass)
+        {
+            SqlDataBase db = ManageObjects.SqlDataBase;
+            DbClassData root = new DbClassData { ClassName = "柱", SuperID = "Std_JG", IsShow = true, Remark = DbClassData.ClassLevelsPrefix + (int)group };
+            db.AddClassData(XDataTypes.Local, root);
+            DbClassData cls = new DbClassData { ClassName = strClass, SuperID = root.Class_ID, IsShow = true };
+            db.AddClassData(XDataTypes.Local, cls);
+            DbFamilyData family = new DbFamilyData { FamilyName = "矩形柱", Class_ID = cls.Class_ID, IsShow = true };
+            db.AddFamilyData(XDataTypes.Local, family);
+            string folder = Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "矩形柱.rfa"), "family");
+            db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = "矩形柱.rfa", Alias = "矩形柱.rfa", SavePath = family.Family_ID });
+            DbFamilyTypeData type = new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = "400x600", IsShow = true };
+            db.AddFamilyTypeData(XDataTypes.Local, type);
+            foreach (var def in new[] { new KeyValuePair<string, string>("b", "400"), new KeyValuePair<string, string>("h", "600") })
+            {
+                DbFamilyParamDefData data = new DbFamilyParamDefData { Family_ID = family.Family_ID, DefName = def.Key, StorageType = StorageType.Double, IsShow = true, DefaultValue = def.Value };
+                db.AddFamilyParamDefData(XDataTypes.Local, data);
+                db.AddFamilyTypeParamValueData(XDataTypes.Local, new DbFamilyTypeParamVData { ParamDef_ID = data.ParamDef_ID, FamilyType_ID = type.FamilyType_ID, HasValue = true, StorageValue = def.Value, StorageValueString = def.Value });
+            }
+        }
+
+        private static List<FamilyInstance> Columns(ColumnScene scene)
+        {
+            return scene.Doc.FilterElements<FamilyInstance>().Where(f => f.Symbol.Family.Name == "矩形柱").ToList();
+        }
+
+        [Fact]
+        public void AcColumnCreatePlacesAConcreteColumnFromTheLevelToTheNextAtThePickedPoint()
+        {
+            AddLibraryColumn(DbClassGroups.ACColunm, "砼柱");
+            ColumnScene scene = new ColumnScene("AcColumn.rvt");
+            scene.AddSymbol("矩形柱", "矩形柱", BuiltInCategory.OST_Columns);
+            Selection.Answers.Enqueue(new XYZ(5, 5, 3));
+
+            scene.RunPlacement<CreateTypeColumn>(new ZentanorAcColumnCreateCmd());
+
+            FamilyInstance column = Columns(scene).Single();
+            Assert.Equal("400x600", column.Symbol.Name);
+            Assert.Equal(StructuralType.NonStructural, column.StructuralType);
+            Assert.True(((LocationPoint)column.Location).Point.IsAlmostEqualTo(new XYZ(5, 5, 0)));
+            Assert.Equal(scene.Level.Id, column.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM).AsElementId());
+            Assert.Equal(scene.Top.Id, column.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM).AsElementId());
+            // A class with 砼 in its name is concrete: the grade on the form goes with the column.
+            Assert.Equal("C30", column.GetConcreteGrade());
+        }
+
+        [Fact]
+        public void StColumnCreateTurnsAndShiftsTheStructuralColumnByTheInsertValues()
+        {
+            AddLibraryColumn(DbClassGroups.STColumn, "钢柱");
+            ColumnScene scene = new ColumnScene("StColumn.rvt");
+            scene.AddSymbol("矩形柱", "矩形柱", BuiltInCategory.OST_StructuralColumns);
+            Selection.Answers.Enqueue(new XYZ(5, 5, 0));
+
+            scene.RunPlacement<CreateTypeColumn>(new ZentanorStColumnCreateCmd(), setUp: form =>
+            {
+                InsertParameter insert = HostRun.Find<InsertParameter>(form, "insertParameter1");
+                insert.XValue = 304.8;
+                insert.YValue = -609.6;
+                insert.AValue = 90;
+            });
+
+            FamilyInstance column = Columns(scene).Single();
+            Assert.Equal(StructuralType.Column, column.StructuralType);
+            LocationPoint location = (LocationPoint)column.Location;
+            Assert.True(location.Point.IsAlmostEqualTo(new XYZ(6, 3, 0)));
+            Assert.Equal(Math.PI / 2, location.Rotation, 6);
+            // Not a concrete class: no grade is written.
+            Assert.True(string.IsNullOrEmpty(column.GetConcreteGrade()));
+        }
+
+        /// <summary>
+        /// Runs an edit command on the column: the user picks it, and on the edit dialog turns it
+        /// to 90°, raises its top by 500 mm and confirms.
+        /// </summary>
+        private static void EditColumn(ColumnScene scene, IExternalCommand command, FamilyInstance column)
+        {
+            Selection.Answers.Enqueue(column);
+            scene.RunPlacement<ElementSelect>(command, f =>
+            {
+                if (!(f is ColumnModifyForm)) return false;
+                HostRun.Find<InsertParameter>(f, "insertParameter1").AValue = 90;
+                HostRun.Find<BaseTopLevel>(f, "ucLevel").TopOffset = 500;
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                return true;
+            });
+        }
+
+        [Fact]
+        public void AcColumnEditTurnsTheColumnAndMovesItsTop()
+        {
+            AddLibraryColumn(DbClassGroups.ACColunm, "砼柱");
+            ColumnScene scene = new ColumnScene("AcColumnEdit.rvt");
+            FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形柱", "400x600", BuiltInCategory.OST_Columns), StructuralType.NonStructural);
+
+            EditColumn(scene, new ZentanorAcColumnEditCmd(), column);
+
+            Assert.Equal(Math.PI / 2, ((LocationPoint)column.Location).Rotation, 6);
+            Assert.Equal(500 * Mm, column.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM).AsDouble(), 6);
+            Assert.Equal(scene.Top.Id, column.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM).AsElementId());
+            Assert.Equal("400x600", column.Symbol.Name);
+        }
+
+        [Fact]
+        public void StColumnEditGivesTheStructuralColumnTheLibraryType()
+        {
+            AddLibraryColumn(DbClassGroups.STColumn, "钢柱");
+            ColumnScene scene = new ColumnScene("StColumnEdit.rvt");
+            FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形柱", "300x300", BuiltInCategory.OST_StructuralColumns), StructuralType.Column);
+
+            EditColumn(scene, new ZentanorStColumnEditCmd(), column);
+
+            // The type chosen in the library, made from the column's own family.
+            Assert.Equal("400x600", column.Symbol.Name);
+            Assert.Equal(BuiltInCategory.OST_StructuralColumns, (BuiltInCategory)column.Category.Id.IntegerValue);
+            Assert.Equal(Math.PI / 2, ((LocationPoint)column.Location).Rotation, 6);
+        }
+
+        /// <summary>
+        /// A structural column of the type, whose family stays out of the document (the
+        /// stand-in's collectors would list the family among the category's elements).
+        /// </summary>
+        private static FamilyInstance AddStructuralColumn(ColumnScene scene, FamilySymbol symbol, XYZ point, Material material, double volume)
+        {
+            FamilyInstance column = scene.AddColumn(point, symbol, StructuralType.Column);
+            column.AddParameter(BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, material.Id);
+            column.AddParameter(BuiltInParameter.HOST_VOLUME_COMPUTED, volume);
+            return column;
+        }
+
+        private static FamilySymbol FreeSymbol(ColumnScene scene, string familyName, string typeName)
+        {
+            Family family = new Family { Name = familyName, FamilyCategory = scene.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_StructuralColumns) };
+            return scene.Doc.AddElement(new FamilySymbol(family) { Name = typeName });
+        }
+
+        [Fact]
+        public void ColumnListCountsTheStructuralColumnsOfOneKindInOneRow()
+        {
+            ColumnScene scene = new ColumnScene("ColList.rvt");
+            FamilySymbol symbol = FreeSymbol(scene, "矩形柱", "400x600");
+            Material concrete = scene.Doc.AddElement(new Material { Name = "C30混凝土" });
+            Material steel = scene.Doc.AddElement(new Material { Name = "Q345" });
+            // 0.4 x 0.6 m over the 10 ft (3.048 m) storey.
+            double volume = 0.24 * 3.048 / Math.Pow(0.3048, 3);
+            AddStructuralColumn(scene, symbol, new XYZ(0, 0, 0), concrete, volume);
+            AddStructuralColumn(scene, symbol, new XYZ(20, 0, 0), concrete, volume);
+            AddStructuralColumn(scene, symbol, new XYZ(40, 0, 0), steel, volume);
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorColListCreat(), scene.UIApp, out message));
+            ColListCreat form = HostRun.Shown<ColListCreat>();
+            try
+            {
+                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
+                // Two header rows, then one row for the two like concrete columns and one for the
+                // steel column.
+                Assert.Equal(4, grid.Rows.Count);
+                Assert.Equal(new object[] { 1, "1F", "2F", "混凝土", "矩形", 0.24, 3.05, 2 },
+                    new[] { 0, 1, 2, 3, 5, 6, 9, 12 }.Select(c => grid.Rows[2][c]).ToArray());
+                Assert.Equal(new object[] { 2, "Q345", "矩形", 0.24, 1 },
+                    new[] { 0, 3, 7, 8, 12 }.Select(c => grid.Rows[3][c]).ToArray());
+            }
+            finally
+            {
+                HostRun.Close(form);
+            }
+        }
+
+        [Fact]
+        public void STSCorbelStandsBesideThePickedColumnTurnedWithIt()
+        {
+            ColumnScene.AddFamilyFile("结构柱/门式刚架柱/等截面柱牛腿.rfa");
+            ColumnScene scene = new ColumnScene("STSCorbel.rvt");
+            FamilySymbol section = FreeSymbol(scene, "等截面柱", "H600");
+            section.AddParameter("TS柱类型", "等截面柱");
+            section.AddParameter("柱截面高度H", 2.0);
+            FamilyInstance column = scene.AddColumn(new XYZ(10, 0, 0), section, StructuralType.Column);
+            using (Transaction t = new Transaction(scene.Doc, "turn"))
+            {
+                t.Start();
+                ElementTransformUtils.RotateElement(scene.Doc, column.Id, Line.CreateBound(new XYZ(10, 0, 0), new XYZ(10, 0, 1)), Math.PI / 2);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(column);
+
+            scene.RunPlacement<STSNTSetup>(new ZentanorSTSNTSetup());
+
+            FamilyInstance corbel = scene.Doc.FilterElements<FamilyInstance>().Single(f => f.Symbol.Family.Name == "等截面柱牛腿");
+            LocationPoint location = (LocationPoint)corbel.Location;
+            // Half the section depth out from the column's point, along the column's turned X.
+            Assert.True(location.Point.IsAlmostEqualTo(new XYZ(10, 1, 0)));
+            Assert.Equal(Math.PI / 2, location.Rotation, 6);
+            Assert.Equal(scene.Level.Id, corbel.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM).AsElementId());
+        }
+    }
+}

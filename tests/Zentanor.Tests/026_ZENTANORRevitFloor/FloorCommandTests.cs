@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitFloor;
+using ZENTANOR.RevitFloor.Forms;
+using Zentanor.Tests.RevitBaseDll;
+
+namespace Zentanor.Tests.RevitFloor
+{
+    /// <summary>
+    /// The floor commands as the host runs them, on an architectural plan; their dialogs are
+    /// answered as a user would.
+    /// </summary>
+    public class FloorCommandTests
+    {
+        private const double Mm = 1 / 304.8;
+
+        /// <summary>An architectural plan of a level at 0 (and of the further levels given, in mm).</summary>
+        private static Document ArchitecturalPlan(UIApplication uiapp, params double[] elevations)
+        {
+            Document doc = uiapp.ActiveUIDocument.Document;
+            ViewFamilyType floorPlan = doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
+            doc.AddElement(new LevelType { Name = "上标头" });
+            ViewPlan first = null;
+            int floor = 1;
+            foreach (double elevation in new[] { 0.0 }.Concat(elevations))
+            {
+                Level level = doc.AddElement(new Level { Name = floor + "F", Elevation = elevation * Mm });
+                ViewPlan plan = ViewPlan.Create(doc, floorPlan.Id, level.Id);
+                plan.Name = floor + "层平面";
+                plan.SetDiscipline(ViewDisciplineT.Architectural);
+                first = first ?? plan;
+                floor++;
+            }
+            uiapp.ActiveUIDocument.ActiveView = first;
+            return doc;
+        }
+
+        private static List<Level> Levels(Document doc)
+        {
+            return doc.FilterElements<Level>().OrderBy(l => l.Elevation).ToList();
+        }
+
+        [Fact]
+        public void FloorSetupMakesALevelForEveryStoreyAndTheRoof()
+        {
+            UIApplication uiapp = HostRun.Open("FloorSetup.rvt");
+            Document doc = ArchitecturalPlan(uiapp);
+            HashSet<Form> answered = new HashSet<Form>();
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorFloorSetup(), uiapp, form =>
+            {
+                if (!(form is FloorSetup || form is FloorFrom)) return false;
+                if (answered.Add(form))
+                {
+                    if (form is FloorSetup)
+                    {
+                        // Two storeys of the standard floor 1, 3000 mm high.
+                        HostRun.Find<DataGridView>(form, "dgMain").Rows[0].Cells[1].Value = "2";
+                    }
+                    HostRun.Click(form, "btnOK");
+                }
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            List<Level> levels = Levels(doc);
+            Assert.Equal(new[] { "室外地坪", "1F-1", "2F-1", "WF" }, levels.Select(l => l.Name));
+            Assert.Equal(-500 * Mm, levels[0].Elevation, 6);
+            Assert.Equal(6000 * Mm, levels[3].Elevation, 6);
+        }
+
+        [Fact]
+        public void FloorTableRenamesTheLevelsAsTheTableNamesThem()
+        {
+            UIApplication uiapp = HostRun.Open("FloorFrom.rvt");
+            Document doc = ArchitecturalPlan(uiapp, 3000);
+            HashSet<Form> answered = new HashSet<Form>();
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorFloorFrom(), uiapp, form =>
+            {
+                if (!(form is FloorFrom)) return false;
+                if (answered.Add(form))
+                {
+                    DataGridView grid = HostRun.Find<DataGridView>(form, "dgMain");
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => "2F".Equals(r.Cells["LevelName"].Value)).Cells["LevelName"].Value = "二层";
+                    HostRun.Click(form, "btnOK");
+                }
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Contains("二层", Levels(doc).Select(l => l.Name));
+            Assert.DoesNotContain("2F", Levels(doc).Select(l => l.Name));
+        }
+
+        [Fact]
+        public void LevelNameAsksForANameAndKeepsItTrimmed()
+        {
+            UIApplication uiapp = HostRun.Open("LevelName.rvt");
+            ArchitecturalPlan(uiapp);
+            LevelNameForm shown = null;
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorLevelNameForm(), uiapp, form =>
+            {
+                if (!(form is LevelNameForm) || shown != null) return form is LevelNameForm;
+                shown = (LevelNameForm)form;
+                HostRun.Find<TextBox>(form, "txtLevelName").Text = "  屋面层 ";
+                HostRun.Click(form, "btnOk");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(DialogResult.OK, shown.DialogResult);
+            Assert.Equal("屋面层", shown.LevelName);
+        }
+
+        [Fact]
+        public void ViewRangeSetsTheOffsetsOfThePlanFromItsLevel()
+        {
+            UIApplication uiapp = HostRun.Open("ViewArea.rvt");
+            Document doc = ArchitecturalPlan(uiapp, 3000);
+            ViewPlan plan = (ViewPlan)doc.ActiveView;
+            HashSet<Form> answered = new HashSet<Form>();
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorViewAreaForm(), uiapp, form =>
+            {
+                if (!(form is ViewAreaForm)) return false;
+                if (answered.Add(form))
+                {
+                    HostRun.Find<TextBox>(form, "txtTop").Text = "2300";
+                    HostRun.Find<TextBox>(form, "txtCut").Text = "1200";
+                    HostRun.Find<TextBox>(form, "txtDown").Text = "0";
+                    HostRun.Click(form, "btnOk");
+                }
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            PlanViewRange range = plan.GetViewRange();
+            Assert.Equal(1200 * Mm, range.GetOffset(PlanViewPlane.CutPlane), 6);
+            Assert.Equal(2300 * Mm, range.GetOffset(PlanViewPlane.TopClipPlane), 6);
+            Assert.Equal(plan.GenLevel.Id, range.GetLevelId(PlanViewPlane.TopClipPlane));
+        }
+    }
+}

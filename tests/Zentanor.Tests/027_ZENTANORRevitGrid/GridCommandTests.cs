@@ -1,0 +1,409 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using Xunit;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitBaseDll.UserControls;
+using ZENTANOR.RevitGrid;
+using ZENTANOR.RevitGrid.Forms;
+using Zentanor.Tests.RevitBaseDll;
+
+namespace Zentanor.Tests.RevitGrid
+{
+    /// <summary>
+    /// A floor plan with a work plane and a grid type to copy, as the grid commands find it.
+    /// </summary>
+    internal class GridScene
+    {
+        public UIApplication UIApp;
+        public Document Doc;
+        public ViewPlan Plan;
+
+        public GridScene(string fileName)
+        {
+            UIApp = HostRun.Open(fileName);
+            Doc = UIApp.ActiveUIDocument.Document;
+            Level level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            ViewFamilyType floorPlan = Doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
+            Plan = ViewPlan.Create(Doc, floorPlan.Id, level.Id);
+            Plan.Name = "1F";
+            Plan.SketchPlane = SketchPlane.Create(Doc, new Plane(XYZ.BasisZ, XYZ.Zero));
+            UIApp.ActiveUIDocument.ActiveView = Plan;
+            AddGridType();
+        }
+
+        /// <summary>The errors the commands showed (the host's error form, closed at once).</summary>
+        public readonly List<string> Errors = new List<string>();
+
+        /// <summary>
+        /// A grid type with the settings a host's grid type carries: heads at both ends, the
+        /// head symbol (a circle of radius 4 mm), the colours, patterns and end length.
+        /// </summary>
+        private void AddGridType()
+        {
+            Family headFamily = Doc.AddElement(new Family { Name = "Zentanor_轴网标头-圆", FamilyCategory = Doc.Settings.Categories.get_Item(BuiltInCategory.OST_GridHeads) });
+            FamilySymbol head = Doc.AddElement(new FamilySymbol(headFamily) { Name = "Zentanor_轴网标头-圆" });
+            head.AddParameter("半径", 4.0.ConvertToAPI());
+            head.AddParameter("0.5", 1);
+            head.AddParameter("0.65", 0);
+            head.AddParameter("1.2", 0);
+            GridType type = Doc.AddElement(new GridType { Name = "轴网" });
+            type.AddParameter((BuiltInParameter)(-1006700), head.Id);
+            foreach (int id in new[] { -1006704, -1006705, -1006706, -1006708, -1006709 })
+            {
+                type.AddParameter((BuiltInParameter)id, 0);
+            }
+            type.AddParameter((BuiltInParameter)(-1006707), ElementId.InvalidElementId);
+            type.AddParameter((BuiltInParameter)(-1006710), ElementId.InvalidElementId);
+            type.AddParameter((BuiltInParameter)(-1006711), 0.0);
+            foreach (BuiltInParameter parameter in new[] { BuiltInParameter.START_BUBBLE_END_TOGGLE_RADIO, BuiltInParameter.END_BUBBLE_END_TOGGLE_RADIO,
+                BuiltInParameter.GRID_BUBBLE_END_1, BuiltInParameter.GRID_BUBBLE_END_2, BuiltInParameter.DATUM_BUBBLE_START_VISIBILITY,
+                BuiltInParameter.DATUM_BUBBLE_END_VISIBILITY, BuiltInParameter.ELEVATION_ELEMENT_TREAD_MATERIAL,
+                BuiltInParameter.ELEVATION_ELEMENT_RISE_MATERIAL, BuiltInParameter.ELEVATION_ELEMENT_CONICAL_SHADED_GEOM })
+            {
+                type.AddParameter(parameter, 0);
+            }
+            type.AddParameter(BuiltInParameter.START_BUBBLE_END_TOGGLE_RADIO, 1);
+            type.AddParameter(BuiltInParameter.END_BUBBLE_END_TOGGLE_RADIO, 1);
+        }
+
+        /// <summary>Answers the dialogs as answer does; the host's error form is noted in Errors and closed.</summary>
+        public Func<Form, bool> Answer(Func<Form, bool> answer)
+        {
+            return form =>
+            {
+                if (form.GetType().Name == "TErrorSupport")
+                {
+                    Errors.Add(string.Join(" | ", form.Controls.OfType<Control>().Select(c => c.Text)));
+                    form.Close();
+                    return true;
+                }
+                return answer != null && answer(form);
+            };
+        }
+
+        public Result Execute(IExternalCommand command, Func<Form, bool> answer)
+        {
+            string message;
+            Result result = HostRun.ExecuteAnswering(command, UIApp, Answer(answer), out message);
+            Assert.Empty(Errors);
+            return result;
+        }
+
+        public List<Grid> Grids
+        {
+            get { return Doc.FilterElements<Grid>(); }
+        }
+
+        public Grid AddGrid(XYZ start, XYZ end, string name)
+        {
+            Grid grid = Doc.Create.NewGrid(Line.CreateBound(start, end));
+            grid.Name = name;
+            grid.GridType = Doc.FilterElements<GridType>().First();
+            return grid;
+        }
+
+        /// <summary>
+        /// Runs a command that opens a modeless form, then the form's job on the host's Idling
+        /// until the picks run out (the user then closes the form).
+        /// </summary>
+        public TForm RunForm<TForm>(IExternalCommand command, Action<TForm> setUp = null, Func<Form, bool> answer = null) where TForm : Form
+        {
+            string message;
+            Result result = Result.Failed;
+            HostRun.Answering(Answer(null), () => result = HostRun.Execute(command, UIApp, out message));
+            Assert.Equal(Result.Succeeded, result);
+            TForm form = HostRun.Shown<TForm>();
+            if (setUp != null) setUp(form);
+            Selection.Prompt = (prompt, type) => { form.Close(); return null; };
+            HostRun.Answering(Answer(answer), () => UIApp.RaiseIdling());
+            Assert.Empty(Errors);
+            Assert.True(form.IsDisposed);
+            return form;
+        }
+    }
+
+    public class GridCommandTests : IDisposable
+    {
+        public GridCommandTests()
+        {
+            Selection.Answers.Clear();
+            TaskDialog.Answers.Clear();
+        }
+
+        public void Dispose()
+        {
+            Selection.Answers.Clear();
+            Selection.Prompt = null;
+            TaskDialog.Answers.Clear();
+        }
+
+        private static Line LineOf(Grid grid) { return (Line)grid.Curve; }
+
+        [Fact]
+        public void RectangleGridMakesABayGridPerSpacingAroundTheOrigin()
+        {
+            GridScene scene = new GridScene("RectangleGrid.rvt");
+            Result result = scene.Execute(new ZentanorRectangleGrid(), form =>
+            {
+                RectangleGrid dialog = form as RectangleGrid;
+                if (dialog == null) return false;
+                dialog.LstTopLines.Items.AddRange(new object[] { 6000.0, 6000.0 });
+                dialog.LstLeftLines.Items.Add(4000.0);
+                HostRun.Find<ComboBox>(dialog, "cboInsert").SelectedIndex = 4;
+                HostRun.Find<Button>(dialog, "btnOK").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(Result.Succeeded, result);
+            List<Grid> grids = scene.Grids;
+            Assert.Equal(3, grids.Count);
+            List<double> xs = grids.Select(LineOf).Where(l => Math.Abs(l.Direction.X) < 1e-9).Select(l => l.GetEndPoint(0).X.ConvertFromAPI()).OrderBy(x => x).ToList();
+            Assert.Equal(new[] { 0.0, 6000.0 }, xs.Select(x => Math.Round(x)));
+        }
+        [Fact]
+        public void ArcGridMakesTheArcsOfTheDepthsAndTheRadialLinesOfTheBays()
+        {
+            GridScene scene = new GridScene("ArcGrid.rvt");
+            Result result = scene.Execute(new ZentanorArcGrid(), form =>
+            {
+                ArcGridForm dialog = form as ArcGridForm;
+                if (dialog == null) return false;
+                HostRun.Find<ListBox>(dialog, "lstAngle").Items.Clear();
+                HostRun.Find<ListBox>(dialog, "lstDepth").Items.Clear();
+                HostRun.Find<TextBox>(dialog, "txtRadius").Text = "5000";
+                HostRun.Find<TextBox>(dialog, "txtStartAngle").Text = "0";
+                HostRun.Find<CheckBox>(dialog, "chkStartLine").Checked = true;
+                HostRun.Find<CheckBox>(dialog, "chkEndLine").Checked = true;
+                HostRun.Find<CheckBox>(dialog, "chkCombine").Checked = false;
+                HostRun.Find<CheckBox>(dialog, "chkCenter").Checked = false;
+                HostRun.Find<RadioButton>(dialog, "rdoAngle").Checked = true;
+                HostRun.Find<TextBox>(dialog, "txtValue").Text = "45";
+                HostRun.Find<NumericUpDown>(dialog, "nudCount").Value = 2;
+                HostRun.Find<Button>(dialog, "btnAdd").PerformClick();
+                HostRun.Find<RadioButton>(dialog, "rdoDepth").Checked = true;
+                HostRun.Find<TextBox>(dialog, "txtValue").Text = "3000";
+                HostRun.Find<NumericUpDown>(dialog, "nudCount").Value = 1;
+                HostRun.Find<Button>(dialog, "btnAdd").PerformClick();
+                HostRun.Find<ComboBox>(dialog, "cboInsert").SelectedIndex = 5;
+                HostRun.Find<Button>(dialog, "btnOK").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(Result.Succeeded, result);
+            List<Grid> grids = scene.Grids;
+            List<double> radii = grids.Select(g => g.Curve).OfType<Arc>().Select(a => Math.Round(a.Radius.ConvertFromAPI())).OrderBy(r => r).ToList();
+            Assert.Equal(new[] { 5000.0, 8000.0 }, radii);
+            Assert.Equal(3, grids.Count(g => g.Curve is Line));
+        }
+
+        [Fact]
+        public void AddAnyGridMakesAGridOfTheDrawnLineWithTheNameGiven()
+        {
+            GridScene scene = new GridScene("AddAnyGrid.rvt");
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(30, 0, 0));
+
+            scene.RunForm<AddAnyGridForm>(new ZentanorAddAnyGrid(), answer: form =>
+            {
+                if (!(form is GridNameForm)) return false;
+                HostRun.Find<TextBox>(form, "txtGridName").Text = "X1";
+                HostRun.Find<Button>(form, "btnOk").PerformClick();
+                return true;
+            });
+
+            Grid grid = scene.Grids.Single();
+            Assert.Equal("X1", grid.Name);
+            Assert.True(LineOf(grid).GetEndPoint(0).IsAlmostEqualTo(new XYZ(0, 0, 0)));
+            Assert.True(LineOf(grid).GetEndPoint(1).IsAlmostEqualTo(new XYZ(30, 0, 0)));
+        }
+
+        [Fact]
+        public void CreateGridMakesAGridAlongEachPickedWallLengthenedByTheLengthGiven()
+        {
+            GridScene scene = new GridScene("CreateGrid.rvt");
+            Wall wall;
+            using (Transaction t = new Transaction(scene.Doc, "wall"))
+            {
+                t.Start();
+                wall = Wall.Create(scene.Doc, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(0, 20, 0)), scene.Plan.GenLevel.Id, false);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new List<Element> { wall });
+
+            scene.RunForm<CreateGridForm>(new ZentanorCreateGrid(), form => HostRun.Find<TextBox>(form, "txtLength").Text = "1000");
+
+            Line line = LineOf(scene.Grids.Single());
+            Assert.Equal(20 + 2 * 1000.0.ConvertToAPI(), line.Length, 6);
+            Assert.Equal(0, line.GetEndPoint(0).X, 6);
+        }
+
+        [Fact]
+        public void GridCutTrimsTheGridsCrossingThePickedBox()
+        {
+            GridScene scene = new GridScene("GridCut.rvt");
+            scene.AddGrid(new XYZ(0, 0, 0), new XYZ(30, 0, 0), "A");
+            Selection.Answers.Enqueue(new PickedBox(new XYZ(10, -5, 0), new XYZ(20, 5, 0)));
+
+            scene.RunForm<GridCutForm>(new ZentanorGridCut(), form => HostRun.Find<RadioButton>(form, "rdoRec").Checked = true);
+
+            List<Line> pieces = scene.Grids.Select(LineOf).OrderBy(l => Math.Min(l.GetEndPoint(0).X, l.GetEndPoint(1).X)).ToList();
+            Assert.Equal(2, pieces.Count);
+            Assert.Equal(10, Math.Max(pieces[0].GetEndPoint(0).X, pieces[0].GetEndPoint(1).X), 6);
+            Assert.Equal(20, Math.Min(pieces[1].GetEndPoint(0).X, pieces[1].GetEndPoint(1).X), 6);
+        }
+
+        [Fact]
+        public void GridCutNewCutsThePickedGridBackToTheDrawnLine()
+        {
+            GridScene scene = new GridScene("GridCutNew.rvt");
+            Grid grid = scene.AddGrid(new XYZ(0, 0, 0), new XYZ(30, 0, 0), "A");
+            Selection.Answers.Enqueue(new XYZ(10, -5, 0));
+            Selection.Answers.Enqueue(new XYZ(10, 5, 0));
+            Selection.Answers.Enqueue(new XYZ(20, 1, 0));
+            Selection.Answers.Enqueue(grid);
+
+            scene.RunForm<GridCutNewForm>(new ZentanorGridCutNew(), form => HostRun.Find<SelectControl>(form, "selectControl1").SelectStyle = SelectStyle.Single);
+
+            Line line = LineOf(scene.Grids.Single());
+            Assert.Equal(0, Math.Min(line.GetEndPoint(0).X, line.GetEndPoint(1).X), 6);
+            Assert.Equal(10, Math.Max(line.GetEndPoint(0).X, line.GetEndPoint(1).X), 6);
+            Assert.Empty(scene.Doc.FilterElements<DetailCurve>());
+        }
+
+        [Fact]
+        public void GridDimensionKeepsTheHeadDiameterForTheGridTypes()
+        {
+            GridScene scene = new GridScene("GridDimension.rvt");
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorGridDimension(), scene.UIApp, out message));
+            GridDimensionForm form = HostRun.Shown<GridDimensionForm>();
+            Control diameter = form.Controls.Find("txtD", true).Single();
+            diameter.Text = "12";
+            HostRun.Answering(f => false, () => HostRun.Find<Button>(form, "btnSure").PerformClick());
+
+            Assert.Equal(6, GridTypeExtend.GetOption().GridTitleR);
+        }
+
+        [Fact]
+        public void GridNumResetRenamesThePickedGridsWithTheRunningNumber()
+        {
+            GridScene scene = new GridScene("GridNumReset.rvt");
+            Grid first = scene.AddGrid(new XYZ(0, 0, 0), new XYZ(0, 30, 0), "A");
+            Grid second = scene.AddGrid(new XYZ(10, 0, 0), new XYZ(10, 30, 0), "B");
+            Selection.Answers.Enqueue(first);
+            Selection.Answers.Enqueue(second);
+
+            scene.RunForm<GridNumResetForm>(new ZentanorGridNumReset(), form =>
+            {
+                HostRun.Find<TextBox>(form, "txtPrefix").Text = "S";
+                HostRun.Find<TextBox>(form, "txtNow").Text = "1";
+            });
+
+            Assert.Equal("S1", first.Name);
+            Assert.Equal("S2", second.Name);
+        }
+
+        [Fact]
+        public void GridNumberEditRenamesTheChosenGrid()
+        {
+            GridScene scene = new GridScene("GridNumberEdit.rvt");
+            Grid grid = scene.AddGrid(new XYZ(0, 0, 0), new XYZ(0, 30, 0), "7");
+            Selection.Answers.Enqueue(new List<Element> { grid });
+
+            Result result = scene.Execute(new ZentanorGridNumberEdit(), form =>
+            {
+                if (!(form is GridNumberEdit)) return false;
+                HostRun.Find<TextBox>(form, "txtNewNumber").Text = "9";
+                HostRun.Find<Button>(form, "btnEditSingle").PerformClick();
+                HostRun.Find<Button>(form, "btnSure").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal("9", grid.Name);
+        }
+
+        [Fact]
+        public void GridSubareaPutsTheZoneInFrontOfThePickedGridNames()
+        {
+            GridScene scene = new GridScene("GridSubarea.rvt");
+            Grid grid = scene.AddGrid(new XYZ(0, 0, 0), new XYZ(0, 30, 0), "3");
+            Selection.Answers.Enqueue(grid);
+
+            scene.RunForm<GridSubarea>(new ZentanorGridSubarea(), form =>
+            {
+                HostRun.Find<SelectControl>(form, "selectControl1").SelectStyle = SelectStyle.Single;
+                form.Controls.Find("txtGridName", true).Single().Text = "A";
+            });
+
+            Assert.Equal("A-3", grid.Name);
+        }
+
+        [Fact]
+        public void GridSingleDisplayShowsTheHeadOnlyAtTheOtherEndOfThePickedGrid()
+        {
+            GridScene scene = new GridScene("GridSingleDisplay.rvt");
+            Grid grid = scene.AddGrid(new XYZ(0, 0, 0), new XYZ(0, 30, 0), "1");
+            Selection.Answers.Enqueue(new Reference(grid, new XYZ(0, 1, 0), null));
+
+            scene.RunForm<GridSingleDisplayForm>(new ZentanorGridSingleDisplay(), form => HostRun.Find<SelectControl>(form, "selectControl1").SelectStyle = SelectStyle.Single);
+
+            Assert.Equal(ZENTANOR.RevitBaseDll.GridTitleType.End, grid.GetGridTitleType());
+        }
+
+        [Fact]
+        public void SubNameAsksForTheZoneName()
+        {
+            GridScene scene = new GridScene("SubName.rvt");
+            SubNameForm shown = null;
+            Result result = scene.Execute(new ZentanorSubName(), form =>
+            {
+                shown = form as SubNameForm;
+                if (shown == null) return false;
+                HostRun.Find<TextBox>(form, "txtSubName").Text = " B区 ";
+                HostRun.Find<Button>(form, "btnOK").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(DialogResult.OK, shown.DialogResult);
+            Assert.Equal("B区", shown.SubName);
+        }
+
+        [Fact]
+        public void FaceViewSectionMakesASectionOfThePickedFaceAndShowsIt()
+        {
+            GridScene scene = new GridScene("FaceViewSection.rvt");
+            scene.Doc.AddElement(new ViewFamilyType { Name = "剖面", ViewFamily = ViewFamily.Section });
+            Element block = scene.Doc.AddElement(new Element { Name = "block" });
+            EdgeArray loop = new EdgeArray();
+            XYZ[] corners = { new XYZ(0, 0, 3), new XYZ(2, 0, 3), new XYZ(2, 2, 3), new XYZ(0, 2, 3) };
+            for (int i = 0; i < 4; i++) loop.Append(new Edge(Line.CreateBound(corners[i], corners[(i + 1) % 4])));
+            EdgeArrayArray loops = new EdgeArrayArray();
+            loops.Append(loop);
+            PlanarFace face = new PlanarFace(new XYZ(0, 0, 3), XYZ.BasisX, XYZ.BasisY, loops);
+            block.AddGeometry(face);
+            Selection.Answers.Enqueue(new Reference(block, new XYZ(1, 1, 3), face));
+
+            Result result = scene.Execute(new ZentanorFaceViewSection(), form =>
+            {
+                if (form.GetType().Name != "FaceViewSectionSetup") return false;
+                HostRun.Find<TextBox>(form, "txtFront").Text = "1000";
+                HostRun.Find<TextBox>(form, "txtBehind").Text = "500";
+                HostRun.Find<Button>(form, "btnSure").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(Result.Succeeded, result);
+            ViewSection section = scene.Doc.FilterElements<ViewSection>().Single();
+            Assert.Same(section, scene.UIApp.ActiveUIDocument.ActiveView);
+            Assert.True(section.ViewDirection.IsAlmostEqualTo(XYZ.BasisZ));
+            Assert.True(section.Origin.IsAlmostEqualTo(new XYZ(0, 0, 3)));
+        }
+    }
+}

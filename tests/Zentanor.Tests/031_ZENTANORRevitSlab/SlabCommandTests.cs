@@ -1,0 +1,555 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using Xunit;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitBaseDll;
+using ZENTANOR.RevitBaseDll.Componets;
+using ZENTANOR.FamilyDB.Componets;
+using ZENTANOR.RevitSlab;
+using ZENTANOR.RevitSlab.Floors;
+using ZENTANOR.DotNetDll;
+using Zentanor.Tests.RevitBaseDll;
+
+namespace Zentanor.Tests.RevitSlab
+{
+    /// <summary>
+    /// The bodies the host gives walls and floors (the stand-in holds what a test hands it).
+    /// </summary>
+    internal static class Bodies
+    {
+        /// <summary>A straight wall of the type with its body: a box round the location line.</summary>
+        public static Wall AddWall(Document doc, Line line, WallType type, Level level, double height)
+        {
+            Wall wall = Wall.Create(doc, line, type.Id, level.Id, height, 0, false, false);
+            XYZ side = wall.Orientation * (type.Width / 2);
+            XYZ[] ends = { line.GetEndPoint(0) + side, line.GetEndPoint(0) - side, line.GetEndPoint(1) + side, line.GetEndPoint(1) - side };
+            wall.AddGeometry(Box(new XYZ(ends.Min(p => p.X), ends.Min(p => p.Y), level.Elevation), new XYZ(ends.Max(p => p.X), ends.Max(p => p.Y), level.Elevation + height)));
+            return wall;
+        }
+
+        /// <summary>An axis-aligned box: its six faces, each facing out.</summary>
+        public static Solid Box(XYZ min, XYZ max)
+        {
+            XYZ x = XYZ.BasisX, y = XYZ.BasisY, z = XYZ.BasisZ;
+            return new Solid(new Face[]
+            {
+                Face(new XYZ(min.X, min.Y, max.Z), x * (max.X - min.X), y * (max.Y - min.Y)),
+                Face(min, y * (max.Y - min.Y), x * (max.X - min.X)),
+                Face(new XYZ(min.X, max.Y, min.Z), z * (max.Z - min.Z), x * (max.X - min.X)),
+                Face(min, x * (max.X - min.X), z * (max.Z - min.Z)),
+                Face(new XYZ(max.X, min.Y, min.Z), y * (max.Y - min.Y), z * (max.Z - min.Z)),
+                Face(min, z * (max.Z - min.Z), y * (max.Y - min.Y)),
+            });
+        }
+
+        /// <summary>The flat face spanned by the two sides from the corner; normal a x b.</summary>
+        private static PlanarFace Face(XYZ corner, XYZ a, XYZ b)
+        {
+            XYZ[] corners = { corner, corner + a, corner + a + b, corner + b };
+            EdgeArray loop = new EdgeArray();
+            for (int i = 0; i < 4; i++)
+            {
+                loop.Append(new Edge(Line.CreateBound(corners[i], corners[(i + 1) % 4])));
+            }
+            EdgeArrayArray loops = new EdgeArrayArray();
+            loops.Append(loop);
+            return new PlanarFace(corner, a, b, loops);
+        }
+    }
+
+    /// <summary>
+    /// A 1F plan with a floor type and the concrete and finish materials the slab forms name.
+    /// </summary>
+    internal class SlabScene
+    {
+        public UIApplication UIApp;
+        public Document Doc;
+        public Level Level;
+        public FloorType FloorType;
+
+        public SlabScene(string fileName)
+        {
+            UIApp = HostRun.Open(fileName);
+            Doc = UIApp.ActiveUIDocument.Document;
+            Level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            ViewPlan plan = Doc.AddElement(new ViewPlan { Name = "1F", ViewType = ViewType.FloorPlan, GenLevel = Level });
+            plan.SketchPlane = SketchPlane.Create(Doc, new Plane(XYZ.BasisZ, XYZ.Zero));
+            UIApp.ActiveUIDocument.ActiveView = plan;
+            FloorType = Doc.AddElement(new FloorType { Name = "楼板" });
+            FloorType.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(0.5, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
+            foreach (string name in new[] { "混凝土，现场浇注 - C25", "混凝土，现场浇注 - C30", "水泥砂浆" })
+            {
+                Doc.AddElement(new Material { Name = name });
+            }
+        }
+
+        /// <summary>Four 200 mm walls, 10 ft high, round the rectangle from the origin.</summary>
+        public List<Wall> AddRoomWalls(double length, double width)
+        {
+            WallType type = Doc.AddElement(new WallType { Name = "200", Kind = WallKind.Basic });
+            type.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(200 / 304.8, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
+            XYZ[] corners = { XYZ.Zero, new XYZ(length, 0, 0), new XYZ(length, width, 0), new XYZ(0, width, 0) };
+            return Enumerable.Range(0, 4).Select(i => Bodies.AddWall(Doc, Line.CreateBound(corners[i], corners[(i + 1) % 4]), type, Level, 10)).ToList();
+        }
+
+        /// <summary>A floor of the scene's type over the rectangle from the origin.</summary>
+        public Floor AddFloor(double length, double width)
+        {
+            using (Transaction t = new Transaction(Doc, "floor"))
+            {
+                t.Start();
+                XYZ[] corners = { XYZ.Zero, new XYZ(length, 0, 0), new XYZ(length, width, 0), new XYZ(0, width, 0) };
+                Floor floor = Doc.Create.NewFloor(Profile(corners), FloorType, Level, true);
+                t.Commit();
+                // Its body, half a foot thick, its top at the level.
+                floor.AddGeometry(Bodies.Box(new XYZ(0, 0, -0.5), new XYZ(length, width, 0)));
+                return floor;
+            }
+        }
+
+        /// <summary>The closed outline through the corners.</summary>
+        public static CurveArray Profile(params XYZ[] corners)
+        {
+            return Enumerable.Range(0, corners.Length).Select(i => (Curve)Line.CreateBound(corners[i], corners[(i + 1) % corners.Length])).ToCurveArray();
+        }
+
+        public List<Floor> Floors { get { return Doc.FilterElements<Floor>(); } }
+
+        public Grid AddGrid(XYZ start, XYZ end)
+        {
+            return Doc.AddElement(new Grid(Line.CreateBound(start, end)) { Name = "G" + Doc.FilterElements<Grid>().Count });
+        }
+
+        /// <summary>
+        /// Runs a command that opens a modeless form, then the form's job on the host's Idling
+        /// until the picks run out (the user then closes the form); dialogs are answered by answer.
+        /// </summary>
+        public TForm RunPlacement<TForm>(IExternalCommand command, Action<TForm> setUp = null, Func<Form, bool> answer = null) where TForm : Form
+        {
+            // The form starts from its designer's values, not those an earlier run saved.
+            ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(TForm).FullName);
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(command, UIApp, out message));
+            TForm form = HostRun.Shown<TForm>();
+            if (setUp != null) setUp(form);
+            Selection.Prompt = (prompt, type) => { form.Close(); return null; };
+            List<string> errors = new List<string>();
+            HostRun.Answering(f => ShownError(f, errors) || (answer != null && answer(f)), () => UIApp.RaiseIdling());
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+            Assert.True(form.IsDisposed);
+            return form;
+        }
+
+        /// <summary>Notes and closes the error form that a job's caught exception opens.</summary>
+        public static bool ShownError(Form form, List<string> errors)
+        {
+            if (!(form is ZENTANOR.RevitBaseDll.ErrorSupports.TErrorSupport)) return false;
+            errors.Add(string.Join(" ", form.Controls.OfType<TextBox>().Select(t => t.Text)));
+            form.Close();
+            return true;
+        }
+    }
+
+    public class SlabCommandTests : IDisposable
+    {
+        public SlabCommandTests()
+        {
+            Selection.Answers.Clear();
+            TaskDialog.Answers.Clear();
+        }
+
+        public void Dispose()
+        {
+            Selection.Answers.Clear();
+            Selection.Prompt = null;
+            TaskDialog.Answers.Clear();
+        }
+
+        private static List<XYZ> Corners(Floor floor)
+        {
+            BoundingBoxXYZ box = floor.get_BoundingBox(null);
+            return new List<XYZ> { box.Min, box.Max };
+        }
+
+        [Fact]
+        public void StruFloorCreateLaysASlabInsideTheWallsOfThePickedArea()
+        {
+            SlabScene scene = new SlabScene("StruFloor.rvt");
+            scene.AddRoomWalls(20, 10);
+            Selection.Answers.Enqueue(new PickedBox(new XYZ(-2, -2, 0), new XYZ(22, 12, 0)));
+
+            scene.RunPlacement<FloorCreate>(new ZentanorStruFloorCreate(), f => HostRun.Find<RadioButton>(f, "rdoArea").Checked = true);
+
+            Floor floor = scene.Floors.Single();
+            BoundingBoxXYZ box = floor.get_BoundingBox(null);
+            Assert.True(box.Min.IsAlmostEqualTo(new XYZ(0, 0, -200 / 304.8)));
+            Assert.True(box.Max.IsAlmostEqualTo(new XYZ(20, 10, 0)));
+            Assert.Equal(scene.Level.Id, floor.LevelId);
+            Assert.Equal(1, floor.GetParameterInteger(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL));
+        }
+
+        [Fact]
+        public void StruFloorPrefabricateFillsTheBayWithPlanksFromTheSideNearThePick()
+        {
+            SlabScene scene = new SlabScene("Prefabricate.rvt");
+            scene.AddGrid(new XYZ(0, -5, 0), new XYZ(0, 15, 0));
+            scene.AddGrid(new XYZ(20, -5, 0), new XYZ(20, 15, 0));
+            scene.AddGrid(new XYZ(-5, 0, 0), new XYZ(25, 0, 0));
+            scene.AddGrid(new XYZ(-5, 10, 0), new XYZ(25, 10, 0));
+            Selection.Answers.Enqueue(new XYZ(1, 0.5, 0));
+
+            scene.RunPlacement<FloorPrefabricate>(new ZentanorStruFloorPrefabricate(), f => HostRun.Find<CheckBox>(f, "chkGrid").Checked = true);
+
+            // 900 mm planks across the 10 ft bay, laid along the y = 0 side from x = 0: six whole
+            // planks fit in 20 ft.
+            List<BoundingBoxXYZ> boxes = scene.Floors.Select(f => f.get_BoundingBox(null)).OrderBy(b => b.Min.X).ToList();
+            Assert.Equal(6, boxes.Count);
+            double width = 900 / 304.8;
+            for (int i = 0; i < boxes.Count; i++)
+            {
+                Assert.Equal(i * width, boxes[i].Min.X, 6);
+                Assert.Equal((i + 1) * width, boxes[i].Max.X, 6);
+                Assert.Equal(0, boxes[i].Min.Y, 6);
+                Assert.Equal(10, boxes[i].Max.Y, 6);
+            }
+        }
+
+        [Fact]
+        public void ArchFloorPrefabricateLaysThePlanksOfATypeWithAFinishOverTheConcrete()
+        {
+            SlabScene scene = new SlabScene("ArchPrefabricate.rvt");
+            scene.AddGrid(new XYZ(0, -5, 0), new XYZ(0, 15, 0));
+            scene.AddGrid(new XYZ(20, -5, 0), new XYZ(20, 15, 0));
+            scene.AddGrid(new XYZ(-5, 0, 0), new XYZ(25, 0, 0));
+            scene.AddGrid(new XYZ(-5, 10, 0), new XYZ(25, 10, 0));
+            Selection.Answers.Enqueue(new XYZ(1, 0.5, 0));
+
+            scene.RunPlacement<FloorPrefabricate>(new ZentanorArchFloorPrefabricate(), f => HostRun.Find<CheckBox>(f, "chkGrid").Checked = true);
+
+            // The same six planks, not structural, of one type: 25 mm of cement mortar over a
+            // membrane and 175 mm of C25 concrete, 200 mm in all.
+            Assert.Equal(6, scene.Floors.Count);
+            Assert.All(scene.Floors, f => Assert.Equal(0, f.GetParameterInteger(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL)));
+            FloorType type = scene.Floors.Select(f => f.FloorType).Distinct().Single();
+            Assert.Equal("预制砼板 200x水泥砂浆xC25", type.Name);
+            List<CompoundStructureLayer> layers = type.GetCompoundStructure().GetLayers();
+            Assert.Equal(new[] { MaterialFunctionAssignment.Finish1, MaterialFunctionAssignment.Membrane, MaterialFunctionAssignment.Structure }, layers.Select(l => l.Function).ToArray());
+            Assert.Equal(new[] { 25 / 304.8, 0, 175 / 304.8 }, layers.Select(l => Math.Round(l.Width, 9)), new ToleranceComparer());
+            Assert.Equal("水泥砂浆", scene.Doc.GetElement(layers[0].MaterialId).Name);
+        }
+
+        [Fact]
+        public void FloorSlopeRaisesThePickedEdgeAndKeepsTheFarEdge()
+        {
+            SlabScene scene = new SlabScene("Slope.rvt");
+            Floor floor = scene.AddFloor(20, 10);
+            Selection.Answers.Enqueue(new Reference(floor, new XYZ(10, 0.2, 0), null));
+
+            scene.RunPlacement<ZENTANOR.RevitSlab.FloorModify.FloorSlopeForm>(new ZentanorFloorSlope());
+
+            // ΔZ 200 mm at the picked edge (y = 0), nothing at the far edge (y = 10).
+            double dz = 200 / 304.8;
+            foreach (SlabShapeVertex vertex in floor.SlabShapeEditor.SlabShapeVertices)
+            {
+                Assert.Equal(Math.Abs(vertex.Position.Y) < 1e-9 ? dz : 0, vertex.Position.Z, 6);
+            }
+        }
+
+        [Fact]
+        public void FloorUpDownRaisesThePickedFloorByTheDistance()
+        {
+            SlabScene scene = new SlabScene("UpDown.rvt");
+            Floor floor = scene.AddFloor(20, 10);
+            Floor other = scene.AddFloor(20, 10);
+            Selection.Answers.Enqueue(floor);
+
+            scene.RunPlacement<ZENTANOR.RevitSlab.FloorModify.FloorUpDownForm>(new ZentanorFloorUpDown(),
+                f => HostRun.Find<TextBox>(f, "txtNumber").Text = "300");
+
+            Assert.Equal(300 / 304.8, floor.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM), 6);
+            Assert.Equal(0, other.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM), 6);
+        }
+
+        [Fact]
+        public void SlabOpeningCutsARectangleCentredOnThePickedPoint()
+        {
+            SlabScene scene = new SlabScene("SlabOpening.rvt");
+            Floor floor = scene.AddFloor(20, 10);
+            Selection.Answers.Enqueue(new Reference(floor, new XYZ(10, 5, 0), null));
+
+            scene.RunPlacement<ZENTANOR.RevitSlab.Openings.OpeningSetup>(new ZentanorSlabOpening(), f =>
+            {
+                HostRun.Find<RadioButton>(f, "rbRect").Checked = true;
+                HostRun.Find<ComboBox>(f, "cboLen").Text = "1000";
+                HostRun.Find<ComboBox>(f, "cboWidth").Text = "600";
+            });
+
+            Opening opening = scene.Doc.FilterElements<Opening>().Single();
+            Assert.Same(floor, opening.Host);
+            BoundingBoxXYZ box = opening.get_BoundingBox(null);
+            Assert.True(box.Min.IsAlmostEqualTo(new XYZ(10 - 500 / 304.8, 5 - 300 / 304.8, 0)));
+            Assert.True(box.Max.IsAlmostEqualTo(new XYZ(10 + 500 / 304.8, 5 + 300 / 304.8, 0)));
+        }
+
+        [Fact]
+        public void SlabListCreatCountsEqualSlabsInOneRow()
+        {
+            SlabScene scene = new SlabScene("SlabList.rvt");
+            scene.AddFloor(20, 10);
+            scene.AddFloor(20, 10);
+            Level second = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
+            using (Transaction t = new Transaction(scene.Doc, "floor"))
+            {
+                t.Start();
+                scene.Doc.Create.NewFloor(SlabScene.Profile(new XYZ(0, 0, 10), new XYZ(5, 0, 10), new XYZ(5, 5, 10), new XYZ(0, 5, 10)), scene.FloorType, second, true);
+                t.Commit();
+            }
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorSlabListCreat(), scene.UIApp, out message));
+            ZENTANOR.RevitSlab.SlabList.SlabListCreat form = HostRun.Shown<ZENTANOR.RevitSlab.SlabList.SlabListCreat>();
+            try
+            {
+                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
+                Assert.Equal(4, grid.Rows.Count);
+                Assert.Equal(new object[] { 1, "1F", "结构-楼板" }, new[] { grid[2, 0], grid[2, 1], grid[2, 2] });
+                Assert.Equal(2, Convert.ToInt32(grid[2, 8]));
+                Assert.Equal(new object[] { 2, "2F" }, new[] { grid[3, 0], grid[3, 1] });
+                Assert.Equal(1, Convert.ToInt32(grid[3, 8]));
+            }
+            finally
+            {
+                HostRun.Close(form);
+            }
+        }
+
+        [Fact]
+        public void SlabVerandahHangsARectangularSlabOffTheWallsExteriorFace()
+        {
+            SlabScene scene = new SlabScene("SlabVerandah.rvt");
+            Wall wall = scene.AddRoomWalls(20, 10)[0];
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(10, 0, 0), null));
+
+            scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorSlabVerandah(), f =>
+            {
+                HostRun.Find<ComboBox>(f, "cboC").SelectedIndex = 3;
+                HostRun.Find<ComboBox>(f, "cboFinishMaterial").SelectedIndex = 0;
+            });
+
+            // 2000 mm wide, centred on the pick, reaching 1000 mm out from the exterior face
+            // (y = -100 mm), its top 30 mm below the level; grouped, its kind and volume noted.
+            Floor floor = scene.Floors.Single();
+            Assert.Equal("阳台板 Rectangle-a1000b2000", floor.Name);
+            BoundingBoxXYZ box = floor.get_BoundingBox(null);
+            Assert.True(box.Min.NewZ(0).IsAlmostEqualTo(new XYZ(10 - 1000 / 304.8, -1100 / 304.8, 0)));
+            Assert.True(box.Max.IsAlmostEqualTo(new XYZ(10 + 1000 / 304.8, -100 / 304.8, -30 / 304.8)));
+            Assert.Contains(floor.Id, scene.Doc.FilterElements<Group>().Single().GetMemberIds());
+            Assert.False(floor.GetElementData<bool>(DataEnum.BeamBalcony));
+            Assert.Equal("0", floor.GetElementData<string>(DataEnum.PlateVolumeForReinforcement));
+        }
+
+        [Fact]
+        public void BeamVerandahHangsTheSlabOffTheBeamOnThePickedSide()
+        {
+            SlabScene scene = new SlabScene("BeamVerandah.rvt");
+            Family family = scene.Doc.AddElement(new Family { Name = "矩形梁", FamilyCategory = scene.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_StructuralFraming) });
+            FamilySymbol symbol = scene.Doc.AddElement(new FamilySymbol(family) { Name = "300x600" });
+            FamilyInstance beam;
+            using (Transaction t = new Transaction(scene.Doc, "beam"))
+            {
+                t.Start();
+                beam = scene.Doc.Create.NewFamilyInstance(Line.CreateBound(XYZ.Zero, new XYZ(20, 0, 0)), symbol, scene.Level, Autodesk.Revit.DB.Structure.StructuralType.Beam);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new Reference(beam, new XYZ(10, 0, 0), null));
+            Selection.Answers.Enqueue(new XYZ(10, 5, 0));
+
+            scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorBeamVerandah(), f =>
+            {
+                HostRun.Find<RadioButton>(f, "rbBeam").Checked = true;
+                HostRun.Find<ComboBox>(f, "cboC").SelectedIndex = 3;
+                HostRun.Find<ComboBox>(f, "cboFinishMaterial").SelectedIndex = 0;
+            });
+
+            // Out from the beam line towards the picked side, 2000 mm wide round the pick, its top
+            // one slab thickness (100 mm) above the beam's top.
+            Floor floor = scene.Floors.Single();
+            BoundingBoxXYZ box = floor.get_BoundingBox(null);
+            Assert.True(box.Min.NewZ(0).IsAlmostEqualTo(new XYZ(10 - 1000 / 304.8, 0, 0)));
+            Assert.True(box.Max.IsAlmostEqualTo(new XYZ(10 + 1000 / 304.8, 1000 / 304.8, 100 / 304.8)));
+            Assert.True(floor.GetElementData<bool>(DataEnum.BeamBalcony));
+        }
+
+        [Fact]
+        public void ArchFloorCreateGivesTheSlabTypeAFinishOverAMembraneWithinTheThickness()
+        {
+            SlabScene scene = new SlabScene("ArchFloor.rvt");
+            scene.AddRoomWalls(20, 10);
+            Selection.Answers.Enqueue(new PickedBox(new XYZ(-2, -2, 0), new XYZ(22, 12, 0)));
+
+            scene.RunPlacement<FloorCreate>(new ZentanorArchFloorCreate(), f => HostRun.Find<RadioButton>(f, "rdoArea").Checked = true);
+
+            // 200 mm in all: 25 mm of cement mortar, a membrane, 175 mm of C25 concrete.
+            Floor floor = scene.Floors.Single();
+            Assert.Equal("现浇砼板 200x水泥砂浆xC25", floor.FloorType.Name);
+            Assert.Equal(0, floor.GetParameterInteger(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL));
+            List<CompoundStructureLayer> layers = floor.FloorType.GetCompoundStructure().GetLayers();
+            Assert.Equal(new[] { MaterialFunctionAssignment.Finish1, MaterialFunctionAssignment.Membrane, MaterialFunctionAssignment.Structure }, layers.Select(l => l.Function).ToArray());
+            Assert.Equal(new[] { 25 / 304.8, 0, 175 / 304.8 }, layers.Select(l => Math.Round(l.Width, 9)), new ToleranceComparer());
+            Assert.Equal("水泥砂浆", scene.Doc.GetElement(layers[0].MaterialId).Name);
+        }
+
+        [Fact]
+        public void FloorCreateOnTheInnerOutlineKeepsTheSlabInsideTheWallFaces()
+        {
+            SlabScene scene = new SlabScene("InnerFloor.rvt");
+            scene.AddRoomWalls(20, 10);
+            Selection.Answers.Enqueue(new PickedBox(new XYZ(-2, -2, 0), new XYZ(22, 12, 0)));
+
+            scene.RunPlacement<FloorCreate>(new ZentanorStruFloorCreate(), f =>
+            {
+                HostRun.Find<RadioButton>(f, "rdoArea").Checked = true;
+                HostRun.Find<CheckBox>(f, "chkInnerLine").Checked = true;
+            });
+
+            // Each edge moves in by half the 200 mm walls.
+            BoundingBoxXYZ box = scene.Floors.Single().get_BoundingBox(null);
+            double half = 100 / 304.8;
+            Assert.True(box.Min.NewZ(0).IsAlmostEqualTo(new XYZ(half, half, 0)));
+            Assert.True(box.Max.NewZ(0).IsAlmostEqualTo(new XYZ(20 - half, 10 - half, 0)));
+        }
+
+        [Fact]
+        public void SlabVerandahWithParapetsWallsTheOuterEdgesInsideTheSlab()
+        {
+            SlabScene scene = new SlabScene("Parapet.rvt");
+            Wall wall = scene.AddRoomWalls(20, 10)[0];
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(10, 0, 0), null));
+            ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(ZENTANOR.RevitSlab.Verandah.VerandahWall).FullName);
+
+            scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorSlabVerandah(), f =>
+            {
+                HostRun.Find<ComboBox>(f, "cboC").SelectedIndex = 3;
+                HostRun.Find<ComboBox>(f, "cboFinishMaterial").SelectedIndex = 0;
+                HostRun.Find<CheckBox>(f, "chkWall").Checked = true;
+            });
+
+            // The single parapet (200 mm thick, 20 mm in from the edge: its line 120 mm in) on the
+            // three outer edges; its ends reach the wall face the slab hangs from.
+            List<Wall> parapets = scene.Doc.FilterElements<Wall>().Where(w => w.Name == "阳台栏板 200mm").ToList();
+            Assert.Equal(3, parapets.Count);
+            double inset = 120 / 304.8, face = -100 / 304.8, depth = -1100 / 304.8, left = 10 - 1000 / 304.8, right = 10 + 1000 / 304.8;
+            List<Line> lines = parapets.Select(w => (Line)((LocationCurve)w.Location).Curve).ToList();
+            Assert.Contains(lines, l => SameLine(l, new XYZ(left + inset, face, 0), new XYZ(left + inset, depth + inset, 0)));
+            Assert.Contains(lines, l => SameLine(l, new XYZ(left + inset, depth + inset, 0), new XYZ(right - inset, depth + inset, 0)));
+            Assert.Contains(lines, l => SameLine(l, new XYZ(right - inset, depth + inset, 0), new XYZ(right - inset, face, 0)));
+            Assert.All(parapets, p => Assert.Contains(p.Id, scene.Doc.FilterElements<Group>().Single().GetMemberIds()));
+        }
+
+        private static bool SameLine(Line line, XYZ a, XYZ b)
+        {
+            XYZ p = line.GetEndPoint(0).NewZ(0), q = line.GetEndPoint(1).NewZ(0);
+            return (p.IsAlmostEqualTo(a) && q.IsAlmostEqualTo(b)) || (p.IsAlmostEqualTo(b) && q.IsAlmostEqualTo(a));
+        }
+
+        [Fact]
+        public void VerandahListCreatListsTheBalconySlabsWithTheirPartVolumes()
+        {
+            SlabScene scene = new SlabScene("VerandahList.rvt");
+            scene.AddFloor(20, 10);
+            FloorType balcony = (FloorType)scene.FloorType.Duplicate("阳台板 Rectangle-a1000b2000");
+            Floor floor = scene.AddFloor(5, 2);
+            using (Transaction t = new Transaction(scene.Doc, "data"))
+            {
+                t.Start();
+                floor.FloorType = balcony;
+                floor.SetElementData(DataEnum.ElementVolumeForReinforcement, "0.5");
+                floor.SetElementData(DataEnum.PlateVolumeForReinforcement, "0.2");
+                floor.SetElementData(DataEnum.BeamVolumeForReinforcement, "0.1");
+                floor.SetElementData(DataEnum.CornerVolumeForReinforcement, "0.05");
+                floor.SetElementData(DataEnum.BeamBalcony, true);
+                t.Commit();
+            }
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorVerandahListCreat(), scene.UIApp, out message));
+            ZENTANOR.RevitSlab.VerandahList.VerandahListCreat form = HostRun.Shown<ZENTANOR.RevitSlab.VerandahList.VerandahListCreat>();
+            try
+            {
+                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.Equal(new object[] { "1F", "梁式阳台" }, new[] { grid[2, 1], grid[2, 2] });
+                Assert.Equal(new[] { 0.5, 0.2, 0.1, 0.05, 0.85 }, Enumerable.Range(3, 5).Select(c => Math.Round(Convert.ToDouble(grid[2, c]), 6)));
+            }
+            finally
+            {
+                HostRun.Close(form);
+            }
+        }
+
+        [Fact]
+        public void VerandahPromptPlacesTheChosenLibraryBalconyAndMarksIt()
+        {
+            FamilyLibraryTests.Reset();
+            try
+            {
+                // The library's balcony group with one class holding one family of one type.
+                SqlDataBase db = ManageObjects.SqlDataBase;
+                DbClassData root = new DbClassData { ClassName = "阳台", SuperID = "Std_JZ", IsShow = true, Remark = DbClassData.ClassLevelsPrefix + (int)DbClassGroups.Verandah };
+                db.AddClassData(XDataTypes.Local, root);
+                DbClassData cls = new DbClassData { ClassName = "悬挑阳台", SuperID = root.Class_ID, IsShow = true };
+                db.AddClassData(XDataTypes.Local, cls);
+                DbFamilyData family = new DbFamilyData { FamilyName = "阳台A", Class_ID = cls.Class_ID, IsShow = true };
+                db.AddFamilyData(XDataTypes.Local, family);
+                string folder = Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID);
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "阳台A.rfa"), "family");
+                db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = "阳台A.rfa", Alias = "阳台A.rfa", SavePath = family.Family_ID });
+                db.AddFamilyTypeData(XDataTypes.Local, new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = "1200x3000", IsShow = true });
+                SlabScene scene = new SlabScene("VerandahPrompt.rvt");
+                Selection.Answers.Enqueue(new XYZ(3, -2, 0));
+
+                string message;
+                Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorVerandahPrompt(), scene.UIApp, out message));
+                ZENTANOR.RevitSlab.Verandah.VerandahPrompt form = HostRun.Shown<ZENTANOR.RevitSlab.Verandah.VerandahPrompt>();
+                // OK hides the dialog for the placement, which the host runs on Idling; the dialog
+                // then comes back as a dialog, and the user closes it.
+                using (new System.Threading.Timer(state =>
+                {
+                    if (!form.IsDisposed && form.Visible) form.BeginInvoke((Action)(() => form.DialogResult = DialogResult.Cancel));
+                }, null, 100, 100))
+                {
+                    HostRun.Find<Button>(form, "btnOK").PerformClick();
+                    scene.UIApp.RaiseIdling();
+                    for (int n = 0; n < 200 && !form.IsDisposed; n++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                }
+
+                FamilyInstance balcony = scene.Doc.FilterElements<FamilyInstance>().Single();
+                Assert.Equal("阳台A", balcony.Symbol.Family.Name);
+                Assert.True(((LocationPoint)balcony.Location).Point.IsAlmostEqualTo(new XYZ(3, -2, 0)));
+                Assert.Equal("veranda", balcony.GetElementData<string>(DataEnum.GroupMark));
+                Assert.Equal("悬挑阳台", balcony.GetElementData<string>(DataEnum.ReBarsClass));
+            }
+            finally
+            {
+                FamilyLibraryTests.Reset();
+            }
+        }
+
+        private class ToleranceComparer : IEqualityComparer<double>
+        {
+            public bool Equals(double x, double y) { return Math.Abs(x - y) < 1e-6; }
+            public int GetHashCode(double obj) { return 0; }
+        }
+    }
+}

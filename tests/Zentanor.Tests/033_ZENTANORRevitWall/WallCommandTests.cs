@@ -1,0 +1,587 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using Xunit;
+using ZENTANOR.DotNetDll;
+using ZENTANOR.RevitBaseDll;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitBaseDll.WinForms;
+using ZENTANOR.RevitWall;
+using Zentanor.Tests.RevitBaseDll;
+using Zentanor.Tests.RevitSlab;
+
+namespace Zentanor.Tests.RevitWall
+{
+    /// <summary>
+    /// The slab scene with a basic 200 mm wall type, the concrete materials and a 2F level 10 ft up;
+    /// family files the wall jobs load are written under the install's ZentanorFamily folder.
+    /// </summary>
+    internal class WallScene : SlabScene
+    {
+        private static readonly string FamilyRoot = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily");
+        private readonly List<string> files = new List<string>();
+
+        public WallType WallType;
+        public Level Upper;
+
+        public WallScene(string fileName) : base(fileName)
+        {
+            WallType = Doc.AddElement(new WallType { Name = "内墙 - 200 - 钢筋砼", Kind = WallKind.Basic });
+            WallType.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(200 / 304.8, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
+            // The host's wall types carry their function, and its walls whether they bound rooms.
+            WallType.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WTFunction.Interior);
+            Upper = Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
+        }
+
+        public Wall AddWall(XYZ start, XYZ end, WallType type = null, Level level = null)
+        {
+            Wall wall = Bodies.AddWall(Doc, Line.CreateBound(start, end), type ?? WallType, level ?? Level, 10);
+            wall.AddParameter(BuiltInParameter.WALL_ATTR_ROOM_BOUNDING, 1);
+            return wall;
+        }
+
+        /// <summary>A wall type of the kind and function, as thick as the basic one.</summary>
+        public WallType AddWallType(string name, WallKind kind, WTFunction function)
+        {
+            WallType type = Doc.AddElement(new WallType { Name = name, Kind = kind });
+            type.SetCompoundStructure(WallType.GetCompoundStructure());
+            type.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)function);
+            return type;
+        }
+
+        /// <summary>A wall sweep type of the project, drawn with the profile and a material.</summary>
+        public ElementType AddSweepType(string name, FamilySymbol profile)
+        {
+            ElementType type = Doc.AddElement(new ElementType(BuiltInCategory.OST_Cornices) { Name = name });
+            type.AddParameter(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM, profile == null ? ElementId.InvalidElementId : profile.Id);
+            type.AddParameter(BuiltInParameter.MATERIAL_ID_PARAM, ElementId.InvalidElementId);
+            return type;
+        }
+
+        public FamilySymbol AddSymbol(string familyName, string typeName, BuiltInCategory category)
+        {
+            Family family = Doc.AddElement(new Family { Name = familyName, FamilyCategory = Doc.Settings.Categories.get_Item(category) });
+            return Doc.AddElement(new FamilySymbol(family) { Name = typeName });
+        }
+
+        /// <summary>The family file a job loads (the stand-in reads only its name).</summary>
+        public void AddFamilyFile(string relativePath)
+        {
+            string file = Path.Combine(FamilyRoot, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, string.Empty);
+            files.Add(file);
+        }
+
+        public void DeleteFamilyFiles()
+        {
+            files.ForEach(File.Delete);
+        }
+    }
+
+    public class WallCommandTests : IDisposable
+    {
+        private readonly List<WallScene> scenes = new List<WallScene>();
+
+        public WallCommandTests()
+        {
+            Selection.Answers.Clear();
+            TaskDialog.Answers.Clear();
+            TaskDialog.Shown.Clear();
+        }
+
+        public void Dispose()
+        {
+            Selection.Answers.Clear();
+            Selection.Prompt = null;
+            TaskDialog.Answers.Clear();
+            scenes.ForEach(s => s.DeleteFamilyFiles());
+        }
+
+        private WallScene Scene(string fileName)
+        {
+            WallScene scene = new WallScene(fileName);
+            scenes.Add(scene);
+            return scene;
+        }
+
+        private static Line LineOf(Element element)
+        {
+            return (Line)((LocationCurve)element.Location).Curve;
+        }
+
+        private static bool Runs(Line line, XYZ start, XYZ end)
+        {
+            return line.GetEndPoint(0).IsAlmostEqualTo(start) && line.GetEndPoint(1).IsAlmostEqualTo(end);
+        }
+
+        [Fact]
+        public void StruWallCreatePutsAWallOfTheTypeAlongTheDrawnLine()
+        {
+            WallScene scene = Scene("StruWall.rvt");
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(20, 0, 0));
+
+            scene.RunPlacement<CreateTypeWall>(new ZentanorStruWallCreate(), f => HostRun.Find<RadioButton>(f, "rdoAnyLine").Checked = true);
+
+            Wall wall = scene.Doc.FilterElements<Wall>().Single();
+            Assert.True(Runs(LineOf(wall), XYZ.Zero, new XYZ(20, 0, 0)));
+            Assert.Equal(200 / 304.8, wall.Width, 6);
+            Assert.Equal(scene.Level.Id, wall.LevelId);
+            Assert.True(wall.GetIsStructural());
+        }
+
+        [Fact]
+        public void WallConnectChamfersTheCornerOfTheTwoPickedWalls()
+        {
+            WallScene scene = Scene("WallConnect.rvt");
+            Wall first = scene.AddWall(new XYZ(20, 0, 0), new XYZ(0, 0, 0));
+            Wall second = scene.AddWall(new XYZ(0, 0, 0), new XYZ(0, 10, 0));
+            Selection.Answers.Enqueue(first);
+            Selection.Answers.Enqueue(second);
+
+            scene.RunPlacement<ZENTANOR.RevitWall.Walls.WallConnect>(new ZentanorWallConnect());
+
+            // Both walls stop 1000 mm short of the corner, and a wall of the first one's type joins
+            // the new ends.
+            double d = 1000 / 304.8;
+            List<Line> lines = scene.Doc.FilterElements<Wall>().Select(LineOf).ToList();
+            Assert.Equal(3, lines.Count);
+            Assert.Contains(lines, l => Runs(l, new XYZ(20, 0, 0), new XYZ(d, 0, 0)));
+            Assert.Contains(lines, l => Runs(l, new XYZ(0, d, 0), new XYZ(0, 10, 0)));
+            Assert.Contains(lines, l => Runs(l, new XYZ(d, 0, 0), new XYZ(0, d, 0)));
+            Assert.All(scene.Doc.FilterElements<Wall>(), w => Assert.Equal(scene.WallType.Id, w.WallType.Id));
+        }
+
+        [Fact]
+        public void DisjoinWallColumnUnjoinsTheColumnsOfTheBoxedWalls()
+        {
+            WallScene scene = Scene("Disjoin.rvt");
+            Wall wall = scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0));
+            Wall other = scene.AddWall(new XYZ(20, 0, 0), new XYZ(20, 10, 0));
+            FamilySymbol symbol = scene.AddSymbol("矩形柱", "500x500", BuiltInCategory.OST_StructuralColumns);
+            FamilyInstance column;
+            using (Transaction t = new Transaction(scene.Doc, "join"))
+            {
+                t.Start();
+                column = scene.Doc.Create.NewFamilyInstance(new XYZ(10, 0, 0), symbol, scene.Level, StructuralType.Column);
+                JoinGeometryUtils.JoinGeometry(scene.Doc, wall, column);
+                JoinGeometryUtils.JoinGeometry(scene.Doc, wall, other);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new List<Element> { wall });
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorDisjoinWallColumn(), scene.UIApp, out message));
+
+            Assert.False(JoinGeometryUtils.AreElementsJoined(scene.Doc, wall, column));
+            Assert.True(JoinGeometryUtils.AreElementsJoined(scene.Doc, wall, other));
+        }
+
+        /// <summary>
+        /// Runs a retaining-wall command: its form loads the family from the install, then the
+        /// line is drawn and the wall placed along it with a type named by the form's sizes.
+        /// </summary>
+        private void PlacesTheRetainingWallAlongTheDrawnLine<TForm>(IExternalCommand command, string family, int count = 1) where TForm : Form
+        {
+            WallScene scene = Scene(family + ".rvt");
+            scene.AddFamilyFile(Path.Combine("挡土墙", family + ".rfa"));
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(20, 0, 0));
+
+            scene.RunPlacement<TForm>(command, f => HostRun.Find<ComboBox>(f, "cboH").Text = "4000");
+
+            List<FamilyInstance> walls = scene.Doc.FilterElements<FamilyInstance>();
+            Assert.Equal(count, walls.Count);
+            Assert.All(walls, w =>
+            {
+                Assert.Equal(family, w.Symbol.Family.Name);
+                Assert.StartsWith("4000x", w.Symbol.Name);
+                Assert.True(Runs(LineOf(w), XYZ.Zero, new XYZ(20, 0, 0)));
+            });
+        }
+
+        [Fact]
+        public void YangXieWallPlacesTheBackwardSlopedWall()
+        {
+            PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.YangXieSetup>(new ZentanorYangXieWall(), "挡土墙-仰斜式");
+        }
+
+        [Fact]
+        public void NutationWallPlacesTheForwardSlopedWallAndItsFooting()
+        {
+            PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.NutationSetup>(new ZentanorNutationWall(), "挡土墙-俯斜式", 2);
+        }
+
+        [Fact]
+        public void ZhiLiWallPlacesTheUprightWall()
+        {
+            PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.ZhiLiSetup>(new ZentanorZhiLiWall(), "挡土墙-直立式");
+        }
+
+        [Fact]
+        public void ZheBeiWallPlacesTheBrokenBackWall()
+        {
+            PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.ZheBeiSetup>(new ZentanorZheBeiWall(), "挡土墙-折背式");
+        }
+
+        [Fact]
+        public void WeightWallPlacesTheShelfWall()
+        {
+            PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.WeightSetup>(new ZentanorWeightWall(), "挡土墙-衡重式");
+        }
+
+        [Fact]
+        public void XuanBiFWallPlacesTheFirstCantileverWall()
+        {
+            PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.XuanBiFSetup>(new ZentanorXuanBiFWall(), "挡土墙-悬臂式1");
+        }
+
+        [Fact]
+        public void XuanBiSWallPlacesTheSecondCantileverWall()
+        {
+            PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.XuanBiSSetup>(new ZentanorXuanBiSWall(), "挡土墙-悬臂式2");
+        }
+
+        /// <summary>The apron profile family as the install ships it: one type 散水 and its sizes.</summary>
+        private static void AddApronProfile(WallScene scene)
+        {
+            FamilySymbol profile = scene.AddSymbol("散水", "散水", BuiltInCategory.OST_ProfileFamilies);
+            foreach (string name in new[] { "散水宽度", "散水高度 1", "散水高度 2", "W1", "与主体留缝宽度", "坡度角" })
+            {
+                profile.AddParameter(name, 0.0);
+            }
+            scene.AddSweepType("檐口", null);
+        }
+
+        [Fact]
+        public void BrimGrooveSweepsAnApronOfTheChosenSizesAlongThePickedWall()
+        {
+            WallScene scene = Scene("BrimGroove.rvt");
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            AddApronProfile(scene);
+            Selection.Answers.Enqueue(wall);
+
+            scene.RunPlacement<WallPlinth>(new ZentanorBrimGroove());
+
+            // 800 wide, 40 thick, 60 at the end, 120 thickened, on the ±0 level: raised 50, less
+            // the 50 of the outside ground (-0.05 m), 40 off the wall.
+            WallSweep sweep = scene.Doc.FilterElements<WallSweep>().Single();
+            Assert.Same(wall, sweep.Host);
+            Assert.StartsWith("散水-800x40x60x120x0x", sweep.GetElementType().Name);
+            Assert.Equal(scene.Level.Id, sweep.GetParameterElementId(BuiltInParameter.WALL_SWEEP_LEVEL_PARAM));
+            Assert.Equal(0, sweep.GetParameterDouble(BuiltInParameter.WALL_SWEEP_OFFSET_PARAM), 6);
+            Assert.Equal(40 / 304.8, sweep.GetParameterDouble(BuiltInParameter.WALL_SWEEP_WALL_OFFSET_PARAM), 6);
+        }
+
+        [Fact]
+        public void BrimGrooveRefusesAnEndNoThickerThanTheApron()
+        {
+            WallScene scene = Scene("BrimGrooveThin.rvt");
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            AddApronProfile(scene);
+            Selection.Answers.Enqueue(wall);
+
+            scene.RunPlacement<WallPlinth>(new ZentanorBrimGroove(), f => HostRun.Find<ComboBox>(f, "cmbAddThick").SelectedIndex = 0);
+
+            Assert.Empty(scene.Doc.FilterElements<WallSweep>());
+            Assert.Contains(TaskDialog.Shown, m => m.EndsWith("端部加厚必须大于散水厚度"));
+        }
+
+        /// <summary>Runs an adornment command on the picked wall with a 900 x 20 profile.</summary>
+        private static WallSweep Adorn(WallScene scene, IExternalCommand command, Wall wall, string profile)
+        {
+            scene.AddFamilyFile(Path.Combine("轮廓", profile + ".rfa"));
+            scene.AddSweepType("檐口", null);
+            Selection.Answers.Enqueue(wall);
+
+            scene.RunPlacement<ZENTANOR.RevitWall.WallAdorn.WallAdornForm>(command, f =>
+            {
+                HostRun.Find<ComboBox>(f, "cmbHeight").Text = "900";
+                HostRun.Find<ComboBox>(f, "cmbThick").Text = "20";
+            });
+            return scene.Doc.FilterElements<WallSweep>().SingleOrDefault();
+        }
+
+        [Fact]
+        public void WallDadoAdornSweepsThePlywoodDadoOfTheSizeAlongTheWall()
+        {
+            WallScene scene = Scene("Dado.rvt");
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            Material plywood = scene.Doc.AddElement(new Material { Name = "胶合板" });
+
+            WallSweep sweep = Adorn(scene, new ZentanorWallDadoAdorn(), wall, "墙裙");
+
+            Assert.Same(wall, sweep.Host);
+            ElementType type = (ElementType)sweep.GetElementType();
+            Assert.Equal("墙裙-900x20", type.Name);
+            Assert.Equal(plywood.Id, type.GetParameterElementId(BuiltInParameter.MATERIAL_ID_PARAM));
+        }
+
+        [Fact]
+        public void WallPlinthAdornSweepsTheTiledPlinthOnTheOutsideGround()
+        {
+            WallScene scene = Scene("Plinth.rvt");
+            Level ground = scene.Doc.AddElement(new Level { Name = "室外地坪", Elevation = -0.5 });
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0), null, ground);
+            Material tiles = scene.Doc.AddElement(new Material { Name = "面砖" });
+
+            WallSweep sweep = Adorn(scene, new ZentanorWallPlinthAdorn(), wall, "勒脚");
+
+            Assert.Same(wall, sweep.Host);
+            ElementType type = (ElementType)sweep.GetElementType();
+            Assert.Equal("勒脚-900x20", type.Name);
+            Assert.Equal(tiles.Id, type.GetParameterElementId(BuiltInParameter.MATERIAL_ID_PARAM));
+        }
+
+        [Fact]
+        public void WallPlinthAdornRefusesAWallOffTheOutsideGround()
+        {
+            WallScene scene = Scene("PlinthOff.rvt");
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            scene.Doc.AddElement(new Material { Name = "面砖" });
+
+            Assert.Null(Adorn(scene, new ZentanorWallPlinthAdorn(), wall, "勒脚"));
+            Assert.Contains(TaskDialog.Shown, m => m.EndsWith("勒脚只支持在\"室外地坪\"标高上创建"));
+        }
+
+        /// <summary>Runs the wall opening command on the wall picked at x = 5.</summary>
+        private static List<FamilyInstance> Openings(WallScene scene, Action<ZENTANOR.RevitWall.Openings.OpeningSetup> setUp = null)
+        {
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            scene.AddFamilyFile(Path.Combine("洞口", "矩形洞口.rfa"));
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(5, -100 / 304.8, 3), null));
+
+            scene.RunPlacement<ZENTANOR.RevitWall.Openings.OpeningSetup>(new ZentanorWallOpeningCreate(), setUp);
+
+            List<FamilyInstance> openings = scene.Doc.FilterElements<FamilyInstance>();
+            Assert.All(openings, o => Assert.Same(wall, o.Host));
+            return openings;
+        }
+
+        [Fact]
+        public void WallOpeningCreateCutsTheOpeningAtTheDistanceFromTheLeftEnd()
+        {
+            WallScene scene = Scene("WallOpening.rvt");
+
+            FamilyInstance opening = Openings(scene).Single();
+
+            // 1000 x 1500 x 200, its centre 600 + 500 from the end, 900 + 750 up.
+            Assert.Equal("1500x1000x200", opening.Symbol.Name);
+            XYZ point = ((LocationPoint)opening.Location).Point;
+            Assert.Equal(1100 / 304.8, point.X, 6);
+            Assert.Equal(1650 / 304.8, point.Z, 6);
+        }
+
+        [Fact]
+        public void WallOpeningRowsShareTheWallEquallyOrAreRefusedWhenTheyDoNotFit()
+        {
+            WallScene scene = Scene("OpeningRow.rvt");
+            List<FamilyInstance> row = Openings(scene, f =>
+            {
+                HostRun.Find<RadioButton>(f, "rdoEquational").Checked = true;
+                HostRun.Find<TextBox>(f, "txtCount").Text = "2";
+            });
+            Assert.Equal(new[] { 5.0, 15.0 }, row.Select(o => Math.Round(((LocationPoint)o.Location).Point.X, 6)).OrderBy(x => x));
+
+            // Seven 1000 mm openings are longer than the 20 ft wall.
+            WallScene tooShort = Scene("OpeningRowTooLong.rvt");
+            Assert.Empty(Openings(tooShort, f =>
+            {
+                HostRun.Find<RadioButton>(f, "rdoEquational").Checked = true;
+                HostRun.Find<TextBox>(f, "txtCount").Text = "7";
+            }));
+            Assert.Contains(TaskDialog.Shown, m => m.EndsWith("按当前尺寸参数无法容纳洞口！"));
+        }
+
+        [Fact]
+        public void WallOpeningEditResizesAndLowersThePickedOpening()
+        {
+            WallScene scene = Scene("OpeningEdit.rvt");
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            FamilySymbol symbol = scene.AddSymbol("矩形洞口", "1500x1000x200", BuiltInCategory.OST_GenericModel);
+            symbol.AddParameter("长度L", 1000 / 304.8);
+            symbol.AddParameter("宽度B", 1500 / 304.8);
+            symbol.AddParameter("洞深h", 200 / 304.8);
+            FamilyInstance opening;
+            using (Transaction t = new Transaction(scene.Doc, "opening"))
+            {
+                t.Start();
+                opening = scene.Doc.Create.NewFamilyInstance(new XYZ(5, 0, 3), symbol, wall, scene.Level, StructuralType.NonStructural);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(opening);
+
+            scene.RunPlacement<ElementSelect>(new ZentanorWallOpeningEdit(), null, f =>
+            {
+                if (!(f is ZENTANOR.RevitWall.Openings.OpeningEdit)) return false;
+                DataGridView grid = HostRun.Find<DataGridView>(f, "dgvSectionPara");
+                grid.Rows[0].Cells["ParamValue"].Value = "1200";
+                grid.Rows[3].Cells["ParamValue"].Value = "600";
+                HostRun.Click(f, "btnYes");
+                return true;
+            });
+
+            // The type with the new width (named height x width x depth); the sill 600 mm up.
+            Assert.Equal("1500x1200x200", opening.Symbol.Name);
+            Assert.Equal(600 / 304.8, ((LocationPoint)opening.Location).Point.Z, 6);
+        }
+
+        [Theory]
+        [InlineData(BuiltInCategory.OST_Doors)]
+        [InlineData(BuiltInCategory.OST_Windows)]
+        public void WallDoorAndWindowCreateCentresTheFirstOneOnThePickedWall(BuiltInCategory category)
+        {
+            WallScene scene = Scene("DoorWindow.rvt");
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            FamilySymbol symbol = scene.AddSymbol("平开", "M0921", category);
+            symbol.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 900 / 304.8);
+            symbol.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 2100 / 304.8);
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(4, -100 / 304.8, 3), null));
+
+            IExternalCommand command = category == BuiltInCategory.OST_Doors ? (IExternalCommand)new ZentanorWallDoorCreate() : new ZentanorWallWindowCreate();
+            scene.RunPlacement<ZENTANOR.RevitWall.Openings.DoorAndWindowForm>(command);
+
+            // No grids: the span is the whole wall; the type is named by the form's sizes.
+            FamilyInstance instance = scene.Doc.FilterElements<FamilyInstance>().Single();
+            Assert.Same(wall, instance.Host);
+            Assert.Equal("900 × 2100 mm", instance.Symbol.Name);
+            Assert.Equal(category, (BuiltInCategory)instance.Symbol.Family.FamilyCategory.Id.IntegerValue);
+            Assert.True(((LocationPoint)instance.Location).Point.IsAlmostEqualTo(new XYZ(10, 0, 0)));
+        }
+
+        /// <summary>
+        /// Two equal exterior walls and an interior one; lists the rows the command's dialog shows.
+        /// </summary>
+        private List<object[]> ListedWalls(IExternalCommand command)
+        {
+            WallScene scene = Scene("WallList.rvt");
+            WallType exterior = scene.AddWallType("外墙 - 200", WallKind.Basic, WTFunction.Exterior);
+            scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0), exterior);
+            scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0), exterior);
+            scene.AddWall(new XYZ(0, 5, 0), new XYZ(20, 5, 0));
+
+            List<object[]> rows = null;
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(command, scene.UIApp, f =>
+            {
+                if (!(f is ZENTANOR.RevitWall.WallList.WallListCreat)) return false;
+                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dgvView");
+                rows = Enumerable.Range(2, grid.Rows.Count - 2).Select(r => Enumerable.Range(0, 12).Select(c => grid[r, c]).ToArray()).ToList();
+                f.Close();
+                return true;
+            }, out message));
+            return rows;
+        }
+
+        [Fact]
+        public void OsWallListCreatCountsTheEqualExteriorWallsInOneRow()
+        {
+            object[] row = ListedWalls(new ZentanorOsWallListCreat()).Single();
+
+            Assert.Equal(new object[] { 1, "外墙", "1F" }, row.Take(3));
+            Assert.Equal(2, Convert.ToInt32(row[10]));
+        }
+
+        [Fact]
+        public void IsWallListCreatListsOnlyTheInteriorWall()
+        {
+            object[] row = ListedWalls(new ZentanorIsWallListCreat()).Single();
+
+            Assert.Equal(new object[] { 1, "内墙", "1F" }, row.Take(3));
+            Assert.Equal(1, Convert.ToInt32(row[10]));
+        }
+
+        [Fact]
+        public void WallSweepListCreatGroupsTheApronsByVolume()
+        {
+            WallScene scene = Scene("SweepList.rvt");
+            FamilySymbol profile = scene.AddSymbol("散水", "散水", BuiltInCategory.OST_ProfileFamilies);
+            profile.AddParameter("散水高度 1", 100.0);
+            profile.AddParameter("散水宽度", 600.0);
+            profile.AddParameter("W1", 120.0);
+            ElementType apron = scene.AddSweepType("散水-600x100", profile);
+            ElementType dado = scene.AddSweepType("墙裙-900x20", profile);
+            using (Transaction t = new Transaction(scene.Doc, "sweeps"))
+            {
+                t.Start();
+                foreach (ElementType type in new[] { apron, apron, dado })
+                {
+                    WallSweep sweep = WallSweep.Create(scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0)), type.Id, new WallSweepInfo(WallSweepType.Sweep, false));
+                    // The host shows a length parameter in the project's millimetres.
+                    sweep.get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH).Set(10000.0);
+                }
+                t.Commit();
+            }
+
+            object[] row = null;
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWallSweepListCreat(), scene.UIApp, f =>
+            {
+                if (!(f is ZENTANOR.RevitWall.WallSweepList.WallSweepListCreat)) return false;
+                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dgvView");
+                Assert.Equal(2, grid.Rows.Count);
+                row = Enumerable.Range(0, 4).Select(c => grid[1, c]).ToArray();
+                f.Close();
+                return true;
+            }, out message));
+
+            // 0.1 m thick by 0.6 m wide along 10 m: 0.6 m³ each, two of them.
+            Assert.Equal(new object[] { 1, 0.6.ToString("0.000"), 2 }, row.Take(3));
+            Assert.Equal(1.2, Convert.ToDouble(row[3]), 6);
+        }
+
+        [Fact]
+        public void WindowRationWallGivesEachSideItsWindowShareOfTheExteriorWalls()
+        {
+            WallScene scene = Scene("WindowRatio.rvt");
+            ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(WindowRatioWallForm).FullName);
+            WallType exterior = scene.AddWallType("外墙 - 200", WallKind.Basic, WTFunction.Exterior);
+            WallType curtain = scene.AddWallType("幕墙", WallKind.Curtain, WTFunction.Exterior);
+            Wall south = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0), exterior);
+            Wall east = scene.AddWall(new XYZ(20, 0, 0), new XYZ(20, 10, 0), curtain);
+            Wall inner = scene.AddWall(new XYZ(0, 5, 0), new XYZ(20, 5, 0));
+            FamilySymbol symbol = scene.AddSymbol("推拉窗", "C1515", BuiltInCategory.OST_Windows);
+            FamilyInstance window;
+            using (Transaction t = new Transaction(scene.Doc, "window"))
+            {
+                t.Start();
+                window = scene.Doc.Create.NewFamilyInstance(new XYZ(10, 0, 3), symbol, south, scene.Level, StructuralType.NonStructural);
+                t.Commit();
+            }
+            // The areas the host computes: the walls' net of their openings.
+            south.AddParameter(BuiltInParameter.HOST_AREA_COMPUTED, 150.0);
+            window.AddParameter(BuiltInParameter.HOST_AREA_COMPUTED, 50.0);
+            east.AddParameter(BuiltInParameter.HOST_AREA_COMPUTED, 80.0);
+            inner.AddParameter(BuiltInParameter.HOST_AREA_COMPUTED, 100.0);
+
+            string[] ratios = null;
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWindowRationWall(), scene.UIApp, f =>
+            {
+                if (!(f is WindowRatioWallForm)) return false;
+                ratios = new[] { "tbEast", "tbSouth", "tbWest", "tbNorth" }.Select(n => HostRun.Find<TextBox>(f, n).Text).ToArray();
+                f.Close();
+                return true;
+            }, out message));
+
+            // South: 50 of 150 + 50; the curtain wall east is all window; the interior wall counts nowhere.
+            Assert.Equal(new[] { "1.00", "0.25", "0.00", "0.00" }, ratios);
+        }
+
+        [Theory]
+        [InlineData(3.456, 10, 0.35)]
+        [InlineData(1, 3, 0.33)]
+        [InlineData(5, 0.0001, 0)]
+        public void WindowRatioIsRoundedToWholePercentsAndZeroWithoutWallArea(double window, double wall, double ratio)
+        {
+            Assert.Equal(ratio, new WindowRationWall(wall, window).Ratio, 9);
+        }
+    }
+}

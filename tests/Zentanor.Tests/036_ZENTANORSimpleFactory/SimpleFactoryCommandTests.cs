@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+using ZENTANOR.DotNetDll;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.SimpleFactory;
+using Zentanor.Tests.RevitBaseDll;
+
+namespace Zentanor.Tests.SimpleFactory
+{
+    /// <summary>
+    /// The simple factory command as the host runs it: the main dialog comes back after each
+    /// placement until the user closes it.
+    /// </summary>
+    public class SimpleFactoryCommandTests : IDisposable
+    {
+        private static readonly string FamilyRoot = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily");
+        private const double Mm = 1 / 304.8;
+
+        public void Dispose()
+        {
+            if (Directory.Exists(FamilyRoot)) Directory.Delete(FamilyRoot, true);
+        }
+
+        [Fact]
+        public void PlacingTheLevelPageReplacesTheLevelsWithTheFactoryLevels()
+        {
+            foreach (string head in new[] { "标高标头_上标高", "标高标头_正负零", "标高标头_下标高" })
+            {
+                string file = Path.Combine(FamilyRoot, "标高符号", head + ".rfa");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, string.Empty);
+            }
+            UIApplication uiapp = HostRun.Open("SimpleFactory.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level old = doc.AddElement(new Level { Name = "标高 1", Elevation = 0 });
+            doc.AddElement(new View3D { Name = "{三维}", ViewType = ViewType.ThreeD });
+            foreach (string name in new[] { "上标头", "正负零标高", "下标头" })
+            {
+                doc.AddElement(new LevelType { Name = name });
+            }
+
+            int shown = 0;
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorSimpleCreate(), uiapp, form =>
+            {
+                if (!(form is FactoryMain)) return false;
+                // Place the part of the page shown first (the levels), then close the dialog.
+                HostRun.Find<Button>(form, ++shown == 1 ? "btnOK" : "btnCancel").PerformClick();
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(2, shown);
+            Assert.False(old.IsValidObject);
+            var levels = doc.FilterElements<Level>().OrderBy(l => l.Elevation).ToList();
+            Assert.Equal(new[] { "室外标高", "一层平面图", "梁底标高" }, levels.Select(l => l.Name));
+            Assert.Equal(new[] { -150.0, 0, 7500 }, levels.Select(l => Math.Round(l.Elevation / Mm, 6)));
+            Assert.Equal("下标头", levels[0].LevelType.Name);
+            Assert.Equal("上标头", levels[2].LevelType.Name);
+        }
+        [Fact]
+        public void LevelDataTakesTheSecondLowestAndTheHighestLevels()
+        {
+            UIApplication uiapp = HostRun.Open("FactoryLevels.rvt");
+            using (Form host = new Form())
+            {
+                LevelForm page = new LevelForm(new ZENTANOR.RevitBaseDll.Extends.ExternalDataWrapper(uiapp)) { Dock = DockStyle.Fill };
+                host.Controls.Add(page);
+                host.Show();
+                DataGridView grid = HostRun.Find<DataGridView>(host, "dgvShow");
+
+                LevelData data = page.GetLevels();
+                Assert.Equal("一层平面图", data.BaseLevelName);
+                Assert.Equal("梁底标高", data.TopLevelName);
+                Assert.Equal(-150.0, data.AllLevelValue["室外标高"]);
+
+                // Two names at one elevation: the first is kept, and one elevation alone has no
+                // second-lowest level.
+                grid.Rows[2].Cells[1].Value = "0";
+                Assert.Equal(new[] { "室外标高", "一层平面图" }, page.GetLevels().AllLevelName);
+                Assert.Equal("一层平面图", page.GetLevels().TopLevelName);
+                grid.Rows[0].Cells[1].Value = "0";
+                Assert.Throws<ArgumentOutOfRangeException>(() => page.GetLevels());
+            }
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using Xunit;
+using ZENTANOR.RevitBaseDll;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.T3ptToRevit;
+using ZENTANOR.T3ptToRevit.Forms;
+using Zentanor.Tests.RevitBaseDll;
+
+namespace Zentanor.Tests.T3ptToRevit
+{
+    /// <summary>The reinforcement tags of the plans: made per level, moved and mirrored.</summary>
+    public class T3ptTagTests : IDisposable
+    {
+        private readonly UIApplication uiapp;
+        private readonly Document doc;
+        private readonly ViewPlan plan;
+
+        public T3ptTagTests()
+        {
+            Selection.Answers.Clear();
+            TaskDialog.Answers.Clear();
+            TaskDialog.Shown.Clear();
+            uiapp = T3ptCommandTests.OpenDocument("Tags.rvt");
+            doc = uiapp.ActiveUIDocument.Document;
+            doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
+            Level level = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            plan = ViewPlan.Create(doc, doc.FilterElements<ViewFamilyType>().First(v => v.ViewFamily == ViewFamily.FloorPlan).Id, level.Id);
+            plan.Name = "1F";
+            plan.SketchPlane = SketchPlane.Create(doc, new Plane(XYZ.BasisZ, XYZ.Zero));
+            uiapp.ActiveUIDocument.ActiveView = plan;
+            new ExternalDataWrapper(new ExternalCommandData(uiapp));
+        }
+
+        public void Dispose()
+        {
+            Selection.Answers.Clear();
+            TaskDialog.Answers.Clear();
+        }
+
+        private Result Run(IExternalCommand command)
+        {
+            string message;
+            return HostRun.Execute(command, uiapp, out message);
+        }
+
+        [Fact]
+        public void MoveTagMovesTheTextsOfThePickedTagToThePickedPoint()
+        {
+            Element text, line;
+            using (Transaction t = new Transaction(doc, "tag"))
+            {
+                t.Start();
+                Element host = doc.AddElement(new Wall());
+                text = doc.AddElement(new Element { Location = new LocationPoint(new XYZ(1, 1, 0)) });
+                line = doc.AddElement(new Element { Location = new LocationPoint(new XYZ(1, 0, 0)) });
+                text.SetElementData(DataEnum.MoveTagPara, "0;" + text.Id.IntegerValue + ";-999;" + host.Id.IntegerValue + ";" + line.Id.IntegerValue);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new Reference(text));
+            Selection.Answers.Enqueue(new XYZ(4, 5, 0));
+
+            Assert.Equal(Result.Succeeded, Run(new ZentanorMoveTag()));
+
+            Assert.True(((LocationPoint)text.Location).Point.IsAlmostEqualTo(new XYZ(4, 5, 0)));
+            Assert.True(((LocationPoint)line.Location).Point.IsAlmostEqualTo(new XYZ(4, 4, 0)));
+        }
+
+        [Fact]
+        public void MirrorTagReplacesTheTagByItsMirrorImage()
+        {
+            DetailCurve leader;
+            Element text;
+            using (Transaction t = new Transaction(doc, "tag"))
+            {
+                t.Start();
+                leader = doc.Create.NewDetailCurve(plan, Line.CreateBound(XYZ.Zero, new XYZ(10, 0, 0)));
+                text = doc.Create.NewTextNote(plan, new XYZ(5, 1, 0), XYZ.BasisX, XYZ.BasisY, 1, TextAlignFlags.TEF_ALIGN_LEFT, "KL1");
+                text.SetElementData(DataEnum.LinkDetailLinesOrModelCurves, "0;" + leader.Id.IntegerValue + ";" + text.Id.IntegerValue);
+                text.SetElementData(DataEnum.MoveTagPara, "0;" + text.Id.IntegerValue + ";-999;" + leader.Id.IntegerValue);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new Reference(text));
+            Selection.Answers.Enqueue(new XYZ(20, 3, 0));
+
+            Assert.Equal(Result.Succeeded, Run(new ZentanorMirrorTag()));
+
+            Assert.Null(doc.GetElement(text.Id));
+            Assert.Null(doc.GetElement(leader.Id));
+            List<Element> mirrored = doc.FilterElements<Element>(e => e.OwnerViewId == plan.Id && e.GetElementData<string>(DataEnum.LinkDetailLinesOrModelCurves) != null);
+            Assert.Equal(2, mirrored.Count);
+        }
+
+        [Fact]
+        public void GenerateNoteMakesAReinforcementPlanForEachChosenLevel()
+        {
+            foreach (var level in new[] { doc.FilterElements<Level>().Single(), doc.AddElement(new Level { Name = "2F", Elevation = 10 }) })
+            {
+                using (Transaction t = new Transaction(doc, "plan state"))
+                {
+                    t.Start();
+                    level.SetElementData(DataEnum.Main_PlaneState, 1);
+                    level.SetElementData(DataEnum.是否T3PT楼层, 1);
+                    t.Commit();
+                }
+            }
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorGenerateNote(), uiapp, form =>
+            {
+                if (!(form is SelectLevelForm)) return false;
+                HostRun.Click(form, "btnSure");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            ViewPlan notes = doc.FilterElements<ViewPlan>().Single(v => v.Name.StartsWith("1F_") && v.Name.EndsWith("平面配筋图"));
+            Assert.Equal(50, notes.Scale);
+            Assert.Equal(ViewDetailLevel.Fine, notes.DetailLevel);
+        }
+    }
+}

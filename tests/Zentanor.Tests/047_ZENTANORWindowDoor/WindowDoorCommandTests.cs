@@ -1,0 +1,337 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using ZENTANOR.DotNetDll;
+using ZENTANOR.FamilyDB.Componets;
+using ZENTANOR.RevitBaseDll;
+using ZENTANOR.RevitBaseDll.Componets;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.WindowDoor;
+using ZENTANOR.WindowDoor.Forms;
+using ZENTANOR.WindowDoor.Statistic;
+using Zentanor.Tests.RevitBaseDll;
+using Xunit;
+using Control = System.Windows.Forms.Control;
+
+namespace Zentanor.Tests.WindowDoor
+{
+    /// <summary>
+    /// The door and window commands, run as the host runs them on a document the test builds; the
+    /// door and window families come from the local standard library, made afresh for each test.
+    /// </summary>
+    public class WindowDoorCommandTests : IDisposable
+    {
+        public WindowDoorCommandTests()
+        {
+            FamilyLibraryTests.Reset();
+            Selection.Answers.Clear();
+            TaskDialog.Answers.Clear();
+            ForgetSettings();
+        }
+
+        public void Dispose()
+        {
+            FamilyLibraryTests.Reset();
+            ForgetSettings();
+            if (Directory.Exists(TagFolder)) Directory.Delete(TagFolder, true);
+        }
+
+        /// <summary>Where the install keeps the door and window tag families.</summary>
+        private static readonly string TagFolder = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily", "门窗标记");
+
+        /// <summary>The tag family, in the install's tag folder and loaded in the document.</summary>
+        private static void AddTagFamily(Document doc, string name, BuiltInCategory category)
+        {
+            Directory.CreateDirectory(TagFolder);
+            File.WriteAllText(Path.Combine(TagFolder, name + ".rfa"), "family");
+            AddFamily(doc, name, category);
+        }
+
+        private static void ForgetSettings()
+        {
+            ConfigSupport.Default.Remove(MCSerialNumber.SerialNumberConfigNameM);
+            ConfigSupport.Default.Remove(MCSerialNumber.SerialNumberConfigNameC);
+        }
+
+        private static Level level;
+
+        /// <summary>A 1F plan on show and a 20 ft wall, 200 mm thick, along X.</summary>
+        private static Wall AddWall(Document doc)
+        {
+            level = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            new UIDocument(doc).ActiveView = doc.AddElement(new ViewPlan { Name = "1F", ViewType = ViewType.FloorPlan, GenLevel = level });
+            WallType type = doc.AddElement(new WallType { Name = "200" });
+            type.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(200 / 304.8, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
+            return Wall.Create(doc, Line.CreateBound(XYZ.Zero, new XYZ(20, 0, 0)), type.Id, level.Id, 10, 0, false, false);
+        }
+
+        /// <summary>A loaded family of the category with one type carrying the parameters.</summary>
+        private static FamilySymbol AddFamily(Document doc, string name, BuiltInCategory category, params KeyValuePair<string, object>[] parameters)
+        {
+            Family family = doc.AddElement(new Family { Name = name, FamilyCategory = doc.Settings.Categories.get_Item(category) });
+            FamilySymbol symbol = doc.AddElement(new FamilySymbol(family) { Name = name });
+            foreach (var parameter in parameters) symbol.AddParameter(parameter.Key, parameter.Value);
+            return symbol;
+        }
+
+        /// <summary>A door or window type: its mark, width and height (feet).</summary>
+        private static FamilySymbol AddOpeningFamily(Document doc, string name, BuiltInCategory category)
+        {
+            FamilySymbol symbol = AddFamily(doc, name, category, P("宽度", 0.0), P("高度", 0.0));
+            symbol.AddParameter(BuiltInParameter.WINDOW_TYPE_ID, string.Empty);
+            return symbol;
+        }
+
+        private static KeyValuePair<string, object> P(string name, object value)
+        {
+            return new KeyValuePair<string, object>(name, value);
+        }
+
+        /// <summary>The class group (门 or 窗) with one class holding one family of width and height.</summary>
+        private static void AddLibraryFamily(DbClassGroups group, string strGroup, string strClass, string strFamily, string strWidth, string strHeight)
+        {
+            SqlDataBase db = ManageObjects.SqlDataBase;
+            DbClassData root = new DbClassData { ClassName = strGroup, SuperID = "Std_JZ", IsShow = true, Remark = DbClassData.ClassLevelsPrefix + (int)group };
+            db.AddClassData(XDataTypes.Local, root);
+            DbClassData cls = new DbClassData { ClassName = strClass, SuperID = root.Class_ID, IsShow = true };
+            db.AddClassData(XDataTypes.Local, cls);
+            DbFamilyData family = new DbFamilyData { FamilyName = strFamily, Class_ID = cls.Class_ID, IsShow = true };
+            db.AddFamilyData(XDataTypes.Local, family);
+            // The family file and its preview, in the library's own folder.
+            string folder = Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, strFamily + ".rfa"), "family");
+            using (System.Drawing.Bitmap preview = new System.Drawing.Bitmap(8, 8))
+            using (MemoryStream png = new MemoryStream())
+            {
+                preview.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                File.WriteAllBytes(Path.Combine(folder, strFamily + ".png"), png.ToArray());
+            }
+            db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = strFamily + ".rfa", Alias = strFamily + ".rfa", SavePath = family.Family_ID, Picture2d = strFamily + ".png" });
+            DbFamilyTypeData type = new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = strWidth + "x" + strHeight, IsShow = true };
+            db.AddFamilyTypeData(XDataTypes.Local, type);
+            foreach (var def in new[] { P("宽度", strWidth), P("高度", strHeight) })
+            {
+                DbFamilyParamDefData data = new DbFamilyParamDefData { Family_ID = family.Family_ID, DefName = def.Key, StorageType = StorageType.Double, IsShow = true, DefaultValue = (string)def.Value };
+                db.AddFamilyParamDefData(XDataTypes.Local, data);
+                db.AddFamilyTypeParamValueData(XDataTypes.Local, new DbFamilyTypeParamVData { ParamDef_ID = data.ParamDef_ID, FamilyType_ID = type.FamilyType_ID, HasValue = true, StorageValue = (string)def.Value, StorageValueString = (string)def.Value });
+            }
+        }
+
+        /// <summary>
+        /// Runs the door or window command: the first time its dialog shows, labels by size are on
+        /// and the wall picked is split into the count of parts; once the openings are in, the
+        /// dialog is cancelled.
+        /// </summary>
+        private static Result PlaceBySplittingTheWall(IExternalCommand command, UIApplication uiapp, Wall wall, int count)
+        {
+            Selection.Answers.Enqueue(new Reference(wall));
+            bool placed = false;
+            string message;
+            return HostRun.ExecuteAnswering(command, uiapp, form =>
+            {
+                if (!(form is MCSetupNew2)) return false;
+                if (wall.Document.FilterElements<FamilyInstance>().Count == 0)
+                {
+                    if (placed) return true;
+                    placed = true;
+                    HostRun.Find<CheckBox>(form, "chkShow").Checked = true;
+                    HostRun.Find<RadioButton>(form, "chkBH").Checked = true;
+                    HostRun.Find<RadioButton>(form, "chkSplitWall").PerformClick();
+                    HostRun.Find<NumericUpDown>(form, "txtSplitCount").Value = count;
+                    HostRun.Click(form, "btnOK");
+                }
+                else
+                {
+                    HostRun.Click(form, "btnCancel");
+                }
+                return true;
+            }, out message);
+        }
+
+        [Fact]
+        public void DoorSplitsThePickedWallAndTagsEachDoor()
+        {
+            UIApplication uiapp = HostRun.Open("Doors.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Wall wall = AddWall(doc);
+            AddOpeningFamily(doc, "M1", BuiltInCategory.OST_Doors);
+            AddTagFamily(doc, "探索者门标记", BuiltInCategory.OST_DoorTags);
+            AddLibraryFamily(DbClassGroups.Door, "门", "单扇平开门", "M1", "900", "2100");
+
+            Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorDoor(), uiapp, wall, 2));
+
+            // Two doors at the middles of the halves, in the wall, of a type "900 x 2100" sized
+            // and marked from the dialog.
+            List<FamilyInstance> doors = doc.FilterElements<FamilyInstance>().OrderBy(d => ((LocationPoint)d.Location).Point.X).ToList();
+            Assert.Equal(new[] { 5.0, 15.0 }, doors.Select(d => Math.Round(((LocationPoint)d.Location).Point.X, 6)));
+            Assert.All(doors, d => Assert.Same(wall, d.Host));
+            Assert.Same(doors[0].Symbol, doors[1].Symbol);
+            Assert.Equal("900 x 2100", doors[0].Symbol.Name);
+            Assert.Equal("M0921", doors[0].Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
+            Assert.Equal(900 / 304.8, doors[0].Symbol.GetParameter("宽度").AsDouble(), 6);
+            // Each door is tagged once, with the tag type, in the plan.
+            List<IndependentTag> tags = doc.FilterElements<IndependentTag>();
+            Assert.Equal(doors.Select(d => d.Id), tags.Select(t => t.TaggedLocalElementId).OrderBy(id => ((LocationPoint)doc.GetElement(id).Location).Point.X));
+            Assert.All(tags, t => Assert.Equal("探索者门标记", doc.GetElement(t.GetTypeId()).Name));
+        }
+
+        [Fact]
+        public void WindowGoesIntoTheMiddleOfThePickedWall()
+        {
+            UIApplication uiapp = HostRun.Open("Windows.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Wall wall = AddWall(doc);
+            AddOpeningFamily(doc, "C1", BuiltInCategory.OST_Windows);
+            AddTagFamily(doc, "探索者窗标记", BuiltInCategory.OST_WindowTags);
+            AddLibraryFamily(DbClassGroups.Window, "窗", "单扇平开窗", "C1", "1500", "1500");
+            // The code set for the class in the serial numbers leads the window's mark.
+            ConfigSupport.Default[MCSerialNumber.SerialNumberConfigNameC] = new Dictionary<string, string> { { "单扇平开窗", "GC" } };
+
+            Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorWindow(), uiapp, wall, 1));
+
+            FamilyInstance window = doc.FilterElements<FamilyInstance>().Single();
+            Assert.Same(wall, window.Host);
+            Assert.Equal(10, ((LocationPoint)window.Location).Point.X, 6);
+            Assert.Equal(level.Id, window.LevelId);
+            Assert.Equal("GC1515", window.Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
+            Assert.Equal(window.Id, doc.FilterElements<IndependentTag>().Single().TaggedLocalElementId);
+        }
+
+        [Fact]
+        public void StatisticCountsTheDoorsAndWindowsOfEachLevelIntoTheSchedule()
+        {
+            UIApplication uiapp = HostRun.Open("Statistic.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level first = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            Level second = doc.AddElement(new Level { Name = "2F", Elevation = 10 });
+            FamilySymbol door = AddFamily(doc, "M1", BuiltInCategory.OST_Doors);
+            FamilySymbol window = AddFamily(doc, "C1", BuiltInCategory.OST_Windows);
+            foreach (var type in new[] { Tuple.Create(door, "M0921", 900.0, 2100.0), Tuple.Create(window, "C1515", 1500.0, 1500.0) })
+            {
+                type.Item1.AddParameter(BuiltInParameter.ALL_MODEL_TYPE_MARK, type.Item2);
+                type.Item1.AddParameter(BuiltInParameter.CASEWORK_WIDTH, type.Item3 / 304.8);
+                type.Item1.AddParameter(BuiltInParameter.CASEWORK_HEIGHT, type.Item4 / 304.8);
+            }
+            foreach (var place in new[] { Tuple.Create(door, first), Tuple.Create(door, first), Tuple.Create(door, second), Tuple.Create(window, second) })
+            {
+                doc.Create.NewFamilyInstance(XYZ.Zero, place.Item1, place.Item2, StructuralType.NonStructural);
+            }
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWindowDoorStatistic(), uiapp, f => false, out message));
+
+            // The door type holds its number, size and counts per level and in all.
+            string mark = "･WindowDoorSchedule_1_";
+            Assert.Equal("2", door.GetParameter(mark + "Number").AsString());
+            Assert.Equal("900x2100", door.GetParameter("･WindowDoor_Rough Size(WxH)").AsString());
+            Assert.Equal("2", door.GetParameter(mark + "Level_1F_" + first.Id.IntegerValue).AsString());
+            Assert.Equal("1", door.GetParameter(mark + "Level_2F_" + second.Id.IntegerValue).AsString());
+            Assert.Equal(3, door.GetParameter(mark + "Total").AsInteger());
+            Assert.Equal(1, window.GetParameter(mark + "Total").AsInteger());
+
+            // The schedule on show has one row a type, sorted by the type mark, the level columns
+            // under the count heading.
+            ViewSchedule schedule = Assert.IsType<ViewSchedule>(uiapp.ActiveUIDocument.ActiveView);
+            Assert.Equal("门窗表", schedule.Name);
+            Func<int, string[]> row = r => Enumerable.Range(0, 8).Select(c => schedule.GetCellText(SectionType.Body, r, c)).ToArray();
+            Assert.Equal(new[] { "序号", "名称", "门窗编号", "洞口尺寸(宽x高)", "总数", "门窗数量: 1F", "门窗数量: 2F", "标准图集代号" }, row(0));
+            Assert.Equal(new[] { "1", "C1", "C1515", "1500x1500", "1", "0", "1", "" }, row(1));
+            Assert.Equal(new[] { "2", "M1", "M0921", "900x2100", "3", "2", "1", "" }, row(2));
+            Assert.Equal("门窗表", schedule.GetTableData().GetSectionData(SectionType.Header).GetCellText(0, 0));
+        }
+
+        [Fact]
+        public void PlanConfigKeepsTheClickedSymbolOfTheType()
+        {
+            UIApplication uiapp = HostRun.Open("PlanConfig.rvt");
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorMCPlanConfig(), uiapp, form =>
+            {
+                if (!(form is MCPlanConfig)) return false;
+                HostRun.Find<RadioButton>(form, "chkDoor").Checked = true;
+                HostRun.Find<ComboBox>(form, "drpTypes").SelectedIndex = 1;
+                PictureBox symbol = HostRun.Find<Control>(form, "tableLayoutImages").Controls.OfType<PictureBox>()
+                    .Single(p => ((KeyValuePair<string, System.Drawing.Image>)p.Tag).Key == "双扇平开门45");
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(symbol, new object[] { EventArgs.Empty });
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Dictionary<string, string> saved = ConfigSupport.Default.GetObjectT<Dictionary<string, string>>(MCPlanConfig.PlanConfigConfigNameALL);
+            Assert.Equal("双扇平开门45", saved["双扇平开门"]);
+            Assert.Equal("单扇平开门90D", saved["单扇平开门"]);
+        }
+
+        [Fact]
+        public void SerialNumberSavesTheEditedCodes()
+        {
+            UIApplication uiapp = HostRun.Open("SerialNumber.rvt");
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorMCSerialNumber(), uiapp, form =>
+            {
+                if (!(form is MCSerialNumber)) return false;
+                HostRun.Find<ComboBox>(form, "drpTypes").SelectedItem = "窗";
+                DataGridView grid = HostRun.Find<Control>(form, "gridViewEditor").Controls.OfType<DataGridView>().Single();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "凸窗").Cells[1].Value = "TC-";
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Dictionary<string, string> codes = MCSerialNumber.GetSerialNumberConfig(TelementTypes.Window);
+            Assert.Equal("TC-", codes["凸窗"]);
+            Assert.Equal("C", codes["固定窗"]);
+        }
+
+        [Fact]
+        public void HeaderEditAddsAColumnUnderTheSelectedHeading()
+        {
+            string folder = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily", "门窗");
+            string file = Path.Combine(folder, "默认门窗表.xml");
+            string original = File.ReadAllText(file);
+            UIApplication uiapp = HostRun.Open("Header.rvt");
+            try
+            {
+                string message;
+                string[][] preview = null;
+                Result result = HostRun.ExecuteAnswering(new ZentanorHeaderEditForm(), uiapp, form =>
+                {
+                    if (!(form is HeaderEditForm)) return false;
+                    C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
+                    preview = preview ?? Enumerable.Range(0, grid.Rows.Count).Select(r => Enumerable.Range(0, grid.Cols.Count).Select(c => (string)grid[r, c]).ToArray()).ToArray();
+                    TreeView tree = HostRun.Find<TreeView>(form, "tvHeader");
+                    if (tree.Nodes.Cast<TreeNode>().Any(n => n.Text == "洞口尺寸" && n.Nodes.Count == 3))
+                    {
+                        HostRun.Click(form, "button3");
+                        return true;
+                    }
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "洞口尺寸");
+                    HostRun.Click(form, "btnAddSubNode");
+                    return true;
+                }, out message);
+
+                Assert.Equal(Result.Succeeded, result);
+                // The preview spans each group over its columns and fills a single heading down.
+                Assert.Equal(new[] { "名称", "设计编号", "洞口尺寸", "洞口尺寸", "各层樘数", "总樘数", "采用标准图集及编号", "采用标准图集及编号", "采用标准图集及编号" }, preview[0]);
+                Assert.Equal(new[] { "名称", "设计编号", "宽度", "高度", "各层樘数", "总樘数", "图集代号", "编号", "备注" }, preview[1]);
+                XmlDocument saved = new XmlDocument();
+                saved.Load(file);
+                Assert.Equal(new[] { "宽", "高", "新节点12" }, saved.SelectNodes("Header/洞口尺寸/*").Cast<XmlNode>().Select(n => n.Name));
+            }
+            finally
+            {
+                File.WriteAllText(file, original);
+            }
+        }
+    }
+}
