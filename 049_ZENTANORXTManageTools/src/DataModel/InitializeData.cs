@@ -22,7 +22,7 @@ namespace ZENTANOR.XTManageTools.DataModel
         /// </summary>
         public static string ConnectionString
         {
-            get { return AppConfig.Default["XTManage.ConnectString"] ?? "Database=ZENTANOR_XTManage;Data Source=127.0.0.1;User Id=sa;Password=PASSWORD_PLACEHOLDER"; }
+            get { return AppConfig.Default["XTManage.ConnectString"] ?? "Database=ZENTANOR_XTManage;Data Source=localhost;User Id=sa;Password=PASSWORD_PLACEHOLDER"; }
         }
 
         /// <summary>

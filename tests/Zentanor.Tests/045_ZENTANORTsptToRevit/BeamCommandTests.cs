@@ -183,7 +183,7 @@ namespace Zentanor.Tests.TsptToRevit
             Selection.Answers.Enqueue(simple);
 
             string message;
-            Assert.True(Result.Succeeded == HostRun.Execute(new TsptSimpleToComplex(), scene.UIApp, out message), string.Join("\n", TaskDialog.Shown) + string.Join(",", scene.Doc.FilterElements<Family>().Select(x => x.Name + ":" + (x.FamilyCategory == null ? "-" : x.FamilyCategory.Name))) + ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath + (ExternalDataWrapper.Current.Doc == scene.Doc));
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptSimpleToComplex(), scene.UIApp, out message));
 
             Assert.Null(scene.Doc.GetElement(summary.Id));
             Assert.Null(scene.Doc.GetElement(detail.Id));

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+using ZENTANOR.RevitBaseDll.BIMData;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.TsptToRevit;
+using ZENTANOR.TsptToRevit.Column;
+using Zentanor.Tests.RevitBaseDll;
+using Selection = Autodesk.Revit.UI.Selection.Selection;
+
+namespace Zentanor.Tests.TsptToRevit
+{
+    /// <summary>The column number, attribute and tag commands as the host runs them.</summary>
+    public class ColumnEditCommandTests
+    {
+        private static void Pick(params object[] answers)
+        {
+            Selection.Answers.Clear();
+            foreach (object answer in answers) Selection.Answers.Enqueue(answer);
+        }
+
+        private static IndependentTag AddColumnTag(TsptScene scene, FamilyInstance column, string familyName, string typeName)
+        {
+            FamilySymbol symbol = scene.AddSymbol(familyName, typeName, BuiltInCategory.OST_StructuralColumnTags);
+            IndependentTag tag = scene.Doc.Create.NewTag(scene.Plan, column, false, TagMode.TM_ADDBY_CATEGORY, TagOrientation.Horizontal, XYZ.Zero);
+            tag.ChangeTypeId(symbol.Id);
+            tag.Name = typeName;
+            return tag;
+        }
+
+        private static string TypeName(TsptScene scene, Element element)
+        {
+            return scene.Doc.GetElement(element.GetTypeId()).Name;
+        }
+
+        [Fact]
+        public void EditColumnNoPacksTheNumbersOfTheFloor()
+        {
+            TsptScene scene = new TsptScene("EditColumnNo.rvt");
+            FamilyInstance second = scene.AddColumn(new XYZ(0, 0, 0), "2");
+            FamilyInstance fifth = scene.AddColumn(new XYZ(6000, 0, 0), "5");
+            Pick(second);
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new EditColumnNoCommand(), scene.UIApp, form =>
+            {
+                if (!(form is ColumnNoEdit)) return false;
+                HostRun.Find<Button>(form, "btnReSort").PerformClick();
+                HostRun.Click(form, "btnOk");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal("2", second.GetParameterString("柱序号"));
+            Assert.Equal("3", fifth.GetParameterString("柱序号"));
+        }
+
+        [Fact]
+        public void ColumnAttributeGivesAnEditedColumnTheNextNumber()
+        {
+            TsptScene scene = new TsptScene("ColumnAttribute.rvt");
+            FamilyInstance column = scene.AddColumn(new XYZ(0, 0, 0), "1");
+            FamilyInstance other = scene.AddColumn(new XYZ(6000, 0, 0), "4");
+            Pick(column);
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ColumnAttributeCommand(), scene.UIApp, form =>
+            {
+                if (!(form is ColumnAttributeForm)) return false;
+                // The corner bars of the column (row 4 of the grid).
+                HostRun.Find<DataGridView>(form, "dataGridRebar").Rows[3].Cells[1].Value = "4C28";
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal("4C28", column.GetParameterString("柱角筋"));
+            Assert.Equal("5", column.GetParameterString("柱序号"));
+            Assert.Equal("4C25", other.GetParameterString("柱角筋"));
+        }
+
+        [Fact]
+        public void SimpleColumnSignTagsTheColumnsOfTheChosenFloorInANewPlan()
+        {
+            TsptScene scene = new TsptScene("SimpleColumnSign.rvt");
+            scene.Doc.AddElement(new FillPatternElement { Name = "实体填充", Target = FillPatternTarget.Drafting });
+            TsptScene.AddFamilyFile(@"结构施工图/柱标注/柱原位标.rfa");
+            FamilyInstance column = scene.AddColumn(new XYZ(0, 0, 0), "1");
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new CreateSimpleColumnSignCommand(), scene.UIApp, form =>
+            {
+                if (!(form is SelectPlanView)) return false;
+                HostRun.Find<CheckBox>(form, "chkAllSelect").Checked = true;
+                HostRun.Click(form, "btnDisplay");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            View plan = scene.UIApp.ActiveUIDocument.ActiveView;
+            Assert.Equal("1层-柱简标图", plan.Name);
+            IndependentTag tag = scene.Doc.FilterElements<IndependentTag>().Single(t => t.OwnerViewId == plan.Id);
+            Assert.Equal(column.Id, tag.TaggedLocalElementId);
+            Assert.Equal("原位标注", TypeName(scene, tag));
+            Assert.Equal(0, column.GetLabelType());
+        }
+
+        [Fact]
+        public void TransformColumnSheetMovesTheSummaryToThePickedColumn()
+        {
+            TsptScene scene = new TsptScene("TransformColumnSheet.rvt");
+            foreach (string family in new[] { "柱标注/柱集中标", "柱标注/柱原位标", "墙柱钢筋/框架柱详图-仅柱框", "墙柱钢筋/拉筋(180度)", "墙柱钢筋/点钢筋", "墙柱钢筋/箍筋(直角)1" })
+            {
+                TsptScene.AddFamilyFile(@"结构施工图/" + family + ".rfa");
+            }
+            FamilyInstance complex = scene.AddColumn(new XYZ(0, 0, 0), "1");
+            FamilyInstance picked = scene.AddColumn(new XYZ(6000, 0, 0), "1");
+            complex.SetLabelType(1);
+            IndependentTag summary = AddColumnTag(scene, complex, "柱集中标", "柱集中标");
+            IndependentTag side = AddColumnTag(scene, complex, "柱边标", "B边原位标注");
+            IndependentTag simple = AddColumnTag(scene, picked, "柱简标", "原位标注");
+            Pick(picked);
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TransformColumnSheetCommand(), scene.UIApp, out message));
+
+            Assert.Equal("原位标注", TypeName(scene, summary));
+            Assert.Equal(0, complex.GetLabelType());
+            Assert.Equal("柱集中标", TypeName(scene, simple));
+            Assert.Equal(1, picked.GetLabelType());
+            Assert.Null(scene.Doc.GetElement(side.Id));
+            List<IndependentTag> tags = scene.Doc.FilterElements<IndependentTag>().Where(t => t.TaggedLocalElementId == picked.Id).ToList();
+            Assert.Contains(tags, t => TypeName(scene, t) == "B边原位标注");
+        }
+    }
+}
