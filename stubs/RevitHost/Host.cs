@@ -68,7 +68,9 @@ namespace RevitHost
         {
             UIDocument uidoc = UIApp.OpenAndActivateDocument(documentName);
             Level level = uidoc.Document.AddElement(new Level { Name = "标高 1", Elevation = 0 });
-            uidoc.ActiveView = uidoc.Document.AddElement(new ViewPlan { Name = "标高 1", ViewType = ViewType.FloorPlan, GenLevel = level });
+            ViewPlan plan = uidoc.Document.AddElement(new ViewPlan { Name = "标高 1", ViewType = ViewType.FloorPlan, GenLevel = level });
+            plan.AddParameter(BuiltInParameter.VIEW_DISCIPLINE, 1); // the template's plans are architectural
+            uidoc.ActiveView = plan;
             ReportDialogs();
         }
 
