@@ -63,13 +63,22 @@ namespace RevitHost
             ReportDialogs();
         }
 
-        /// <summary>Opens a new project, as the host makes one from its template: a level and its floor plan, open.</summary>
+        /// <summary>Opens a new project, as the host makes one from its template: a level type, two levels with their floor plans, the first one open.</summary>
         public void OpenDocument(string documentName)
         {
             UIDocument uidoc = UIApp.OpenAndActivateDocument(documentName);
-            Level level = uidoc.Document.AddElement(new Level { Name = "标高 1", Elevation = 0 });
-            ViewPlan plan = uidoc.Document.AddElement(new ViewPlan { Name = "标高 1", ViewType = ViewType.FloorPlan, GenLevel = level });
-            plan.AddParameter(BuiltInParameter.VIEW_DISCIPLINE, 1); // the template's plans are architectural
+            Document doc = uidoc.Document;
+            ViewFamilyType planType = doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
+            LevelType levelType = doc.AddElement(new LevelType { Name = "上标头" });
+            ViewPlan plan = null;
+            foreach (Level level in new[] { new Level { Name = "标高 1", Elevation = 0 }, new Level { Name = "标高 2", Elevation = 4000 / 304.8 } })
+            {
+                doc.AddElement(level).ChangeTypeId(levelType.Id);
+                ViewPlan levelPlan = ViewPlan.Create(doc, planType.Id, level.Id);
+                levelPlan.Name = level.Name;
+                levelPlan.SketchPlane = SketchPlane.Create(doc, new Plane(XYZ.BasisZ, new XYZ(0, 0, level.Elevation)));
+                plan = plan ?? levelPlan;
+            }
             uidoc.ActiveView = plan;
             ReportDialogs();
         }

@@ -8,6 +8,7 @@ using Xunit;
 using ZENTANOR.FormworkBuild;
 using ZENTANOR.FormworkBuild.BaseSetUp;
 using ZENTANOR.FormworkBuild.BeilengManage;
+using ZENTANOR.FormworkBuild.PartManage;
 using ZENTANOR.FormworkBuild.StreamDesign;
 using ZENTANOR.FormworkBuild.TempDispose;
 using ZENTANOR.RevitBaseDll.Extends;
@@ -183,7 +184,8 @@ namespace Zentanor.Tests.FormworkBuild
                 Assert.Equal("族管理器", title);
             }
         }
-            /// <summary>Confirms the part dialog the first time it opens and cancels it the next time.</summary>
+
+        /// <summary>Confirms the part dialog the first time it opens and cancels it the next time.</summary>
         private static Func<Form, bool> ConfirmOnce<TForm>(Action<TForm> setUp = null) where TForm : Form
         {
             int shown = 0;
@@ -287,13 +289,21 @@ namespace Zentanor.Tests.FormworkBuild
                 Assert.Equal(4, scene.Instances("空板").Length);
             }
         }
-            /// <summary>A corner panel (FJ) of the height with legs of 300 mm.</summary>
+
+        /// <summary>A corner panel (FJ) of the height with legs of 300 mm.</summary>
         private static FamilyInstance AddCornerPanel(FormworkScene scene, double heightMm)
         {
             FamilyInstance panel = scene.AddPanel(XYZ.Zero, 0, heightMm, "FJ");
             panel.AddParameter("边长1", 300.0.ConvertToAPI());
             panel.AddParameter("边长2", 300.0.ConvertToAPI());
             return panel;
+        }
+
+        /// <summary>The hole counts left empty (allowed): the corner panel gets no wall holes, so no 纵距 is asked for.</summary>
+        private static void NoHoles(Form f)
+        {
+            HostRun.Find<Control>(f, "cboHoleCount1").Text = string.Empty;
+            HostRun.Find<Control>(f, "cboHoleCount2").Text = string.Empty;
         }
 
         [Fact]
@@ -309,6 +319,7 @@ namespace Zentanor.Tests.FormworkBuild
                     if (!(f is JiaoBeilengInfoForm)) return false;
                     HostRun.Find<RadioButton>(f, "rdoEqual").Checked = true;
                     HostRun.Find<TextBox>(f, "txtEqualSpace").Text = "300";
+                    NoHoles(f);
                     HostRun.Click(f, "btnSure");
                     return true;
                 }, new Reference(panel));
@@ -330,6 +341,7 @@ namespace Zentanor.Tests.FormworkBuild
                     if (!(f is JiaoBeilengInfoForm)) return false;
                     HostRun.Find<RadioButton>(f, "rdoNotEqual").Checked = true;
                     HostRun.Find<TextBox>(f, "txtNotEqualSpace").Text = "250,250,500";
+                    NoHoles(f);
                     HostRun.Click(f, "btnSure");
                     return true;
                 }, new Reference(panel));
@@ -458,6 +470,129 @@ namespace Zentanor.Tests.FormworkBuild
                 FamilyInstance[] panels = scene.Instances("空板");
                 Assert.Equal(4, panels.Length);
                 Assert.All(panels, p => Assert.Same(column, p.Host));
+            }
+        }
+
+        /// <summary>Two walls 200 mm thick meeting in an L at the origin, along +X and +Y.</summary>
+        private static Reference[] AddWallCorner(FormworkScene scene)
+        {
+            Wall alongX = scene.AddWall(XYZ.Zero, FormworkScene.Mm(3000, 0));
+            Wall alongY = scene.AddWall(XYZ.Zero, FormworkScene.Mm(0, 3000));
+            FormworkScene.AddBottomFace(alongX);
+            FormworkScene.AddBottomFace(alongY);
+            return new[] { new Reference(alongX, FormworkScene.Mm(1500, 0), null), new Reference(alongY, FormworkScene.Mm(0, 1500), null) };
+        }
+
+        /// <summary>The corner picked by its two walls.</summary>
+        private static void PickTwoWalls(CornerBoardCreate f)
+        {
+            HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true;
+        }
+
+        private static double[] MmPoint(FamilyInstance fi)
+        {
+            XYZ p = fi.GetLocationPoint();
+            return new[] { Math.Round(p.X.ConvertFromAPI(), 3), Math.Round(p.Y.ConvertFromAPI(), 3), Math.Round(p.Z.ConvertFromAPI(), 3) };
+        }
+
+        [Fact]
+        public void CornerBoardCreatePutsAnInnerCornerPieceIntoThePickedWallCorner()
+        {
+            using (FormworkScene scene = new FormworkScene("CornerBoard.rvt"))
+            {
+                scene.AddFamily("标准阴角模", BuiltInCategory.OST_SpecialityEquipment);
+                Reference[] walls = AddWallCorner(scene);
+
+                scene.Run(new ZentanorCornerBoardCreateCmd(), ConfirmOnce<CornerBoardCreate>(f => PickTwoWalls(f)), walls[0], walls[1]);
+
+                // The piece sits in the inner corner of the two 200 mm walls.
+                FamilyInstance[] pieces = scene.Instances("标准阴角模");
+                Assert.NotEmpty(pieces);
+                Assert.All(pieces, p => Assert.Equal(new[] { 100.0, 100.0, 0.0 }, MmPoint(p)));
+            }
+        }
+
+        [Fact]
+        public void CornerBoardXCreateMatchesTheInnerPieceWithAnOuterOneAcrossTheWalls()
+        {
+            using (FormworkScene scene = new FormworkScene("CornerBoardX.rvt"))
+            {
+                scene.AddFamily("可调阴角模", BuiltInCategory.OST_SpecialityEquipment);
+                scene.AddFamily("可调阳角模", BuiltInCategory.OST_SpecialityEquipment);
+                Reference[] walls = AddWallCorner(scene);
+
+                scene.Run(new ZentanorCornerBoardXCreateCmd(), ConfirmOnce<CornerBoardXCreate>(f =>
+                {
+                    PickTwoWalls(f);
+                    HostRun.Find<CheckBox>(f, "chkMatch").Checked = true;
+                }), walls[0], walls[1]);
+
+                // The inner piece in the inner corner, the outer one at the outer corner across the walls.
+                Assert.NotEmpty(scene.Instances("可调阴角模"));
+                Assert.All(scene.Instances("可调阴角模"), p => Assert.Equal(new[] { 100.0, 100.0, 0.0 }, MmPoint(p)));
+                FamilyInstance[] outer = scene.Instances("可调阳角模");
+                Assert.NotEmpty(outer);
+                Assert.All(outer, p => Assert.Equal(new[] { -100.0, -100.0, 0.0 }, MmPoint(p)));
+            }
+        }
+
+        /// <summary>A BM panel along X at the origin whose type has N = 3, i.e. four rib spacings of 300 mm.</summary>
+        private static FamilyInstance AddBmPanel(FormworkScene scene)
+        {
+            FamilyInstance panel = scene.AddPanel(XYZ.Zero, 1200, 3000, "BM");
+            panel.Symbol.AddParameter("N", 3);
+            return panel;
+        }
+
+        [Fact]
+        public void ShelfCreateHangsABracketAtEachRibOfThePanel()
+        {
+            using (FormworkScene scene = new FormworkScene("Shelf.rvt"))
+            {
+                scene.AddFamily("挑架", BuiltInCategory.OST_GenericModel);
+                FamilyInstance panel = AddBmPanel(scene);
+
+                scene.Run(new ZentanorShelfCreateCmd(), ConfirmOnce<ShelfCreate>(f =>
+                {
+                    HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true;
+                    HostRun.Find<Control>(f, "ntbHeight").Text = "2000";
+                    HostRun.Find<ComboBox>(f, "drpStartSpace").SelectedIndex = 0;
+                    HostRun.Find<ComboBox>(f, "drpLay").SelectedIndex = 0;
+                }), new Reference(panel));
+
+                // Three ribs from the first: 300 mm apart, 2000 mm up, 128 mm inside the panel.
+                double[][] points = scene.Instances("挑架").Select(MmPoint).OrderBy(p => p[0]).ToArray();
+                Assert.Equal(new[] { new[] { 300.0, -128.0, 2000.0 }, new[] { 600.0, -128.0, 2000.0 }, new[] { 900.0, -128.0, 2000.0 } }, points);
+            }
+        }
+
+        [Fact]
+        public void BraceCreateSetsABraceAtEachRibOfThePanel()
+        {
+            using (FormworkScene scene = new FormworkScene("Brace.rvt"))
+            {
+                foreach (string name in new[] { "上支撑", "下支撑", "斜撑支座", "支撑连接件" }) scene.AddFamily(name, BuiltInCategory.OST_SpecialityEquipment);
+                FamilyInstance panel = AddBmPanel(scene);
+
+                scene.Run(new ZentanorBraceCreateCmd(), ConfirmOnce<BraceCreate>(f =>
+                {
+                    HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true;
+                    HostRun.Find<Control>(f, "ntbHeight1").Text = "2000";
+                    HostRun.Find<Control>(f, "ntbHeight2").Text = "300";
+                    HostRun.Find<Control>(f, "ntbSeatSpace").Text = "800";
+                    HostRun.Find<ComboBox>(f, "drpStartSpace").SelectedIndex = 0;
+                    HostRun.Find<ComboBox>(f, "drpLay").SelectedIndex = 0;
+                }), new Reference(panel));
+
+                // A seat 800 mm out at each of the three ribs, a connector at each shelf height,
+                // and the upper support set off along its slope from the seat to the upper connector.
+                Assert.Equal(new[] { 300.0, 600.0, 900.0 }, scene.Instances("斜撑支座").Select(s => MmPoint(s)).Select(p => { Assert.Equal(-800.0, p[1]); return p[0]; }).OrderBy(x => x));
+                Assert.Equal(new[] { 300.0, 300.0, 300.0, 2000.0, 2000.0, 2000.0 }, scene.Instances("支撑连接件").Select(c => MmPoint(c)[2]).OrderBy(z => z));
+                double slope = Math.Atan((2000.0 - 68 - 80) / (800.0 - 30 - 128 + 45));
+                double[][] upper = scene.Instances("上支撑").Select(MmPoint).OrderBy(p => p[0]).ToArray();
+                Assert.Equal(3, upper.Length);
+                Assert.Equal(new[] { 300.0, Math.Round(-(800 + 45 + 30 * Math.Cos(slope)), 3), Math.Round(80 - 30 * Math.Sin(slope), 3) }, upper[0]);
+                Assert.Equal(3, scene.Instances("下支撑").Length);
             }
         }
     }

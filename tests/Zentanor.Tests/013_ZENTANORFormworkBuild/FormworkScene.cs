@@ -130,7 +130,6 @@ namespace Zentanor.Tests.FormworkBuild
             foreach (object pick in picks) Selection.Answers.Enqueue(pick);
             string message;
             Result result = HostRun.ExecuteAnswering(command, UIApp, answer, out message);
-            foreach (string shown in TaskDialog.Shown) System.Console.WriteLine("DEBUG " + shown);
             Assert.True(result != Result.Failed, message);
             return result;
         }
@@ -146,9 +145,12 @@ namespace Zentanor.Tests.FormworkBuild
 
         public void RunModeless<TForm>(IExternalCommand command, Action<TForm> setUp, Func<Form, bool> answer, params object[] picks) where TForm : Form
         {
+            // The form this command opened, not one that an earlier run left open.
+            Form[] open = Application.OpenForms.Cast<Form>().ToArray();
             string message;
             Assert.Equal(Result.Succeeded, HostRun.Execute(command, UIApp, out message));
-            TForm form = HostRun.Shown<TForm>();
+            Application.DoEvents();
+            TForm form = Application.OpenForms.OfType<TForm>().Single(f => !open.Contains(f));
             if (setUp != null) setUp(form);
             foreach (object pick in picks) Selection.Answers.Enqueue(pick);
             Selection.Prompt = (prompt, type) => { form.Close(); return null; };
