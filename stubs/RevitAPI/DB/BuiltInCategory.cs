@@ -1,7 +1,8 @@
 // Part of the plain stand-in of the host's API, written from the project's callers.
 namespace Autodesk.Revit.DB
 {
-    /// <summary>The built-in categories the project names; the stand-in numbers them itself (negative, as category ids are).</summary>
+    /// <summary>The built-in categories the project names; the stand-in numbers them itself (negative, as category ids are),
+    /// except where the project's code compares a category with a literal id (walls, beams, columns and their tags).</summary>
     public enum BuiltInCategory
     {
         INVALID = -1,
@@ -15,7 +16,7 @@ namespace Autodesk.Revit.DB
         OST_Entourage = -2000008,
         OST_Floors = -2000009,
         OST_Furniture = -2000010,
-        OST_GenericModel = -2000011,
+        OST_GenericModel = -2000057,
         OST_IOSModelGroups = -2000012,
         OST_LightingFixtures = -2000013,
         OST_Planting = -2000014,
@@ -26,10 +27,10 @@ namespace Autodesk.Revit.DB
         OST_SpecialityEquipment = -2000019,
         OST_Stairs = -2000020,
         OST_StairsRailing = -2000021,
-        OST_StructuralColumns = -2000022,
+        OST_StructuralColumns = -2001330,
         OST_StructuralFoundation = -2000023,
-        OST_StructuralFraming = -2000024,
-        OST_Walls = -2000025,
+        OST_StructuralFraming = -2001320,
+        OST_Walls = -2000011,
         OST_WindowTags = -2000026,
         OST_Windows = -2000027,
         OST_StairsRuns = -2000028,
@@ -40,7 +41,7 @@ namespace Autodesk.Revit.DB
         OST_GridHeads = -2000033,
         OST_StructConnections = -2000034,
         OST_TextNotes = -2000035,
-        OST_StructuralFramingTags = -2000036,
+        OST_StructuralFramingTags = -2005015,
         OST_GenericAnnotation = -2000037,
         OST_StructuralFramingSystem = -2000038,
         OST_ProfileFamilies = -2000039,
@@ -59,7 +60,7 @@ namespace Autodesk.Revit.DB
         OST_Viewers = -2000052,
         OST_TitleBlocks = -2000053,
         OST_Lines = -2000054,
-        OST_StructuralColumnTags = -2000055,
+        OST_StructuralColumnTags = -2005018,
         OST_DetailComponentTags = -2000056,
     }
 }

@@ -55,18 +55,31 @@ namespace Zentanor.Tests.RevitBaseDll
         public static void Answering(Func<Form, bool> answer, Action action)
         {
             HashSet<Form> seen = new HashSet<Form>();
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            bool answering = true;
+            Action tick = () =>
             {
-                timer.Tick += (s, e) =>
+                if (!answering) return;
+                // A dialog waiting for its answer comes first: a modeless form that another test
+                // left open may stand after it.
+                List<Form> shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != MainWindow).ToList();
+                Form form = shown.LastOrDefault(f => f.Modal) ?? shown.LastOrDefault();
+                if (form == null) return;
+                seen.Add(form);
+                if (answer(form)) return;
+                if (form.GetType().Name == "MessageBoxForm") form.Close();
+            };
+            // Mono's WinForms timers were seen to stop ticking inside a modal loop: a thread timer
+            // posts the tick to the main window instead, and every message loop runs it.
+            using (new System.Threading.Timer(s => { if (answering) MainWindow.BeginInvoke(tick); }, null, 100, 100))
+            {
+                try
                 {
-                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f != MainWindow);
-                    if (form == null) return;
-                    seen.Add(form);
-                    if (answer(form)) return;
-                    if (form.GetType().Name == "MessageBoxForm") form.Close();
-                };
-                timer.Start();
-                action();
+                    action();
+                }
+                finally
+                {
+                    answering = false;
+                }
             }
             foreach (Form form in seen)
             {
@@ -134,6 +147,7 @@ namespace Zentanor.Tests.RevitBaseDll
             string message;
             Assert.Equal(Result.Succeeded, HostRun.Execute(new ViewChange(), uiapp, out message));
             Assert.Same(first, uidoc.ActiveView);
+            ViewToolControler.Stop();
         }
 
         [Fact]

@@ -27,6 +27,8 @@ namespace Zentanor.Tests.RevitMenu
 
         public void Dispose()
         {
+            // The menu's start shows the view tool bar and ties it to the host's events; later tests run on other sessions.
+            ZENTANOR.RevitBaseDll.WinForms.ViewToolControler.Stop();
             if (m_OriginalProducts != null) File.WriteAllText(ProductsFile, m_OriginalProducts);
             if (Directory.Exists(m_Folder)) Directory.Delete(m_Folder, true);
         }

@@ -63,7 +63,9 @@ namespace Zentanor.Tests.PribeVo
         [Fact]
         public void JointsCountStockLengthsAndLapOnlyWhenBound()
         {
-            // Defaults: 9 m stock bars, bars over 28 mm use sleeves, smaller ones are lapped.
+            // 9 m stock bars (a setting, kept once read), bars over 28 mm use sleeves, smaller ones are lapped.
+            ProjectDeal.ClearData();
+            ProjectDeal.AddSysParameter("BFixedLen", "定长尺寸", "9");
             var rebar = new RebarData { BelongType = ZENTANOR.DotNetDll.MemberType.Beam, RebarGrade = "HRB400", Kzdj = 3, ConcreteGrade = "C30", RebarDia = 25, PerLength = 20000 };
             int count;
             Assert.Equal(2590, CommonBusData.GetTieinLength(rebar, 0, out count));

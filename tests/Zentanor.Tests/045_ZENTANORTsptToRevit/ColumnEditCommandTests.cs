@@ -10,6 +10,7 @@ using ZENTANOR.TsptToRevit;
 using ZENTANOR.TsptToRevit.Column;
 using Zentanor.Tests.RevitBaseDll;
 using Selection = Autodesk.Revit.UI.Selection.Selection;
+using View = Autodesk.Revit.DB.View;
 
 namespace Zentanor.Tests.TsptToRevit
 {
@@ -88,6 +89,8 @@ namespace Zentanor.Tests.TsptToRevit
             TsptScene scene = new TsptScene("SimpleColumnSign.rvt");
             scene.Doc.AddElement(new FillPatternElement { Name = "实体填充", Target = FillPatternTarget.Drafting });
             TsptScene.AddFamilyFile(@"结构施工图/柱标注/柱原位标.rfa");
+            // The floor plan is a structural plan.
+            scene.Plan.ChangeTypeId(scene.Doc.AddElement(new ViewFamilyType { Name = "结构平面", ViewFamily = ViewFamily.StructuralPlan }).Id);
             FamilyInstance column = scene.AddColumn(new XYZ(0, 0, 0), "1");
 
             string message;

@@ -298,7 +298,10 @@ namespace Zentanor.Tests.WindowDoor
         {
             string folder = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily", "门窗");
             string file = Path.Combine(folder, "默认门窗表.xml");
-            string original = File.ReadAllText(file);
+            // As the part ships it (other tests clear the family folder of the install).
+            string original = File.ReadAllText(Path.Combine(AppBaseInfo.AppRunPath, "..", "..", "047_ZENTANORWindowDoor", "ZentanorFamily", "门窗", "默认门窗表.xml"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(file, original);
             UIApplication uiapp = HostRun.Open("Header.rvt");
             try
             {

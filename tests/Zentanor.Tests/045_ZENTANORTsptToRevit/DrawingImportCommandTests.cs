@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.TsptToRevit;
+using Zentanor.Tests.RevitBaseDll;
+using Zentanor.Tests.T3ptToRevit;
+using static Zentanor.Tests.TsptInterfaceWrap.DxfDrawing;
+
+namespace Zentanor.Tests.TsptToRevit
+{
+    /// <summary>
+    /// The drawing import commands as the host runs them: the user picks drawing files of a floor
+    /// (named by its number, here 1F.dwg) in the open dialog.
+    /// </summary>
+    public class DrawingImportCommandTests
+    {
+        /// <summary>Runs the command on the drawing; returns the messages it showed in message boxes.</summary>
+        private static List<string> Import(IExternalCommand command, TsptScene scene, string file, out Result result)
+        {
+            List<string> messages = new List<string>();
+            string message;
+            result = HostRun.ExecuteAnswering(command, scene.UIApp, form =>
+            {
+                if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null && !messages.Contains((string)text.GetValue(form))) messages.Add((string)text.GetValue(form));
+                return false;
+            }, out message);
+            return messages;
+        }
+
+        /// <summary>A drawing with only a line on the layer.</summary>
+        private static string LineOn(string layer)
+        {
+            return Write(Entity("LINE", 5, "1A", 8, layer, 10, 0, 20, 0, 30, 0, 11, 3, 21, 0, 31, 0));
+        }
+
+        [Fact]
+        public void WpjDataDrawsTheReinforcementLinesOfTheDrawingInThePlan()
+        {
+            TsptScene scene = new TsptScene("WpjData.rvt");
+            string file = Write(
+                Entity("LINE", 5, "1A", 8, "20000", 10, 0, 20, 0, 30, 0, 11, 1, 21, 0, 31, 0),
+                Entity("LINE", 5, "1B", 8, "21000", 10, 0, 20, 0, 30, 0, 11, 3, 21, 0, 31, 0),
+                Entity("LINE", 5, "1C", 8, "24000", 10, 0, 20, 2, 30, 0, 11, 0, 21, 6, 31, 0));
+
+            Result result;
+            List<string> messages = Import(new ZentanorTsptWpjDataCmd(), scene, file, out result);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(new[] { "生成完成。" }, messages);
+            List<double> lengths = scene.Doc.FilterElements<DetailCurve>().Where(c => c.OwnerViewId == scene.Plan.Id)
+                .Select(c => System.Math.Round(c.GeometryCurve.Length.ConvertFromAPI())).OrderBy(l => l).ToList();
+            // Beam (21000) and wall (24000) data, drawn in metres; the floor's own layer 20000 is not drawn.
+            Assert.Equal(new[] { 3000.0, 4000 }, lengths);
+        }
+
+        [Fact]
+        public void ColumnImportRefusesADrawingWithoutColumnData()
+        {
+            TsptScene scene = new TsptScene("TsptColumn.rvt");
+            Result result;
+            List<string> messages = Import(new ZentanorTsptColumnCmd(), scene, LineOn("梁集中标注"), out result);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(new[] { "“1F.dwg”没有找到柱的数据！", "生成完成。" }, messages);
+            Assert.Empty(scene.Doc.FilterElements<DetailCurve>());
+        }
+
+        [Fact]
+        public void BeamImportRefusesADrawingWithoutBeamData()
+        {
+            TsptScene scene = new TsptScene("TsptBeam.rvt");
+            Result result;
+            List<string> messages = Import(new ZentanorTsptBeamCmd(), scene, LineOn("柱集中标注"), out result);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(new[] { "没有找到梁的数据！", "生成完成。" }, messages);
+        }
+
+        [Fact]
+        public void WallImportRefusesADrawingWithoutWallData()
+        {
+            TsptScene scene = new TsptScene("TsptWall.rvt");
+            Result result;
+            List<string> messages = Import(new ZentanorTsptWallCmd(), scene, LineOn("梁集中标注"), out result);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(new[] { "没有找到墙的数据！", "生成完成。" }, messages);
+        }
+
+        [Fact]
+        public void SlabImportRefusesADrawingWithoutSlabData()
+        {
+            TsptScene scene = new TsptScene("TsptSlab.rvt");
+            Result result;
+            List<string> messages = Import(new ZentanorTsptSlabCmd(), scene, LineOn("墙柱文字"), out result);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(new[] { "没有找到板的数据！", "生成完成。" }, messages);
+        }
+    }
+}
