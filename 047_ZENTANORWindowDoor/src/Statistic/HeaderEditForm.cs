@@ -31,7 +31,7 @@ namespace ZENTANOR.WindowDoor.Statistic
         public HeaderEditForm()
         {
             InitializeComponent();
-            directory = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily", "门窗");
+            directory = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily\\门窗");
             fileName = Path.Combine(directory , xmlName);
             tempFile = Path.Combine(directory , tmpXmlName);
             cmbParamter.Items.AddRange(paramters);

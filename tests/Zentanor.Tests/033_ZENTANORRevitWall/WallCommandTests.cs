@@ -121,20 +121,22 @@ namespace Zentanor.Tests.RevitWall
             return line.GetEndPoint(0).IsAlmostEqualTo(start) && line.GetEndPoint(1).IsAlmostEqualTo(end);
         }
 
-        [Fact]
-        public void StruWallCreatePutsAWallOfTheTypeAlongTheDrawnLine()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void WallCreatePutsAStructuralOrArchitecturalWallOfTheTypeAlongTheDrawnLine(bool structural)
         {
-            WallScene scene = Scene("StruWall.rvt");
+            WallScene scene = Scene("TypeWall" + structural + ".rvt");
             Selection.Answers.Enqueue(new XYZ(0, 0, 0));
             Selection.Answers.Enqueue(new XYZ(20, 0, 0));
 
-            scene.RunPlacement<CreateTypeWall>(new ZentanorStruWallCreate(), f => HostRun.Find<RadioButton>(f, "rdoAnyLine").Checked = true);
+            scene.RunPlacement<CreateTypeWall>(structural ? (IExternalCommand)new ZentanorStruWallCreate() : new ZentanorArchWallCreate(), f => HostRun.Find<RadioButton>(f, "rdoAnyLine").Checked = true);
 
             Wall wall = scene.Doc.FilterElements<Wall>().Single();
             Assert.True(Runs(LineOf(wall), XYZ.Zero, new XYZ(20, 0, 0)));
             Assert.Equal(200 / 304.8, wall.Width, 6);
             Assert.Equal(scene.Level.Id, wall.LevelId);
-            Assert.True(wall.GetIsStructural());
+            Assert.Equal(structural, wall.GetIsStructural());
         }
 
         [Fact]
