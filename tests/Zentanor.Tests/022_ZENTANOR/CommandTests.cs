@@ -55,31 +55,21 @@ namespace Zentanor.Tests.RevitBaseDll
         public static void Answering(Func<Form, bool> answer, Action action)
         {
             HashSet<Form> seen = new HashSet<Form>();
-            bool answering = true;
-            Action tick = () =>
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                if (!answering) return;
-                // A dialog waiting for its answer comes first: a modeless form that another test
-                // left open may stand after it.
-                List<Form> shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != MainWindow).ToList();
-                Form form = shown.LastOrDefault(f => f.Modal) ?? shown.LastOrDefault();
-                if (form == null) return;
-                seen.Add(form);
-                if (answer(form)) return;
-                if (form.GetType().Name == "MessageBoxForm") form.Close();
-            };
-            // Mono's WinForms timers were seen to stop ticking inside a modal loop: a thread timer
-            // posts the tick to the main window instead, and every message loop runs it.
-            using (new System.Threading.Timer(s => { if (answering) MainWindow.BeginInvoke(tick); }, null, 100, 100))
-            {
-                try
+                timer.Tick += (s, e) =>
                 {
-                    action();
-                }
-                finally
-                {
-                    answering = false;
-                }
+                    // A dialog waiting for its answer comes first: a modeless form that another test
+                    // left open may stand after it.
+                    List<Form> shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != MainWindow).ToList();
+                    Form form = shown.LastOrDefault(f => f.Modal) ?? shown.LastOrDefault();
+                    if (form == null) return;
+                    seen.Add(form);
+                    if (answer(form)) return;
+                    if (form.GetType().Name == "MessageBoxForm") form.Close();
+                };
+                timer.Start();
+                action();
             }
             foreach (Form form in seen)
             {
