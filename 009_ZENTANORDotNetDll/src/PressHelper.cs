@@ -17,7 +17,7 @@ namespace ZENTANOR.DotNetDll
             if (control == null) return;
             Form form = control.FindForm();
             if (form != null) form.Activate();
-            string keys = key == (char)27 ? "{ESC}" : "{" + char.ToUpperInvariant(key) + "}";
+            string keys = key == (char)27 ? "{ESC}" : char.ToUpperInvariant(key).ToString();
             SendKeys.Send(keys);
         }
 

@@ -2,7 +2,8 @@
 // It reads the .addin manifests in the install folder's AddIns/ (where the launcher writes them),
 // starts each add-in application with its add-in id, opens an empty project (one level and its
 // plan view), shows the ribbon the add-ins built and runs a button's command on the active
-// document when it is clicked; it raises Idling and calls OnShutdown on close.
+// document when it is clicked; it raises Idling and calls OnShutdown on close. It keeps the user's
+// keyboard shortcut file of its version (empty at first) where add-ins look for it.
 // "Revit.exe ClassName" presses that button at start.
 using System;
 using System.IO;
@@ -20,6 +21,12 @@ namespace RevitHost
             Application.EnableVisualStyles();
             string folder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             var host = new Host();
+            string shortcuts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "Revit", host.UIApp.Application.VersionName, "KeyboardShortcuts.xml");
+            if (!File.Exists(shortcuts))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(shortcuts));
+                File.WriteAllText(shortcuts, "<Shortcuts />");
+            }
             host.Start(Path.GetFullPath(Path.Combine(folder, "..", "AddIns")));
             host.OpenDocument("Project1.rvt");
             Selection.Prompt = (prompt, wanted) => PickDialog.Ask(host.UIApp, prompt, wanted);

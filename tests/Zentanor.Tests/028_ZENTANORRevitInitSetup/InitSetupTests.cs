@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI;
@@ -64,16 +65,20 @@ namespace Zentanor.Tests.RevitInitSetup
             Assert.Equal(font, signs["drpFontFamily"]);
             Assert.Equal("6.0", signs["drpFontSize"]);
 
-            // The next start shows the project's settings.
+            // The next start shows the project's settings; 简化命令 leaves the dialog and sends the host its shortcut keys.
             string shown = null;
-            HostRun.ExecuteAnswering(new ZentanorInitSetup(), uiapp, form =>
+            result = HostRun.ExecuteAnswering(new ZentanorInitSetup(), uiapp, form =>
             {
-                if (!(form is InitSetups)) return false;
+                if (!(form is InitSetups) || shown != null) return form is InitSetups;
                 shown = string.Join(",", form.Controls.Find("drpFontFamily", true).Select(c => c.Text));
-                HostRun.Click(form, "btnCancel");
+                TreeView tree = HostRun.Find<TreeView>(form, "treeNanigate");
+                // As a click on the node reports it.
+                TreeViewEventArgs click = new TreeViewEventArgs(tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "简化命令"), TreeViewAction.ByMouse);
+                form.BeginInvoke((Action)(() => typeof(TreeView).GetMethod("OnAfterSelect", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { click })));
                 return true;
             }, out message);
             Assert.Equal(font + "," + font, shown);
+            Assert.Equal(Result.Succeeded, result);
         }
 
         [Fact]
@@ -100,32 +105,48 @@ namespace Zentanor.Tests.RevitInitSetup
         }
 
         [Fact]
-        public void ShortcutKeyListsTheAddInsShortcutsOfTheHostAndSavesThem()
+        public void ShortcutKeyListsTheAddInsCommandsAndKeepsAKeySetThere()
         {
             UIApplication uiapp = HostRun.Open("Shortcut.rvt");
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "Revit", uiapp.Application.VersionName);
             string file = Path.Combine(folder, "KeyboardShortcuts.xml");
             string original = File.Exists(file) ? File.ReadAllText(file) : null;
             Directory.CreateDirectory(folder);
-            File.WriteAllText(file, "<Shortcuts><ShortcutItem CommandName=\"初始化软件\" CommandId=\"CustomCtrl_%ZENTANOR.RevitInitSetup.ZentanorInitSetup\" Shortcuts=\"CS\" Paths=\"ZENTANOR 通用&gt;初始设置\" /></Shortcuts>");
+            // The host's own file as it is before the add-in's list has been merged into it.
+            File.WriteAllText(file, "<Shortcuts />");
             TaskDialog.Shown.Clear();
             try
             {
-                string[] listed = null;
-                string message;
-                Result result = HostRun.ExecuteAnswering(new ZentanorShortcutKey(), uiapp, form =>
+                List<string[]> listed = new List<string[]>();
+                foreach (string key in new[] { "zk", null })
                 {
-                    if (!(form is ShortcutKeyForm) || listed != null) return form is ShortcutKeyForm;
-                    DataTable table = (DataTable)HostRun.Find<DataGridView>(form, "dgvShow").DataSource;
-                    listed = table.Rows.Cast<DataRow>().Select(r => r[KeyData.NameStr] + " " + r[KeyData.KeyStr]).ToArray();
-                    HostRun.Click(form, "btnSure");
-                    return true;
-                }, out message);
+                    string message;
+                    bool answered = false;
+                    Result result = HostRun.ExecuteAnswering(new ZentanorShortcutKey(), uiapp, form =>
+                    {
+                        if (!(form is ShortcutKeyForm) || answered) return form is ShortcutKeyForm;
+                        answered = true;
+                        DataGridView grid = HostRun.Find<DataGridView>(form, "dgvShow");
+                        listed.Add(((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => r[KeyData.NameStr] + " " + r[KeyData.KeyStr]).ToArray());
+                        if (key == null) { HostRun.Click(form, "btnCancel"); return true; }
+                        // The user types the key into the command's row.
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[KeyData.NameStr].Value.Equals("自定义快捷键")).Cells[KeyData.KeyStr];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = key;
+                        grid.EndEdit();
+                        HostRun.Click(form, "btnSure");
+                        return true;
+                    }, out message);
+                    Assert.Equal(Result.Succeeded, result);
+                }
 
-                Assert.Equal(Result.Succeeded, result);
-                Assert.Equal(new[] { "初始化软件 CS" }, listed);
+                Assert.Contains("初始化软件 ", listed[0]);
+                Assert.Contains("自定义快捷键 ", listed[0]);
                 Assert.Contains(TaskDialog.Shown, s => s.Contains("设置成功"));
-                Assert.Contains("Shortcuts=\"CS\"", File.ReadAllText(file));
+                XElement item = XDocument.Load(file).Root.Elements("ShortcutItem").Single(e => (string)e.Attribute("CommandId") == typeof(ZentanorShortcutKey).FullName);
+                Assert.Equal("ZK", (string)item.Attribute("Shortcuts"));
+                // The next start shows the key.
+                Assert.Contains("自定义快捷键 ZK", listed[1]);
             }
             finally
             {

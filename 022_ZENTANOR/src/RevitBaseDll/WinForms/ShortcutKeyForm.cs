@@ -119,7 +119,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
             this.dgvShow.Size = new System.Drawing.Size(517, 231);
             this.dgvShow.TabIndex = 0;
             this.dgvShow.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvShow_CellEndEdit);
-            this.dgvShow.CellParsing += new System.Windows.Forms.DataGridViewCellParsingEventHandler(this.dgvShow_CellParsing);
+            this.dgvShow.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgvShow_CellValidating);
             // 
             // btnExport
             // 
@@ -349,6 +349,8 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                     else//更新字典数据
                     {
                         dgvShow.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = strUpper.ToUpper();
+                        // The grid keeps the row's edit open; ended here, the edited row is found.
+                        dt.Rows[e.RowIndex].EndEdit();
                         UpdateDataList();
                     }
                 }
@@ -364,11 +366,12 @@ namespace ZENTANOR.RevitBaseDll.WinForms
             dataList.AddRange(temp);
         }
         //更改单元格数据值
-        private void dgvShow_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+        private void dgvShow_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // 若是修改值，则替换修改列表是否修改状态为1
-            string strText = e.Value.ToString();
-            // The parsed text is compared with the value before the edit, so a commit that leaves
+            string strText = e.FormattedValue.ToString();
+            // The entered text (CellValidating carries it on every WinForms; Mono's grid raises no
+            // CellParsing) is compared with the value before the edit, so a commit that leaves
             // the value unchanged does not flag the row.
             string cell = dgvShow.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
             if (!strText.Equals(cell))
@@ -463,7 +466,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                                                 {
                                                     dr[KeyData.KeyStr] = keyNew == null ? "" : keyNew.ToUpper();
                                                     // Imported changes are flagged here because they
-                                                    // bypass CellParsing, and GetKeyData only collects
+                                                    // bypass CellValidating, and GetKeyData only collects
                                                     // flagged rows.
                                                     dr[KeyData.IsEditStr] = 1;
                                                 }
