@@ -8,7 +8,9 @@ using ZENTANOR.DotNetDll.Configration;
 using ZENTANOR.DotNetDll.Security2;
 using ZENTANOR.FamilyDB.Componets;
 using ZENTANOR.RevitBaseDll;
+using ZENTANOR.RevitBaseDll.Componets;
 using ZENTANOR.RevitBaseDll.ErrorSupports;
+using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.RevitMenu.Configuration;
 using ZENTANOR.FenlabexToRevit;
@@ -29,6 +31,12 @@ namespace ZENTANOR.RevitMenu
             string installpath = Path.GetDirectoryName(Assembly.GetAssembly(typeof(MenuApp)).Location);
             installpath = Directory.GetParent(installpath).FullName;
             base.OnStartup(application);
+            // 管理中心的消息在空闲时交给协同管理(049)的外部命令执行
+            TIdlingExternalEvent messageEvent = TIdlingExternalEvent.Create(new TIdlingExternalEventHandler());
+            ProcMessageManage.MessageArrived += (sender, e) => messageEvent.Raise(e, a =>
+                ((IXTCommand)Assembly.LoadFrom(Path.Combine(installpath, "DLL", "ZENTANOR.XTManageToolsR14.dll")).CreateInstance("ZENTANOR.XTManageTools.XTCommandManageImpl"))
+                    .Execute(e.MessageType, e.Message, ExternalDataWrapper.Current));
+            ProcMessageManage.Start();
             bool isBIM = false;
             string key = "StartConfig0523";
             List<string> listFeature = new List<string>();
@@ -61,6 +69,7 @@ namespace ZENTANOR.RevitMenu
         public override Result OnShutdown(UIControlledApplication application)
         {
             ErrorHandlers.Stop();
+            ProcMessageManage.Stop();
             ManageObjects.Dispose();
             base.OnShutdown(application);
             return Result.Succeeded;
