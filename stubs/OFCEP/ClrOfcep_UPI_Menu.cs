@@ -1,8 +1,9 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
 // 002_ZENTANORT3ptInterfaceWrap: the engine's menu commands. Opening, saving and closing the
-// project work on the model database (OcDataStore). The rest is the engine's own work, which
-// is not rebuilt (plain stand-ins): importing through its plugins, exporting, design, code
-// check and audit, and the 2D drawings; each does nothing and answers false or no figures.
+// project work on the model database (OcDataStore), and so does the export of the model to the
+// add-in as .rit text (OcRitFile). The rest is the engine's own work, which is not rebuilt
+// (plain stand-ins): importing through its plugins, exporting through them, design, code check
+// and audit, and the 2D drawings; each does nothing and answers false or no figures.
 using System.Collections.Generic;
 using Zentanor.T3ptEntityData.Ge;
 
@@ -35,7 +36,11 @@ namespace OFCEP
 
         public static bool File_Export(string pluginName, string proudctMark, uint exportType) { return false; }
 
-        public static bool File_Export2Revit(string fileName, string proudctMark) { return false; }
+        /// <summary>Writes the open model to fileName as the .rit text the add-in reads; false when it can't be written.</summary>
+        public static bool File_Export2Revit(string fileName, string proudctMark)
+        {
+            return OcRitFile.Write(OcDataStore.Data, fileName);
+        }
 
         public static bool About() { return false; }
 

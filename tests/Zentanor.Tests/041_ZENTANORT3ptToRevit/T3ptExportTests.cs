@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Xunit;
@@ -13,6 +14,8 @@ using ZENTANOR.T3ptInterfaceWrap;
 using ZENTANOR.T3ptToRevit;
 using Zentanor.T3ptEntityData.Db;
 using Zentanor.T3ptEntityData.DCPData.Ofcep_Db_Post;
+using Zentanor.T3ptEntityData.DCPData.OfcepB_Property;
+using Zentanor.T3ptEntityData.DCPData.ZENTANOR_ZentanorDCP_Db_Warpper;
 using Zentanor.T3ptEntityData.Observer;
 using Zentanor.Tests.RevitBaseDll;
 
@@ -108,20 +111,75 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Equal(new[] { "F1" }, EngineFloorNames());
         }
 
+        /// <summary>
+        /// A steel frame made in the engine and saved: two floors (0 and 3000), four columns
+        /// between them and four beams round the top.
+        /// </summary>
+        private static void SaveSteelFrame(string file)
+        {
+            clrMetaOprationReturn re = new clrMetaOprationReturn();
+            RClrOfcep_Db_Post.AddDcpPFloor(new TDbPFloor { mName = "F1", mEleVation = 0, mHeight = 3000 }, re);
+            int top = RClrOfcep_Db_Post.AddDcpPFloor(new TDbPFloor { mName = "F2", mEleVation = 3000, mHeight = 3000 }, re);
+            int column = RClrOfcepB_Property.AddSect(new TDbSect { mData = new TDbSectBase { mShape = "HotRolledHWSteel", Size = { 300, 300, 10, 15 } } }, re);
+            int beam = RClrOfcepB_Property.AddSect(new TDbSect { mData = new TDbSectBase { mShape = "HotRolledHNSteel", Size = { 400, 200, 8, 13 } } }, re);
+            double[][] corners = { new double[] { 0, 0 }, new double[] { 6000, 0 }, new double[] { 6000, 6000 }, new double[] { 0, 6000 } };
+            int[] heads = corners.Select(c => RClrOfcep_Db_Post.AddPNode(c[0], c[1], 3000, top)).ToArray();
+            for (int i = 0; i < 4; i++)
+            {
+                int foot = RClrOfcep_Db_Post.AddPNode(corners[i][0], corners[i][1], 0);
+                RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPColumn(new TDbDcpPColumn { mIdFloor = top }, new TDbPMemb { mIdSect = column, mIdNodes = { foot, heads[i] } }, re);
+                RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPBeam(new TDbDcpPBeam { mIdFloor = top }, new TDbPMemb { mIdSect = beam, mIdNodes = { heads[i], heads[(i + 1) % 4] } }, re);
+            }
+            Assert.True(RClrOfcep_UPI_Menu.File_Save(file));
+        }
+
         [Fact]
-        public void FileOpenLoadsTheChosenProjectIntoTheEngine()
+        public void FileOpenBuildsTheMembersOfTheChosenProject()
         {
             UIApplication uiapp = T3ptCommandTests.OpenDocument("FileOpen.rvt");
-            string file = Path.Combine(folder, "other.Ofcep");
-            RClrOfcep_Db_Post.AddDcpPFloor(new TDbPFloor { mName = "F9" }, new clrMetaOprationReturn());
-            Assert.True(RClrOfcep_UPI_Menu.File_Save(file));
+            Document doc = uiapp.ActiveUIDocument.Document;
+            string file = Path.Combine(folder, "frame.Ofcep");
+            SaveSteelFrame(file);
             RAxOfcepProxy.ClearAll();
+            Zentanor.Tests.RevitBeam.BeamScene.AddFamilyFile(@"梁/标准型钢/热轧窄翼缘H型钢.rfa");
+            Zentanor.Tests.RevitBeam.BeamScene.AddFamilyFile(@"结构柱/标准型钢/热轧宽翼缘H型钢柱.rfa");
+            // The section kinds the import knows, as the part ships them beside the add-in.
+            string runPath = Path.GetDirectoryName(Path.GetDirectoryName(typeof(File_Open).Assembly.Location));
+            Directory.CreateDirectory(Path.Combine(runPath, "Data"));
+            File.Copy(Path.Combine(runPath, "..", "..", "041_ZENTANORT3ptToRevit", "Data", "T3PTSectionFile.xml"), Path.Combine(runPath, "Data", "T3PTSectionFile.xml"), true);
 
             string message;
-            Result result = HostRun.ExecuteAnswering(new File_Open(), uiapp, form => T3ptImportTests.AnswerFileDialog(form, file), out message);
+            Result result;
+            try
+            {
+                result = HostRun.ExecuteAnswering(new File_Open(), uiapp, form =>
+                {
+                    if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                    if (!(form is T3PTSelectForm)) return false;
+                    HostRun.Click(form, "btnOK");
+                    return true;
+                }, out message);
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(runPath, "Data"), true);
+            }
 
             Assert.Equal(Result.Succeeded, result);
-            Assert.Equal(new[] { "F9" }, EngineFloorNames());
+            Assert.Contains("导入完成。", string.Join("|", TaskDialog.Shown));
+            List<Level> levels = doc.FilterElements<Level>().OrderBy(l => l.Elevation).ToList();
+            Assert.Equal(new[] { "底层", "1层" }, levels.Select(l => l.Name));
+            List<FamilyInstance> members = doc.FilterElements<FamilyInstance>();
+            List<FamilyInstance> columns = members.Where(m => m.StructuralType == StructuralType.Column).ToList();
+            List<FamilyInstance> beams = members.Where(m => m.StructuralType == StructuralType.Beam).ToList();
+            Assert.Equal(4, columns.Count);
+            Assert.Equal(4, beams.Count);
+            Assert.All(columns, c => Assert.Equal("热轧宽翼缘H型钢柱", c.Symbol.Family.Name));
+            Assert.All(beams, b => Assert.Equal(3000.0.ConvertToAPI(), b.GetLocationCurve().StartPoint().Z, 6));
+            Assert.Equal(6000.0.ConvertToAPI(), beams[0].GetLocationCurve().Length, 6);
+            // The structural floors and nodes that the drawing imports (045) read.
+            Assert.True(ZENTANOR.RevitBaseDll.BIMData.DcpDataWrap.InitDcpData());
+            Assert.Equal("1层", ZENTANOR.RevitBaseDll.BIMData.DcpDataWrap.GetStructFloorLevel(1).Name);
         }
 
         [Fact]
