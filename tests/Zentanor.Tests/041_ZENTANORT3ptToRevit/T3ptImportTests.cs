@@ -9,6 +9,7 @@ using Autodesk.Revit.UI;
 using Xunit;
 using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitBaseDll.XData;
 using ZENTANOR.T3ptInterfaceWrap;
 using ZENTANOR.T3ptToRevit;
 using Zentanor.T3ptEntityData.Db;
@@ -135,15 +136,21 @@ namespace Zentanor.Tests.T3ptToRevit
             RClrOfcep_Db_Post.AddPNode(0, 0, 0);
 
             EngineImportFinished(new DataReturnDCPImportDoFilished { mProudctMark = "T3PT", mAngle = 0.5 });
-            PumpUntil(() =>
+            bool chosen = false;
+            HostRun.Answering(form =>
+            {
+                if (!(form is T3PTSelectForm)) return false;
+                HostRun.Click(form, "btnOK");
+                return chosen = true;
+            }, () => PumpUntil(() =>
             {
                 uiapp.RaiseIdling();
-                return File.Exists(Path.Combine(RunPath, "Temp.Ofcep"));
-            });
+                return chosen;
+            }));
 
             Assert.Equal("0.5", doc.ProjectInformation.GetElementData<string>(DataEnum.ZENTANOR_SCALE));
-            // The engine's project is saved beside the add-in for its export to the host.
-            Assert.True(File.Exists(Path.Combine(RunPath, "Temp.Ofcep")));
+            // The engine's project, written out for the import, is kept in the document.
+            Assert.NotNull(ZentanorSaveFileStream.GetT3PTData(doc));
         }
 
         /// <summary>Types the file name into the open or save dialog and confirms it.</summary>
