@@ -180,6 +180,8 @@ namespace Zentanor.Tests.T3ptToRevit
             // The structural floors and nodes that the drawing imports (045) read.
             Assert.True(ZENTANOR.RevitBaseDll.BIMData.DcpDataWrap.InitDcpData());
             Assert.Equal("1层", ZENTANOR.RevitBaseDll.BIMData.DcpDataWrap.GetStructFloorLevel(1).Name);
+            // The floors read are this document's; later documents read their own.
+            ZENTANOR.RevitBaseDll.BIMData.DcpDataWrap.AllDcpLevel = null;
         }
 
         [Fact]
