@@ -63,11 +63,12 @@ namespace RevitHost
             ReportDialogs();
         }
 
-        /// <summary>Opens a new project, as the host makes one from its template: a level type, two levels with their floor plans, the first one open.</summary>
+        /// <summary>Opens a new project, as the host makes one from its template: a level type, two levels with their floor plans, the first one open, and the template's types (Template).</summary>
         public void OpenDocument(string documentName)
         {
             UIDocument uidoc = UIApp.OpenAndActivateDocument(documentName);
             Document doc = uidoc.Document;
+            Template.Fill(doc);
             ViewFamilyType planType = doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
             LevelType levelType = doc.AddElement(new LevelType { Name = "上标头" });
             ViewPlan plan = null;
@@ -76,7 +77,6 @@ namespace RevitHost
                 doc.AddElement(level).ChangeTypeId(levelType.Id);
                 ViewPlan levelPlan = ViewPlan.Create(doc, planType.Id, level.Id);
                 levelPlan.Name = level.Name;
-                levelPlan.SketchPlane = SketchPlane.Create(doc, new Plane(XYZ.BasisZ, new XYZ(0, 0, level.Elevation)));
                 plan = plan ?? levelPlan;
             }
             uidoc.ActiveView = plan;
@@ -166,7 +166,7 @@ namespace RevitHost
             }
         }
 
-        private static string Describe(Exception ex)
+        internal static string Describe(Exception ex)
         {
             while (ex is TargetInvocationException && ex.InnerException != null) { ex = ex.InnerException; }
             return ex.GetType().Name + ": " + ex.Message;

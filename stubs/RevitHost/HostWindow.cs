@@ -1,6 +1,8 @@
 // Plain stand-in of the host program's main window: the ribbon the add-ins built (a tab page per
 // ribbon tab, a group per panel, a button per command; a pull-down button opens its list), and
-// below it what the host reports. Idling is raised from a timer while the window is open.
+// below it what the host reports. Idling is raised from a timer while the window is open and no
+// pick waits; Escape cancels a waiting pick. An exception that an add-in's form leaves unhandled
+// is reported and the window goes on.
 using System;
 using System.Drawing;
 using System.IO;
@@ -46,7 +48,19 @@ namespace RevitHost
                 page.Controls.Add(panels);
                 ribbon.TabPages.Add(page);
             }
-            idling.Tick += (s, e) => host.Idle();
+            idling.Tick += (s, e) => { if (!PickDialog.Waiting) { host.Idle(); } };
+            Application.ThreadException += (s, e) => host.Log("Unhandled in an add-in's form: " + Host.Describe(e.Exception));
+        }
+
+        /// <summary>Escape in the host's window cancels the waiting pick, as in the drawing area.</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Escape && PickDialog.Waiting)
+            {
+                PickDialog.CancelWaiting();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private Button MakeButton(RibbonItem item)

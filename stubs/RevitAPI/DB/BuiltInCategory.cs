@@ -62,5 +62,8 @@ namespace Autodesk.Revit.DB
         OST_Lines = -2000054,
         OST_StructuralColumnTags = -2005018,
         OST_DetailComponentTags = -2000056,
+        OST_Levels = -2000240,
+        OST_Grids = -2000220,
+        OST_Views = -2000279,
     }
 }

@@ -10,6 +10,7 @@ namespace Autodesk.Revit.DB
         public Grid(Curve curve)
         {
             Curve = curve;
+            builtInCategory = BuiltInCategory.OST_Grids;
             AddParameter(BuiltInParameter.DATUM_TEXT, string.Empty);
         }
 

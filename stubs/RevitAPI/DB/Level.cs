@@ -6,6 +6,11 @@ namespace Autodesk.Revit.DB
     {
         private double elevation;
 
+        public Level()
+        {
+            builtInCategory = BuiltInCategory.OST_Levels;
+        }
+
         public double Elevation
         {
             get { return elevation; }

@@ -19,12 +19,13 @@ namespace Autodesk.Revit.DB
 
         public ElementId CategoryId { get; private set; }
 
-        /// <summary>The fields that can be added: the parameters the category's elements carry.</summary>
+        /// <summary>The fields that can be added: the parameters the category's elements carry and those the document binds to the category.</summary>
         public IList<SchedulableField> GetSchedulableFields()
         {
             return document.Elements.Where(e => !(e is ElementType) && e.Category != null && e.Category.Id == CategoryId)
-                .SelectMany(e => e.Parameters.Cast<Parameter>())
-                .Select(p => p.Definition.Name).Distinct()
+                .SelectMany(e => e.Parameters.Cast<Parameter>()).Select(p => p.Definition.Name)
+                .Concat(document.ParameterBindings.entries.Where(b => b.Value is ElementBinding && ((ElementBinding)b.Value).Categories.Cast<Category>().Any(c => c.Id == CategoryId)).Select(b => b.Key.Name))
+                .Distinct()
                 .Select(n => new SchedulableField(n)).ToList();
         }
 

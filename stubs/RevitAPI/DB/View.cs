@@ -18,6 +18,7 @@ namespace Autodesk.Revit.DB
             RightDirection = XYZ.BasisX;
             UpDirection = XYZ.BasisY;
             Origin = XYZ.Zero;
+            builtInCategory = BuiltInCategory.OST_Views;
             AddParameter(BuiltInParameter.VIEW_SCALE, 100);
         }
 

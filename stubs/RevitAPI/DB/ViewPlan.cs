@@ -6,7 +6,7 @@ namespace Autodesk.Revit.DB
     {
         private PlanViewRange viewRange = new PlanViewRange();
 
-        /// <summary>A new plan view of the level, of the type (a floor plan unless the type says otherwise).</summary>
+        /// <summary>A new plan view of the level, of the type (a floor plan unless the type says otherwise), its work plane the level's.</summary>
         public static ViewPlan Create(Document document, ElementId viewFamilyTypeId, ElementId levelId)
         {
             var type = document.GetElement(viewFamilyTypeId) as ViewFamilyType;
@@ -19,8 +19,12 @@ namespace Autodesk.Revit.DB
             view.LevelId = levelId;
             document.AddElement(view);
             view.AddParameter(BuiltInParameter.VIEW_DISCIPLINE, 1);
+            view.SketchPlane = SketchPlane.Create(document, new Plane(XYZ.BasisZ, new XYZ(0, 0, view.GenLevel == null ? 0 : view.GenLevel.Elevation)));
             return view;
         }
+
+        /// <summary>A plan goes with its level.</summary>
+        internal override bool IsDependentOn(Element other) { return GenLevel == other; }
 
         public PlanViewRange GetViewRange() { return viewRange.Copy(); }
 

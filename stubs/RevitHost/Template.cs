@@ -1,0 +1,117 @@
+// Plain stand-in of the host's default project template: the types every new project holds, one
+// of each kind that the add-ins take from a new document, named as the template names them and
+// carrying the parameters the add-ins read. Host.OpenDocument fills a new project from it.
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
+
+namespace RevitHost
+{
+    internal static class Template
+    {
+        private const double Mm = 1 / 304.8;
+
+        public static void Fill(Document doc)
+        {
+            AddHostType(doc, new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic }, 200).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
+            doc.AddElement(new WallType { Name = "幕墙", Kind = WallKind.Curtain }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
+            doc.AddElement(new WallType { Name = "外部 - 砌块勒脚砖墙", Kind = WallKind.Stacked }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
+            AddHostType(doc, new FloorType { Name = "常规 - 150mm" }, 150);
+            AddHostType(doc, new RoofType { Name = "常规 - 125mm" }, 125);
+            doc.AddElement(new GutterType { Name = "檐沟 - 斜角" });
+
+            FillPatternElement solid = doc.AddElement(new FillPatternElement { Name = "实体填充", Target = FillPatternTarget.Drafting });
+            FilledRegionType region = doc.AddElement(new FilledRegionType { Name = "实体填充 - 黑色" });
+            region.AddParameter(BuiltInParameter.FILLED_REGION_SOLID_FILL_PARAM, solid.Id);
+            region.AddParameter(BuiltInParameter.FILL_PATTERN_COLOR, 0);
+
+            TextNoteType text = doc.AddElement(new TextNoteType { Name = "仿宋_3.5mm" });
+            text.AddParameter(BuiltInParameter.TEXT_FONT, "仿宋");
+            text.AddParameter(BuiltInParameter.TEXT_SIZE, 3.5 * Mm);
+            text.AddParameter(BuiltInParameter.TEXT_WIDTH_SCALE, 0.7);
+            foreach (DimensionStyleType style in new[] { DimensionStyleType.Linear, DimensionStyleType.Angular, DimensionStyleType.Radial, DimensionStyleType.ArcLength })
+            {
+                string name = style == DimensionStyleType.Linear ? "线性" : style == DimensionStyleType.Angular ? "角度" : style == DimensionStyleType.Radial ? "半径" : "弧长";
+                DimensionType dimension = doc.AddElement(new DimensionType { Name = name + "尺寸标注样式", StyleType = style });
+                dimension.AddParameter(BuiltInParameter.TEXT_FONT, "仿宋");
+                dimension.AddParameter(BuiltInParameter.TEXT_SIZE, 3.5 * Mm);
+                dimension.AddParameter(BuiltInParameter.TEXT_WIDTH_SCALE, 0.7);
+                dimension.AddParameter(BuiltInParameter.LINE_COLOR, 0);
+            }
+
+            AddGridType(doc);
+            AddStairsTypes(doc);
+
+            FamilySymbol door = AddSymbol(doc, "单扇 - 与墙齐", "750 x 2000mm", BuiltInCategory.OST_Doors);
+            door.AddParameter(BuiltInParameter.WINDOW_WIDTH, 750 * Mm);
+            door.AddParameter(BuiltInParameter.WINDOW_HEIGHT, 2000 * Mm);
+            FamilySymbol column = AddSymbol(doc, "矩形柱", "475 x 610mm", BuiltInCategory.OST_Columns);
+            column.AddParameter("宽度", 475 * Mm);
+            column.AddParameter("深度", 610 * Mm);
+            FamilySymbol structuralColumn = AddSymbol(doc, "混凝土 - 矩形 - 柱", "300 x 450mm", BuiltInCategory.OST_StructuralColumns);
+            structuralColumn.AddParameter("b", 300 * Mm);
+            structuralColumn.AddParameter("h", 450 * Mm);
+            FamilySymbol beam = AddSymbol(doc, "混凝土 - 矩形梁", "300 x 600mm", BuiltInCategory.OST_StructuralFraming);
+            beam.AddParameter("b", 300 * Mm);
+            beam.AddParameter("h", 600 * Mm);
+        }
+
+        /// <summary>A wall, floor or roof type of one structural layer as thick as given (mm).</summary>
+        private static T AddHostType<T>(Document doc, T type, double thickness) where T : HostObjAttributes
+        {
+            doc.AddElement(type).SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(thickness * Mm, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
+            return type;
+        }
+
+        private static FamilySymbol AddSymbol(Document doc, string familyName, string typeName, BuiltInCategory category)
+        {
+            Family family = doc.AddElement(new Family { Name = familyName, FamilyCategory = doc.Settings.Categories.get_Item(category) });
+            return doc.AddElement(new FamilySymbol(family) { Name = typeName });
+        }
+
+        /// <summary>
+        /// The grid type with heads at both ends: its head symbol, the colours, patterns and end
+        /// length of its line (the unnamed parameter ids the grid code reads).
+        /// </summary>
+        private static void AddGridType(Document doc)
+        {
+            FamilySymbol head = AddSymbol(doc, "符号_单圆轴号", "宽度系数 0.65", BuiltInCategory.OST_GridHeads);
+            GridType type = doc.AddElement(new GridType { Name = "6.5mm 编号" });
+            type.AddParameter((BuiltInParameter)(-1006700), head.Id);
+            foreach (int id in new[] { -1006704, -1006705, -1006706, -1006708, -1006709 })
+            {
+                type.AddParameter((BuiltInParameter)id, 0);
+            }
+            type.AddParameter((BuiltInParameter)(-1006707), ElementId.InvalidElementId);
+            type.AddParameter((BuiltInParameter)(-1006710), ElementId.InvalidElementId);
+            type.AddParameter((BuiltInParameter)(-1006711), 0.0);
+            foreach (BuiltInParameter parameter in new[] { BuiltInParameter.GRID_BUBBLE_END_1, BuiltInParameter.GRID_BUBBLE_END_2,
+                BuiltInParameter.DATUM_BUBBLE_START_VISIBILITY, BuiltInParameter.DATUM_BUBBLE_END_VISIBILITY, BuiltInParameter.ELEVATION_ELEMENT_TREAD_MATERIAL,
+                BuiltInParameter.ELEVATION_ELEMENT_RISE_MATERIAL, BuiltInParameter.ELEVATION_ELEMENT_CONICAL_SHADED_GEOM })
+            {
+                type.AddParameter(parameter, 0);
+            }
+            type.AddParameter(BuiltInParameter.START_BUBBLE_END_TOGGLE_RADIO, 1);
+            type.AddParameter(BuiltInParameter.END_BUBBLE_END_TOGGLE_RADIO, 1);
+        }
+
+        /// <summary>The built-in cast-in-place stairs: its monolithic run and landing types.</summary>
+        private static void AddStairsTypes(Document doc)
+        {
+            StairsRunType run = doc.AddElement(new StairsRunType { Name = "整体梯段" });
+            run.AddParameter(BuiltInParameter.STAIRS_RUNTYPE_UNDERSIDE_SURFACE_TYPE, 1);
+            run.AddParameter(BuiltInParameter.STAIRS_RUNTYPE_STRUCTURAL_DEPTH, 150 * Mm);
+            run.AddParameter(BuiltInParameter.STAIRS_TRISERTYPE_TREAD, 0);
+            run.AddParameter(BuiltInParameter.STAIRS_TRISERTYPE_RISER, 0);
+            StairsLandingType landing = doc.AddElement(new StairsLandingType { Name = "整体平台" });
+            landing.AddParameter(BuiltInParameter.STAIRS_LANDINGTYPE_THICKNESS, 300 * Mm);
+            landing.AddParameter(BuiltInParameter.STAIRS_LANDINGTYPE_HAS_MONOLITHIC_SUPPORT, 1);
+            StairsType stairs = doc.AddElement(new StairsType { Name = "整体浇筑楼梯", RunType = run.Id, LandingType = landing.Id });
+            foreach (BuiltInParameter support in new[] { BuiltInParameter.STAIRSTYPE_LEFT_SIDE_SUPPORT, BuiltInParameter.STAIRSTYPE_RIGHT_SIDE_SUPPORT, BuiltInParameter.STAIRSTYPE_INTERMEDIATE_SUPPORT })
+            {
+                stairs.AddParameter(support, 0);
+            }
+            stairs.LeftSideSupportType = ElementId.InvalidElementId;
+            stairs.RightSideSupportType = ElementId.InvalidElementId;
+        }
+    }
+}
