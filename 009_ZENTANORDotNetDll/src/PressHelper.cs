@@ -9,16 +9,14 @@ namespace ZENTANOR.DotNetDll
     public static class PressHelper
     {
         /// <summary>
-        /// 发送一个键到窗口（本程序的WinForms窗口）：字母按其大写，Esc为27
+        /// 向窗口（本程序的WinForms窗口）投递一个键的按下消息（WM_KEYDOWN）：字母按其大写，Esc为27
         /// </summary>
         public static void KeyPress(IntPtr hWnd, char key)
         {
             Control control = hWnd == IntPtr.Zero ? null : Control.FromHandle(hWnd);
             if (control == null) return;
-            Form form = control.FindForm();
-            if (form != null) form.Activate();
-            string keys = key == (char)27 ? "{ESC}" : "{" + char.ToUpperInvariant(key) + "}";
-            SendKeys.Send(keys);
+            Message keyDown = Message.Create(hWnd, 0x0100, new IntPtr(char.ToUpperInvariant(key)), IntPtr.Zero);
+            control.BeginInvoke((Action)(() => control.PreProcessMessage(ref keyDown)));
         }
 
         /// <summary>

@@ -23,6 +23,8 @@ namespace RevitHost
             FilledRegionType region = doc.AddElement(new FilledRegionType { Name = "实体填充 - 黑色" });
             region.AddParameter(BuiltInParameter.FILLED_REGION_SOLID_FILL_PARAM, solid.Id);
             region.AddParameter(BuiltInParameter.FILL_PATTERN_COLOR, 0);
+            region.AddParameter((BuiltInParameter)(-1002115), solid.Id);
+            region.AddParameter((BuiltInParameter)(-1006304), 0);
 
             TextNoteType text = doc.AddElement(new TextNoteType { Name = "仿宋_3.5mm" });
             text.AddParameter(BuiltInParameter.TEXT_FONT, "仿宋");
