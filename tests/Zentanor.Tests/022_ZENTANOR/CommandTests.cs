@@ -41,6 +41,16 @@ namespace Zentanor.Tests.RevitBaseDll
             return uiapp;
         }
 
+        /// <summary>A new project as the host stand-in opens one: the levels, plans and types of its template.</summary>
+        public static UIApplication OpenNew(string fileName)
+        {
+            MainWindow.Activate();
+            RevitHost.Host host = new RevitHost.Host();
+            new ExternalApplication().OnStartup(new UIControlledApplication(host.UIApp, new AddInId(Guid.NewGuid())));
+            host.OpenDocument(fileName);
+            return host.UIApp;
+        }
+
         public static Result Execute(IExternalCommand command, UIApplication uiapp, out string message)
         {
             message = string.Empty;

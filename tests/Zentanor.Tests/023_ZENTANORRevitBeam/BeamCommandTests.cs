@@ -399,13 +399,14 @@ namespace Zentanor.Tests.RevitBeam
             string message = null;
             HostRun.Answering(f =>
             {
-                if (!(f is ZENTANOR.RevitBaseDll.BeamList.BeamListCreat)) return false;
+                if (!(f is ZENTANOR.RevitBaseDll.BeamList.BeamListCreat) || rows.Count > 0) return false;
                 C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dgvView");
                 for (int i = 2; i < grid.Rows.Count; i++)
                 {
                     rows.Add(Enumerable.Range(0, grid.Cols.Count).Select(j => Convert.ToString(grid.Rows[i][j])).ToArray());
                 }
-                f.Close();
+                // The schedule of the listed beams, its fields the shared parameters the list binds to beams.
+                HostRun.Click(f, "btnSchedule");
                 return true;
             }, () => HostRun.Execute(new ZentanorBeamListCreat(), scene.UIApp, out message));
 
@@ -415,6 +416,9 @@ namespace Zentanor.Tests.RevitBeam
             Assert.Equal("混凝土", twenty[2]);
             Assert.Equal("2", twenty[9]);
             Assert.Equal("1", rows.Single(r => r[8] == "3.048")[9]);
+            ScheduleDefinition schedule = scene.Doc.FilterElements<ViewSchedule>().Single(s => s.Name == "梁工程量统计明细表").Definition;
+            Assert.Equal(new[] { "编号", "位置", "材料", "强度", "混凝土类型", "混凝土面积(m²)", "型钢类型", "型钢面积(m²)", "梁长", "混凝土体积(m³)", "型钢体积(m³)" },
+                Enumerable.Range(0, schedule.GetFieldCount()).Select(i => schedule.GetField(i).GetName()));
         }
 
         private static Wall AddWall(BeamScene scene, double widthMm)

@@ -128,9 +128,9 @@ namespace Zentanor.Tests.RevitSlab
 
         /// <summary>
         /// Runs a command that opens a modeless form, then the form's job on the host's Idling
-        /// until the picks run out (the user then closes the form); dialogs are answered by answer.
+        /// until the picks run out (the user then closes the form), or as pick answers them; dialogs are answered by answer.
         /// </summary>
-        public TForm RunPlacement<TForm>(IExternalCommand command, Action<TForm> setUp = null, Func<Form, bool> answer = null) where TForm : Form
+        public TForm RunPlacement<TForm>(IExternalCommand command, Action<TForm> setUp = null, Func<Form, bool> answer = null, Func<string, Type, object> pick = null) where TForm : Form
         {
             // The form starts from its designer's values, not those an earlier run saved.
             ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(TForm).FullName);
@@ -138,7 +138,7 @@ namespace Zentanor.Tests.RevitSlab
             Assert.Equal(Result.Succeeded, HostRun.Execute(command, UIApp, out message));
             TForm form = HostRun.Shown<TForm>();
             if (setUp != null) setUp(form);
-            Selection.Prompt = (prompt, type) => { form.Close(); return null; };
+            Selection.Prompt = pick ?? ((prompt, type) => { form.Close(); return null; });
             List<string> errors = new List<string>();
             HostRun.Answering(f => ShownError(f, errors) || (answer != null && answer(f)), () => UIApp.RaiseIdling());
             Assert.True(errors.Count == 0, string.Join("\n", errors));
@@ -182,9 +182,21 @@ namespace Zentanor.Tests.RevitSlab
         {
             SlabScene scene = new SlabScene("StruFloor.rvt");
             scene.AddRoomWalls(20, 10);
-            Selection.Answers.Enqueue(new PickedBox(new XYZ(-2, -2, 0), new XYZ(22, 12, 0)));
+            List<Type> asked = new List<Type>();
 
-            scene.RunPlacement<FloorCreate>(new ZentanorStruFloorCreate(), f => HostRun.Find<RadioButton>(f, "rdoArea").Checked = true);
+            // The area mode is chosen on the form while its point pick waits: the Escape the form
+            // sends cancels that pick, and the command starts again with a box pick.
+            scene.RunPlacement<FloorCreate>(new ZentanorStruFloorCreate(), pick: (prompt, type) =>
+            {
+                asked.Add(type);
+                FloorCreate form = Application.OpenForms.OfType<FloorCreate>().Single();
+                if (asked.Count == 1) HostRun.Find<RadioButton>(form, "rdoArea").Checked = true;
+                if (asked.Count == 2) return new PickedBox(new XYZ(-2, -2, 0), new XYZ(22, 12, 0));
+                if (asked.Count > 2) form.Close();
+                return null;
+            });
+
+            Assert.Equal(new[] { typeof(XYZ), typeof(PickedBox) }, asked.Take(2));
 
             Floor floor = scene.Floors.Single();
             BoundingBoxXYZ box = floor.get_BoundingBox(null);
