@@ -35,18 +35,14 @@ namespace Zentanor.Tests.RAWall
             CGridLineSetupCache.Default = null;
         }
 
-        /// <summary>Levels 1F (0) and 2F (3000 mm), a plan of 1F, a basic and a curtain wall type.</summary>
+        /// <summary>A new project as the host opens it (the plan of its lower level open, its basic and curtain wall types), its upper level moved to 3000 mm.</summary>
         private static UIApplication OpenProject(string fileName, out Level first, out Level second)
         {
-            UIApplication uiapp = HostRun.Open(fileName);
+            UIApplication uiapp = HostRun.OpenNew(fileName);
             Document doc = uiapp.ActiveUIDocument.Document;
-            first = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            second = doc.AddElement(new Level { Name = "2F", Elevation = 3000.0.ConvertToAPI() });
-            ViewFamilyType planType = doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
-            uiapp.ActiveUIDocument.ActiveView = ViewPlan.Create(doc, planType.Id, first.Id);
-            doc.AddElement(new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic });
-            WallType curtain = doc.AddElement(new WallType { Name = "幕墙", Kind = WallKind.Curtain });
-            curtain.AddParameter(BuiltInParameter.FUNCTION_PARAM, 0);
+            first = doc.FilterElements<Level>().Single(l => l.Name == "标高 1");
+            second = doc.FilterElements<Level>().Single(l => l.Name == "标高 2");
+            second.Elevation = 3000.0.ConvertToAPI();
             return uiapp;
         }
 
@@ -104,7 +100,9 @@ namespace Zentanor.Tests.RAWall
             Assert.True(curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(10, 0, second.Elevation)));
             Assert.Equal(first.Id, wall.get_Parameter(BuiltInParameter.WALL_BASE_CONSTRAINT).AsElementId());
             Assert.Equal(second.Id, wall.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE).AsElementId());
-            Assert.Equal(0, wall.WallType.get_Parameter(BuiltInParameter.FUNCTION_PARAM).AsInteger());
+            // The copy keeps the function of the template's curtain type.
+            WallType template = doc.FilterElements<WallType>().Single(t => t.Name == "幕墙");
+            Assert.Equal(template.get_Parameter(BuiltInParameter.FUNCTION_PARAM).AsInteger(), wall.WallType.get_Parameter(BuiltInParameter.FUNCTION_PARAM).AsInteger());
         }
 
         [Fact]

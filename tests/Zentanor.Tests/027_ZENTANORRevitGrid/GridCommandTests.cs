@@ -15,7 +15,8 @@ using Zentanor.Tests.RevitBaseDll;
 namespace Zentanor.Tests.RevitGrid
 {
     /// <summary>
-    /// A floor plan with a work plane and a grid type to copy, as the grid commands find it.
+    /// A new project as the host opens it: the plan of its first level, with its work plane, and
+    /// the template's grid type to copy, as the grid commands find them.
     /// </summary>
     internal class GridScene
     {
@@ -25,51 +26,13 @@ namespace Zentanor.Tests.RevitGrid
 
         public GridScene(string fileName)
         {
-            UIApp = HostRun.Open(fileName);
+            UIApp = HostRun.OpenNew(fileName);
             Doc = UIApp.ActiveUIDocument.Document;
-            Level level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            ViewFamilyType floorPlan = Doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
-            Plan = ViewPlan.Create(Doc, floorPlan.Id, level.Id);
-            Plan.Name = "1F";
-            Plan.SketchPlane = SketchPlane.Create(Doc, new Plane(XYZ.BasisZ, XYZ.Zero));
-            UIApp.ActiveUIDocument.ActiveView = Plan;
-            AddGridType();
+            Plan = (ViewPlan)UIApp.ActiveUIDocument.ActiveView;
         }
 
         /// <summary>The errors the commands showed (the host's error form, closed at once).</summary>
         public readonly List<string> Errors = new List<string>();
-
-        /// <summary>
-        /// A grid type with the settings a host's grid type carries: heads at both ends, the
-        /// head symbol (a circle of radius 4 mm), the colours, patterns and end length.
-        /// </summary>
-        private void AddGridType()
-        {
-            Family headFamily = Doc.AddElement(new Family { Name = "Zentanor_轴网标头-圆", FamilyCategory = Doc.Settings.Categories.get_Item(BuiltInCategory.OST_GridHeads) });
-            FamilySymbol head = Doc.AddElement(new FamilySymbol(headFamily) { Name = "Zentanor_轴网标头-圆" });
-            head.AddParameter("半径", 4.0.ConvertToAPI());
-            head.AddParameter("0.5", 1);
-            head.AddParameter("0.65", 0);
-            head.AddParameter("1.2", 0);
-            GridType type = Doc.AddElement(new GridType { Name = "轴网" });
-            type.AddParameter((BuiltInParameter)(-1006700), head.Id);
-            foreach (int id in new[] { -1006704, -1006705, -1006706, -1006708, -1006709 })
-            {
-                type.AddParameter((BuiltInParameter)id, 0);
-            }
-            type.AddParameter((BuiltInParameter)(-1006707), ElementId.InvalidElementId);
-            type.AddParameter((BuiltInParameter)(-1006710), ElementId.InvalidElementId);
-            type.AddParameter((BuiltInParameter)(-1006711), 0.0);
-            foreach (BuiltInParameter parameter in new[] { BuiltInParameter.START_BUBBLE_END_TOGGLE_RADIO, BuiltInParameter.END_BUBBLE_END_TOGGLE_RADIO,
-                BuiltInParameter.GRID_BUBBLE_END_1, BuiltInParameter.GRID_BUBBLE_END_2, BuiltInParameter.DATUM_BUBBLE_START_VISIBILITY,
-                BuiltInParameter.DATUM_BUBBLE_END_VISIBILITY, BuiltInParameter.ELEVATION_ELEMENT_TREAD_MATERIAL,
-                BuiltInParameter.ELEVATION_ELEMENT_RISE_MATERIAL, BuiltInParameter.ELEVATION_ELEMENT_CONICAL_SHADED_GEOM })
-            {
-                type.AddParameter(parameter, 0);
-            }
-            type.AddParameter(BuiltInParameter.START_BUBBLE_END_TOGGLE_RADIO, 1);
-            type.AddParameter(BuiltInParameter.END_BUBBLE_END_TOGGLE_RADIO, 1);
-        }
 
         /// <summary>Answers the dialogs as answer does; the host's error form is noted in Errors and closed.</summary>
         public Func<Form, bool> Answer(Func<Form, bool> answer)

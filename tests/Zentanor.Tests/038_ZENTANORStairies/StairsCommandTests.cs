@@ -19,36 +19,17 @@ using Xunit;
 namespace Zentanor.Tests.Stairies
 {
     /// <summary>
-    /// A project as the stair commands expect it: two levels 3000 apart, a floor plan of the
-    /// lower one, the built-in stairs, run and landing types, and the beam family for landing
+    /// A new project as the host opens it (its plan of the lower level open, the built-in stairs,
+    /// run and landing types), its upper level moved to 3000, and the beam family for landing
     /// beams.
     /// </summary>
     internal static class StairsProject
     {
         public static UIApplication Open(string fileName)
         {
-            UIApplication uiapp = HostRun.Open(fileName);
+            UIApplication uiapp = HostRun.OpenNew(fileName);
             Document doc = uiapp.ActiveUIDocument.Document;
-            Level baseLevel = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            doc.AddElement(new Level { Name = "2F", Elevation = 3000.0.ConvertToAPI() });
-            ViewFamilyType planType = doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
-            uiapp.ActiveUIDocument.ActiveView = ViewPlan.Create(doc, planType.Id, baseLevel.Id);
-
-            StairsRunType runType = doc.AddElement(new StairsRunType { Name = "整体梯段" });
-            runType.AddParameter(BuiltInParameter.STAIRS_RUNTYPE_UNDERSIDE_SURFACE_TYPE, 1);
-            runType.AddParameter(BuiltInParameter.STAIRS_RUNTYPE_STRUCTURAL_DEPTH, 0.0);
-            runType.AddParameter(BuiltInParameter.STAIRS_TRISERTYPE_TREAD, 0);
-            runType.AddParameter(BuiltInParameter.STAIRS_TRISERTYPE_RISER, 0);
-            StairsLandingType landingType = doc.AddElement(new StairsLandingType { Name = "整体平台" });
-            landingType.AddParameter(BuiltInParameter.STAIRS_LANDINGTYPE_THICKNESS, 0.0);
-            landingType.AddParameter(BuiltInParameter.STAIRS_LANDINGTYPE_HAS_MONOLITHIC_SUPPORT, 1);
-            StairsType stairsType = doc.AddElement(new StairsType { Name = "整体浇筑楼梯" });
-            foreach (BuiltInParameter support in new[] { BuiltInParameter.STAIRSTYPE_LEFT_SIDE_SUPPORT, BuiltInParameter.STAIRSTYPE_RIGHT_SIDE_SUPPORT, BuiltInParameter.STAIRSTYPE_INTERMEDIATE_SUPPORT })
-            {
-                stairsType.AddParameter(support, 0);
-            }
-            stairsType.LeftSideSupportType = ElementId.InvalidElementId;
-            stairsType.RightSideSupportType = ElementId.InvalidElementId;
+            doc.FilterElements<Level>().Single(l => l.Name == "标高 2").Elevation = 3000.0.ConvertToAPI();
 
             AddFamily(doc, "矩形梁_ZENTANOR", BuiltInCategory.OST_StructuralFraming);
             return uiapp;
