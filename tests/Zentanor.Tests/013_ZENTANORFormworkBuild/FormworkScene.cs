@@ -15,7 +15,8 @@ using Zentanor.Tests.RevitBaseDll;
 namespace Zentanor.Tests.FormworkBuild
 {
     /// <summary>
-    /// A plan of level 1F with the formwork families loaded, as the formwork commands find it:
+    /// A new project as the host opens it, the plan of its first level open, with the formwork
+    /// families loaded, as the formwork commands find it:
     /// panels (模板) are instances whose 构件类别 is FM or BM, sized by 宽度 and 高度.
     /// </summary>
     internal class FormworkScene : IDisposable
@@ -30,11 +31,9 @@ namespace Zentanor.Tests.FormworkBuild
             Selection.Prompt = null;
             TaskDialog.Answers.Clear();
             TaskDialog.Shown.Clear();
-            UIApp = HostRun.Open(fileName);
+            UIApp = HostRun.OpenNew(fileName);
             Doc = UIApp.ActiveUIDocument.Document;
-            Level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            ViewFamilyType planType = Doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
-            UIApp.ActiveUIDocument.ActiveView = ViewPlan.Create(Doc, planType.Id, Level.Id);
+            Level = UIApp.ActiveUIDocument.ActiveView.GenLevel;
         }
 
         public void Dispose()
@@ -71,12 +70,7 @@ namespace Zentanor.Tests.FormworkBuild
 
         public Wall AddWall(XYZ start, XYZ end, double heightMm = 3000)
         {
-            WallType type = Doc.FilterElements<WallType>().FirstOrDefault();
-            if (type == null)
-            {
-                type = Doc.AddElement(new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic });
-                type.SetCompoundStructure(new CompoundStructure(new System.Collections.Generic.List<CompoundStructureLayer> { new CompoundStructureLayer(200.0.ConvertToAPI(), MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
-            }
+            WallType type = Doc.FilterElements<WallType>().First(t => t.Name == "常规 - 200mm");
             using (Transaction t = new Transaction(Doc, "wall"))
             {
                 t.Start();
