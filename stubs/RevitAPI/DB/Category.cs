@@ -1,14 +1,23 @@
 // Part of the plain stand-in of the host's API, written from the project's callers.
 namespace Autodesk.Revit.DB
 {
-    /// <summary>A built-in category; its id is the BuiltInCategory value, its name that value without "OST_".</summary>
+    /// <summary>
+    /// A built-in category; its id is the BuiltInCategory value, its name the host's (Chinese) name
+    /// where the project's code compares it, else that value without "OST_".
+    /// </summary>
     public class Category
     {
+        private static readonly System.Collections.Generic.Dictionary<BuiltInCategory, string> HostNames = new System.Collections.Generic.Dictionary<BuiltInCategory, string>
+        {
+            { BuiltInCategory.OST_Doors, "门" }, { BuiltInCategory.OST_Columns, "柱" },
+            { BuiltInCategory.OST_StructuralColumns, "结构柱" }, { BuiltInCategory.OST_GenericModel, "常规模型" },
+        };
+
         internal Category(BuiltInCategory category)
         {
             Id = new ElementId(category);
             string name = category.ToString();
-            Name = name.StartsWith("OST_") ? name.Substring(4) : name;
+            Name = HostNames.ContainsKey(category) ? HostNames[category] : name.StartsWith("OST_") ? name.Substring(4) : name;
         }
 
         /// <summary>A subcategory (a line style) of the parent, its id that of its projection style.</summary>
