@@ -12,6 +12,8 @@ namespace RevitHost
 
         public static void Fill(Document doc)
         {
+            doc.AddElement(new LevelType { Name = "正负零标高" });
+            doc.AddElement(new LevelType { Name = "下标头" });
             AddHostType(doc, new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic }, 200).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             doc.AddElement(new WallType { Name = "幕墙", Kind = WallKind.Curtain }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             doc.AddElement(new WallType { Name = "外部 - 砌块勒脚砖墙", Kind = WallKind.Stacked }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
