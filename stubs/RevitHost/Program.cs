@@ -1,7 +1,7 @@
 // Plain stand-in of the host program (Revit 2014): the short example that plays the host's part.
 // It reads the .addin manifests in the install folder's AddIns/ (where the launcher writes them),
-// starts each add-in application with its add-in id, opens an empty project (one level and its
-// plan view), shows the ribbon the add-ins built and runs a button's command on the active
+// starts each add-in application with its add-in id, opens a new project as from the template
+// (two levels, their plan views and the template's types), shows the ribbon the add-ins built and runs a button's command on the active
 // document when it is clicked; it raises Idling and calls OnShutdown on close.
 // "Revit.exe ClassName" presses that button at start.
 using System;
