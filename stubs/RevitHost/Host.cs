@@ -68,7 +68,6 @@ namespace RevitHost
         {
             UIDocument uidoc = UIApp.OpenAndActivateDocument(documentName);
             Document doc = uidoc.Document;
-            Template.Fill(doc);
             ViewFamilyType planType = doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
             LevelType levelType = doc.AddElement(new LevelType { Name = "上标头" });
             ViewPlan plan = null;
@@ -79,6 +78,7 @@ namespace RevitHost
                 levelPlan.Name = level.Name;
                 plan = plan ?? levelPlan;
             }
+            Template.Fill(doc);
             uidoc.ActiveView = plan;
             ReportDialogs();
         }
