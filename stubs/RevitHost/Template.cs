@@ -32,9 +32,9 @@ namespace RevitHost
             text.AddParameter(BuiltInParameter.TEXT_FONT, "仿宋");
             text.AddParameter(BuiltInParameter.TEXT_SIZE, 3.5 * Mm);
             text.AddParameter(BuiltInParameter.TEXT_WIDTH_SCALE, 0.7);
-            foreach (DimensionStyleType style in new[] { DimensionStyleType.Linear, DimensionStyleType.Angular, DimensionStyleType.Radial, DimensionStyleType.ArcLength })
+            foreach (DimensionStyleType style in new[] { DimensionStyleType.Linear, DimensionStyleType.Angular, DimensionStyleType.ArcLength })
             {
-                string name = style == DimensionStyleType.Linear ? "线性" : style == DimensionStyleType.Angular ? "角度" : style == DimensionStyleType.Radial ? "半径" : "弧长";
+                string name = style == DimensionStyleType.Linear ? "线性" : style == DimensionStyleType.Angular ? "角度" : "弧长";
                 DimensionType dimension = doc.AddElement(new DimensionType { Name = name + "尺寸标注样式", StyleType = style });
                 dimension.AddParameter(BuiltInParameter.TEXT_FONT, "仿宋");
                 dimension.AddParameter(BuiltInParameter.TEXT_SIZE, 3.5 * Mm);
