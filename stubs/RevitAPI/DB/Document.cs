@@ -167,15 +167,56 @@ namespace Autodesk.Revit.DB
         {
         }
 
-        /// <summary>Loads a family file: a family named as the file, with one type of the same name.</summary>
+        /// <summary>
+        /// Loads a family file. A real .rfa is the host's binary format; here the file is the
+        /// placeholder XML that FAMILYFORMAT describes (README "Family files"): the family's
+        /// category, its types, and their parameters. An empty file, or one that is not such XML,
+        /// gives a family named as the file with one type of the same name.
+        /// </summary>
         public bool LoadFamily(string filename, out Family family)
         {
             family = null;
             string name = Path.GetFileNameWithoutExtension(filename);
             if (!File.Exists(filename) || elements.Values.OfType<Family>().Any(f => f.Name == name)) { return false; }
+            System.Xml.Linq.XElement root = null;
+            try { root = System.Xml.Linq.XDocument.Load(filename).Root; } catch (System.Xml.XmlException) { }
+            if (root == null || root.Name.LocalName != "Family") { root = new System.Xml.Linq.XElement("Family"); }
             family = AddElement(new Family { Name = name });
-            AddElement(new FamilySymbol(family) { Name = name });
+            BuiltInCategory category;
+            if (Enum.TryParse((string)root.Attribute("Category") ?? string.Empty, out category)) { family.FamilyCategory = Settings.Categories.get_Item(category); }
+            LoadParameters(family, root);
+            var types = root.Elements("Type").ToList();
+            if (types.Count == 0) { AddElement(new FamilySymbol(family) { Name = name }); }
+            foreach (System.Xml.Linq.XElement type in types)
+            {
+                LoadParameters(AddElement(new FamilySymbol(family) { Name = (string)type.Attribute("Name") ?? name }), type);
+            }
             return true;
+        }
+
+        /// <summary>Gives the element the parameters that the placeholder lists (name, storage type, value; Double in mm when Unit="mm"); a name that is a BuiltInParameter member names that built-in parameter.</summary>
+        private static void LoadParameters(Element element, System.Xml.Linq.XElement owner)
+        {
+            var invariant = System.Globalization.CultureInfo.InvariantCulture;
+            foreach (System.Xml.Linq.XElement p in owner.Elements("Parameter"))
+            {
+                string text = (string)p.Attribute("Value") ?? string.Empty;
+                object value;
+                switch ((string)p.Attribute("StorageType"))
+                {
+                    case "Double":
+                        double number = text.Length == 0 ? 0 : double.Parse(text, invariant);
+                        value = (string)p.Attribute("Unit") == "mm" ? number / 304.8 : number;
+                        break;
+                    case "Integer": value = text.Length == 0 ? 0 : int.Parse(text, invariant); break;
+                    case "ElementId": value = new ElementId(text.Length == 0 ? -1 : int.Parse(text, invariant)); break;
+                    default: value = text; break;
+                }
+                string parameterName = (string)p.Attribute("Name");
+                BuiltInParameter builtIn;
+                if (Enum.TryParse(parameterName, out builtIn) && Enum.GetName(typeof(BuiltInParameter), builtIn) == parameterName) { element.AddParameter(builtIn, value); }
+                else { element.AddParameter(parameterName, value); }
+            }
         }
 
         public bool LoadFamily(string filename)
