@@ -194,7 +194,12 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        /// <summary>Gives the element the parameters that the placeholder lists (name, storage type, value; Double in mm when Unit="mm"); a name that is a BuiltInParameter member names that built-in parameter.</summary>
+        /// <summary>
+        /// Gives the element the parameters that the placeholder lists (name, storage type, value;
+        /// Double in mm when Unit="mm"); a name that is a BuiltInParameter member names that
+        /// built-in parameter. A family's parameter marked Instance="true" is kept for the
+        /// family's instances instead.
+        /// </summary>
         private static void LoadParameters(Element element, System.Xml.Linq.XElement owner)
         {
             var invariant = System.Globalization.CultureInfo.InvariantCulture;
@@ -212,11 +217,18 @@ namespace Autodesk.Revit.DB
                     case "ElementId": value = new ElementId(text.Length == 0 ? -1 : int.Parse(text, invariant)); break;
                     default: value = text; break;
                 }
-                string parameterName = (string)p.Attribute("Name");
-                BuiltInParameter builtIn;
-                if (Enum.TryParse(parameterName, out builtIn) && Enum.GetName(typeof(BuiltInParameter), builtIn) == parameterName) { element.AddParameter(builtIn, value); }
-                else { element.AddParameter(parameterName, value); }
+                var family = element as Family;
+                if (family != null && (string)p.Attribute("Instance") == "true") { family.InstanceParameters.Add(new KeyValuePair<string, object>((string)p.Attribute("Name"), value)); }
+                else { AddParameterNamed(element, (string)p.Attribute("Name"), value); }
             }
+        }
+
+        /// <summary>Gives the element the parameter: the built-in one when the name is a BuiltInParameter member.</summary>
+        internal static void AddParameterNamed(Element element, string name, object value)
+        {
+            BuiltInParameter builtIn;
+            if (Enum.TryParse(name, out builtIn) && Enum.GetName(typeof(BuiltInParameter), builtIn) == name) { element.AddParameter(builtIn, value); }
+            else { element.AddParameter(name, value); }
         }
 
         public bool LoadFamily(string filename)

@@ -17,6 +17,10 @@ namespace Autodesk.Revit.DB
         {
             Symbol = symbol;
             StructuralType = structuralType;
+            if (symbol != null && symbol.Family != null)
+            {
+                foreach (KeyValuePair<string, object> parameter in symbol.Family.InstanceParameters) { Autodesk.Revit.DB.Document.AddParameterNamed(this, parameter.Key, parameter.Value); }
+            }
         }
 
         public FamilySymbol Symbol
