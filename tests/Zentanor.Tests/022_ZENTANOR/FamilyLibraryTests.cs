@@ -13,12 +13,13 @@ namespace Zentanor.Tests.RevitBaseDll
 {
     /// <summary>
     /// The family library on the local standard library (SQLite, DB under the install folder,
-    /// made afresh for every test from the shipped schema), through the data access the add-ins
-    /// use: SqlDataBase routes the local data type to it, TFamilyDataBase reads class groups.
+    /// made afresh for every test from the shipped script; its family files stay in DB/Files as the
+    /// build copies them), through the data access the add-ins use: SqlDataBase routes the local
+    /// data type to it, TFamilyDataBase reads class groups.
     /// </summary>
     public class FamilyLibraryTests : IDisposable
     {
-        private static readonly string DbFolder = Path.Combine(AppBaseInfo.AppRunPath, "DB");
+        private static readonly string DbFile = Path.Combine(Path.Combine(AppBaseInfo.AppRunPath, "DB"), "ZENTANOR.LocalData.db");
         private readonly SqlDataBase db;
 
         public FamilyLibraryTests()
@@ -37,7 +38,7 @@ namespace Zentanor.Tests.RevitBaseDll
             ManageObjects.Dispose();
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            if (Directory.Exists(DbFolder)) Directory.Delete(DbFolder, true);
+            File.Delete(DbFile);
         }
 
         private DbClassData AddClass(string strName, string strSuperID, string strRemark = null)
@@ -65,59 +66,61 @@ namespace Zentanor.Tests.RevitBaseDll
         [Fact]
         public void ClassGroupLoadsItsFamiliesAndSavesTypes()
         {
-            DbClassData door = AddClass("门", "Std_JZ", DbClassData.ClassLevelsPrefix + (int)DbClassGroups.Door);
-            DbClassData single = AddClass("单扇门", door.Class_ID);
-            AddDoorFamily(single.Class_ID);
-
+            // The shipped door group: 门, its class 平开门 and the class's families.
             DbClass root = new TFamilyDataBase().GetDbClass(DbClassGroups.Door);
             Assert.Equal("门", root.ClassName);
-            DbFamily family = Assert.Single(Assert.Single(root.Childs).Familys);
-            DbFamilyType type = Assert.Single(family.Types);
+            DbClass cls = Assert.Single(root.Childs);
+            Assert.Equal(new[] { "单扇平开门", "双扇平开门" }, cls.Familys.Select(f => f.FamilyName));
+            DbFamily family = cls.Familys[0];
+            Assert.Equal(new[] { "900x2100", "1000x2100" }, family.Types.Select(t => t.FamilyTypeName));
+            DbFamilyType type = family.Types[0];
             Assert.Equal("900", type.TypeParameters[0].StorageValue);
             Assert.Same(family.Parameters[0], type.TypeParameters[0].Definition);
+            Assert.True(File.Exists(family.FileInfo.FullAlias));
 
             // A new name adds a type with its values; a known name rewrites that type's values.
             TFamilyDataBase dataBase = new TFamilyDataBase();
-            dataBase.SaveType(family, "1000x2100", new Dictionary<string, ParamValuePair> { { "宽度", new ParamValuePair(1000.0, "1000") } });
-            dataBase.SaveType(family, "900x2100", new Dictionary<string, ParamValuePair> { { "宽度", new ParamValuePair(910.0, "910") } });
+            dataBase.SaveType(family, "1200x2100", new Dictionary<string, ParamValuePair> { { "宽度", new ParamValuePair(1200.0, "1200") }, { "高度", new ParamValuePair(2100.0, "2100") } });
+            dataBase.SaveType(family, "900x2100", new Dictionary<string, ParamValuePair> { { "宽度", new ParamValuePair(910.0, "910") }, { "高度", new ParamValuePair(2100.0, "2100") } });
 
             DbFamily reloaded = new TFamilyDataBase().GetDbClass(DbClassGroups.Door).Childs[0].Familys[0];
-            Assert.Equal(new[] { "900x2100", "1000x2100" }, reloaded.Types.Select(t => t.FamilyTypeName));
-            Assert.Equal(new[] { "910", "1000" }, reloaded.Types.Select(t => t.TypeParameters[0].StorageValue));
-            Assert.Null(new TFamilyDataBase().GetDbClass(DbClassGroups.Window));
+            Assert.Equal(new[] { "900x2100", "1000x2100", "1200x2100" }, reloaded.Types.Select(t => t.FamilyTypeName));
+            Assert.Equal(new[] { "910", "1000", "1200" }, reloaded.Types.Select(t => t.TypeParameters[0].StorageValue));
+            // No class carries the beam group.
+            Assert.Null(new TFamilyDataBase().GetDbClass(DbClassGroups.Beam));
         }
 
         [Fact]
         public void ClassLevelAndPathFollowTheParents()
         {
-            DbClassData door = AddClass("门", "Std_JZ");
+            DbClassData door = AddClass("门", "Std_GPS");
             DbClassData single = AddClass("单扇门", door.Class_ID);
 
-            Assert.Equal("Local-Std_JZ-" + door.Class_ID + "-" + single.Class_ID, db.GetClassData(XDataTypes.Local, single.Class_ID).LevelID);
-            Assert.Equal(@"本地标准库\建筑\门\单扇门", db.GetClassPath(XDataTypes.Local, single.Class_ID));
-            Assert.Equal(single.Class_ID, db.ExistsClassPath(XDataTypes.Local, @"本地标准库\建筑\门\单扇门").Class_ID);
-            Assert.Null(db.ExistsClassPath(XDataTypes.Local, @"本地标准库\结构\门"));
+            Assert.Equal("Local-Std_GPS-" + door.Class_ID + "-" + single.Class_ID, db.GetClassData(XDataTypes.Local, single.Class_ID).LevelID);
+            Assert.Equal(@"本地标准库\给排水\门\单扇门", db.GetClassPath(XDataTypes.Local, single.Class_ID));
+            Assert.Equal(single.Class_ID, db.ExistsClassPath(XDataTypes.Local, @"本地标准库\给排水\门\单扇门").Class_ID);
+            Assert.Null(db.ExistsClassPath(XDataTypes.Local, @"本地标准库\暖通\门"));
             Assert.True(db.CheckClassNameExists(XDataTypes.Local, door.Class_ID, "单扇门"));
             Assert.False(db.CheckClassNameExists(XDataTypes.Local, door.Class_ID, "单扇门", single.Class_ID));
 
             // Moving a class recomputes the levels of the classes below it.
-            door.SuperID = "Std_JG";
+            door.SuperID = "Std_NT";
             db.UpdateClassData(XDataTypes.Local, door);
             db.UpdateClassLevel(XDataTypes.Local, door.Class_ID);
-            Assert.Equal("Local-Std_JG-" + door.Class_ID + "-" + single.Class_ID, db.GetClassData(XDataTypes.Local, single.Class_ID).LevelID);
-            Assert.Equal(new[] { door.Class_ID, single.Class_ID }, db.GetALLClassDatas(XDataTypes.Local, "Std_JG").Select(c => c.Class_ID));
+            Assert.Equal("Local-Std_NT-" + door.Class_ID + "-" + single.Class_ID, db.GetClassData(XDataTypes.Local, single.Class_ID).LevelID);
+            Assert.Equal(new[] { door.Class_ID, single.Class_ID }, db.GetALLClassDatas(XDataTypes.Local, "Std_NT").Select(c => c.Class_ID));
         }
 
         [Fact]
         public void DeletingFamiliesRemovesTheirRecordsAndFiles()
         {
-            DbFamilyData family = AddDoorFamily("Std_JZ");
+            DbFamilyData family = AddDoorFamily("Std_GPS");
             string strFile = Path.Combine(Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID), "M0921.rfa");
             Directory.CreateDirectory(Path.GetDirectoryName(strFile));
             File.WriteAllText(strFile, "rfa");
             db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = "M0921.rfa", SavePath = family.Family_ID });
             string strTypeID = db.GetFamilyTypeDatas(XDataTypes.Local, family.Family_ID)[0].FamilyType_ID;
-            Assert.Equal(1, db.GetFamilyCount(XDataTypes.Local, "Std_JZ"));
+            Assert.Equal(1, db.GetFamilyCount(XDataTypes.Local, "Std_GPS"));
 
             string strError = db.DeleteFamilyDatas(XDataTypes.Local, new[] { family.Family_ID }, ManageObjects.DataServiceLocal, true, true);
 

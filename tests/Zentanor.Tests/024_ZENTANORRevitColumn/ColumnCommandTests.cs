@@ -89,7 +89,7 @@ namespace Zentanor.Tests.RevitColumn
 
     /// <summary>
     /// The column commands as the host runs them, on a plan of 1F with 2F above it; the column
-    /// families come from the local standard library, made afresh for each test.
+    /// families come from the shipped local standard library.
     /// </summary>
     public class ColumnCommandTests : IDisposable
     {
@@ -113,50 +113,23 @@ namespace Zentanor.Tests.RevitColumn
             File.Delete(Path.Combine(AppBaseInfo.FamilyCachePath, "矩形柱.rfa"));
         }
 
-        /// <summary>
-        /// The column class group with a class holding the family 矩形柱 of one type, 400x600
-        /// (b and h), as the library keeps it.
-        /// </summary>
-        private static void AddLibraryColumn(DbClassGroups group, string strClass)
+        private static List<FamilyInstance> Columns(ColumnScene scene, string familyName)
         {
-            SqlDataBase db = ManageObjects.SqlDataBase;
-            DbClassData root = new DbClassData { ClassName = "柱", SuperID = "Std_JG", IsShow = true, Remark = DbClassData.ClassLevelsPrefix + (int)group };
-            db.AddClassData(XDataTypes.Local, root);
-            DbClassData cls = new DbClassData { ClassName = strClass, SuperID = root.Class_ID, IsShow = true };
-            db.AddClassData(XDataTypes.Local, cls);
-            DbFamilyData family = new DbFamilyData { FamilyName = "矩形柱", Class_ID = cls.Class_ID, IsShow = true };
-            db.AddFamilyData(XDataTypes.Local, family);
-            string folder = Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID);
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "矩形柱.rfa"), "family");
-            db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = "矩形柱.rfa", Alias = "矩形柱.rfa", SavePath = family.Family_ID });
-            DbFamilyTypeData type = new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = "400x600", IsShow = true };
-            db.AddFamilyTypeData(XDataTypes.Local, type);
-            foreach (var def in new[] { new KeyValuePair<string, string>("b", "400"), new KeyValuePair<string, string>("h", "600") })
-            {
-                DbFamilyParamDefData data = new DbFamilyParamDefData { Family_ID = family.Family_ID, DefName = def.Key, StorageType = StorageType.Double, IsShow = true, DefaultValue = def.Value };
-                db.AddFamilyParamDefData(XDataTypes.Local, data);
-                db.AddFamilyTypeParamValueData(XDataTypes.Local, new DbFamilyTypeParamVData { ParamDef_ID = data.ParamDef_ID, FamilyType_ID = type.FamilyType_ID, HasValue = true, StorageValue = def.Value, StorageValueString = def.Value });
-            }
-        }
-
-        private static List<FamilyInstance> Columns(ColumnScene scene)
-        {
-            return scene.Doc.FilterElements<FamilyInstance>().Where(f => f.Symbol.Family.Name == "矩形柱").ToList();
+            return scene.Doc.FilterElements<FamilyInstance>().Where(f => f.Symbol.Family.Name == familyName).ToList();
         }
 
         [Fact]
         public void AcColumnCreatePlacesAConcreteColumnFromTheLevelToTheNextAtThePickedPoint()
         {
-            AddLibraryColumn(DbClassGroups.ACColunm, "砼柱");
             ColumnScene scene = new ColumnScene("AcColumn.rvt");
-            scene.AddSymbol("矩形柱", "矩形柱", BuiltInCategory.OST_Columns);
             Selection.Answers.Enqueue(new XYZ(5, 5, 3));
 
             scene.RunPlacement<CreateTypeColumn>(new ZentanorAcColumnCreateCmd());
 
-            FamilyInstance column = Columns(scene).Single();
-            Assert.Equal("400x600", column.Symbol.Name);
+            // The first type of the first family of the shipped library's 建筑柱, from its family file.
+            FamilyInstance column = Columns(scene, "矩形建筑柱").Single();
+            Assert.Equal("400x400", column.Symbol.Name);
+            Assert.Equal(BuiltInCategory.OST_Columns, (BuiltInCategory)column.Category.Id.IntegerValue);
             Assert.Equal(StructuralType.NonStructural, column.StructuralType);
             Assert.True(((LocationPoint)column.Location).Point.IsAlmostEqualTo(new XYZ(5, 5, 0)));
             Assert.Equal(scene.Level.Id, column.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM).AsElementId());
@@ -168,9 +141,7 @@ namespace Zentanor.Tests.RevitColumn
         [Fact]
         public void StColumnCreateTurnsAndShiftsTheStructuralColumnByTheInsertValues()
         {
-            AddLibraryColumn(DbClassGroups.STColumn, "钢柱");
             ColumnScene scene = new ColumnScene("StColumn.rvt");
-            scene.AddSymbol("矩形柱", "矩形柱", BuiltInCategory.OST_StructuralColumns);
             Selection.Answers.Enqueue(new XYZ(5, 5, 0));
 
             scene.RunPlacement<CreateTypeColumn>(new ZentanorStColumnCreateCmd(), setUp: form =>
@@ -181,13 +152,12 @@ namespace Zentanor.Tests.RevitColumn
                 insert.AValue = 90;
             });
 
-            FamilyInstance column = Columns(scene).Single();
+            FamilyInstance column = Columns(scene, "矩形柱").Single();
             Assert.Equal(StructuralType.Column, column.StructuralType);
+            Assert.Equal(BuiltInCategory.OST_StructuralColumns, (BuiltInCategory)column.Category.Id.IntegerValue);
             LocationPoint location = (LocationPoint)column.Location;
             Assert.True(location.Point.IsAlmostEqualTo(new XYZ(6, 3, 0)));
             Assert.Equal(Math.PI / 2, location.Rotation, 6);
-            // Not a concrete class: no grade is written.
-            Assert.True(string.IsNullOrEmpty(column.GetConcreteGrade()));
         }
 
         /// <summary>
@@ -210,9 +180,8 @@ namespace Zentanor.Tests.RevitColumn
         [Fact]
         public void AcColumnEditTurnsTheColumnAndMovesItsTop()
         {
-            AddLibraryColumn(DbClassGroups.ACColunm, "砼柱");
             ColumnScene scene = new ColumnScene("AcColumnEdit.rvt");
-            FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形柱", "400x600", BuiltInCategory.OST_Columns), StructuralType.NonStructural);
+            FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形建筑柱", "400x600", BuiltInCategory.OST_Columns), StructuralType.NonStructural);
 
             EditColumn(scene, new ZentanorAcColumnEditCmd(), column);
 
@@ -225,14 +194,14 @@ namespace Zentanor.Tests.RevitColumn
         [Fact]
         public void StColumnEditGivesTheStructuralColumnTheLibraryType()
         {
-            AddLibraryColumn(DbClassGroups.STColumn, "钢柱");
             ColumnScene scene = new ColumnScene("StColumnEdit.rvt");
             FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形柱", "300x300", BuiltInCategory.OST_StructuralColumns), StructuralType.Column);
 
             EditColumn(scene, new ZentanorStColumnEditCmd(), column);
 
-            // The type chosen in the library, made from the column's own family.
-            Assert.Equal("400x600", column.Symbol.Name);
+            // The type chosen in the library (its family's first, the column's own being none of
+            // the library's), made from the column's own family.
+            Assert.Equal("400x400", column.Symbol.Name);
             Assert.Equal(BuiltInCategory.OST_StructuralColumns, (BuiltInCategory)column.Category.Id.IntegerValue);
             Assert.Equal(Math.PI / 2, ((LocationPoint)column.Location).Rotation, 6);
         }
