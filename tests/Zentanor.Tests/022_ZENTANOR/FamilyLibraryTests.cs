@@ -66,12 +66,12 @@ namespace Zentanor.Tests.RevitBaseDll
         [Fact]
         public void ClassGroupLoadsItsFamiliesAndSavesTypes()
         {
-            // The shipped door group: 门, its class 平开门 and the class's families.
+            // The shipped door group: 门, its classes (the door kinds) and their families.
             DbClass root = new TFamilyDataBase().GetDbClass(DbClassGroups.Door);
             Assert.Equal("门", root.ClassName);
-            DbClass cls = Assert.Single(root.Childs);
-            Assert.Equal(new[] { "单扇平开门", "双扇平开门" }, cls.Familys.Select(f => f.FamilyName));
-            DbFamily family = cls.Familys[0];
+            Assert.Equal(new[] { "单扇平开门", "双扇平开门" }, root.Childs.Select(c => c.ClassName));
+            Assert.Equal(new[] { "PkdoorS_1", "PkdoorS_2" }, root.Childs[0].Familys.Select(f => f.FamilyName));
+            DbFamily family = root.Childs[0].Familys[0];
             Assert.Equal(new[] { "900x2100", "1000x2100" }, family.Types.Select(t => t.FamilyTypeName));
             DbFamilyType type = family.Types[0];
             Assert.Equal("900", type.TypeParameters[0].StorageValue);

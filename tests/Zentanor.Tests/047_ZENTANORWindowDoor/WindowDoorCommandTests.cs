@@ -25,7 +25,7 @@ namespace Zentanor.Tests.WindowDoor
 {
     /// <summary>
     /// The door and window commands, run as the host runs them on a document the test builds; the
-    /// door and window families come from the local standard library, made afresh for each test.
+    /// door and window kinds and sizes come from the shipped local standard library.
     /// </summary>
     public class WindowDoorCommandTests : IDisposable
     {
@@ -95,37 +95,6 @@ namespace Zentanor.Tests.WindowDoor
             return new KeyValuePair<string, object>(name, value);
         }
 
-        /// <summary>The class group (门 or 窗) with one class holding one family of width and height.</summary>
-        private static void AddLibraryFamily(DbClassGroups group, string strGroup, string strClass, string strFamily, string strWidth, string strHeight)
-        {
-            SqlDataBase db = ManageObjects.SqlDataBase;
-            DbClassData root = new DbClassData { ClassName = strGroup, SuperID = "Std_JZ", IsShow = true, Remark = DbClassData.ClassLevelsPrefix + (int)group };
-            db.AddClassData(XDataTypes.Local, root);
-            DbClassData cls = new DbClassData { ClassName = strClass, SuperID = root.Class_ID, IsShow = true };
-            db.AddClassData(XDataTypes.Local, cls);
-            DbFamilyData family = new DbFamilyData { FamilyName = strFamily, Class_ID = cls.Class_ID, IsShow = true };
-            db.AddFamilyData(XDataTypes.Local, family);
-            // The family file and its preview, in the library's own folder.
-            string folder = Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID);
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, strFamily + ".rfa"), "family");
-            using (System.Drawing.Bitmap preview = new System.Drawing.Bitmap(8, 8))
-            using (MemoryStream png = new MemoryStream())
-            {
-                preview.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                File.WriteAllBytes(Path.Combine(folder, strFamily + ".png"), png.ToArray());
-            }
-            db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = strFamily + ".rfa", Alias = strFamily + ".rfa", SavePath = family.Family_ID, Picture2d = strFamily + ".png" });
-            DbFamilyTypeData type = new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = strWidth + "x" + strHeight, IsShow = true };
-            db.AddFamilyTypeData(XDataTypes.Local, type);
-            foreach (var def in new[] { P("宽度", strWidth), P("高度", strHeight) })
-            {
-                DbFamilyParamDefData data = new DbFamilyParamDefData { Family_ID = family.Family_ID, DefName = def.Key, StorageType = StorageType.Double, IsShow = true, DefaultValue = (string)def.Value };
-                db.AddFamilyParamDefData(XDataTypes.Local, data);
-                db.AddFamilyTypeParamValueData(XDataTypes.Local, new DbFamilyTypeParamVData { ParamDef_ID = data.ParamDef_ID, FamilyType_ID = type.FamilyType_ID, HasValue = true, StorageValue = (string)def.Value, StorageValueString = (string)def.Value });
-            }
-        }
-
         /// <summary>
         /// Runs the door or window command: the first time its dialog shows, labels by size are on
         /// and the wall picked is split into the count of parts; once the openings are in, the
@@ -163,9 +132,9 @@ namespace Zentanor.Tests.WindowDoor
             UIApplication uiapp = HostRun.Open("Doors.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Wall wall = AddWall(doc);
-            AddOpeningFamily(doc, "M1", BuiltInCategory.OST_Doors);
+            // The shipped library's first door, PkdoorS_1, is the family 单扇平开门a of the install.
+            AddOpeningFamily(doc, "单扇平开门a", BuiltInCategory.OST_Doors);
             AddTagFamily(doc, "探索者门标记", BuiltInCategory.OST_DoorTags);
-            AddLibraryFamily(DbClassGroups.Door, "门", "单扇平开门", "M1", "900", "2100");
 
             Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorDoor(), uiapp, wall, 2));
 
@@ -190,9 +159,8 @@ namespace Zentanor.Tests.WindowDoor
             UIApplication uiapp = HostRun.Open("Windows.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Wall wall = AddWall(doc);
-            AddOpeningFamily(doc, "C1", BuiltInCategory.OST_Windows);
+            AddOpeningFamily(doc, "单扇平开窗a", BuiltInCategory.OST_Windows);
             AddTagFamily(doc, "探索者窗标记", BuiltInCategory.OST_WindowTags);
-            AddLibraryFamily(DbClassGroups.Window, "窗", "单扇平开窗", "C1", "1500", "1500");
             // The code set for the class in the serial numbers leads the window's mark.
             ConfigSupport.Default[MCSerialNumber.SerialNumberConfigNameC] = new Dictionary<string, string> { { "单扇平开窗", "GC" } };
 
@@ -202,7 +170,7 @@ namespace Zentanor.Tests.WindowDoor
             Assert.Same(wall, window.Host);
             Assert.Equal(10, ((LocationPoint)window.Location).Point.X, 6);
             Assert.Equal(level.Id, window.LevelId);
-            Assert.Equal("GC1515", window.Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
+            Assert.Equal("GC0615", window.Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
             Assert.Equal(window.Id, doc.FilterElements<IndependentTag>().Single().TaggedLocalElementId);
         }
 
