@@ -499,19 +499,7 @@ namespace Zentanor.Tests.RevitSlab
             FamilyLibraryTests.Reset();
             try
             {
-                // The library's balcony group with one class holding one family of one type.
-                SqlDataBase db = ManageObjects.SqlDataBase;
-                DbClassData root = new DbClassData { ClassName = "阳台", SuperID = "Std_JZ", IsShow = true, Remark = DbClassData.ClassLevelsPrefix + (int)DbClassGroups.Verandah };
-                db.AddClassData(XDataTypes.Local, root);
-                DbClassData cls = new DbClassData { ClassName = "悬挑阳台", SuperID = root.Class_ID, IsShow = true };
-                db.AddClassData(XDataTypes.Local, cls);
-                DbFamilyData family = new DbFamilyData { FamilyName = "阳台A", Class_ID = cls.Class_ID, IsShow = true };
-                db.AddFamilyData(XDataTypes.Local, family);
-                string folder = Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID);
-                Directory.CreateDirectory(folder);
-                File.WriteAllText(Path.Combine(folder, "阳台A.rfa"), "family");
-                db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = "阳台A.rfa", Alias = "阳台A.rfa", SavePath = family.Family_ID });
-                db.AddFamilyTypeData(XDataTypes.Local, new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = "1200x3000", IsShow = true });
+                // The shipped library's balcony group: its first class and family.
                 SlabScene scene = new SlabScene("VerandahPrompt.rvt");
                 Selection.Answers.Enqueue(new XYZ(3, -2, 0));
 
@@ -535,7 +523,7 @@ namespace Zentanor.Tests.RevitSlab
                 }
 
                 FamilyInstance balcony = scene.Doc.FilterElements<FamilyInstance>().Single();
-                Assert.Equal("阳台A", balcony.Symbol.Family.Name);
+                Assert.Equal("矩形阳台", balcony.Symbol.Family.Name);
                 Assert.True(((LocationPoint)balcony.Location).Point.IsAlmostEqualTo(new XYZ(3, -2, 0)));
                 Assert.Equal("veranda", balcony.GetElementData<string>(DataEnum.GroupMark));
                 Assert.Equal("悬挑阳台", balcony.GetElementData<string>(DataEnum.ReBarsClass));

@@ -79,40 +79,18 @@ namespace Zentanor.Tests.Roofs
         }
 
         /// <summary>
-        /// The class group with a class holding the family of one type whose parameter b is 300,
-        /// as the local standard library keeps it.
-        /// </summary>
-        public static void AddLibraryFamily(DbClassGroups group, string className, string familyName)
-        {
-            SqlDataBase db = ManageObjects.SqlDataBase;
-            DbClassData root = new DbClassData { ClassName = group.ToString(), SuperID = "Std_JG", IsShow = true, Remark = DbClassData.ClassLevelsPrefix + (int)group };
-            db.AddClassData(XDataTypes.Local, root);
-            DbClassData cls = new DbClassData { ClassName = className, SuperID = root.Class_ID, IsShow = true };
-            db.AddClassData(XDataTypes.Local, cls);
-            DbFamilyData family = new DbFamilyData { FamilyName = familyName, Class_ID = cls.Class_ID, IsShow = true };
-            db.AddFamilyData(XDataTypes.Local, family);
-            string folder = Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID);
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, familyName + ".rfa"), "family");
-            db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = familyName + ".rfa", Alias = familyName + ".rfa", SavePath = family.Family_ID });
-            DbFamilyTypeData type = new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = "b300", IsShow = true };
-            db.AddFamilyTypeData(XDataTypes.Local, type);
-            DbFamilyParamDefData data = new DbFamilyParamDefData { Family_ID = family.Family_ID, DefName = "b", StorageType = StorageType.Double, IsShow = true, DefaultValue = "300" };
-            db.AddFamilyParamDefData(XDataTypes.Local, data);
-            db.AddFamilyTypeParamValueData(XDataTypes.Local, new DbFamilyTypeParamVData { ParamDef_ID = data.ParamDef_ID, FamilyType_ID = type.FamilyType_ID, HasValue = true, StorageValue = "300", StorageValueString = "300" });
-        }
-
-        /// <summary>
         /// Runs a command whose family dialog the user confirms once (the picks then place the
-        /// instances until they run out) and cancels the next time.
+        /// instances until they run out) and cancels the next time; familyName and typeName, when
+        /// given, are the library family and type chosen first.
         /// </summary>
-        public void RunFamilyDialog<TForm>(IExternalCommand command) where TForm : Form
+        public void RunFamilyDialog<TForm>(IExternalCommand command, string familyName = null, string typeName = null) where TForm : Form
         {
             int shown = 0;
             string message;
             Result result = HostRun.ExecuteAnswering(command, UIApp, form =>
             {
                 if (!(form is TForm)) return false;
+                if (familyName != null && shown == 0) HostRun.Find<ZENTANOR.RevitBaseDll.UserControls.DBFamilyLoad>(form, "dbFamilyLoad1").FindFamily(familyName, typeName);
                 HostRun.Find<Button>(form, ++shown == 1 ? "btnOK" : "btnCancel").PerformClick();
                 return true;
             }, out message);
@@ -411,17 +389,14 @@ namespace Zentanor.Tests.Roofs
         [Fact]
         public void StairsCreatPlacesTheLibraryStepAtEachPickedPoint()
         {
-            RoofScene.AddLibraryFamily(DbClassGroups.Step, "自由放置", "二面台阶");
             RoofScene scene = new RoofScene("Stairs.rvt");
             Selection.Answers.Enqueue(new XYZ(5, -3, 0));
             Selection.Answers.Enqueue(new XYZ(15, -3, 0));
 
-            // The family as loaded in the project, with its parameter.
-            scene.AddGenericModel("二面台阶", new XYZ(0, 20, 0), 1).Symbol.AddParameter("b", 0.0);
-
+            // The shipped library's first step family.
             scene.RunFamilyDialog<ZENTANOR.Roof.Steps.Stairs1>(new ZentanorStairsCreat());
 
-            List<FamilyInstance> steps = scene.Doc.FilterElements<FamilyInstance>().Skip(1).ToList();
+            List<FamilyInstance> steps = scene.Doc.FilterElements<FamilyInstance>().ToList();
             Assert.Equal(2, steps.Count);
             Assert.All(steps, s => Assert.Equal("二面台阶", s.Symbol.Family.Name));
             Assert.All(steps, s => Assert.Equal("step", s.GetElementData<string>(DataEnum.Step)));
@@ -431,11 +406,10 @@ namespace Zentanor.Tests.Roofs
         [Fact]
         public void StepCreatPlacesTheLibraryRampAndTagsIt()
         {
-            RoofScene.AddLibraryFamily(DbClassGroups.Step, "自由放置", "坡道");
             RoofScene scene = new RoofScene("Step.rvt");
             Selection.Answers.Enqueue(new XYZ(5, -3, 0));
 
-            scene.RunFamilyDialog<ZENTANOR.Roof.Steps.Step1>(new ZentanorStepCreat());
+            scene.RunFamilyDialog<ZENTANOR.Roof.Steps.Step1>(new ZentanorStepCreat(), "坡道", "b1200");
 
             FamilyInstance ramp = scene.Doc.FilterElements<FamilyInstance>().Single();
             Assert.Equal("坡道", ramp.Symbol.Family.Name);
@@ -444,10 +418,8 @@ namespace Zentanor.Tests.Roofs
         [Fact]
         public void TigWindowCreatPlacesTheLibraryDormerOnThePickedSlope()
         {
-            RoofScene.AddLibraryFamily(DbClassGroups.TigWindow, "老虎窗", "老虎窗");
             RoofScene scene = new RoofScene("TigWindow.rvt");
             FootPrintRoof roof = scene.AddSlopedRoof(0, 20, 0, 10, 10, 5);
-            scene.AddGenericModel("老虎窗", new XYZ(0, 20, 0), 1).Symbol.AddParameter("屋顶坡度", 0.0);
             PlanarFace slope = roof.get_Geometry(new Options()).OfType<Solid>().Single().Faces.Cast<PlanarFace>().First();
             Selection.Answers.Enqueue(new Reference(roof, new XYZ(10, 5, 12.5), slope));
             Selection.Answers.Enqueue(new XYZ(10, 5, 12.5));
