@@ -178,8 +178,8 @@ namespace Zentanor.Tests.RoomArea
             Selection.Answers.Clear();
             Selection.Prompt = null;
             TaskDialog.Answers.Clear();
-            string atlas = Path.Combine(AppBaseInfo.AppRunPath, "DB");
-            if (Directory.Exists(atlas)) Directory.Delete(atlas, true);
+            // Only the atlas: the folder also holds the local standard library's family files.
+            File.Delete(Path.Combine(AppBaseInfo.AppRunPath, "DB", "ZENTANOR.Atlas.db"));
         }
 
         [Fact]
