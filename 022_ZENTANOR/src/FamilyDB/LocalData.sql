@@ -229,8 +229,8 @@ insert into Std_FamilyTypeParamValue_Tb(ParamDef_ID,FamilyType_ID,HasValue,Stora
 -- 结构柱 (DbClassGroups.Struct, StrColumn)
 insert into Std_Class_Tb(Class_ID,ClassName,LevelID,SuperID,ZentanorCategory,DataOrder,Remark) values('STColumn','结构柱','Local-Std_JG-STColumn','Std_JG',4,0,'CLASSLEVELS=4');
 insert into Std_Class_Tb(Class_ID,ClassName,LevelID,SuperID,ZentanorCategory,DataOrder,Remark) values('STColumn_T','砼柱','Local-Std_JG-STColumn-STColumn_T','STColumn',NULL,0,NULL);
-insert into Std_Family_Tb(Family_ID,FamilyName,DisplayName,Class_ID,DataOrder) values('ST_JuXing','矩形柱','矩形柱','STColumn_T',0);
-insert into Std_FamilyFile_Tb(Family_ID,SerialNo,FileName,Alias,SavePath) values('ST_JuXing',0,'矩形柱.rfa','矩形柱.rfa','ST_JuXing');
+insert into Std_Family_Tb(Family_ID,FamilyName,DisplayName,Class_ID,DataOrder) values('ST_JuXing','矩形结构柱','矩形结构柱','STColumn_T',0);
+insert into Std_FamilyFile_Tb(Family_ID,SerialNo,FileName,Alias,SavePath) values('ST_JuXing',0,'矩形结构柱.rfa','矩形结构柱.rfa','ST_JuXing');
 insert into Std_FamilyParamDef_Tb(ParamDef_ID,Family_ID,IsShared,DefName,DisplayName,StorageType,DataOrder) values('ST_JuXing_1','ST_JuXing',0,'b','b',2,0);
 insert into Std_FamilyParamDef_Tb(ParamDef_ID,Family_ID,IsShared,DefName,DisplayName,StorageType,DataOrder) values('ST_JuXing_2','ST_JuXing',0,'h','h',2,1);
 insert into Std_FamilyType_Tb(FamilyType_ID,FamilyTypeName,DisplayName,Family_ID,DataOrder) values('ST_JuXing_T1','400x400','400x400','ST_JuXing',0);
@@ -239,8 +239,8 @@ insert into Std_FamilyTypeParamValue_Tb(ParamDef_ID,FamilyType_ID,HasValue,Stora
 insert into Std_FamilyType_Tb(FamilyType_ID,FamilyTypeName,DisplayName,Family_ID,DataOrder) values('ST_JuXing_T2','500x500','500x500','ST_JuXing',1);
 insert into Std_FamilyTypeParamValue_Tb(ParamDef_ID,FamilyType_ID,HasValue,StorageValue,StorageValueString) values('ST_JuXing_1','ST_JuXing_T2',1,'500','500');
 insert into Std_FamilyTypeParamValue_Tb(ParamDef_ID,FamilyType_ID,HasValue,StorageValue,StorageValueString) values('ST_JuXing_2','ST_JuXing_T2',1,'500','500');
-insert into Std_Family_Tb(Family_ID,FamilyName,DisplayName,Class_ID,DataOrder) values('ST_YuanXing','圆形柱','圆形柱','STColumn_T',1);
-insert into Std_FamilyFile_Tb(Family_ID,SerialNo,FileName,Alias,SavePath) values('ST_YuanXing',0,'圆形柱.rfa','圆形柱.rfa','ST_YuanXing');
+insert into Std_Family_Tb(Family_ID,FamilyName,DisplayName,Class_ID,DataOrder) values('ST_YuanXing','圆形结构柱','圆形结构柱','STColumn_T',1);
+insert into Std_FamilyFile_Tb(Family_ID,SerialNo,FileName,Alias,SavePath) values('ST_YuanXing',0,'圆形结构柱.rfa','圆形结构柱.rfa','ST_YuanXing');
 insert into Std_FamilyParamDef_Tb(ParamDef_ID,Family_ID,IsShared,DefName,DisplayName,StorageType,DataOrder) values('ST_YuanXing_1','ST_YuanXing',0,'d','d',2,0);
 insert into Std_FamilyType_Tb(FamilyType_ID,FamilyTypeName,DisplayName,Family_ID,DataOrder) values('ST_YuanXing_T1','500','500','ST_YuanXing',0);
 insert into Std_FamilyTypeParamValue_Tb(ParamDef_ID,FamilyType_ID,HasValue,StorageValue,StorageValueString) values('ST_YuanXing_1','ST_YuanXing_T1',1,'500','500');

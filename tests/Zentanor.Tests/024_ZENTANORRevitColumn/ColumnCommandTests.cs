@@ -110,7 +110,6 @@ namespace Zentanor.Tests.RevitColumn
             TaskDialog.Answers.Clear();
             string folder = Path.Combine(ColumnScene.FamilyRoot, "结构柱");
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            File.Delete(Path.Combine(AppBaseInfo.FamilyCachePath, "矩形柱.rfa"));
         }
 
         private static List<FamilyInstance> Columns(ColumnScene scene, string familyName)
@@ -152,7 +151,7 @@ namespace Zentanor.Tests.RevitColumn
                 insert.AValue = 90;
             });
 
-            FamilyInstance column = Columns(scene, "矩形柱").Single();
+            FamilyInstance column = Columns(scene, "矩形结构柱").Single();
             Assert.Equal(StructuralType.Column, column.StructuralType);
             Assert.Equal(BuiltInCategory.OST_StructuralColumns, (BuiltInCategory)column.Category.Id.IntegerValue);
             LocationPoint location = (LocationPoint)column.Location;
@@ -195,12 +194,12 @@ namespace Zentanor.Tests.RevitColumn
         public void StColumnEditGivesTheStructuralColumnTheLibraryType()
         {
             ColumnScene scene = new ColumnScene("StColumnEdit.rvt");
-            FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形柱", "300x300", BuiltInCategory.OST_StructuralColumns), StructuralType.Column);
+            FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形结构柱", "300x300", BuiltInCategory.OST_StructuralColumns), StructuralType.Column);
 
             EditColumn(scene, new ZentanorStColumnEditCmd(), column);
 
-            // The type chosen in the library (its family's first, the column's own being none of
-            // the library's), made from the column's own family.
+            // The type chosen in the library: the family's first, the column's own being none of
+            // the library's.
             Assert.Equal("400x400", column.Symbol.Name);
             Assert.Equal(BuiltInCategory.OST_StructuralColumns, (BuiltInCategory)column.Category.Id.IntegerValue);
             Assert.Equal(Math.PI / 2, ((LocationPoint)column.Location).Rotation, 6);
