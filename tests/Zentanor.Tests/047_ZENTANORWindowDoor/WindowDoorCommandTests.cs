@@ -82,19 +82,6 @@ namespace Zentanor.Tests.WindowDoor
             return symbol;
         }
 
-        /// <summary>A door or window type: its mark, width and height (feet).</summary>
-        private static FamilySymbol AddOpeningFamily(Document doc, string name, BuiltInCategory category)
-        {
-            FamilySymbol symbol = AddFamily(doc, name, category, P("宽度", 0.0), P("高度", 0.0));
-            symbol.AddParameter(BuiltInParameter.WINDOW_TYPE_ID, string.Empty);
-            return symbol;
-        }
-
-        private static KeyValuePair<string, object> P(string name, object value)
-        {
-            return new KeyValuePair<string, object>(name, value);
-        }
-
         /// <summary>
         /// Runs the door or window command: the first time its dialog shows, labels by size are on
         /// and the wall picked is split into the count of parts; once the openings are in, the
@@ -132,8 +119,6 @@ namespace Zentanor.Tests.WindowDoor
             UIApplication uiapp = HostRun.Open("Doors.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Wall wall = AddWall(doc);
-            // The shipped library's first door, PkdoorS_1, is the family 单扇平开门a of the install.
-            AddOpeningFamily(doc, "单扇平开门a", BuiltInCategory.OST_Doors);
             AddTagFamily(doc, "探索者门标记", BuiltInCategory.OST_DoorTags);
 
             Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorDoor(), uiapp, wall, 2));
@@ -144,6 +129,8 @@ namespace Zentanor.Tests.WindowDoor
             Assert.Equal(new[] { 5.0, 15.0 }, doors.Select(d => Math.Round(((LocationPoint)d.Location).Point.X, 6)));
             Assert.All(doors, d => Assert.Same(wall, d.Host));
             Assert.Same(doors[0].Symbol, doors[1].Symbol);
+            // The shipped library's first door family, loaded from its file.
+            Assert.Equal("PkdoorS_1", doors[0].Symbol.Family.Name);
             Assert.Equal("900 x 2100", doors[0].Symbol.Name);
             Assert.Equal("M0921", doors[0].Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
             Assert.Equal(900 / 304.8, doors[0].Symbol.GetParameter("宽度").AsDouble(), 6);
@@ -159,7 +146,6 @@ namespace Zentanor.Tests.WindowDoor
             UIApplication uiapp = HostRun.Open("Windows.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Wall wall = AddWall(doc);
-            AddOpeningFamily(doc, "单扇平开窗a", BuiltInCategory.OST_Windows);
             AddTagFamily(doc, "探索者窗标记", BuiltInCategory.OST_WindowTags);
             // The code set for the class in the serial numbers leads the window's mark.
             ConfigSupport.Default[MCSerialNumber.SerialNumberConfigNameC] = new Dictionary<string, string> { { "单扇平开窗", "GC" } };
