@@ -25,7 +25,7 @@ namespace Zentanor.Tests.WindowDoor
 {
     /// <summary>
     /// The door and window commands, run as the host runs them on a document the test builds; the
-    /// door and window families come from the local standard library, made afresh for each test.
+    /// door and window kinds and sizes come from the shipped local standard library.
     /// </summary>
     public class WindowDoorCommandTests : IDisposable
     {
@@ -82,50 +82,6 @@ namespace Zentanor.Tests.WindowDoor
             return symbol;
         }
 
-        /// <summary>A door or window type: its mark, width and height (feet).</summary>
-        private static FamilySymbol AddOpeningFamily(Document doc, string name, BuiltInCategory category)
-        {
-            FamilySymbol symbol = AddFamily(doc, name, category, P("宽度", 0.0), P("高度", 0.0));
-            symbol.AddParameter(BuiltInParameter.WINDOW_TYPE_ID, string.Empty);
-            return symbol;
-        }
-
-        private static KeyValuePair<string, object> P(string name, object value)
-        {
-            return new KeyValuePair<string, object>(name, value);
-        }
-
-        /// <summary>The class group (门 or 窗) with one class holding one family of width and height.</summary>
-        private static void AddLibraryFamily(DbClassGroups group, string strGroup, string strClass, string strFamily, string strWidth, string strHeight)
-        {
-            SqlDataBase db = ManageObjects.SqlDataBase;
-            DbClassData root = new DbClassData { ClassName = strGroup, SuperID = "Std_JZ", IsShow = true, Remark = DbClassData.ClassLevelsPrefix + (int)group };
-            db.AddClassData(XDataTypes.Local, root);
-            DbClassData cls = new DbClassData { ClassName = strClass, SuperID = root.Class_ID, IsShow = true };
-            db.AddClassData(XDataTypes.Local, cls);
-            DbFamilyData family = new DbFamilyData { FamilyName = strFamily, Class_ID = cls.Class_ID, IsShow = true };
-            db.AddFamilyData(XDataTypes.Local, family);
-            // The family file and its preview, in the library's own folder.
-            string folder = Path.Combine(AppBaseInfo.AppLocalDbFamilyFilePath, family.Family_ID);
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, strFamily + ".rfa"), "family");
-            using (System.Drawing.Bitmap preview = new System.Drawing.Bitmap(8, 8))
-            using (MemoryStream png = new MemoryStream())
-            {
-                preview.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                File.WriteAllBytes(Path.Combine(folder, strFamily + ".png"), png.ToArray());
-            }
-            db.AddFamilyFileData(XDataTypes.Local, new DbFamilyFileData { Family_ID = family.Family_ID, SerialNo = 0, FileName = strFamily + ".rfa", Alias = strFamily + ".rfa", SavePath = family.Family_ID, Picture2d = strFamily + ".png" });
-            DbFamilyTypeData type = new DbFamilyTypeData { Family_ID = family.Family_ID, FamilyTypeName = strWidth + "x" + strHeight, IsShow = true };
-            db.AddFamilyTypeData(XDataTypes.Local, type);
-            foreach (var def in new[] { P("宽度", strWidth), P("高度", strHeight) })
-            {
-                DbFamilyParamDefData data = new DbFamilyParamDefData { Family_ID = family.Family_ID, DefName = def.Key, StorageType = StorageType.Double, IsShow = true, DefaultValue = (string)def.Value };
-                db.AddFamilyParamDefData(XDataTypes.Local, data);
-                db.AddFamilyTypeParamValueData(XDataTypes.Local, new DbFamilyTypeParamVData { ParamDef_ID = data.ParamDef_ID, FamilyType_ID = type.FamilyType_ID, HasValue = true, StorageValue = (string)def.Value, StorageValueString = (string)def.Value });
-            }
-        }
-
         /// <summary>
         /// Runs the door or window command: the first time its dialog shows, labels by size are on
         /// and the wall picked is split into the count of parts; once the openings are in, the
@@ -163,9 +119,7 @@ namespace Zentanor.Tests.WindowDoor
             UIApplication uiapp = HostRun.Open("Doors.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Wall wall = AddWall(doc);
-            AddOpeningFamily(doc, "M1", BuiltInCategory.OST_Doors);
             AddTagFamily(doc, "探索者门标记", BuiltInCategory.OST_DoorTags);
-            AddLibraryFamily(DbClassGroups.Door, "门", "单扇平开门", "M1", "900", "2100");
 
             Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorDoor(), uiapp, wall, 2));
 
@@ -175,6 +129,8 @@ namespace Zentanor.Tests.WindowDoor
             Assert.Equal(new[] { 5.0, 15.0 }, doors.Select(d => Math.Round(((LocationPoint)d.Location).Point.X, 6)));
             Assert.All(doors, d => Assert.Same(wall, d.Host));
             Assert.Same(doors[0].Symbol, doors[1].Symbol);
+            // The shipped library's first door family, loaded from its file.
+            Assert.Equal("PkdoorS_1", doors[0].Symbol.Family.Name);
             Assert.Equal("900 x 2100", doors[0].Symbol.Name);
             Assert.Equal("M0921", doors[0].Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
             Assert.Equal(900 / 304.8, doors[0].Symbol.GetParameter("宽度").AsDouble(), 6);
@@ -190,9 +146,7 @@ namespace Zentanor.Tests.WindowDoor
             UIApplication uiapp = HostRun.Open("Windows.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Wall wall = AddWall(doc);
-            AddOpeningFamily(doc, "C1", BuiltInCategory.OST_Windows);
             AddTagFamily(doc, "探索者窗标记", BuiltInCategory.OST_WindowTags);
-            AddLibraryFamily(DbClassGroups.Window, "窗", "单扇平开窗", "C1", "1500", "1500");
             // The code set for the class in the serial numbers leads the window's mark.
             ConfigSupport.Default[MCSerialNumber.SerialNumberConfigNameC] = new Dictionary<string, string> { { "单扇平开窗", "GC" } };
 
@@ -202,7 +156,7 @@ namespace Zentanor.Tests.WindowDoor
             Assert.Same(wall, window.Host);
             Assert.Equal(10, ((LocationPoint)window.Location).Point.X, 6);
             Assert.Equal(level.Id, window.LevelId);
-            Assert.Equal("GC1515", window.Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
+            Assert.Equal("GC0615", window.Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
             Assert.Equal(window.Id, doc.FilterElements<IndependentTag>().Single().TaggedLocalElementId);
         }
 
