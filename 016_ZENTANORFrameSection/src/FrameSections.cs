@@ -1529,7 +1529,21 @@ namespace ZENTANOR.FrameSection
         {
             // Beams are always loaded under OST_StructuralFraming. The category does not depend on
             // the section, unlike the column variant below.
-            return doc.GetFamilySymbol(strFamilyFile, BuiltInCategory.OST_StructuralFraming, strTypeName, dicParam);
+            return doc.GetFamilySymbol(strFamilyFile, BuiltInCategory.OST_StructuralFraming, strTypeName, ToAPI(dicParam));
+        }
+
+        /// <summary>
+        /// The section sizes, given in millimetres (the grid's values or the catalogue's text), in
+        /// the host's internal units, as the family's length parameters take them.
+        /// </summary>
+        private static Dictionary<string, object> ToAPI(Dictionary<string, object> dicParam)
+        {
+            var dic = new Dictionary<string, object>();
+            foreach (var kvp in dicParam)
+            {
+                dic.Add(kvp.Key, System.Convert.ToDouble(kvp.Value, System.Globalization.CultureInfo.InvariantCulture).ToAPI());
+            }
+            return dic;
         }
 
         /// <summary>
@@ -1539,7 +1553,7 @@ namespace ZENTANOR.FrameSection
         /// </summary>
         public static FamilySymbol GetColumnType(this Document doc, string strFamilyFile, BuiltInCategory bic, string strTypeName, Dictionary<string, object> dicParam)
         {
-            return doc.GetFamilySymbol(strFamilyFile, bic, strTypeName, dicParam);
+            return doc.GetFamilySymbol(strFamilyFile, bic, strTypeName, ToAPI(dicParam));
         }
         /// <summary>
         /// 根据类型获取圆形开洞族
@@ -1603,7 +1617,7 @@ namespace ZENTANOR.FrameSection
             // Every opening family, whatever its shape, is loaded under the generic model
             // category.
             BuiltInCategory bic = BuiltInCategory.OST_GenericModel;
-            FamilySymbol fs = doc.GetFamilySymbol(strFamilyFile, bic, strTypeName, param);
+            FamilySymbol fs = doc.GetFamilySymbol(strFamilyFile, bic, strTypeName, ToAPI(param));
             return fs;
         }
     }

@@ -20,8 +20,6 @@ namespace Zentanor.Tests.Foundation
     /// </summary>
     public class FoundationCommandTests : IDisposable
     {
-        private static readonly string FamilyRoot = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(typeof(ZentanorWallBar).Assembly.Location)), "ZentanorFamily");
-
         public FoundationCommandTests()
         {
             Selection.Answers.Clear();
@@ -34,15 +32,6 @@ namespace Zentanor.Tests.Foundation
             Selection.Answers.Clear();
             Selection.Prompt = null;
             TaskDialog.Answers.Clear();
-            if (Directory.Exists(FamilyRoot)) Directory.Delete(FamilyRoot, true);
-        }
-
-        /// <summary>The family file the placement loads (the stand-in reads only its name).</summary>
-        private static void AddFamilyFile(string relativePath)
-        {
-            string file = Path.Combine(FamilyRoot, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, string.Empty);
         }
 
         private static Document OpenPlan(UIApplication uiapp, out Level level)
@@ -90,7 +79,6 @@ namespace Zentanor.Tests.Foundation
         [Fact]
         public void WallBarPlacesAStripFootingAlongThePickedWall()
         {
-            AddFamilyFile("结构基础/条形基础/钢筋混泥土基础.rfa");
             UIApplication uiapp = HostRun.Open("WallBar.rvt");
             Level level;
             Document doc = OpenPlan(uiapp, out level);
@@ -109,7 +97,6 @@ namespace Zentanor.Tests.Foundation
         [Fact]
         public void ColumnBarSpansTheGridBayAndExtendsBothEnds()
         {
-            AddFamilyFile("结构基础/条形基础/柱下条基/柱下条基-矩形梁.rfa");
             UIApplication uiapp = HostRun.Open("ColumnBar.rvt");
             Level level;
             Document doc = OpenPlan(uiapp, out level);
@@ -135,7 +122,6 @@ namespace Zentanor.Tests.Foundation
         [Fact]
         public void SupportPlacesAPileCapAtThePickedPoint()
         {
-            AddFamilyFile("结构基础/承台-桩基/承台-1桩-1阶.rfa");
             UIApplication uiapp = HostRun.Open("Support.rvt");
             Level level;
             Document doc = OpenPlan(uiapp, out level);
@@ -152,7 +138,6 @@ namespace Zentanor.Tests.Foundation
         [Fact]
         public void SelfColumnPlacesAnIsolatedFootingAtEveryCrossingOfThePickedGrid()
         {
-            AddFamilyFile("结构基础/柱下独基/台阶形-1阶-平形.rfa");
             UIApplication uiapp = HostRun.Open("SelfColumn.rvt");
             Level level;
             Document doc = OpenPlan(uiapp, out level);
@@ -168,12 +153,13 @@ namespace Zentanor.Tests.Foundation
             var footings = doc.FilterElements<FamilyInstance>();
             Assert.Equal(new[] { 0.0, 10.0, 20.0 }, footings.Select(f => ((LocationPoint)f.Location).Point.X).OrderBy(x => x).ToArray());
             Assert.All(footings, f => Assert.Equal("台阶形-1阶-平形", f.Symbol.Family.Name));
+            // The shipped family's type carries the sizes the form sets, here its first length.
+            Assert.All(footings, f => Assert.Equal(400 / 304.8, f.Symbol.get_Parameter("长度").AsDouble(), 6));
         }
 
         [Fact]
         public void StakeFoundPlacesPilesInThePickedArea()
         {
-            AddFamilyFile("结构基础/桩基/桩基-预制砼方桩.rfa");
             UIApplication uiapp = HostRun.Open("StakeFound.rvt");
             Level level;
             Document doc = OpenPlan(uiapp, out level);

@@ -13,23 +13,8 @@ namespace Zentanor.Tests.FrameSection
     /// a family type loaded from the family folder (ZentanorFamily beside DLL/), named after the
     /// sizes or the standard steel model.
     /// </summary>
-    public class FrameSectionTests : IDisposable
+    public class FrameSectionTests
     {
-        private static readonly string BinDir = Path.GetDirectoryName(typeof(FrameSections).Assembly.Location);
-        private static readonly string FamilyRoot = Path.Combine(Path.GetDirectoryName(BinDir), "ZentanorFamily");
-
-        public void Dispose()
-        {
-            if (Directory.Exists(FamilyRoot)) Directory.Delete(FamilyRoot, true);
-        }
-
-        private static void AddFamilyFile(string relativePath)
-        {
-            string file = Path.Combine(FamilyRoot, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, string.Empty);
-        }
-
         private static Document NewDocument(string name)
         {
             return new UIApplication(new Autodesk.Revit.ApplicationServices.Application()).OpenAndActivateDocument(name).Document;
@@ -38,7 +23,6 @@ namespace Zentanor.Tests.FrameSection
         [Fact]
         public void ConcreteBeamTypeIsNamedAfterItsSizes()
         {
-            AddFamilyFile("梁/混凝土/矩形梁_ZENTANOR.rfa");
             Document doc = NewDocument("Beam.rvt");
 
             FamilySymbol symbol = doc.GetBeamType(SectionEnum.SectRect, new List<double> { 300, 600 });
@@ -52,8 +36,6 @@ namespace Zentanor.Tests.FrameSection
         [Fact]
         public void PolygonColumnIsAHexagonOnlyForSixSides()
         {
-            AddFamilyFile("结构柱/砼/六边形柱.rfa");
-            AddFamilyFile("结构柱/砼/八边形柱.rfa");
             Document doc = NewDocument("Polygon.rvt");
 
             Assert.Equal("六边形柱", doc.GetColumnType(SectionEnum.SectPolygon, new List<double> { 600, 6 }).Family.Name);
@@ -65,11 +47,7 @@ namespace Zentanor.Tests.FrameSection
         [Fact]
         public void SteelColumnTypeTakesItsSizesFromTheCatalogue()
         {
-            // The catalogue shipped with the library, in the install's family folder.
-            string catalogue = Path.Combine(BinDir, "..", "..", "..", "016_ZENTANORFrameSection", "ZentanorFamily", "梁柱规格表", "StandrdSteelWareHouse.xml");
-            Directory.CreateDirectory(Path.Combine(FamilyRoot, "梁柱规格表"));
-            File.Copy(catalogue, Path.Combine(FamilyRoot, "梁柱规格表", "StandrdSteelWareHouse.xml"));
-            AddFamilyFile("结构柱/标准型钢/热轧窄翼缘H型钢柱.rfa");
+            // The catalogue and the families shipped with the library, in the install's family folder.
             Document doc = NewDocument("Steel.rvt");
 
             Assert.Equal(new[] { "HN100X50", "HN125X60" }, StandardSteelHelper.GetModelNames("热轧窄翼缘H型钢"));
@@ -81,6 +59,7 @@ namespace Zentanor.Tests.FrameSection
             FamilySymbol symbol = doc.GetColumnType(SectionEnum.HotRolledHNSteel, "HN125X60");
             Assert.Equal("HN125X60", symbol.Name);
             Assert.Equal("热轧窄翼缘H型钢柱", symbol.Family.Name);
+            Assert.Equal(125 / 304.8, symbol.get_Parameter("h").AsDouble(), 6);
         }
     }
 }

@@ -19,7 +19,6 @@ namespace Zentanor.Tests.RacToRst
     /// </summary>
     public class RacToRstCommandTests : IDisposable
     {
-        private static readonly string FamilyRoot = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(typeof(ZentanorSaveRstData).Assembly.Location)), "ZentanorFamily");
         private readonly string folder = Path.Combine(Path.GetTempPath(), "RacToRst" + Guid.NewGuid().ToString("N"));
 
         public RacToRstCommandTests()
@@ -33,7 +32,6 @@ namespace Zentanor.Tests.RacToRst
         {
             TaskDialog.Answers.Clear();
             Directory.Delete(folder, true);
-            if (Directory.Exists(FamilyRoot)) Directory.Delete(FamilyRoot, true);
         }
 
         /// <summary>Types the file name into the open or save dialog and confirms it.</summary>
@@ -99,9 +97,6 @@ namespace Zentanor.Tests.RacToRst
             UIApplication uiapp = HostRun.Open("InputRst.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            string familyFile = Path.Combine(FamilyRoot, "梁", "混凝土", "矩形梁_ZENTANOR.rfa");
-            Directory.CreateDirectory(Path.GetDirectoryName(familyFile));
-            File.WriteAllText(familyFile, string.Empty);
             string file = Path.Combine(folder, "rst.xml");
             File.WriteAllText(file,
                 "<ZENTANORStructData><梁信息><梁数量>1</梁数量><梁1><起点>0,0,0</起点><终点>6000,0,0</终点><凸度>0</凸度>" +

@@ -24,8 +24,6 @@ namespace Zentanor.Tests.RevitBeam
     /// </summary>
     internal class BeamScene
     {
-        public static readonly string FamilyRoot = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(typeof(BeamCombineOper).Assembly.Location)), "ZentanorFamily");
-
         public UIApplication UIApp;
         public Document Doc;
         public Level Level;
@@ -101,52 +99,6 @@ namespace Zentanor.Tests.RevitBeam
             get { return Doc.FilterElements<FamilyInstance>().Where(f => f.StructuralType == StructuralType.Beam).ToList(); }
         }
 
-        /// <summary>
-        /// The standard steel catalogue shipped with the section library (016), in the install's
-        /// family folder, and the family files of the steel sections given.
-        /// </summary>
-        public static void AddSteelCatalogue(params ZENTANOR.FrameSection.SectionEnum[] beamSections)
-        {
-            string binDir = Path.GetDirectoryName(typeof(ZENTANOR.FrameSection.FrameSections).Assembly.Location);
-            string catalogue = Path.Combine(binDir, "..", "..", "..", "016_ZENTANORFrameSection", "ZentanorFamily", "梁柱规格表", "StandrdSteelWareHouse.xml");
-            Directory.CreateDirectory(Path.Combine(FamilyRoot, "梁柱规格表"));
-            File.Copy(catalogue, Path.Combine(FamilyRoot, "梁柱规格表", "StandrdSteelWareHouse.xml"), true);
-            foreach (ZENTANOR.FrameSection.SectionEnum section in beamSections)
-            {
-                AddFamilyFile(ZENTANOR.FrameSection.FrameSections.GetBeamPath(section) + ZENTANOR.FrameSection.FrameSections.GetBeamFamily(section) + ".rfa");
-            }
-        }
-
-        /// <summary>The column family files of the steel sections given.</summary>
-        public static void AddSteelColumnFamilies(params ZENTANOR.FrameSection.SectionEnum[] columnSections)
-        {
-            foreach (ZENTANOR.FrameSection.SectionEnum section in columnSections)
-            {
-                AddFamilyFile(ZENTANOR.FrameSection.FrameSections.GetColumnPath(section) + ZENTANOR.FrameSection.FrameSections.GetColumnFamily(section) + ".rfa");
-            }
-        }
-
-        /// <summary>
-        /// The steel beam families of the sections, loaded in the document (the stand-in's
-        /// family files are empty, so a family loaded from one has no category).
-        /// </summary>
-        public void LoadSteelBeamFamilies(params ZENTANOR.FrameSection.SectionEnum[] sections)
-        {
-            foreach (ZENTANOR.FrameSection.SectionEnum section in sections)
-            {
-                AddSymbol(ZENTANOR.FrameSection.FrameSections.GetBeamFamily(section), "默认", BuiltInCategory.OST_StructuralFraming);
-            }
-        }
-
-        /// <summary>The steel column families of the sections, loaded in the document.</summary>
-        public void LoadSteelColumnFamilies(params ZENTANOR.FrameSection.SectionEnum[] sections)
-        {
-            foreach (ZENTANOR.FrameSection.SectionEnum section in sections)
-            {
-                AddSymbol(ZENTANOR.FrameSection.FrameSections.GetColumnFamily(section), "默认", BuiltInCategory.OST_StructuralColumns);
-            }
-        }
-
         /// <summary>A steel column from the level up to the top level, with its analytical line.</summary>
         public FamilyInstance AddSteelColumn(XYZ point, Level top, FamilySymbol symbol)
         {
@@ -154,14 +106,6 @@ namespace Zentanor.Tests.RevitBeam
             column.SetTopLevel(top.Id);
             Doc.AddElement(new AnalyticalModel(column, Line.CreateBound(point.NewZ(Level.Elevation), point.NewZ(top.Elevation))));
             return column;
-        }
-
-        /// <summary>The family file a placement loads (the stand-in reads only its name).</summary>
-        public static void AddFamilyFile(string relativePath)
-        {
-            string file = Path.Combine(FamilyRoot, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, string.Empty);
         }
 
         /// <summary>
@@ -207,7 +151,6 @@ namespace Zentanor.Tests.RevitBeam
             Selection.Answers.Clear();
             Selection.Prompt = null;
             TaskDialog.Answers.Clear();
-            if (Directory.Exists(BeamScene.FamilyRoot)) Directory.Delete(BeamScene.FamilyRoot, true);
         }
 
         private static XYZ Start(FamilyInstance beam) { return ((LocationCurve)beam.Location).Curve.GetEndPoint(0); }
@@ -216,7 +159,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void BeamCreatePlacesARectangularBeamBetweenThePickedPoints()
         {
-            BeamScene.AddFamilyFile("梁/混凝土/矩形梁_ZENTANOR.rfa");
             BeamScene scene = new BeamScene("BeamCreate.rvt");
             Selection.Answers.Enqueue(new XYZ(0, 0, 5));
             Selection.Answers.Enqueue(new XYZ(20, 0, 5));
@@ -454,7 +396,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void LintelIsPlacedOverTheOpeningWithTheStandardNumber()
         {
-            BeamScene.AddFamilyFile("梁/过梁/矩形截面过梁.rfa");
             BeamScene scene = new BeamScene("Lintel.rvt");
             Wall wall = AddWall(scene, 240);
             Opening opening;
@@ -477,7 +418,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void BeamModifySetupGivesTheBeamTheChosenSection()
         {
-            BeamScene.AddFamilyFile("梁/混凝土/矩形梁_ZENTANOR.rfa");
             BeamScene scene = new BeamScene("BeamModify.rvt");
             FamilyInstance beam = scene.AddBeam(new XYZ(0, 0, 0), new XYZ(20, 0, 0));
             Selection.Answers.Enqueue(beam);
@@ -502,7 +442,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void TieBarJoinsTheNeighbouringFrameBeamsInThreeRows()
         {
-            BeamScene.AddSteelCatalogue(ZENTANOR.FrameSection.SectionEnum.LwJCircleSteel);
             BeamScene scene = new BeamScene("TieBar.rvt");
             List<FamilyInstance> frames = new[] { 0.0, 10.0, 20.0 }.Select(x => scene.AddBeam(new XYZ(x, 0, 0), new XYZ(x, 30, 0))).ToList();
             frames.ForEach(b => b.SetBeamXData(ZENTANOR.RevitBaseDll.XData.BeamTypeEnum.Default));
@@ -538,7 +477,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void RoofPurlineBraceSetsTwoBracesWhereThePurlineCrossesTheBeam()
         {
-            BeamScene.AddSteelCatalogue(ZENTANOR.FrameSection.SectionEnum.HotRolledAngleIron);
             BeamScene scene = new BeamScene("RoofPurlineBrace.rvt");
             FamilyInstance purline = scene.AddBeam(new XYZ(0, 5, 1), new XYZ(30, 5, 1));
             purline.SetBeamXData(BeamTypeEnum.Purline);
@@ -560,7 +498,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void WallPurlineBraceSetsTwoBracesFromTheGirtToTheColumn()
         {
-            BeamScene.AddSteelCatalogue(ZENTANOR.FrameSection.SectionEnum.HotRolledAngleIron);
             BeamScene scene = new BeamScene("WallPurlineBrace.rvt");
             Level top = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
             FamilyInstance column = scene.AddColumn(new XYZ(10, 1, 0), scene.AddSymbol("H型钢柱", "HN400", BuiltInCategory.OST_StructuralColumns));
@@ -583,7 +520,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void PurlineBraceSetupLessSetsTwoBracesUnderThePurline()
         {
-            BeamScene.AddSteelCatalogue(ZENTANOR.FrameSection.SectionEnum.HotRolledAngleIron);
             BeamScene scene = new BeamScene("PurlineBrace.rvt");
             FamilyInstance purline = scene.AddBeam(new XYZ(0, 5, 1), new XYZ(30, 5, 1));
             purline.SetBeamXData(BeamTypeEnum.Purline);
@@ -606,7 +542,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void PurlineLaysPurlinesAcrossTheFrameBeamsWithTiesBetweenThem()
         {
-            BeamScene.AddSteelCatalogue(ZENTANOR.FrameSection.SectionEnum.LwYappCSteel, ZENTANOR.FrameSection.SectionEnum.CircleSteel, ZENTANOR.FrameSection.SectionEnum.HRCircleSteel);
             BeamScene scene = new BeamScene("Purline.rvt");
             List<Element> frames = new List<Element> { scene.AddBeam(new XYZ(0, 0, 0), new XYZ(0, 20, 0)), scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0)) };
             Selection.Answers.Enqueue(frames);
@@ -636,14 +571,7 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void STSBeamSpansThePortalBetweenTheColumnsAtThePickedEnds()
         {
-            BeamScene.AddFamilyFile("梁/门式刚架梁/等截面梁1a.rfa");
             BeamScene scene = new BeamScene("STSBeam.rvt");
-            // The portal beam family, loaded, with the section parameters the setup gives.
-            FamilySymbol portal = scene.AddSymbol("等截面梁1a", "默认", BuiltInCategory.OST_StructuralFraming);
-            foreach (string name in new[] { "截面高度H", "翼缘宽度B", "腹板厚度tw", "翼缘厚度tf" })
-            {
-                portal.AddParameter(name, 0.0);
-            }
             ViewPlan roof = scene.Doc.AddElement(new ViewPlan { Name = "屋面平面", ViewType = ViewType.FloorPlan, GenLevel = scene.Level });
             scene.UIApp.ActiveUIDocument.ActiveView = roof;
             FamilySymbol columnType = scene.AddSymbol("等截面柱", "TS-1", BuiltInCategory.OST_StructuralColumns);
@@ -669,8 +597,6 @@ namespace Zentanor.Tests.RevitBeam
 
         private static FamilySymbol WallFrameScene(BeamScene scene, out Level top)
         {
-            BeamScene.AddSteelCatalogue(ZENTANOR.FrameSection.SectionEnum.LwYappCSteel);
-            BeamScene.AddSteelColumnFamilies(ZENTANOR.FrameSection.SectionEnum.LwYappCSteel);
             top = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 20 });
             return scene.AddSymbol("H型钢柱", "HN400", BuiltInCategory.OST_StructuralColumns);
         }
@@ -746,8 +672,6 @@ namespace Zentanor.Tests.RevitBeam
             BeamScene scene = new BeamScene("WallBeam.rvt");
             Level top;
             FamilySymbol columnType = WallFrameScene(scene, out top);
-            scene.LoadSteelBeamFamilies(ZENTANOR.FrameSection.SectionEnum.LwYappCSteel, ZENTANOR.FrameSection.SectionEnum.CircleSteel);
-            scene.LoadSteelColumnFamilies(ZENTANOR.FrameSection.SectionEnum.CircleSteel);
             // A column one foot square.
             BeamScene.AddFace(columnType, new XYZ(-0.5, -0.5, 0), new XYZ(0.5, -0.5, 0), new XYZ(0.5, 0.5, 0), new XYZ(-0.5, 0.5, 0));
             List<FamilyInstance> columns = new[] { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(0, 10, 0), new XYZ(20, 10, 0) }
@@ -757,12 +681,14 @@ namespace Zentanor.Tests.RevitBeam
 
             scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WallBeamForm>(new ZentanorWallBeamCreate(), null, f => HostRun.Find<RadioButton>(f, "rdoColumn").Checked = true);
 
-            // Girts every 1500 mm from 500 mm up, and one at the column top, on the outer face
-            // of the top edge.
+            // Girts every 1500 mm from 500 mm up, and one at the column top, off the outer face
+            // of the top edge by the depth of their section.
             List<FamilyInstance> girts = scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.WallBeam).ToList();
             double[] heights = { 500, 2000, 3500, 5000 };
             Assert.Equal(heights.Select(h => Math.Round(h / 304.8, 6)).Concat(new[] { 20.0 }), girts.Select(g => Math.Round(Start(g).Z, 6)).OrderBy(z => z));
-            Assert.All(girts, g => Assert.True(Start(g).IsAlmostEqualTo(new XYZ(0, 10.5, Start(g).Z)) && End(g).IsAlmostEqualTo(new XYZ(20, 10.5, Start(g).Z))));
+            double y = 10.5 + girts[0].Symbol.get_Parameter("h").AsDouble();
+            Assert.True(y > 10.5);
+            Assert.All(girts, g => Assert.True(Start(g).IsAlmostEqualTo(new XYZ(0, y, Start(g).Z)) && End(g).IsAlmostEqualTo(new XYZ(20, y, Start(g).Z))));
             // A tie post between each pair of girts and one above them, at the middle of the bay.
             List<FamilyInstance> posts = scene.Doc.FilterElements<FamilyInstance>().Where(f => f.GetElementData<int>(DataEnum.elementType) == (int)BeamTypeEnum.FourSteelColumn).ToList();
             Assert.Equal(4, posts.Count);
@@ -775,7 +701,6 @@ namespace Zentanor.Tests.RevitBeam
         /// </summary>
         private static List<FamilyInstance> BracingScene(BeamScene scene)
         {
-            BeamScene.AddSteelCatalogue();
             Level top = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 20 });
             FamilySymbol columnType = scene.AddSymbol("H型钢柱", "HN400", BuiltInCategory.OST_StructuralColumns);
             List<FamilyInstance> columns = new[] { new XYZ(0, 0, 0), new XYZ(10, 0, 0), new XYZ(0, 20, 0), new XYZ(10, 20, 0) }

@@ -37,7 +37,6 @@ namespace Zentanor.Tests.RevitBeam
             Selection.Prompt = null;
             TaskDialog.Answers.Clear();
             TaskDialog.Shown.Clear();
-            if (Directory.Exists(BeamScene.FamilyRoot)) Directory.Delete(BeamScene.FamilyRoot, true);
         }
 
         private static XYZ Start(FamilyInstance beam) { return ((LocationCurve)beam.Location).Curve.GetEndPoint(0); }
@@ -101,7 +100,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void TieBarRefusesTwoBeamsOnOneLine()
         {
-            BeamScene.AddSteelCatalogue(ZENTANOR.FrameSection.SectionEnum.LwJCircleSteel);
             BeamScene scene = new BeamScene("TieBarRule.rvt");
             List<FamilyInstance> frames = new[] { 0.0, 40.0 }.Select(y => scene.AddBeam(new XYZ(0, y, 0), new XYZ(0, y + 30, 0))).ToList();
             frames.ForEach(b => b.SetBeamXData(BeamTypeEnum.Default));
@@ -117,7 +115,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void LintelIsRefusedOverAWallWithoutAStandardThickness()
         {
-            BeamScene.AddFamilyFile("梁/过梁/矩形截面过梁.rfa");
             BeamScene scene = new BeamScene("LintelRule.rvt");
             WallType type = scene.Doc.AddElement(new WallType { Name = "砌块墙200" });
             type.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(200 / 304.8, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
@@ -140,8 +137,6 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void DoorOpeningOffTheCentreStandsItsDistanceFromTheFirstColumn()
         {
-            BeamScene.AddSteelCatalogue(ZENTANOR.FrameSection.SectionEnum.LwYappCSteel);
-            BeamScene.AddSteelColumnFamilies(ZENTANOR.FrameSection.SectionEnum.LwYappCSteel);
             BeamScene scene = new BeamScene("DoorRule.rvt");
             Level top = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 20 });
             FamilySymbol columnType = scene.AddSymbol("H型钢柱", "HN400", BuiltInCategory.OST_StructuralColumns);

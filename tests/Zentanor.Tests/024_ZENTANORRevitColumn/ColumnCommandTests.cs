@@ -61,14 +61,6 @@ namespace Zentanor.Tests.RevitColumn
             }
         }
 
-        /// <summary>The family file a command loads (the stand-in reads only its name).</summary>
-        public static void AddFamilyFile(string relativePath)
-        {
-            string file = Path.Combine(FamilyRoot, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, string.Empty);
-        }
-
         /// <summary>
         /// Runs a command that opens a modeless form, then the form's job on the host's Idling
         /// until the picks run out (the user then closes the form); dialogs the job opens are
@@ -108,8 +100,6 @@ namespace Zentanor.Tests.RevitColumn
             Selection.Answers.Clear();
             Selection.Prompt = null;
             TaskDialog.Answers.Clear();
-            string folder = Path.Combine(ColumnScene.FamilyRoot, "结构柱");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
             File.Delete(Path.Combine(AppBaseInfo.FamilyCachePath, "矩形柱.rfa"));
         }
 
@@ -291,11 +281,11 @@ namespace Zentanor.Tests.RevitColumn
         [Fact]
         public void STSCorbelStandsBesideThePickedColumnTurnedWithIt()
         {
-            ColumnScene.AddFamilyFile("结构柱/门式刚架柱/等截面柱牛腿.rfa");
             ColumnScene scene = new ColumnScene("STSCorbel.rvt");
-            FamilySymbol section = FreeSymbol(scene, "等截面柱", "H600");
-            section.AddParameter("TS柱类型", "等截面柱");
-            section.AddParameter("柱截面高度H", 2.0);
+            // A column of the shipped portal column family, its section 400 mm deep.
+            Family portal;
+            scene.Doc.LoadFamily(Path.Combine(ColumnScene.FamilyRoot, "结构柱", "门式刚架柱", "等截面柱.rfa"), out portal);
+            FamilySymbol section = portal.Symbols.Cast<FamilySymbol>().Single();
             FamilyInstance column = scene.AddColumn(new XYZ(10, 0, 0), section, StructuralType.Column);
             using (Transaction t = new Transaction(scene.Doc, "turn"))
             {
@@ -310,7 +300,7 @@ namespace Zentanor.Tests.RevitColumn
             FamilyInstance corbel = scene.Doc.FilterElements<FamilyInstance>().Single(f => f.Symbol.Family.Name == "等截面柱牛腿");
             LocationPoint location = (LocationPoint)corbel.Location;
             // Half the section depth out from the column's point, along the column's turned X.
-            Assert.True(location.Point.IsAlmostEqualTo(new XYZ(10, 1, 0)));
+            Assert.True(location.Point.IsAlmostEqualTo(new XYZ(10, 200 / 304.8, 0)));
             Assert.Equal(Math.PI / 2, location.Rotation, 6);
             Assert.Equal(scene.Level.Id, corbel.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM).AsElementId());
         }

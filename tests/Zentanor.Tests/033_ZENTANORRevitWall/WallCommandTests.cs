@@ -20,13 +20,10 @@ namespace Zentanor.Tests.RevitWall
 {
     /// <summary>
     /// The slab scene with a basic 200 mm wall type, the concrete materials and a 2F level 10 ft up;
-    /// family files the wall jobs load are written under the install's ZentanorFamily folder.
+    /// the wall jobs load the family files shipped in the install's ZentanorFamily folder.
     /// </summary>
     internal class WallScene : SlabScene
     {
-        private static readonly string FamilyRoot = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily");
-        private readonly List<string> files = new List<string>();
-
         public WallType WallType;
         public Level Upper;
 
@@ -69,26 +66,10 @@ namespace Zentanor.Tests.RevitWall
             Family family = Doc.AddElement(new Family { Name = familyName, FamilyCategory = Doc.Settings.Categories.get_Item(category) });
             return Doc.AddElement(new FamilySymbol(family) { Name = typeName });
         }
-
-        /// <summary>The family file a job loads (the stand-in reads only its name).</summary>
-        public void AddFamilyFile(string relativePath)
-        {
-            string file = Path.Combine(FamilyRoot, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, string.Empty);
-            files.Add(file);
-        }
-
-        public void DeleteFamilyFiles()
-        {
-            files.ForEach(File.Delete);
-        }
     }
 
     public class WallCommandTests : IDisposable
     {
-        private readonly List<WallScene> scenes = new List<WallScene>();
-
         public WallCommandTests()
         {
             Selection.Answers.Clear();
@@ -101,14 +82,11 @@ namespace Zentanor.Tests.RevitWall
             Selection.Answers.Clear();
             Selection.Prompt = null;
             TaskDialog.Answers.Clear();
-            scenes.ForEach(s => s.DeleteFamilyFiles());
         }
 
         private WallScene Scene(string fileName)
         {
-            WallScene scene = new WallScene(fileName);
-            scenes.Add(scene);
-            return scene;
+            return new WallScene(fileName);
         }
 
         private static Line LineOf(Element element)
@@ -193,7 +171,6 @@ namespace Zentanor.Tests.RevitWall
         private void PlacesTheRetainingWallAlongTheDrawnLine<TForm>(IExternalCommand command, string family, int count = 1) where TForm : Form
         {
             WallScene scene = Scene(family + ".rvt");
-            scene.AddFamilyFile(Path.Combine("挡土墙", family + ".rfa"));
             Selection.Answers.Enqueue(new XYZ(0, 0, 0));
             Selection.Answers.Enqueue(new XYZ(20, 0, 0));
 
@@ -251,14 +228,9 @@ namespace Zentanor.Tests.RevitWall
             PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.XuanBiSSetup>(new ZentanorXuanBiSWall(), "挡土墙-悬臂式2");
         }
 
-        /// <summary>The apron profile family as the install ships it: one type 散水 and its sizes.</summary>
+        /// <summary>The sweep type the apron takes its profile into (the apron profile family is shipped).</summary>
         private static void AddApronProfile(WallScene scene)
         {
-            FamilySymbol profile = scene.AddSymbol("散水", "散水", BuiltInCategory.OST_ProfileFamilies);
-            foreach (string name in new[] { "散水宽度", "散水高度 1", "散水高度 2", "W1", "与主体留缝宽度", "坡度角" })
-            {
-                profile.AddParameter(name, 0.0);
-            }
             scene.AddSweepType("檐口", null);
         }
 
@@ -299,7 +271,6 @@ namespace Zentanor.Tests.RevitWall
         /// <summary>Runs an adornment command on the picked wall with a 900 x 20 profile.</summary>
         private static WallSweep Adorn(WallScene scene, IExternalCommand command, Wall wall, string profile)
         {
-            scene.AddFamilyFile(Path.Combine("轮廓", profile + ".rfa"));
             scene.AddSweepType("檐口", null);
             Selection.Answers.Enqueue(wall);
 
@@ -357,7 +328,6 @@ namespace Zentanor.Tests.RevitWall
         private static List<FamilyInstance> Openings(WallScene scene, Action<ZENTANOR.RevitWall.Openings.OpeningSetup> setUp = null)
         {
             Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
-            scene.AddFamilyFile(Path.Combine("洞口", "矩形洞口.rfa"));
             Selection.Answers.Enqueue(new Reference(wall, new XYZ(5, -100 / 304.8, 3), null));
 
             scene.RunPlacement<ZENTANOR.RevitWall.Openings.OpeningSetup>(new ZentanorWallOpeningCreate(), setUp);

@@ -16,25 +16,13 @@ namespace Zentanor.Tests.SimpleFactory
     /// The simple factory command as the host runs it: the main dialog comes back after each
     /// placement until the user closes it.
     /// </summary>
-    public class SimpleFactoryCommandTests : IDisposable
+    public class SimpleFactoryCommandTests
     {
-        private static readonly string FamilyRoot = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily");
         private const double Mm = 1 / 304.8;
-
-        public void Dispose()
-        {
-            if (Directory.Exists(FamilyRoot)) Directory.Delete(FamilyRoot, true);
-        }
 
         [Fact]
         public void PlacingTheLevelPageReplacesTheLevelsWithTheFactoryLevels()
         {
-            foreach (string head in new[] { "标高标头_上标高", "标高标头_正负零", "标高标头_下标高" })
-            {
-                string file = Path.Combine(FamilyRoot, "标高符号", head + ".rfa");
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllText(file, string.Empty);
-            }
             UIApplication uiapp = HostRun.Open("SimpleFactory.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Level old = doc.AddElement(new Level { Name = "标高 1", Elevation = 0 });
