@@ -464,7 +464,6 @@ namespace Zentanor.Tests.Roofs
         {
             RoofScene scene = new RoofScene("LightBar.rvt");
             FootPrintRoof roof = scene.AddSlopedRoof(0, 20, 0, 10, 10, 5);
-            scene.AddGenericModel("采光带", new XYZ(0, 20, 0), 1);
             XYZ point = new XYZ(10, 5, 12.5);
             Selection.Answers.Enqueue(new Reference(roof, point, null));
 
@@ -483,11 +482,6 @@ namespace Zentanor.Tests.Roofs
         {
             RoofScene scene = new RoofScene("Gutter.rvt");
             FootPrintRoof roof = scene.AddSlopedRoof(0, 20, 0, 10, 10, 5);
-            Family profiles = scene.Doc.AddElement(new Family { Name = "檐口1", FamilyCategory = scene.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_ProfileFamilies) });
-            FamilySymbol profile = scene.Doc.AddElement(new FamilySymbol(profiles) { Name = "檐口" });
-            profile.AddParameter("h", 200 * RoofScene.Mm);
-            profile.AddParameter("b", 100 * RoofScene.Mm);
-            profile.AddParameter("a", 0.0);
             scene.Doc.AddElement(new Autodesk.Revit.DB.Architecture.GutterType { Name = "檐沟" }).AddParameter((BuiltInParameter)(-1012836), ElementId.InvalidElementId);
             Edge eave = roof.get_Geometry(new Options()).OfType<Solid>().Single().Edges.Cast<Edge>()
                 .Single(e => e.AsCurve().GetEndPoint(0).Z == 10 && e.AsCurve().GetEndPoint(1).Z == 10 && e.AsCurve().GetEndPoint(0).Y == 0);
