@@ -130,7 +130,6 @@ namespace Zentanor.Tests.TsptToRevit
         public void QuickNotePutsTheSummaryTagOnTheBeam()
         {
             TsptScene scene = new TsptScene("BeamQuickNote.rvt");
-            TsptScene.AddFamilyFile(@"结构施工图/梁标注/梁集中标注.rfa");
             FamilyInstance beam = AddBeam(scene, 0, 6000, 0, "KL", "1");
             beam.AddParameter("单梁下部纵筋", "4C25");
             Selection.Answers.Clear();
@@ -148,7 +147,6 @@ namespace Zentanor.Tests.TsptToRevit
         public void TagMovementMovesTheSummaryTagToTheBeamNearestThePoint()
         {
             TsptScene scene = new TsptScene("BeamTagMovement.rvt");
-            TsptScene.AddFamilyFile(@"结构施工图/梁标注/梁集中标注.rfa");
             FamilyInstance first = AddBeam(scene, 0, 6000, 0, "KL", "1");
             FamilyInstance second = AddBeam(scene, 0, 6000, 5000, "KL", "1");
             first.SetElementData(DataEnum.炸开梁, 1);
@@ -171,7 +169,6 @@ namespace Zentanor.Tests.TsptToRevit
         public void SimpleToComplexMovesTheSummaryToTheDetailedBeamAndLinksThem()
         {
             TsptScene scene = new TsptScene("BeamSimpleToComplex.rvt");
-            TsptScene.AddFamilyFile(@"结构施工图/梁标注/梁集中标注.rfa");
             FamilyInstance simple = AddBeam(scene, 0, 6000, 0, "KL", "1");
             simple.SetBeamNo("KL1&1");
             simple.SetElementData(DataEnum.梁动态图关系选项, 1);

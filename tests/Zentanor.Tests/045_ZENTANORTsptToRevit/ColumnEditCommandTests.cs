@@ -88,7 +88,6 @@ namespace Zentanor.Tests.TsptToRevit
         {
             TsptScene scene = new TsptScene("SimpleColumnSign.rvt");
             scene.Doc.AddElement(new FillPatternElement { Name = "实体填充", Target = FillPatternTarget.Drafting });
-            TsptScene.AddFamilyFile(@"结构施工图/柱标注/柱原位标.rfa");
             // The floor plan is a structural plan.
             scene.Plan.ChangeTypeId(scene.Doc.AddElement(new ViewFamilyType { Name = "结构平面", ViewFamily = ViewFamily.StructuralPlan }).Id);
             FamilyInstance column = scene.AddColumn(new XYZ(0, 0, 0), "1");
@@ -115,10 +114,6 @@ namespace Zentanor.Tests.TsptToRevit
         public void TransformColumnSheetMovesTheSummaryToThePickedColumn()
         {
             TsptScene scene = new TsptScene("TransformColumnSheet.rvt");
-            foreach (string family in new[] { "柱标注/柱集中标", "柱标注/柱原位标", "墙柱钢筋/框架柱详图-仅柱框", "墙柱钢筋/拉筋(180度)", "墙柱钢筋/点钢筋", "墙柱钢筋/箍筋(直角)1" })
-            {
-                TsptScene.AddFamilyFile(@"结构施工图/" + family + ".rfa");
-            }
             FamilyInstance complex = scene.AddColumn(new XYZ(0, 0, 0), "1");
             FamilyInstance picked = scene.AddColumn(new XYZ(6000, 0, 0), "1");
             complex.SetLabelType(1);

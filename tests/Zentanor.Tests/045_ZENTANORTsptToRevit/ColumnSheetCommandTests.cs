@@ -110,10 +110,6 @@ namespace Zentanor.Tests.TsptToRevit
             TsptScene scene = new TsptScene("ColumnDetailSheet.rvt");
             scene.AddColumn(new XYZ(0, 0, 0), "1");
             scene.AddColumn(new XYZ(6000, 0, 0), "2");
-            foreach (string family in new[] { "配筋率配箍率", "框架柱详图", "拉筋(180度)", "点钢筋", "箍筋(直角)1" })
-            {
-                TsptScene.AddFamilyFile(@"结构施工图/墙柱钢筋/" + family + ".rfa");
-            }
 
             string message;
             Result result = HostRun.ExecuteAnswering(new ColumnDetailSheetCommand(), scene.UIApp, form =>

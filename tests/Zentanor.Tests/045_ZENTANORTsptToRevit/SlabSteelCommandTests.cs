@@ -73,7 +73,6 @@ namespace Zentanor.Tests.TsptToRevit
         public void RanSteelPlacesBarsAtThePickedPointsAndCountsTheNumberOn()
         {
             TsptScene scene = new TsptScene("RanSteel.rvt");
-            TsptScene.AddFamilyFile(@"板筋/板正筋(圆钩).rfa");
             string message;
             Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorRanSteel(), scene.UIApp, out message));
             RanSteel form = HostRun.Shown<RanSteel>();
@@ -105,6 +104,8 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.True(back);
             FamilyInstance bar = scene.Doc.FilterElements<FamilyInstance>().Single();
             Assert.Equal("板正筋(圆钩)", bar.Symbol.Family.Name);
+            // The shipped family's bar carries the number it was placed with.
+            Assert.Equal(first.ToString(), bar.get_Parameter("钢筋编号").AsString());
             Assert.True(new XYZ(1, 2, 0).IsAlmostEqualTo(((LocationPoint)bar.Location).Point));
             Assert.Equal((first + 1).ToString(), number);
         }

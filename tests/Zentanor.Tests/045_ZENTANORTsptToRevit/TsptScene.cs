@@ -12,7 +12,6 @@ namespace Zentanor.Tests.TsptToRevit
     /// </summary>
     internal class TsptScene : RebarScene
     {
-        public static readonly string FamilyRoot = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily");
 
         public readonly Level Level1;
         public readonly Level Level2;
@@ -37,15 +36,6 @@ namespace Zentanor.Tests.TsptToRevit
         {
             Family family = Doc.AddElement(new Family { Name = familyName, FamilyCategory = Doc.Settings.Categories.get_Item(category) });
             return Doc.AddElement(new FamilySymbol(family) { Name = typeName });
-        }
-
-        /// <summary>The family file a command loads (the stand-in reads only its name).</summary>
-        public static string AddFamilyFile(string relativePath)
-        {
-            string file = Path.Combine(FamilyRoot, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, string.Empty);
-            return file;
         }
 
         /// <summary>A column numbered KZ-serial, 600 x 500, from floor 1 to floor 2 at the point (mm).</summary>
