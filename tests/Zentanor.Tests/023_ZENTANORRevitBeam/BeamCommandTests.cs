@@ -697,7 +697,7 @@ namespace Zentanor.Tests.RevitBeam
 
         /// <summary>
         /// A bay of four steel columns up to 2F, the double-angle brace family (its type has a
-        /// body, for the plates placed on its faces) and the connection plate families.
+        /// body, for the plates placed on its faces); the connection plate families are the shipped ones.
         /// </summary>
         private static List<FamilyInstance> BracingScene(BeamScene scene)
         {
@@ -715,10 +715,6 @@ namespace Zentanor.Tests.RevitBeam
                     BeamScene.Face(new XYZ(0, 0, 0.1), new XYZ(1, 0, 0.1), new XYZ(1, 1, 0.1), new XYZ(0, 1, 0.1)),
                     BeamScene.Face(new XYZ(0, 0, -0.1), new XYZ(0, 1, -0.1), new XYZ(1, 1, -0.1), new XYZ(1, 0, -0.1)),
                 }));
-            }
-            foreach (string plate in new[] { "上柱间支撑连接板", "下柱间支撑连接板", "柱间支撑中间连接板", "X形撑上柱间支撑连接板", "人字形撑上柱间支撑连接板", "人字形撑下柱间支撑连接板", "屋面支撑连接板" })
-            {
-                scene.AddSymbol(plate, "默认", BuiltInCategory.OST_StructConnections);
             }
             return columns;
         }
