@@ -50,7 +50,6 @@ namespace Zentanor.Tests.Stairies
             stairsType.LeftSideSupportType = ElementId.InvalidElementId;
             stairsType.RightSideSupportType = ElementId.InvalidElementId;
 
-            AddFamily(doc, "矩形梁_ZENTANOR", BuiltInCategory.OST_StructuralFraming);
             return uiapp;
         }
 
@@ -155,7 +154,6 @@ namespace Zentanor.Tests.Stairies
         {
             UIApplication uiapp = StairsProject.Open(command.Name + ".rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
-            StairsProject.AddFamily(doc, familyName, category);
 
             Assert.Equal(Result.Succeeded, StairsProject.Run((IExternalCommand)Activator.CreateInstance(command), uiapp, new XYZ(5, 6, 0)));
 
