@@ -141,11 +141,6 @@ namespace Zentanor.Tests.RevitText
         public void TypeTagCreateTagsThePickedWallWithTheWallTypeTag()
         {
             PlanScene scene = new PlanScene("TypeTag.rvt");
-            foreach (string name in new[] { "结构柱类型标记", "梁类型标记", "墙类型标记", "楼板类型标记" })
-            {
-                Family family = scene.Doc.AddElement(new Family { Name = name });
-                scene.Doc.AddElement(new FamilySymbol(family) { Name = name });
-            }
             Wall wall = scene.AddWall(new XYZ(0, 0, 0), new XYZ(10, 0, 0));
             Selection.Answers.Enqueue(new List<Element> { wall });
 
@@ -164,9 +159,6 @@ namespace Zentanor.Tests.RevitText
         public void WeldBeadDrawsTheArrowAndTheWeldSymbolBesideTheLine()
         {
             PlanScene scene = new PlanScene("WeldBead.rvt");
-            FamilySymbol arrow = scene.AddSymbol("箭头", "arrow500", BuiltInCategory.OST_DetailComponents);
-            FamilySymbol right = scene.AddSymbol("焊接符号_角焊缝_R", "焊接符号_角焊缝_R", BuiltInCategory.OST_GenericAnnotation);
-            FamilySymbol left = scene.AddSymbol("焊接符号_角焊缝_L", "焊接符号_角焊缝_L", BuiltInCategory.OST_GenericAnnotation);
             Selection.Answers.Enqueue(new XYZ(0, 0, 0));
             Selection.Answers.Enqueue(new XYZ(5, 5, 0));
             Selection.Answers.Enqueue(new XYZ(12, 7, 0));
@@ -178,7 +170,7 @@ namespace Zentanor.Tests.RevitText
             });
 
             List<FamilyInstance> placed = scene.All<FamilyInstance>();
-            FamilyInstance arrowPlaced = placed.Single(f => f.Symbol.Id == arrow.Id);
+            FamilyInstance arrowPlaced = placed.Single(f => f.Symbol.Family.Name == "箭头");
             Assert.True(CurveOf(arrowPlaced).GetEndPoint(1).IsAlmostEqualTo(new XYZ(5, 5, 0)));
             FamilyInstance symbol = placed.Single(f => f.Symbol.Family.Name.StartsWith("焊接符号_角焊缝"));
             Assert.True(PointOf(symbol).IsAlmostEqualTo(new XYZ(5, 5, 0)));
