@@ -28,12 +28,12 @@ namespace Zentanor.Tests.StStairies
         {
             UIApplication uiapp = StairsProject.Open(command.Name + ".rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
-            StairsProject.AddFamily(doc, familyName, category);
 
             Assert.Equal(Result.Succeeded, StairsProject.Run((IExternalCommand)Activator.CreateInstance(command), uiapp, XYZ.Zero, new XYZ(10, 0, 0)));
 
             FamilyInstance placed = doc.FilterElements<FamilyInstance>().Single();
             Assert.Equal(familyName, placed.Symbol.Family.Name);
+            Assert.Equal((int)category, placed.Symbol.Family.FamilyCategory.Id.IntegerValue);
         }
 
         [Fact]
