@@ -141,8 +141,6 @@ namespace Zentanor.Tests.T3ptToRevit
             string file = Path.Combine(folder, "frame.Ofcep");
             SaveSteelFrame(file);
             RAxOfcepProxy.ClearAll();
-            Zentanor.Tests.RevitBeam.BeamScene.AddFamilyFile(@"梁/标准型钢/热轧窄翼缘H型钢.rfa");
-            Zentanor.Tests.RevitBeam.BeamScene.AddFamilyFile(@"结构柱/标准型钢/热轧宽翼缘H型钢柱.rfa");
             // The section kinds the import knows, as the part ships them beside the add-in.
             string runPath = Path.GetDirectoryName(Path.GetDirectoryName(typeof(File_Open).Assembly.Location));
             Directory.CreateDirectory(Path.Combine(runPath, "Data"));
