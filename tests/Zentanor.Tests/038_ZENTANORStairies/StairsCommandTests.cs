@@ -31,7 +31,6 @@ namespace Zentanor.Tests.Stairies
             Document doc = uiapp.ActiveUIDocument.Document;
             doc.FilterElements<Level>().Single(l => l.Name == "标高 2").Elevation = 3000.0.ConvertToAPI();
 
-            AddFamily(doc, "矩形梁_ZENTANOR", BuiltInCategory.OST_StructuralFraming);
             return uiapp;
         }
 
@@ -136,7 +135,6 @@ namespace Zentanor.Tests.Stairies
         {
             UIApplication uiapp = StairsProject.Open(command.Name + ".rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
-            StairsProject.AddFamily(doc, familyName, category);
 
             Assert.Equal(Result.Succeeded, StairsProject.Run((IExternalCommand)Activator.CreateInstance(command), uiapp, new XYZ(5, 6, 0)));
 
