@@ -20,6 +20,9 @@ namespace RevitHost
             AddHostType(doc, new FloorType { Name = "常规 - 150mm" }, 150);
             AddHostType(doc, new RoofType { Name = "常规 - 125mm" }, 125);
             doc.AddElement(new GutterType { Name = "檐沟 - 斜角" });
+            // The cast-in-place concrete of each grade and the floor finishes, which the slab forms take by name.
+            for (int grade = 15; grade <= 80; grade += 5) { doc.AddElement(new Material { Name = "混凝土，现场浇注 - C" + grade }); }
+            foreach (string finish in new[] { "水泥砂浆", "水磨石", "瓷砖", "大理石", "木地板" }) { doc.AddElement(new Material { Name = finish }); }
 
             FillPatternElement solid = doc.AddElement(new FillPatternElement { Name = "实体填充", Target = FillPatternTarget.Drafting });
             FilledRegionType region = doc.AddElement(new FilledRegionType { Name = "实体填充 - 黑色" });
