@@ -2,7 +2,7 @@
 namespace Autodesk.Revit.DB
 {
     /// <summary>The built-in categories the project names; the stand-in numbers them itself (negative, as category ids are),
-    /// except where the project's code compares a category with a literal id (walls, beams, columns and their tags).</summary>
+    /// except where the project's code compares a category with a literal id (walls, beams, columns and their tags, grid heads).</summary>
     public enum BuiltInCategory
     {
         INVALID = -1,
@@ -38,7 +38,7 @@ namespace Autodesk.Revit.DB
         OST_StairsStringerCarriage = -2000030,
         OST_Assemblies = -2000031,
         OST_RoofSoffit = -2000032,
-        OST_GridHeads = -2000033,
+        OST_GridHeads = -2006040,
         OST_StructConnections = -2000034,
         OST_TextNotes = -2000035,
         OST_StructuralFramingTags = -2005015,
