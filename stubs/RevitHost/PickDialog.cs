@@ -1,8 +1,8 @@
 // Plain stand-in of the host's picking in the drawing area: asked when a command picks and no
-// answer is queued. Elements are chosen from a list of the active document's elements, a point
-// is typed as "x,y,z" (feet), a box as its two corners; Cancel, closing the dialog or Escape in
-// the host's window cancels the pick. As in the drawing area, the other windows (a command's
-// modeless form) stay usable while the pick waits.
+// answer is queued. Elements are chosen from a list of the active document's elements (a single
+// one with the point picked on it), a point is typed as "x,y,z" (feet), a box as its two corners;
+// Cancel, closing the dialog or Escape in the host's window cancels the pick. As in the drawing
+// area, the other windows (a command's modeless form) stay usable while the pick waits.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -47,6 +47,7 @@ namespace RevitHost
                 form.CancelButton = cancel;
                 if (box) { form.Controls.Add(second); }
                 form.Controls.Add(point || box ? (Control)text : list);
+                if (wanted == typeof(Reference)) { form.Controls.Add(text); }
                 form.Controls.Add(buttons);
                 form.Controls.Add(new Label { Dock = DockStyle.Top, Text = prompt });
                 if (!point && !box)
@@ -62,7 +63,7 @@ namespace RevitHost
                 if (box) { return new PickedBox(ToXYZ(text.Text), ToXYZ(second.Text)); }
                 List<Element> chosen = list.SelectedItems.Cast<Choice>().Select(c => c.Element).ToList();
                 if (chosen.Count == 0) { return null; }
-                return many ? (object)chosen : chosen[0];
+                return many ? (object)chosen : new Reference(chosen[0], ToXYZ(text.Text), null);
             }
         }
 
