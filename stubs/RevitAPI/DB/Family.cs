@@ -22,8 +22,6 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        public override Category Category { get { return FamilyCategory; } }
-
         /// <summary>Stand-in only: the instance parameters (name, value) that each instance of the family carries, from its family file.</summary>
         internal System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> InstanceParameters { get; } = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>>();
 
