@@ -115,7 +115,7 @@ namespace Zentanor.Tests.Revit
 
             // The file that the next start and MenuApp.OnStartup read, with the keys they read.
             Dictionary<string, object> saved = null;
-            for (int i = 0; i < 100 && (saved == null || !saved.ContainsKey("Revit") || !(bool)saved["Revit"]); i++)
+            for (int i = 0; i < 100 && (saved == null || !saved.ContainsKey("Revit") || !(bool)saved["Revit"] || !Equals(saved["RevitVer"], 1)); i++)
             {
                 Thread.Sleep(50);
                 saved = new ConfigFile(Path.Combine(DllFolder, "ZENTANORRevitConfig.dll")).GetObjectT<Dictionary<string, object>>("StartConfig0523");
