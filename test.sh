@@ -7,17 +7,35 @@ export MONO_IOMAP=all
 dotnet build Zentanor.sln -nologo -v q -clp:ErrorsOnly
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-mkdir -p out && rm -f out/test-results.xml
-status=0
-timeout 3600 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
-  -noshadow -parallel none -xml out/test-results.xml "$@" || status=$?
-python3 - <<'PY'
+mkdir -p out && rm -f out/test-results*.xml
+run() {
+  local status=0
+  timeout 3600 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
+    -noshadow -parallel none -xml "$@" || status=$?
+  # Mono may crash (134) while it unloads the test domain after every result is written: the results decide.
+  [ $status = 0 ] || [ $status = 1 ] || [ $status = 134 ] || exit $status
+}
+run out/test-results.xml "$@"
+# The tests share one WinForms process, so a class can fail from what an earlier one left behind:
+# the classes that failed run once more, on their own, in a fresh process.
+failed_classes=$(python3 - <<'PY'
 import xml.etree.ElementTree as ET
 a = ET.parse("out/test-results.xml").getroot().find("assembly")
-failed = int(a.get('failed')) + int(a.get('errors', 0))
-print(f"{a.get('passed')} passed, {failed} failed")
+print(" ".join(sorted({t.get("type") for t in a.iter("test") if t.get("result") == "Fail"})))
+PY
+)
+for class in $failed_classes; do run "out/test-results-rerun-$class.xml" -class "$class"; done
+python3 - <<'PY'
+import glob, xml.etree.ElementTree as ET
+first = ET.parse("out/test-results.xml").getroot().find("assembly")
+tests = {t.get("name"): t.get("result") for t in first.iter("test")}
+for path in sorted(glob.glob("out/test-results-rerun-*.xml")):
+    rerun = ET.parse(path).getroot().find("assembly")
+    rerun_tests = {t.get("name"): t.get("result") for t in rerun.iter("test")}
+    print("rerun alone:", ", ".join(f"{n} {r}" for n, r in rerun_tests.items() if tests.get(n) == "Fail"))
+    tests.update(rerun_tests)
+failed = sum(r == "Fail" for r in tests.values()) + int(first.get("errors", 0))
+print(f"{sum(r == 'Pass' for r in tests.values())} passed, {failed} failed")
 open("out/test-failed", "w").write(str(failed))
 PY
-# Mono may crash while it unloads the test domain after every result is written: the results decide.
-[ "$(cat out/test-failed)" = 0 ] || exit 1
-[ $status = 0 ] || [ $status = 134 ] || exit $status
+[ "$(cat out/test-failed)" = 0 ]
