@@ -65,6 +65,7 @@ namespace Zentanor.Tests.RevitBaseDll
         public static void Answering(Func<Form, bool> answer, Action action)
         {
             HashSet<Form> seen = new HashSet<Form>();
+            Exception failed = null;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -75,8 +76,17 @@ namespace Zentanor.Tests.RevitBaseDll
                     Form form = shown.LastOrDefault(f => f.Modal) ?? shown.LastOrDefault();
                     if (form == null) return;
                     seen.Add(form);
-                    if (answer(form)) return;
-                    if (form.GetType().Name == "MessageBoxForm") form.Close();
+                    try
+                    {
+                        if (failed == null && answer(form)) return;
+                    }
+                    catch (Exception ex)
+                    {
+                        failed = ex;
+                    }
+                    // Once an answer has failed, each dialog is closed as a user would, so that the
+                    // command ends and the next test starts on a sound message loop.
+                    if (failed != null || form.GetType().Name == "MessageBoxForm") form.Close();
                 };
                 timer.Start();
                 action();
@@ -85,6 +95,7 @@ namespace Zentanor.Tests.RevitBaseDll
             {
                 if (!form.IsDisposed) form.Dispose();
             }
+            if (failed != null) throw new InvalidOperationException("The answer failed.", failed);
         }
 
         public static Result ExecuteAnswering(IExternalCommand command, UIApplication uiapp, Func<Form, bool> answer, out string message)

@@ -141,27 +141,14 @@ namespace Zentanor.Tests.T3ptToRevit
             string file = Path.Combine(folder, "frame.Ofcep");
             SaveSteelFrame(file);
             RAxOfcepProxy.ClearAll();
-            // The section kinds the import knows, as the part ships them beside the add-in.
-            string runPath = Path.GetDirectoryName(Path.GetDirectoryName(typeof(File_Open).Assembly.Location));
-            Directory.CreateDirectory(Path.Combine(runPath, "Data"));
-            File.Copy(Path.Combine(runPath, "..", "..", "041_ZENTANORT3ptToRevit", "Data", "T3PTSectionFile.xml"), Path.Combine(runPath, "Data", "T3PTSectionFile.xml"), true);
-
             string message;
-            Result result;
-            try
+            Result result = HostRun.ExecuteAnswering(new File_Open(), uiapp, form =>
             {
-                result = HostRun.ExecuteAnswering(new File_Open(), uiapp, form =>
-                {
-                    if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
-                    if (!(form is T3PTSelectForm)) return false;
-                    HostRun.Click(form, "btnOK");
-                    return true;
-                }, out message);
-            }
-            finally
-            {
-                Directory.Delete(Path.Combine(runPath, "Data"), true);
-            }
+                if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                if (!(form is T3PTSelectForm)) return false;
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
 
             Assert.Equal(Result.Succeeded, result);
             Assert.Contains("导入完成。", string.Join("|", TaskDialog.Shown));

@@ -41,18 +41,6 @@ namespace Zentanor.Tests.WindowDoor
         {
             FamilyLibraryTests.Reset();
             ForgetSettings();
-            if (Directory.Exists(TagFolder)) Directory.Delete(TagFolder, true);
-        }
-
-        /// <summary>Where the install keeps the door and window tag families.</summary>
-        private static readonly string TagFolder = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily", "门窗标记");
-
-        /// <summary>The tag family, in the install's tag folder and loaded in the document.</summary>
-        private static void AddTagFamily(Document doc, string name, BuiltInCategory category)
-        {
-            Directory.CreateDirectory(TagFolder);
-            File.WriteAllText(Path.Combine(TagFolder, name + ".rfa"), "family");
-            AddFamily(doc, name, category);
         }
 
         private static void ForgetSettings()
@@ -119,7 +107,6 @@ namespace Zentanor.Tests.WindowDoor
             UIApplication uiapp = HostRun.Open("Doors.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Wall wall = AddWall(doc);
-            AddTagFamily(doc, "探索者门标记", BuiltInCategory.OST_DoorTags);
 
             Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorDoor(), uiapp, wall, 2));
 
@@ -146,7 +133,6 @@ namespace Zentanor.Tests.WindowDoor
             UIApplication uiapp = HostRun.Open("Windows.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
             Wall wall = AddWall(doc);
-            AddTagFamily(doc, "探索者窗标记", BuiltInCategory.OST_WindowTags);
             // The code set for the class in the serial numbers leads the window's mark.
             ConfigSupport.Default[MCSerialNumber.SerialNumberConfigNameC] = new Dictionary<string, string> { { "单扇平开窗", "GC" } };
 
