@@ -14,7 +14,9 @@ namespace RevitHost
         {
             doc.AddElement(new LevelType { Name = "正负零标高" });
             doc.AddElement(new LevelType { Name = "下标头" });
-            AddHostType(doc, new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic }, 200).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
+            WallType wall = AddHostType(doc, new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic }, 200);
+            wall.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
+            wall.AddParameter(BuiltInParameter.WALL_ATTR_WIDTH_PARAM, 200 * Mm);
             doc.AddElement(new WallType { Name = "幕墙", Kind = WallKind.Curtain }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             doc.AddElement(new WallType { Name = "外部 - 砌块勒脚砖墙", Kind = WallKind.Stacked }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             AddHostType(doc, new FloorType { Name = "常规 - 150mm" }, 150);
@@ -51,6 +53,8 @@ namespace RevitHost
             FamilySymbol door = AddSymbol(doc, "单扇 - 与墙齐", "750 x 2000mm", BuiltInCategory.OST_Doors);
             door.AddParameter(BuiltInParameter.WINDOW_WIDTH, 750 * Mm);
             door.AddParameter(BuiltInParameter.WINDOW_HEIGHT, 2000 * Mm);
+            door.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 750 * Mm);
+            door.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 2000 * Mm);
             FamilySymbol column = AddSymbol(doc, "矩形柱", "475 x 610mm", BuiltInCategory.OST_Columns);
             column.AddParameter("宽度", 475 * Mm);
             column.AddParameter("深度", 610 * Mm);

@@ -226,10 +226,8 @@ namespace Zentanor.Tests.RevitSign
         public void FilledRegionsFillsAStripAlongThePickedLine()
         {
             PlanScene scene = new PlanScene("FilledRegions.rvt");
-            FilledRegionType type = scene.Doc.AddElement(new FilledRegionType { Name = "填充" });
-            type.AddParameter((BuiltInParameter)(-1002115), ElementId.InvalidElementId);
-            type.AddParameter((BuiltInParameter)(-1006304), 0);
-            FillPatternElement solid = scene.Doc.AddElement(new FillPatternElement { Name = "实体填充" });
+            FilledRegionType type = scene.All<FilledRegionType>().Single();
+            FillPatternElement solid = scene.All<FillPatternElement>().Single(p => p.Name == "实体填充");
             Selection.Answers.Enqueue(new XYZ(0, 0, 0));
             Selection.Answers.Enqueue(new XYZ(10, 0, 0));
 
@@ -239,16 +237,17 @@ namespace Zentanor.Tests.RevitSign
             FilledRegion region = scene.All<FilledRegion>().Single();
             Assert.Equal(type.Id, region.GetTypeId());
             Assert.Equal(4, region.Boundaries.Single().Count());
+            // The template's black solid fill turned white.
             Assert.Equal(solid.Id, type.get_Parameter((BuiltInParameter)(-1002115)).AsElementId());
+            Assert.Equal(16777215, type.get_Parameter((BuiltInParameter)(-1006304)).AsInteger());
         }
 
         [Fact]
         public void AreaFillFillsTheOutlineOfThePickedWall()
         {
             PlanScene scene = new PlanScene("AreaFill.rvt");
-            FilledRegionType type = scene.Doc.AddElement(new FilledRegionType { Name = "填充" });
-            type.AddParameter((BuiltInParameter)(-1002115), ElementId.InvalidElementId);
-            scene.Doc.AddElement(new FillPatternElement { Name = "土壤" });
+            // The soil pattern the fill takes, which the template lacks.
+            FillPatternElement soil = scene.Doc.AddElement(new FillPatternElement { Name = "土壤" });
             Wall wall = scene.AddWall(new XYZ(0, 0, 0), new XYZ(10, 0, 0));
             Selection.Answers.Enqueue(new List<Element> { wall });
 
@@ -256,6 +255,7 @@ namespace Zentanor.Tests.RevitSign
 
             FilledRegion region = scene.All<FilledRegion>().Single();
             Assert.Equal(scene.Plan.Id, region.OwnerViewId);
+            Assert.Equal(soil.Id, scene.Doc.GetElement(region.GetTypeId()).get_Parameter((BuiltInParameter)(-1002115)).AsElementId());
         }
 
         [Fact]

@@ -23,10 +23,11 @@ namespace Zentanor.Tests.RevitSlab
     /// </summary>
     internal static class Bodies
     {
-        /// <summary>A straight wall of the type with its body: a box round the location line.</summary>
+        /// <summary>A straight wall of the type with its body: a box round the location line (none for a curtain wall, which has no thickness).</summary>
         public static Wall AddWall(Document doc, Line line, WallType type, Level level, double height)
         {
             Wall wall = Wall.Create(doc, line, type.Id, level.Id, height, 0, false, false);
+            if (type.Kind == WallKind.Curtain) return wall;
             XYZ side = wall.Orientation * (type.Width / 2);
             XYZ[] ends = { line.GetEndPoint(0) + side, line.GetEndPoint(0) - side, line.GetEndPoint(1) + side, line.GetEndPoint(1) - side };
             wall.AddGeometry(Box(new XYZ(ends.Min(p => p.X), ends.Min(p => p.Y), level.Elevation), new XYZ(ends.Max(p => p.X), ends.Max(p => p.Y), level.Elevation + height)));
@@ -64,7 +65,8 @@ namespace Zentanor.Tests.RevitSlab
     }
 
     /// <summary>
-    /// A 1F plan with a floor type and the concrete and finish materials the slab forms name.
+    /// A new project as the host opens it, the plan of its first level open: the template's floor
+    /// type (150 mm) and the concrete and finish materials the slab forms name.
     /// </summary>
     internal class SlabScene
     {
@@ -75,25 +77,16 @@ namespace Zentanor.Tests.RevitSlab
 
         public SlabScene(string fileName)
         {
-            UIApp = HostRun.Open(fileName);
+            UIApp = HostRun.OpenNew(fileName);
             Doc = UIApp.ActiveUIDocument.Document;
-            Level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            ViewPlan plan = Doc.AddElement(new ViewPlan { Name = "1F", ViewType = ViewType.FloorPlan, GenLevel = Level });
-            plan.SketchPlane = SketchPlane.Create(Doc, new Plane(XYZ.BasisZ, XYZ.Zero));
-            UIApp.ActiveUIDocument.ActiveView = plan;
-            FloorType = Doc.AddElement(new FloorType { Name = "楼板" });
-            FloorType.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(0.5, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
-            foreach (string name in new[] { "混凝土，现场浇注 - C25", "混凝土，现场浇注 - C30", "水泥砂浆" })
-            {
-                Doc.AddElement(new Material { Name = name });
-            }
+            Level = UIApp.ActiveUIDocument.ActiveView.GenLevel;
+            FloorType = Doc.FilterElements<FloorType>().Single(t => t.Name == "常规 - 150mm");
         }
 
-        /// <summary>Four 200 mm walls, 10 ft high, round the rectangle from the origin.</summary>
+        /// <summary>Four walls of the template's 200 mm type, 10 ft high, round the rectangle from the origin.</summary>
         public List<Wall> AddRoomWalls(double length, double width)
         {
-            WallType type = Doc.AddElement(new WallType { Name = "200", Kind = WallKind.Basic });
-            type.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(200 / 304.8, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
+            WallType type = Doc.FilterElements<WallType>().Single(t => t.Name == "常规 - 200mm");
             XYZ[] corners = { XYZ.Zero, new XYZ(length, 0, 0), new XYZ(length, width, 0), new XYZ(0, width, 0) };
             return Enumerable.Range(0, 4).Select(i => Bodies.AddWall(Doc, Line.CreateBound(corners[i], corners[(i + 1) % 4]), type, Level, 10)).ToList();
         }
@@ -107,8 +100,8 @@ namespace Zentanor.Tests.RevitSlab
                 XYZ[] corners = { XYZ.Zero, new XYZ(length, 0, 0), new XYZ(length, width, 0), new XYZ(0, width, 0) };
                 Floor floor = Doc.Create.NewFloor(Profile(corners), FloorType, Level, true);
                 t.Commit();
-                // Its body, half a foot thick, its top at the level.
-                floor.AddGeometry(Bodies.Box(new XYZ(0, 0, -0.5), new XYZ(length, width, 0)));
+                // Its body, as thick as the type, its top at the level.
+                floor.AddGeometry(Bodies.Box(new XYZ(0, 0, -150 / 304.8), new XYZ(length, width, 0)));
                 return floor;
             }
         }
@@ -315,11 +308,12 @@ namespace Zentanor.Tests.RevitSlab
             SlabScene scene = new SlabScene("SlabList.rvt");
             scene.AddFloor(20, 10);
             scene.AddFloor(20, 10);
-            Level second = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
+            Level second = scene.Doc.FilterElements<Level>().Single(l => l.Name == "标高 2");
+            double z = second.Elevation;
             using (Transaction t = new Transaction(scene.Doc, "floor"))
             {
                 t.Start();
-                scene.Doc.Create.NewFloor(SlabScene.Profile(new XYZ(0, 0, 10), new XYZ(5, 0, 10), new XYZ(5, 5, 10), new XYZ(0, 5, 10)), scene.FloorType, second, true);
+                scene.Doc.Create.NewFloor(SlabScene.Profile(new XYZ(0, 0, z), new XYZ(5, 0, z), new XYZ(5, 5, z), new XYZ(0, 5, z)), scene.FloorType, second, true);
                 t.Commit();
             }
 
@@ -330,9 +324,9 @@ namespace Zentanor.Tests.RevitSlab
             {
                 C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
                 Assert.Equal(4, grid.Rows.Count);
-                Assert.Equal(new object[] { 1, "1F", "结构-楼板" }, new[] { grid[2, 0], grid[2, 1], grid[2, 2] });
+                Assert.Equal(new object[] { 1, "标高 1", "结构-常规" }, new[] { grid[2, 0], grid[2, 1], grid[2, 2] });
                 Assert.Equal(2, Convert.ToInt32(grid[2, 8]));
-                Assert.Equal(new object[] { 2, "2F" }, new[] { grid[3, 0], grid[3, 1] });
+                Assert.Equal(new object[] { 2, "标高 2" }, new[] { grid[3, 0], grid[3, 1] });
                 Assert.Equal(1, Convert.ToInt32(grid[3, 8]));
             }
             finally
@@ -370,8 +364,7 @@ namespace Zentanor.Tests.RevitSlab
         public void BeamVerandahHangsTheSlabOffTheBeamOnThePickedSide()
         {
             SlabScene scene = new SlabScene("BeamVerandah.rvt");
-            Family family = scene.Doc.AddElement(new Family { Name = "矩形梁", FamilyCategory = scene.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_StructuralFraming) });
-            FamilySymbol symbol = scene.Doc.AddElement(new FamilySymbol(family) { Name = "300x600" });
+            FamilySymbol symbol = scene.Doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形梁");
             FamilyInstance beam;
             using (Transaction t = new Transaction(scene.Doc, "beam"))
             {
@@ -496,7 +489,7 @@ namespace Zentanor.Tests.RevitSlab
             {
                 C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
                 Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal(new object[] { "1F", "梁式阳台" }, new[] { grid[2, 1], grid[2, 2] });
+                Assert.Equal(new object[] { "标高 1", "梁式阳台" }, new[] { grid[2, 1], grid[2, 2] });
                 Assert.Equal(new[] { 0.5, 0.2, 0.1, 0.05, 0.85 }, Enumerable.Range(3, 5).Select(c => Math.Round(Convert.ToDouble(grid[2, c]), 6)));
             }
             finally

@@ -13,8 +13,9 @@ using Zentanor.Tests.RevitBaseDll;
 namespace Zentanor.Tests.RevitText
 {
     /// <summary>
-    /// A floor plan with a work plane, a text type and the families the text and sign commands
-    /// place, as those commands find it. Walls, beams and columns reach from 0 to 3 in height.
+    /// A new project as the host opens it, the plan of its first level open: its work plane, and the
+    /// template's text, wall, beam and column types, as the text and sign commands find them. Walls,
+    /// beams and columns reach from 0 to 3 in height.
     /// </summary>
     internal class PlanScene
     {
@@ -30,18 +31,12 @@ namespace Zentanor.Tests.RevitText
 
         public PlanScene(string fileName)
         {
-            UIApp = HostRun.Open(fileName);
+            UIApp = HostRun.OpenNew(fileName);
             Doc = UIApp.ActiveUIDocument.Document;
-            Level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            ViewFamilyType floorPlan = Doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
-            Plan = ViewPlan.Create(Doc, floorPlan.Id, Level.Id);
-            Plan.Name = "1F";
-            Plan.SketchPlane = SketchPlane.Create(Doc, new Plane(XYZ.BasisZ, XYZ.Zero));
-            UIApp.ActiveUIDocument.ActiveView = Plan;
-            Doc.AddElement(new TextNoteType { Name = "文字" });
-            Doc.AddElement(new WallType { Name = "200mm" }).AddParameter(BuiltInParameter.WALL_ATTR_WIDTH_PARAM, 200.0.ConvertToAPI());
-            BeamSymbol = AddSymbol("矩形梁", "300x600", BuiltInCategory.OST_StructuralFraming);
-            ColumnSymbol = AddSymbol("矩形柱", "500x500", BuiltInCategory.OST_StructuralColumns);
+            Plan = (ViewPlan)UIApp.ActiveUIDocument.ActiveView;
+            Level = Plan.GenLevel;
+            BeamSymbol = Doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形梁");
+            ColumnSymbol = Doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形 - 柱");
         }
 
         public FamilySymbol AddSymbol(string familyName, string typeName, BuiltInCategory category)

@@ -19,21 +19,16 @@ using Zentanor.Tests.RevitSlab;
 namespace Zentanor.Tests.RevitWall
 {
     /// <summary>
-    /// The slab scene with a basic 200 mm wall type, the concrete materials and a 2F level 10 ft up;
-    /// the wall jobs load the family files shipped in the install's ZentanorFamily folder.
+    /// The slab scene with the template's basic 200 mm wall type (an exterior one); the wall jobs
+    /// load the family files shipped in the install's ZentanorFamily folder.
     /// </summary>
     internal class WallScene : SlabScene
     {
         public WallType WallType;
-        public Level Upper;
 
         public WallScene(string fileName) : base(fileName)
         {
-            WallType = Doc.AddElement(new WallType { Name = "内墙 - 200 - 钢筋砼", Kind = WallKind.Basic });
-            WallType.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(200 / 304.8, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
-            // The host's wall types carry their function, and its walls whether they bound rooms.
-            WallType.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WTFunction.Interior);
-            Upper = Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
+            WallType = Doc.FilterElements<WallType>().Single(t => t.Name == "常规 - 200mm");
         }
 
         public Wall AddWall(XYZ start, XYZ end, WallType type = null, Level level = null)
@@ -43,12 +38,12 @@ namespace Zentanor.Tests.RevitWall
             return wall;
         }
 
-        /// <summary>A wall type of the kind and function, as thick as the basic one.</summary>
-        public WallType AddWallType(string name, WallKind kind, WTFunction function)
+        /// <summary>An interior wall type as thick as the basic one (the template's wall types are exterior).</summary>
+        public WallType AddInteriorWallType()
         {
-            WallType type = Doc.AddElement(new WallType { Name = name, Kind = kind });
+            WallType type = Doc.AddElement(new WallType { Name = "内墙 - 200", Kind = WallKind.Basic });
             type.SetCompoundStructure(WallType.GetCompoundStructure());
-            type.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)function);
+            type.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WTFunction.Interior);
             return type;
         }
 
@@ -145,7 +140,7 @@ namespace Zentanor.Tests.RevitWall
             WallScene scene = Scene("Disjoin.rvt");
             Wall wall = scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0));
             Wall other = scene.AddWall(new XYZ(20, 0, 0), new XYZ(20, 10, 0));
-            FamilySymbol symbol = scene.AddSymbol("矩形柱", "500x500", BuiltInCategory.OST_StructuralColumns);
+            FamilySymbol symbol = scene.Doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形 - 柱");
             FamilyInstance column;
             using (Transaction t = new Transaction(scene.Doc, "join"))
             {
@@ -406,15 +401,19 @@ namespace Zentanor.Tests.RevitWall
         }
 
         [Theory]
-        [InlineData(BuiltInCategory.OST_Doors)]
-        [InlineData(BuiltInCategory.OST_Windows)]
-        public void WallDoorAndWindowCreateCentresTheFirstOneOnThePickedWall(BuiltInCategory category)
+        [InlineData(BuiltInCategory.OST_Doors, "750 × 2000 mm")]
+        [InlineData(BuiltInCategory.OST_Windows, "900 × 1500 mm")]
+        public void WallDoorAndWindowCreateCentresTheFirstOneOnThePickedWall(BuiltInCategory category, string typeName)
         {
             WallScene scene = Scene("DoorWindow.rvt");
             Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
-            FamilySymbol symbol = scene.AddSymbol("平开", "M0921", category);
-            symbol.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 900 / 304.8);
-            symbol.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 2100 / 304.8);
+            if (category == BuiltInCategory.OST_Windows)
+            {
+                // The template holds a door family (750 x 2000) but no window family.
+                FamilySymbol symbol = scene.AddSymbol("推拉窗", "C0915", category);
+                symbol.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 900 / 304.8);
+                symbol.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 1500 / 304.8);
+            }
             Selection.Answers.Enqueue(new Reference(wall, new XYZ(4, -100 / 304.8, 3), null));
 
             IExternalCommand command = category == BuiltInCategory.OST_Doors ? (IExternalCommand)new ZentanorWallDoorCreate() : new ZentanorWallWindowCreate();
@@ -423,7 +422,7 @@ namespace Zentanor.Tests.RevitWall
             // No grids: the span is the whole wall; the type is named by the form's sizes.
             FamilyInstance instance = scene.Doc.FilterElements<FamilyInstance>().Single();
             Assert.Same(wall, instance.Host);
-            Assert.Equal("900 × 2100 mm", instance.Symbol.Name);
+            Assert.Equal(typeName, instance.Symbol.Name);
             Assert.Equal(category, (BuiltInCategory)instance.Symbol.Family.FamilyCategory.Id.IntegerValue);
             Assert.True(((LocationPoint)instance.Location).Point.IsAlmostEqualTo(new XYZ(10, 0, 0)));
         }
@@ -434,10 +433,9 @@ namespace Zentanor.Tests.RevitWall
         private List<object[]> ListedWalls(IExternalCommand command)
         {
             WallScene scene = Scene("WallList.rvt");
-            WallType exterior = scene.AddWallType("外墙 - 200", WallKind.Basic, WTFunction.Exterior);
-            scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0), exterior);
-            scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0), exterior);
-            scene.AddWall(new XYZ(0, 5, 0), new XYZ(20, 5, 0));
+            scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0));
+            scene.AddWall(new XYZ(0, 5, 0), new XYZ(20, 5, 0), scene.AddInteriorWallType());
 
             List<object[]> rows = null;
             string message;
@@ -457,7 +455,7 @@ namespace Zentanor.Tests.RevitWall
         {
             object[] row = ListedWalls(new ZentanorOsWallListCreat()).Single();
 
-            Assert.Equal(new object[] { 1, "外墙", "1F" }, row.Take(3));
+            Assert.Equal(new object[] { 1, "外墙", "标高 1" }, row.Take(3));
             Assert.Equal(2, Convert.ToInt32(row[10]));
         }
 
@@ -466,7 +464,7 @@ namespace Zentanor.Tests.RevitWall
         {
             object[] row = ListedWalls(new ZentanorIsWallListCreat()).Single();
 
-            Assert.Equal(new object[] { 1, "内墙", "1F" }, row.Take(3));
+            Assert.Equal(new object[] { 1, "内墙", "标高 1" }, row.Take(3));
             Assert.Equal(1, Convert.ToInt32(row[10]));
         }
 
@@ -514,11 +512,10 @@ namespace Zentanor.Tests.RevitWall
         {
             WallScene scene = Scene("WindowRatio.rvt");
             ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(WindowRatioWallForm).FullName);
-            WallType exterior = scene.AddWallType("外墙 - 200", WallKind.Basic, WTFunction.Exterior);
-            WallType curtain = scene.AddWallType("幕墙", WallKind.Curtain, WTFunction.Exterior);
-            Wall south = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0), exterior);
+            WallType curtain = scene.Doc.FilterElements<WallType>().Single(t => t.Kind == WallKind.Curtain);
+            Wall south = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
             Wall east = scene.AddWall(new XYZ(20, 0, 0), new XYZ(20, 10, 0), curtain);
-            Wall inner = scene.AddWall(new XYZ(0, 5, 0), new XYZ(20, 5, 0));
+            Wall inner = scene.AddWall(new XYZ(0, 5, 0), new XYZ(20, 5, 0), scene.AddInteriorWallType());
             FamilySymbol symbol = scene.AddSymbol("推拉窗", "C1515", BuiltInCategory.OST_Windows);
             FamilyInstance window;
             using (Transaction t = new Transaction(scene.Doc, "window"))
