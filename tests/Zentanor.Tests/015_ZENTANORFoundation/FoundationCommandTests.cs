@@ -60,12 +60,13 @@ namespace Zentanor.Tests.Foundation
         /// Runs the command; the user picks the placement's first choice on the form, then the
         /// placement runs on Idling until the picks run out and the user closes the form.
         /// </summary>
-        private static void RunPlacement<TForm>(IExternalCommand command, UIApplication uiapp, string choice = "chkUsePickPoint") where TForm : Form
+        private static void RunPlacement<TForm>(IExternalCommand command, UIApplication uiapp, string choice = "chkUsePickPoint", Action<TForm> setUp = null) where TForm : Form
         {
             string message;
             Assert.Equal(Result.Succeeded, HostRun.Execute(command, uiapp, out message));
             TForm form = HostRun.Shown<TForm>();
             HostRun.Find<RadioButton>(form, choice).Checked = true;
+            if (setUp != null) setUp(form);
             Selection.Prompt = (prompt, type) => { form.Close(); return null; };
             HostRun.Answering(f => false, uiapp.RaiseIdling);
             Assert.True(form.IsDisposed);
@@ -76,19 +77,25 @@ namespace Zentanor.Tests.Foundation
             return doc.FilterElements<FamilyInstance>().Single();
         }
 
+        /// <summary>
+        /// A plain concrete footing under the new project's 200 mm wall: the defaults (base 1200,
+        /// projection 120, step 120) give three steps, so the family with three steps, each step
+        /// narrower by two steps' widths.
+        /// </summary>
         [Fact]
         public void WallBarPlacesAStripFootingAlongThePickedWall()
         {
-            UIApplication uiapp = HostRun.Open("WallBar.rvt");
+            UIApplication uiapp = HostRun.OpenNew("WallBar.rvt");
             Level level;
             Document doc = OpenPlan(uiapp, out level);
             Wall wall = AddWall(doc, level, new XYZ(0, 0, 0), new XYZ(20, 0, 0));
             Selection.Answers.Enqueue(wall);
 
-            RunPlacement<WallBarSetup>(new ZentanorWallBar(), uiapp);
+            RunPlacement<WallBarSetup>(new ZentanorWallBar(), uiapp, setUp: form => HostRun.Find<ComboBox>(form, "drpSupportTypes").SelectedIndex = 1);
 
             FamilyInstance footing = PlacedFooting(doc);
-            Assert.Equal("钢筋混泥土基础", footing.Symbol.Family.Name);
+            Assert.Equal("素砼基础-3阶", footing.Symbol.Family.Name);
+            Assert.Equal(480 / 304.8, footing.Symbol.GetParameterDouble("连接构件台阶宽3"), 6);
             Curve curve = ((LocationCurve)footing.Location).Curve;
             Assert.True(curve.GetEndPoint(0).IsAlmostEqualTo(new XYZ(0, 0, 0)));
             Assert.True(curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(20, 0, 0)));
