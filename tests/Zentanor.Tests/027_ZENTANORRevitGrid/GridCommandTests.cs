@@ -342,7 +342,6 @@ namespace Zentanor.Tests.RevitGrid
         public void FaceViewSectionMakesASectionOfThePickedFaceAndShowsIt()
         {
             GridScene scene = new GridScene("FaceViewSection.rvt");
-            scene.Doc.AddElement(new ViewFamilyType { Name = "剖面", ViewFamily = ViewFamily.Section });
             Element block = scene.Doc.AddElement(new Element { Name = "block" });
             EdgeArray loop = new EdgeArray();
             XYZ[] corners = { new XYZ(0, 0, 3), new XYZ(2, 0, 3), new XYZ(2, 2, 3), new XYZ(0, 2, 3) };

@@ -62,7 +62,6 @@ namespace Zentanor.Tests.RevitSign
         public void SectionTagMakesASectionViewAlongThePickedLineLookingToThePickedSide()
         {
             PlanScene scene = new PlanScene("SectionTag.rvt");
-            scene.Doc.AddElement(new ViewFamilyType { Name = "剖面", ViewFamily = ViewFamily.Section });
             Selection.Answers.Enqueue(new XYZ(0, 0, 0));
             Selection.Answers.Enqueue(new XYZ(10, 0, 0));
             Selection.Answers.Enqueue(new XYZ(5, 3, 0));

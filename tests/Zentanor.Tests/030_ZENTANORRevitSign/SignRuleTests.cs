@@ -57,7 +57,7 @@ namespace Zentanor.Tests.RevitSign
         public void SectionTagRefusesANumberInUse()
         {
             PlanScene scene = new PlanScene("SectionTagTaken.rvt");
-            ViewFamilyType sectionType = scene.Doc.AddElement(new ViewFamilyType { Name = "剖面", ViewFamily = ViewFamily.Section });
+            ViewFamilyType sectionType = scene.All<ViewFamilyType>().Single(t => t.ViewFamily == ViewFamily.Section);
             ViewSection existing = ViewSection.CreateSection(scene.Doc, sectionType.Id, new BoundingBoxXYZ());
             existing.Name = "1-1";
             Selection.Answers.Enqueue(new XYZ(0, 0, 0));
