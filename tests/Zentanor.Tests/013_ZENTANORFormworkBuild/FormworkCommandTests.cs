@@ -415,7 +415,7 @@ namespace Zentanor.Tests.FormworkBuild
         {
             using (FormworkScene scene = new FormworkScene("ElevatorTem.rvt"))
             {
-                scene.AddFamily("空板", BuiltInCategory.OST_SpecialityEquipment);
+                // The panel family comes from the library (a generic model), though the wall panels ask for it as equipment.
                 scene.AddFamily("模板类型标记", BuiltInCategory.OST_MultiCategoryTags);
                 scene.AddWall(FormworkScene.Mm(-1200, -1100), FormworkScene.Mm(1200, -1100));
                 scene.AddWall(FormworkScene.Mm(1100, -1200), FormworkScene.Mm(1100, 1200));

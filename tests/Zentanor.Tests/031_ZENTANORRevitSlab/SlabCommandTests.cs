@@ -184,19 +184,19 @@ namespace Zentanor.Tests.RevitSlab
             scene.AddRoomWalls(20, 10);
             List<Type> asked = new List<Type>();
 
-            // The area mode is chosen on the form while its point pick waits: the Escape the form
-            // sends cancels that pick, and the command starts again with a box pick.
-            scene.RunPlacement<FloorCreate>(new ZentanorStruFloorCreate(), pick: (prompt, type) =>
+            // The single point mode is chosen on the form while its area pick waits: the Escape the
+            // form sends cancels that pick, and the command starts again with a point pick inside the walls.
+            scene.RunPlacement<FloorCreate>(new ZentanorStruFloorCreate(), f => HostRun.Find<RadioButton>(f, "rdoArea").Checked = true, pick: (prompt, type) =>
             {
                 asked.Add(type);
                 FloorCreate form = Application.OpenForms.OfType<FloorCreate>().Single();
-                if (asked.Count == 1) HostRun.Find<RadioButton>(form, "rdoArea").Checked = true;
-                if (asked.Count == 2) return new PickedBox(new XYZ(-2, -2, 0), new XYZ(22, 12, 0));
+                if (asked.Count == 1) HostRun.Find<RadioButton>(form, "rdoSingle").Checked = true;
+                if (asked.Count == 2) return new XYZ(10, 5, 0);
                 if (asked.Count > 2) form.Close();
                 return null;
             });
 
-            Assert.Equal(new[] { typeof(XYZ), typeof(PickedBox) }, asked.Take(2));
+            Assert.Equal(new[] { typeof(PickedBox), typeof(XYZ) }, asked.Take(2));
 
             Floor floor = scene.Floors.Single();
             BoundingBoxXYZ box = floor.get_BoundingBox(null);

@@ -151,13 +151,21 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 包围盒（外扩 offset）包含该点的模型构件，可再按过滤器筛选
+        /// 包围盒包含该点的模型构件，可再按过滤器筛选
         /// </summary>
-        public static List<Element> GetElements(this Document doc, XYZ pt, ElementFilter filter = null, double offset = 0)
+        public static List<Element> GetElements(this Document doc, XYZ pt, ElementFilter filter = null)
         {
-            XYZ d = new XYZ(offset, offset, offset);
+            return doc.GetElements(pt, 0).FindAll(e => filter == null || filter.PassesFilter(e));
+        }
+
+        /// <summary>
+        /// 该点所在高度（加标高偏移，单位毫米）的水平面截到的模型构件，即该高度上可围成边界的构件，可再按过滤器筛选
+        /// </summary>
+        public static List<Element> GetElements(this Document doc, XYZ pt, ElementFilter filter, double levelOffset)
+        {
+            double z = pt.Z + levelOffset.ConvertToAPI();
             return ModelElements(doc).FindAll(e => (filter == null || filter.PassesFilter(e))
-                && Intersects(e.get_BoundingBox(null), pt - d, pt + d));
+                && Intersects(e.get_BoundingBox(null), new XYZ(double.MinValue, double.MinValue, z), new XYZ(double.MaxValue, double.MaxValue, z)));
         }
 
         /// <summary>
@@ -165,7 +173,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         public static List<Element> GetElements(this Document doc, XYZ pt, double offset)
         {
-            return doc.GetElements(pt, null, offset);
+            XYZ d = new XYZ(offset, offset, offset);
+            return ModelElements(doc).FindAll(e => Intersects(e.get_BoundingBox(null), pt - d, pt + d));
         }
 
         /// <summary>

@@ -12,16 +12,16 @@ namespace ZENTANOR.RevitBaseDll.Extends
     public static class FamilyExtend
     {
         /// <summary>
-        /// 取文档中与族文件同名（且类别相符）的族，没有时载入该族文件；都不成功时为 null
+        /// 取文档中与族文件同名（且类别相符）的族，没有时载入该族文件；该族文件已按别的类别载入时取已载入的同名族；都不成功时为 null
         /// </summary>
         public static Family LoadFamilyExt(this Document doc, string familyFileName, BuiltInCategory category = BuiltInCategory.INVALID)
         {
             string name = Path.GetFileNameWithoutExtension(familyFileName);
             Family family = doc.FilterElements<Family>().Find(f => f.Name == name
                 && (category == BuiltInCategory.INVALID || f.FamilyCategory == null || f.FamilyCategory.IsEqual(category)));
-            if (family == null)
+            if (family == null && !doc.LoadFamily(familyFileName, out family))
             {
-                doc.LoadFamily(familyFileName, out family);
+                family = doc.FilterElements<Family>().Find(f => f.Name == name);
             }
             return family;
         }
