@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.UI.Selection;
 
 namespace ZENTANOR.RevitBaseDll.Extends
 {
@@ -159,13 +160,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 该点所在高度（加标高偏移，单位毫米）的水平面截到的模型构件，即该高度上可围成边界的构件，可再按过滤器筛选
+        /// 该点所在高度的水平面（外扩 offset，同框选区域）截到的模型构件，即该高度上可围成边界的构件，可再按过滤器筛选
         /// </summary>
-        public static List<Element> GetElements(this Document doc, XYZ pt, ElementFilter filter, double levelOffset)
+        public static List<Element> GetElements(this Document doc, XYZ pt, ElementFilter filter, double offset)
         {
-            double z = pt.Z + levelOffset.ConvertToAPI();
-            return ModelElements(doc).FindAll(e => (filter == null || filter.PassesFilter(e))
-                && Intersects(e.get_BoundingBox(null), new XYZ(double.MinValue, double.MinValue, z), new XYZ(double.MaxValue, double.MaxValue, z)));
+            PickedBox plane = new PickedBox(new XYZ(double.MinValue, double.MinValue, pt.Z), new XYZ(double.MaxValue, double.MaxValue, pt.Z));
+            return doc.GetElements(plane, filter, offset);
         }
 
         /// <summary>
