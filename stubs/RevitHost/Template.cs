@@ -12,6 +12,12 @@ namespace RevitHost
 
         public static void Fill(Document doc)
         {
+            // The metric template's project units: millimetres, square metres, cubic metres.
+            Units units = doc.GetUnits();
+            units.SetFormatOptions(UnitType.UT_Length, new FormatOptions(DisplayUnitType.DUT_MILLIMETERS, 1));
+            units.SetFormatOptions(UnitType.UT_Area, new FormatOptions(DisplayUnitType.DUT_SQUARE_METERS, 0.01));
+            units.SetFormatOptions(UnitType.UT_Volume, new FormatOptions(DisplayUnitType.DUT_CUBIC_METERS, 0.01));
+            doc.SetUnits(units);
             doc.AddElement(new LevelType { Name = "正负零标高" });
             doc.AddElement(new LevelType { Name = "下标头" });
             WallType wall = AddHostType(doc, new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic }, 200);

@@ -46,6 +46,7 @@ namespace Autodesk.Revit.Creation
             floor.AddParameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM, 0.0);
             floor.AddParameter(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL, structural ? 1 : 0);
             floor.AddParameter(BuiltInParameter.LEVEL_PARAM, level.Id);
+            HostQuantities.AddFloor(floor);
             return floor;
         }
 
@@ -79,6 +80,7 @@ namespace Autodesk.Revit.Creation
                     instance.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, 0.0);
                     // Whether the column moves with the grids it stands on (0: it does not).
                     instance.AddParameter(BuiltInParameter.GRID_MOVE_WITH_MISSING_GRIDS, 0);
+                    HostQuantities.AddColumn(instance);
                 }
                 else
                 {
@@ -88,7 +90,11 @@ namespace Autodesk.Revit.Creation
             return instance;
         }
 
-        /// <summary>A curve-based instance (a beam or brace) along the curve, on the level.</summary>
+        /// <summary>
+        /// A curve-based instance (a beam or brace) along the curve, on the level: the elevations
+        /// of its ends above the level, its extensions at either end (none yet), its length and
+        /// volume.
+        /// </summary>
         public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, StructuralType structuralType)
         {
             var instance = new FamilyInstance(symbol, structuralType) { Location = new LocationCurve(curve) };
@@ -97,7 +103,16 @@ namespace Autodesk.Revit.Creation
             {
                 instance.LevelId = level.Id;
                 instance.AddParameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM, level.Id);
+                instance.AddParameter(BuiltInParameter.FAMILY_LEVEL_PARAM, level.Id);
+                if (curve.IsBound)
+                {
+                    instance.AddParameter(BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, curve.GetEndPoint(0).Z - level.Elevation);
+                    instance.AddParameter(BuiltInParameter.STRUCTURAL_BEAM_END1_ELEVATION, curve.GetEndPoint(1).Z - level.Elevation);
+                }
             }
+            instance.AddParameter(BuiltInParameter.START_EXTENSION, 0.0);
+            instance.AddParameter(BuiltInParameter.END_EXTENSION, 0.0);
+            HostQuantities.AddBeam(instance);
             return instance;
         }
 

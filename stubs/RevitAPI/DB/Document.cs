@@ -219,7 +219,18 @@ namespace Autodesk.Revit.DB
                 }
                 var family = element as Family;
                 if (family != null && (string)p.Attribute("Instance") == "true") { family.InstanceParameters.Add(new KeyValuePair<string, object>((string)p.Attribute("Name"), value)); }
-                else { AddParameterNamed(element, (string)p.Attribute("Name"), value); }
+                else
+                {
+                    AddParameterNamed(element, (string)p.Attribute("Name"), value);
+                    // A length (in mm) is shown under the dimensions group; another number is a plain number.
+                    Parameter added = element.get_Parameter((string)p.Attribute("Name"));
+                    if (value is double && added != null && added.Definition is InternalDefinition && ((InternalDefinition)added.Definition).BuiltInParameter == BuiltInParameter.INVALID)
+                    {
+                        bool length = (string)p.Attribute("Unit") == "mm";
+                        added.Definition.ParameterType = length ? ParameterType.Length : ParameterType.Number;
+                        added.Definition.ParameterGroup = length ? BuiltInParameterGroup.PG_GEOMETRY : BuiltInParameterGroup.INVALID;
+                    }
+                }
             }
         }
 

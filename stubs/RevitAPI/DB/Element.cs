@@ -129,6 +129,12 @@ namespace Autodesk.Revit.DB
         public Parameter AddParameter(string name, object value)
         {
             Parameter parameter = get_Parameter(name) ?? NewParameter(new InternalDefinition(name, BuiltInParameter.INVALID), value);
+            // A family type's number given by name is one of its sizes: a length, shown under the dimensions group.
+            if (this is FamilySymbol && value is double && parameter.Definition.ParameterType == ParameterType.Invalid)
+            {
+                parameter.Definition.ParameterType = ParameterType.Length;
+                parameter.Definition.ParameterGroup = BuiltInParameterGroup.PG_GEOMETRY;
+            }
             parameter.SetValue(value);
             return parameter;
         }

@@ -101,6 +101,19 @@ namespace Autodesk.Revit.DB
 
         internal override bool IsDependentOn(Element other) { return Host == other; }
 
+        /// <summary>A beam's end elevation (above its level) puts that end of its location line at that height.</summary>
+        internal override void ParameterSet(Parameter parameter)
+        {
+            var definition = parameter.Definition as InternalDefinition;
+            var location = Location as LocationCurve;
+            if (definition == null || location == null || !(location.Curve is Line) || Level == null) { return; }
+            int end = definition.BuiltInParameter == BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION ? 0 : definition.BuiltInParameter == BuiltInParameter.STRUCTURAL_BEAM_END1_ELEVATION ? 1 : -1;
+            if (end < 0) { return; }
+            XYZ[] ends = { location.Curve.GetEndPoint(0), location.Curve.GetEndPoint(1) };
+            ends[end] = new XYZ(ends[end].X, ends[end].Y, Level.Elevation + parameter.AsDouble());
+            location.Curve = Line.CreateBound(ends[0], ends[1]);
+        }
+
         /// <summary>
         /// The room the instance stands in: the room on its level whose boundary holds its
         /// location point; for an instance in a wall (a door, a window) the point half the wall's

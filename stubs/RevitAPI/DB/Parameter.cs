@@ -1,6 +1,7 @@
 // Part of the plain stand-in of the host's API, written from the project's callers.
 using System;
 using System.Globalization;
+using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
@@ -46,20 +47,89 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        /// <summary>The unit AsValueString shows the value in: the stand-in shows internal units.</summary>
-        public DisplayUnitType DisplayUnitType { get { return DisplayUnitType.DUT_CUSTOM; } }
+        /// <summary>
+        /// Stand-in only: for a value the host computes from the element (a length, an area, a
+        /// volume), how to compute it; read whenever the value is.
+        /// </summary>
+        internal Func<Element, double> computed;
 
-        public double AsDouble() { return value is double ? (double)value : 0; }
+        /// <summary>The unit AsValueString shows the value in: the document's unit for the value's kind (internal units where none is set).</summary>
+        public DisplayUnitType DisplayUnitType { get { return FormatOptions().DisplayUnits; } }
+
+        /// <summary>The kind of quantity a Double value is: its definition's type, else a built-in parameter's by its name (an area, a volume, a plain number, else a length).</summary>
+        private UnitType UnitType
+        {
+            get
+            {
+                if (StorageType != StorageType.Double) { return UnitType.UT_Undefined; }
+                switch (Definition.ParameterType)
+                {
+                    case ParameterType.Length: return UnitType.UT_Length;
+                    case ParameterType.Area: return UnitType.UT_Area;
+                    case ParameterType.Volume: return UnitType.UT_Volume;
+                    case ParameterType.Invalid: break;
+                    default: return UnitType.UT_Undefined;
+                }
+                var internalDefinition = Definition as InternalDefinition;
+                if (internalDefinition == null || internalDefinition.BuiltInParameter == BuiltInParameter.INVALID) { return UnitType.UT_Undefined; }
+                string name = internalDefinition.BuiltInParameter.ToString();
+                if (name.Contains("AREA")) { return UnitType.UT_Area; }
+                if (name.Contains("VOLUME")) { return UnitType.UT_Volume; }
+                if (new[] { "ANGLE", "ROTATION", "SLOPE", "SCALE", "COLOR", "RATIO" }.Any(name.Contains)) { return UnitType.UT_Undefined; }
+                return UnitType.UT_Length;
+            }
+        }
+
+        private FormatOptions FormatOptions()
+        {
+            UnitType kind = UnitType;
+            Document document = Element.Document;
+            return kind == UnitType.UT_Undefined || document == null ? new FormatOptions(DisplayUnitType.DUT_CUSTOM, 0) : document.GetUnits().GetFormatOptions(kind);
+        }
+
+        /// <summary>Internal units (feet, square and cubic feet) per display unit.</summary>
+        private static double FeetPer(DisplayUnitType unit)
+        {
+            switch (unit)
+            {
+                case DisplayUnitType.DUT_MILLIMETERS: return 1 / 304.8;
+                case DisplayUnitType.DUT_METERS: return 1 / 0.3048;
+                case DisplayUnitType.DUT_SQUARE_METERS: return 1 / (0.3048 * 0.3048);
+                case DisplayUnitType.DUT_CUBIC_METERS: return 1 / (0.3048 * 0.3048 * 0.3048);
+                default: return 1;
+            }
+        }
+
+        /// <summary>The symbol shown after a value in the unit (lengths show none).</summary>
+        private static string SymbolOf(DisplayUnitType unit)
+        {
+            switch (unit)
+            {
+                case DisplayUnitType.DUT_SQUARE_METERS: return " m²";
+                case DisplayUnitType.DUT_CUBIC_METERS: return " m³";
+                default: return string.Empty;
+            }
+        }
+
+        public double AsDouble() { return computed != null ? computed(Element) : value is double ? (double)value : 0; }
         public int AsInteger() { return value is int ? (int)value : 0; }
         public string AsString() { return value as string; }
         public ElementId AsElementId() { return value as ElementId ?? ElementId.InvalidElementId; }
 
-        /// <summary>The value as text: numbers in the current culture, an element id as that element's name.</summary>
+        /// <summary>
+        /// The value as text: numbers in the current culture, a length, area or volume in the
+        /// document's unit for it (rounded to its accuracy, area and volume with their symbol), an
+        /// element id as that element's name.
+        /// </summary>
         public string AsValueString()
         {
             switch (StorageType)
             {
-                case StorageType.Double: return AsDouble().ToString(CultureInfo.CurrentCulture);
+                case StorageType.Double:
+                    FormatOptions options = FormatOptions();
+                    if (options.DisplayUnits == DisplayUnitType.DUT_CUSTOM) { return AsDouble().ToString(CultureInfo.CurrentCulture); }
+                    int decimals = options.Accuracy > 0 && options.Accuracy < 1 ? (int)Math.Round(-Math.Log10(options.Accuracy)) : 0;
+                    return (AsDouble() / FeetPer(options.DisplayUnits)).ToString("F" + decimals, CultureInfo.CurrentCulture) + SymbolOf(options.DisplayUnits);
                 case StorageType.Integer: return AsInteger().ToString(CultureInfo.CurrentCulture);
                 case StorageType.String: return AsString();
                 case StorageType.ElementId:
@@ -74,14 +144,18 @@ namespace Autodesk.Revit.DB
         public bool Set(string value) { return Store(StorageType.String, value); }
         public bool Set(ElementId value) { return Store(StorageType.ElementId, value); }
 
-        /// <summary>Sets the value from text, read as the storage type wants it.</summary>
+        /// <summary>Sets the value from text, read as the storage type wants it; a number in the document's unit for it, its symbol may follow.</summary>
         public bool SetValueString(string text)
         {
             double d;
             int i;
             switch (StorageType)
             {
-                case StorageType.Double: return double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out d) && Set(d);
+                case StorageType.Double:
+                    DisplayUnitType unit = FormatOptions().DisplayUnits;
+                    string number = text == null ? null : text.Trim();
+                    if (number != null && SymbolOf(unit).Length > 0 && number.EndsWith(SymbolOf(unit).Trim())) { number = number.Substring(0, number.Length - SymbolOf(unit).Trim().Length); }
+                    return double.TryParse(number, NumberStyles.Float, CultureInfo.CurrentCulture, out d) && Set(d * FeetPer(unit));
                 case StorageType.Integer: return int.TryParse(text, out i) && Set(i);
                 case StorageType.String: return Set(text);
                 case StorageType.ElementId: return int.TryParse(text, out i) && Set(new ElementId(i));
@@ -101,10 +175,11 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        /// <summary>Sets whatever value a creation call or a test hands in, read-only or not.</summary>
+        /// <summary>Sets whatever value a creation call or a test hands in, read-only or not; a value handed in stands instead of a computed one.</summary>
         internal void SetValue(object newValue)
         {
             if (newValue == null) { return; }
+            computed = null;
             bool readOnly = IsReadOnly;
             IsReadOnly = false;
             Store(StorageTypeOf(newValue), newValue);
@@ -113,7 +188,7 @@ namespace Autodesk.Revit.DB
 
         internal Parameter CopyTo(Element element)
         {
-            return new Parameter(element, Definition, StorageType) { value = value, HasValue = HasValue, IsReadOnly = IsReadOnly };
+            return new Parameter(element, Definition, StorageType) { value = value, HasValue = HasValue, IsReadOnly = IsReadOnly, computed = computed };
         }
 
         internal static StorageType StorageTypeOf(object value)

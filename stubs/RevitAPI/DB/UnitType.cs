@@ -7,5 +7,7 @@ namespace Autodesk.Revit.DB
         UT_Undefined,
         UT_Custom,
         UT_Length,
+        UT_Area,
+        UT_Volume,
     }
 }

@@ -52,6 +52,8 @@ namespace Autodesk.Revit.DB
             wall.AddParameter(BuiltInParameter.WALL_HEIGHT_TYPE, ElementId.InvalidElementId);
             wall.AddParameter(BuiltInParameter.WALL_TOP_OFFSET, 0.0);
             wall.AddParameter(BuiltInParameter.WALL_STRUCTURAL_SIGNIFICANT, structural ? 1 : 0);
+            wall.AddParameter(BuiltInParameter.WALL_ATTR_ROOM_BOUNDING, 1);
+            HostQuantities.AddWall(wall);
             return wall;
         }
 

@@ -1,0 +1,127 @@
+// Part of the plain stand-in of the host's API, written from the project's callers.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>
+    /// Stand-in only: the read-only parameters the host computes for walls, floors, columns and
+    /// beams, worked out whenever they are read from the element's location, its type's sizes and
+    /// its levels (openings and joins left aside).
+    /// </summary>
+    internal static class HostQuantities
+    {
+        /// <summary>Gives the element the built-in parameter, read-only, its value computed on each read.</summary>
+        internal static void Add(Element element, BuiltInParameter id, Func<Element, double> compute)
+        {
+            Parameter parameter = element.AddParameter(id, 0.0);
+            parameter.computed = compute;
+            parameter.IsReadOnly = true;
+        }
+
+        /// <summary>A wall's length along its location line, its area (length by height, one face) and its volume (area by width).</summary>
+        internal static void AddWall(Wall wall)
+        {
+            Add(wall, BuiltInParameter.CURVE_ELEM_LENGTH, LengthOf);
+            Add(wall, BuiltInParameter.HOST_AREA_COMPUTED, w => LengthOf(w) * WallHeight((Wall)w));
+            Add(wall, BuiltInParameter.HOST_VOLUME_COMPUTED, w => LengthOf(w) * WallHeight((Wall)w) * ((Wall)w).Width);
+        }
+
+        /// <summary>A floor's area inside its profile, its type's thickness and their product.</summary>
+        internal static void AddFloor(Floor floor)
+        {
+            Add(floor, BuiltInParameter.HOST_AREA_COMPUTED, f => AreaOf(((Floor)f).Profile));
+            Add(floor, BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM, FloorThickness);
+            Add(floor, BuiltInParameter.HOST_VOLUME_COMPUTED, f => AreaOf(((Floor)f).Profile) * FloorThickness(f));
+        }
+
+        /// <summary>A column's volume: its type's section from its base to its top.</summary>
+        internal static void AddColumn(FamilyInstance column)
+        {
+            Add(column, BuiltInParameter.HOST_VOLUME_COMPUTED, c => SectionOf((FamilyInstance)c) * ColumnHeight(c));
+        }
+
+        /// <summary>A beam's length along its location line and its volume (its type's section along it).</summary>
+        internal static void AddBeam(FamilyInstance beam)
+        {
+            Add(beam, BuiltInParameter.STRUCTURAL_SEGMENT_LENGTH, LengthOf);
+            Add(beam, BuiltInParameter.HOST_VOLUME_COMPUTED, b => SectionOf((FamilyInstance)b) * LengthOf(b));
+        }
+
+        private static double LengthOf(Element element)
+        {
+            var location = element.Location as LocationCurve;
+            return location == null || !location.Curve.IsBound ? 0 : location.Curve.Length;
+        }
+
+        private static double Value(Element element, BuiltInParameter id)
+        {
+            Parameter parameter = element.get_Parameter(id);
+            return parameter == null ? 0 : parameter.AsDouble();
+        }
+
+        private static double ElevationOf(Element element, BuiltInParameter id)
+        {
+            Parameter parameter = element.get_Parameter(id);
+            var level = parameter == null || element.Document == null ? null : element.Document.GetElement(parameter.AsElementId()) as Level;
+            return level == null ? 0 : level.Elevation;
+        }
+
+        /// <summary>Up to its top level (plus the top offset) when it has one, else its own height; from its base level plus the base offset.</summary>
+        private static double WallHeight(Wall wall)
+        {
+            Parameter top = wall.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE);
+            double bottom = ElevationOf(wall, BuiltInParameter.WALL_BASE_CONSTRAINT) + Value(wall, BuiltInParameter.WALL_BASE_OFFSET);
+            if (top != null && wall.Document != null && wall.Document.GetElement(top.AsElementId()) is Level)
+            {
+                return ElevationOf(wall, BuiltInParameter.WALL_HEIGHT_TYPE) + Value(wall, BuiltInParameter.WALL_TOP_OFFSET) - bottom;
+            }
+            return Value(wall, BuiltInParameter.WALL_USER_HEIGHT_PARAM);
+        }
+
+        private static double FloorThickness(Element floor)
+        {
+            FloorType type = ((Floor)floor).FloorType;
+            CompoundStructure structure = type == null ? null : type.GetCompoundStructure();
+            return structure == null ? 0 : structure.GetWidth();
+        }
+
+        private static double ColumnHeight(Element column)
+        {
+            return ElevationOf(column, BuiltInParameter.FAMILY_TOP_LEVEL_PARAM) + Value(column, BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM)
+                - ElevationOf(column, BuiltInParameter.FAMILY_BASE_LEVEL_PARAM) - Value(column, BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM);
+        }
+
+        /// <summary>The section of the instance's type: width by depth (b and h, or 宽度 and 深度), or a circle of diameter D.</summary>
+        private static double SectionOf(FamilyInstance instance)
+        {
+            FamilySymbol symbol = instance.Symbol;
+            if (symbol == null) { return 0; }
+            Func<string, double> size = name => { Parameter p = symbol.get_Parameter(name); return p == null ? 0 : p.AsDouble(); };
+            if (symbol.get_Parameter("b") != null) { return size("b") * size("h"); }
+            if (symbol.get_Parameter("宽度") != null) { return size("宽度") * size("深度"); }
+            return Math.PI * size("D") * size("D") / 4;
+        }
+
+        /// <summary>The area the closed profile encloses: its curves, each as its points, joined head to tail.</summary>
+        private static double AreaOf(CurveArray profile)
+        {
+            if (profile == null) { return 0; }
+            var points = new List<XYZ>();
+            foreach (Curve curve in profile)
+            {
+                List<XYZ> run = curve.Tessellate().ToList();
+                if (points.Count > 0 && run.Count > 0 && points[points.Count - 1].DistanceTo(run[0]) > points[points.Count - 1].DistanceTo(run[run.Count - 1])) { run.Reverse(); }
+                points.AddRange(run);
+            }
+            double twice = 0;
+            for (int i = 0; i < points.Count; i++)
+            {
+                XYZ a = points[i], b = points[(i + 1) % points.Count];
+                twice += a.X * b.Y - b.X * a.Y;
+            }
+            return Math.Abs(twice) / 2;
+        }
+    }
+}
