@@ -93,15 +93,16 @@ namespace Autodesk.Revit.DB
                 - ElevationOf(column, BuiltInParameter.FAMILY_BASE_LEVEL_PARAM) - Value(column, BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM);
         }
 
-        /// <summary>The section of the instance's type: width by depth (b and h, or 宽度 and 深度), or a circle of diameter D.</summary>
+        /// <summary>The section of the instance's type: width by depth (b or B or 宽度, by h or H or 深度), else a circle of diameter d or D.</summary>
         private static double SectionOf(FamilyInstance instance)
         {
             FamilySymbol symbol = instance.Symbol;
             if (symbol == null) { return 0; }
-            Func<string, double> size = name => { Parameter p = symbol.get_Parameter(name); return p == null ? 0 : p.AsDouble(); };
-            if (symbol.get_Parameter("b") != null) { return size("b") * size("h"); }
-            if (symbol.get_Parameter("宽度") != null) { return size("宽度") * size("深度"); }
-            return Math.PI * size("D") * size("D") / 4;
+            Func<string[], double> size = names => names.Select(n => symbol.get_Parameter(n)).Where(p => p != null).Select(p => p.AsDouble()).FirstOrDefault();
+            double width = size(new[] { "b", "B", "宽度" }), depth = size(new[] { "h", "H", "深度" });
+            if (width > 0 && depth > 0) { return width * depth; }
+            double diameter = size(new[] { "d", "D" });
+            return Math.PI * diameter * diameter / 4;
         }
 
         /// <summary>The area the closed profile encloses: its curves, each as its points, joined head to tail.</summary>

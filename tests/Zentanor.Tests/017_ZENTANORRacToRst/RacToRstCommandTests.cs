@@ -152,6 +152,37 @@ namespace Zentanor.Tests.RacToRst
         }
 
         [Fact]
+        public void SaveRacDataWritesTheColumnsOfANewProjectWithTheirSizes()
+        {
+            UIApplication uiapp = HostRun.OpenNew("SaveRacColumns.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level level = uiapp.ActiveUIDocument.ActiveView.GenLevel;
+            // A column of the template's architectural and one of its structural column type.
+            using (Transaction t = new Transaction(doc, "columns"))
+            {
+                t.Start();
+                doc.Create.NewFamilyInstance(XYZ.Zero, doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "矩形柱"), level, StructuralType.NonStructural);
+                doc.Create.NewFamilyInstance(new XYZ(20, 0, 0), doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形 - 柱"), level, StructuralType.Column);
+                t.Commit();
+            }
+            string file = Path.Combine(folder, "rac.xml");
+
+            Run(new ZentanorSaveRacData(), uiapp, f =>
+            {
+                if (!(f is ExportElementSetXml)) return false;
+                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                f.BeginInvoke((Action)f.Close);
+                return true;
+            });
+
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            Assert.Equal(new[] { "1", "475", "610" }, new[] { "建筑柱数量", "柱1/矩形宽度B", "柱1/矩形高度H" }.Select(n => xml.SelectSingleNode("建筑构件导出信息/建筑柱信息/" + n).InnerText));
+            Assert.Equal(new[] { "1", "300", "450" }, new[] { "结构柱数量", "柱1/矩形宽度B", "柱1/矩形高度H" }.Select(n => xml.SelectSingleNode("建筑构件导出信息/结构柱信息/" + n).InnerText));
+        }
+
+        [Fact]
         public void ReadRacDataBuildsTheLevelsAndGridsOfTheArchitecturalFile()
         {
             UIApplication uiapp = HostRun.Open("ReadRac.rvt");

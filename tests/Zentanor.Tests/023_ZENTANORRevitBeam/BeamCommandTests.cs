@@ -251,8 +251,6 @@ namespace Zentanor.Tests.RevitBeam
         {
             BeamScene scene = new BeamScene("ItalicBeam.rvt");
             FamilyInstance beam = scene.AddBeam(new XYZ(0, 0, 0), new XYZ(20, 0, 0));
-            beam.AddParameter(BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, 0.0);
-            beam.AddParameter(BuiltInParameter.STRUCTURAL_BEAM_END1_ELEVATION, 0.0);
             Selection.Answers.Enqueue(new Reference(beam, new XYZ(18, 0, 0), null));
 
             string message = null;
@@ -268,6 +266,8 @@ namespace Zentanor.Tests.RevitBeam
             Assert.Equal(Result.Succeeded, result);
             Assert.Equal(2, beam.get_Parameter(BuiltInParameter.STRUCTURAL_BEAM_END1_ELEVATION).AsDouble(), 6);
             Assert.Equal(0, beam.get_Parameter(BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION).AsDouble(), 6);
+            // The far end rose by them.
+            Assert.True(Start(beam).IsAlmostEqualTo(XYZ.Zero) && End(beam).IsAlmostEqualTo(new XYZ(20, 0, 2)));
         }
 
         [Fact]
@@ -326,15 +326,20 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void BeamListCountsIdenticalBeamsInOneRow()
         {
-            BeamScene scene = new BeamScene("BeamList.rvt", false);
-            Material concrete = scene.Doc.AddElement(new Material { Name = "混凝土C30" });
-            foreach (double length in new[] { 20.0, 20.0, 10.0 })
+            // A new project's beams of its template's concrete beam type, given its C30 concrete.
+            UIApplication uiapp = HostRun.OpenNew("BeamList.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            FamilySymbol symbol = doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形梁");
+            Material concrete = doc.FilterElements<Material>().Single(m => m.Name == "混凝土，现场浇注 - C30");
+            using (Transaction t = new Transaction(doc, "beams"))
             {
-                FamilyInstance beam = scene.AddBeam(new XYZ(0, length, 0), new XYZ(length, length, 0));
-                beam.AddParameter(BuiltInParameter.FAMILY_LEVEL_PARAM, scene.Level.Id);
-                beam.AddParameter(BuiltInParameter.STRUCTURAL_SEGMENT_LENGTH, (length * 304.8).ToString());
-                beam.AddParameter(BuiltInParameter.HOST_VOLUME_COMPUTED, length * 0.5);
-                beam.AddParameter("结构材质", concrete.Id);
+                t.Start();
+                foreach (double length in new[] { 20.0, 20.0, 10.0 })
+                {
+                    FamilyInstance beam = doc.Create.NewFamilyInstance(Line.CreateBound(new XYZ(0, length, 0), new XYZ(length, length, 0)), symbol, uiapp.ActiveUIDocument.ActiveView.GenLevel, StructuralType.Beam);
+                    beam.AddParameter(BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, concrete.Id);
+                }
+                t.Commit();
             }
 
             List<string[]> rows = new List<string[]>();
@@ -350,15 +355,17 @@ namespace Zentanor.Tests.RevitBeam
                 // The schedule of the listed beams, its fields the shared parameters the list binds to beams.
                 HostRun.Click(f, "btnSchedule");
                 return true;
-            }, () => HostRun.Execute(new ZentanorBeamListCreat(), scene.UIApp, out message));
+            }, () => HostRun.Execute(new ZentanorBeamListCreat(), uiapp, out message));
 
             Assert.Equal(2, rows.Count);
             string[] twenty = rows.Single(r => r[8] == "6.096");
-            Assert.Equal("1F", twenty[1]);
+            Assert.Equal("标高 1", twenty[1]);
             Assert.Equal("混凝土", twenty[2]);
+            // The concrete section, 300 x 600 mm, from the volume along the length.
+            Assert.Equal("0.18", twenty[5]);
             Assert.Equal("2", twenty[9]);
             Assert.Equal("1", rows.Single(r => r[8] == "3.048")[9]);
-            ScheduleDefinition schedule = scene.Doc.FilterElements<ViewSchedule>().Single(s => s.Name == "梁工程量统计明细表").Definition;
+            ScheduleDefinition schedule = doc.FilterElements<ViewSchedule>().Single(s => s.Name == "梁工程量统计明细表").Definition;
             Assert.Equal(new[] { "编号", "位置", "材料", "强度", "混凝土类型", "混凝土面积(m²)", "型钢类型", "型钢面积(m²)", "梁长", "混凝土体积(m³)", "型钢体积(m³)" },
                 Enumerable.Range(0, schedule.GetFieldCount()).Select(i => schedule.GetField(i).GetName()));
         }

@@ -199,11 +199,10 @@ namespace Zentanor.Tests.RevitColumn
         /// A structural column of the type, whose family stays out of the document (the
         /// stand-in's collectors would list the family among the category's elements).
         /// </summary>
-        private static FamilyInstance AddStructuralColumn(ColumnScene scene, FamilySymbol symbol, XYZ point, Material material, double volume)
+        private static FamilyInstance AddStructuralColumn(ColumnScene scene, FamilySymbol symbol, XYZ point, Material material)
         {
             FamilyInstance column = scene.AddColumn(point, symbol, StructuralType.Column);
             column.AddParameter(BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, material.Id);
-            column.AddParameter(BuiltInParameter.HOST_VOLUME_COMPUTED, volume);
             return column;
         }
 
@@ -218,13 +217,14 @@ namespace Zentanor.Tests.RevitColumn
         {
             ColumnScene scene = new ColumnScene("ColList.rvt");
             FamilySymbol symbol = FreeSymbol(scene, "矩形柱", "400x600");
+            // Its section, 0.4 x 0.6 m, as the library's family files give it; the host computes each column's volume over the 10 ft (3.048 m) storey.
+            symbol.AddParameter("b", 400 * Mm);
+            symbol.AddParameter("h", 600 * Mm);
             Material concrete = scene.Doc.AddElement(new Material { Name = "C30混凝土" });
             Material steel = scene.Doc.AddElement(new Material { Name = "Q345" });
-            // 0.4 x 0.6 m over the 10 ft (3.048 m) storey.
-            double volume = 0.24 * 3.048 / Math.Pow(0.3048, 3);
-            AddStructuralColumn(scene, symbol, new XYZ(0, 0, 0), concrete, volume);
-            AddStructuralColumn(scene, symbol, new XYZ(20, 0, 0), concrete, volume);
-            AddStructuralColumn(scene, symbol, new XYZ(40, 0, 0), steel, volume);
+            AddStructuralColumn(scene, symbol, new XYZ(0, 0, 0), concrete);
+            AddStructuralColumn(scene, symbol, new XYZ(20, 0, 0), concrete);
+            AddStructuralColumn(scene, symbol, new XYZ(40, 0, 0), steel);
 
             string message;
             Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorColListCreat(), scene.UIApp, out message));

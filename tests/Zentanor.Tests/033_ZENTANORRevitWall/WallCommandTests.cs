@@ -33,9 +33,7 @@ namespace Zentanor.Tests.RevitWall
 
         public Wall AddWall(XYZ start, XYZ end, WallType type = null, Level level = null)
         {
-            Wall wall = Bodies.AddWall(Doc, Line.CreateBound(start, end), type ?? WallType, level ?? Level, 10);
-            wall.AddParameter(BuiltInParameter.WALL_ATTR_ROOM_BOUNDING, 1);
-            return wall;
+            return Bodies.AddWall(Doc, Line.CreateBound(start, end), type ?? WallType, level ?? Level, 10);
         }
 
         /// <summary>An interior wall type as thick as the basic one (the template's wall types are exterior).</summary>
@@ -456,6 +454,8 @@ namespace Zentanor.Tests.RevitWall
             object[] row = ListedWalls(new ZentanorOsWallListCreat()).Single();
 
             Assert.Equal(new object[] { 1, "外墙", "标高 1" }, row.Take(3));
+            // Each wall 20 ft long, 10 ft high and 200 mm thick, in metres.
+            Assert.Equal(new[] { 6.096, 0.2, 3.048, 3.716 }, new[] { 6, 7, 8, 9 }.Select(c => Convert.ToDouble(row[c])));
             Assert.Equal(2, Convert.ToInt32(row[10]));
         }
 
@@ -473,9 +473,9 @@ namespace Zentanor.Tests.RevitWall
         {
             WallScene scene = Scene("SweepList.rvt");
             FamilySymbol profile = scene.AddSymbol("散水", "散水", BuiltInCategory.OST_ProfileFamilies);
-            profile.AddParameter("散水高度 1", 100.0);
-            profile.AddParameter("散水宽度", 600.0);
-            profile.AddParameter("W1", 120.0);
+            profile.AddParameter("散水高度 1", 100 / 304.8);
+            profile.AddParameter("散水宽度", 600 / 304.8);
+            profile.AddParameter("W1", 120 / 304.8);
             ElementType apron = scene.AddSweepType("散水-600x100", profile);
             ElementType dado = scene.AddSweepType("墙裙-900x20", profile);
             using (Transaction t = new Transaction(scene.Doc, "sweeps"))
@@ -484,8 +484,8 @@ namespace Zentanor.Tests.RevitWall
                 foreach (ElementType type in new[] { apron, apron, dado })
                 {
                     WallSweep sweep = WallSweep.Create(scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0)), type.Id, new WallSweepInfo(WallSweepType.Sweep, false));
-                    // The host shows a length parameter in the project's millimetres.
-                    sweep.get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH).Set(10000.0);
+                    // 10 m long; the host shows lengths in the project's millimetres.
+                    sweep.get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH).Set(10000 / 304.8);
                 }
                 t.Commit();
             }

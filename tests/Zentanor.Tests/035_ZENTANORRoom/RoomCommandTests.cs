@@ -59,6 +59,20 @@ namespace Zentanor.Tests.RoomArea
             }
         }
 
+        private RoomScene()
+        {
+        }
+
+        /// <summary>A new project, its first level's plan open, with four walls of its template's exterior wall type round 20 x 10 ft.</summary>
+        public static RoomScene NewProject(string fileName)
+        {
+            Zentanor.Tests.RevitSlab.SlabScene project = new Zentanor.Tests.RevitSlab.SlabScene(fileName);
+            RoomScene scene = new RoomScene { UIApp = project.UIApp, Doc = project.Doc, Level = project.Level, Plan = (ViewPlan)project.UIApp.ActiveUIDocument.ActiveView };
+            new ExternalDataWrapper(scene.UIApp);
+            scene.Walls = project.AddRoomWalls(20, 10);
+            return scene;
+        }
+
         /// <summary>The rooms the create command places in the two enclosed halves.</summary>
         public List<Autodesk.Revit.DB.Architecture.Room> CreateRooms()
         {
@@ -342,10 +356,10 @@ namespace Zentanor.Tests.RoomArea
         public void ExteriorWallSettingsWriteTheLevelsExteriorWallsAndOpenTheSchedule()
         {
             RoomScene.InstallAtlas();
-            RoomScene scene = new RoomScene("ExteriorSetting.rvt");
+            RoomScene scene = RoomScene.NewProject("ExteriorSetting.rvt");
             scene.ShowModal<ExteriorWallDecorationForm>(new ZentanorExteriorWallDecorationSettings(), form =>
             {
-                Assert.Equal("1F", HostRun.Find<ComboBox>(form, "cmbLevel").Text);
+                Assert.Equal("标高 1", HostRun.Find<ComboBox>(form, "cmbLevel").Text);
                 HostRun.Find<Button>(form, "btnOK").PerformClick();
                 HostRun.Find<Button>(form, "btnCancel").PerformClick();
             });
@@ -358,7 +372,7 @@ namespace Zentanor.Tests.RoomArea
         [Fact]
         public void ExteriorWallSheetsListAndSumTheExteriorWallsByPractice()
         {
-            RoomScene scene = new RoomScene("ExteriorSheet.rvt");
+            RoomScene scene = RoomScene.NewProject("ExteriorSheet.rvt");
             ZENTANOR.Room.HelperClass.AsistClass.CreateSharedParameters(ZENTANOR.Room.HelperClass.AsistClass.externalWallParas, new List<BuiltInCategory> { BuiltInCategory.OST_Walls });
             using (Transaction t = new Transaction(scene.Doc, "practices"))
             {
@@ -366,7 +380,6 @@ namespace Zentanor.Tests.RoomArea
                 foreach (Wall wall in scene.Walls)
                 {
                     wall.SetParameter("外墙面作法", "外墙1");
-                    wall.AddParameter("面积", 100.0);
                 }
                 t.Commit();
             }
@@ -374,8 +387,10 @@ namespace Zentanor.Tests.RoomArea
             scene.ShowModal<ExteriorWallProjectSheetForm>(new ZentanorExteriorWallProjectSheet(), form =>
             {
                 DataTable table = RoomScene.Table(form, "wallView");
-                Assert.Equal(5, table.Rows.Count);
+                Assert.Equal(4, table.Rows.Count);
                 Assert.All(table.Rows.Cast<DataRow>(), r => Assert.Equal("外墙1", r["外墙面作法"]));
+                // The first wall: 20 ft long, 200 mm thick, 10 ft high.
+                Assert.Equal(new object[] { "6096", "200", "18.58 m²", "3.72 m³" }, new[] { "长度", "厚度", "面积", "体积" }.Select(c => table.Rows[0][c]));
             });
             foreach (IExternalCommand command in new IExternalCommand[] { new ZentanorExteriorTotalWallProjectSheet(), new ZentanorExteriorWallProjectSheetTotal() })
             {
@@ -383,7 +398,7 @@ namespace Zentanor.Tests.RoomArea
                 {
                     C1FlexGrid grid = HostRun.Find<C1FlexGrid>(form, "decorationGrid");
                     int practice = Enumerable.Range(1, grid.Rows.Count - 1).First(r => "外墙1".Equals(grid[r, grid.Cols.Count == 7 ? 2 : 1]));
-                    Assert.Equal((500 / SquareMetre).ToString("0.000"), grid[practice, grid.Cols.Count == 7 ? 5 : 4]);
+                    Assert.Equal((600 / SquareMetre).ToString("0.000"), grid[practice, grid.Cols.Count == 7 ? 5 : 4]);
                 });
             }
         }
