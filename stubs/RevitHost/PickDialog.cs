@@ -1,6 +1,7 @@
 // Plain stand-in of the host's picking in the drawing area: asked when a command picks and no
 // answer is queued. Elements are chosen from a list of the active document's elements (a single
-// one with the point picked on it), a point is typed as "x,y,z" (feet), a box as its two corners;
+// one with the point picked on it; a face pick takes the face nearest that point), a point is
+// typed as "x,y,z" (feet), a box as its two corners;
 // Cancel, closing the dialog or Escape in the host's window cancels the pick. As in the drawing
 // area, the other windows (a command's modeless form) stay usable while the pick waits.
 using System;

@@ -210,6 +210,13 @@ namespace Autodesk.Revit.DB
             return geometry;
         }
 
+        /// <summary>A piece of geometry the element makes from its shape, handed to it.</summary>
+        internal GeometryObject Owned(GeometryObject geometryObject)
+        {
+            geometryObject.SetOwner(this);
+            return geometryObject;
+        }
+
         public GeometryObject GetGeometryObjectFromReference(Reference reference)
         {
             return reference.GeometryObject;

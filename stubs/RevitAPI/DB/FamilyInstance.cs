@@ -87,16 +87,65 @@ namespace Autodesk.Revit.DB
             return curve != null && curve.Curve.IsBound ? Transform.CreateTranslation(curve.Curve.GetEndPoint(0)) : Transform.Identity;
         }
 
-        /// <summary>The symbol's geometry, not placed.</summary>
+        /// <summary>The symbol's geometry, else the instance's box (see SizedBox), not placed.</summary>
         public GeometryElement GetOriginalGeometry(Options options)
         {
-            return Symbol == null ? new GeometryElement(Enumerable.Empty<GeometryObject>()) : Symbol.get_Geometry(options);
+            if (Symbol == null) { return new GeometryElement(Enumerable.Empty<GeometryObject>()); }
+            Solid box = Symbol.geometry.Count == 0 ? SizedBox() : null;
+            return box == null ? Symbol.get_Geometry(options) : new GeometryElement(new[] { box });
         }
 
         internal override IEnumerable<GeometryObject> GetGeometryObjects()
         {
-            if (geometry.Count > 0 || Symbol == null || Symbol.geometry.Count == 0) { return geometry; }
-            return new GeometryObject[] { new GeometryInstance(Symbol.geometry, GetTransform()) };
+            if (geometry.Count > 0 || Symbol == null) { return geometry; }
+            Solid box = Symbol.geometry.Count == 0 ? SizedBox() : null;
+            if (Symbol.geometry.Count == 0 && box == null) { return geometry; }
+            return new GeometryObject[] { Owned(new GeometryInstance(box == null ? Symbol.geometry : new[] { box }, GetTransform())) };
+        }
+
+        /// <summary>
+        /// The body of an instance sized by b (across) and h (deep or high), in the instance's own
+        /// coordinates (placed by GetTransform): a column's b x h box from its base level and offset
+        /// up to its top level and offset; a beam's b wide band round its curve, from the curve down
+        /// by h. Null for an instance without those sizes.
+        /// </summary>
+        private Solid SizedBox()
+        {
+            double b = SizeParameter("b"), h = SizeParameter("h");
+            if (b <= 0 || h <= 0 || Document == null) { return null; }
+            var point = Location as LocationPoint;
+            var baseLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM)) as Level;
+            var topLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM)) as Level;
+            if (point != null && baseLevel != null && topLevel != null)
+            {
+                double bottom = baseLevel.Elevation + SizeParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM) - point.Point.Z;
+                double top = topLevel.Elevation + SizeParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM) - point.Point.Z;
+                if (top <= bottom) { return null; }
+                XYZ[] corners = { new XYZ(-b / 2, -h / 2, 0), new XYZ(b / 2, -h / 2, 0), new XYZ(b / 2, h / 2, 0), new XYZ(-b / 2, h / 2, 0) };
+                return (Solid)Owned(Solid.CreatePrism(corners.Select((c, i) => Line.CreateBound(c, corners[(i + 1) % 4])), bottom, top));
+            }
+            var curve = Location as LocationCurve;
+            if (curve == null || !curve.Curve.IsBound || (!(curve.Curve is Line) && !(curve.Curve is Arc))) { return null; }
+            Curve local = curve.Curve.CreateTransformed(Transform.CreateTranslation(-curve.Curve.GetEndPoint(0)));
+            return (Solid)Owned(Solid.CreatePrism(Solid.Band(local, b / 2), -h, 0));
+        }
+
+        private double SizeParameter(string name)
+        {
+            Parameter parameter = get_Parameter(name) ?? Symbol.get_Parameter(name);
+            return parameter == null || parameter.StorageType != StorageType.Double ? 0 : parameter.AsDouble();
+        }
+
+        private double SizeParameter(BuiltInParameter id)
+        {
+            Parameter parameter = get_Parameter(id);
+            return parameter == null || parameter.StorageType != StorageType.Double ? 0 : parameter.AsDouble();
+        }
+
+        private ElementId ParameterId(BuiltInParameter id)
+        {
+            Parameter parameter = get_Parameter(id);
+            return parameter == null || parameter.StorageType != StorageType.ElementId ? ElementId.InvalidElementId : parameter.AsElementId();
         }
 
         internal override bool IsDependentOn(Element other) { return Host == other; }

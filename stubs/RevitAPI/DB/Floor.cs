@@ -28,6 +28,16 @@ namespace Autodesk.Revit.DB
             get { return slabShapeEditor ?? (slabShapeEditor = new SlabShapeEditor(this)); }
         }
 
+        /// <summary>The given geometry, else the solid of the floor: its profile from its top down by its type's thickness.</summary>
+        internal override IEnumerable<GeometryObject> GetGeometryObjects()
+        {
+            if (geometry.Count > 0 || Profile == null || Profile.IsEmpty) { return geometry; }
+            List<XYZ> extent = GetExtentPoints();
+            double bottom = extent.Min(p => p.Z), top = extent.Max(p => p.Z);
+            if (top <= bottom) { return geometry; }
+            return new[] { Owned(Solid.CreatePrism(Profile, bottom, top)) };
+        }
+
         internal override List<XYZ> GetExtentPoints()
         {
             if (geometry.Count > 0 || Profile == null) { return base.GetExtentPoints(); }

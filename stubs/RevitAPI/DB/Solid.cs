@@ -1,4 +1,5 @@
 // Part of the plain stand-in of the host's API, written from the project's callers.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -53,6 +54,92 @@ namespace Autodesk.Revit.DB
                 double sum = Faces.OfType<PlanarFace>().Sum(f => f.Origin.DotProduct(f.Normal) * f.Area);
                 return System.Math.Abs(sum) / 3;
             }
+        }
+
+        /// <summary>
+        /// Stand-in only: the prism of a closed loop of horizontal lines and arcs (in any order and
+        /// direction) from the height bottom up to top: a bottom and a top face, and a flat side
+        /// face on each line and a cylindrical one on each arc, all facing out, neighbours sharing
+        /// their edges. The host's walls, floors, columns and beams are such prisms.
+        /// </summary>
+        internal static Solid CreatePrism(IEnumerable<Curve> loop, double bottom, double top)
+        {
+            List<Curve> curves = Chain(loop.ToList());
+            List<XYZ> points = curves.SelectMany(c => c.Tessellate().Take(c.Tessellate().Count - 1)).ToList();
+            double area = 0;
+            for (int i = 0; i < points.Count; i++) { area += points[i].X * points[(i + 1) % points.Count].Y - points[(i + 1) % points.Count].X * points[i].Y; }
+            if (area < 0) { curves = curves.Select(Reversed).Reverse().ToList(); }
+            List<Edge> lower = curves.Select(c => new Edge(AtHeight(c, bottom))).ToList();
+            List<Edge> upper = curves.Select(c => new Edge(AtHeight(c, top))).ToList();
+            List<Edge> risers = lower.Select(e => e.AsCurve().GetEndPoint(0)).Select(p => new Edge(Line.CreateBound(p, new XYZ(p.X, p.Y, top)))).ToList();
+            var faces = new List<Face>
+            {
+                new PlanarFace(lower[0].AsCurve().GetEndPoint(0), XYZ.BasisY, XYZ.BasisX, Loops(lower)),
+                new PlanarFace(upper[0].AsCurve().GetEndPoint(0), XYZ.BasisX, XYZ.BasisY, Loops(upper)),
+            };
+            for (int i = 0; i < curves.Count; i++)
+            {
+                EdgeArrayArray loops = Loops(new[] { lower[i], risers[(i + 1) % curves.Count], upper[i], risers[i] });
+                Curve curve = lower[i].AsCurve();
+                var arc = curve as Arc;
+                faces.Add(arc == null
+                    ? (Face)new PlanarFace(curve.GetEndPoint(0), curve.GetEndPoint(1) - curve.GetEndPoint(0), XYZ.BasisZ, loops)
+                    : new CylindricalFace(arc.Center, XYZ.BasisZ, arc.XDirection, arc.Radius, loops));
+            }
+            return new Solid(faces);
+        }
+
+        /// <summary>Stand-in only: the closed loop round the horizontal line or arc, halfWidth to each side of it.</summary>
+        internal static List<Curve> Band(Curve axis, double halfWidth)
+        {
+            Func<double, double, XYZ> at = (t, side) =>
+            {
+                XYZ p = axis.Evaluate(t, true);
+                var arc = axis as Arc;
+                XYZ across = arc != null ? (p - arc.Center).Normalize() : ((Line)axis).Direction.CrossProduct(XYZ.BasisZ).Normalize();
+                return p + across * (side * halfWidth);
+            };
+            Func<double, Curve> along = side => axis is Arc ? (Curve)Arc.Create(at(0, side), at(1, side), at(0.5, side)) : Line.CreateBound(at(0, side), at(1, side));
+            return new List<Curve> { along(1), Line.CreateBound(at(1, 1), at(1, -1)), Reversed(along(-1)), Line.CreateBound(at(0, -1), at(0, 1)) };
+        }
+
+        /// <summary>The curves put head to tail (turned where needed); as given when they do not close up so.</summary>
+        private static List<Curve> Chain(List<Curve> curves)
+        {
+            const double tolerance = 1e-3;
+            var rest = new List<Curve>(curves);
+            var chain = new List<Curve> { rest[0] };
+            rest.RemoveAt(0);
+            while (rest.Count > 0)
+            {
+                XYZ end = chain.Last().GetEndPoint(1);
+                Func<XYZ, bool> meets = p => Math.Abs(p.X - end.X) < tolerance && Math.Abs(p.Y - end.Y) < tolerance;
+                int next = rest.FindIndex(c => meets(c.GetEndPoint(0)) || meets(c.GetEndPoint(1)));
+                if (next < 0) { return curves; }
+                chain.Add(meets(rest[next].GetEndPoint(0)) ? rest[next] : Reversed(rest[next]));
+                rest.RemoveAt(next);
+            }
+            return chain;
+        }
+
+        private static Curve Reversed(Curve curve)
+        {
+            XYZ p0 = curve.GetEndPoint(0), p1 = curve.GetEndPoint(1);
+            return curve is Arc ? (Curve)Arc.Create(p1, p0, curve.Evaluate(0.5, true)) : Line.CreateBound(p1, p0);
+        }
+
+        private static Curve AtHeight(Curve curve, double z)
+        {
+            return curve.CreateTransformed(Transform.CreateTranslation(new XYZ(0, 0, z - curve.GetEndPoint(0).Z)));
+        }
+
+        private static EdgeArrayArray Loops(IEnumerable<Edge> edges)
+        {
+            var loop = new EdgeArray();
+            foreach (Edge edge in edges) { loop.Append(edge); }
+            var loops = new EdgeArrayArray();
+            loops.Append(loop);
+            return loops;
         }
     }
 }

@@ -83,6 +83,17 @@ namespace Autodesk.Revit.DB
             top = bottom + (height == null ? 0 : height.AsDouble());
         }
 
+        /// <summary>The given geometry, else the solid of the wall: the band of its width round the location line, from the base to the top.</summary>
+        internal override IEnumerable<GeometryObject> GetGeometryObjects()
+        {
+            var locationCurve = Location as LocationCurve;
+            if (geometry.Count > 0 || locationCurve == null || Width <= 0) { return geometry; }
+            double bottom, top;
+            GetBaseAndTop(out bottom, out top);
+            if (top <= bottom) { return geometry; }
+            return new[] { Owned(Solid.CreatePrism(Solid.Band(locationCurve.Curve, Width / 2), bottom, top)) };
+        }
+
         /// <summary>The location line swept by the width and from the base to the top.</summary>
         internal override List<XYZ> GetExtentPoints()
         {

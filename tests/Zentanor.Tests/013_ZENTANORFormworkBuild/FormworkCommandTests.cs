@@ -250,7 +250,6 @@ namespace Zentanor.Tests.FormworkBuild
             {
                 scene.AddFamily("成套穿墙螺栓", BuiltInCategory.OST_GenericModel);
                 Wall wall = scene.AddWall(XYZ.Zero, FormworkScene.Mm(3000, 0));
-                FormworkScene.AddBottomFace(wall);
                 FamilyInstance panel = scene.AddPanel(FormworkScene.Mm(0, 100), 900, 3000);
                 panel.AddParameter("水平穿墙孔", "200,500,200");
                 panel.AddParameter("垂直穿墙孔", "300,1200,1200,300");
@@ -443,33 +442,33 @@ namespace Zentanor.Tests.FormworkBuild
         }
 
         [Fact]
-        public void ColumnTemPutsAPanelOnEachSideOfThePickedColumn()
+        public void ColumnTemPutsAPanelOnEachSideOfTheColumnThatAcColumnPlaced()
         {
-            using (FormworkScene scene = new FormworkScene("ColumnTem.rvt"))
+            FamilyLibraryTests.Reset();
+            try
             {
-                scene.AddFamily("空板", BuiltInCategory.OST_GenericModel);
-                Level top = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 3000.0.ConvertToAPI() });
-                FamilySymbol symbol = scene.AddFamily("矩形柱", BuiltInCategory.OST_StructuralColumns);
-                symbol.AddGeometry(FormworkScene.Box(FormworkScene.Mm(-250, -250), FormworkScene.Mm(-250, 250), FormworkScene.Mm(250, 250), FormworkScene.Mm(250, -250)));
-                FamilyInstance column;
-                using (Transaction t = new Transaction(scene.Doc, "column"))
+                using (FormworkScene scene = new FormworkScene("ColumnTem.rvt"))
                 {
-                    t.Start();
-                    column = scene.Doc.Create.NewFamilyInstance(FormworkScene.Mm(5000, 5000), symbol, scene.Level, Autodesk.Revit.DB.Structure.StructuralType.Column);
-                    column.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, top.Id);
-                    t.Commit();
+                    scene.AddFamily("空板", BuiltInCategory.OST_GenericModel);
+                    // The shipped library's first 建筑柱 (矩形建筑柱 400x400), from the level up to the next.
+                    scene.RunModeless<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorAcColumnCreateCmd(), f => false, FormworkScene.Mm(5000, 5000));
+                    FamilyInstance column = scene.Instances("矩形建筑柱").Single();
+
+                    scene.RunModeless<ZENTANOR.RevitBaseDll.WinForms.ElementSelect>(new ZentanorColumnTem(), f =>
+                    {
+                        if (!(f is ColumnTem)) return false;
+                        HostRun.Click(f, "btnConfirm");
+                        return true;
+                    }, new Reference(column));
+
+                    FamilyInstance[] panels = scene.Instances("空板");
+                    Assert.Equal(4, panels.Length);
+                    Assert.All(panels, p => Assert.Same(column, p.Host));
                 }
-
-                scene.RunModeless<ZENTANOR.RevitBaseDll.WinForms.ElementSelect>(new ZentanorColumnTem(), f =>
-                {
-                    if (!(f is ColumnTem)) return false;
-                    HostRun.Click(f, "btnConfirm");
-                    return true;
-                }, new Reference(column));
-
-                FamilyInstance[] panels = scene.Instances("空板");
-                Assert.Equal(4, panels.Length);
-                Assert.All(panels, p => Assert.Same(column, p.Host));
+            }
+            finally
+            {
+                FamilyLibraryTests.Reset();
             }
         }
 
@@ -478,8 +477,6 @@ namespace Zentanor.Tests.FormworkBuild
         {
             Wall alongX = scene.AddWall(XYZ.Zero, FormworkScene.Mm(3000, 0));
             Wall alongY = scene.AddWall(XYZ.Zero, FormworkScene.Mm(0, 3000));
-            FormworkScene.AddBottomFace(alongX);
-            FormworkScene.AddBottomFace(alongY);
             return new[] { new Reference(alongX, FormworkScene.Mm(1500, 0), null), new Reference(alongY, FormworkScene.Mm(0, 1500), null) };
         }
 

@@ -80,36 +80,6 @@ namespace Zentanor.Tests.FormworkBuild
             }
         }
 
-        /// <summary>The wall's bottom face, whose long edges are the wall's two sides.</summary>
-        public static void AddBottomFace(Wall wall)
-        {
-            Line line = (Line)((LocationCurve)wall.Location).Curve;
-            XYZ side = line.Direction.CrossProduct(XYZ.BasisZ).Normalize() * (wall.Width / 2);
-            XYZ[] corners = { line.GetEndPoint(0) + side, line.GetEndPoint(0) - side, line.GetEndPoint(1) - side, line.GetEndPoint(1) + side };
-            EdgeArray loop = new EdgeArray();
-            for (int i = 0; i < 4; i++)
-            {
-                loop.Append(new Edge(Line.CreateBound(corners[i], corners[(i + 1) % 4])));
-            }
-            EdgeArrayArray loops = new EdgeArrayArray();
-            loops.Append(loop);
-            wall.AddGeometry(new Solid(new Face[] { new PlanarFace(corners[0], corners[1] - corners[0], corners[3] - corners[0], loops) }));
-        }
-
-        /// <summary>A flat face through the four corners, its normal by the right hand from c0, c1 to c3.</summary>
-        public static Solid Box(XYZ c0, XYZ c1, XYZ c2, XYZ c3)
-        {
-            XYZ[] corners = { c0, c1, c2, c3 };
-            EdgeArray loop = new EdgeArray();
-            for (int i = 0; i < 4; i++)
-            {
-                loop.Append(new Edge(Line.CreateBound(corners[i], corners[(i + 1) % 4])));
-            }
-            EdgeArrayArray loops = new EdgeArrayArray();
-            loops.Append(loop);
-            return new Solid(new Face[] { new PlanarFace(c0, c1 - c0, c3 - c0, loops) });
-        }
-
         public static XYZ Mm(double x, double y, double z = 0)
         {
             return new XYZ(x.ConvertToAPI(), y.ConvertToAPI(), z.ConvertToAPI());

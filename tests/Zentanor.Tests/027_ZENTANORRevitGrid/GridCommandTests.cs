@@ -339,18 +339,19 @@ namespace Zentanor.Tests.RevitGrid
         }
 
         [Fact]
-        public void FaceViewSectionMakesASectionOfThePickedFaceAndShowsIt()
+        public void FaceViewSectionMakesASectionOfThePickedWallFaceAndShowsIt()
         {
             GridScene scene = new GridScene("FaceViewSection.rvt");
-            Element block = scene.Doc.AddElement(new Element { Name = "block" });
-            EdgeArray loop = new EdgeArray();
-            XYZ[] corners = { new XYZ(0, 0, 3), new XYZ(2, 0, 3), new XYZ(2, 2, 3), new XYZ(0, 2, 3) };
-            for (int i = 0; i < 4; i++) loop.Append(new Edge(Line.CreateBound(corners[i], corners[(i + 1) % 4])));
-            EdgeArrayArray loops = new EdgeArrayArray();
-            loops.Append(loop);
-            PlanarFace face = new PlanarFace(new XYZ(0, 0, 3), XYZ.BasisX, XYZ.BasisY, loops);
-            block.AddGeometry(face);
-            Selection.Answers.Enqueue(new Reference(block, new XYZ(1, 1, 3), face));
+            WallType type = scene.Doc.FilterElements<WallType>().Single(t => t.Name == "常规 - 200mm");
+            Wall wall;
+            using (Transaction t = new Transaction(scene.Doc, "wall"))
+            {
+                t.Start();
+                wall = Wall.Create(scene.Doc, Line.CreateBound(XYZ.Zero, new XYZ(10, 0, 0)), type.Id, scene.Plan.GenLevel.Id, 10, 0, false, false);
+                t.Commit();
+            }
+            // A click on the wall's face on its -Y side, 100 mm off its line.
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(5, -100 / 304.8, 3), null));
 
             Result result = scene.Execute(new ZentanorFaceViewSection(), form =>
             {
@@ -364,8 +365,8 @@ namespace Zentanor.Tests.RevitGrid
             Assert.Equal(Result.Succeeded, result);
             ViewSection section = scene.Doc.FilterElements<ViewSection>().Single();
             Assert.Same(section, scene.UIApp.ActiveUIDocument.ActiveView);
-            Assert.True(section.ViewDirection.IsAlmostEqualTo(XYZ.BasisZ));
-            Assert.True(section.Origin.IsAlmostEqualTo(new XYZ(0, 0, 3)));
+            Assert.True(section.ViewDirection.IsAlmostEqualTo(-XYZ.BasisY));
+            Assert.True(section.Origin.IsAlmostEqualTo(new XYZ(0, -100 / 304.8, 0)));
         }
     }
 }

@@ -18,49 +18,13 @@ using Zentanor.Tests.RevitBaseDll;
 
 namespace Zentanor.Tests.RevitSlab
 {
-    /// <summary>
-    /// The bodies the host gives walls and floors (the stand-in holds what a test hands it).
-    /// </summary>
+    /// <summary>Walls as the scenes draw them; the host gives each its body.</summary>
     internal static class Bodies
     {
-        /// <summary>A straight wall of the type with its body: a box round the location line (none for a curtain wall, which has no thickness).</summary>
+        /// <summary>A straight wall of the type on the level, height high.</summary>
         public static Wall AddWall(Document doc, Line line, WallType type, Level level, double height)
         {
-            Wall wall = Wall.Create(doc, line, type.Id, level.Id, height, 0, false, false);
-            if (type.Kind == WallKind.Curtain) return wall;
-            XYZ side = wall.Orientation * (type.Width / 2);
-            XYZ[] ends = { line.GetEndPoint(0) + side, line.GetEndPoint(0) - side, line.GetEndPoint(1) + side, line.GetEndPoint(1) - side };
-            wall.AddGeometry(Box(new XYZ(ends.Min(p => p.X), ends.Min(p => p.Y), level.Elevation), new XYZ(ends.Max(p => p.X), ends.Max(p => p.Y), level.Elevation + height)));
-            return wall;
-        }
-
-        /// <summary>An axis-aligned box: its six faces, each facing out.</summary>
-        public static Solid Box(XYZ min, XYZ max)
-        {
-            XYZ x = XYZ.BasisX, y = XYZ.BasisY, z = XYZ.BasisZ;
-            return new Solid(new Face[]
-            {
-                Face(new XYZ(min.X, min.Y, max.Z), x * (max.X - min.X), y * (max.Y - min.Y)),
-                Face(min, y * (max.Y - min.Y), x * (max.X - min.X)),
-                Face(new XYZ(min.X, max.Y, min.Z), z * (max.Z - min.Z), x * (max.X - min.X)),
-                Face(min, x * (max.X - min.X), z * (max.Z - min.Z)),
-                Face(new XYZ(max.X, min.Y, min.Z), y * (max.Y - min.Y), z * (max.Z - min.Z)),
-                Face(min, z * (max.Z - min.Z), y * (max.Y - min.Y)),
-            });
-        }
-
-        /// <summary>The flat face spanned by the two sides from the corner; normal a x b.</summary>
-        private static PlanarFace Face(XYZ corner, XYZ a, XYZ b)
-        {
-            XYZ[] corners = { corner, corner + a, corner + a + b, corner + b };
-            EdgeArray loop = new EdgeArray();
-            for (int i = 0; i < 4; i++)
-            {
-                loop.Append(new Edge(Line.CreateBound(corners[i], corners[(i + 1) % 4])));
-            }
-            EdgeArrayArray loops = new EdgeArrayArray();
-            loops.Append(loop);
-            return new PlanarFace(corner, a, b, loops);
+            return Wall.Create(doc, line, type.Id, level.Id, height, 0, false, false);
         }
     }
 
@@ -100,8 +64,6 @@ namespace Zentanor.Tests.RevitSlab
                 XYZ[] corners = { XYZ.Zero, new XYZ(length, 0, 0), new XYZ(length, width, 0), new XYZ(0, width, 0) };
                 Floor floor = Doc.Create.NewFloor(Profile(corners), FloorType, Level, true);
                 t.Commit();
-                // Its body, as thick as the type, its top at the level.
-                floor.AddGeometry(Bodies.Box(new XYZ(0, 0, -150 / 304.8), new XYZ(length, width, 0)));
                 return floor;
             }
         }

@@ -200,6 +200,32 @@ namespace Zentanor.Tests.RevitText
         }
 
         [Fact]
+        public void BeamAlignToColumnInEdgeModeMovesTheBeamSideOntoThePickedColumnFace()
+        {
+            PlanScene scene = new PlanScene("BeamAlignToColumnEdge.rvt");
+            // The template's 300 x 450 column at (5, 0), up to the next level.
+            FamilyInstance column;
+            using (Transaction t = new Transaction(scene.Doc, "column"))
+            {
+                t.Start();
+                column = scene.Doc.Create.NewFamilyInstance(new XYZ(5, 0, 0), scene.ColumnSymbol, scene.Level, StructuralType.Column);
+                column.SetTopLevel(scene.All<Level>().Single(l => l.Elevation > scene.Level.Elevation));
+                t.Commit();
+            }
+            FamilyInstance beam = scene.AddBeam(new XYZ(0, 0.5, 3), new XYZ(10, 0.5, 3));
+            // A click on the column's face on its -Y side, then on the beam.
+            Selection.Answers.Enqueue(new Reference(column, new XYZ(5, -225 / 304.8, 1), null));
+            Selection.Answers.Enqueue(beam);
+
+            scene.RunForm<AlignForm>(new ZentanorBeamAlignToColumn());
+
+            // The 300 mm beam's -Y side on the face: its line 225 - 150 mm below the column's centre.
+            FamilyInstance aligned = scene.All<FamilyInstance>().Single(f => f.StructuralType == StructuralType.Beam);
+            Assert.Equal(-75 / 304.8, CurveOf(aligned).GetEndPoint(0).Y, 6);
+            Assert.Equal(-75 / 304.8, CurveOf(aligned).GetEndPoint(1).Y, 6);
+        }
+
+        [Fact]
         public void BeamAlignToWallMovesTheBeamOntoTheWallLine()
         {
             PlanScene scene = new PlanScene("BeamAlignToWall.rvt");

@@ -11,7 +11,8 @@ namespace Autodesk.Revit.UI.Selection
     /// The user's selection and picks. The user's clicks come from Answers, a queue a test (or
     /// the host stand-in) fills: a Reference or an Element for PickObject, an XYZ for PickPoint,
     /// a list of References or Elements for PickObjects and PickElementsByRectangle, a PickedBox
-    /// for PickBox. An answer the filter does not allow is passed over, as the host ignores a
+    /// for PickBox; a face pick takes the face of the element nearest the point (see OnFace).
+    /// An answer the filter does not allow is passed over, as the host ignores a
     /// click on such an element. When the queue is empty, Prompt (if set) is asked; no answer
     /// means the user cancelled: OperationCanceledException.
     /// </summary>
@@ -58,6 +59,7 @@ namespace Autodesk.Revit.UI.Selection
             while (true)
             {
                 Reference reference = ToReference(Next(statusPrompt, typeof(Reference)));
+                if (objectType == ObjectType.Face) { reference = OnFace(reference); }
                 if (Allows(selectionFilter, reference, objectType)) { return reference; }
             }
         }
@@ -124,6 +126,33 @@ namespace Autodesk.Revit.UI.Selection
         private static IEnumerable<object> ToList(object answer)
         {
             return Expect<IEnumerable>(answer).Cast<object>();
+        }
+
+        /// <summary>
+        /// A face pick answered with an element (or a point on it) and no face: the element's face
+        /// nearest the point, the first face when no point is given, as a click on the element
+        /// lands on its face. A face of an instance's symbol geometry stays in the symbol's
+        /// coordinates, as the host gives it.
+        /// </summary>
+        private Reference OnFace(Reference reference)
+        {
+            Element element = document.GetElement(reference);
+            if (reference.GeometryObject != null || element == null) { return reference; }
+            Face best = null;
+            double nearest = double.MaxValue;
+            foreach (GeometryObject geometryObject in element.get_Geometry(new Options()))
+            {
+                var instance = geometryObject as GeometryInstance;
+                IEnumerable<GeometryObject> pieces = instance == null ? new[] { geometryObject } : instance.SymbolGeometry;
+                foreach (Face face in pieces.OfType<Solid>().SelectMany(solid => solid.Faces))
+                {
+                    Face placed = instance == null ? face : (Face)face.Transformed(instance.Transform);
+                    IntersectionResult hit = reference.GlobalPoint == null ? null : placed.Project(reference.GlobalPoint);
+                    double distance = reference.GlobalPoint == null ? 0 : hit == null ? double.MaxValue / 2 : hit.Distance;
+                    if (best == null || distance < nearest) { best = face; nearest = distance; }
+                }
+            }
+            return best == null ? reference : new Reference(element, reference.GlobalPoint, best);
         }
 
         /// <summary>A pick of whole elements asks the filter about the element only; other picks ask about the reference too.</summary>
