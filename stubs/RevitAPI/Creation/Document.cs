@@ -85,6 +85,7 @@ namespace Autodesk.Revit.Creation
                     instance.AddParameter(BuiltInParameter.FAMILY_LEVEL_PARAM, level.Id);
                 }
             }
+            if (structuralType == StructuralType.Column) { document.AddElement(new AnalyticalModel(instance)); }
             return instance;
         }
 
@@ -98,6 +99,7 @@ namespace Autodesk.Revit.Creation
                 instance.LevelId = level.Id;
                 instance.AddParameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM, level.Id);
             }
+            if (structuralType == StructuralType.Beam || structuralType == StructuralType.Brace) { document.AddElement(new AnalyticalModel(instance)); }
             return instance;
         }
 

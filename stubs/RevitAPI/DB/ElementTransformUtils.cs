@@ -30,8 +30,12 @@ namespace Autodesk.Revit.DB
         /// <summary>Copies the element, moved by the vector; returns the copy's id.</summary>
         public static ICollection<ElementId> CopyElement(Document document, ElementId elementId, XYZ translation)
         {
-            Element copy = document.GetElement(elementId).Copy();
+            Element original = document.GetElement(elementId);
+            Element copy = original.Copy();
             document.AddElement(copy);
+            // The copy of a structural beam or column has its own analytical line.
+            Structure.AnalyticalModel model = original.GetAnalyticalModel();
+            if (model != null && model.FollowsOwner) { document.AddElement(new Structure.AnalyticalModel(copy)); }
             MoveElement(document, copy.Id, translation);
             return new List<ElementId> { copy.Id };
         }
