@@ -46,8 +46,38 @@ namespace Autodesk.Revit.UI
                 XYZ point;
                 try { point = Selection.PickPoint("放置构件"); }
                 catch (Autodesk.Revit.Exceptions.OperationCanceledException) { return; }
-                Document.Create.NewFamilyInstance(point, familySymbol, view == null ? null : view.GenLevel, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
+                Level level = view == null ? null : view.GenLevel;
+                Wall wall = HostedInWall(familySymbol) ? WallAt(point) : null;
+                if (wall == null)
+                {
+                    Document.Create.NewFamilyInstance(point, familySymbol, level, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
+                    continue;
+                }
+                // A door or window goes into the wall picked, on its location line.
+                XYZ onWall = ((LocationCurve)wall.Location).Curve.Project(point).XYZPoint;
+                Document.Create.NewFamilyInstance(new XYZ(onWall.X, onWall.Y, point.Z), familySymbol, wall, level ?? Document.GetElement(wall.LevelId) as Level, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
             }
+        }
+
+        /// <summary>Doors and windows are hosted by a wall.</summary>
+        private static bool HostedInWall(FamilySymbol symbol)
+        {
+            Category category = symbol.Family == null ? null : symbol.Family.FamilyCategory;
+            return category != null && (category.Id.IntegerValue == (int)BuiltInCategory.OST_Doors || category.Id.IntegerValue == (int)BuiltInCategory.OST_Windows);
+        }
+
+        /// <summary>The wall whose plan the point lies in (within half its width of its location line).</summary>
+        private Wall WallAt(XYZ point)
+        {
+            foreach (Wall wall in new FilteredElementCollector(Document).OfClass(typeof(Wall)))
+            {
+                var location = wall.Location as LocationCurve;
+                if (location == null) { continue; }
+                Curve curve = location.Curve;
+                XYZ flat = new XYZ(point.X, point.Y, curve.GetEndPoint(0).Z);
+                if (curve.Distance(flat) <= wall.Width / 2 + 1e-6) { return wall; }
+            }
+            return null;
         }
 
         /// <summary>The view shown; setting another raises ViewActivating, then ViewActivated.</summary>
