@@ -17,7 +17,12 @@ namespace RevitHost
             WallType wall = AddHostType(doc, new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic }, 200);
             wall.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             wall.AddParameter(BuiltInParameter.WALL_ATTR_WIDTH_PARAM, 200 * Mm);
-            doc.AddElement(new WallType { Name = "幕墙", Kind = WallKind.Curtain }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
+            WallType curtain = doc.AddElement(new WallType { Name = "幕墙", Kind = WallKind.Curtain });
+            curtain.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
+            // Its horizontal and vertical grids have no layout (0), justified at the centre (2).
+            foreach (BuiltInParameter grid in new[] { BuiltInParameter.SPACING_LAYOUT_HORIZ, BuiltInParameter.SPACING_LAYOUT_VERT, BuiltInParameter.SPACING_NUM_DIVISIONS_HORIZ, BuiltInParameter.SPACING_NUM_DIVISIONS_VERT, BuiltInParameter.CURTAINGRID_ADJUST_BORDER_HORIZ, BuiltInParameter.CURTAINGRID_ADJUST_BORDER_VERT }) { curtain.AddParameter(grid, 0); }
+            foreach (BuiltInParameter grid in new[] { BuiltInParameter.SPACING_JUSTIFICATION_HORIZ, BuiltInParameter.SPACING_JUSTIFICATION_VERT }) { curtain.AddParameter(grid, 2); }
+            foreach (BuiltInParameter grid in new[] { BuiltInParameter.SPACING_LENGTH_HORIZ, BuiltInParameter.SPACING_LENGTH_VERT, BuiltInParameter.CURTAINGRID_ANGLE_HORIZ, BuiltInParameter.CURTAINGRID_ANGLE_VERT, BuiltInParameter.CURTAINGRID_ORIGIN_HORIZ, BuiltInParameter.CURTAINGRID_ORIGIN_VERT }) { curtain.AddParameter(grid, 0.0); }
             doc.AddElement(new WallType { Name = "外部 - 砌块勒脚砖墙", Kind = WallKind.Stacked }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             AddHostType(doc, new FloorType { Name = "常规 - 150mm" }, 150);
             AddHostType(doc, new RoofType { Name = "常规 - 125mm" }, 125);
