@@ -49,8 +49,23 @@ namespace Autodesk.Revit.DB
         public BindingMap ParameterBindings { get; private set; }
         public ProjectInfo ProjectInformation { get; private set; }
 
-        /// <summary>The view shown for the document; UIDocument.ActiveView changes it.</summary>
-        public View ActiveView { get; internal set; }
+        private View activeView;
+
+        /// <summary>
+        /// The view shown for the document; UIDocument.ActiveView changes it. Once that view is
+        /// deleted, the host shows another view of the document: the floor plan of the lowest
+        /// level, else the first view.
+        /// </summary>
+        public View ActiveView
+        {
+            get
+            {
+                if (activeView == null || GetElement(activeView.Id) == activeView) { return activeView; }
+                List<View> views = elements.Values.OfType<View>().Where(v => !v.IsTemplate).ToList();
+                return views.OfType<ViewPlan>().Where(v => v.GenLevel != null && v.ViewType == ViewType.FloorPlan).OrderBy(v => v.GenLevel.Elevation).FirstOrDefault() ?? views.FirstOrDefault();
+            }
+            internal set { activeView = value; }
+        }
 
         /// <summary>The family's parameters and types; null for a project document.</summary>
         public FamilyManager FamilyManager
