@@ -63,10 +63,15 @@ namespace RevitHost
             ReportDialogs();
         }
 
-        /// <summary>Opens a new project, as the host makes one from its template: a level type, two levels with their floor plans, the first one open, and the template's types (Template).</summary>
+        /// <summary>
+        /// Opens a new project, as the host makes one from its template: a level type, two levels
+        /// with their floor plans, the first one open, and the template's types (Template). A
+        /// family file (.rfa) is opened for editing instead: a family document of that file.
+        /// </summary>
         public void OpenDocument(string documentName)
         {
             UIDocument uidoc = UIApp.OpenAndActivateDocument(documentName);
+            if (uidoc.Document.IsFamilyDocument) { return; }
             Document doc = uidoc.Document;
             ViewFamilyType planType = doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
             LevelType levelType = doc.AddElement(new LevelType { Name = "上标头" });

@@ -4,9 +4,11 @@
 // (two levels, their plan views and the template's types), shows the ribbon the add-ins built and runs a button's command on the active
 // document when it is clicked; it raises Idling and calls OnShutdown on close. It keeps the user's
 // keyboard shortcut file of its version (empty at first) where add-ins look for it.
-// "Revit.exe ClassName" presses that button at start.
+// "Revit.exe ClassName" presses that button at start; "Revit.exe Family.rfa" opens that family
+// file for editing in place of the new project.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.UI.Selection;
@@ -28,9 +30,11 @@ namespace RevitHost
                 File.WriteAllText(shortcuts, "<Shortcuts />");
             }
             host.Start(Path.GetFullPath(Path.Combine(folder, "..", "AddIns")));
-            host.OpenDocument("Project1.rvt");
+            // A family file named on the command line is opened for editing, else a new project.
+            string family = args.FirstOrDefault(a => a.EndsWith(".rfa", StringComparison.OrdinalIgnoreCase));
+            host.OpenDocument(family == null ? "Project1.rvt" : Path.GetFullPath(family));
             Selection.Prompt = (prompt, wanted) => PickDialog.Ask(host.UIApp, prompt, wanted);
-            Application.Run(new HostWindow(host, args.Length > 0 ? args[0] : null));
+            Application.Run(new HostWindow(host, args.FirstOrDefault(a => a != family)));
         }
     }
 }
