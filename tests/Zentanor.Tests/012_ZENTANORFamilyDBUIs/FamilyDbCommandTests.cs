@@ -81,7 +81,8 @@ namespace Zentanor.Tests.FamilyDBUIs
         [Fact]
         public void ParamPropertyAddsTheParameterToTheFamilyDocument()
         {
-            UIApplication uiapp = HostRun.Open("门.rfa");
+            // The host opens a shipped family file for editing.
+            UIApplication uiapp = HostRun.OpenNew(Path.Combine(AppBaseInfo.AppRunPath, "DB", "Files", "PkdoorS_1", "PkdoorS_1.rfa"));
 
             string message;
             Result result = HostRun.ExecuteAnswering(new ZentanorParamProperty(), uiapp, form =>

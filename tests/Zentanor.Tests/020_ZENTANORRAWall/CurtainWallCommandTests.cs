@@ -156,6 +156,38 @@ namespace Zentanor.Tests.RAWall
         }
 
         [Fact]
+        public void CurtainGridLineAddsLinesBesideTheGridOfTheCurtainTypeLayout()
+        {
+            Level first, second;
+            UIApplication uiapp = OpenProject("LayoutGridLine.rvt", out first, out second);
+            Document doc = uiapp.ActiveUIDocument.Document;
+            // A curtain wall whose type has two horizontal grid lines (a fixed number).
+            RunWindow<CurtainWallSetupEx>(new ZentanorCurtainWall(), uiapp, form =>
+            {
+                HostRun.Find<RadioButton>(form, "chkLine").Checked = true;
+                ZENTANOR.DotNetDll.WinForms.MultiEditor editor = HostRun.Find<ZENTANOR.DotNetDll.WinForms.MultiEditor>(form, "editorPlanH");
+                ((ComboBox)editor.GetEditorItem("布局").Control).SelectedIndex = 2;
+                editor.GetEditorItem("数量").Value = 2;
+            }, XYZ.Zero, new XYZ(10, 0, 0));
+            Wall curtain = CurtainWalls(doc).Single();
+            double[] layout = Heights(curtain);
+            Assert.Equal(2, layout.Length);
+
+            RunWindow<GridLineSetup>(new ZentanorCurtainGridLine(), uiapp, form =>
+            {
+                HostRun.Find<NumericTextBox>(form, "txtTopWidth").Text = "100";
+                HostRun.Find<NumericTextBox>(form, "txtBottomWidth").Text = "200";
+            }, new Reference(curtain));
+
+            Assert.Equal(layout.SelectMany(h => new[] { Math.Round(h - 200, 6), h, Math.Round(h + 100, 6) }), Heights(curtain));
+        }
+
+        private static double[] Heights(Wall curtain)
+        {
+            return curtain.CurtainGrid.GetUGridLineIds().Select(id => Math.Round(((CurtainGridLine)curtain.Document.GetElement(id)).FullCurve.GetEndPoint(0).Z.ConvertFromAPI(), 6)).OrderBy(z => z).ToArray();
+        }
+
+        [Fact]
         public void CurtainGridLineSkipsALineWhoseOffsetPassesHalfTheGapToItsNeighbour()
         {
             Level first, second;

@@ -39,6 +39,15 @@ namespace Zentanor.Tests.RevitBeam
             Symbol = AddSymbol("矩形梁_ZENTANOR", "300x600 mm", BuiltInCategory.OST_StructuralFraming, familyInDocument);
         }
 
+        /// <summary>A new project as the host opens it, on its lower level, with its template's beam type.</summary>
+        public BeamScene(UIApplication uiapp)
+        {
+            UIApp = uiapp;
+            Doc = uiapp.ActiveUIDocument.Document;
+            Level = Doc.FilterElements<Level>().Single(l => l.Name == "标高 1");
+            Symbol = Doc.FilterElements<FamilySymbol>().Single(s => s.Category.Id.IntegerValue == (int)BuiltInCategory.OST_StructuralFraming);
+        }
+
         /// <summary>
         /// A type of a family of the category. With familyInDocument false the family element
         /// stays out of the document, for a job that lists the category's elements: the
@@ -321,6 +330,69 @@ namespace Zentanor.Tests.RevitBeam
             Assert.All(pieces, p => Assert.Equal(scene.Symbol.Id, p.Symbol.Id));
             // The two pieces meet at the column.
             Assert.Equal(new[] { "0-10", "10-20" }, pieces.Select(p => Math.Round(Start(p).X, 6) + "-" + Math.Round(End(p).X, 6)).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void BeamBreakWithColumnsCutsABeamOfANewProjectAtItsStructuralColumn()
+        {
+            FamilyLibraryTests.Reset();
+            BeamScene scene = new BeamScene(HostRun.OpenNew("NewBeamBreak.rvt"));
+            // A column placed by the structural column command, a beam through it by the beam command.
+            Selection.Answers.Enqueue(new XYZ(10, 0, 0));
+            scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(20, 0, 0));
+            scene.RunPlacement<CreateTypeBeam>(new ZentanorBeamCreateCmd());
+            FamilyInstance beam = scene.Beams.Single();
+            Selection.Answers.Enqueue(beam);
+
+            scene.RunPlacement<ElementSelect>(new ZentanorBeamBreakWithColumns());
+
+            List<FamilyInstance> pieces = scene.Beams;
+            Assert.Null(scene.Doc.GetElement(beam.Id));
+            Assert.Equal(new[] { "0-10", "10-20" }, pieces.Select(p => Math.Round(Start(p).X, 6) + "-" + Math.Round(End(p).X, 6)).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void LintelIsPlacedOverADoorThatTheDoorCommandPutInAWall()
+        {
+            BeamScene scene = new BeamScene(HostRun.OpenNew("DoorLintel.rvt"));
+            WallType basic = scene.Doc.FilterElements<WallType>().Single(t => t.Kind == WallKind.Basic);
+            Wall wall;
+            using (Transaction t = new Transaction(scene.Doc, "wall"))
+            {
+                t.Start();
+                wall = Wall.Create(scene.Doc, Line.CreateBound(XYZ.Zero, new XYZ(30, 0, 0)), basic.Id, scene.Level.Id, 10, 0, false, false);
+                t.Commit();
+            }
+            // The door command places doors where the user picks, until the pick is cancelled.
+            Selection.Answers.Enqueue(new XYZ(10, 0.1, 0));
+            bool placed = false;
+            string message;
+            HostRun.ExecuteAnswering(new ZENTANOR.WindowDoor.ZentanorDoor(), scene.UIApp, form =>
+            {
+                if (!(form is ZENTANOR.WindowDoor.Forms.MCSetupNew2)) return false;
+                if (!placed)
+                {
+                    placed = true;
+                    ((ZENTANOR.WindowDoor.Forms.MCSetupNew2)form).chkFreeLayer.PerformClick();
+                    HostRun.Click(form, "btnOK");
+                }
+                else
+                {
+                    HostRun.Click(form, "btnCancel");
+                }
+                return true;
+            }, out message);
+            FamilyInstance door = scene.Doc.FilterElements<FamilyInstance>().Single();
+            Selection.Answers.Enqueue(door);
+
+            // The template's wall is 200 mm thick, which has no standard lintel: the lintel is sized by hand.
+            scene.RunPlacement<LintelSetup>(new ZentanorLintelCreate(), null, f => HostRun.Find<RadioButton>(f, "radHand").Checked = true);
+
+            FamilyInstance lintel = scene.Doc.FilterElements<FamilyInstance>().Single(f => f.Symbol.Family.Name == "矩形截面过梁");
+            Assert.Same(wall, lintel.Host);
+            Assert.Equal(10.0, Math.Round(((LocationPoint)lintel.Location).Point.X, 6));
         }
 
         [Fact]
