@@ -87,6 +87,7 @@ namespace Autodesk.Revit.Creation
                     instance.AddParameter(BuiltInParameter.FAMILY_LEVEL_PARAM, level.Id);
                 }
             }
+            if (structuralType == StructuralType.Column) { document.AddElement(new AnalyticalModel(instance)); }
             return instance;
         }
 
@@ -113,6 +114,7 @@ namespace Autodesk.Revit.Creation
             instance.AddParameter(BuiltInParameter.START_EXTENSION, 0.0);
             instance.AddParameter(BuiltInParameter.END_EXTENSION, 0.0);
             HostQuantities.AddBeam(instance);
+            if (structuralType == StructuralType.Beam || structuralType == StructuralType.Brace) { document.AddElement(new AnalyticalModel(instance)); }
             return instance;
         }
 
