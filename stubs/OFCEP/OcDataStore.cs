@@ -125,6 +125,13 @@ namespace OFCEP
             return fullName ? r.ClassName + "-" + r.ShowName : r.ClassName;
         }
 
+        /// <summary>The record's show name (its kind as the model names it); null for an unknown handle.</summary>
+        internal string ShowName(int handle)
+        {
+            Record r;
+            return mRecords.TryGetValue(handle, out r) ? r.ShowName : null;
+        }
+
         /// <summary>The plain values of the record, member name to text.</summary>
         internal void Parameters(int handle, Dictionary<string, string> parameters)
         {

@@ -3,7 +3,8 @@
 // text that 041_ZENTANORT3ptToRevit reads back (LoadDataManage, DataConvert.GetRit and the
 // File*Data classes: one "*TITLE" line per section, then comma separated rows, lengths in mm).
 // Only what that reader reads and the database holds is written: floors, nodes, sections,
-// thicknesses, the members with their floor and end eccentricities, and the axes.
+// thicknesses, the members with their floor and end eccentricities, the axes, and the joints
+// that the model gives with their parts (OcJoint).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -127,6 +128,21 @@ namespace OFCEP
             lines.AddRange(elements);
             lines.AddRange(groups);
             lines.AddRange(eccentricities);
+            // id, number, node, member, "x y z" direction, "x y z" offset.
+            lines.Add("*JOINTNODE");
+            foreach (int h in OcJoint.Nodes())
+            {
+                lines.Add(Row(h, OcJoint.Int(h, "mNum"), OcJoint.Int(h, "mIdNode"), OcJoint.Int(h, "mMembId"),
+                    Xyz(OcJoint.Vector(h, "mVector")), Xyz(OcJoint.Vector(h, "mOffset"))));
+            }
+            // Per part: id, kind and its own fields; then number, "x y z" offset and the three angles.
+            lines.Add("*ACCESSORY");
+            foreach (int h in Keys(data, OcJoint.PartClass))
+            {
+                lines.Add(Row(h, OcJoint.Value(h, "mType"), OcJoint.Value(h, "mValues")));
+                lines.Add(Row(OcJoint.Int(h, "mNum"), Xyz(OcJoint.Vector(h, "mTranslate")),
+                    Double(h, "mHeading"), Double(h, "mPitch"), Double(h, "mBank")));
+            }
             try
             {
                 // The reader reads the file in the system's default code page.
@@ -151,6 +167,17 @@ namespace OFCEP
         {
             string value;
             return values.TryGetValue(member, out value) ? value : "0";
+        }
+
+        static string Xyz(TDbVector3 v)
+        {
+            return Num(v.X) + " " + Num(v.Y) + " " + Num(v.Z);
+        }
+
+        static double Double(int handle, string member)
+        {
+            double value;
+            return double.TryParse(OcJoint.Value(handle, member), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : 0;
         }
 
         static string Num(double value)

@@ -50,6 +50,7 @@ namespace RevitHost
             AddGridType(doc);
             AddStairsTypes(doc);
             doc.AddElement(new ViewFamilyType { Name = "建筑剖面", ViewFamily = ViewFamily.Section });
+            doc.AddElement(new ViewFamilyType { Name = "三维视图", ViewFamily = ViewFamily.ThreeDimensional });
 
             FamilySymbol door = AddSymbol(doc, "单扇 - 与墙齐", "750 x 2000mm", BuiltInCategory.OST_Doors);
             door.AddParameter(BuiltInParameter.WINDOW_WIDTH, 750 * Mm);
