@@ -45,7 +45,7 @@ namespace OFCEP
 
         public static bool Get_CurProjctData(string pluginNanme, string strDataProjectPath, string strProjectName, string guid) { return false; }
 
-        /// <summary>Shows the joints of the key (handles joined by ';') with their parts, one line each.</summary>
+        /// <summary>Shows the joints of the key (handles joined by ';') with their parts, one line each; nothing when it names no joint.</summary>
         public static void Get_JointNode3DDialog(string jointNodeKey, bool show)
         {
             List<string> lines = new List<string>();
@@ -61,6 +61,10 @@ namespace OFCEP
                 OcDataStore.Data.Keys(OcJoint.PartClass, parts);
                 lines.AddRange(parts.Keys.Where(p => OcJoint.Int(p, "mNum") == OcJoint.Int(h, "mNum"))
                     .Select(p => "    " + OcJoint.Value(p, "mType") + "," + OcJoint.Value(p, "mValues")));
+            }
+            if (lines.Count == 0)
+            {
+                return;
             }
             Form form = new Form { Text = jointNodeKey, Width = 600, Height = 400 };
             form.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, Text = string.Join("\r\n", lines) });
