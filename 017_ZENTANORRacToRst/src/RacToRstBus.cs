@@ -2117,7 +2117,7 @@ namespace ZENTANOR.RacToRst
     private void CreateWallAndOpening(WallRacData wallData, bool CreateOpen, List<BaseRacData> data)
     {
       XYZPair pair = new XYZPair(wallData.Start.ConvertToAPI(), wallData.End.ConvertToAPI());
-      Curve curve = pair.NewCurve(wallData.Middle.ConvertToAPI());
+      Curve curve = pair.NewCurve(wallData.Bulge == 0 ? null : wallData.Middle.ConvertToAPI());
       List<Level> levels = wrapper.Doc.GetLevels();
       double dloff = 0;
       // The level comes from the curve's start Z, and the leftover goes into the base offset.

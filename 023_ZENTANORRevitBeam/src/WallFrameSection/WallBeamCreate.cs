@@ -388,7 +388,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
         {
             // Grids whose start and end share an X count as vertical; every other grid, slanted
             // ones included, adds its end Y to yList.
-            List<DBG> gridList = wrapper.Doc.GetGrids(null);
+            List<DBG> gridList = wrapper.Doc.GetGrids();
             List<double> xList = new List<double>();
             List<double> yList = new List<double>();
 

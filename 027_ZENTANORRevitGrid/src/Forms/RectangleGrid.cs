@@ -61,10 +61,15 @@ namespace ZENTANOR.RevitGrid.Forms
             }
         }
 
-        /// <summary>The spacings of one side, in mm, in order.</summary>
+        /// <summary>
+        /// The spacings of one side, in mm, in order, after the first line's zero offset (none for
+        /// an empty side), as the grid creation takes them.
+        /// </summary>
         public List<double> GetLinesList(ListBox lst)
         {
-            return lst.Items.Cast<object>().Select(p => Convert.ToDouble(p)).ToList();
+            List<double> lines = lst.Items.Cast<object>().Select(p => Convert.ToDouble(p)).ToList();
+            if (lines.Count > 0) lines.Insert(0, 0);
+            return lines;
         }
 
         /// <summary>

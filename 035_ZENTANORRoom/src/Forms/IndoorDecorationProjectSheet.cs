@@ -147,7 +147,7 @@ namespace ZENTANOR.Room.Forms
             // Headers double as room parameter names, because UpdateRoomData passes the column
             // name to SetParameter. A header must match its parameter. The last column, ID, is how
             // an edited row finds its room.
-            string[] columnHeader = new string[] { "编号", "名称", "标高", "上限", "周长", "房间标示高度", "门宽度", "墙裙高度", "楼板厚度", "顶棚高度", "墙装高度", "踢脚线长", "墙毛面积", "墙扣门洞", "墙扣窗洞", "裙扣门洞", "裙扣窗洞", "墙装面积", "裙毛面积", "裙装面积","ID" };
+            string[] columnHeader = new string[] { "编号", "名称", "标高", "上限", "周长", "房间标示高度", "门宽度", "墙裙高度", "楼板厚度", "顶棚高度", "墙装高度", "踢脚线长度", "墙毛面积", "墙扣门洞", "墙扣窗洞", "裙扣门洞", "裙扣窗洞", "墙装面积", "裙毛面积", "裙装面积","ID" };
             System.Data.DataTable dataTable = new System.Data.DataTable();
             foreach (string item in columnHeader)
             {
@@ -168,7 +168,7 @@ namespace ZENTANOR.Room.Forms
                 dataRow[8] = room.GetParameterDouble("楼板厚度").ConvertFromAPI().ToString("f2");
                 dataRow[9] = room.GetParameterDouble("顶棚高度").ConvertFromAPI().ToString("f2");
                 dataRow[10] = room.GetParameterDouble("墙装高度").ConvertFromAPI().ToString("f2");
-                dataRow[11] = room.GetParameterDouble("踢脚线长").ConvertFromAPI().ToString("f2");
+                dataRow[11] = room.GetParameterDouble("踢脚线长度").ConvertFromAPI().ToString("f2");
                 dataRow[12] = room.GetParameterDouble("墙毛面积").ConvertFromAPI(unit).ToString("f2");
                 dataRow[13] = room.GetParameterDouble("墙扣门洞").ConvertFromAPI(unit).ToString("f2");
                 dataRow[14] = room.GetParameterDouble("墙扣窗洞").ConvertFromAPI(unit).ToString("f2");

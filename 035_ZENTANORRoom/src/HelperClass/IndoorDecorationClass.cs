@@ -301,7 +301,7 @@ namespace ZENTANOR.Room.HelperClass
         /// </summary>
         public void CreateDecorationPojectSheet()
         {
-            string[] parameterNames = new string[] { "编号", "名称", "标高", "上限", "周长", "房间标示高度", "门宽度", "墙裙高度", "楼板厚度", "顶棚高度", "墙装高度", "踢脚线长", "墙毛面积", "墙扣门洞", "墙扣窗洞", "裙扣门洞", "裙扣窗洞", "墙装面积", "裙毛面积", "裙装面积" };
+            string[] parameterNames = new string[] { "编号", "名称", "标高", "上限", "周长", "房间标示高度", "门宽度", "墙裙高度", "楼板厚度", "顶棚高度", "墙装高度", "踢脚线长度", "墙毛面积", "墙扣门洞", "墙扣窗洞", "裙扣门洞", "裙扣窗洞", "墙装面积", "裙毛面积", "裙装面积" };
             ViewSchedule viewSchedule = wrapper.Doc.CreateViewSchedule("室内装修工程量表", BuiltInCategory.OST_Rooms, parameterNames);
             // The schedule becomes the active view only when creation returned one.
             if (viewSchedule != null)
@@ -390,7 +390,7 @@ namespace ZENTANOR.Room.HelperClass
             {
                 GetData(dt, effectiveRooms, "楼面", "楼面面积", "㎡", DisplayUnitType.DUT_SQUARE_METERS);
             }
-            GetData(dt, effectiveRooms, "踢脚", "踢脚线长", "m", DisplayUnitType.DUT_METERS);
+            GetData(dt, effectiveRooms, "踢脚", "踢脚线长度", "m", DisplayUnitType.DUT_METERS);
             // The level column is removed from the table and the grid together. This keeps table
             // column j aligned with grid column j in FillGridData.
             if (!showLevel)

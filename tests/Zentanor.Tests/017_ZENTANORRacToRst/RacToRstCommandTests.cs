@@ -171,5 +171,47 @@ namespace Zentanor.Tests.RacToRst
             Assert.Equal("A", grid.Name);
             Assert.True(grid.Curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(20, 0, 0)));
         }
+
+        [Fact]
+        public void ReadRacDataRebuildsTheStraightWallsOfItsOwnExport()
+        {
+            UIApplication uiapp = HostRun.OpenNew("SaveRacWalls.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            WallType wallType = doc.FilterElements<WallType>().First(w => w.Kind == WallKind.Basic);
+            Level level = doc.FilterElements<Level>().OrderBy(l => l.Elevation).First();
+            XYZ[] corners = { XYZ.Zero, new XYZ(20, 0, 0), new XYZ(20, 10, 0), new XYZ(0, 10, 0) };
+            using (Transaction t = new Transaction(doc, "walls"))
+            {
+                t.Start();
+                for (int i = 0; i < 4; i++)
+                {
+                    Wall.Create(doc, Line.CreateBound(corners[i], corners[(i + 1) % 4]), wallType.Id, level.Id, 10, 0, false, false);
+                }
+                t.Commit();
+            }
+            string file = Path.Combine(folder, "rac.xml");
+            Run(new ZentanorSaveRacData(), uiapp, f =>
+            {
+                if (!(f is ExportElementSetXml)) return false;
+                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                f.BeginInvoke((Action)f.Close);
+                return true;
+            });
+
+            UIApplication target = HostRun.OpenNew("ReadRacWalls.rvt");
+            Run(new ZentanorReadRacData(), target, f =>
+            {
+                // A wall that cannot be built shows the host's error form; it is closed so that the job ends.
+                if (f.GetType().Name == "TErrorSupport") f.Close();
+                return AnswerFileDialog(f, file) || f.GetType().Name == "TErrorSupport";
+            });
+
+            Assert.DoesNotContain(TaskDialog.Shown, s => s.EndsWith("导入失败！"));
+            var walls = target.ActiveUIDocument.Document.FilterElements<Wall>().Select(w => ((LocationCurve)w.Location).Curve).ToList();
+            Assert.Equal(4, walls.Count);
+            Assert.All(walls, c => Assert.IsAssignableFrom<Line>(c));
+            Assert.All(corners, p => Assert.Contains(walls, c => c.GetEndPoint(0).IsAlmostEqualTo(p)));
+        }
     }
 }

@@ -699,6 +699,37 @@ namespace Zentanor.Tests.RevitBeam
             Assert.All(posts, p => Assert.Equal("D-120", p.Symbol.Name));
         }
 
+        [Fact]
+        public void WallBeamOnAGridLaysGirtsAlongTheColumnsOfThatEdge()
+        {
+            BeamScene scene = new BeamScene("WallBeamGrid.rvt");
+            Level top;
+            FamilySymbol columnType = WallFrameScene(scene, out top);
+            BeamScene.AddFace(columnType, new XYZ(-0.5, -0.5, 0), new XYZ(0.5, -0.5, 0), new XYZ(0.5, 0.5, 0), new XYZ(-0.5, 0.5, 0));
+            foreach (XYZ p in new[] { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(0, 10, 0), new XYZ(20, 10, 0) })
+            {
+                scene.AddSteelColumn(p, top, columnType);
+            }
+            Grid upper;
+            using (Transaction t = new Transaction(scene.Doc, "grids"))
+            {
+                t.Start();
+                scene.Doc.Create.NewGrid(Line.CreateBound(new XYZ(-2, 0, 0), new XYZ(22, 0, 0)));
+                upper = scene.Doc.Create.NewGrid(Line.CreateBound(new XYZ(-2, 10, 0), new XYZ(22, 10, 0)));
+                scene.Doc.Create.NewGrid(Line.CreateBound(new XYZ(0, -2, 0), new XYZ(0, 12, 0)));
+                scene.Doc.Create.NewGrid(Line.CreateBound(new XYZ(20, -2, 0), new XYZ(20, 12, 0)));
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(upper);
+
+            scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WallBeamForm>(new ZentanorWallBeamCreate(), null, f => HostRun.Find<RadioButton>(f, "rdoGrid").Checked = true);
+
+            // The upper grid takes the top edge: the girts run between its two columns.
+            List<FamilyInstance> girts = scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.WallBeam).ToList();
+            Assert.Equal(5, girts.Count);
+            Assert.All(girts, g => Assert.True(Start(g).Y > 10.5 && Math.Abs(Start(g).X) < 1e-6 && Math.Abs(End(g).X - 20) < 1e-6));
+        }
+
         /// <summary>
         /// A bay of four steel columns up to 2F, the double-angle brace family (its type has a
         /// body, for the plates placed on its faces); the connection plate families are the shipped ones.

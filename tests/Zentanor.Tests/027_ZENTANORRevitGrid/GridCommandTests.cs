@@ -108,15 +108,15 @@ namespace Zentanor.Tests.RevitGrid
         private static Line LineOf(Grid grid) { return (Line)grid.Curve; }
 
         [Fact]
-        public void RectangleGridMakesABayGridPerSpacingAroundTheOrigin()
+        public void RectangleGridMakesAGridAtEachEndOfEverySpacing()
         {
             GridScene scene = new GridScene("RectangleGrid.rvt");
             Result result = scene.Execute(new ZentanorRectangleGrid(), form =>
             {
                 RectangleGrid dialog = form as RectangleGrid;
                 if (dialog == null) return false;
-                dialog.LstTopLines.Items.AddRange(new object[] { 6000.0, 6000.0 });
-                dialog.LstLeftLines.Items.Add(4000.0);
+                dialog.LstTopLines.Items.AddRange(new object[] { 6000.0, 6000.0, 6000.0 });
+                dialog.LstLeftLines.Items.AddRange(new object[] { 6000.0, 6000.0 });
                 HostRun.Find<ComboBox>(dialog, "cboInsert").SelectedIndex = 4;
                 HostRun.Find<Button>(dialog, "btnOK").PerformClick();
                 return true;
@@ -124,9 +124,12 @@ namespace Zentanor.Tests.RevitGrid
 
             Assert.Equal(Result.Succeeded, result);
             List<Grid> grids = scene.Grids;
-            Assert.Equal(3, grids.Count);
-            List<double> xs = grids.Select(LineOf).Where(l => Math.Abs(l.Direction.X) < 1e-9).Select(l => l.GetEndPoint(0).X.ConvertFromAPI()).OrderBy(x => x).ToList();
-            Assert.Equal(new[] { 0.0, 6000.0 }, xs.Select(x => Math.Round(x)));
+            // Three bays and two depths: a grid at each end of every spacing.
+            List<Grid> vertical = grids.Where(g => Math.Abs(LineOf(g).Direction.X) < 1e-9).OrderBy(g => LineOf(g).GetEndPoint(0).X).ToList();
+            List<Grid> horizontal = grids.Except(vertical).OrderBy(g => LineOf(g).GetEndPoint(0).Y).ToList();
+            Assert.Equal(new[] { "1", "2", "3", "4" }, vertical.Select(g => g.Name));
+            Assert.Equal(new[] { "A", "B", "C" }, horizontal.Select(g => g.Name));
+            Assert.Equal(new[] { 0.0, 6000.0, 12000.0, 18000.0 }, vertical.Select(g => Math.Round(LineOf(g).GetEndPoint(0).X.ConvertFromAPI() - LineOf(vertical[0]).GetEndPoint(0).X.ConvertFromAPI())));
         }
         [Fact]
         public void ArcGridMakesTheArcsOfTheDepthsAndTheRadialLinesOfTheBays()

@@ -211,6 +211,27 @@ namespace Zentanor.Tests.RevitSign
         }
 
         [Fact]
+        public void PoDuTagInLineModePlacesTheArrowAndTheTypedSlope()
+        {
+            PlanScene scene = new PlanScene("PoDuTagLine.rvt");
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(10, 0, 0));
+            try
+            {
+                scene.RunForm<GradeDeno>(new ZentanorPoDuTag(), form => HostRun.Find<CheckBox>(form, "checkBox1").Checked = false);
+            }
+            finally
+            {
+                // The form keeps its mode in a static field; the next form opens in face mode again.
+                typeof(GradeDeno).GetField("b", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+            }
+
+            FamilyInstance arrow = scene.All<FamilyInstance>().Single();
+            Assert.Equal("箭头", arrow.Symbol.Family.Name);
+            Assert.Equal("i=3%", scene.All<TextNote>().Single().Text);
+        }
+
+        [Fact]
         public void SignGraphicsNamePlacesTheTitleOfTheViewAtThePickedPoint()
         {
             PlanScene scene = new PlanScene("GraphicsName.rvt");

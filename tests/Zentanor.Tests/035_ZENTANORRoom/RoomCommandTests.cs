@@ -339,6 +339,25 @@ namespace Zentanor.Tests.RoomArea
         }
 
         [Fact]
+        public void IndoorDecorationProjectSheetShowsTheSkirtingLengthTheSettingWrote()
+        {
+            RoomScene.InstallAtlas();
+            RoomScene scene = new RoomScene("IndoorSkirting.rvt");
+            List<Autodesk.Revit.DB.Architecture.Room> rooms = scene.CreateRooms();
+            Selection.Answers.Enqueue(rooms[1]);
+            scene.RunPlacement<IndoorDecorationForm>(new ZentanorIndoorDecorationSetting());
+
+            scene.ShowModal<IndoorDecorationProjectSheet>(new ZentanorIndoorDecorationProjectSheet(), form =>
+            {
+                DataTable table = (DataTable)HostRun.Find<C1FlexGrid>(form, "flexGrid").DataSource;
+                DataRow row = table.Select("ID = '" + rooms[1].Id.IntegerValue + "'").Single();
+                // No door in the room: the skirting runs round the whole perimeter.
+                Assert.Equal(rooms[1].Perimeter.ConvertFromAPI().ToString("f2"), row["踢脚线长度"]);
+                Assert.NotEqual("0.00", row["踢脚线长度"]);
+            });
+        }
+
+        [Fact]
         public void ExteriorWallSettingsWriteTheLevelsExteriorWallsAndOpenTheSchedule()
         {
             RoomScene.InstallAtlas();

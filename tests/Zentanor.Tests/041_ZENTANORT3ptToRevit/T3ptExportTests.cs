@@ -170,6 +170,45 @@ namespace Zentanor.Tests.T3ptToRevit
         }
 
         [Fact]
+        public void GenerateNoteRangesTheImportedFloorsPlanUpToTheNextImportedFloor()
+        {
+            UIApplication uiapp = T3ptCommandTests.OpenDocument("ImportedNotes.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            doc.AddElement(new ViewFamilyType { Name = "楼层平面", ViewFamily = ViewFamily.FloorPlan });
+            string file = Path.Combine(folder, "frame.Ofcep");
+            SaveSteelFrame(file);
+            RAxOfcepProxy.ClearAll();
+            string message;
+            HostRun.ExecuteAnswering(new File_Open(), uiapp, form =>
+            {
+                if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                if (!(form is T3PTSelectForm)) return false;
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+            ZENTANOR.RevitBaseDll.BIMData.DcpDataWrap.AllDcpLevel = null;
+            List<Level> levels = doc.FilterElements<Level>().OrderBy(l => l.Elevation).ToList();
+            // Nothing marks a level as a plan level (the form's list asks for it), so it is set here.
+            using (Transaction t = new Transaction(doc, "plan state"))
+            {
+                t.Start();
+                levels.ForEach(l => l.SetElementData(DataEnum.Main_PlaneState, 1));
+                t.Commit();
+            }
+
+            Result result = HostRun.ExecuteAnswering(new ZentanorGenerateNote(), uiapp, form =>
+            {
+                if (!(form is ZENTANOR.T3ptToRevit.Forms.SelectLevelForm)) return false;
+                HostRun.Click(form, "btnSure");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            ViewPlan notes = doc.FilterElements<ViewPlan>().Single(v => v.Name.StartsWith(levels[0].Name + "_") && v.Name.EndsWith("平面配筋图"));
+            Assert.Equal(levels[1].Id, notes.GetViewRange().GetLevelId(PlanViewPlane.TopClipPlane));
+        }
+
+        [Fact]
         public void QueryDetailOpensTheStoredProjectForThePickedMember()
         {
             UIApplication uiapp = T3ptCommandTests.OpenDocument("QueryDetail.rvt");

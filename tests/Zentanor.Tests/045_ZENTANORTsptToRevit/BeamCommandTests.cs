@@ -144,6 +144,33 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         [Fact]
+        public void QuickNoteTagsABeamWhoseSpanTheStrideCorrectionSet()
+        {
+            TsptScene scene = new TsptScene("BeamStrideQuickNote.rvt");
+            FamilyInstance beam = AddBeam(scene, 0, 6000, 0, "KL", "1", "");
+            beam.AddParameter("单梁下部纵筋", "4C25");
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(new List<Element> { beam });
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorTsptBeamStrideCmd(), scene.UIApp, form =>
+            {
+                if (!(form is ZENTANOR.TsptToRevit.Beam.BeamStride.BeamStrideForm)) return false;
+                // The beam number the drawing gave is offered; the span number is entered.
+                Assert.Equal("KL1", HostRun.Find<System.Windows.Forms.TextBox>(form, "txtBeamNo").Text);
+                HostRun.Find<System.Windows.Forms.TextBox>(form, "txtBeamStrideNo").Text = "1";
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+            Assert.Equal(Result.Succeeded, result);
+            Selection.Answers.Enqueue(beam);
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamQuickNote(), scene.UIApp, out message));
+
+            Assert.DoesNotContain(TaskDialog.Shown, s => s.Contains("梁分跨信息不完整"));
+            Assert.Equal("梁单行集中标注右上", TypeName(scene, TagsOn(scene, beam).Single()));
+        }
+
+        [Fact]
         public void TagMovementMovesTheSummaryTagToTheBeamNearestThePoint()
         {
             TsptScene scene = new TsptScene("BeamTagMovement.rvt");

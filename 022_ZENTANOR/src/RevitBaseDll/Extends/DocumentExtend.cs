@@ -517,11 +517,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 删除构件
+        /// 删除构件（null 时跳过）
         /// </summary>
         public static void DeleteVer(this Document doc, Element elem)
         {
-            doc.Delete(elem.Id);
+            if (elem != null) doc.Delete(elem.Id);
         }
 
         /// <summary>
