@@ -20,8 +20,13 @@ namespace RevitHost
             doc.AddElement(new WallType { Name = "幕墙", Kind = WallKind.Curtain }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             doc.AddElement(new WallType { Name = "外部 - 砌块勒脚砖墙", Kind = WallKind.Stacked }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             AddHostType(doc, new FloorType { Name = "常规 - 150mm" }, 150);
-            AddHostType(doc, new RoofType { Name = "常规 - 125mm" }, 125);
-            doc.AddElement(new GutterType { Name = "檐沟 - 斜角" });
+            AddHostType(doc, new RoofType { Name = "常规 - 125mm" }, 125).AddParameter(BuiltInParameter.ROOF_ATTR_THICKNESS_PARAM, 125 * Mm);
+            // The wall sweep (cornice) type, of the host's default profile.
+            ElementType sweep = doc.AddElement(new ElementType(BuiltInCategory.OST_Cornices) { Name = "檐口" });
+            sweep.AddParameter(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM, ElementId.InvalidElementId);
+            sweep.AddParameter(BuiltInParameter.MATERIAL_ID_PARAM, ElementId.InvalidElementId);
+            // The gutter type, its profile (the unnamed parameter id the gutter code reads) the host's default.
+            doc.AddElement(new GutterType { Name = "檐沟 - 斜角" }).AddParameter((BuiltInParameter)(-1012836), ElementId.InvalidElementId);
             // The cast-in-place concrete of each grade and the floor finishes, which the slab forms take by name.
             for (int grade = 15; grade <= 80; grade += 5) { doc.AddElement(new Material { Name = "混凝土，现场浇注 - C" + grade }); }
             foreach (string finish in new[] { "水泥砂浆", "水磨石", "瓷砖", "大理石", "木地板" }) { doc.AddElement(new Material { Name = finish }); }
@@ -50,12 +55,21 @@ namespace RevitHost
             AddGridType(doc);
             AddStairsTypes(doc);
             doc.AddElement(new ViewFamilyType { Name = "建筑剖面", ViewFamily = ViewFamily.Section });
+            doc.AddElement(new ViewFamilyType { Name = "三维视图", ViewFamily = ViewFamily.ThreeDimensional });
+            doc.AddElement(new AreaScheme { Name = "总建筑面积" });
+            doc.AddElement(new AreaScheme { Name = "套内面积" });
+            LinePattern longDash = new LinePattern("长划线");
+            longDash.SetSegments(new[] { new LinePatternSegment(LinePatternSegmentType.Dash, 12 * Mm), new LinePatternSegment(LinePatternSegmentType.Space, 3 * Mm) });
+            LinePatternElement.Create(doc, longDash);
 
             FamilySymbol door = AddSymbol(doc, "单扇 - 与墙齐", "750 x 2000mm", BuiltInCategory.OST_Doors);
             door.AddParameter(BuiltInParameter.WINDOW_WIDTH, 750 * Mm);
             door.AddParameter(BuiltInParameter.WINDOW_HEIGHT, 2000 * Mm);
             door.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 750 * Mm);
             door.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 2000 * Mm);
+            FamilySymbol window = AddSymbol(doc, "推拉窗", "C0915", BuiltInCategory.OST_Windows);
+            window.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 900 * Mm);
+            window.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 1500 * Mm);
             FamilySymbol column = AddSymbol(doc, "矩形柱", "475 x 610mm", BuiltInCategory.OST_Columns);
             column.AddParameter("宽度", 475 * Mm);
             column.AddParameter("深度", 610 * Mm);
@@ -65,6 +79,7 @@ namespace RevitHost
             FamilySymbol beam = AddSymbol(doc, "混凝土 - 矩形梁", "300 x 600mm", BuiltInCategory.OST_StructuralFraming);
             beam.AddParameter("b", 300 * Mm);
             beam.AddParameter("h", 600 * Mm);
+            AddSymbol(doc, "梁原位标注", "梁原位标注", BuiltInCategory.OST_StructuralFramingTags);
         }
 
         /// <summary>A wall, floor or roof type of one structural layer as thick as given (mm).</summary>

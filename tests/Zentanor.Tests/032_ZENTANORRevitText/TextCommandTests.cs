@@ -119,7 +119,8 @@ namespace Zentanor.Tests.RevitText
         public void BeamTagWritesTheNumberToTheBeamAndTagsIt()
         {
             PlanScene scene = new PlanScene("BeamTag.rvt");
-            FamilySymbol tagType = scene.AddSymbol("梁集中标注", "集中标注", BuiltInCategory.OST_StructuralFramingTags);
+            // The template's beam tag.
+            FamilySymbol tagType = scene.Doc.FilterElements<FamilySymbol>().Single(t => t.Family.Name == "梁原位标注");
             FamilyInstance beam = scene.AddBeam(new XYZ(0, 0, 3), new XYZ(10, 0, 3));
             beam.AddParameter("梁编号", "");
             Selection.Answers.Enqueue(new Reference(beam, new XYZ(5, 0, 3), null));

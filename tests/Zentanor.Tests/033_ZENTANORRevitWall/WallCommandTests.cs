@@ -47,15 +47,6 @@ namespace Zentanor.Tests.RevitWall
             return type;
         }
 
-        /// <summary>A wall sweep type of the project, drawn with the profile and a material.</summary>
-        public ElementType AddSweepType(string name, FamilySymbol profile)
-        {
-            ElementType type = Doc.AddElement(new ElementType(BuiltInCategory.OST_Cornices) { Name = name });
-            type.AddParameter(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM, profile == null ? ElementId.InvalidElementId : profile.Id);
-            type.AddParameter(BuiltInParameter.MATERIAL_ID_PARAM, ElementId.InvalidElementId);
-            return type;
-        }
-
         public FamilySymbol AddSymbol(string familyName, string typeName, BuiltInCategory category)
         {
             Family family = Doc.AddElement(new Family { Name = familyName, FamilyCategory = Doc.Settings.Categories.get_Item(category) });
@@ -223,18 +214,11 @@ namespace Zentanor.Tests.RevitWall
             PlacesTheRetainingWallAlongTheDrawnLine<ZENTANOR.RevitWall.RetainingWalls.XuanBiSSetup>(new ZentanorXuanBiSWall(), "挡土墙-悬臂式2");
         }
 
-        /// <summary>The sweep type the apron takes its profile into (the apron profile family is shipped).</summary>
-        private static void AddApronProfile(WallScene scene)
-        {
-            scene.AddSweepType("檐口", null);
-        }
-
         [Fact]
         public void BrimGrooveSweepsAnApronOfTheChosenSizesAlongThePickedWall()
         {
             WallScene scene = Scene("BrimGroove.rvt");
             Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
-            AddApronProfile(scene);
             Selection.Answers.Enqueue(wall);
 
             scene.RunPlacement<WallPlinth>(new ZentanorBrimGroove());
@@ -254,7 +238,6 @@ namespace Zentanor.Tests.RevitWall
         {
             WallScene scene = Scene("BrimGrooveThin.rvt");
             Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
-            AddApronProfile(scene);
             Selection.Answers.Enqueue(wall);
 
             scene.RunPlacement<WallPlinth>(new ZentanorBrimGroove(), f => HostRun.Find<ComboBox>(f, "cmbAddThick").SelectedIndex = 0);
@@ -266,7 +249,6 @@ namespace Zentanor.Tests.RevitWall
         /// <summary>Runs an adornment command on the picked wall with a 900 x 20 profile.</summary>
         private static WallSweep Adorn(WallScene scene, IExternalCommand command, Wall wall, string profile)
         {
-            scene.AddSweepType("檐口", null);
             Selection.Answers.Enqueue(wall);
 
             scene.RunPlacement<ZENTANOR.RevitWall.WallAdorn.WallAdornForm>(command, f =>
@@ -407,13 +389,6 @@ namespace Zentanor.Tests.RevitWall
         {
             WallScene scene = Scene("DoorWindow.rvt");
             Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
-            if (category == BuiltInCategory.OST_Windows)
-            {
-                // The template holds a door family (750 x 2000) but no window family.
-                FamilySymbol symbol = scene.AddSymbol("推拉窗", "C0915", category);
-                symbol.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 900 / 304.8);
-                symbol.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 1500 / 304.8);
-            }
             Selection.Answers.Enqueue(new Reference(wall, new XYZ(4, -100 / 304.8, 3), null));
 
             IExternalCommand command = category == BuiltInCategory.OST_Doors ? (IExternalCommand)new ZentanorWallDoorCreate() : new ZentanorWallWindowCreate();
@@ -472,22 +447,14 @@ namespace Zentanor.Tests.RevitWall
         public void WallSweepListCreatGroupsTheApronsByVolume()
         {
             WallScene scene = Scene("SweepList.rvt");
-            FamilySymbol profile = scene.AddSymbol("散水", "散水", BuiltInCategory.OST_ProfileFamilies);
-            profile.AddParameter("散水高度 1", 100.0);
-            profile.AddParameter("散水宽度", 600.0);
-            profile.AddParameter("W1", 120.0);
-            ElementType apron = scene.AddSweepType("散水-600x100", profile);
-            ElementType dado = scene.AddSweepType("墙裙-900x20", profile);
-            using (Transaction t = new Transaction(scene.Doc, "sweeps"))
+            // Aprons along two 20 ft walls, as 散水 places them from the shipped profile.
+            Selection.Answers.Enqueue(scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0)));
+            Selection.Answers.Enqueue(scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0)));
+            scene.RunPlacement<WallPlinth>(new ZentanorBrimGroove());
+            foreach (WallSweep sweep in scene.Doc.FilterElements<WallSweep>())
             {
-                t.Start();
-                foreach (ElementType type in new[] { apron, apron, dado })
-                {
-                    WallSweep sweep = WallSweep.Create(scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0)), type.Id, new WallSweepInfo(WallSweepType.Sweep, false));
-                    // The host shows a length parameter in the project's millimetres.
-                    sweep.get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH).Set(10000.0);
-                }
-                t.Commit();
+                // The host shows a length parameter in the project's millimetres.
+                sweep.get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH).Set(10000.0);
             }
 
             object[] row = null;
@@ -502,9 +469,9 @@ namespace Zentanor.Tests.RevitWall
                 return true;
             }, out message));
 
-            // 0.1 m thick by 0.6 m wide along 10 m: 0.6 m³ each, two of them.
-            Assert.Equal(new object[] { 1, 0.6.ToString("0.000"), 2 }, row.Take(3));
-            Assert.Equal(1.2, Convert.ToDouble(row[3]), 6);
+            // The form's default apron, 0.04 m thick by 0.8 m wide along 10 m: 0.32 m³ each, two of them.
+            Assert.Equal(new object[] { 1, 0.32.ToString("0.000"), 2 }, row.Take(3));
+            Assert.Equal(0.64, Convert.ToDouble(row[3]), 6);
         }
 
         [Fact]

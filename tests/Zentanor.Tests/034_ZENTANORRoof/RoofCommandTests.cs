@@ -24,8 +24,9 @@ using Zentanor.Tests.RevitBaseDll;
 namespace Zentanor.Tests.Roofs
 {
     /// <summary>
-    /// A plan of 1F with 2F 10 ft above it and a 20 x 10 ft outline of 200 mm walls on 1F, with a
-    /// plain single-layer roof type, as the roof commands find it.
+    /// A new project as the host opens it, the plan of its first level open (its second level 4 m
+    /// above), with a 20 x 10 ft outline of the template's 200 mm walls on the first level, as the
+    /// roof commands find it; the roofs take the template's roof type.
     /// </summary>
     internal class RoofScene
     {
@@ -39,17 +40,12 @@ namespace Zentanor.Tests.Roofs
 
         public RoofScene(string fileName)
         {
-            UIApp = HostRun.Open(fileName);
+            UIApp = HostRun.OpenNew(fileName);
             Doc = UIApp.ActiveUIDocument.Document;
-            Level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            Top = Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
-            UIApp.ActiveUIDocument.ActiveView = Doc.AddElement(new ViewPlan { Name = "1F", ViewType = ViewType.FloorPlan, GenLevel = Level });
+            Level = ((ViewPlan)UIApp.ActiveUIDocument.ActiveView).GenLevel;
+            Top = Doc.FilterElements<Level>().Single(l => l.Name == "标高 2");
             new ExternalDataWrapper(UIApp);
-            RoofType roofType = Doc.AddElement(new RoofType { Name = "常规 - 125mm" });
-            roofType.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(125 * Mm, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
-            roofType.AddParameter(BuiltInParameter.ROOF_ATTR_THICKNESS_PARAM, 125 * Mm);
-            WallType wallType = Doc.AddElement(new WallType { Name = "常规 - 200mm", Kind = WallKind.Basic });
-            wallType.SetCompoundStructure(new CompoundStructure(new[] { new CompoundStructureLayer(200 * Mm, MaterialFunctionAssignment.Structure, ElementId.InvalidElementId) }));
+            WallType wallType = Doc.FilterElements<WallType>().Single(t => t.Name == "常规 - 200mm");
             using (Transaction t = new Transaction(Doc, "walls"))
             {
                 t.Start();
@@ -323,7 +319,7 @@ namespace Zentanor.Tests.Roofs
             scene.ShowList<RoofListCreat>(new ZentanorRoofListCreat(), grid =>
             {
                 Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal(new object[] { 1, "2F", "常规", "12.5", 2, 25.0 }, Enumerable.Range(0, 6).Select(c => grid[1, c]));
+                Assert.Equal(new object[] { 1, "标高 2", "常规", "12.5", 2, 25.0 }, Enumerable.Range(0, 6).Select(c => grid[1, c]));
                 Assert.Equal(1, grid[2, 4]);
             });
         }
@@ -351,7 +347,7 @@ namespace Zentanor.Tests.Roofs
             scene.ShowList<TigWindowsListCreat>(new ZentanorTigWindowsListCreat(), grid =>
             {
                 Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal(new object[] { "1F", "老虎窗" }, new[] { grid[2, 1], grid[2, 2] });
+                Assert.Equal(new object[] { "标高 1", "老虎窗" }, new[] { grid[2, 1], grid[2, 2] });
                 Assert.Equal(2.0, Convert.ToDouble(grid[2, 5]));
                 Assert.Equal("2", grid[2, 6].ToString());
             });
@@ -454,7 +450,6 @@ namespace Zentanor.Tests.Roofs
         {
             RoofScene scene = new RoofScene("Gutter.rvt");
             FootPrintRoof roof = scene.AddSlopedRoof(0, 20, 0, 10, 10, 5);
-            scene.Doc.AddElement(new Autodesk.Revit.DB.Architecture.GutterType { Name = "檐沟" }).AddParameter((BuiltInParameter)(-1012836), ElementId.InvalidElementId);
             Edge eave = roof.get_Geometry(new Options()).OfType<Solid>().Single().Edges.Cast<Edge>()
                 .Single(e => e.AsCurve().GetEndPoint(0).Z == 10 && e.AsCurve().GetEndPoint(1).Z == 10 && e.AsCurve().GetEndPoint(0).Y == 0);
             Selection.Answers.Enqueue(roof);
@@ -468,7 +463,7 @@ namespace Zentanor.Tests.Roofs
 
             Autodesk.Revit.DB.Architecture.Gutter gutter = scene.Doc.FilterElements<Autodesk.Revit.DB.Architecture.Gutter>().Single();
             Assert.StartsWith("檐口1-", scene.Doc.GetElement(gutter.GetTypeId()).Name);
-            Assert.Equal("1F", gutter.GetElementData<string>(DataEnum.Level));
+            Assert.Equal("标高 1", gutter.GetElementData<string>(DataEnum.Level));
         }
         [Fact]
         public void FootPrintFilterTakesOnlyTheTickedSources()

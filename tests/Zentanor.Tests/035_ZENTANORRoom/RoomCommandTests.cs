@@ -21,7 +21,8 @@ namespace Zentanor.Tests.RoomArea
 {
     /// <summary>
     /// A plan of 1F with 2F 10 ft above it and, on 1F, a 20 x 10 ft outline of walls split in two
-    /// rooms' worth by a wall at x = 10, as the room commands find it.
+    /// rooms' worth by a wall at x = 10, as the room commands find it. On a new project (the area
+    /// commands take its area schemes) 1F and 2F are the template's two levels.
     /// </summary>
     internal class RoomScene
     {
@@ -32,14 +33,23 @@ namespace Zentanor.Tests.RoomArea
         public ViewPlan Plan;
         public List<Wall> Walls = new List<Wall>();
 
-        public RoomScene(string fileName, bool walls = true)
+        public RoomScene(string fileName, bool walls = true, bool newProject = false)
         {
-            UIApp = HostRun.Open(fileName);
+            UIApp = newProject ? HostRun.OpenNew(fileName) : HostRun.Open(fileName);
             Doc = UIApp.ActiveUIDocument.Document;
-            Level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
-            Top = Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
-            Plan = Doc.AddElement(new ViewPlan { Name = "1F", ViewType = ViewType.FloorPlan, GenLevel = Level });
-            UIApp.ActiveUIDocument.ActiveView = Plan;
+            if (newProject)
+            {
+                Plan = (ViewPlan)UIApp.ActiveUIDocument.ActiveView;
+                Level = Plan.GenLevel;
+                Top = Doc.FilterElements<Level>().Single(l => l.Name == "标高 2");
+            }
+            else
+            {
+                Level = Doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+                Top = Doc.AddElement(new Level { Name = "2F", Elevation = 10 });
+                Plan = Doc.AddElement(new ViewPlan { Name = "1F", ViewType = ViewType.FloorPlan, GenLevel = Level });
+                UIApp.ActiveUIDocument.ActiveView = Plan;
+            }
             // The session the helpers that a test calls directly act on, as a command sets it.
             new ExternalDataWrapper(UIApp);
             if (!walls) return;
@@ -449,8 +459,8 @@ namespace Zentanor.Tests.RoomArea
         [Fact]
         public void AreaSeparateLineTracesTheOuterFaceOfTheBoxedWalls()
         {
-            RoomScene scene = new RoomScene("AreaSeparate.rvt");
-            AreaScheme scheme = scene.Doc.AddElement(new AreaScheme { Name = "总建筑面积" });
+            RoomScene scene = new RoomScene("AreaSeparate.rvt", true, true);
+            AreaScheme scheme = scene.Doc.FilterElements<AreaScheme>().Single(s => s.Name == "总建筑面积");
             ViewPlan plan = scene.OpenAreaPlan(scheme);
             Selection.Answers.Enqueue(scene.Walls.Cast<Element>().ToList());
 
@@ -467,24 +477,24 @@ namespace Zentanor.Tests.RoomArea
         [Fact]
         public void CreateAreaPlanMakesAPlanOfTheSchemeForEachCheckedLevel()
         {
-            RoomScene scene = new RoomScene("AreaPlan.rvt", false);
-            AreaScheme scheme = scene.Doc.AddElement(new AreaScheme { Name = "总建筑面积" });
+            RoomScene scene = new RoomScene("AreaPlan.rvt", false, true);
             scene.ShowModal<AreaPlaneForm>(new ZentanorCreateAreaPlan(), form =>
             {
                 HostRun.Find<CheckedListBox>(form, "chkLevels").SetItemChecked(1, true);
                 HostRun.Find<Button>(form, "btnOK").PerformClick();
             });
 
+            // The template's first scheme, the gross building area.
             ViewPlan plan = scene.Doc.FilterElements<ViewPlan>().Single(v => v.ViewType == ViewType.AreaPlan);
-            Assert.Same(scheme, plan.AreaScheme);
+            Assert.Equal("总建筑面积", plan.AreaScheme.Name);
             Assert.Same(scene.Top, plan.GenLevel);
         }
 
         [Fact]
         public void AreaNoteTagsTheAreasOfTheAreaPlan()
         {
-            RoomScene scene = new RoomScene("AreaNote.rvt", false);
-            AreaScheme scheme = scene.Doc.AddElement(new AreaScheme { Name = "总建筑面积" });
+            RoomScene scene = new RoomScene("AreaNote.rvt", false, true);
+            AreaScheme scheme = scene.Doc.FilterElements<AreaScheme>().Single(s => s.Name == "总建筑面积");
             Area area = scene.AddArea(scheme, scene.Level, "A", 20, 10);
             ViewPlan plan = scene.OpenAreaPlan(scheme);
             string message;
@@ -499,26 +509,32 @@ namespace Zentanor.Tests.RoomArea
         [Fact]
         public void AreaSheetsSumTheSchemesAreasPerLevel()
         {
-            RoomScene scene = new RoomScene("AreaSheet.rvt");
+            RoomScene scene = new RoomScene("AreaSheet.rvt", true, true);
             scene.CreateRooms();
-            string message;
-            Result result = Result.Succeeded;
-            HostRun.Answering(f => false, () => result = HostRun.Execute(new ZentanorCreateAreaSheet(), scene.UIApp, out message));
-            Assert.Equal(Result.Failed, result);
-
-            AreaScheme gross = scene.Doc.AddElement(new AreaScheme { Name = "总建筑面积" });
-            AreaScheme cell = scene.Doc.AddElement(new AreaScheme { Name = "套内面积" });
+            AreaScheme gross = scene.Doc.FilterElements<AreaScheme>().Single(s => s.Name == "总建筑面积");
+            AreaScheme cell = scene.Doc.FilterElements<AreaScheme>().Single(s => s.Name == "套内面积");
             scene.AddArea(gross, scene.Level, "A", 20, 10);
             scene.AddArea(cell, scene.Level, "A", 20, 10);
             scene.ShowModal<ArcAreaForm>(new ZentanorCreateAreaSheet(), form =>
             {
                 Assert.Equal("建筑面积明细表", form.Text);
                 DataTable table = RoomScene.Table(form, "AreaGridView");
-                Assert.Equal("1F", table.Rows[0]["标高"]);
+                Assert.Equal("标高 1", table.Rows[0]["标高"]);
                 Assert.Equal((200 / SquareMetre).ToString("0.000"), table.Rows[0]["面积"].ToString());
             });
             scene.ShowModal<ArcAreaForm>(new ZentanorCreateCellAreaSheet(), form => Assert.Equal("套内面积明细表", form.Text));
         }
+
+        [Fact]
+        public void AreaSheetStopsWithoutTheGrossAreaScheme()
+        {
+            RoomScene scene = new RoomScene("AreaSheetNoScheme.rvt", false);
+            string message;
+            Result result = Result.Succeeded;
+            HostRun.Answering(f => false, () => result = HostRun.Execute(new ZentanorCreateAreaSheet(), scene.UIApp, out message));
+            Assert.Equal(Result.Failed, result);
+        }
+
         [Fact]
         public void RoomAreaSumsUseTheEffectiveAreaWhereItIsSet()
         {
