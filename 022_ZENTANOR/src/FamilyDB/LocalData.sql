@@ -229,8 +229,8 @@ insert into Std_FamilyTypeParamValue_Tb(ParamDef_ID,FamilyType_ID,HasValue,Stora
 -- 结构柱 (DbClassGroups.Struct, StrColumn)
 insert into Std_Class_Tb(Class_ID,ClassName,LevelID,SuperID,ZentanorCategory,DataOrder,Remark) values('STColumn','结构柱','Local-Std_JG-STColumn','Std_JG',4,0,'CLASSLEVELS=4');
 insert into Std_Class_Tb(Class_ID,ClassName,LevelID,SuperID,ZentanorCategory,DataOrder,Remark) values('STColumn_T','砼柱','Local-Std_JG-STColumn-STColumn_T','STColumn',NULL,0,NULL);
-insert into Std_Family_Tb(Family_ID,FamilyName,DisplayName,Class_ID,DataOrder) values('ST_JuXing','矩形结构柱','矩形结构柱','STColumn_T',0);
-insert into Std_FamilyFile_Tb(Family_ID,SerialNo,FileName,Alias,SavePath) values('ST_JuXing',0,'矩形结构柱.rfa','矩形结构柱.rfa','ST_JuXing');
+insert into Std_Family_Tb(Family_ID,FamilyName,DisplayName,Class_ID,DataOrder) values('ST_JuXing','矩形柱','矩形柱','STColumn_T',0);
+insert into Std_FamilyFile_Tb(Family_ID,SerialNo,FileName,Alias,SavePath) values('ST_JuXing',0,'矩形柱.rfa','矩形柱.rfa','ST_JuXing');
 insert into Std_FamilyParamDef_Tb(ParamDef_ID,Family_ID,IsShared,DefName,DisplayName,StorageType,DataOrder) values('ST_JuXing_1','ST_JuXing',0,'b','b',2,0);
 insert into Std_FamilyParamDef_Tb(ParamDef_ID,Family_ID,IsShared,DefName,DisplayName,StorageType,DataOrder) values('ST_JuXing_2','ST_JuXing',0,'h','h',2,1);
 insert into Std_FamilyType_Tb(FamilyType_ID,FamilyTypeName,DisplayName,Family_ID,DataOrder) values('ST_JuXing_T1','400x400','400x400','ST_JuXing',0);

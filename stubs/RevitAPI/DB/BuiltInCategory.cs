@@ -39,6 +39,7 @@ namespace Autodesk.Revit.DB
         OST_Assemblies = -2000031,
         OST_RoofSoffit = -2000032,
         OST_GridHeads = -2006040,
+        OST_LevelHeads = -2000058,
         OST_StructConnections = -2000034,
         OST_TextNotes = -2000035,
         OST_StructuralFramingTags = -2005015,

@@ -177,13 +177,15 @@ namespace Autodesk.Revit.DB
         {
             family = null;
             string name = Path.GetFileNameWithoutExtension(filename);
-            if (!File.Exists(filename) || elements.Values.OfType<Family>().Any(f => f.Name == name)) { return false; }
+            if (!File.Exists(filename)) { return false; }
             System.Xml.Linq.XElement root = null;
             try { root = System.Xml.Linq.XDocument.Load(filename).Root; } catch (System.Xml.XmlException) { }
             if (root == null || root.Name.LocalName != "Family") { root = new System.Xml.Linq.XElement("Family"); }
-            family = AddElement(new Family { Name = name });
+            // A family name is taken once per category: one of that name in another category does not stop the load.
             BuiltInCategory category;
-            if (Enum.TryParse((string)root.Attribute("Category") ?? string.Empty, out category)) { family.FamilyCategory = Settings.Categories.get_Item(category); }
+            Category familyCategory = Enum.TryParse((string)root.Attribute("Category") ?? string.Empty, out category) ? Settings.Categories.get_Item(category) : null;
+            if (elements.Values.OfType<Family>().Any(f => f.Name == name && f.FamilyCategory == familyCategory)) { return false; }
+            family = AddElement(new Family { Name = name, FamilyCategory = familyCategory });
             LoadParameters(family, root);
             var types = root.Elements("Type").ToList();
             if (types.Count == 0) { AddElement(new FamilySymbol(family) { Name = name }); }
@@ -214,13 +216,20 @@ namespace Autodesk.Revit.DB
                         value = (string)p.Attribute("Unit") == "mm" ? number / 304.8 : number;
                         break;
                     case "Integer": value = text.Length == 0 ? 0 : int.Parse(text, invariant); break;
-                    case "ElementId": value = new ElementId(text.Length == 0 ? -1 : int.Parse(text, invariant)); break;
+                    case "ElementId": value = p.Attribute("Material") != null ? MaterialNamed(element.Document, (string)p.Attribute("Material")) : new ElementId(text.Length == 0 ? -1 : int.Parse(text, invariant)); break;
                     default: value = text; break;
                 }
                 var family = element as Family;
                 if (family != null && (string)p.Attribute("Instance") == "true") { family.InstanceParameters.Add(new KeyValuePair<string, object>((string)p.Attribute("Name"), value)); }
                 else { AddParameterNamed(element, (string)p.Attribute("Name"), value); }
             }
+        }
+
+        /// <summary>A material the family brings: the project's material of that name, else a new one.</summary>
+        private static ElementId MaterialNamed(Document document, string name)
+        {
+            Material material = document.elements.Values.OfType<Material>().FirstOrDefault(m => m.Name == name);
+            return (material ?? document.AddElement(new Material { Name = name })).Id;
         }
 
         /// <summary>Gives the element the parameter: the built-in one when the name is a BuiltInParameter member.</summary>
