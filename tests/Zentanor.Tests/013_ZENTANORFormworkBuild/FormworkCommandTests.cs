@@ -105,18 +105,37 @@ namespace Zentanor.Tests.FormworkBuild
             }
         }
 
+        /// <summary>
+        /// 直墙模板 on a wall 3600 mm long along X, its face at y = 100 mm picked, with the shipped
+        /// panel family: a 3000 and a 600 mm panel on each face, the panels of the picked face first
+        /// (wide, narrow).
+        /// </summary>
+        private static FamilyInstance[] PlaceWallPanels(FormworkScene scene, Wall wall = null)
+        {
+            if (wall == null) scene.AddWall(XYZ.Zero, FormworkScene.Mm(3600, 0));
+            scene.Run(new ZentanorWallTemDispose(), f =>
+            {
+                if (!(f is TemDispose)) return false;
+                HostRun.Click(f, "btnConfirm");
+                return true;
+            }, FormworkScene.Mm(0, 100, 1), FormworkScene.Mm(3600, 100, 1), FormworkScene.Mm(1800, 1000, 1));
+            return scene.Instances("空板").OrderBy(p => -p.GetLocationPoint().Y).ThenBy(p => -p.GetTemplateWidth()).ToArray();
+        }
+
         [Fact]
         public void TemplateCommuteSwapsTwoPanelsSideBySide()
         {
             using (FormworkScene scene = new FormworkScene("Commute.rvt"))
             {
-                FamilyInstance wide = scene.AddPanel(XYZ.Zero, 600, 3000);
-                FamilyInstance narrow = scene.AddPanel(FormworkScene.Mm(600, 0), 400, 3000);
+                FamilyInstance[] panels = PlaceWallPanels(scene);
+                FamilyInstance wide = panels[0], narrow = panels[1];
 
                 scene.Run(new ZentanorTemplateCommute(), f => false, new Reference(wide), new Reference(narrow));
 
-                Assert.True(narrow.GetLocationPoint().IsAlmostEqualTo(XYZ.Zero));
-                Assert.True(wide.GetLocationPoint().IsAlmostEqualTo(FormworkScene.Mm(400, 0)));
+                // The picked face's panels run from their point towards -X: the wide one spanned
+                // 3000 to 0 mm and the narrow one 3600 to 3000; now the narrow one spans 600 to 0.
+                Assert.Equal(new[] { 600.0, 100.0, 0.0 }, MmPoint(narrow));
+                Assert.Equal(new[] { 3600.0, 100.0, 0.0 }, MmPoint(wide));
             }
         }
 
@@ -225,21 +244,18 @@ namespace Zentanor.Tests.FormworkBuild
         {
             using (FormworkScene scene = new FormworkScene("Clamp.rvt"))
             {
-                scene.AddFamily("夹具", BuiltInCategory.OST_SpecialityEquipment);
-                FamilyInstance first = scene.AddPanel(XYZ.Zero, 600, 1800);
-                FamilyInstance second = scene.AddPanel(FormworkScene.Mm(600, 0), 600, 1800);
+                FamilyInstance[] panels = PlaceWallPanels(scene);
 
                 scene.Run(new ZentanorClampCreateCmd(), ConfirmOnce<ZENTANOR.FormworkBuild.PartManage.ClampCreate>(f =>
                 {
                     HostRun.Find<Control>(f, "ntbHeight").Text = "150";
                     HostRun.Find<Control>(f, "ntbSpace").Text = "300";
                     HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true;
-                }), new Reference(first), new Reference(second));
+                }), new Reference(panels[0]), new Reference(panels[1]));
 
-                // (1800 - 2 × 150) / 300 + 1 clamps, from 150 mm up the joint at 600 mm.
-                double[] heights = scene.Instances("夹具").Select(c => Math.Round(c.GetLocationPoint().Z.ConvertFromAPI(), 6)).OrderBy(z => z).ToArray();
-                Assert.Equal(new[] { 150.0, 450.0, 750.0, 1050.0, 1350.0, 1650.0 }, heights);
-                Assert.All(scene.Instances("夹具"), c => Assert.Equal(600.0, Math.Round(c.GetLocationPoint().X.ConvertFromAPI(), 6)));
+                // (3000 - 2 × 150) / 300 + 1 clamps, from 150 mm up the joint at 3000 mm.
+                Assert.Equal(Enumerable.Range(0, 10).Select(i => 150.0 + 300 * i), scene.Instances("夹具").Select(c => MmPoint(c)[2]).OrderBy(z => z));
+                Assert.All(scene.Instances("夹具"), c => Assert.Equal(3000.0, MmPoint(c)[0]));
             }
         }
 
@@ -248,20 +264,28 @@ namespace Zentanor.Tests.FormworkBuild
         {
             using (FormworkScene scene = new FormworkScene("WallBolt.rvt"))
             {
-                scene.AddFamily("成套穿墙螺栓", BuiltInCategory.OST_GenericModel);
-                Wall wall = scene.AddWall(XYZ.Zero, FormworkScene.Mm(3000, 0));
+                Wall wall = scene.AddWall(XYZ.Zero, FormworkScene.Mm(3600, 0));
+                // The wall's body, which the host makes from the wall.
                 FormworkScene.AddBottomFace(wall);
-                FamilyInstance panel = scene.AddPanel(FormworkScene.Mm(0, 100), 900, 3000);
-                panel.AddParameter("水平穿墙孔", "200,500,200");
-                panel.AddParameter("垂直穿墙孔", "300,1200,1200,300");
+                FamilyInstance panel = PlaceWallPanels(scene, wall)[1];
+                // The ribs give the panel its holes.
+                scene.RunModeless<CreateBeilengForm>(new ZentanorTestBeileng(), f =>
+                {
+                    if (!(f is BeilengInfoForm)) return false;
+                    HostRun.Find<TextBox>(f, "txtHengSpace").Text = "300,1200,1200,300";
+                    HostRun.Click(f, "btnSure");
+                    return true;
+                }, new Reference(panel));
 
                 scene.Run(new ZentanorWallBoltCreateCmd(), ConfirmOnce<ZENTANOR.FormworkBuild.PartManage.WallBoltCreate>(f => HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true), new Reference(panel));
 
-                // Two columns (200, 700) by three rows (300, 1500, 2700).
+                // The panel runs from 3600 mm towards -X: three columns of holes 150 mm apart by the
+                // three rows between the rib spacings, on the wall's centre line.
                 FamilyInstance[] bolts = scene.Instances("成套穿墙螺栓");
-                Assert.Equal(6, bolts.Length);
-                Assert.Equal(new[] { 200.0, 700.0 }, bolts.Select(b => Math.Round(b.GetLocationPoint().X.ConvertFromAPI(), 6)).Distinct().OrderBy(x => x));
-                Assert.Equal(new[] { 300.0, 1500.0, 2700.0 }, bolts.Select(b => Math.Round(b.GetLocationPoint().Z.ConvertFromAPI(), 6)).Distinct().OrderBy(z => z));
+                Assert.Equal(9, bolts.Length);
+                Assert.Equal(new[] { 3150.0, 3300.0, 3450.0 }, bolts.Select(b => MmPoint(b)[0]).Distinct().OrderBy(x => x));
+                Assert.Equal(new[] { 300.0, 1500.0, 2700.0 }, bolts.Select(b => MmPoint(b)[2]).Distinct().OrderBy(z => z));
+                Assert.All(bolts, b => Assert.Equal(0.0, MmPoint(b)[1]));
             }
         }
 
@@ -270,23 +294,11 @@ namespace Zentanor.Tests.FormworkBuild
         {
             using (FormworkScene scene = new FormworkScene("WallTem.rvt"))
             {
-                scene.AddFamily("空板", BuiltInCategory.OST_SpecialityEquipment);
-                scene.AddFamily("模板类型标记", BuiltInCategory.OST_MultiCategoryTags);
-                scene.AddWall(XYZ.Zero, FormworkScene.Mm(3600, 0));
-
-                scene.Run(new ZentanorWallTemDispose(), f =>
-                {
-                    if (f is TemDispose)
-                    {
-                        HostRun.Click(f, "btnConfirm");
-                        return true;
-                    }
-                    return false;
-                }, FormworkScene.Mm(0, 100, 1), FormworkScene.Mm(3600, 100, 1), FormworkScene.Mm(1800, 1000, 1));
+                FamilyInstance[] panels = PlaceWallPanels(scene);
 
                 // The 3600 mm face takes the first scheme for boards of at most 3000 mm, 3000*1+600*1,
                 // a pair (both faces of the wall) each.
-                Assert.Equal(4, scene.Instances("空板").Length);
+                Assert.Equal(new[] { 3000.0, 600.0, 3000.0, 600.0 }, panels.Select(p => Math.Round(p.GetTemplateWidth(), 6)));
             }
         }
 
@@ -445,20 +457,15 @@ namespace Zentanor.Tests.FormworkBuild
         [Fact]
         public void ColumnTemPutsAPanelOnEachSideOfThePickedColumn()
         {
+            // The local library made anew from the shipped script.
+            FamilyLibraryTests.Reset();
             using (FormworkScene scene = new FormworkScene("ColumnTem.rvt"))
             {
-                scene.AddFamily("空板", BuiltInCategory.OST_GenericModel);
-                Level top = scene.Doc.AddElement(new Level { Name = "2F", Elevation = 3000.0.ConvertToAPI() });
-                FamilySymbol symbol = scene.AddFamily("矩形柱", BuiltInCategory.OST_StructuralColumns);
-                symbol.AddGeometry(FormworkScene.Box(FormworkScene.Mm(-250, -250), FormworkScene.Mm(-250, 250), FormworkScene.Mm(250, 250), FormworkScene.Mm(250, -250)));
-                FamilyInstance column;
-                using (Transaction t = new Transaction(scene.Doc, "column"))
-                {
-                    t.Start();
-                    column = scene.Doc.Create.NewFamilyInstance(FormworkScene.Mm(5000, 5000), symbol, scene.Level, Autodesk.Revit.DB.Structure.StructuralType.Column);
-                    column.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, top.Id);
-                    t.Commit();
-                }
+                // 结构柱 places the library's rectangular column (its first type, 400x400).
+                scene.RunModeless<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd(), f => false, FormworkScene.Mm(5000, 5000));
+                FamilyInstance column = scene.Instances("矩形柱").Single();
+                // The column's body, which the host makes from its type.
+                column.Symbol.AddGeometry(FormworkScene.Box(FormworkScene.Mm(-200, -200), FormworkScene.Mm(-200, 200), FormworkScene.Mm(200, 200), FormworkScene.Mm(200, -200)));
 
                 scene.RunModeless<ZENTANOR.RevitBaseDll.WinForms.ElementSelect>(new ZentanorColumnTem(), f =>
                 {

@@ -29,6 +29,21 @@ namespace Zentanor.Tests.RevitBeam
         public Level Level;
         public FamilySymbol Symbol;
 
+        private BeamScene()
+        {
+        }
+
+        /// <summary>A new project as the host opens it, the plan of its first level active; beams of its framing type.</summary>
+        public static BeamScene NewProject(string fileName)
+        {
+            BeamScene scene = new BeamScene();
+            scene.UIApp = HostRun.OpenNew(fileName);
+            scene.Doc = scene.UIApp.ActiveUIDocument.Document;
+            scene.Level = scene.UIApp.ActiveUIDocument.ActiveView.GenLevel;
+            scene.Symbol = scene.Doc.FilterElements<FamilySymbol>().First(s => s.Family.Name == "混凝土 - 矩形梁");
+            return scene;
+        }
+
         public BeamScene(string fileName, bool familyInDocument = true)
         {
             UIApp = HostRun.Open(fileName);
@@ -467,15 +482,9 @@ namespace Zentanor.Tests.RevitBeam
             Assert.Equal(new[] { 0.0, 0.0, 15.0, 15.0, 30.0, 30.0 }, bars.Select(b => Math.Round(Start(b).Y, 6)).OrderBy(y => y));
         }
 
-        private static void SelectSection(Form form)
-        {
-            // An angle of the shipped catalogue.
-            HostRun.Find<ComboBox>(form, "cmbSectionParam").SelectedItem = "L50x5";
-        }
-
         private static List<FamilyInstance> Braces(BeamScene scene, StructuralType type)
         {
-            return scene.Doc.FilterElements<FamilyInstance>().Where(f => f.StructuralType == type && f.Symbol.Name == "L50x5").ToList();
+            return scene.Doc.FilterElements<FamilyInstance>().Where(f => f.StructuralType == type && f.Symbol.Name == "L50x3").ToList();
         }
 
         [Fact]
@@ -489,7 +498,7 @@ namespace Zentanor.Tests.RevitBeam
             Selection.Answers.Enqueue(purline);
             Selection.Answers.Enqueue(beam);
 
-            scene.RunPlacement<RoofPurlineBraceSetup>(new ZentanorRoofPurlineBraceCreate(), null, SelectSection);
+            scene.RunPlacement<RoofPurlineBraceSetup>(new ZentanorRoofPurlineBraceCreate());
 
             List<FamilyInstance> braces = Braces(scene, StructuralType.Brace);
             Assert.Equal(2, braces.Count);
@@ -512,7 +521,7 @@ namespace Zentanor.Tests.RevitBeam
             Selection.Answers.Enqueue(column);
             Selection.Answers.Enqueue(girt);
 
-            scene.RunPlacement<WallPurlineBraceSetup>(new ZentanorWallPurlineBraceCreate(), null, SelectSection);
+            scene.RunPlacement<WallPurlineBraceSetup>(new ZentanorWallPurlineBraceCreate());
 
             List<FamilyInstance> braces = Braces(scene, StructuralType.Brace);
             Assert.Equal(2, braces.Count);
@@ -532,7 +541,7 @@ namespace Zentanor.Tests.RevitBeam
             Selection.Answers.Enqueue(purline);
             Selection.Answers.Enqueue(beam);
 
-            scene.RunPlacement<PurlineBraceSetupLess>(new ZentanorPurlineBraceSetupLess(), null, SelectSection);
+            scene.RunPlacement<PurlineBraceSetupLess>(new ZentanorPurlineBraceSetupLess());
 
             List<FamilyInstance> braces = Braces(scene, StructuralType.Beam);
             Assert.Equal(2, braces.Count);
@@ -546,17 +555,11 @@ namespace Zentanor.Tests.RevitBeam
         [Fact]
         public void PurlineLaysPurlinesAcrossTheFrameBeamsWithTiesBetweenThem()
         {
-            BeamScene scene = new BeamScene("Purline.rvt");
+            BeamScene scene = BeamScene.NewProject("Purline.rvt");
             List<Element> frames = new List<Element> { scene.AddBeam(new XYZ(0, 0, 0), new XYZ(0, 20, 0)), scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0)) };
             Selection.Answers.Enqueue(frames);
 
-            scene.RunPlacement<PurlineSetup>(new ZentanorPurlineCreate(), null, f =>
-            {
-                // A tie rod of the shipped catalogue.
-                ComboBox diameters = HostRun.Find<ComboBox>(f, "cbLaTDia");
-                diameters.Items.Add("120");
-                diameters.SelectedItem = "120";
-            });
+            scene.RunPlacement<PurlineSetup>(new ZentanorPurlineCreate());
 
             List<FamilyInstance> purlines = scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.檩条).ToList();
             Assert.NotEmpty(purlines);
@@ -569,7 +572,10 @@ namespace Zentanor.Tests.RevitBeam
             Assert.Equal(4, gaps.Count);
             Assert.All(gaps.Take(3), d => Assert.Equal(1500 / 304.8, d, 6));
             Assert.True(gaps[3] < 1500 / 304.8);
-            Assert.NotEmpty(scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.拉条));
+            // The tie rods of the form's default diameter.
+            List<FamilyInstance> ties = scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.拉条).ToList();
+            Assert.NotEmpty(ties);
+            Assert.All(ties, t => Assert.Equal("D-20", t.Symbol.Name));
         }
 
         [Fact]
@@ -742,12 +748,13 @@ namespace Zentanor.Tests.RevitBeam
             BracingScene(scene);
             Selection.Answers.Enqueue(new XYZ(5, 10, 0));
 
-            scene.RunPlacement<ZENTANOR.RevitBeam.Underprop.UnderpropForm>(new ZentanorUnderpropCreate(), null, f => SelectItem(f, "cboSection", "2L25x3"));
+            scene.RunPlacement<ZENTANOR.RevitBeam.Underprop.UnderpropForm>(new ZentanorUnderpropCreate());
 
             // In each row one diagonal runs whole and the other is cut at the centre plate.
             List<FamilyInstance> braces = scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.BFB_ZCZJZC).ToList();
             Assert.Equal(6, braces.Count);
-            Assert.All(braces, b => Assert.Equal("2L25x3", b.Symbol.Name));
+            // The form's first section.
+            Assert.All(braces, b => Assert.Equal("2L80x5", b.Symbol.Name));
             Assert.Equal(3, braces.Count(b => Math.Abs(Start(b).Y) < 1e-6 && Math.Abs(End(b).Y) < 1e-6));
             // A centre plate where the diagonals cross, in the middle of each row.
             List<XYZ> centres = Plates(scene, "柱间支撑中间连接板").Select(p => ((LocationPoint)p.Location).Point).OrderBy(p => p.Y).ToList();

@@ -141,7 +141,7 @@ namespace Zentanor.Tests.RevitColumn
                 insert.AValue = 90;
             });
 
-            FamilyInstance column = Columns(scene, "矩形结构柱").Single();
+            FamilyInstance column = Columns(scene, "矩形柱").Single();
             Assert.Equal(StructuralType.Column, column.StructuralType);
             Assert.Equal(BuiltInCategory.OST_StructuralColumns, (BuiltInCategory)column.Category.Id.IntegerValue);
             LocationPoint location = (LocationPoint)column.Location;
@@ -184,7 +184,7 @@ namespace Zentanor.Tests.RevitColumn
         public void StColumnEditGivesTheStructuralColumnTheLibraryType()
         {
             ColumnScene scene = new ColumnScene("StColumnEdit.rvt");
-            FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形结构柱", "300x300", BuiltInCategory.OST_StructuralColumns), StructuralType.Column);
+            FamilyInstance column = scene.AddColumn(new XYZ(5, 5, 0), scene.AddSymbol("矩形柱", "300x300", BuiltInCategory.OST_StructuralColumns), StructuralType.Column);
 
             EditColumn(scene, new ZentanorStColumnEditCmd(), column);
 

@@ -52,6 +52,33 @@ namespace Zentanor.Tests.SimpleFactory
             Assert.Equal("上标头", levels[2].LevelType.Name);
         }
         [Fact]
+        public void TheDoorPageListsTheDoorFamiliesAfterTheLevelsArePlaced()
+        {
+            UIApplication uiapp = HostRun.OpenNew("FactoryDoor.rvt");
+            string door = null;
+            int shown = 0;
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorSimpleCreate(), uiapp, form =>
+            {
+                if (!(form is FactoryMain)) return false;
+                if (++shown == 1)
+                {
+                    // The levels first, which load the shipped level heads.
+                    HostRun.Find<Button>(form, "btnOK").PerformClick();
+                    return true;
+                }
+                HostRun.Find<ListBox>(form, "lstParts").SelectedIndex = 3;
+                door = HostRun.Find<ComboBox>(form, "cboSmallType").Text;
+                HostRun.Find<Button>(form, "btnCancel").PerformClick();
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            // The new project's door family is offered for the small doors.
+            Assert.Equal("单扇 - 与墙齐", door);
+        }
+
+        [Fact]
         public void LevelDataTakesTheSecondLowestAndTheHighestLevels()
         {
             UIApplication uiapp = HostRun.Open("FactoryLevels.rvt");
