@@ -198,9 +198,9 @@ namespace Autodesk.Revit.DB
 
         /// <summary>
         /// Gives the element the parameters that the placeholder lists (name, storage type, value;
-        /// Double in mm when Unit="mm"); a name that is a BuiltInParameter member names that
-        /// built-in parameter. A family's parameter marked Instance="true" is kept for the
-        /// family's instances instead.
+        /// Double in mm when Unit="mm", ElementId of the material named by Material=""); a name
+        /// that is a BuiltInParameter member names that built-in parameter. A family's parameter
+        /// marked Instance="true" is kept for the family's instances instead.
         /// </summary>
         private static void LoadParameters(Element element, System.Xml.Linq.XElement owner)
         {
