@@ -404,6 +404,8 @@ namespace Zentanor.Tests.RevitBeam
 
             // The template's wall is 200 mm thick, which has no standard lintel: the lintel is sized by hand.
             scene.RunPlacement<LintelSetup>(new ZentanorLintelCreate(), null, f => HostRun.Find<RadioButton>(f, "radHand").Checked = true);
+            // The form keeps its mode: the next lintel tests start in the standard mode.
+            ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(LintelSetup).FullName);
 
             FamilyInstance lintel = scene.Doc.FilterElements<FamilyInstance>().Single(f => f.Symbol.Family.Name == "矩形截面过梁");
             Assert.Same(wall, lintel.Host);
