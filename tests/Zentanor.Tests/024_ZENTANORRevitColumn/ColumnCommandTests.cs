@@ -149,6 +149,42 @@ namespace Zentanor.Tests.RevitColumn
             Assert.Equal(Math.PI / 2, location.Rotation, 6);
         }
 
+        [Fact]
+        public void StColumnCreateAfterFloorSetupPlacesTheColumnOnThePlanTheUserTakes()
+        {
+            // The floor setup replaces the new project's levels and their plans.
+            UIApplication uiapp = HostRun.OpenNew("FloorSetupColumn.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            HashSet<Form> answered = new HashSet<Form>();
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZENTANOR.RevitFloor.ZentanorFloorSetup(), uiapp, form =>
+            {
+                if (!(form is ZENTANOR.RevitFloor.Forms.FloorSetup || form is ZENTANOR.RevitFloor.Forms.FloorFrom)) return false;
+                if (answered.Add(form)) HostRun.Click(form, "btnOK");
+                return true;
+            }, out message));
+            Selection.Answers.Enqueue(new XYZ(5, 5, 0));
+
+            // The setup leaves its 3D view shown, so the command asks for a plan: the user takes the first one offered.
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorStColumnCreateCmd(), uiapp, f =>
+            {
+                if (!(f is ViewSelect)) return false;
+                if (f.DialogResult == DialogResult.None) HostRun.Click(f, "btnConfirm");
+                return true;
+            }, out message));
+            CreateTypeColumn shown = HostRun.Shown<CreateTypeColumn>();
+            Selection.Prompt = (prompt, type) => { shown.Close(); return null; };
+            HostRun.Answering(f => false, () => uiapp.RaiseIdling());
+
+            FamilyInstance column = doc.FilterElements<FamilyInstance>().Single(f => f.StructuralType == StructuralType.Column);
+            // On the level of the plan taken, the first storey the setup made.
+            Autodesk.Revit.DB.View plan = uiapp.ActiveUIDocument.ActiveView;
+            Assert.Equal("1F-1", plan.GenLevel.Name);
+            Assert.Equal(plan.GenLevel.Id, column.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM).AsElementId());
+            XYZ point = ((LocationPoint)column.Location).Point;
+            Assert.Equal(new[] { 5.0, 5.0 }, new[] { Math.Round(point.X, 6), Math.Round(point.Y, 6) });
+        }
+
         /// <summary>
         /// Runs an edit command on the column: the user picks it, and on the edit dialog turns it
         /// to 90°, raises its top by 500 mm and confirms.
