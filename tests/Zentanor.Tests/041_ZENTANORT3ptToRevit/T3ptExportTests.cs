@@ -115,7 +115,7 @@ namespace Zentanor.Tests.T3ptToRevit
         /// A steel frame made in the engine and saved: two floors (0 and 3000), four columns
         /// between them and four beams round the top.
         /// </summary>
-        private static void SaveSteelFrame(string file)
+        internal static void SaveSteelFrame(string file)
         {
             clrMetaOprationReturn re = new clrMetaOprationReturn();
             RClrOfcep_Db_Post.AddDcpPFloor(new TDbPFloor { mName = "F1", mEleVation = 0, mHeight = 3000 }, re);

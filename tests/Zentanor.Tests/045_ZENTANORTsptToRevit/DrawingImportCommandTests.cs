@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -6,6 +7,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Xunit;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.T3ptInterfaceWrap;
+using ZENTANOR.T3ptToRevit;
 using ZENTANOR.TsptToRevit;
 using Zentanor.Tests.RevitBaseDll;
 using Zentanor.Tests.T3ptToRevit;
@@ -70,6 +73,56 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal(Result.Succeeded, result);
             Assert.Equal(new[] { "“1F.dwg”没有找到柱的数据！", "生成完成。" }, messages);
             Assert.Empty(scene.Doc.FilterElements<DetailCurve>());
+        }
+
+        /// <summary>
+        /// 柱施工图 on a new project after 打开模型 of a small steel frame: the floor's plan is made,
+        /// its beams drawn in the template's long dash line pattern.
+        /// </summary>
+        [Fact]
+        public void ColumnImportMakesTheFloorsPlanOnTheOpenedModel()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "TsptColumnPlan");
+            Directory.CreateDirectory(folder);
+            string model = Path.Combine(folder, "frame.Ofcep");
+            RAxOfcepProxy.ClearAll();
+            T3ptExportTests.SaveSteelFrame(model);
+            RAxOfcepProxy.ClearAll();
+            UIApplication uiapp = HostRun.OpenNew("TsptColumnPlan.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            try
+            {
+                string message;
+                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new File_Open(), uiapp, form =>
+                {
+                    if (T3ptImportTests.AnswerFileDialog(form, model)) return true;
+                    if (!(form is T3PTSelectForm)) return false;
+                    HostRun.Click(form, "btnOK");
+                    return true;
+                }, out message));
+                // The drawing holds a line of the column notes only, no note to read: the error the
+                // note reading then shows is closed.
+                string drawing = LineOn("柱集中标注");
+
+                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorTsptColumnCmd(), uiapp, form =>
+                {
+                    if (T3ptImportTests.AnswerFileDialog(form, drawing) || Zentanor.Tests.RevitSlab.SlabScene.ShownError(form, new List<string>())) return true;
+                    if (!(form is DwgDrawingScale)) return false;
+                    HostRun.Click(form, "btnOK");
+                    return true;
+                }, out message));
+
+                ViewPlan plan = doc.FilterElements<ViewPlan>().Single(v => v.Name == "1层柱施工图");
+                OverrideGraphicSettings beams = plan.GetCategoryOverrides(new ElementId(BuiltInCategory.OST_StructuralFraming));
+                Assert.Equal(LinePatternElement.GetLinePatternElementByName(doc, "长划线").Id, beams.ProjectionLinePatternId);
+            }
+            finally
+            {
+                ZENTANOR.RevitBaseDll.BIMData.DcpDataWrap.AllDcpLevel = null;
+                RAxOfcepProxy.ClearAll();
+                T3ptCommandTests.DeleteWrittenProject();
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
