@@ -214,6 +214,8 @@ namespace Zentanor.Tests.RevitSign
         public void PoDuTagInLineModePlacesTheArrowAndTheTypedSlope()
         {
             PlanScene scene = new PlanScene("PoDuTagLine.rvt");
+            // The form opens with its default slope, not the one an earlier run kept.
+            ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(GradeDeno).FullName);
             Selection.Answers.Enqueue(new XYZ(0, 0, 0));
             Selection.Answers.Enqueue(new XYZ(10, 0, 0));
             try
