@@ -68,16 +68,11 @@ namespace Autodesk.Revit.DB
             return level == null ? 0 : level.Elevation;
         }
 
-        /// <summary>Up to its top level (plus the top offset) when it has one, else its own height; from its base level plus the base offset.</summary>
         private static double WallHeight(Wall wall)
         {
-            Parameter top = wall.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE);
-            double bottom = ElevationOf(wall, BuiltInParameter.WALL_BASE_CONSTRAINT) + Value(wall, BuiltInParameter.WALL_BASE_OFFSET);
-            if (top != null && wall.Document != null && wall.Document.GetElement(top.AsElementId()) is Level)
-            {
-                return ElevationOf(wall, BuiltInParameter.WALL_HEIGHT_TYPE) + Value(wall, BuiltInParameter.WALL_TOP_OFFSET) - bottom;
-            }
-            return Value(wall, BuiltInParameter.WALL_USER_HEIGHT_PARAM);
+            double bottom, top;
+            wall.GetBaseAndTop(out bottom, out top);
+            return top - bottom;
         }
 
         private static double FloorThickness(Element floor)

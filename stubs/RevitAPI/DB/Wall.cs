@@ -76,13 +76,18 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        /// <summary>The elevations of the wall's base (level plus base offset) and top (base plus height).</summary>
+        /// <summary>
+        /// The elevations of the wall's base (level plus base offset) and top (its top level plus the
+        /// top offset when it has one, else base plus height).
+        /// </summary>
         internal void GetBaseAndTop(out double bottom, out double top)
         {
             var level = Document == null ? null : Document.GetElement(LevelId) as Level;
             Parameter offset = get_Parameter(BuiltInParameter.WALL_BASE_OFFSET), height = get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM);
+            Parameter topId = get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE), topOffset = get_Parameter(BuiltInParameter.WALL_TOP_OFFSET);
+            var topLevel = topId == null || Document == null ? null : Document.GetElement(topId.AsElementId()) as Level;
             bottom = (level == null ? 0 : level.Elevation) + (offset == null ? 0 : offset.AsDouble());
-            top = bottom + (height == null ? 0 : height.AsDouble());
+            top = topLevel != null ? topLevel.Elevation + (topOffset == null ? 0 : topOffset.AsDouble()) : bottom + (height == null ? 0 : height.AsDouble());
         }
 
         /// <summary>The given geometry, else the solid of the wall: the band of its width round the location line, from the base to the top.</summary>
@@ -101,10 +106,8 @@ namespace Autodesk.Revit.DB
         {
             var locationCurve = Location as LocationCurve;
             if (geometry.Count > 0 || locationCurve == null) { return base.GetExtentPoints(); }
-            var level = Document == null ? null : Document.GetElement(LevelId) as Level;
-            Parameter offset = get_Parameter(BuiltInParameter.WALL_BASE_OFFSET), height = get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM);
-            double bottom = (level == null ? 0 : level.Elevation) + (offset == null ? 0 : offset.AsDouble());
-            double top = bottom + (height == null ? 0 : height.AsDouble());
+            double bottom, top;
+            GetBaseAndTop(out bottom, out top);
             XYZ side = Orientation * (Width / 2);
             var points = new List<XYZ>();
             foreach (XYZ p in locationCurve.Curve.Tessellate())
