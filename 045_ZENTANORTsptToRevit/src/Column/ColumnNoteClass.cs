@@ -358,7 +358,7 @@ namespace ZENTANOR.TsptToRevit.Column
                     // A leader line that directly follows a section entity belongs to the group
                     // that entity opened. Any other leader line closes the current group and
                     // starts a new one.
-                    if( ents[j - 1].Layer != "柱截面标注" )
+                    if( j == 0 || ents[j - 1].Layer != "柱截面标注" )
                     {
                         if( lstCol != null && lstCol.Count > 0 )
                         {
@@ -383,7 +383,7 @@ namespace ZENTANOR.TsptToRevit.Column
 
             #region 输出调试信息
 
-            string txt = @"d:\t.txt";
+            string txt = Path.Combine( AppBaseInfo.TempPath, "t.txt" );
             if( File.Exists( txt ) )
             {
                 File.Delete( txt );

@@ -77,7 +77,7 @@ namespace Zentanor.Tests.TsptToRevit
 
         /// <summary>
         /// 柱施工图 on a new project after 打开模型 of a small steel frame: the floor's plan is made,
-        /// its beams drawn in the template's long dash line pattern.
+        /// its beams drawn in the template's long dash line pattern, and the notes are read without error.
         /// </summary>
         [Fact]
         public void ColumnImportMakesTheFloorsPlanOnTheOpenedModel()
@@ -100,18 +100,19 @@ namespace Zentanor.Tests.TsptToRevit
                     HostRun.Click(form, "btnOK");
                     return true;
                 }, out message));
-                // The drawing holds a line of the column notes only, no note to read: the error the
-                // note reading then shows is closed.
+                // The drawing holds a leader line of the column notes only, no note to read.
                 string drawing = LineOn("柱集中标注");
+                List<string> errors = new List<string>();
 
                 Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorTsptColumnCmd(), uiapp, form =>
                 {
-                    if (T3ptImportTests.AnswerFileDialog(form, drawing) || Zentanor.Tests.RevitSlab.SlabScene.ShownError(form, new List<string>())) return true;
+                    if (T3ptImportTests.AnswerFileDialog(form, drawing) || Zentanor.Tests.RevitSlab.SlabScene.ShownError(form, errors)) return true;
                     if (!(form is DwgDrawingScale)) return false;
                     HostRun.Click(form, "btnOK");
                     return true;
                 }, out message));
 
+                Assert.True(errors.Count == 0, string.Join(" | ", errors));
                 ViewPlan plan = doc.FilterElements<ViewPlan>().Single(v => v.Name == "1层柱施工图");
                 OverrideGraphicSettings beams = plan.GetCategoryOverrides(new ElementId(BuiltInCategory.OST_StructuralFraming));
                 Assert.Equal(LinePatternElement.GetLinePatternElementByName(doc, "长划线").Id, beams.ProjectionLinePatternId);
