@@ -287,6 +287,56 @@ namespace Zentanor.Tests.FormworkBuild
             }
         }
 
+        /// <summary>
+        /// 支撑 and 挑架 on the wide panel that 直墙模板 placed, after 背楞 gave it vertical ribs
+        /// 300 mm apart: a brace seat and a bracket at each of its nine ribs.
+        /// </summary>
+        [Fact]
+        public void BraceAndShelfFollowTheVerticalRibsThatBeilengSetOnAWallPanel()
+        {
+            using (FormworkScene scene = new FormworkScene("BraceShelfFm.rvt"))
+            {
+                FamilyInstance panel = PlaceWallPanels(scene)[0];
+                TaskDialog.Shown.Clear();
+                bool sure = false;
+                scene.RunModeless<CreateBeilengForm>(new ZentanorTestBeileng(), f =>
+                {
+                    if (!(f is BeilengInfoForm)) return false;
+                    // A form its checks keep open is closed, and what they said is asserted below.
+                    if (sure) { f.Close(); return true; }
+                    // The horizontal spacings enable the vertical rib group, which is then set to equal spacings.
+                    HostRun.Find<TextBox>(f, "txtHengSpace").Text = "300,1200,1200,300";
+                    HostRun.Find<RadioButton>(f, "rdoShuEqual").Checked = true;
+                    HostRun.Find<TextBox>(f, "txtShuEqualSpace").Text = "300";
+                    HostRun.Click(f, "btnSure");
+                    return sure = true;
+                }, new Reference(panel));
+                Assert.Empty(TaskDialog.Shown);
+
+                scene.Run(new ZentanorBraceCreateCmd(), ConfirmOnce<BraceCreate>(f =>
+                {
+                    HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true;
+                    HostRun.Find<Control>(f, "ntbHeight1").Text = "2000";
+                    HostRun.Find<Control>(f, "ntbHeight2").Text = "300";
+                    HostRun.Find<Control>(f, "ntbSeatSpace").Text = "800";
+                    HostRun.Find<ComboBox>(f, "drpStartSpace").SelectedIndex = 0;
+                    HostRun.Find<ComboBox>(f, "drpLay").SelectedIndex = 0;
+                }), new Reference(panel));
+                scene.Run(new ZentanorShelfCreateCmd(), ConfirmOnce<ShelfCreate>(f =>
+                {
+                    HostRun.Find<RadioButton>(f, "rdoSingle").Checked = true;
+                    HostRun.Find<Control>(f, "ntbHeight").Text = "2000";
+                    HostRun.Find<ComboBox>(f, "drpStartSpace").SelectedIndex = 0;
+                    HostRun.Find<ComboBox>(f, "drpLay").SelectedIndex = 0;
+                }), new Reference(panel));
+
+                Assert.Empty(TaskDialog.Shown);
+                double[] ribs = Enumerable.Range(1, 9).Select(i => 300.0 * i).ToArray();
+                Assert.Equal(ribs, scene.Instances("斜撑支座").Select(s => MmPoint(s)[0]).OrderBy(x => x));
+                Assert.Equal(ribs, scene.Instances("挑架").Select(s => MmPoint(s)[0]).OrderBy(x => x));
+            }
+        }
+
         [Fact]
         public void WallTemDisposeLaysPanelPairsAlongThePickedWallFace()
         {
