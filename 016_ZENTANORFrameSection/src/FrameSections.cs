@@ -225,6 +225,12 @@ namespace ZENTANOR.FrameSection
                         dic.Add("H", listPara[1]);
                         break;
                     }
+                case SectionEnum.HTG:
+                    {
+                        dic.Add("b", listPara[0]);
+                        dic.Add("h", listPara[1]);
+                        break;
+                    }
                 case SectionEnum.SectCircle:
                 case SectionEnum.SectPolygon:
                 case SectionEnum.SectHexagon:
@@ -1278,6 +1284,7 @@ namespace ZENTANOR.FrameSection
                 case SectionEnum.HJCircleSteel:
                 case SectionEnum.CircleSteel:
                 case SectionEnum.WingCrossSteel:
+                case SectionEnum.HTG:
                     {
                         path = "梁\\标准型钢\\";
                         break;
@@ -1513,6 +1520,11 @@ namespace ZENTANOR.FrameSection
                 case SectionEnum.WingCrossSteel:
                     {
                         family = "交叉工形钢梁";
+                        break;
+                    }
+                case SectionEnum.HTG:
+                    {
+                        family = "HTG";
                         break;
                     }
             }

@@ -107,13 +107,20 @@ namespace Autodesk.Revit.DB
         /// The body of an instance sized by b (across) and h (deep or high), in the instance's own
         /// coordinates (placed by GetTransform): a column's b x h box from its base level and offset
         /// up to its top level and offset; a beam's b wide band round its curve, from the curve down
-        /// by h. Null for an instance without those sizes.
+        /// by h, or round a vertical line its b x h box along it. A plate placed on a face, sized by
+        /// Length, Height (or Width) and Thick: that box on the face. Null for an instance without
+        /// those sizes.
         /// </summary>
         private Solid SizedBox()
         {
             double b = SizeParameter("b"), h = SizeParameter("h");
-            if (b <= 0 || h <= 0 || Document == null) { return null; }
             var point = Location as LocationPoint;
+            if (HostFace != null && point != null)
+            {
+                double length = SizeParameter("Length"), width = Math.Max(SizeParameter("Height"), SizeParameter("Width")), thick = SizeParameter("Thick");
+                return length > 0 && width > 0 && thick > 0 ? (Solid)Owned(Solid.CreatePrism(Rectangle(length, width), 0, thick)) : null;
+            }
+            if (b <= 0 || h <= 0 || Document == null) { return null; }
             var baseLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM)) as Level;
             var topLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM)) as Level;
             if (point != null && baseLevel != null && topLevel != null)
@@ -121,13 +128,21 @@ namespace Autodesk.Revit.DB
                 double bottom = baseLevel.Elevation + SizeParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM) - point.Point.Z;
                 double top = topLevel.Elevation + SizeParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM) - point.Point.Z;
                 if (top <= bottom) { return null; }
-                XYZ[] corners = { new XYZ(-b / 2, -h / 2, 0), new XYZ(b / 2, -h / 2, 0), new XYZ(b / 2, h / 2, 0), new XYZ(-b / 2, h / 2, 0) };
-                return (Solid)Owned(Solid.CreatePrism(corners.Select((c, i) => Line.CreateBound(c, corners[(i + 1) % 4])), bottom, top));
+                return (Solid)Owned(Solid.CreatePrism(Rectangle(b, h), bottom, top));
             }
             var curve = Location as LocationCurve;
             if (curve == null || !curve.Curve.IsBound || (!(curve.Curve is Line) && !(curve.Curve is Arc))) { return null; }
             Curve local = curve.Curve.CreateTransformed(Transform.CreateTranslation(-curve.Curve.GetEndPoint(0)));
+            XYZ end = local.GetEndPoint(1);
+            if (local is Line && Math.Abs(end.X) < 1e-9 && Math.Abs(end.Y) < 1e-9) { return (Solid)Owned(Solid.CreatePrism(Rectangle(b, h), Math.Min(0, end.Z), Math.Max(0, end.Z))); }
             return (Solid)Owned(Solid.CreatePrism(Solid.Band(local, b / 2), -h, 0));
+        }
+
+        /// <summary>The outline of a b x h rectangle round the origin, in the XY plane.</summary>
+        private static IEnumerable<Curve> Rectangle(double b, double h)
+        {
+            XYZ[] corners = { new XYZ(-b / 2, -h / 2, 0), new XYZ(b / 2, -h / 2, 0), new XYZ(b / 2, h / 2, 0), new XYZ(-b / 2, h / 2, 0) };
+            return corners.Select((c, i) => Line.CreateBound(c, corners[(i + 1) % 4]));
         }
 
         private double SizeParameter(string name)
@@ -148,7 +163,8 @@ namespace Autodesk.Revit.DB
             return parameter == null || parameter.StorageType != StorageType.ElementId ? ElementId.InvalidElementId : parameter.AsElementId();
         }
 
-        internal override bool IsDependentOn(Element other) { return Host == other; }
+        /// <summary>A hosted instance goes with its host; one placed on a face stays, without it.</summary>
+        internal override bool IsDependentOn(Element other) { return Host == other && HostFace == null; }
 
         /// <summary>A beam's end elevation (above its level) puts that end of its location line at that height.</summary>
         internal override void ParameterSet(Parameter parameter)

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Form = System.Windows.Forms.Form;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
@@ -187,6 +189,76 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Equal(new[] { "示例公司" }, asked.Distinct());
             Assert.True(part7.IsValidObject);
             Assert.Equal(7, part7.GetElementData<int>(DataEnum.jointComponentID));
+        }
+
+        /// <summary>
+        /// A steel model file as a user writes it: two columns and a beam, a beam-to-column joint
+        /// (31) with a web plate and a bolt group, and a column foot joint (32) with its base plate.
+        /// </summary>
+        private const string JointModel = @"<Ofcep>
+  <Record Handle='1' Class='CDataPFloor' Show='楼层'><Data><mName>F1</mName><mHeight>3000</mHeight></Data></Record>
+  <Record Handle='2' Class='CDataPFloor' Show='楼层'><Data><mName>F2</mName><mEleVation>3000</mEleVation><mHeight>3000</mHeight></Data></Record>
+  <Record Handle='3' Class='CDataSect' Show='截面'><Data><mData><mShape>HotRolledHWSteel</mShape><Size><i>300</i><i>300</i><i>10</i><i>15</i></Size></mData></Data></Record>
+  <Record Handle='4' Class='CDataSect' Show='截面'><Data><mData><mShape>HotRolledHNSteel</mShape><Size><i>400</i><i>200</i><i>8</i><i>13</i></Size></mData></Data></Record>
+  <Record Handle='11' Class='CDataPNode' Show='节点'><Data><mCenter><X>0</X><Y>0</Y><Z>0</Z></mCenter></Data></Record>
+  <Record Handle='12' Class='CDataPNode' Show='节点'><Data><mCenter><X>6000</X><Y>0</Y><Z>0</Z></mCenter></Data></Record>
+  <Record Handle='13' Class='CDataPNode' Show='节点'><Data><mCenter><X>0</X><Y>0</Y><Z>3000</Z></mCenter></Data></Record>
+  <Record Handle='14' Class='CDataPNode' Show='节点'><Data><mCenter><X>6000</X><Y>0</Y><Z>3000</Z></mCenter></Data></Record>
+  <Record Handle='21' Class='CDataDcpPColumn' Show='柱'><Data><mMembId>22</mMembId><mIdFloor>2</mIdFloor></Data></Record>
+  <Record Handle='22' Class='CDataPMemb' Show='杆件'><Data><mIdSect>3</mIdSect><mIdNodes><i>11</i><i>13</i></mIdNodes></Data></Record>
+  <Record Handle='23' Class='CDataDcpPColumn' Show='柱'><Data><mMembId>24</mMembId><mIdFloor>2</mIdFloor></Data></Record>
+  <Record Handle='24' Class='CDataPMemb' Show='杆件'><Data><mIdSect>3</mIdSect><mIdNodes><i>12</i><i>14</i></mIdNodes></Data></Record>
+  <Record Handle='25' Class='CDataDcpPBeam' Show='梁'><Data><mMembId>26</mMembId><mIdFloor>2</mIdFloor></Data></Record>
+  <Record Handle='26' Class='CDataPMemb' Show='杆件'><Data><mIdSect>4</mIdSect><mIdNodes><i>13</i><i>14</i></mIdNodes></Data></Record>
+  <Record Handle='31' Class='CDataLinkNode' Show='梁柱刚接节点'><Data><mNum>1</mNum><mIdNode>13</mIdNode><mMembId>25</mMembId><mVector><X>1</X><Y>0</Y><Z>0</Z></mVector></Data></Record>
+  <Record Handle='32' Class='CDataColumnFootNode' Show='柱脚节点'><Data><mNum>2</mNum><mIdNode>11</mIdNode><mMembId>21</mMembId><mVector><X>0</X><Y>0</Y><Z>1</Z></mVector></Data></Record>
+  <Record Handle='41' Class='CDataJointNodeComponent' Show='腹板连接板'><Data><mNum>1</mNum><mType>WebLinkBoard</mType>
+    <mValues>10,Q235,0,200,300,0,0,0,0,0#0#0#0#0#0,0#0#0#0#0#0,0#0#0#0#0#0,0#0#0#0#0#0</mValues></Data></Record>
+  <Record Handle='42' Class='CDataJointNodeComponent' Show='螺栓'><Data><mNum>1</mNum><mType>BoltGroup</mType><mValues>0,0,20,0,40,40,40,40,2,3,80,80</mValues></Data></Record>
+  <Record Handle='43' Class='CDataJointNodeComponent' Show='柱脚底板'><Data><mNum>2</mNum><mType>BotBoard</mType><mValues>20,Q235,0,矩形,400,400</mValues></Data></Record>
+</Ofcep>";
+
+        /// <summary>
+        /// 打开模型 builds the joints of the model file in a new project (their parts included);
+        /// 创建节点 on the picked joint, confirmed, places its parts anew from the shipped joint
+        /// part families.
+        /// </summary>
+        [Fact]
+        public void CreateJointPlacesThePartsOfAJointOfTheOpenedModel()
+        {
+            UIApplication project = HostRun.OpenNew("JointModel.rvt");
+            Document newDoc = project.ActiveUIDocument.Document;
+            string file = Path.Combine(Path.GetTempPath(), "T3ptJointModel.Ofcep");
+            File.WriteAllText(file, JointModel);
+            Func<Form, bool> confirm = form =>
+            {
+                if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                if (form is T3PTSelectForm) { HostRun.Click(form, "btnOK"); return true; }
+                if (!form.Modal) return false;
+                if (form.GetType().Name != "MessageBoxForm") throw new InvalidOperationException(string.Join(" | ", form.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text)));
+                form.BeginInvoke((Action)form.AcceptButton.PerformClick);
+                return true;
+            };
+            string message;
+            try
+            {
+                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new File_Open(), project, confirm, out message));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Func<List<FamilyInstance>> parts = () => newDoc.FilterElements<FamilyInstance>().Where(p => p.IsValidObject && p.GetElementData<int>(DataEnum.jointComponentID) == 31).ToList();
+            List<ElementId> imported = parts().Select(p => p.Id).ToList();
+            Element joint = newDoc.FilterElements<FamilyInstance>().Single(e => ZentanorLevel.GetJointXData(e) == "31");
+            Selection.Answers.Enqueue(new List<Element> { joint });
+
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCreateJoint(), project, confirm, out message));
+
+            List<FamilyInstance> created = parts();
+            Assert.NotEmpty(imported);
+            Assert.DoesNotContain(created, p => imported.Contains(p.Id));
+            Assert.Equal(new[] { "普通C级六角头螺栓", "腹板连接板" }, created.Select(p => p.Symbol.Family.Name).Distinct().OrderBy(n => n, StringComparer.Ordinal));
         }
     }
 }
