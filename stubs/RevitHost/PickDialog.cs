@@ -1,6 +1,6 @@
 // Plain stand-in of the host's picking in the drawing area: asked when a command picks and no
 // answer is queued. Elements are chosen from a list of the active document's elements (a single
-// one with the point picked on it; a face pick takes the face nearest that point), a point is
+// one with the point picked on it; a face or edge pick takes the face or edge nearest that point), a point is
 // typed as "x,y,z" (feet), a box as its two corners;
 // Cancel, closing the dialog or Escape in the host's window cancels the pick. As in the drawing
 // area, the other windows (a command's modeless form) stay usable while the pick waits.
@@ -101,7 +101,10 @@ namespace RevitHost
             public Element Element { get; private set; }
             public override string ToString()
             {
-                return Element.Id.IntegerValue + "  " + (Element.Category == null ? Element.GetType().Name : Element.Category.Name) + "  " + Element.Name;
+                // A placed family type shows as its family and type, as the host labels it.
+                FamilyInstance instance = Element as FamilyInstance;
+                string name = instance != null && instance.Symbol != null && instance.Symbol.Family != null ? instance.Symbol.Family.Name + " : " + instance.Symbol.Name : Element.Name;
+                return Element.Id.IntegerValue + "  " + (Element.Category == null ? Element.GetType().Name : Element.Category.Name) + "  " + name;
             }
         }
     }

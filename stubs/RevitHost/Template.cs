@@ -67,6 +67,7 @@ namespace RevitHost
             AddStairsTypes(doc);
             doc.AddElement(new ViewFamilyType { Name = "建筑剖面", ViewFamily = ViewFamily.Section });
             doc.AddElement(new ViewFamilyType { Name = "三维视图", ViewFamily = ViewFamily.ThreeDimensional });
+            doc.AddElement(new ViewFamilyType { Name = "面积平面", ViewFamily = ViewFamily.AreaPlan });
             doc.AddElement(new AreaScheme { Name = "总建筑面积" });
             doc.AddElement(new AreaScheme { Name = "套内面积" });
             LinePattern longDash = new LinePattern("长划线");

@@ -92,15 +92,14 @@ namespace ZENTANOR.Roof.RoofList
 
                 // The grid row is the list index plus one because of the header row.
                 dgvView.Rows[i + 1][0] = i + 1;
-                // The level comes from ROOF_LEVEL_OFFSET_PARAM when it yields an element,
-                // otherwise from ROOF_UPTO_LEVEL_PARAM.
-                if (ent.GetParameterElement(BuiltInParameter.ROOF_LEVEL_OFFSET_PARAM) != null)
+                // The level: an extrusion roof's reference level, else a footprint roof's base level.
+                if (ent.GetParameterElement(BuiltInParameter.ROOF_CONSTRAINT_LEVEL_PARAM) != null)
                 {
-                    dgvView.Rows[i + 1][1] = (ent.GetParameterElement(BuiltInParameter.ROOF_LEVEL_OFFSET_PARAM) as Level).Name;
+                    dgvView.Rows[i + 1][1] = (ent.GetParameterElement(BuiltInParameter.ROOF_CONSTRAINT_LEVEL_PARAM) as Level).Name;
                 }
                 else
                 {
-                    dgvView.Rows[i + 1][1] = (ent.GetParameterElement(BuiltInParameter.ROOF_UPTO_LEVEL_PARAM) as Level).Name;
+                    dgvView.Rows[i + 1][1] = (ent.GetParameterElement(BuiltInParameter.ROOF_BASE_LEVEL_PARAM) as Level).Name;
                 }
                 // Only the text before the first space is kept, so type names sharing that first
                 // word group together.
@@ -366,14 +365,14 @@ namespace ZENTANOR.Roof.RoofList
                         //写入共享参数
                         wall.SetParameter("编号", (i + 1).ToString());
                         //获得屋顶立面到那一层(2014软件)
-                        if (wall.GetParameterElement(BuiltInParameter.ROOF_LEVEL_OFFSET_PARAM) != null)
+                        if (wall.GetParameterElement(BuiltInParameter.ROOF_CONSTRAINT_LEVEL_PARAM) != null)
                         {
-                            // Same level fallback as the grid's 位置 column.
-                            wall.SetParameter("位置", (wall.GetParameterElement(BuiltInParameter.ROOF_LEVEL_OFFSET_PARAM) as Level).Name);
+                            // Same level as the grid's 位置 column.
+                            wall.SetParameter("位置", (wall.GetParameterElement(BuiltInParameter.ROOF_CONSTRAINT_LEVEL_PARAM) as Level).Name);
                         }
                         else
                         {
-                            wall.SetParameter("位置", (wall.GetParameterElement(BuiltInParameter.ROOF_UPTO_LEVEL_PARAM) as Level).Name);
+                            wall.SetParameter("位置", (wall.GetParameterElement(BuiltInParameter.ROOF_BASE_LEVEL_PARAM) as Level).Name);
                         }
 
 

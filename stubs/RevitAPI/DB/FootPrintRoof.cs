@@ -28,6 +28,31 @@ namespace Autodesk.Revit.DB
 
         private readonly Dictionary<ModelCurve, double> slopes = new Dictionary<ModelCurve, double>();
 
+        private Solid solid;
+        private double solidBottom, solidTop;
+
+        /// <summary>
+        /// The given geometry, else a flat roof's solid: its footprint from its base up by its
+        /// type's thickness (a sloped roof has none here). It is made again only when its height
+        /// changes, so that an edge or face picked on it is one of those it gives later.
+        /// </summary>
+        internal override IEnumerable<GeometryObject> GetGeometryObjects()
+        {
+            IEnumerable<GeometryObject> given = base.GetGeometryObjects();
+            CompoundStructure structure = RoofType == null ? null : RoofType.GetCompoundStructure();
+            if (given.Any() || Footprint == null || slopes.Count > 0 || structure == null) { return given; }
+            var level = Document.GetElement(LevelId) as Level;
+            Parameter offset = get_Parameter(BuiltInParameter.ROOF_LEVEL_OFFSET_PARAM);
+            double bottom = (level == null ? 0 : level.Elevation) + (offset == null ? 0 : offset.AsDouble()), top = bottom + structure.GetWidth();
+            if (solid == null || solidBottom != bottom || solidTop != top)
+            {
+                solid = (Solid)Owned(Solid.CreatePrism(Footprint.Cast<Curve>(), bottom, top));
+                solidBottom = bottom;
+                solidTop = top;
+            }
+            return new[] { solid };
+        }
+
         /// <summary>Whether the footprint line gives the roof a slope.</summary>
         public bool get_DefinesSlope(ModelCurve profileCurve) { return slopes.ContainsKey(profileCurve); }
 

@@ -12,5 +12,6 @@ namespace Autodesk.Revit.DB
         ThreeDimensional,
         Drafting,
         Detail,
+        AreaPlan,
     }
 }

@@ -1,4 +1,5 @@
 // Part of the plain stand-in of the host's API, written from the project's callers.
+using System.Linq;
 namespace Autodesk.Revit.DB
 {
     /// <summary>A plan view of a level, with its view range.</summary>
@@ -38,12 +39,14 @@ namespace Autodesk.Revit.DB
         /// <summary>The area scheme of an area plan; null for other plans.</summary>
         public AreaScheme AreaScheme { get; private set; }
 
-        /// <summary>A new area plan of the scheme for the level, named after the level.</summary>
+        /// <summary>A new area plan of the scheme for the level, of the document's area plan type, named after the level.</summary>
         public static ViewPlan CreateAreaPlan(Document document, ElementId areaSchemeId, ElementId levelId)
         {
             var level = document.GetElement(levelId) as Level;
             var view = new ViewPlan { GenLevel = level, ViewType = ViewType.AreaPlan, AreaScheme = document.GetElement(areaSchemeId) as AreaScheme };
             view.LevelId = levelId;
+            ViewFamilyType type = new FilteredElementCollector(document).OfClass(typeof(ViewFamilyType)).Cast<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == ViewFamily.AreaPlan);
+            if (type != null) { view.ChangeTypeId(type.Id); }
             document.AddElement(view);
             view.Name = level.Name;
             view.AddParameter(BuiltInParameter.VIEW_DISCIPLINE, 1);

@@ -309,8 +309,7 @@ namespace Zentanor.Tests.Roofs
                     XYZ[] corners = { new XYZ(x, 0, 0), new XYZ(x + 10, 0, 0), new XYZ(x + 10, 10, 0), new XYZ(x, 10, 0) };
                     for (int i = 0; i < 4; i++) outline.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
                     FootPrintRoof roof = scene.Doc.Create.NewFootPrintRoof(outline, scene.Level, type, out lines);
-                    // The cut-off level the user set, and the volume the host computed.
-                    roof.AddParameter(BuiltInParameter.ROOF_UPTO_LEVEL_PARAM, scene.Top.Id);
+                    // The volume the host computed.
                     roof.AddParameter(BuiltInParameter.HOST_VOLUME_COMPUTED, x < 50 ? "12.5" : "20");
                 }
                 t.Commit();
@@ -319,7 +318,7 @@ namespace Zentanor.Tests.Roofs
             scene.ShowList<RoofListCreat>(new ZentanorRoofListCreat(), grid =>
             {
                 Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal(new object[] { 1, "标高 2", "常规", "12.5", 2, 25.0 }, Enumerable.Range(0, 6).Select(c => grid[1, c]));
+                Assert.Equal(new object[] { 1, "标高 1", "常规", "12.5", 2, 25.0 }, Enumerable.Range(0, 6).Select(c => grid[1, c]));
                 Assert.Equal(1, grid[2, 4]);
             });
         }

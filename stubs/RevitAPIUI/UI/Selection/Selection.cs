@@ -11,7 +11,8 @@ namespace Autodesk.Revit.UI.Selection
     /// The user's selection and picks. The user's clicks come from Answers, a queue a test (or
     /// the host stand-in) fills: a Reference or an Element for PickObject, an XYZ for PickPoint,
     /// a list of References or Elements for PickObjects and PickElementsByRectangle, a PickedBox
-    /// for PickBox; a face pick takes the face of the element nearest the point (see OnFace).
+    /// for PickBox; a face pick takes the face of the element nearest the point (see OnFace), an
+    /// edge pick its edge nearest the point (OnEdge).
     /// An answer the filter does not allow is passed over, as the host ignores a
     /// click on such an element. When the queue is empty, Prompt (if set) is asked; no answer
     /// means the user cancelled: OperationCanceledException.
@@ -60,6 +61,7 @@ namespace Autodesk.Revit.UI.Selection
             {
                 Reference reference = ToReference(Next(statusPrompt, typeof(Reference)));
                 if (objectType == ObjectType.Face) { reference = OnFace(reference); }
+                if (objectType == ObjectType.Edge) { reference = OnEdge(reference); }
                 if (Allows(selectionFilter, reference, objectType)) { return reference; }
             }
         }
@@ -151,6 +153,21 @@ namespace Autodesk.Revit.UI.Selection
                     double distance = reference.GlobalPoint == null ? 0 : hit == null ? double.MaxValue / 2 : hit.Distance;
                     if (best == null || distance < nearest) { best = face; nearest = distance; }
                 }
+            }
+            return best == null ? reference : new Reference(element, reference.GlobalPoint, best);
+        }
+
+        /// <summary>An edge pick answered with an element (or a point on it) and no edge: the edge of the element's solids nearest the point.</summary>
+        private Reference OnEdge(Reference reference)
+        {
+            Element element = document.GetElement(reference);
+            if (reference.GeometryObject != null || element == null) { return reference; }
+            Edge best = null;
+            double nearest = double.MaxValue;
+            foreach (Edge edge in element.get_Geometry(new Options()).OfType<Solid>().SelectMany(solid => solid.Edges.Cast<Edge>()))
+            {
+                double distance = reference.GlobalPoint == null ? 0 : edge.AsCurve().Distance(reference.GlobalPoint);
+                if (best == null || distance < nearest) { best = edge; nearest = distance; }
             }
             return best == null ? reference : new Reference(element, reference.GlobalPoint, best);
         }
