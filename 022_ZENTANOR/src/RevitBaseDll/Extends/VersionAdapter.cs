@@ -140,7 +140,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <summary> 按标高创建指定类型的平面视图，并设置视图名称、专业与样板 </summary>
         public static ViewPlan CreateViewPlanVer(this Document doc, string viewName, Level level, ViewDisciplineT discipline, ViewTypeT viewType, string templateName = null)
         {
-            ViewFamily family = viewType == ViewTypeT.CeilingPlan ? ViewFamily.CeilingPlan
+            ViewFamily family = viewType == ViewTypeT.CeilingPlan || viewType == ViewTypeT.FloorPlanTop ? ViewFamily.CeilingPlan
                 : viewType == ViewTypeT.StructuralPlan ? ViewFamily.StructuralPlan : ViewFamily.FloorPlan;
             ViewPlan view = ViewPlan.Create(doc, GetViewFamilyTypeId(doc, family), level.Id);
             if (!string.IsNullOrEmpty(viewName))
