@@ -104,7 +104,8 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// The body of an instance sized by b (across) and h (deep or high), in the instance's own
+        /// The body of an instance sized by b (across) and h (deep or high), or B and H where it has
+        /// no b and h, in the instance's own
         /// coordinates (placed by GetTransform): a column's b x h box from its base level and offset
         /// up to its top level and offset; a beam's b wide band round its curve, from the curve down
         /// by h. Null for an instance without those sizes.
@@ -112,6 +113,7 @@ namespace Autodesk.Revit.DB
         private Solid SizedBox()
         {
             double b = SizeParameter("b"), h = SizeParameter("h");
+            if (b <= 0 || h <= 0) { b = SizeParameter("B"); h = SizeParameter("H"); }
             if (b <= 0 || h <= 0 || Document == null) { return null; }
             var point = Location as LocationPoint;
             var baseLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM)) as Level;
