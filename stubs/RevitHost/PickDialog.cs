@@ -2,8 +2,9 @@
 // answer is queued. Elements are chosen from a list of the active document's elements (a single
 // one with the point picked on it; a face pick takes the face nearest that point), a point is
 // typed as "x,y,z" (feet), a box as its two corners;
-// Cancel, closing the dialog or Escape in the host's window cancels the pick. As in the drawing
-// area, the other windows (a command's modeless form) stay usable while the pick waits.
+// Enter answers; Cancel, closing the dialog or Escape (in it or in the host's window) cancels
+// the pick. As in the drawing area, the other windows (a command's modeless form) stay usable
+// while the pick waits.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -46,6 +47,9 @@ namespace RevitHost
                 buttons.Controls.AddRange(new Control[] { cancel, ok });
                 form.AcceptButton = ok;
                 form.CancelButton = cancel;
+                // The pick waits in a DoEvents loop, which under Mono hands no dialog keys to the form.
+                form.KeyPreview = true;
+                form.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { ok.PerformClick(); } else if (e.KeyCode == Keys.Escape) { cancel.PerformClick(); } };
                 if (box) { form.Controls.Add(second); }
                 form.Controls.Add(point || box ? (Control)text : list);
                 if (wanted == typeof(Reference)) { form.Controls.Add(text); }
