@@ -288,6 +288,10 @@ namespace ZENTANOR.RevitSlab.Verandah
                 wrapper.OwnerFormClosed = false;
             }
             base.OnLoad(e);
+            // The finish and grade lists lie outside their group box, so the user never picks
+            // them: they start from the slab forms' defaults, which saved values then replace.
+            this.cboFinishMaterial.SelectedIndex = 0;
+            this.cboC.SelectedIndex = 2;
             bool load = LoadFormData();
             if (!load)
             {

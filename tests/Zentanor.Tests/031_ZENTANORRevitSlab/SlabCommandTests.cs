@@ -306,11 +306,7 @@ namespace Zentanor.Tests.RevitSlab
             Wall wall = scene.AddRoomWalls(20, 10)[0];
             Selection.Answers.Enqueue(new Reference(wall, new XYZ(10, 0, 0), null));
 
-            scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorSlabVerandah(), f =>
-            {
-                HostRun.Find<ComboBox>(f, "cboC").SelectedIndex = 3;
-                HostRun.Find<ComboBox>(f, "cboFinishMaterial").SelectedIndex = 0;
-            });
+            scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorSlabVerandah());
 
             // 2000 mm wide, centred on the pick, reaching 1000 mm out from the exterior face
             // (y = -100 mm), its top 30 mm below the level; grouped, its kind and volume noted.
@@ -322,6 +318,24 @@ namespace Zentanor.Tests.RevitSlab
             Assert.Contains(floor.Id, scene.Doc.FilterElements<Group>().Single().GetMemberIds());
             Assert.False(floor.GetElementData<bool>(DataEnum.BeamBalcony));
             Assert.Equal("0", floor.GetElementData<string>(DataEnum.PlateVolumeForReinforcement));
+            // The finish and grade the user cannot reach are the form's defaults.
+            List<CompoundStructureLayer> layers = floor.FloorType.GetCompoundStructure().GetLayers();
+            Assert.Equal(new[] { "水泥砂浆", "混凝土，现场浇注 - C25" }, new[] { layers[0], layers[2] }.Select(l => scene.Doc.GetElement(l.MaterialId).Name));
+
+            // 阳台明细表 then lists it, a slab balcony on the level.
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorVerandahListCreat(), scene.UIApp, out message));
+            ZENTANOR.RevitSlab.VerandahList.VerandahListCreat list = HostRun.Shown<ZENTANOR.RevitSlab.VerandahList.VerandahListCreat>();
+            try
+            {
+                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(list, "dgvView");
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.Equal(new object[] { "标高 1", "板式阳台" }, new[] { grid[2, 1], grid[2, 2] });
+            }
+            finally
+            {
+                HostRun.Close(list);
+            }
         }
 
         [Fact]
@@ -342,8 +356,6 @@ namespace Zentanor.Tests.RevitSlab
             scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorBeamVerandah(), f =>
             {
                 HostRun.Find<RadioButton>(f, "rbBeam").Checked = true;
-                HostRun.Find<ComboBox>(f, "cboC").SelectedIndex = 3;
-                HostRun.Find<ComboBox>(f, "cboFinishMaterial").SelectedIndex = 0;
             });
 
             // Out from the beam line towards the picked side, 2000 mm wide round the pick, its top
@@ -404,8 +416,6 @@ namespace Zentanor.Tests.RevitSlab
 
             scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorSlabVerandah(), f =>
             {
-                HostRun.Find<ComboBox>(f, "cboC").SelectedIndex = 3;
-                HostRun.Find<ComboBox>(f, "cboFinishMaterial").SelectedIndex = 0;
                 HostRun.Find<CheckBox>(f, "chkWall").Checked = true;
             });
 
