@@ -133,6 +133,33 @@ namespace RevitHost
             }
         }
 
+        /// <summary>
+        /// The host's own Area tool: in an area plan, places an area of the plan's scheme at the
+        /// point picked, in the region its area boundary lines enclose there.
+        /// </summary>
+        public void PlaceArea()
+        {
+            Log("> 面积 (Area)");
+            UIDocument uidoc = UIApp.ActiveUIDocument;
+            var plan = uidoc.Document.ActiveView as ViewPlan;
+            if (plan == null || plan.AreaScheme == null) { Log("面积: the active view is not an area plan"); return; }
+            try
+            {
+                XYZ point = uidoc.Selection.PickPoint("Click inside a region enclosed by area boundary lines");
+                using (var transaction = new Transaction(uidoc.Document, "面积"))
+                {
+                    transaction.Start();
+                    Area area = uidoc.Document.Create.NewArea(plan, new UV(point.X, point.Y));
+                    transaction.Commit();
+                    Log("面积: area " + area.Number + " of " + plan.AreaScheme.Name + ", " + area.Area + " sq ft");
+                }
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                Log("面积: cancelled");
+            }
+        }
+
         /// <summary>Raises Idling; an add-in's failure there is reported and the host goes on.</summary>
         public void Idle()
         {

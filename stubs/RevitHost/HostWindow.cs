@@ -1,6 +1,6 @@
-// Plain stand-in of the host program's main window: the ribbon the add-ins built (a tab page per
-// ribbon tab, a group per panel, a button per command; a pull-down button opens its list), and
-// below it what the host reports. Idling is raised from a timer while the window is open and no
+// Plain stand-in of the host program's main window: the host's own Area tool above the ribbon
+// the add-ins built (a tab page per ribbon tab, a group per panel, a button per command; a
+// pull-down button opens its list), and below it what the host reports. Idling is raised from a timer while the window is open and no
 // pick waits; Escape cancels a waiting pick. An exception that an add-in's form leaves unhandled
 // is reported and the window goes on.
 using System;
@@ -28,6 +28,12 @@ namespace RevitHost
             Size = new Size(1000, 600);
             Controls.Add(log);
             Controls.Add(ribbon);
+            // The host's own tools, beside the add-ins' ribbon.
+            var tools = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+            var areaTool = new Button { Text = "面积", AutoSize = true };
+            areaTool.Click += (s, e) => host.PlaceArea();
+            tools.Controls.Add(areaTool);
+            Controls.Add(tools);
             log.Items.AddRange(host.Lines.ToArray());
             host.Logged += text => { log.Items.Add(text); log.TopIndex = log.Items.Count - 1; };
             foreach (var tab in host.Ribbon())

@@ -360,6 +360,27 @@ namespace Autodesk.Revit.Creation
             return line;
         }
 
+        /// <summary>
+        /// An area of the plan's scheme on its level at the point, bounded by the smallest region
+        /// around it that the plan's area boundary lines enclose (none: no boundary, an area of
+        /// 0). Each area is named 面积, numbered on from the highest number.
+        /// </summary>
+        public Area NewArea(ViewPlan areaView, UV point)
+        {
+            Level level = areaView.GenLevel;
+            var at = new XYZ(point.U, point.V, 0);
+            var bounding = document.Elements.OfType<ModelCurve>().Where(c => c.OwnerViewId == areaView.Id && c.Category != null && c.Category.Id.IntegerValue == (int)BuiltInCategory.OST_AreaSchemeLines)
+                .Select(c => new KeyValuePair<Curve, Element>(c.GeometryCurve, c)).ToList();
+            List<RoomRegions.Piece> region = RoomRegions.Find(bounding).Where(r => RoomRegions.Contains(r, at)).OrderBy(RoomRegions.SignedArea).FirstOrDefault();
+            int number = document.Elements.OfType<Area>().Select(a => { int n; return int.TryParse(a.Number, out n) ? n : 0; }).DefaultIfEmpty(0).Max();
+            var area = new Area { AreaScheme = areaView.AreaScheme, LevelId = level.Id, Location = new LocationPoint(new XYZ(point.U, point.V, level.Elevation)) };
+            document.AddElement(area);
+            area.Name = "面积";
+            area.Number = (number + 1).ToString();
+            if (region != null) { area.SetBoundary(new[] { region.Select(p => p.Curve) }, new[] { region.Select(p => p.Element) }); }
+            return area;
+        }
+
         /// <summary>A tag of the area at the point, in the area plan.</summary>
         public AreaTag NewAreaTag(ViewPlan areaView, Area area, UV point)
         {
