@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
@@ -33,6 +34,8 @@ namespace ZENTANOR.RevitColumn
         {
             Dictionary<string, object> typeParams;
             string symbolName = form.GetTypeParams(out typeParams);
+            // The library's sizes are millimetres; the family type takes them in internal units.
+            typeParams = typeParams.ToDictionary(p => p.Key, p => p.Value is double ? (object)((double)p.Value).ConvertToAPI() : p.Value);
             BuiltInCategory category = form.IsStruct ? BuiltInCategory.OST_StructuralColumns : BuiltInCategory.OST_Columns;
             StructuralType structuralType = form.IsStruct ? StructuralType.Column : StructuralType.NonStructural;
             Level baseLevel = form.BaseLevel;

@@ -365,7 +365,9 @@ namespace Zentanor.Tests.RevitBeam
 
             List<FamilyInstance> pieces = scene.Beams;
             Assert.Null(scene.Doc.GetElement(beam.Id));
-            Assert.Equal(new[] { "0-10", "10-20" }, pieces.Select(p => Math.Round(Start(p).X, 6) + "-" + Math.Round(End(p).X, 6)).OrderBy(x => x));
+            // The pieces end at the faces of the 400 mm column.
+            double face = Math.Round(200 / 304.8, 6);
+            Assert.Equal(new[] { "0-" + (10 - face), (10 + face) + "-20" }, pieces.Select(p => Math.Round(Start(p).X, 6) + "-" + Math.Round(End(p).X, 6)).OrderBy(x => x));
         }
 
         [Fact]

@@ -118,6 +118,7 @@ namespace Zentanor.Tests.RevitColumn
             // The first type of the first family of the shipped library's 建筑柱, from its family file.
             FamilyInstance column = Columns(scene, "矩形建筑柱").Single();
             Assert.Equal("400x400", column.Symbol.Name);
+            Assert.Equal(400 / 304.8, column.Symbol.get_Parameter("b").AsDouble(), 6);
             Assert.Equal(BuiltInCategory.OST_Columns, (BuiltInCategory)column.Category.Id.IntegerValue);
             Assert.Equal(StructuralType.NonStructural, column.StructuralType);
             Assert.True(((LocationPoint)column.Location).Point.IsAlmostEqualTo(new XYZ(5, 5, 0)));
