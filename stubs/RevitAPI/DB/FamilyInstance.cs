@@ -104,7 +104,7 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// The body of an instance sized by b (across) and h (deep or high), in the instance's own
+        /// The body of an instance sized by b (across) and h (deep or high), or B and H, in the instance's own
         /// coordinates (placed by GetTransform): a column's b x h box from its base level and offset
         /// up to its top level and offset; a beam's b wide band round its curve, from the curve down
         /// by h. Null for an instance without those sizes.
@@ -132,7 +132,7 @@ namespace Autodesk.Revit.DB
 
         private double SizeParameter(string name)
         {
-            Parameter parameter = get_Parameter(name) ?? Symbol.get_Parameter(name);
+            Parameter parameter = get_Parameter(name) ?? Symbol.get_Parameter(name) ?? get_Parameter(name.ToUpper()) ?? Symbol.get_Parameter(name.ToUpper());
             return parameter == null || parameter.StorageType != StorageType.Double ? 0 : parameter.AsDouble();
         }
 

@@ -328,6 +328,28 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void BeamOverlapCheckListsTwoBeamsThatTheBeamCommandLaidOverEachOther()
+        {
+            BeamScene scene = new BeamScene(HostRun.OpenNew("NewBeamOverlap.rvt"));
+            // Two beams on one line, one apart.
+            foreach (XYZ end in new[] { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(5, 0, 0), new XYZ(15, 0, 0), new XYZ(0, 30, 0), new XYZ(20, 30, 0) }) Selection.Answers.Enqueue(end);
+            scene.RunPlacement<CreateTypeBeam>(new ZentanorBeamCreateCmd());
+
+            int rows = 0;
+            string message;
+            HostRun.Answering(f =>
+            {
+                if (!(f is BeamOverlapCheckForm)) return false;
+                rows = HostRun.Find<DataGridView>(f, "dataGrid").Rows.Count;
+                f.Close();
+                return true;
+            }, () => HostRun.Execute(new ZentanorBeamOvlapCheck(), scene.UIApp, out message));
+
+            Assert.Equal(3, scene.Beams.Count);
+            Assert.Equal(2, rows);
+        }
+
+        [Fact]
         public void BeamBreakWithColumnsCutsTheBeamAtTheSteelColumn()
         {
             BeamScene scene = new BeamScene("BeamBreak.rvt");

@@ -95,6 +95,24 @@ namespace Zentanor.Tests.T3ptToRevit
         }
 
         [Fact]
+        public void TestExportMeshWritesTheBeamThatTheBeamCommandPlacedInANewProject()
+        {
+            Zentanor.Tests.RevitBeam.BeamScene scene = Zentanor.Tests.RevitBeam.BeamScene.NewProject("NewExportMesh.rvt");
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(20, 0, 0));
+            scene.RunPlacement<ZENTANOR.RevitBeam.CreateTypeBeam>(new ZENTANOR.RevitBeam.ZentanorBeamCreateCmd());
+            string file = Path.Combine(folder, "beam.Ofcep");
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorTestExportMesh(), scene.UIApp, form => T3ptImportTests.AnswerFileDialog(form, file), out message);
+
+            // The beam is read from its body: a member of the engine's model.
+            Assert.Equal(Result.Succeeded, result);
+            RAxOfcepProxy.LoadFile(file);
+            Assert.Single(RClrOcDataBase.GetKeyMap("CDataDcpPBeam"));
+        }
+
+        [Fact]
         public void FileSaveWritesTheEngineProjectToTheChosenFile()
         {
             UIApplication uiapp = T3ptCommandTests.OpenDocument("FileSave.rvt");
