@@ -107,11 +107,13 @@ namespace Autodesk.Revit.DB
         /// The body of an instance sized by b (across) and h (deep or high), or B and H, in the instance's own
         /// coordinates (placed by GetTransform): a column's b x h box from its base level and offset
         /// up to its top level and offset; a beam's b wide band round its curve, from the curve down
-        /// by h. Null for an instance without those sizes.
+        /// by h; an angle's L along its line (see AngleBody). Null for an instance without those sizes.
         /// </summary>
         private Solid SizedBox()
         {
-            double b = SizeParameter("b"), h = SizeParameter("h");
+            double b = SizeParameter("b"), h = SizeParameter("h"), t = SizeParameter("t");
+            var line = Location is LocationCurve ? ((LocationCurve)Location).Curve as Line : null;
+            if (h <= 0 && t > 0 && t < b && line != null && line.IsBound) { return AngleBody(line, b, t); }
             if (b <= 0 || h <= 0 || Document == null) { return null; }
             var point = Location as LocationPoint;
             var baseLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM)) as Level;
@@ -128,6 +130,20 @@ namespace Autodesk.Revit.DB
             if (curve == null || !curve.Curve.IsBound || (!(curve.Curve is Line) && !(curve.Curve is Arc))) { return null; }
             Curve local = curve.Curve.CreateTransformed(Transform.CreateTranslation(-curve.Curve.GetEndPoint(0)));
             return (Solid)Owned(Solid.CreatePrism(Solid.Band(local, b / 2), -h, 0));
+        }
+
+        /// <summary>
+        /// The body of an angle (legs b, thickness t, no h) along its line, in the instance's own
+        /// coordinates: its heel on the line, one leg across the line level and one upright to it.
+        /// </summary>
+        private Solid AngleBody(Line line, double b, double t)
+        {
+            XYZ along = line.GetEndPoint(1) - line.GetEndPoint(0), d = along.Normalize();
+            XYZ u = Math.Abs(d.Z) > 1 - 1e-9 ? XYZ.BasisX : d.CrossProduct(XYZ.BasisZ).Normalize(), w = d.CrossProduct(u);
+            double[,] corners = { { 0, 0 }, { b, 0 }, { b, t }, { t, t }, { t, b }, { 0, b } };
+            var outline = new List<XYZ>();
+            for (int i = 0; i < 6; i++) { outline.Add(u * corners[i, 0] + w * corners[i, 1]); }
+            return (Solid)Owned(Solid.Extrude(outline, along));
         }
 
         private double SizeParameter(string name)

@@ -89,6 +89,26 @@ namespace Autodesk.Revit.DB
             return new Solid(faces);
         }
 
+        /// <summary>
+        /// Stand-in only: the prism of a flat outline (its corners counterclockwise seen from the
+        /// side the vector points to) swept along the vector: an end face at each end and a flat
+        /// side face on each edge, all facing out. A straight member of a section is such a prism.
+        /// </summary>
+        internal static Solid Extrude(IList<XYZ> outline, XYZ vector)
+        {
+            Func<int, XYZ> at = i => outline[i % outline.Count];
+            List<Edge> start = outline.Select((p, i) => new Edge(Line.CreateBound(p, at(i + 1)))).ToList();
+            List<Edge> end = outline.Select((p, i) => new Edge(Line.CreateBound(p + vector, at(i + 1) + vector))).ToList();
+            List<Edge> along = outline.Select(p => new Edge(Line.CreateBound(p, p + vector))).ToList();
+            XYZ u = at(1) - at(0), w = vector.CrossProduct(u);
+            var faces = new List<Face> { new PlanarFace(at(0), w, u, Loops(start)), new PlanarFace(at(0) + vector, u, w, Loops(end)) };
+            for (int i = 0; i < outline.Count; i++)
+            {
+                faces.Add(new PlanarFace(at(i), at(i + 1) - at(i), vector, Loops(new[] { start[i], along[(i + 1) % outline.Count], end[i], along[i] })));
+            }
+            return new Solid(faces);
+        }
+
         /// <summary>Stand-in only: the closed loop round the horizontal line or arc, halfWidth to each side of it.</summary>
         internal static List<Curve> Band(Curve axis, double halfWidth)
         {

@@ -903,6 +903,22 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void UnderpropCrossesTheBayOfColumnsThatTheColumnCommandPlacedInANewProject()
+        {
+            FamilyLibraryTests.Reset();
+            BeamScene scene = new BeamScene(HostRun.OpenNew("NewUnderprop.rvt"));
+            foreach (XYZ p in new[] { new XYZ(0, 0, 0), new XYZ(10, 0, 0), new XYZ(0, 20, 0), new XYZ(10, 20, 0) }) Selection.Answers.Enqueue(p);
+            scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
+            Selection.Answers.Enqueue(new XYZ(5, 10, 0));
+
+            scene.RunPlacement<ZENTANOR.RevitBeam.Underprop.UnderpropForm>(new ZentanorUnderpropCreate());
+
+            // The centre plate of each row sits on a face of its cut brace.
+            Assert.Equal(6, scene.Beams.Count(b => b.GetBeamXData() == BeamTypeEnum.BFB_ZCZJZC));
+            Assert.Equal(2, Plates(scene, "柱间支撑中间连接板").Count);
+        }
+
+        [Fact]
         public void RoofUnderpropCrossesTheBayBetweenTheTwoFrameBeams()
         {
             BeamScene scene = new BeamScene("RoofUnderprop.rvt");
