@@ -104,18 +104,18 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// The body of an instance sized by b (across) and h (deep or high), or B and H where it has
-        /// no b and h, in the instance's own
-        /// coordinates (placed by GetTransform): a column's b x h box from its base level and offset
+        /// The body of an instance sized by b (across) and h (deep or high), or B and H, in the
+        /// instance's own coordinates (placed by GetTransform): a column's b x h box from its base level and offset
         /// up to its top level and offset; a beam's b wide band round its curve, from the curve down
-        /// by h, or round a vertical line its b x h box along it. A plate placed on a face, sized by
-        /// Length, Height (or Width) and Thick: that box on the face. Null for an instance without
-        /// those sizes.
+        /// by h, or round a vertical line its b x h box along it; an angle's L along its line (see
+        /// AngleBody). A plate placed on a face, sized by Length, Height (or Width) and Thick: that
+        /// box on the face. Null for an instance without those sizes.
         /// </summary>
         private Solid SizedBox()
         {
-            double b = SizeParameter("b"), h = SizeParameter("h");
-            if (b <= 0 || h <= 0) { b = SizeParameter("B"); h = SizeParameter("H"); }
+            double b = SizeParameter("b"), h = SizeParameter("h"), t = SizeParameter("t");
+            var line = Location is LocationCurve ? ((LocationCurve)Location).Curve as Line : null;
+            if (h <= 0 && t > 0 && t < b && line != null && line.IsBound) { return AngleBody(line, b, t); }
             var point = Location as LocationPoint;
             if (HostFace != null && point != null)
             {
@@ -147,9 +147,23 @@ namespace Autodesk.Revit.DB
             return corners.Select((c, i) => Line.CreateBound(c, corners[(i + 1) % 4]));
         }
 
+        /// <summary>
+        /// The body of an angle (legs b, thickness t, no h) along its line, in the instance's own
+        /// coordinates: its heel on the line, one leg across the line level and one upright to it.
+        /// </summary>
+        private Solid AngleBody(Line line, double b, double t)
+        {
+            XYZ along = line.GetEndPoint(1) - line.GetEndPoint(0), d = along.Normalize();
+            XYZ u = Math.Abs(d.Z) > 1 - 1e-9 ? XYZ.BasisX : d.CrossProduct(XYZ.BasisZ).Normalize(), w = d.CrossProduct(u);
+            double[,] corners = { { 0, 0 }, { b, 0 }, { b, t }, { t, t }, { t, b }, { 0, b } };
+            var outline = new List<XYZ>();
+            for (int i = 0; i < 6; i++) { outline.Add(u * corners[i, 0] + w * corners[i, 1]); }
+            return (Solid)Owned(Solid.Extrude(outline, along));
+        }
+
         private double SizeParameter(string name)
         {
-            Parameter parameter = get_Parameter(name) ?? Symbol.get_Parameter(name);
+            Parameter parameter = get_Parameter(name) ?? Symbol.get_Parameter(name) ?? get_Parameter(name.ToUpper()) ?? Symbol.get_Parameter(name.ToUpper());
             return parameter == null || parameter.StorageType != StorageType.Double ? 0 : parameter.AsDouble();
         }
 

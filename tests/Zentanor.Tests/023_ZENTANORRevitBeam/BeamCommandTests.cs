@@ -328,6 +328,28 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void BeamOverlapCheckListsTwoBeamsThatTheBeamCommandLaidOverEachOther()
+        {
+            BeamScene scene = new BeamScene(HostRun.OpenNew("NewBeamOverlap.rvt"));
+            // Two beams on one line, one apart.
+            foreach (XYZ end in new[] { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(5, 0, 0), new XYZ(15, 0, 0), new XYZ(0, 30, 0), new XYZ(20, 30, 0) }) Selection.Answers.Enqueue(end);
+            scene.RunPlacement<CreateTypeBeam>(new ZentanorBeamCreateCmd());
+
+            int rows = 0;
+            string message;
+            HostRun.Answering(f =>
+            {
+                if (!(f is BeamOverlapCheckForm)) return false;
+                rows = HostRun.Find<DataGridView>(f, "dataGrid").Rows.Count;
+                f.Close();
+                return true;
+            }, () => HostRun.Execute(new ZentanorBeamOvlapCheck(), scene.UIApp, out message));
+
+            Assert.Equal(3, scene.Beams.Count);
+            Assert.Equal(2, rows);
+        }
+
+        [Fact]
         public void BeamBreakWithColumnsCutsTheBeamAtTheSteelColumn()
         {
             BeamScene scene = new BeamScene("BeamBreak.rvt");
@@ -365,7 +387,9 @@ namespace Zentanor.Tests.RevitBeam
 
             List<FamilyInstance> pieces = scene.Beams;
             Assert.Null(scene.Doc.GetElement(beam.Id));
-            Assert.Equal(new[] { "0-10", "10-20" }, pieces.Select(p => Math.Round(Start(p).X, 6) + "-" + Math.Round(End(p).X, 6)).OrderBy(x => x));
+            // The pieces end at the faces of the 400 mm column.
+            double face = Math.Round(200 / 304.8, 6);
+            Assert.Equal(new[] { "0-" + (10 - face), (10 + face) + "-20" }, pieces.Select(p => Math.Round(Start(p).X, 6) + "-" + Math.Round(End(p).X, 6)).OrderBy(x => x));
         }
 
         [Fact]
@@ -876,6 +900,22 @@ namespace Zentanor.Tests.RevitBeam
             Assert.All(Plates(scene, "上柱间支撑连接板"), p => Assert.True(((LocationPoint)p.Location).Point.Z > 18));
             Assert.All(Plates(scene, "下柱间支撑连接板"), p => Assert.True(((LocationPoint)p.Location).Point.Z < 2));
             Assert.Equal(new[] { 0.0, 20.0 }, Plates(scene, "上柱间支撑连接板").Select(p => Math.Round(((LocationPoint)p.Location).Point.Y, 6)).Distinct().OrderBy(y => y));
+        }
+
+        [Fact]
+        public void UnderpropCrossesTheBayOfColumnsThatTheColumnCommandPlacedInANewProject()
+        {
+            FamilyLibraryTests.Reset();
+            BeamScene scene = new BeamScene(HostRun.OpenNew("NewUnderprop.rvt"));
+            foreach (XYZ p in new[] { new XYZ(0, 0, 0), new XYZ(10, 0, 0), new XYZ(0, 20, 0), new XYZ(10, 20, 0) }) Selection.Answers.Enqueue(p);
+            scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
+            Selection.Answers.Enqueue(new XYZ(5, 10, 0));
+
+            scene.RunPlacement<ZENTANOR.RevitBeam.Underprop.UnderpropForm>(new ZentanorUnderpropCreate());
+
+            // The centre plate of each row sits on a face of its cut brace.
+            Assert.Equal(6, scene.Beams.Count(b => b.GetBeamXData() == BeamTypeEnum.BFB_ZCZJZC));
+            Assert.Equal(2, Plates(scene, "柱间支撑中间连接板").Count);
         }
 
         [Fact]
