@@ -1259,7 +1259,6 @@ namespace ZENTANOR.RevitBaseDll.XData
         Small,
         TieBar,
         TopUnderpropTB,
-        Wall,
         WindowColumn,
         XC,
         ZC,
@@ -1270,5 +1269,6 @@ namespace ZENTANOR.RevitBaseDll.XData
         支撑杆,
         檩条,
         钢结构柱,
+        Wall = WallBeam,
     }
 }

@@ -748,6 +748,45 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void DoorOpeningCutsTheGirtsThatTheWallBeamCommandLaidInANewProject()
+        {
+            FamilyLibraryTests.Reset();
+            BeamScene scene = new BeamScene(HostRun.OpenNew("NewDoorOpening.rvt"));
+            foreach (XYZ p in new[] { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(0, 10, 0), new XYZ(20, 10, 0) }) Selection.Answers.Enqueue(p);
+            scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
+            List<FamilyInstance> columns = scene.Doc.FilterElements<FamilyInstance>().OrderBy(c => ((LocationPoint)c.Location).Point.Y).ThenBy(c => ((LocationPoint)c.Location).Point.X).ToList();
+            Selection.Answers.Enqueue(columns[2]);
+            Selection.Answers.Enqueue(columns[3]);
+            scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WallBeamForm>(new ZentanorWallBeamCreate(), null, f =>
+            {
+                HostRun.Find<RadioButton>(f, "rdoColumn").Checked = true;
+                HostRun.Find<ZENTANOR.DotNetDll.NumericTextBox>(f, "txtCount").Text = "0";
+            });
+            List<FamilyInstance> girts = scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.WallBeam).ToList();
+            Assert.NotEmpty(girts);
+            Selection.Answers.Enqueue(new List<Element> { columns[2], columns[3] });
+
+            scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.DoorOpening>(new ZentanorDooorOpenCreate(), null, f =>
+            {
+                HostRun.Find<CheckBox>(f, "chkCenter").Checked = true;
+                HostRun.Find<ZENTANOR.DotNetDll.NumericTextBox>(f, "txtWidth").Text = "1800";
+                HostRun.Find<ZENTANOR.DotNetDll.NumericTextBox>(f, "txtHeight").Text = "2400";
+            });
+
+            // The 1800 x 2400 door is centred between the columns in the line of the girts
+            // (the form set no tie posts); the girts below its head are cut at its jambs.
+            double jamb = (20 - 1800 / 304.8) / 2, y = Start(girts[0]).Y;
+            List<FamilyInstance> jambs = scene.Doc.FilterElements<FamilyInstance>().Where(f => f.GetBeamXData() == BeamTypeEnum.Column).ToList();
+            Assert.Equal(new[] { jamb, 20 - jamb }.Select(x => Math.Round(x, 6)), jambs.Select(j => Math.Round(((LocationPoint)j.Location).Point.X, 6)).OrderBy(x => x));
+            FamilyInstance head = scene.Beams.Single(b => b.GetBeamXData() == BeamTypeEnum.P400DianJIa);
+            Assert.True(Start(head).IsAlmostEqualTo(new XYZ(jamb, y, 2400 / 304.8)) && End(head).IsAlmostEqualTo(new XYZ(20 - jamb, y, 2400 / 304.8)));
+            List<string> pieces = scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.WallBeam && Start(b).Z < 2400 / 304.8)
+                .Select(b => Math.Round(Start(b).X, 6) + "-" + Math.Round(End(b).X, 6)).Distinct().OrderBy(x => x).ToList();
+            Assert.Equal(new[] { "0-" + Math.Round(jamb, 6), Math.Round(20 - jamb, 6) + "-20" }, pieces);
+            Assert.Equal(2, scene.Beams.Count(b => b.GetBeamXData() == BeamTypeEnum.WallBeam && Start(b).Z > 2400 / 304.8 && Math.Round(End(b).X - Start(b).X, 6) == 20));
+        }
+
+        [Fact]
         public void WindowOpeningSetsJambsHeadAndSillAndCutsTheGirtThrough()
         {
             BeamScene scene = new BeamScene("WindowOpening.rvt");
@@ -794,7 +833,12 @@ namespace Zentanor.Tests.RevitBeam
             Selection.Answers.Enqueue(columns[2]);
             Selection.Answers.Enqueue(columns[3]);
 
-            scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WallBeamForm>(new ZentanorWallBeamCreate(), null, f => HostRun.Find<RadioButton>(f, "rdoColumn").Checked = true);
+            // One tie post a bay (the form keeps what was entered last time).
+            scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WallBeamForm>(new ZentanorWallBeamCreate(), null, f =>
+            {
+                HostRun.Find<RadioButton>(f, "rdoColumn").Checked = true;
+                HostRun.Find<ZENTANOR.DotNetDll.NumericTextBox>(f, "txtCount").Text = "1";
+            });
 
             // Girts every 1500 mm from 500 mm up, and one at the column top, off the outer face
             // of the top edge by the depth of their section.
