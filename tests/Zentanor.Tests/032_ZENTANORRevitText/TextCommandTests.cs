@@ -227,6 +227,31 @@ namespace Zentanor.Tests.RevitText
         }
 
         [Fact]
+        public void BeamAlignToColumnInEdgeModeMovesABeamApartFromTheColumnOnItsGrid()
+        {
+            PlanScene scene = new PlanScene("BeamAlignToColumnGrid.rvt");
+            FamilyInstance column;
+            using (Transaction t = new Transaction(scene.Doc, "column"))
+            {
+                t.Start();
+                column = scene.Doc.Create.NewFamilyInstance(new XYZ(5, 0, 0), scene.ColumnSymbol, scene.Level, StructuralType.Column);
+                column.SetTopLevel(scene.All<Level>().Single(l => l.Elevation > scene.Level.Elevation));
+                scene.Doc.Create.NewGrid(Line.CreateBound(new XYZ(5, -10, 0), new XYZ(5, 10, 0)));
+                t.Commit();
+            }
+            // The beam does not touch the column, but the grid through the column crosses it.
+            FamilyInstance beam = scene.AddBeam(new XYZ(0, 2, 3), new XYZ(10, 2, 3));
+            Selection.Answers.Enqueue(new Reference(column, new XYZ(5, -225 / 304.8, 1), null));
+            Selection.Answers.Enqueue(beam);
+
+            scene.RunForm<AlignForm>(new ZentanorBeamAlignToColumn());
+
+            FamilyInstance aligned = scene.All<FamilyInstance>().Single(f => f.StructuralType == StructuralType.Beam);
+            Assert.Equal(-75 / 304.8, CurveOf(aligned).GetEndPoint(0).Y, 6);
+            Assert.Equal(-75 / 304.8, CurveOf(aligned).GetEndPoint(1).Y, 6);
+        }
+
+        [Fact]
         public void BeamAlignToWallMovesTheBeamOntoTheWallLine()
         {
             PlanScene scene = new PlanScene("BeamAlignToWall.rvt");

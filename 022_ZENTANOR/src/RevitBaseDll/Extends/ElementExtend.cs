@@ -1463,7 +1463,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
                 moves.ForEach(P => caMove.Append(P.NewZ(viewPlane.Origin.Z)));
 
-                List<Grid> listGrid = GridExtend.GetGrids(ExternalDataWrapper.Current.Doc, null);
+                List<Grid> listGrid = GridExtend.GetGrids(ExternalDataWrapper.Current.Doc);
 
                 foreach (Grid grid in listGrid)
                 {
@@ -1514,7 +1514,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
                 moves.ForEach(P => caMove.Append(P.NewZ(viewPlane.Origin.Z)));
 
-                List<Grid> listGrid = GridExtend.GetGrids(ExternalDataWrapper.Current.Doc, null);
+                List<Grid> listGrid = GridExtend.GetGrids(ExternalDataWrapper.Current.Doc);
 
                 foreach (Grid grid in listGrid)
                 {
