@@ -140,6 +140,8 @@ namespace Zentanor.Tests.RevitBeam
         public TForm RunPlacement<TForm>(IExternalCommand command, Func<Form, bool> answer = null, Action<TForm> setUp = null) where TForm : Form
         {
             string message;
+            // The form opens with its defaults, whatever an earlier run kept.
+            ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(TForm).FullName);
             Assert.Equal(Result.Succeeded, HostRun.Execute(command, UIApp, out message));
             TForm form = HostRun.Shown<TForm>();
             if (setUp != null) setUp(form);
