@@ -1250,7 +1250,6 @@ namespace ZENTANOR.RevitBaseDll.XData
         ElLaTiao,
         ElSpanDoor,
         FourSteelBeam,
-        FourSteelColumn,
         KZZ,
         LtSmall,
         NT,
@@ -1270,5 +1269,6 @@ namespace ZENTANOR.RevitBaseDll.XData
         檩条,
         钢结构柱,
         Wall = WallBeam,
+        FourSteelColumn = LaTiao,
     }
 }

@@ -759,13 +759,13 @@ namespace Zentanor.Tests.RevitBeam
             List<FamilyInstance> columns = scene.Doc.FilterElements<FamilyInstance>().OrderBy(c => ((LocationPoint)c.Location).Point.Y).ThenBy(c => ((LocationPoint)c.Location).Point.X).ToList();
             Selection.Answers.Enqueue(columns[2]);
             Selection.Answers.Enqueue(columns[3]);
-            scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WallBeamForm>(new ZentanorWallBeamCreate(), null, f =>
-            {
-                HostRun.Find<RadioButton>(f, "rdoColumn").Checked = true;
-                HostRun.Find<ZENTANOR.DotNetDll.NumericTextBox>(f, "txtCount").Text = "0";
-            });
+            scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WallBeamForm>(new ZentanorWallBeamCreate(), null, f => HostRun.Find<RadioButton>(f, "rdoColumn").Checked = true);
             List<FamilyInstance> girts = scene.Beams.Where(b => b.GetBeamXData() == BeamTypeEnum.WallBeam).ToList();
             Assert.NotEmpty(girts);
+            // 墙梁's default tie post, mid-bay.
+            Func<List<double>> postBases = () => scene.Doc.FilterElements<FamilyInstance>().Where(f => f.Location is LocationPoint && Math.Round(((LocationPoint)f.Location).Point.X, 6) == 10)
+                .Select(f => f.GetAnalyticalModel().GetCurve().StartPoint().Z).ToList();
+            Assert.Contains(postBases(), z => z < 2400 / 304.8);
             Selection.Answers.Enqueue(new List<Element> { columns[2], columns[3] });
 
             scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.DoorOpening>(new ZentanorDooorOpenCreate(), null, f =>
@@ -775,8 +775,8 @@ namespace Zentanor.Tests.RevitBeam
                 HostRun.Find<ZENTANOR.DotNetDll.NumericTextBox>(f, "txtHeight").Text = "2400";
             });
 
-            // The 1800 x 2400 door is centred between the columns in the line of the girts
-            // (the form set no tie posts); the girts below its head are cut at its jambs.
+            // The 1800 x 2400 door is centred between the columns in the line of the girts, not
+            // on the tie post beyond them; the girts and the post below its head are cut away.
             double jamb = (20 - 1800 / 304.8) / 2, y = Start(girts[0]).Y;
             List<FamilyInstance> jambs = scene.Doc.FilterElements<FamilyInstance>().Where(f => f.GetBeamXData() == BeamTypeEnum.Column).ToList();
             Assert.Equal(new[] { jamb, 20 - jamb }.Select(x => Math.Round(x, 6)), jambs.Select(j => Math.Round(((LocationPoint)j.Location).Point.X, 6)).OrderBy(x => x));
@@ -786,6 +786,8 @@ namespace Zentanor.Tests.RevitBeam
                 .Select(b => Math.Round(Start(b).X, 6) + "-" + Math.Round(End(b).X, 6)).Distinct().OrderBy(x => x).ToList();
             Assert.Equal(new[] { "0-" + Math.Round(jamb, 6), Math.Round(20 - jamb, 6) + "-20" }, pieces);
             Assert.Equal(2, scene.Beams.Count(b => b.GetBeamXData() == BeamTypeEnum.WallBeam && Start(b).Z > 2400 / 304.8 && Math.Round(End(b).X - Start(b).X, 6) == 20));
+            Assert.NotEmpty(postBases());
+            Assert.DoesNotContain(postBases(), z => z < 2400 / 304.8);
         }
 
         [Fact]
