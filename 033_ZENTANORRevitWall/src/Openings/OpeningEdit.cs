@@ -128,8 +128,8 @@ namespace ZENTANOR.RevitWall.Openings
             // "400mm直径 100mm深度".
             string typeName = r + "mm直径 " + deep + "mm深度";
             Dictionary<string, object> param = new Dictionary<string, object>();
-            param.Add("洞口直径D", r);
-            param.Add("洞口深度h", deep);
+            param.Add("洞口直径D", r.ConvertToAPI());
+            param.Add("洞口深度h", deep.ConvertToAPI());
             return GetOpenSymbol(familyName, typeName, param);
         }
 
@@ -147,9 +147,9 @@ namespace ZENTANOR.RevitWall.Openings
             string typeName = height + "x" + width + "x" + deep;
 
             Dictionary<string, object> param = new Dictionary<string, object>();
-            param.Add("长度L", width);
-            param.Add("宽度B", height);
-            param.Add("洞深h", deep);
+            param.Add("长度L", width.ConvertToAPI());
+            param.Add("宽度B", height.ConvertToAPI());
+            param.Add("洞深h", deep.ConvertToAPI());
 
             return GetOpenSymbol(familyName, typeName, param);
         }

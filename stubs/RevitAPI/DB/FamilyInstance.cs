@@ -109,7 +109,8 @@ namespace Autodesk.Revit.DB
         /// up to its top level and offset; a beam's b wide band round its curve, from the curve down
         /// by h, or round a vertical line its b x h box along it; an angle's L along its line (see
         /// AngleBody). A plate placed on a face, sized by Length, Height (or Width) and Thick: that
-        /// box on the face. Null for an instance without those sizes.
+        /// box on the face. A door, window or opening in a wall: its box there (see InWallBox).
+        /// Null for an instance without those sizes.
         /// </summary>
         private Solid SizedBox()
         {
@@ -120,8 +121,9 @@ namespace Autodesk.Revit.DB
             if (HostFace != null && point != null)
             {
                 double length = SizeParameter("Length"), width = Math.Max(SizeParameter("Height"), SizeParameter("Width")), thick = SizeParameter("Thick");
-                return length > 0 && width > 0 && thick > 0 ? (Solid)Owned(Solid.CreatePrism(Rectangle(length, width), 0, thick)) : null;
+                if (length > 0 && width > 0 && thick > 0) { return (Solid)Owned(Solid.CreatePrism(Rectangle(length, width), 0, thick)); }
             }
+            if (point != null && (HostFace != null || Host is Wall)) { return InWallBox(point, Host as Wall); }
             if (b <= 0 || h <= 0 || Document == null) { return null; }
             var baseLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM)) as Level;
             var topLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM)) as Level;
@@ -139,6 +141,24 @@ namespace Autodesk.Revit.DB
             if (local is Line && Math.Abs(end.X) < 1e-9 && Math.Abs(end.Y) < 1e-9) { return (Solid)Owned(Solid.CreatePrism(Rectangle(b, h), Math.Min(0, end.Z), Math.Max(0, end.Z))); }
             return (Solid)Owned(Solid.CreatePrism(Solid.Band(local, b / 2), -h, 0));
         }
+
+        /// <summary>
+        /// The box of a door, window or opening in a wall: its width (长度L, 洞口直径D, 宽度 or the
+        /// type's width) along the wall, the wall's thickness across it, and its height (宽度B,
+        /// 洞口直径D, 高度 or the type's height) up from its point, or centred on it for a
+        /// rectangular (宽度B) or round (洞口直径D) opening. Null without a wall or those sizes.
+        /// </summary>
+        private Solid InWallBox(LocationPoint point, Wall wall)
+        {
+            double centred = Size("宽度B", "洞口直径D"), width = Math.Max(Size("长度L", "洞口直径D", "宽度"), SizeParameter(BuiltInParameter.FAMILY_WIDTH_PARAM));
+            double height = centred > 0 ? centred : Math.Max(Size("高度"), SizeParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM)), bottom = centred > 0 ? -height / 2 : 0;
+            if (wall == null || width <= 0 || height <= 0 || wall.Width <= 0) { return null; }
+            Transform turn = Transform.CreateRotationAtPoint(XYZ.BasisZ, XYZ.BasisX.AngleOnPlaneTo(XYZ.BasisZ.CrossProduct(wall.Orientation), XYZ.BasisZ) - point.Rotation, XYZ.Zero);
+            return (Solid)Owned(Solid.CreatePrism(Rectangle(width, wall.Width).Select(c => c.CreateTransformed(turn)), bottom, bottom + height));
+        }
+
+        /// <summary>The first of the sizes given that the instance or its type has.</summary>
+        private double Size(params string[] names) { return names.Select(n => SizeParameter(n)).FirstOrDefault(v => v > 0); }
 
         /// <summary>The outline of a b x h rectangle round the origin, in the XY plane.</summary>
         private static IEnumerable<Curve> Rectangle(double b, double h)
@@ -169,7 +189,7 @@ namespace Autodesk.Revit.DB
 
         private double SizeParameter(BuiltInParameter id)
         {
-            Parameter parameter = get_Parameter(id);
+            Parameter parameter = get_Parameter(id) ?? Symbol.get_Parameter(id);
             return parameter == null || parameter.StorageType != StorageType.Double ? 0 : parameter.AsDouble();
         }
 

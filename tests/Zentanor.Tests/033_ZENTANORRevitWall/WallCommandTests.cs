@@ -351,33 +351,27 @@ namespace Zentanor.Tests.RevitWall
         public void WallOpeningEditResizesAndLowersThePickedOpening()
         {
             WallScene scene = Scene("OpeningEdit.rvt");
-            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
-            FamilySymbol symbol = scene.AddSymbol("矩形洞口", "1500x1000x200", BuiltInCategory.OST_GenericModel);
-            symbol.AddParameter("长度L", 1000 / 304.8);
-            symbol.AddParameter("宽度B", 1500 / 304.8);
-            symbol.AddParameter("洞深h", 200 / 304.8);
-            FamilyInstance opening;
-            using (Transaction t = new Transaction(scene.Doc, "opening"))
-            {
-                t.Start();
-                opening = scene.Doc.Create.NewFamilyInstance(new XYZ(5, 0, 3), symbol, wall, scene.Level, StructuralType.NonStructural);
-                t.Commit();
-            }
+            // The opening 墙洞口 makes with its defaults: 1000 x 1500, its sill 900 mm up.
+            FamilyInstance opening = Openings(scene).Single();
             Selection.Answers.Enqueue(opening);
+            object sill = null;
 
             scene.RunPlacement<ElementSelect>(new ZentanorWallOpeningEdit(), null, f =>
             {
                 if (!(f is ZENTANOR.RevitWall.Openings.OpeningEdit)) return false;
                 DataGridView grid = HostRun.Find<DataGridView>(f, "dgvSectionPara");
+                sill = grid.Rows[3].Cells["ParamValue"].Value;
                 grid.Rows[0].Cells["ParamValue"].Value = "1200";
                 grid.Rows[3].Cells["ParamValue"].Value = "600";
                 HostRun.Click(f, "btnYes");
                 return true;
             });
 
-            // The type with the new width (named height x width x depth); the sill 600 mm up.
+            // The sill read from the opening's box; the type with the new width (named height x
+            // width x depth); the sill 600 mm up, the centre 750 above it.
+            Assert.Equal(900.0, Convert.ToDouble(sill), 6);
             Assert.Equal("1500x1200x200", opening.Symbol.Name);
-            Assert.Equal(600 / 304.8, ((LocationPoint)opening.Location).Point.Z, 6);
+            Assert.Equal(1350 / 304.8, ((LocationPoint)opening.Location).Point.Z, 6);
         }
 
         [Theory]
