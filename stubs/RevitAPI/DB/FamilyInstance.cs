@@ -125,14 +125,11 @@ namespace Autodesk.Revit.DB
             }
             if (point != null && (HostFace != null || Host is Wall)) { return InWallBox(point, Host as Wall); }
             if (b <= 0 || h <= 0 || Document == null) { return null; }
-            var baseLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM)) as Level;
-            var topLevel = Document.GetElement(ParameterId(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM)) as Level;
-            if (point != null && baseLevel != null && topLevel != null)
+            double bottom, top;
+            if (point != null && GetBaseAndTop(out bottom, out top))
             {
-                double bottom = baseLevel.Elevation + SizeParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM) - point.Point.Z;
-                double top = topLevel.Elevation + SizeParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM) - point.Point.Z;
                 if (top <= bottom) { return null; }
-                return (Solid)Owned(Solid.CreatePrism(Rectangle(b, h), bottom, top));
+                return (Solid)Owned(Solid.CreatePrism(Rectangle(b, h), bottom - point.Point.Z, top - point.Point.Z));
             }
             var curve = Location as LocationCurve;
             if (curve == null || !curve.Curve.IsBound || (!(curve.Curve is Line) && !(curve.Curve is Arc))) { return null; }
@@ -159,6 +156,19 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The first of the sizes given that the instance or its type has.</summary>
         private double Size(params string[] names) { return names.Select(n => SizeParameter(n)).FirstOrDefault(v => v > 0); }
+
+        /// <summary>
+        /// The elevations of a column's base (its base level plus base offset) and top (its top level
+        /// plus top offset; a missing level counts as 0); false unless it has both levels.
+        /// </summary>
+        internal bool GetBaseAndTop(out double bottom, out double top)
+        {
+            var baseLevel = Document == null ? null : Document.GetElement(ParameterId(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM)) as Level;
+            var topLevel = Document == null ? null : Document.GetElement(ParameterId(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM)) as Level;
+            bottom = (baseLevel == null ? 0 : baseLevel.Elevation) + SizeParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM);
+            top = (topLevel == null ? 0 : topLevel.Elevation) + SizeParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM);
+            return baseLevel != null && topLevel != null;
+        }
 
         /// <summary>The outline of a b x h rectangle round the origin, in the XY plane.</summary>
         private static IEnumerable<Curve> Rectangle(double b, double h)

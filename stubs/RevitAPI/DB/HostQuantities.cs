@@ -55,19 +55,6 @@ namespace Autodesk.Revit.DB
             return location == null || !location.Curve.IsBound ? 0 : location.Curve.Length;
         }
 
-        private static double Value(Element element, BuiltInParameter id)
-        {
-            Parameter parameter = element.get_Parameter(id);
-            return parameter == null ? 0 : parameter.AsDouble();
-        }
-
-        private static double ElevationOf(Element element, BuiltInParameter id)
-        {
-            Parameter parameter = element.get_Parameter(id);
-            var level = parameter == null || element.Document == null ? null : element.Document.GetElement(parameter.AsElementId()) as Level;
-            return level == null ? 0 : level.Elevation;
-        }
-
         private static double WallHeight(Wall wall)
         {
             double bottom, top;
@@ -84,8 +71,9 @@ namespace Autodesk.Revit.DB
 
         private static double ColumnHeight(Element column)
         {
-            return ElevationOf(column, BuiltInParameter.FAMILY_TOP_LEVEL_PARAM) + Value(column, BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM)
-                - ElevationOf(column, BuiltInParameter.FAMILY_BASE_LEVEL_PARAM) - Value(column, BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM);
+            double bottom, top;
+            ((FamilyInstance)column).GetBaseAndTop(out bottom, out top);
+            return top - bottom;
         }
 
         /// <summary>The section of the instance's type: width by depth (b or B or 宽度, by h or H or 深度), else a circle of diameter d or D.</summary>

@@ -51,19 +51,13 @@ namespace Autodesk.Revit.DB.Structure
             var located = owner.Location as LocationCurve;
             if (located != null) { return located.Curve; }
             var point = owner.Location as LocationPoint;
-            if (point == null) { return null; }
-            double bottom = Height(owner, BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM);
-            double top = Height(owner, BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM);
+            var column = owner as FamilyInstance;
+            if (point == null || column == null) { return null; }
+            double bottom, top;
+            column.GetBaseAndTop(out bottom, out top);
             if (top - bottom < 1e-9) { return null; }
             XYZ p = point.Point;
             return Line.CreateBound(new XYZ(p.X, p.Y, bottom), new XYZ(p.X, p.Y, top));
-        }
-
-        private static double Height(Element owner, BuiltInParameter levelParameter, BuiltInParameter offsetParameter)
-        {
-            Parameter levelId = owner.get_Parameter(levelParameter), offset = owner.get_Parameter(offsetParameter);
-            var level = levelId == null ? null : owner.Document.GetElement(levelId.AsElementId()) as Level;
-            return (level == null ? 0 : level.Elevation) + (offset == null ? 0 : offset.AsDouble());
         }
     }
 }
