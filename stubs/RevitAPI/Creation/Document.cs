@@ -316,7 +316,7 @@ namespace Autodesk.Revit.Creation
                 bounding.Add(new KeyValuePair<Curve, Element>(line.GeometryCurve, line));
             }
             List<Room> existing = document.Elements.OfType<Room>().Where(r => r.LevelId == level.Id && r.Location is LocationPoint).ToList();
-            int number = document.Elements.OfType<Room>().Select(r => { int n; return int.TryParse(r.Number, out n) ? n : 0; }).DefaultIfEmpty(0).Max();
+            int number = HighestNumber<Room>();
             var ids = new List<ElementId>();
             foreach (List<RoomRegions.Piece> region in RoomRegions.Find(bounding))
             {
@@ -334,6 +334,12 @@ namespace Autodesk.Revit.Creation
                 ids.Add(room.Id);
             }
             return ids;
+        }
+
+        /// <summary>The highest number among the rooms or areas of the document (0 when none is numbered).</summary>
+        private int HighestNumber<T>() where T : SpatialElement
+        {
+            return document.Elements.OfType<T>().Select(e => { int n; return int.TryParse(e.Number, out n) ? n : 0; }).DefaultIfEmpty(0).Max();
         }
 
         /// <summary>Room separation lines in the plane, on the view's level.</summary>
@@ -372,7 +378,7 @@ namespace Autodesk.Revit.Creation
             var bounding = document.Elements.OfType<ModelCurve>().Where(c => c.OwnerViewId == areaView.Id && c.Category != null && c.Category.Id.IntegerValue == (int)BuiltInCategory.OST_AreaSchemeLines)
                 .Select(c => new KeyValuePair<Curve, Element>(c.GeometryCurve, c)).ToList();
             List<RoomRegions.Piece> region = RoomRegions.Find(bounding).Where(r => RoomRegions.Contains(r, at)).OrderBy(RoomRegions.SignedArea).FirstOrDefault();
-            int number = document.Elements.OfType<Area>().Select(a => { int n; return int.TryParse(a.Number, out n) ? n : 0; }).DefaultIfEmpty(0).Max();
+            int number = HighestNumber<Area>();
             var area = new Area { AreaScheme = areaView.AreaScheme, LevelId = level.Id, Location = new LocationPoint(new XYZ(point.U, point.V, level.Elevation)) };
             document.AddElement(area);
             area.Name = "面积";

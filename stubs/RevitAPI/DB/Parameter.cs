@@ -153,8 +153,8 @@ namespace Autodesk.Revit.DB
             {
                 case StorageType.Double:
                     DisplayUnitType unit = FormatOptions().DisplayUnits;
-                    string number = text == null ? null : text.Trim();
-                    if (number != null && SymbolOf(unit).Length > 0 && number.EndsWith(SymbolOf(unit).Trim())) { number = number.Substring(0, number.Length - SymbolOf(unit).Trim().Length); }
+                    string number = text == null ? null : text.Trim(), symbol = SymbolOf(unit).Trim();
+                    if (number != null && symbol.Length > 0 && number.EndsWith(symbol)) { number = number.Substring(0, number.Length - symbol.Length); }
                     return double.TryParse(number, NumberStyles.Float, CultureInfo.CurrentCulture, out d) && Set(d * FeetPer(unit));
                 case StorageType.Integer: return int.TryParse(text, out i) && Set(i);
                 case StorageType.String: return Set(text);
