@@ -36,11 +36,15 @@ namespace RevitHost
             ElementType sweep = doc.AddElement(new ElementType(BuiltInCategory.OST_Cornices) { Name = "檐口" });
             sweep.AddParameter(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM, ElementId.InvalidElementId);
             sweep.AddParameter(BuiltInParameter.MATERIAL_ID_PARAM, ElementId.InvalidElementId);
+            // The slab edge type, of the host's default profile.
+            doc.AddElement(new SlabEdgeType { Name = "楼板边缘" }).AddParameter(BuiltInParameter.SLAB_EDGE_PROFILE_PARAM, ElementId.InvalidElementId);
             // The gutter type, its profile (the unnamed parameter id the gutter code reads) the host's default.
             doc.AddElement(new GutterType { Name = "檐沟 - 斜角" }).AddParameter((BuiltInParameter)(-1012836), ElementId.InvalidElementId);
             // The cast-in-place concrete of each grade and the floor finishes, which the slab forms take by name.
             for (int grade = 15; grade <= 80; grade += 5) { doc.AddElement(new Material { Name = "混凝土，现场浇注 - C" + grade }); }
             foreach (string finish in new[] { "水泥砂浆", "水磨石", "瓷砖", "大理石", "木地板" }) { doc.AddElement(new Material { Name = finish }); }
+            // The wall finishes that 勒脚 and 墙裙 take by default.
+            foreach (string finish in new[] { "面砖", "胶合板" }) { doc.AddElement(new Material { Name = finish }); }
 
             FillPatternElement solid = doc.AddElement(new FillPatternElement { Name = "实体填充", Target = FillPatternTarget.Drafting });
             FilledRegionType region = doc.AddElement(new FilledRegionType { Name = "实体填充 - 黑色" });

@@ -67,6 +67,7 @@ namespace Autodesk.Revit.Creation
         {
             var instance = new FamilyInstance(symbol, structuralType) { Location = new LocationPoint(location), Host = host };
             document.AddElement(instance);
+            if (symbol != null && symbol.Category != null && symbol.Category.Id.IntegerValue == (int)BuiltInCategory.OST_Windows) { HostQuantities.AddWindow(instance); }
             if (level != null)
             {
                 instance.LevelId = level.Id;

@@ -6,9 +6,9 @@ using System.Linq;
 namespace Autodesk.Revit.DB
 {
     /// <summary>
-    /// Stand-in only: the read-only parameters the host computes for walls, floors, columns and
-    /// beams, worked out whenever they are read from the element's location, its type's sizes and
-    /// its levels (openings and joins left aside).
+    /// Stand-in only: the read-only parameters the host computes for walls, floors, columns,
+    /// beams and windows, worked out whenever they are read from the element's location, its
+    /// type's sizes and its levels (openings and joins left aside).
     /// </summary>
     internal static class HostQuantities
     {
@@ -47,6 +47,18 @@ namespace Autodesk.Revit.DB
         {
             Add(beam, BuiltInParameter.STRUCTURAL_SEGMENT_LENGTH, LengthOf);
             Add(beam, BuiltInParameter.HOST_VOLUME_COMPUTED, b => SectionOf((FamilyInstance)b) * LengthOf(b));
+        }
+
+        /// <summary>A window's area: its width by its height (宽度 and 高度, else the width and height of its type).</summary>
+        internal static void AddWindow(FamilyInstance window)
+        {
+            Add(window, BuiltInParameter.HOST_AREA_COMPUTED, w => SizeOf((FamilyInstance)w, "宽度", BuiltInParameter.FAMILY_WIDTH_PARAM) * SizeOf((FamilyInstance)w, "高度", BuiltInParameter.FAMILY_HEIGHT_PARAM));
+        }
+
+        private static double SizeOf(FamilyInstance instance, string name, BuiltInParameter id)
+        {
+            Parameter parameter = new[] { instance.get_Parameter(name), instance.Symbol.get_Parameter(name), instance.get_Parameter(id), instance.Symbol.get_Parameter(id) }.FirstOrDefault(p => p != null && p.StorageType == StorageType.Double && p.AsDouble() > 0);
+            return parameter == null ? 0 : parameter.AsDouble();
         }
 
         private static double LengthOf(Element element)

@@ -204,8 +204,9 @@ namespace Autodesk.Revit.DB
         {
             switch (type)
             {
-                case ParameterType.Text: return StorageType.String;
-                case ParameterType.Integer: return StorageType.Integer;
+                case ParameterType.Text: case ParameterType.URL: return StorageType.String;
+                case ParameterType.Integer: case ParameterType.YesNo: return StorageType.Integer;
+                case ParameterType.Material: return StorageType.ElementId;
                 case ParameterType.Invalid: return StorageType.None;
                 default: return StorageType.Double;
             }
