@@ -79,7 +79,7 @@ namespace Zentanor.Tests.FamilyDBUIs
         }
 
         [Fact]
-        public void ParamPropertyAddsTheParameterToTheFamilyDocument()
+        public void ParamPropertyAddsTheParameterOfTheChosenTypeAndGroupToTheFamily()
         {
             // The host opens a shipped family file for editing.
             UIApplication uiapp = HostRun.OpenNew(Path.Combine(AppBaseInfo.AppRunPath, "DB", "Files", "PkdoorS_1", "PkdoorS_1.rfa"));
@@ -89,12 +89,19 @@ namespace Zentanor.Tests.FamilyDBUIs
             {
                 if (!(form is ParamProperty)) return false;
                 HostRun.Find<TextBox>(form, "txtDefName").Text = "门宽";
+                foreach (var pick in new[] { new[] { "drpDefParameterType", "长度" }, new[] { "drpDefParameterGroup", "标识数据" } })
+                {
+                    ComboBox box = HostRun.Find<ComboBox>(form, pick[0]);
+                    box.SelectedItem = box.Items.Cast<KeyValueEntity>().Single(i => i.Value == pick[1]);
+                }
                 HostRun.Click(form, "btnOK");
                 return true;
             }, out message);
 
             Assert.Equal(Result.Succeeded, result);
-            Assert.Contains("门宽", uiapp.ActiveUIDocument.Document.FamilyManager.Parameters.Cast<FamilyParameter>().Select(p => p.Definition.Name));
+            Definition added = uiapp.ActiveUIDocument.Document.FamilyManager.Parameters.Cast<FamilyParameter>().Single(p => p.Definition.Name == "门宽").Definition;
+            Assert.Equal(ParameterType.Length, added.ParameterType);
+            Assert.Equal(BuiltInParameterGroup.PG_IDENTITY_DATA, added.ParameterGroup);
         }
 
         [Fact]

@@ -551,15 +551,16 @@ namespace Zentanor.Tests.FormworkBuild
         {
             using (FormworkScene scene = new FormworkScene("CornerBoard.rvt"))
             {
-                scene.AddFamily("标准阴角模", BuiltInCategory.OST_SpecialityEquipment);
                 Reference[] walls = AddWallCorner(scene);
 
                 scene.Run(new ZentanorCornerBoardCreateCmd(), ConfirmOnce<CornerBoardCreate>(f => PickTwoWalls(f)), walls[0], walls[1]);
 
-                // The piece sits in the inner corner of the two 200 mm walls.
+                // The piece of the shipped family sits in the inner corner of the two 200 mm
+                // walls, a standard corner piece (BJ), as 角背楞生成 picks them.
                 FamilyInstance[] pieces = scene.Instances("标准阴角模");
                 Assert.NotEmpty(pieces);
                 Assert.All(pieces, p => Assert.Equal(new[] { 100.0, 100.0, 0.0 }, MmPoint(p)));
+                Assert.All(pieces, p => Assert.Equal(ETemplateType.BJ, FormworkBaseBus.GetFwElementType(p)));
             }
         }
 

@@ -485,6 +485,34 @@ namespace Zentanor.Tests.RevitBeam
                 Enumerable.Range(0, schedule.GetFieldCount()).Select(i => schedule.GetField(i).GetName()));
         }
 
+        [Fact]
+        public void BeamListShowsTheSectionAreaAndVolumeOfTheBeamsThatBeamCreatePlaced()
+        {
+            // Two beams of the shipped rectangular beam family on a new project.
+            BeamScene scene = BeamScene.NewProject("BeamCreateList.rvt");
+            foreach (double y in new[] { 0.0, 10.0 })
+            {
+                Selection.Answers.Enqueue(new XYZ(0, y, 0));
+                Selection.Answers.Enqueue(new XYZ(20, y, 0));
+            }
+            scene.RunPlacement<CreateTypeBeam>(new ZentanorBeamCreateCmd());
+
+            string[] row = null;
+            string message;
+            HostRun.ExecuteAnswering(new ZentanorBeamListCreat(), scene.UIApp, f =>
+            {
+                if (!(f is ZENTANOR.RevitBaseDll.BeamList.BeamListCreat) || row != null) return false;
+                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dgvView");
+                row = Enumerable.Range(0, grid.Cols.Count).Select(j => Convert.ToString(grid.Rows[grid.Rows.Count - 1][j])).ToArray();
+                f.Close();
+                return true;
+            }, out message);
+
+            // Their C30 concrete, the 400 x 400 mm section and its volume along the 6.096 m.
+            Assert.Equal(new[] { "混凝土", "C30", "矩形梁_ZENTANO", "0.16" }, row.Skip(2).Take(4));
+            Assert.Equal(new[] { "6.096", "2", "0.975" }, row.Skip(8).Take(3));
+        }
+
         private static Wall AddWall(BeamScene scene, double widthMm)
         {
             WallType type = scene.Doc.AddElement(new WallType { Name = "砖墙" + widthMm });

@@ -339,7 +339,7 @@ namespace Zentanor.Tests.RevitSlab
         }
 
         [Fact]
-        public void BeamVerandahHangsTheSlabOffTheBeamOnThePickedSide()
+        public void BeamVerandahHangsTheSlabAndItsBeamOffTheBeamOnThePickedSide()
         {
             SlabScene scene = new SlabScene("BeamVerandah.rvt");
             FamilySymbol symbol = scene.Doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形梁");
@@ -356,6 +356,7 @@ namespace Zentanor.Tests.RevitSlab
             scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorBeamVerandah(), f =>
             {
                 HostRun.Find<RadioButton>(f, "rbBeam").Checked = true;
+                HostRun.Find<CheckBox>(f, "chkBeam").Checked = true;
             });
 
             // Out from the beam line towards the picked side, 2000 mm wide round the pick, its top
@@ -365,6 +366,8 @@ namespace Zentanor.Tests.RevitSlab
             Assert.True(box.Min.NewZ(0).IsAlmostEqualTo(new XYZ(10 - 1000 / 304.8, 0, 0)));
             Assert.True(box.Max.IsAlmostEqualTo(new XYZ(10 + 1000 / 304.8, 1000 / 304.8, 100 / 304.8)));
             Assert.True(floor.GetElementData<bool>(DataEnum.BeamBalcony));
+            // Its 挑梁 a slab edge of the form's 100 x 200 mm section, copied from the template's type.
+            Assert.Equal("阳台梁 100*200mm", scene.Doc.FilterElements<SlabEdge>().Single().SlabEdgeType.Name);
         }
 
         [Fact]

@@ -262,7 +262,7 @@ namespace Zentanor.Tests.RevitWall
         {
             WallScene scene = Scene("Dado.rvt");
             Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
-            Material plywood = scene.Doc.AddElement(new Material { Name = "胶合板" });
+            Material plywood = scene.Doc.FilterElements<Material>().Single(m => m.Name == "胶合板");
 
             WallSweep sweep = Adorn(scene, new ZentanorWallDadoAdorn(), wall, "墙裙");
 
@@ -278,7 +278,7 @@ namespace Zentanor.Tests.RevitWall
             WallScene scene = Scene("Plinth.rvt");
             Level ground = scene.Doc.AddElement(new Level { Name = "室外地坪", Elevation = -0.5 });
             Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0), null, ground);
-            Material tiles = scene.Doc.AddElement(new Material { Name = "面砖" });
+            Material tiles = scene.Doc.FilterElements<Material>().Single(m => m.Name == "面砖");
 
             WallSweep sweep = Adorn(scene, new ZentanorWallPlinthAdorn(), wall, "勒脚");
 
@@ -477,17 +477,16 @@ namespace Zentanor.Tests.RevitWall
             Wall south = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
             Wall east = scene.AddWall(new XYZ(20, 0, 0), new XYZ(20, 10, 0), curtain);
             Wall inner = scene.AddWall(new XYZ(0, 5, 0), new XYZ(20, 5, 0), scene.AddInteriorWallType());
-            FamilySymbol symbol = scene.AddSymbol("推拉窗", "C1515", BuiltInCategory.OST_Windows);
-            FamilyInstance window;
+            // Two of the template's 900 x 1500 mm windows, whose areas the host computes.
+            FamilySymbol symbol = scene.Doc.FilterElements<FamilySymbol>().Single(s => s.Name == "C0915");
             using (Transaction t = new Transaction(scene.Doc, "window"))
             {
                 t.Start();
-                window = scene.Doc.Create.NewFamilyInstance(new XYZ(10, 0, 3), symbol, south, scene.Level, StructuralType.NonStructural);
+                foreach (double x in new[] { 5.0, 15.0 }) scene.Doc.Create.NewFamilyInstance(new XYZ(x, 0, 3), symbol, south, scene.Level, StructuralType.NonStructural);
                 t.Commit();
             }
-            // The areas the host computes: the walls' net of their openings.
+            // The walls' areas the host computes, net of their openings.
             south.AddParameter(BuiltInParameter.HOST_AREA_COMPUTED, 150.0);
-            window.AddParameter(BuiltInParameter.HOST_AREA_COMPUTED, 50.0);
             east.AddParameter(BuiltInParameter.HOST_AREA_COMPUTED, 80.0);
             inner.AddParameter(BuiltInParameter.HOST_AREA_COMPUTED, 100.0);
 
@@ -501,8 +500,8 @@ namespace Zentanor.Tests.RevitWall
                 return true;
             }, out message));
 
-            // South: 50 of 150 + 50; the curtain wall east is all window; the interior wall counts nowhere.
-            Assert.Equal(new[] { "1.00", "0.25", "0.00", "0.00" }, ratios);
+            // South: 2 x 1.35 m² of 13.94 m² + 2.7 m²; the curtain wall east is all window; the interior wall counts nowhere.
+            Assert.Equal(new[] { "1.00", "0.16", "0.00", "0.00" }, ratios);
         }
 
         [Theory]
