@@ -1,6 +1,6 @@
 // Plain stand-in of the host's picking in the drawing area: asked when a command picks and no
 // answer is queued. Elements are chosen from a list of the active document's elements (a single
-// one with the point picked on it; a face or edge pick takes the face or edge nearest that point), a point is
+// one with the point picked on it; a face, point or edge pick takes the face or edge nearest that point), a point is
 // typed as "x,y,z" (feet), a box as its two corners;
 // Enter answers; Cancel, closing the dialog or Escape (in it or in the host's window) cancels
 // the pick. As in the drawing area, the other windows (a command's modeless form) stay usable

@@ -31,7 +31,7 @@ namespace RevitHost
             foreach (BuiltInParameter grid in new[] { BuiltInParameter.SPACING_LENGTH_HORIZ, BuiltInParameter.SPACING_LENGTH_VERT, BuiltInParameter.CURTAINGRID_ANGLE_HORIZ, BuiltInParameter.CURTAINGRID_ANGLE_VERT, BuiltInParameter.CURTAINGRID_ORIGIN_HORIZ, BuiltInParameter.CURTAINGRID_ORIGIN_VERT }) { curtain.AddParameter(grid, 0.0); }
             doc.AddElement(new WallType { Name = "外部 - 砌块勒脚砖墙", Kind = WallKind.Stacked }).AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
             AddHostType(doc, new FloorType { Name = "常规 - 150mm" }, 150);
-            AddHostType(doc, new RoofType { Name = "常规 - 125mm" }, 125).AddParameter(BuiltInParameter.ROOF_ATTR_THICKNESS_PARAM, 125 * Mm);
+            AddHostType(doc, new RoofType { Name = "常规 - 125mm" }, 125);
             // The wall sweep (cornice) type, of the host's default profile.
             ElementType sweep = doc.AddElement(new ElementType(BuiltInCategory.OST_Cornices) { Name = "檐口" });
             sweep.AddParameter(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM, ElementId.InvalidElementId);

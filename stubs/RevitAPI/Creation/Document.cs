@@ -285,6 +285,7 @@ namespace Autodesk.Revit.Creation
                 footPrintToModelCurvesMapping.Append(line);
             }
             roof.SketchLines = footPrintToModelCurvesMapping;
+            HostQuantities.AddRoof(roof);
             return roof;
         }
 
@@ -294,7 +295,9 @@ namespace Autodesk.Revit.Creation
             var gutter = new Gutter();
             if (gutterType != null) { gutter.ChangeTypeId(gutterType.Id); }
             foreach (Reference reference in planarLinesAndEdges) { gutter.AddSegment(reference); }
-            return document.AddElement(gutter);
+            document.AddElement(gutter);
+            HostQuantities.AddGutter(gutter);
+            return gutter;
         }
 
         /// <summary>

@@ -12,11 +12,13 @@ namespace Autodesk.Revit.DB
             return structure == null ? null : structure.Copy();
         }
 
+        /// <summary>Sets the type's layers; a roof type with layers has their thickness, as the host computes it.</summary>
         public void SetCompoundStructure(CompoundStructure structure)
         {
             CompoundStructure old = this.structure;
             Record(() => this.structure = old);
             this.structure = structure == null ? null : structure.Copy();
+            if (this is RoofType && get_Parameter(BuiltInParameter.ROOF_ATTR_THICKNESS_PARAM) == null) { HostQuantities.AddRoofType((RoofType)this); }
         }
 
         internal override Element Copy()

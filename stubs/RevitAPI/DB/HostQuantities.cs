@@ -6,9 +6,9 @@ using System.Linq;
 namespace Autodesk.Revit.DB
 {
     /// <summary>
-    /// Stand-in only: the read-only parameters the host computes for walls, floors, columns and
-    /// beams, worked out whenever they are read from the element's location, its type's sizes and
-    /// its levels (openings and joins left aside).
+    /// Stand-in only: the read-only parameters the host computes for walls, floors, columns,
+    /// beams, roofs, roof types and gutters, worked out whenever they are read from the element's location,
+    /// shape, type's sizes and levels (openings and joins left aside).
     /// </summary>
     internal static class HostQuantities
     {
@@ -47,6 +47,24 @@ namespace Autodesk.Revit.DB
         {
             Add(beam, BuiltInParameter.STRUCTURAL_SEGMENT_LENGTH, LengthOf);
             Add(beam, BuiltInParameter.HOST_VOLUME_COMPUTED, b => SectionOf((FamilyInstance)b) * LengthOf(b));
+        }
+
+        /// <summary>A roof type's thickness: that of its layers.</summary>
+        internal static void AddRoofType(RoofType type)
+        {
+            Add(type, BuiltInParameter.ROOF_ATTR_THICKNESS_PARAM, t => { CompoundStructure structure = ((RoofType)t).GetCompoundStructure(); return structure == null ? 0 : structure.GetWidth(); });
+        }
+
+        /// <summary>A footprint roof's volume, that of its solid.</summary>
+        internal static void AddRoof(FootPrintRoof roof)
+        {
+            Add(roof, BuiltInParameter.HOST_VOLUME_COMPUTED, r => ((FootPrintRoof)r).ComputedVolume);
+        }
+
+        /// <summary>A gutter's length: that of the edges it runs along.</summary>
+        internal static void AddGutter(Architecture.Gutter gutter)
+        {
+            Add(gutter, BuiltInParameter.CURVE_ELEM_LENGTH, g => ((Architecture.Gutter)g).segments.Select(r => r.GeometryObject).OfType<Edge>().Sum(e => e.AsCurve().Length));
         }
 
         private static double LengthOf(Element element)

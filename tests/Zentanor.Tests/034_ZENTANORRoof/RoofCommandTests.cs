@@ -306,11 +306,9 @@ namespace Zentanor.Tests.Roofs
                 {
                     ModelCurveArray lines;
                     CurveArray outline = new CurveArray();
-                    XYZ[] corners = { new XYZ(x, 0, 0), new XYZ(x + 10, 0, 0), new XYZ(x + 10, 10, 0), new XYZ(x, 10, 0) };
+                    XYZ[] corners = { new XYZ(x, 0, 0), new XYZ(x + 10, 0, 0), new XYZ(x + 10, x < 50 ? 10 : 20, 0), new XYZ(x, x < 50 ? 10 : 20, 0) };
                     for (int i = 0; i < 4; i++) outline.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
-                    FootPrintRoof roof = scene.Doc.Create.NewFootPrintRoof(outline, scene.Level, type, out lines);
-                    // The volume the host computed.
-                    roof.AddParameter(BuiltInParameter.HOST_VOLUME_COMPUTED, x < 50 ? "12.5" : "20");
+                    scene.Doc.Create.NewFootPrintRoof(outline, scene.Level, type, out lines);
                 }
                 t.Commit();
             }
@@ -318,7 +316,8 @@ namespace Zentanor.Tests.Roofs
             scene.ShowList<RoofListCreat>(new ZentanorRoofListCreat(), grid =>
             {
                 Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal(new object[] { 1, "标高 1", "常规", "12.5", 2, 25.0 }, Enumerable.Range(0, 6).Select(c => grid[1, c]));
+                // 10 x 10 ft (9.29 m²) by the type's 125 mm, as the host computes it.
+                Assert.Equal(new object[] { 1, "标高 1", "常规", "1.16 m³", 2 }, Enumerable.Range(0, 5).Select(c => grid[1, c]));
                 Assert.Equal(1, grid[2, 4]);
             });
         }
@@ -337,7 +336,6 @@ namespace Zentanor.Tests.Roofs
                     XYZ[] corners = { new XYZ(x, 0, 0), new XYZ(x + 4, 0, 0), new XYZ(x + 4, 4, 0), new XYZ(x, 4, 0) };
                     for (int i = 0; i < 4; i++) outline.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
                     FootPrintRoof roof = scene.Doc.Create.NewFootPrintRoof(outline, scene.Level, dormer, out lines);
-                    roof.AddParameter(BuiltInParameter.HOST_VOLUME_COMPUTED, "1.5");
                     roof.SetElementData<string>(DataEnum.老虎窗墙体积, "0.5");
                 }
                 t.Commit();
@@ -347,7 +345,8 @@ namespace Zentanor.Tests.Roofs
             {
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.Equal(new object[] { "标高 1", "老虎窗" }, new[] { grid[2, 1], grid[2, 2] });
-                Assert.Equal(2.0, Convert.ToDouble(grid[2, 5]));
+                // The dormer type has no thickness, so the roof adds no volume to its wall's.
+                Assert.Equal(0.5, Convert.ToDouble(grid[2, 5]));
                 Assert.Equal("2", grid[2, 6].ToString());
             });
         }
@@ -369,7 +368,7 @@ namespace Zentanor.Tests.Roofs
             {
                 t.Start();
                 var gutter = scene.Doc.Create.NewGutter(gutterType, new ReferenceArray());
-                gutter.AddParameter(BuiltInParameter.CURVE_ELEM_LENGTH, "10000");
+                gutter.AddParameter(BuiltInParameter.CURVE_ELEM_LENGTH, 10000 / 304.8);
                 gutter.SetElementData<string>(DataEnum.位置, "1F");
                 t.Commit();
             }
@@ -414,16 +413,16 @@ namespace Zentanor.Tests.Roofs
         public void TigWindowCreatPlacesTheLibraryDormerOnThePickedSlope()
         {
             RoofScene scene = new RoofScene("TigWindow.rvt");
-            FootPrintRoof roof = scene.AddSlopedRoof(0, 20, 0, 10, 10, 5);
-            PlanarFace slope = roof.get_Geometry(new Options()).OfType<Solid>().Single().Faces.Cast<PlanarFace>().First();
-            Selection.Answers.Enqueue(new Reference(roof, new XYZ(10, 5, 12.5), slope));
-            Selection.Answers.Enqueue(new XYZ(10, 5, 12.5));
+            RoofBase roof = scene.RunRoofSetup<SglSlopeRoofSetup>(new ZentanorSglSlopeRoof());
+            // A point on the 30 degree slope, 160 mm thick, that rises from the eave 600 mm out of y = 0.
+            Selection.Answers.Enqueue(new Reference(roof, new XYZ(10, 5, 160 * RoofScene.Mm / Math.Cos(Math.PI / 6) + Math.Tan(Math.PI / 6) * (5 + 600 * RoofScene.Mm)), null));
+            Selection.Answers.Enqueue(new XYZ(10, 5, 5));
 
             scene.RunFamilyDialog<ZENTANOR.Roof.TigWindows.TigWindow1>(new ZentanorTigWindowCreat());
 
             FamilyInstance dormer = scene.Doc.FilterElements<FamilyInstance>().Single(i => i.GetElementData<string>(DataEnum.plateFormType) == "tigWindows");
-            // The type made for the slope of the picked face, atan(5 / 10) = 26.57 degrees.
-            Assert.Equal(26.57, dormer.Symbol.GetParameterDouble("屋顶坡度"), 6);
+            // The type made for the slope of the picked face.
+            Assert.Equal(30, dormer.Symbol.GetParameterDouble("屋顶坡度"), 6);
         }
 
         [Fact]
@@ -445,24 +444,29 @@ namespace Zentanor.Tests.Roofs
             Assert.True(((LocationPoint)strip.Location).Point.IsAlmostEqualTo(point));
         }
         [Fact]
-        public void GutterSetupRunsAGutterOfTheProfileAlongThePickedEave()
+        public void GutterOnTheSlopedRoofsEaveIsListedWithItsVolumeAndStorey()
         {
             RoofScene scene = new RoofScene("Gutter.rvt");
-            FootPrintRoof roof = scene.AddSlopedRoof(0, 20, 0, 10, 10, 5);
-            Edge eave = roof.get_Geometry(new Options()).OfType<Solid>().Single().Edges.Cast<Edge>()
-                .Single(e => e.AsCurve().GetEndPoint(0).Z == 10 && e.AsCurve().GetEndPoint(1).Z == 10 && e.AsCurve().GetEndPoint(0).Y == 0);
+            RoofBase roof = scene.RunRoofSetup<SglSlopeRoofSetup>(new ZentanorSglSlopeRoof());
+            // The roof, then a point on its eave's top edge, as the host's pick gives them.
+            BoundingBoxXYZ box = roof.get_BoundingBox(null);
             Selection.Answers.Enqueue(roof);
-            Selection.Answers.Enqueue(eave.Reference);
+            Selection.Answers.Enqueue(new Reference(roof, new XYZ(10, box.Min.Y, 160 * RoofScene.Mm / Math.Cos(Math.PI / 6)), null));
 
             string message;
             Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorGutterSetup(), scene.UIApp, out message));
             Form form = HostRun.Shown<GutterSetup>();
+            HostRun.Find<ComboBox>(form, "cmbHeight").Text = "100";
             Selection.Prompt = (prompt, type) => { form.Close(); return null; };
             HostRun.Answering(f => false, () => scene.UIApp.RaiseIdling());
 
-            Autodesk.Revit.DB.Architecture.Gutter gutter = scene.Doc.FilterElements<Autodesk.Revit.DB.Architecture.Gutter>().Single();
-            Assert.StartsWith("檐口1-", scene.Doc.GetElement(gutter.GetTypeId()).Name);
-            Assert.Equal("标高 1", gutter.GetElementData<string>(DataEnum.Level));
+            scene.ShowList<ZENTANOR.Roof.TiaoYanList.TiaoYanListCreat>(new ZentanorTiaoYanListCreat(), grid =>
+            {
+                Assert.Equal(new object[] { "檐口1", "标高 1" }, new[] { grid[1, 1], grid[1, 2] });
+                // h 100 and l 100 mm, b the roof's 160 mm over cos 30 degrees (185 mm), a 75, along the
+                // eave's 7296 mm: (100 x 100 + 185 x 100 x cos 75 / 2) mm² by it.
+                Assert.Equal(0.135, Convert.ToDouble(grid[1, 3]));
+            });
         }
         [Fact]
         public void FootPrintFilterTakesOnlyTheTickedSources()

@@ -99,7 +99,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 按名称取族类型，没有时由第一个类型复制；再设置类型参数（没有或只读的参数跳过）
+        /// 按名称取族类型，没有时由第一个类型复制；再设置类型参数（没有或只读的参数跳过；长度参数的值以毫米给出）
         /// </summary>
         public static FamilySymbol GetFamilySymbol(this Family family, string symbolName, Dictionary<string, object> parameters)
         {
@@ -120,7 +120,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     Parameter parameter = symbol.GetParameter(pair.Key);
                     if (parameter != null)
                     {
-                        parameter.SetParameterValue(pair.Value);
+                        parameter.SetParameterValue(parameter.Definition.ParameterType == ParameterType.Length && pair.Value is double ? ((double)pair.Value).ConvertToAPI() : pair.Value);
                     }
                 }
             }

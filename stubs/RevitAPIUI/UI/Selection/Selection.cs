@@ -11,8 +11,8 @@ namespace Autodesk.Revit.UI.Selection
     /// The user's selection and picks. The user's clicks come from Answers, a queue a test (or
     /// the host stand-in) fills: a Reference or an Element for PickObject, an XYZ for PickPoint,
     /// a list of References or Elements for PickObjects and PickElementsByRectangle, a PickedBox
-    /// for PickBox; a face pick takes the face of the element nearest the point (see OnFace), an
-    /// edge pick its edge nearest the point (OnEdge).
+    /// for PickBox; a face or point pick takes the face of the element nearest the point (see
+    /// OnFace), an edge pick its edge nearest the point (OnEdge).
     /// An answer the filter does not allow is passed over, as the host ignores a
     /// click on such an element. When the queue is empty, Prompt (if set) is asked; no answer
     /// means the user cancelled: OperationCanceledException.
@@ -60,7 +60,7 @@ namespace Autodesk.Revit.UI.Selection
             while (true)
             {
                 Reference reference = ToReference(Next(statusPrompt, typeof(Reference)));
-                if (objectType == ObjectType.Face) { reference = OnFace(reference); }
+                if (objectType == ObjectType.Face || objectType == ObjectType.PointOnElement) { reference = OnFace(reference); }
                 if (objectType == ObjectType.Edge) { reference = OnEdge(reference); }
                 if (Allows(selectionFilter, reference, objectType)) { return reference; }
             }
