@@ -73,17 +73,18 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 取参数值与给定值都相同的族类型，没有时由第一个类型复制（以各值连成的名称命名）并设置这些参数
+        /// 取参数值与给定值都相同的族类型，没有时由第一个类型复制（以各值连成的名称命名）并设置这些参数；值以毫米给出，长度参数按内部单位存
         /// </summary>
         public static FamilySymbol GetFamilySymbol(this Family family, Dictionary<string, double> parameters)
         {
-            return family.GetFamilySymbol(parameters.ToDictionary(p => p.Key, p => (object)p.Value));
+            FamilySymbol first = family.GetFamilySymbol("");
+            return family.GetFamilySymbol(parameters.ToDictionary(p => p.Key, p => (object)(first != null && first.GetParameter(p.Key) != null && first.GetParameter(p.Key).Definition.ParameterType == ParameterType.Length ? p.Value.ConvertToAPI() : p.Value)), string.Join("x", parameters.Values));
         }
 
         /// <summary>
-        /// 取参数值与给定值都相同的族类型，没有时由第一个类型复制（以各值连成的名称命名）并设置这些参数
+        /// 取参数值与给定值都相同的族类型，没有时由第一个类型复制（以给定名称或各值连成的名称命名）并设置这些参数
         /// </summary>
-        public static FamilySymbol GetFamilySymbol(this Family family, Dictionary<string, object> parameters)
+        public static FamilySymbol GetFamilySymbol(this Family family, Dictionary<string, object> parameters, string name = null)
         {
             FamilySymbol match = family.Symbols.Cast<FamilySymbol>().FirstOrDefault(s => parameters.All(p =>
             {
@@ -94,12 +95,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 return match;
             }
-            string name = string.Join("x", parameters.Values.Select(v => Convert.ToString(v)));
-            return family.GetFamilySymbol(name, parameters);
+            return family.GetFamilySymbol(name ?? string.Join("x", parameters.Values.Select(v => Convert.ToString(v))), parameters);
         }
 
         /// <summary>
-        /// 按名称取族类型，没有时由第一个类型复制；再设置类型参数（没有或只读的参数跳过；长度参数的值以毫米给出）
+        /// 按名称取族类型，没有时由第一个类型复制；再设置类型参数（没有或只读的参数跳过）
         /// </summary>
         public static FamilySymbol GetFamilySymbol(this Family family, string symbolName, Dictionary<string, object> parameters)
         {
@@ -120,7 +120,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     Parameter parameter = symbol.GetParameter(pair.Key);
                     if (parameter != null)
                     {
-                        parameter.SetParameterValue(parameter.Definition.ParameterType == ParameterType.Length && pair.Value is double ? ((double)pair.Value).ConvertToAPI() : pair.Value);
+                        parameter.SetParameterValue(pair.Value);
                     }
                 }
             }
