@@ -52,8 +52,8 @@ namespace Autodesk.Revit.DB
         /// Makes the roof's solid when it has none for its present height, thickness and slopes: a
         /// flat roof its footprint from its base up by its type's thickness; a sloped one rises
         /// from its base at each slope-defining line, the lowest of these slopes at each point, by
-        /// the thickness square to the slope (see SlopedSolid). False when it has no footprint or
-        /// type thickness.
+        /// the thickness square to the slope (see SlopedSolid). False when it has no footprint or its
+        /// type no layers.
         /// </summary>
         private bool Shape()
         {
