@@ -30,7 +30,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
 			if (wrapper.ActiveView.ViewType == ViewType.Elevation || wrapper.ActiveView.ViewType == ViewType.Section)
 			{
 				List<Grid> list = new List<Grid>();
-				List<Grid> grids = wrapper.Doc.GetGrids(null);
+				List<Grid> grids = wrapper.Doc.GetGrids();
 				list.AddRange(grids);
 				Reference reference = wrapper.UIApp.PickReference("点取标注起始轴线<退出>：", SelectionFilters.Grid);
 				if (!(reference is null))
@@ -610,7 +610,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
 		private ReferencePlane CreateReferencePlane(XYZ bubbleEnd, XYZ freeEnd)
 		{
 			SketchPlane sp = wrapper.ActiveView.SketchPlane;
-			List<Grid> list = wrapper.Doc.GetGrids(null);
+			List<Grid> list = wrapper.Doc.GetGrids();
 			List<Grid> list2 = list.FindAll((Grid p) => p.Name.Equals(sp.Name));
 			if (list2 != null && list2.Count > 0)
 			{

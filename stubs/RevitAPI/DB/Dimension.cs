@@ -31,8 +31,8 @@ namespace Autodesk.Revit.DB
 
         private readonly List<Reference> references = new List<Reference>();
 
-        /// <summary>The line the dimension is drawn along.</summary>
-        public Curve Curve { get; internal set; }
+        /// <summary>The line the dimension is drawn along: its location, which moves with it.</summary>
+        public Curve Curve { get { return Location == null ? null : ((LocationCurve)Location).Curve; } }
 
         /// <summary>The view the dimension is drawn in.</summary>
         public View View { get { return Document == null ? null : Document.GetElement(OwnerViewId) as View; } }
@@ -53,7 +53,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         internal void Measure(Line line, ReferenceArray references)
         {
-            Curve = line;
+            Location = new LocationCurve(line);
             XYZ origin = line.GetEndPoint(0);
             XYZ direction = line.Direction;
             // The references stand in their order along the line, whatever order they came in.
@@ -78,8 +78,18 @@ namespace Autodesk.Revit.DB
         {
             if (reference.GlobalPoint != null) { return reference.GlobalPoint; }
             Element element = Document.GetElement(reference.ElementId);
+            Edge edge = reference.GeometryObject as Edge;
+            PlanarFace face = reference.GeometryObject as PlanarFace;
+            if (edge != null || face != null)
+            {
+                // An edge or face of a family's symbol geometry stands where the instance places it.
+                XYZ point = edge != null ? edge.AsCurve().GetEndPoint(0) : face.Origin;
+                var instance = element as Instance;
+                return instance != null && instance.GetGeometryObjects().FirstOrDefault() is GeometryInstance ? instance.GetTransform().OfPoint(point) : point;
+            }
             if (element is Grid) { return ((Grid)element).Curve.GetEndPoint(0); }
             if (element is ReferencePlane) { return ((ReferencePlane)element).BubbleEnd; }
+            if (element is Level) { return new XYZ(0, 0, ((Level)element).Elevation); }
             if (element != null && element.Location is LocationCurve) { return ((LocationCurve)element.Location).Curve.GetEndPoint(0); }
             if (element != null && element.Location is LocationPoint) { return ((LocationPoint)element.Location).Point; }
             return XYZ.Zero;

@@ -21,6 +21,7 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.HOST_VOLUME_COMPUTED, "体积" },
             { BuiltInParameter.WALL_ATTR_WIDTH_PARAM, "厚度" },
             { BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, "结构材质" },
+            { BuiltInParameter.GENERIC_WIDTH, "宽度" },
         };
 
         public BuiltInParameter BuiltInParameter { get; private set; }

@@ -24,6 +24,8 @@ namespace Autodesk.Revit.DB
                 ViewDirection = transform.BasisZ,
             };
             view.ChangeTypeId(viewFamilyTypeId);
+            // Its work plane is the view's own plane.
+            view.SketchPlane = SketchPlane.Create(document, new Plane(transform.BasisX, transform.BasisY, transform.Origin));
             return document.AddElement(view);
         }
 

@@ -2,13 +2,17 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using System.Collections.Generic;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Xunit;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.RevitDimension;
 using ZENTANOR.RevitDimension.SplitCombin;
 using Zentanor.Tests.RevitBaseDll;
+using Zentanor.Tests.RevitBeam;
 
 namespace Zentanor.Tests.RevitDimension
 {
@@ -94,6 +98,148 @@ namespace Zentanor.Tests.RevitDimension
             });
 
             Assert.Equal(Enumerable.Repeat(1.0, 10), SegmentValues(uiapp.ActiveUIDocument.Document));
+        }
+            /// <summary>
+        /// A new project's plan with two 30 ft walls along X at y 0 and 20, each with a door at x 10
+        /// and a window at x 20 of the template, grids on their lines and at x 0 and 30; with
+        /// section, a section across them looking along +Y is on show.
+        /// </summary>
+        private static UIApplication Walls(string fileName, out List<Wall> walls, out List<Grid> grids, bool section = false)
+        {
+            UIApplication uiapp = HostRun.OpenNew(fileName);
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level level = ((ViewPlan)uiapp.ActiveUIDocument.ActiveView).GenLevel;
+            Func<BuiltInCategory, FamilySymbol> symbol = c => doc.FilterElements<FamilySymbol>().First(s => s.Category.Id.IntegerValue == (int)c);
+            walls = new List<Wall>();
+            grids = new List<Grid>();
+            using (Transaction t = new Transaction(doc, "scene"))
+            {
+                t.Start();
+                foreach (double y in new[] { 0.0, 20.0 })
+                {
+                    Wall wall = Wall.Create(doc, Line.CreateBound(new XYZ(0, y, 0), new XYZ(30, y, 0)), doc.FilterElements<WallType>().First(w => w.Kind == WallKind.Basic).Id, level.Id, 10, 0, false, false);
+                    walls.Add(wall);
+                    doc.Create.NewFamilyInstance(new XYZ(10, y, 0), symbol(BuiltInCategory.OST_Doors), wall, level, StructuralType.NonStructural);
+                    doc.Create.NewFamilyInstance(new XYZ(20, y, 0), symbol(BuiltInCategory.OST_Windows), wall, level, StructuralType.NonStructural);
+                    grids.Add(doc.Create.NewGrid(Line.CreateBound(new XYZ(-10, y, 0), new XYZ(40, y, 0))));
+                }
+                foreach (double x in new[] { 0.0, 30.0 }) grids.Add(doc.Create.NewGrid(Line.CreateBound(new XYZ(x, -10, 0), new XYZ(x, 30, 0))));
+                if (section)
+                {
+                    Transform transform = Transform.Identity;
+                    transform.Origin = new XYZ(15, -10, 0);
+                    transform.BasisY = XYZ.BasisZ;
+                    transform.BasisZ = -XYZ.BasisY;
+                    BoundingBoxXYZ box = new BoundingBoxXYZ { Min = new XYZ(-20, -5, -5), Max = new XYZ(20, 30, 5), Transform = transform };
+                    uiapp.ActiveUIDocument.ActiveView = ViewSection.CreateSection(doc, doc.FilterElements<ViewFamilyType>().First(v => v.ViewFamily == ViewFamily.Section).Id, box);
+                }
+                t.Commit();
+            }
+            return uiapp;
+        }
+
+        /// <summary>Runs the command as the host does, answering its picks; the dimensions it made, each as its values in mm.</summary>
+        private static string[] Dimensions(UIApplication uiapp, IExternalCommand command, params object[] answers)
+        {
+            foreach (object answer in answers) Selection.Answers.Enqueue(answer);
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(command, uiapp, out message));
+            Assert.Empty(Selection.Answers);
+            return Values(uiapp.ActiveUIDocument.Document);
+        }
+
+        private static string[] Values(Document doc)
+        {
+            return doc.FilterElements<Dimension>().Select(d => d.NumberOfSegments == 0 ? Math.Round(d.Value.Value * 304.8).ToString()
+                : string.Join(",", d.Segments.Cast<DimensionSegment>().Select(s => Math.Round(s.Value.Value * 304.8)))).ToArray();
+        }
+
+        private const string DoorAndWindow = "2673,750,2223,900,2598";
+
+        [Fact]
+        public void InnerWallDimensionMeasuresTheDoorsAndWindowsOfEachPickedWallBetweenItsGrids()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("InDimension.rvt", out walls, out grids);
+            Assert.Equal(new[] { DoorAndWindow, DoorAndWindow }, Dimensions(uiapp, new ZentanorInDimension(), walls.Cast<object>().ToList(), new XYZ(15, -5, 0)));
+        }
+
+        [Fact]
+        public void OuterDimensionMeasuresTheDoorsAndWindowsOfTheOuterWalls()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("OutDimension.rvt", out walls, out grids);
+            Assert.Equal(new[] { DoorAndWindow, DoorAndWindow }, Dimensions(uiapp, new ZentanorOutDimension(), walls.Cast<object>().ToList(), new XYZ(15, -5, 0)));
+        }
+
+        [Fact]
+        public void EpibolyDimensionMeasuresTheOuterFacesOfTwoParallelWallsAtBothGridEnds()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("EpibolyDimension.rvt", out walls, out grids);
+            Assert.Equal(new[] { "6296", "100,6096,100", "6296", "100,6096,100" }, Dimensions(uiapp, new ZentanorEpibolyDimension(), new Reference(walls[0]), new Reference(walls[1])));
+        }
+
+        [Fact]
+        public void RandomPointDimensionMeasuresBetweenThePickedPoints()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("RandomDimension.rvt", out walls, out grids);
+            Assert.Equal(new[] { "3048" }, Dimensions(uiapp, new ZentanorRandomPointDimension(), new XYZ(0, -5, 0), new XYZ(10, -5, 0), new XYZ(5, -8, 0)));
+        }
+
+        [Fact]
+        public void CenterAndThicknessDimensionsMeasureTheWallsThePickedLineCrosses()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("CenterDimension.rvt", out walls, out grids);
+            Assert.Equal(new[] { "6096" }, Dimensions(uiapp, new ZentanorCenterDimension(), new XYZ(5, -5, 0), new XYZ(5, 25, 0), new XYZ(8, 10, 0)));
+            uiapp = Walls("ThicknessDimension.rvt", out walls, out grids);
+            Assert.Equal(new[] { "100,100", "100,100" }, Dimensions(uiapp, new ZentanorThicknessDimension(), new XYZ(5, -5, 0), new XYZ(5, 25, 0)));
+        }
+
+        [Fact]
+        public void SectionDimensionsMeasureGridsAndLevelsInASectionOnly()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("SectionInPlan.rvt", out walls, out grids);
+            TaskDialog.Answers.Clear();
+            Assert.Empty(Dimensions(uiapp, new ZentanorSectionGridDimension()));
+            uiapp = Walls("SectionGrid.rvt", out walls, out grids, true);
+            Assert.Equal(new[] { "9144", "9144" }, Dimensions(uiapp, new ZentanorSectionGridDimension(), new Reference(grids[2]), new Reference(grids[3])));
+            List<Level> levels = uiapp.ActiveUIDocument.Document.FilterElements<Level>().OrderBy(l => l.Elevation).ToList();
+            uiapp = Walls("SectionLevel.rvt", out walls, out grids, true);
+            Assert.Equal(new[] { "4000" }, Dimensions(uiapp, new ZentanorSectionLevelDimension(), new Reference(levels[0]), new Reference(levels[1]), new XYZ(-5, -10, 0), new XYZ(-8, -10, 0)));
+            uiapp = Walls("SectionWD.rvt", out walls, out grids, true);
+            Assert.Equal(new[] { "4000" }, Dimensions(uiapp, new ZentanorSectionWDDimension(), walls.Cast<object>().ToList(), new XYZ(-5, -10, 0)));
+        }
+
+        [Fact]
+        public void PositionAndLineLengthAlignMoveThePickedDimensions()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("DimensionAlign.rvt", out walls, out grids);
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Dimensions(uiapp, new ZentanorRandomPointDimension(), new XYZ(0, -5, 0), new XYZ(10, -5, 0), new XYZ(5, -8, 0));
+            Dimensions(uiapp, new ZentanorRandomPointDimension(), new XYZ(10, -5, 0), new XYZ(20, -5, 0), new XYZ(15, -6, 0));
+            foreach (Dimension dim in doc.FilterElements<Dimension>())
+            {
+                Selection.Answers.Enqueue(dim);
+                Selection.Answers.Enqueue(new XYZ(0, -12, 0));
+            }
+
+            new BeamScene(uiapp).RunPlacement<ElementSelect>(new ZentanorDimPositionAlign());
+
+            Assert.All(doc.FilterElements<Dimension>(), d => Assert.Equal(-12, ((Line)d.Curve).Origin.Y, 6));
+            // Line length align draws each picked dimension anew, of the program's type, in its place.
+            List<ElementId> aligned = doc.FilterElements<Dimension>().Select(d => d.Id).ToList();
+            foreach (ElementId id in aligned) Selection.Answers.Enqueue(doc.GetElement(id));
+
+            new BeamScene(uiapp).RunPlacement<ElementSelect>(new ZentanorDimLineLengthAlign());
+
+            Assert.All(aligned, id => Assert.Null(doc.GetElement(id)));
+            Assert.Equal(new[] { "3048", "3048" }, Values(doc));
+            Assert.All(doc.FilterElements<Dimension>(), d => Assert.Equal(-12, ((Line)d.Curve).Origin.Y, 6));
         }
     }
 }
