@@ -22,6 +22,7 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.WALL_ATTR_WIDTH_PARAM, "厚度" },
             { BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, "结构材质" },
             { BuiltInParameter.GENERIC_WIDTH, "宽度" },
+            { BuiltInParameter.FAMILY_HEIGHT_PARAM, "高度" },
         };
 
         public BuiltInParameter BuiltInParameter { get; private set; }
