@@ -87,7 +87,12 @@ namespace Autodesk.Revit.Creation
                     instance.AddParameter(BuiltInParameter.FAMILY_LEVEL_PARAM, level.Id);
                 }
             }
-            if (structuralType == StructuralType.Column) { document.AddElement(new AnalyticalModel(instance)); }
+            if (structuralType == StructuralType.Column)
+            {
+                // A vertical column (slanted column type 0).
+                instance.AddParameter(BuiltInParameter.SLANTED_COLUMN_TYPE_PARAM, 0);
+                document.AddElement(new AnalyticalModel(instance));
+            }
             return instance;
         }
 
@@ -109,6 +114,14 @@ namespace Autodesk.Revit.Creation
                 {
                     instance.AddParameter(BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION, curve.GetEndPoint(0).Z - level.Elevation);
                     instance.AddParameter(BuiltInParameter.STRUCTURAL_BEAM_END1_ELEVATION, curve.GetEndPoint(1).Z - level.Elevation);
+                }
+                // A slanted column stands between its base and top, on the level, offset to its ends.
+                if (structuralType == StructuralType.Column && curve.IsBound)
+                {
+                    instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, level.Id);
+                    instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, curve.GetEndPoint(0).Z - level.Elevation);
+                    instance.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, level.Id);
+                    instance.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, curve.GetEndPoint(1).Z - level.Elevation);
                 }
             }
             instance.AddParameter(BuiltInParameter.START_EXTENSION, 0.0);

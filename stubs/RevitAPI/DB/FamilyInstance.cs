@@ -212,10 +212,22 @@ namespace Autodesk.Revit.DB
         /// <summary>A hosted instance goes with its host; one placed on a face stays, without it.</summary>
         internal override bool IsDependentOn(Element other) { return Host == other && HostFace == null; }
 
-        /// <summary>A beam's end elevation (above its level) puts that end of its location line at that height.</summary>
+        /// <summary>
+        /// A beam's end elevation (above its level) puts that end of its location line at that height.
+        /// A column made end point driven (slanted column type 2) stands along its axis line, up from
+        /// its base to its top (a foot up where it has no height yet).
+        /// </summary>
         internal override void ParameterSet(Parameter parameter)
         {
             var definition = parameter.Definition as InternalDefinition;
+            double bottom, top;
+            if (definition != null && definition.BuiltInParameter == BuiltInParameter.SLANTED_COLUMN_TYPE_PARAM && parameter.AsInteger() == 2
+                && Location is LocationPoint && GetBaseAndTop(out bottom, out top))
+            {
+                XYZ point = ((LocationPoint)Location).Point;
+                Location = new LocationCurve(Line.CreateBound(new XYZ(point.X, point.Y, bottom), new XYZ(point.X, point.Y, Math.Max(top, bottom + 1))));
+                return;
+            }
             var location = Location as LocationCurve;
             if (definition == null || location == null || !(location.Curve is Line) || Level == null) { return; }
             int end = definition.BuiltInParameter == BuiltInParameter.STRUCTURAL_BEAM_END0_ELEVATION ? 0 : definition.BuiltInParameter == BuiltInParameter.STRUCTURAL_BEAM_END1_ELEVATION ? 1 : -1;
