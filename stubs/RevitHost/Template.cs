@@ -66,6 +66,7 @@ namespace RevitHost
             AddGridType(doc);
             AddStairsTypes(doc);
             doc.AddElement(new ViewFamilyType { Name = "天花板平面", ViewFamily = ViewFamily.CeilingPlan });
+            doc.AddElement(new ViewFamilyType { Name = "结构平面", ViewFamily = ViewFamily.StructuralPlan });
             doc.AddElement(new ViewFamilyType { Name = "建筑剖面", ViewFamily = ViewFamily.Section });
             doc.AddElement(new ViewFamilyType { Name = "三维视图", ViewFamily = ViewFamily.ThreeDimensional });
             doc.AddElement(new ViewFamilyType { Name = "面积平面", ViewFamily = ViewFamily.AreaPlan });

@@ -570,9 +570,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         [CnText("结构平面")]
         StructuralPlan,
         /// <summary>
-        /// View kinds the later parts name; they carry no Chinese text.
+        /// View kinds the later parts name; they carry no Chinese text. EngineeringPlan is the
+        /// host's name of the structural plan.
         /// </summary>
-        EngineeringPlan,
+        EngineeringPlan = StructuralPlan,
         FloorEngineeringPlan,
         FloorPlanTop,
         NaturalPlan,

@@ -406,7 +406,7 @@ namespace ZENTANOR.Room.HelperClass
             // cell stays empty.
             string levelName = wrapper.ActiveView.GenLevel != null ? wrapper.ActiveView.GenLevel.Name : null;
             double total = 0;
-            string parameterName = identifyName + "作法";
+            string parameterName = (identifyName == "地面" || identifyName == "楼面" ? "楼地面" : identifyName) + "作法";
             // Rooms are grouped by their method text for this category. Rooms with the same text,
             // including an empty one, are summed into one row.
             var query = roomList.GroupBy(p => p.GetParameterString(parameterName), (name, rooms) => new

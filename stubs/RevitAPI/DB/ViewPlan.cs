@@ -7,14 +7,14 @@ namespace Autodesk.Revit.DB
     {
         private PlanViewRange viewRange = new PlanViewRange();
 
-        /// <summary>A new plan view of the level, of the type (a floor plan unless the type says otherwise), its work plane the level's.</summary>
+        /// <summary>A new plan view of the level, of the type (a floor plan unless the type makes a ceiling or structural plan), its work plane the level's.</summary>
         public static ViewPlan Create(Document document, ElementId viewFamilyTypeId, ElementId levelId)
         {
             var type = document.GetElement(viewFamilyTypeId) as ViewFamilyType;
             var view = new ViewPlan
             {
                 GenLevel = document.GetElement(levelId) as Level,
-                ViewType = type != null && type.ViewFamily == ViewFamily.CeilingPlan ? ViewType.CeilingPlan : ViewType.FloorPlan,
+                ViewType = type != null && type.ViewFamily == ViewFamily.CeilingPlan ? ViewType.CeilingPlan : type != null && type.ViewFamily == ViewFamily.StructuralPlan ? ViewType.EngineeringPlan : ViewType.FloorPlan,
             };
             view.ChangeTypeId(viewFamilyTypeId);
             view.LevelId = levelId;
@@ -39,7 +39,7 @@ namespace Autodesk.Revit.DB
         /// <summary>The area scheme of an area plan; null for other plans.</summary>
         public AreaScheme AreaScheme { get; private set; }
 
-        /// <summary>A new area plan of the scheme for the level, of the document's area plan type, named after the level.</summary>
+        /// <summary>A new area plan of the scheme for the level, of the document's area plan type, named after the level as no other area plan is.</summary>
         public static ViewPlan CreateAreaPlan(Document document, ElementId areaSchemeId, ElementId levelId)
         {
             var level = document.GetElement(levelId) as Level;
@@ -47,8 +47,11 @@ namespace Autodesk.Revit.DB
             view.LevelId = levelId;
             ViewFamilyType type = new FilteredElementCollector(document).OfClass(typeof(ViewFamilyType)).Cast<ViewFamilyType>().FirstOrDefault(t => t.ViewFamily == ViewFamily.AreaPlan);
             if (type != null) { view.ChangeTypeId(type.Id); }
+            // Named after the level, numbered where another area plan has that name already.
+            string name = level.Name;
+            for (int n = 1; new FilteredElementCollector(document).OfClass(typeof(ViewPlan)).Cast<ViewPlan>().Any(v => v.ViewType == ViewType.AreaPlan && v.Name == name); n++) { name = level.Name + "(" + n + ")"; }
             document.AddElement(view);
-            view.Name = level.Name;
+            view.Name = name;
             view.AddParameter(BuiltInParameter.VIEW_DISCIPLINE, 1);
             return view;
         }

@@ -2,7 +2,7 @@
 namespace Autodesk.Revit.DB
 {
     /// <summary>A profile swept along a wall (a cornice, a skirting, an apron).</summary>
-    public class WallSweep : Element
+    public class WallSweep : HostObject
     {
         public WallSweep()
         {

@@ -12,6 +12,7 @@ using C1.Win.C1FlexGrid;
 using Xunit;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.Room;
 using ZENTANOR.Room.Forms;
 using Zentanor.Tests.RevitBaseDll;
@@ -442,6 +443,38 @@ namespace Zentanor.Tests.RoomArea
         }
 
         [Fact]
+        public void IndoorSummarySheetShowsTheGroundPracticeTheSettingWrote()
+        {
+            RoomScene.InstallAtlas();
+            RoomScene scene = new RoomScene("IndoorGround.rvt", true, true);
+            Selection.Answers.Enqueue(scene.CreateRooms()[1]);
+            scene.RunPlacement<IndoorDecorationForm>(new ZentanorIndoorDecorationSetting());
+
+            scene.ShowModal<ProjectSummarySheetForm>(new ZentanorCurrentProjectSheet(), form =>
+            {
+                C1FlexGrid grid = HostRun.Find<C1FlexGrid>(form, "decorationGrid");
+                Assert.Contains(Enumerable.Range(1, grid.Rows.Count - 1), r => "地面".Equals(grid[r, 1]) && "地1".Equals(grid[r, 2]));
+            });
+        }
+
+        [Fact]
+        public void OutdoorSettingAndSheetFindTheApronThatBrimGroovePlaced()
+        {
+            RoomScene.InstallAtlas();
+            RoomScene scene = RoomScene.NewProject("OutdoorApron.rvt");
+            Selection.Answers.Enqueue(scene.Walls[0]);
+            scene.RunPlacement<ZENTANOR.RevitWall.WallPlinth>(new ZENTANOR.RevitWall.ZentanorBrimGroove());
+            WallSweep apron = scene.Doc.FilterElements<WallSweep>().Single();
+            Selection.Answers.Enqueue(apron);
+
+            scene.RunPlacement<OutDoorSectionSetForm>(new ZentanorOutdoorSetionSetting(), form => HostRun.Find<CheckBox>(form, "chkSS").Checked = true);
+
+            Assert.Equal("散水1", apron.GetParameterString("散水作法"));
+            scene.ShowModal<OutDoorSheetForm>(new ZentanorOutDoorSheet(), form =>
+                Assert.Equal("散水1", RoomScene.Table(form, "ssGrid").Rows.Cast<DataRow>().Single()["工程作法"]));
+        }
+
+        [Fact]
         public void OutdoorSettingWritesTheRampPracticeOnThePickedRamp()
         {
             RoomScene.InstallAtlas();
@@ -522,6 +555,44 @@ namespace Zentanor.Tests.RoomArea
             ViewPlan plan = scene.Doc.FilterElements<ViewPlan>().Single(v => v.ViewType == ViewType.AreaPlan);
             Assert.Equal("总建筑面积", plan.AreaScheme.Name);
             Assert.Same(scene.Top, plan.GenLevel);
+        }
+
+        [Fact]
+        public void ViewSelectOpensEachOfTheTwoAreaPlansOfALevel()
+        {
+            RoomScene scene = new RoomScene("AreaPlans.rvt", false, true);
+            foreach (int scheme in new[] { 0, 1 })
+            {
+                scene.ShowModal<AreaPlaneForm>(new ZentanorCreateAreaPlan(), form =>
+                {
+                    HostRun.Find<ComboBox>(form, "cmbScheme").SelectedIndex = scheme;
+                    HostRun.Find<CheckedListBox>(form, "chkLevels").SetItemChecked(0, true);
+                    HostRun.Find<Button>(form, "btnOK").PerformClick();
+                });
+            }
+            View3D view3D;
+            using (Transaction t = new Transaction(scene.Doc, "3D"))
+            {
+                t.Start();
+                view3D = View3D.CreateIsometric(scene.Doc, scene.Doc.FilterElements<ViewFamilyType>().First(v => v.ViewFamily == ViewFamily.ThreeDimensional).Id);
+                t.Commit();
+            }
+            foreach (ViewPlan plan in scene.Doc.FilterElements<ViewPlan>().Where(v => v.ViewType == ViewType.AreaPlan).ToList())
+            {
+                // From the 3D view 面积标注 asks for a plan: the user takes this one by its name.
+                scene.UIApp.ActiveUIDocument.ActiveView = view3D;
+                string message;
+                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorAreaNote(), scene.UIApp, f =>
+                {
+                    if (!(f is ViewSelect)) return false;
+                    if (f.DialogResult != DialogResult.None) return true;
+                    HostRun.Find<ComboBox>(f, "drpType").SelectedItem = "面积平面";
+                    HostRun.Find<ListBox>(f, "lstView").SelectedItem = plan.Name;
+                    HostRun.Click(f, "btnConfirm");
+                    return true;
+                }, out message));
+                Assert.Same(plan, scene.UIApp.ActiveUIDocument.ActiveView);
+            }
         }
 
         [Fact]

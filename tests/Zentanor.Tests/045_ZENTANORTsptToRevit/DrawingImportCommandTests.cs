@@ -77,7 +77,8 @@ namespace Zentanor.Tests.TsptToRevit
 
         /// <summary>
         /// 柱施工图 on a new project after 打开模型 of a small steel frame: the floor's plan is made,
-        /// its beams drawn in the template's long dash line pattern, and the notes are read without error.
+        /// its beams drawn in the template's long dash line pattern, and the notes are read without error;
+        /// 柱简标图 lists the plan.
         /// </summary>
         [Fact]
         public void ColumnImportMakesTheFloorsPlanOnTheOpenedModel()
@@ -116,6 +117,17 @@ namespace Zentanor.Tests.TsptToRevit
                 ViewPlan plan = doc.FilterElements<ViewPlan>().Single(v => v.Name == "1层柱施工图");
                 OverrideGraphicSettings beams = plan.GetCategoryOverrides(new ElementId(BuiltInCategory.OST_StructuralFraming));
                 Assert.Equal(LinePatternElement.GetLinePatternElementByName(doc, "长划线").Id, beams.ProjectionLinePatternId);
+
+                // 柱简标图 then lists the plan, a structural plan.
+                List<string> listed = null;
+                HostRun.ExecuteAnswering(new CreateSimpleColumnSignCommand(), uiapp, form =>
+                {
+                    if (!(form is ZENTANOR.TsptToRevit.Column.SelectPlanView)) return false;
+                    listed = HostRun.Find<CheckedListBox>(form, "chklbShow").Items.Cast<ViewPlan>().Select(v => v.Name).ToList();
+                    form.Close();
+                    return true;
+                }, out message);
+                Assert.Contains("1层柱施工图", listed);
             }
             finally
             {

@@ -131,10 +131,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return view;
         }
 
-        /// <summary> 按标高创建平面视图，并设置视图名称、专业与样板 </summary>
+        /// <summary> 按标高创建平面视图（结构专业为结构平面，其余为楼层平面），并设置视图名称、专业与样板 </summary>
         public static ViewPlan CreateViewPlanVer(this Document doc, string viewName, Level level, ViewDisciplineT discipline, string templateName = null)
         {
-            return doc.CreateViewPlanVer(viewName, level, discipline, ViewTypeT.FloorPlan, templateName);
+            return doc.CreateViewPlanVer(viewName, level, discipline, discipline == ViewDisciplineT.Structural ? ViewTypeT.StructuralPlan : ViewTypeT.FloorPlan, templateName);
         }
 
         /// <summary> 按标高创建指定类型的平面视图，并设置视图名称、专业与样板 </summary>
