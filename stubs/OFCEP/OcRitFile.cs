@@ -2,7 +2,7 @@
 // that 002_ZENTANORT3ptInterfaceWrap stores in the model database (OcDataStore) and the .rit
 // text that 041_ZENTANORT3ptToRevit reads back (LoadDataManage, DataConvert.GetRit and the
 // File*Data classes: one "*TITLE" line per section, then comma separated rows, lengths in mm).
-// Only what that reader reads and the database holds is written: floors, nodes, sections,
+// Only what that reader reads and the database holds is written: floors, nodes with their floor, sections,
 // thicknesses, the members with their floor and end eccentricities, the axes, and the joints
 // that the model gives with their parts (OcJoint).
 using System;
@@ -53,11 +53,14 @@ namespace OFCEP
                 lines.Add(Row(h, index++, string.IsNullOrEmpty(floor.mName) ? h.ToString() : floor.mName, floor.mHeight, floor.mEleVation));
             }
             lines.Add("*NODE");
+            // A node's floor goes with the members' floors, as the reader looks it up there.
+            List<string> groups = new List<string> { "*ELEMENTGROUP" };
             foreach (int h in Keys(data, "CDataPNode"))
             {
                 TDbPNode node = new TDbPNode();
                 data.Fill(h, node);
                 lines.Add(Row(h, node.mCenter.X, node.mCenter.Y, node.mCenter.Z));
+                groups.Add(Row(h, node.mIdFloor));
             }
             lines.Add("*SECTION");
             foreach (int h in Keys(data, "CDataSect"))
@@ -81,7 +84,6 @@ namespace OFCEP
                 lines.Add(Row(h, string.IsNullOrEmpty(thick.mName) ? Num(thick.mThick) : thick.mName, thick.mThick));
             }
             List<string> elements = new List<string> { "*ELEMENT" };
-            List<string> groups = new List<string> { "*ELEMENTGROUP" };
             List<string> eccentricities = new List<string> { "*ECCENTRICITY" };
             foreach (string[] member in sMembers)
             {

@@ -23,6 +23,17 @@ namespace Autodesk.Revit.DB
             return Document == null ? null : Document.GetElement(TaggedLocalElementId);
         }
 
+        /// <summary>A tag is named after its tag type.</summary>
+        public override string Name
+        {
+            get
+            {
+                ElementType type = Document == null ? null : Document.GetElement(GetTypeId()) as ElementType;
+                return type != null ? type.Name : base.Name;
+            }
+            set { base.Name = value; }
+        }
+
         /// <summary>A tag's category is the category of its tag type.</summary>
         public override Category Category
         {
