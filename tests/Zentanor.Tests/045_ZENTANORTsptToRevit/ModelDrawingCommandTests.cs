@@ -114,17 +114,27 @@ namespace Zentanor.Tests.TsptToRevit
             return errors;
         }
 
-        /// <summary>柱施工图 of floor 1 with the column at (0, 0) noted KZ1: its filled section, hoop, leader and four texts.</summary>
+        /// <summary>
+        /// 柱施工图 of floor 1: each column's filled section with a leader from its corner noted KZ1,
+        /// the first one in full (number, size, bars, hoops) with its hoop.
+        /// </summary>
         private List<string> ColumnDrawing()
         {
             List<string> entities = Nodes().ToList();
-            entities.Add(On("SOLID", "柱涂实", 10, -3, 20, -2.5, 30, 0, 11, 3, 21, -2.5, 31, 0, 12, -3, 22, 2.5, 32, 0, 13, 3, 23, 2.5, 33, 0));
-            entities.Add(On("LINE", "柱集中标注", 10, 3, 20, 2.5, 30, 0, 11, 10, 21, 10, 31, 0));
-            entities.Add(Text("柱集中标注", "KZ1", 10, 20));
-            entities.Add(Text("柱集中标注", "600x500", 10, 16));
-            entities.Add(Text("柱集中标注", "4C25", 10, 12));
-            entities.Add(Text("柱集中标注", "C8@100/200", 10, 8));
-            entities.Add(Polyline("柱平法箍筋", -2, -2, -2, -1.5, -2, -1, 2, -1, 2, -1.5, 2, -2));
+            foreach (double[] c in Corners)
+            {
+                double x = c[0] / 100, y = c[1] / 100;
+                entities.Add(On("SOLID", "柱涂实", 10, x - 3, 20, y - 2.5, 11, x + 3, 21, y - 2.5, 12, x - 3, 22, y + 2.5, 13, x + 3, 23, y + 2.5));
+                entities.Add(On("LINE", "柱集中标注", 10, x + 3, 20, y + 2.5, 11, x + 10, 21, y + 10));
+                entities.Add(Text("柱集中标注", "KZ1", x + 10, y + 20));
+                if (c == Corners[0])
+                {
+                    entities.Add(Text("柱集中标注", "600x500", x + 10, y + 16));
+                    entities.Add(Text("柱集中标注", "4C25", x + 10, y + 12));
+                    entities.Add(Text("柱集中标注", "C8@100/200", x + 10, y + 8));
+                    entities.Add(Polyline("柱平法箍筋", x - 2, y - 2, x - 2, y - 1.5, x - 2, y - 1, x + 2, y - 1, x + 2, y - 1.5, x + 2, y - 2));
+                }
+            }
             return Import(new ZentanorTsptColumnCmd(), Write(entities.ToArray()));
         }
 
@@ -140,11 +150,10 @@ namespace Zentanor.Tests.TsptToRevit
             List<string> errors = ColumnDrawing();
 
             Assert.True(errors.Count == 0, string.Join(" | ", errors));
-            FamilyInstance column = Columns().Single(c => c.GetParameterString("柱序号") == "1");
-            Assert.Equal("KZ", column.GetParameterString("柱编号"));
-            Assert.Equal("4C25", column.GetParameterString("柱纵筋"));
-            IndependentTag tag = doc.FilterElements<IndependentTag>().Single(t => t.TaggedLocalElementId == column.Id);
-            Assert.Equal("柱集中标", tag.Name);
+            Assert.All(Columns(), c => Assert.Equal("KZ1", c.GetParameterString("柱编号") + c.GetParameterString("柱序号")));
+            Assert.All(Columns(), c => Assert.Equal("4C25", c.GetParameterString("柱纵筋")));
+            List<string> tags = doc.FilterElements<IndependentTag>().Select(t => t.Name).ToList();
+            Assert.Equal(new[] { "原位标注", "原位标注", "原位标注", "柱集中标" }, tags.OrderBy(t => t));
         }
 
         [Fact]
