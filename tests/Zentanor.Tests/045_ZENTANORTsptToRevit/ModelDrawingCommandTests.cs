@@ -5,6 +5,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Xunit;
+using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.T3ptInterfaceWrap;
 using ZENTANOR.T3ptToRevit;
@@ -16,6 +17,7 @@ using Zentanor.T3ptEntityData.DCPData.ZENTANOR_ZentanorDCP_Db_Warpper;
 using Zentanor.Tests.RevitBaseDll;
 using Zentanor.Tests.T3ptToRevit;
 using static Zentanor.Tests.TsptInterfaceWrap.DxfDrawing;
+using Selection = Autodesk.Revit.UI.Selection.Selection;
 
 namespace Zentanor.Tests.TsptToRevit
 {
@@ -106,9 +108,6 @@ namespace Zentanor.Tests.TsptToRevit
             string message;
             Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(command, uiapp, form =>
             {
-                System.Console.WriteLine("FORM " + form.GetType().FullName + " " + form.Text + " " + string.Join("/", form.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text)));
-                var f = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                if (f != null) System.Console.WriteLine("MSG " + f.GetValue(form));
                 return T3ptImportTests.AnswerFileDialog(form, drawing) || Zentanor.Tests.RevitSlab.SlabScene.ShownError(form, errors);
             }, out message));
             return errors;
@@ -138,6 +137,88 @@ namespace Zentanor.Tests.TsptToRevit
             return Import(new ZentanorTsptColumnCmd(), Write(entities.ToArray()));
         }
 
+        /// <summary>
+        /// 梁施工图 of floor 1: the columns' filled sections, each beam's two edges between them and
+        /// its note (number, span and size, hoops, bars) with a leader across the beam.
+        /// </summary>
+        private List<string> BeamDrawing()
+        {
+            List<string> entities = Nodes().ToList();
+            foreach (double[] c in Corners)
+            {
+                double x = c[0] / 100, y = c[1] / 100;
+                entities.Add(On("SOLID", "柱涂实", 10, x - 3, 20, y - 2.5, 11, x + 3, 21, y - 2.5, 12, x - 3, 22, y + 2.5, 13, x + 3, 23, y + 2.5));
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                double[] a = Corners[i].Select(v => v / 100).ToArray(), b = Corners[(i + 1) % 4].Select(v => v / 100).ToArray();
+                // Across the beam, half its width.
+                double nx = (a[1] - b[1]) / 60 * 1.5, ny = (b[0] - a[0]) / 60 * 1.5;
+                double ux = (b[0] - a[0]) / 60 * 3, uy = (b[1] - a[1]) / 60 * 3;
+                entities.Add(On("LINE", "梁", 10, a[0] + ux + nx, 20, a[1] + uy + ny, 11, b[0] - ux + nx, 21, b[1] - uy + ny));
+                entities.Add(On("LINE", "梁", 10, a[0] + ux - nx, 20, a[1] + uy - ny, 11, b[0] - ux - nx, 21, b[1] - uy - ny));
+                double mx = (a[0] + b[0]) / 2, my = (a[1] + b[1]) / 2;
+                entities.Add(Text("梁集中标注", "KL" + (i + 1) + "(1) 300x600", mx + 1, my + 12));
+                entities.Add(On("LINE", "梁集中标注", 10, mx - nx * 2, 20, my - ny * 2, 11, mx + nx * 4, 21, my + ny * 4));
+            }
+            return Import(new ZentanorTsptBeamCmd(), Write(entities.ToArray()));
+        }
+
+        private List<FamilyInstance> Beams()
+        {
+            return doc.FilterElements<FamilyInstance>().Where(m => m.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Beam).ToList();
+        }
+
+        /// <summary>梁施工图, then the beams it numbered (the note's leader crosses them), ordered by number.</summary>
+        private List<FamilyInstance> NumberedBeams()
+        {
+            List<string> errors = BeamDrawing();
+            Assert.True(errors.Count == 0, string.Join(" | ", errors));
+            return Beams().Where(b => b.GetParameterString("梁编号") != "").OrderBy(b => b.GetParameterString("梁序号")).ToList();
+        }
+
+        private List<IndependentTag> TagsOn(Element beam)
+        {
+            return doc.FilterElements<IndependentTag>().Where(t => t.TaggedLocalElementId == beam.Id).ToList();
+        }
+
+        [Fact]
+        public void BeamDrawingNumbersAndTagsTheNotedBeams()
+        {
+            List<FamilyInstance> beams = NumberedBeams();
+
+            Assert.Equal(new[] { "KL2", "KL3" }, beams.Select(b => b.GetParameterString("梁编号") + b.GetParameterString("梁序号")));
+            Assert.All(beams, b => Assert.Equal("梁单行集中标注右上", TagsOn(b).Single().Name));
+        }
+
+        [Fact]
+        public void BeamNoArrangeRenumbersTheNumberedBeams()
+        {
+            List<FamilyInstance> beams = NumberedBeams();
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamNoArrange(), uiapp, out message));
+
+            Assert.Equal(new[] { "1", "2" }, beams.Select(b => b.GetParameterString("梁序号")).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void BeamTagMovementPlacesTheSummaryTagAgainOnThePickedSide()
+        {
+            FamilyInstance beam = NumberedBeams()[0];
+            IndependentTag tag = TagsOn(beam).Single();
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(tag);
+            // Inside the frame, beside the middle of the beam.
+            Selection.Answers.Enqueue(((LocationCurve)beam.Location).Curve.Evaluate(0.5, true) - new XYZ(1, 0, 0));
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamTagMoveMent(), uiapp, out message));
+
+            Assert.Null(doc.GetElement(tag.Id));
+            Assert.StartsWith("梁单行集中标注", TagsOn(beam).Single().Name);
+        }
+
         private List<FamilyInstance> Columns()
         {
             return doc.FilterElements<FamilyInstance>().Where(m => m.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Column).ToList();
@@ -146,7 +227,6 @@ namespace Zentanor.Tests.TsptToRevit
         [Fact]
         public void ColumnDrawingNumbersAndTagsTheNotedColumn()
         {
-            foreach (var m in doc.FilterElements<FamilyInstance>()) System.Console.WriteLine("EL " + m.Symbol.Family.Name + " / " + m.Symbol.Name + " " + m.StructuralType + " " + m.GetParameterString("柱编号") + " lvl " + m.LevelId);
             List<string> errors = ColumnDrawing();
 
             Assert.True(errors.Count == 0, string.Join(" | ", errors));
@@ -154,6 +234,20 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.All(Columns(), c => Assert.Equal("4C25", c.GetParameterString("柱纵筋")));
             List<string> tags = doc.FilterElements<IndependentTag>().Select(t => t.Name).ToList();
             Assert.Equal(new[] { "原位标注", "原位标注", "原位标注", "柱集中标" }, tags.OrderBy(t => t));
+        }
+
+        [Fact]
+        public void SelectColumnSheetListsTheBoxedColumns()
+        {
+            ColumnDrawing();
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(Columns().Cast<Element>().ToList());
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new SelectColumnSheetCommand(), uiapp, out message));
+
+            View sheet = uiapp.ActiveUIDocument.ActiveView;
+            Assert.Contains("KZ1", doc.FilterElements<TextNote>().Where(t => t.OwnerViewId == sheet.Id).Select(t => t.Text));
         }
 
         [Fact]
