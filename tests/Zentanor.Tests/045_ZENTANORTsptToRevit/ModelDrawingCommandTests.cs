@@ -71,6 +71,11 @@ namespace Zentanor.Tests.TsptToRevit
             RAxOfcepProxy.ClearAll();
             T3ptCommandTests.DeleteWrittenProject();
             Directory.Delete(folder, true);
+            // The logs 梁施工图 writes beside the program.
+            foreach (string log in new[] { "计时.txt", "error.log", "梁分组标注.txt", "梁标注.txt", "梁.txt", "梁线对.txt", "梁ID.txt", "梁分跨.txt" })
+            {
+                File.Delete(Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, log));
+            }
         }
 
         private static readonly double[][] Corners = { new double[] { 0, 0 }, new double[] { 6000, 0 }, new double[] { 6000, 6000 }, new double[] { 0, 6000 } };
@@ -158,8 +163,11 @@ namespace Zentanor.Tests.TsptToRevit
                 entities.Add(On("LINE", "梁", 10, a[0] + ux + nx, 20, a[1] + uy + ny, 11, b[0] - ux + nx, 21, b[1] - uy + ny));
                 entities.Add(On("LINE", "梁", 10, a[0] + ux - nx, 20, a[1] + uy - ny, 11, b[0] - ux - nx, 21, b[1] - uy - ny));
                 double mx = (a[0] + b[0]) / 2, my = (a[1] + b[1]) / 2;
-                entities.Add(Text("梁集中标注", "KL" + (i + 1) + "(1) 300x600", mx + 1, my + 12));
                 entities.Add(On("LINE", "梁集中标注", 10, mx - nx * 2, 20, my - ny * 2, 11, mx + nx * 4, 21, my + ny * 4));
+                entities.Add(Text("梁集中标注", "C8@100/200(2)", mx + nx * 4 + 1, my + ny * 4 + 3));
+                entities.Add(Text("梁集中标注", "2C25;4C25", mx + nx * 4 + 1, my + ny * 4));
+                entities.Add(Text("梁集中标注", "KL" + (i + 1) + "(1) 300x600", mx + nx * 4 + 1, my + ny * 4 + 6));
+                entities.Add(Text("梁原位标注", "4C25", mx - nx * 2, my - ny * 2));
             }
             return Import(new ZentanorTsptBeamCmd(), Write(entities.ToArray()));
         }
@@ -188,7 +196,8 @@ namespace Zentanor.Tests.TsptToRevit
             List<FamilyInstance> beams = NumberedBeams();
 
             Assert.Equal(new[] { "KL2", "KL3" }, beams.Select(b => b.GetParameterString("梁编号") + b.GetParameterString("梁序号")));
-            Assert.All(beams, b => Assert.Equal("梁单行集中标注右上", TagsOn(b).Single().Name));
+            Assert.All(beams, b => Assert.Equal("C8@100/200(2)", b.GetParameterString("梁箍筋")));
+            Assert.All(beams, b => Assert.Equal("梁三行集中标注右上", TagsOn(b).Single().Name));
         }
 
         [Fact]
@@ -200,6 +209,41 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamNoArrange(), uiapp, out message));
 
             Assert.Equal(new[] { "1", "2" }, beams.Select(b => b.GetParameterString("梁序号")).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void BeamQuickNoteTagsThePickedBeam()
+        {
+            // KL3, whose in-place note gave its span a value.
+            FamilyInstance beam = NumberedBeams()[1];
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(beam);
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamQuickNote(), uiapp, out message));
+
+            Assert.Contains(TagsOn(beam), t => t.Name == "梁双行集中标注右上");
+        }
+
+        [Fact]
+        public void BeamNoteModifyShowsThePickedBeamsNumberAndNote()
+        {
+            FamilyInstance beam = NumberedBeams()[1];
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(beam);
+            string message, number = null, hoops = null;
+
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new TsptBeamAttribute(), uiapp, form =>
+            {
+                if (!(form is ZENTANOR.TsptToRevit.Beam.BeamAttribute.BeamAttributeForm)) return false;
+                number = HostRun.Find<System.Windows.Forms.ComboBox>(form, "cmbBeamNo").Text;
+                hoops = HostRun.Find<System.Windows.Forms.TextBox>(form, "txt箍筋").Text;
+                HostRun.Click(form, "btnCancel");
+                return true;
+            }, out message));
+
+            Assert.Equal("KL3", number);
+            Assert.Equal("C8@100/200(2)", hoops);
         }
 
         [Fact]
@@ -216,7 +260,7 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamTagMoveMent(), uiapp, out message));
 
             Assert.Null(doc.GetElement(tag.Id));
-            Assert.StartsWith("梁单行集中标注", TagsOn(beam).Single().Name);
+            Assert.Contains("集中标注", TagsOn(beam).Single().Name);
         }
 
         private List<FamilyInstance> Columns()
