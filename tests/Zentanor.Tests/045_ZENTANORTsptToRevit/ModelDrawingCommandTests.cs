@@ -1,0 +1,311 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Xunit;
+using ZENTANOR.RevitBaseDll.BIMData;
+using ZENTANOR.RevitBaseDll.Extends;
+using ZENTANOR.T3ptInterfaceWrap;
+using ZENTANOR.T3ptToRevit;
+using ZENTANOR.TsptToRevit;
+using Zentanor.T3ptEntityData.Db;
+using Zentanor.T3ptEntityData.DCPData.OfcepB_Property;
+using Zentanor.T3ptEntityData.DCPData.Ofcep_Db_Post;
+using Zentanor.T3ptEntityData.DCPData.ZENTANOR_ZentanorDCP_Db_Warpper;
+using Zentanor.Tests.RevitBaseDll;
+using Zentanor.Tests.T3ptToRevit;
+using static Zentanor.Tests.TsptInterfaceWrap.DxfDrawing;
+using Selection = Autodesk.Revit.UI.Selection.Selection;
+
+namespace Zentanor.Tests.TsptToRevit
+{
+    /// <summary>
+    /// The drawing jobs on a new project after 打开模型 of a small concrete frame: floors 0 and 3000,
+    /// four 600x500 columns at the corners of a 6 m square and four 300x600 beams round the top.
+    /// The drawings of floor 1 are at 1:100 and mark the four nodes of the floor.
+    /// </summary>
+    public class ModelDrawingCommandTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "TsptModelDrawing");
+        private readonly UIApplication uiapp;
+        private readonly Document doc;
+
+        public ModelDrawingCommandTests()
+        {
+            Directory.CreateDirectory(folder);
+            string model = Path.Combine(folder, "frame.Ofcep");
+            RAxOfcepProxy.ClearAll();
+            clrMetaOprationReturn re = new clrMetaOprationReturn();
+            int bottom = RClrOfcep_Db_Post.AddDcpPFloor(new TDbPFloor { mName = "F1", mEleVation = 0, mHeight = 3000 }, re);
+            int top = RClrOfcep_Db_Post.AddDcpPFloor(new TDbPFloor { mName = "F2", mEleVation = 3000, mHeight = 3000 }, re);
+            int column = RClrOfcepB_Property.AddSect(new TDbSect { mData = new TDbSectBase { mShape = "SectRect", Size = { 600, 500 } } }, re);
+            int beam = RClrOfcepB_Property.AddSect(new TDbSect { mData = new TDbSectBase { mShape = "SectRect", Size = { 300, 600 } } }, re);
+            int[] heads = Corners.Select(c => RClrOfcep_Db_Post.AddPNode(c[0], c[1], 3000, top)).ToArray();
+            for (int i = 0; i < 4; i++)
+            {
+                int foot = RClrOfcep_Db_Post.AddPNode(Corners[i][0], Corners[i][1], 0, bottom);
+                RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPColumn(new TDbDcpPColumn { mIdFloor = top }, new TDbPMemb { mIdSect = column, mIdNodes = { foot, heads[i] } }, re);
+                RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPBeam(new TDbDcpPBeam { mIdFloor = top }, new TDbPMemb { mIdSect = beam, mIdNodes = { heads[i], heads[(i + 1) % 4] } }, re);
+            }
+            Assert.True(RClrOfcep_UPI_Menu.File_Save(model));
+            RAxOfcepProxy.ClearAll();
+            uiapp = HostRun.OpenNew("TsptModelDrawing.rvt");
+            doc = uiapp.ActiveUIDocument.Document;
+            string message;
+            List<string> errors = new List<string>();
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new File_Open(), uiapp, form =>
+            {
+                if (T3ptImportTests.AnswerFileDialog(form, model) || Zentanor.Tests.RevitSlab.SlabScene.ShownError(form, errors)) return true;
+                if (!(form is T3PTSelectForm)) return false;
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message));
+            Assert.True(errors.Count == 0, string.Join(" | ", errors));
+        }
+
+        public void Dispose()
+        {
+            ZENTANOR.RevitBaseDll.BIMData.DcpDataWrap.AllDcpLevel = null;
+            RAxOfcepProxy.ClearAll();
+            T3ptCommandTests.DeleteWrittenProject();
+            Directory.Delete(folder, true);
+            // The logs 梁施工图 writes beside the program.
+            foreach (string log in new[] { "计时.txt", "error.log", "梁分组标注.txt", "梁标注.txt", "梁.txt", "梁线对.txt", "梁ID.txt", "梁分跨.txt" })
+            {
+                File.Delete(Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, log));
+            }
+        }
+
+        private static readonly double[][] Corners = { new double[] { 0, 0 }, new double[] { 6000, 0 }, new double[] { 6000, 6000 }, new double[] { 0, 6000 } };
+
+        private static int handle = 0x100;
+
+        private static string On(string type, string layer, params object[] pairs)
+        {
+            return Entity(type, new object[] { 5, (handle++).ToString("X"), 8, layer }.Concat(pairs).ToArray());
+        }
+
+        /// <summary>A polyline through the points (drawing units).</summary>
+        private static string Polyline(string layer, params double[] xy)
+        {
+            List<object> pairs = new List<object> { 90, xy.Length / 2, 70, 0 };
+            for (int i = 0; i < xy.Length; i += 2) pairs.AddRange(new object[] { 10, xy[i], 20, xy[i + 1] });
+            return On("LWPOLYLINE", layer, pairs.ToArray());
+        }
+
+        private static string Text(string layer, string text, double x, double y)
+        {
+            return On("TEXT", layer, 10, x, 20, y, 30, 0, 40, 3, 1, text);
+        }
+
+        /// <summary>The nodes of floor 1, each marked by a small square starting at it.</summary>
+        private static IEnumerable<string> Nodes()
+        {
+            return Corners.Select(c => Polyline("节点", c[0] / 100, c[1] / 100, c[0] / 100 + 1, c[1] / 100, c[0] / 100 + 1, c[1] / 100 + 1));
+        }
+
+        /// <summary>Runs a drawing import on the drawing; returns the errors it showed.</summary>
+        private List<string> Import(IExternalCommand command, string drawing)
+        {
+            List<string> errors = new List<string>();
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(command, uiapp, form =>
+            {
+                return T3ptImportTests.AnswerFileDialog(form, drawing) || Zentanor.Tests.RevitSlab.SlabScene.ShownError(form, errors);
+            }, out message));
+            return errors;
+        }
+
+        /// <summary>
+        /// 柱施工图 of floor 1: each column's filled section with a leader from its corner noted KZ1,
+        /// the first one in full (number, size, bars, hoops) with its hoop.
+        /// </summary>
+        private List<string> ColumnDrawing()
+        {
+            List<string> entities = Nodes().ToList();
+            foreach (double[] c in Corners)
+            {
+                double x = c[0] / 100, y = c[1] / 100;
+                entities.Add(On("SOLID", "柱涂实", 10, x - 3, 20, y - 2.5, 11, x + 3, 21, y - 2.5, 12, x - 3, 22, y + 2.5, 13, x + 3, 23, y + 2.5));
+                entities.Add(On("LINE", "柱集中标注", 10, x + 3, 20, y + 2.5, 11, x + 10, 21, y + 10));
+                entities.Add(Text("柱集中标注", "KZ1", x + 10, y + 20));
+                if (c == Corners[0])
+                {
+                    entities.Add(Text("柱集中标注", "600x500", x + 10, y + 16));
+                    entities.Add(Text("柱集中标注", "4C25", x + 10, y + 12));
+                    entities.Add(Text("柱集中标注", "C8@100/200", x + 10, y + 8));
+                    entities.Add(Polyline("柱平法箍筋", x - 2, y - 2, x - 2, y - 1.5, x - 2, y - 1, x + 2, y - 1, x + 2, y - 1.5, x + 2, y - 2));
+                }
+            }
+            return Import(new ZentanorTsptColumnCmd(), Write(entities.ToArray()));
+        }
+
+        /// <summary>
+        /// 梁施工图 of floor 1: the columns' filled sections, each beam's two edges between them and
+        /// its note (number, span and size, hoops, bars) with a leader across the beam.
+        /// </summary>
+        private List<string> BeamDrawing()
+        {
+            List<string> entities = Nodes().ToList();
+            foreach (double[] c in Corners)
+            {
+                double x = c[0] / 100, y = c[1] / 100;
+                entities.Add(On("SOLID", "柱涂实", 10, x - 3, 20, y - 2.5, 11, x + 3, 21, y - 2.5, 12, x - 3, 22, y + 2.5, 13, x + 3, 23, y + 2.5));
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                double[] a = Corners[i].Select(v => v / 100).ToArray(), b = Corners[(i + 1) % 4].Select(v => v / 100).ToArray();
+                // Across the beam, half its width.
+                double nx = (a[1] - b[1]) / 60 * 1.5, ny = (b[0] - a[0]) / 60 * 1.5;
+                double ux = (b[0] - a[0]) / 60 * 3, uy = (b[1] - a[1]) / 60 * 3;
+                entities.Add(On("LINE", "梁", 10, a[0] + ux + nx, 20, a[1] + uy + ny, 11, b[0] - ux + nx, 21, b[1] - uy + ny));
+                entities.Add(On("LINE", "梁", 10, a[0] + ux - nx, 20, a[1] + uy - ny, 11, b[0] - ux - nx, 21, b[1] - uy - ny));
+                double mx = (a[0] + b[0]) / 2, my = (a[1] + b[1]) / 2;
+                entities.Add(On("LINE", "梁集中标注", 10, mx - nx * 2, 20, my - ny * 2, 11, mx + nx * 4, 21, my + ny * 4));
+                entities.Add(Text("梁集中标注", "C8@100/200(2)", mx + nx * 4 + 1, my + ny * 4 + 3));
+                entities.Add(Text("梁集中标注", "2C25;4C25", mx + nx * 4 + 1, my + ny * 4));
+                entities.Add(Text("梁集中标注", "KL" + (i + 1) + "(1) 300x600", mx + nx * 4 + 1, my + ny * 4 + 6));
+                entities.Add(Text("梁原位标注", "4C25", mx - nx * 2, my - ny * 2));
+            }
+            return Import(new ZentanorTsptBeamCmd(), Write(entities.ToArray()));
+        }
+
+        private List<FamilyInstance> Beams()
+        {
+            return doc.FilterElements<FamilyInstance>().Where(m => m.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Beam).ToList();
+        }
+
+        /// <summary>梁施工图, then the beams it numbered (the note's leader crosses them), ordered by number.</summary>
+        private List<FamilyInstance> NumberedBeams()
+        {
+            List<string> errors = BeamDrawing();
+            Assert.True(errors.Count == 0, string.Join(" | ", errors));
+            return Beams().Where(b => b.GetParameterString("梁编号") != "").OrderBy(b => b.GetParameterString("梁序号")).ToList();
+        }
+
+        private List<IndependentTag> TagsOn(Element beam)
+        {
+            return doc.FilterElements<IndependentTag>().Where(t => t.TaggedLocalElementId == beam.Id).ToList();
+        }
+
+        [Fact]
+        public void BeamDrawingNumbersAndTagsTheNotedBeams()
+        {
+            List<FamilyInstance> beams = NumberedBeams();
+
+            Assert.Equal(new[] { "KL2", "KL3" }, beams.Select(b => b.GetParameterString("梁编号") + b.GetParameterString("梁序号")));
+            Assert.All(beams, b => Assert.Equal("C8@100/200(2)", b.GetParameterString("梁箍筋")));
+            Assert.All(beams, b => Assert.Equal("梁三行集中标注右上", TagsOn(b).Single().Name));
+        }
+
+        [Fact]
+        public void BeamNoArrangeRenumbersTheNumberedBeams()
+        {
+            List<FamilyInstance> beams = NumberedBeams();
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamNoArrange(), uiapp, out message));
+
+            Assert.Equal(new[] { "1", "2" }, beams.Select(b => b.GetParameterString("梁序号")).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void BeamQuickNoteTagsThePickedBeam()
+        {
+            // KL3, whose in-place note gave its span a value.
+            FamilyInstance beam = NumberedBeams()[1];
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(beam);
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamQuickNote(), uiapp, out message));
+
+            Assert.Contains(TagsOn(beam), t => t.Name == "梁双行集中标注右上");
+        }
+
+        [Fact]
+        public void BeamNoteModifyShowsThePickedBeamsNumberAndNote()
+        {
+            FamilyInstance beam = NumberedBeams()[1];
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(beam);
+            string message, number = null, hoops = null;
+
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new TsptBeamAttribute(), uiapp, form =>
+            {
+                if (!(form is ZENTANOR.TsptToRevit.Beam.BeamAttribute.BeamAttributeForm)) return false;
+                number = HostRun.Find<System.Windows.Forms.ComboBox>(form, "cmbBeamNo").Text;
+                hoops = HostRun.Find<System.Windows.Forms.TextBox>(form, "txt箍筋").Text;
+                HostRun.Click(form, "btnCancel");
+                return true;
+            }, out message));
+
+            Assert.Equal("KL3", number);
+            Assert.Equal("C8@100/200(2)", hoops);
+        }
+
+        [Fact]
+        public void BeamTagMovementPlacesTheSummaryTagAgainOnThePickedSide()
+        {
+            FamilyInstance beam = NumberedBeams()[0];
+            IndependentTag tag = TagsOn(beam).Single();
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(tag);
+            // Inside the frame, beside the middle of the beam.
+            Selection.Answers.Enqueue(((LocationCurve)beam.Location).Curve.Evaluate(0.5, true) - new XYZ(1, 0, 0));
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamTagMoveMent(), uiapp, out message));
+
+            Assert.Null(doc.GetElement(tag.Id));
+            Assert.Contains("集中标注", TagsOn(beam).Single().Name);
+        }
+
+        private List<FamilyInstance> Columns()
+        {
+            return doc.FilterElements<FamilyInstance>().Where(m => m.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Column).ToList();
+        }
+
+        [Fact]
+        public void ColumnDrawingNumbersAndTagsTheNotedColumn()
+        {
+            List<string> errors = ColumnDrawing();
+
+            Assert.True(errors.Count == 0, string.Join(" | ", errors));
+            Assert.All(Columns(), c => Assert.Equal("KZ1", c.GetParameterString("柱编号") + c.GetParameterString("柱序号")));
+            Assert.All(Columns(), c => Assert.Equal("4C25", c.GetParameterString("柱纵筋")));
+            List<string> tags = doc.FilterElements<IndependentTag>().Select(t => t.Name).ToList();
+            Assert.Equal(new[] { "原位标注", "原位标注", "原位标注", "柱集中标" }, tags.OrderBy(t => t));
+        }
+
+        [Fact]
+        public void SelectColumnSheetListsTheBoxedColumns()
+        {
+            ColumnDrawing();
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(Columns().Cast<Element>().ToList());
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new SelectColumnSheetCommand(), uiapp, out message));
+
+            View sheet = uiapp.ActiveUIDocument.ActiveView;
+            Assert.Contains("KZ1", doc.FilterElements<TextNote>().Where(t => t.OwnerViewId == sheet.Id).Select(t => t.Text));
+        }
+
+        [Fact]
+        public void AllColumnSheetListsTheNotedColumn()
+        {
+            ColumnDrawing();
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new AllColumnSheetCommand(), uiapp, out message));
+
+            View sheet = uiapp.ActiveUIDocument.ActiveView;
+            Assert.StartsWith("柱表", sheet.Name);
+            List<string> texts = doc.FilterElements<TextNote>().Where(t => t.OwnerViewId == sheet.Id).Select(t => t.Text).ToList();
+            Assert.Contains("KZ1", texts);
+        }
+    }
+}
