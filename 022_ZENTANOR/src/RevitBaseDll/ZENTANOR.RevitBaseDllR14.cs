@@ -1266,9 +1266,9 @@ namespace ZENTANOR.RevitBaseDll.XData
         异性钢结构柱,
         拉条,
         支撑杆,
-        檩条,
         钢结构柱,
         Wall = WallBeam,
         FourSteelColumn = LaTiao,
+        檩条 = Purline,
     }
 }

@@ -686,6 +686,21 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void PurlineBraceTakesAPurlinThatThePurlineCommandLaid()
+        {
+            BeamScene scene = BeamScene.NewProject("PurlineBraces.rvt");
+            FamilyInstance frame = scene.AddBeam(new XYZ(0, 0, 0), new XYZ(0, 20, 0));
+            Selection.Answers.Enqueue(new List<Element> { frame, scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0)) });
+            scene.RunPlacement<PurlineSetup>(new ZentanorPurlineCreate());
+            Selection.Answers.Enqueue(scene.Beams.First(b => b.GetBeamXData() == BeamTypeEnum.檩条));
+            Selection.Answers.Enqueue(frame);
+
+            scene.RunPlacement<PurlineBraceSetupLess>(new ZentanorPurlineBraceSetupLess());
+
+            Assert.NotEmpty(Braces(scene, StructuralType.Beam));
+        }
+
+        [Fact]
         public void STSBeamSpansThePortalBetweenTheColumnsAtThePickedEnds()
         {
             BeamScene scene = new BeamScene("STSBeam.rvt");

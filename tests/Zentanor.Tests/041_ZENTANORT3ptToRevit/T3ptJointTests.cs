@@ -260,5 +260,41 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.DoesNotContain(created, p => imported.Contains(p.Id));
             Assert.Equal(new[] { "普通C级六角头螺栓", "腹板连接板" }, created.Select(p => p.Symbol.Family.Name).Distinct().OrderBy(n => n, StringComparer.Ordinal));
         }
+
+        /// <summary>
+        /// 节点详图 makes the drafting view of the composite joint of the opened model; 节点图纸, confirmed,
+        /// puts that view on a sheet.
+        /// </summary>
+        [Fact]
+        public void JointViewSheetPlacesTheJointViewThatCreateT3ptDrawMade()
+        {
+            UIApplication project = HostRun.OpenNew("JointSheet.rvt");
+            Document newDoc = project.ActiveUIDocument.Document;
+            string file = Path.Combine(Path.GetTempPath(), "T3ptJointSheet.Ofcep");
+            File.WriteAllText(file, JointModel.Replace("<mMembId>25</mMembId>", "<mMembId>25</mMembId><mComposite>true</mComposite>"));
+            Func<Form, bool> confirm = form =>
+            {
+                if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                if (form is T3PTSelectForm) { HostRun.Click(form, "btnOK"); return true; }
+                if (!(form is ZENTANOR.T3ptToRevit.Forms.SelectViewForm) && !(form is ZENTANOR.T3ptToRevit.Forms.SelectViewSheetForm)) return false;
+                HostRun.Click(form, "btnSure");
+                return true;
+            };
+            string message;
+            try
+            {
+                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new File_Open(), project, confirm, out message));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCreateT3ptDraw(), project, confirm, out message));
+            ViewDrafting joint = newDoc.FilterElements<ViewDrafting>().First();
+
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCreateJointViewSheet(), project, confirm, out message));
+
+            Assert.Contains(newDoc.FilterElements<Viewport>(), v => v.ViewId.IntegerValue == joint.Id.IntegerValue);
+        }
     }
 }

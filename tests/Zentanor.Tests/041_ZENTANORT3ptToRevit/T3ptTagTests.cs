@@ -82,7 +82,6 @@ namespace Zentanor.Tests.T3ptToRevit
                 leader = doc.Create.NewDetailCurve(plan, Line.CreateBound(XYZ.Zero, new XYZ(10, 0, 0)));
                 text = doc.Create.NewTextNote(plan, new XYZ(5, 1, 0), XYZ.BasisX, XYZ.BasisY, 1, TextAlignFlags.TEF_ALIGN_LEFT, "KL1");
                 text.SetElementData(DataEnum.LinkDetailLinesOrModelCurves, "0;" + leader.Id.IntegerValue + ";" + text.Id.IntegerValue);
-                text.SetElementData(DataEnum.MoveTagPara, "0;" + text.Id.IntegerValue + ";-999;" + leader.Id.IntegerValue);
                 t.Commit();
             }
             Selection.Answers.Enqueue(new Reference(text));
@@ -94,6 +93,50 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Null(doc.GetElement(leader.Id));
             List<Element> mirrored = doc.FilterElements<Element>(e => e.OwnerViewId == plan.Id && e.GetElementData<string>(DataEnum.LinkDetailLinesOrModelCurves) != null);
             Assert.Equal(2, mirrored.Count);
+        }
+
+        /// <summary>
+        /// 生成标注 turns a beam's note data (as the drawing import leaves it) into a text and a
+        /// line in the level's reinforcement plan; 移动标注 picks that text and moves the tag, and
+        /// 镜像标注 mirrors it.
+        /// </summary>
+        [Fact]
+        public void MoveAndMirrorTagTakeTheTagThatGenerateNoteMade()
+        {
+            UIApplication project = HostRun.OpenNew("NoteTags.rvt");
+            Document newDoc = project.ActiveUIDocument.Document;
+            Level level = newDoc.FilterElements<Level>().Single(l => l.Name == "标高 1");
+            FamilySymbol beamType = newDoc.FilterElements<FamilySymbol>().First(s => s.Category.Id.IntegerValue == (int)BuiltInCategory.OST_StructuralFraming);
+            using (Transaction t = new Transaction(newDoc, "notes"))
+            {
+                t.Start();
+                // The plan levels (the list leaves out the top one).
+                newDoc.FilterElements<Level>().ForEach(l => l.SetElementData(DataEnum.Main_PlaneState, 1));
+                FamilyInstance beam = newDoc.Create.NewFamilyInstance(Line.CreateBound(XYZ.Zero, new XYZ(20, 0, 0)), beamType, level, Autodesk.Revit.DB.Structure.StructuralType.Beam);
+                beam.SetElementData(DataEnum.注释模型数据, new List<string> { "0,1,0", "10,1,0", "-1", "KL1", "5,2,0", "Left" });
+                t.Commit();
+            }
+            string message;
+            HostRun.ExecuteAnswering(new ZentanorGenerateNote(), project, form =>
+            {
+                if (!(form is SelectLevelForm)) return false;
+                HostRun.Click(form, "btnSure");
+                return true;
+            }, out message);
+            ViewPlan notes = newDoc.FilterElements<ViewPlan>().Single(v => v.Name.EndsWith("平面配筋图"));
+            project.ActiveUIDocument.ActiveView = notes;
+            Element text = newDoc.FilterElements<FamilyInstance>().Single(f => f.OwnerViewId == notes.Id);
+            Selection.Answers.Enqueue(new Reference(text));
+            Selection.Answers.Enqueue(new XYZ(5, 6, 0));
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorMoveTag(), project, out message));
+            Assert.True(((LocationPoint)text.Location).Point.IsAlmostEqualTo(new XYZ(5, 6, 0)));
+            Selection.Answers.Enqueue(new Reference(text));
+            Selection.Answers.Enqueue(new XYZ(20, 5, 0));
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorMirrorTag(), project, out message));
+            Assert.Null(newDoc.GetElement(text.Id));
+            Assert.Equal(2, newDoc.FilterElements<Element>(e => e.OwnerViewId == notes.Id && e.GetElementData<string>(DataEnum.MoveTagPara) != null).Count);
         }
 
         [Fact]
