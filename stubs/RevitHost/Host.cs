@@ -26,6 +26,8 @@ namespace RevitHost
         private readonly List<KeyValuePair<IExternalApplication, UIControlledApplication>> applications =
             new List<KeyValuePair<IExternalApplication, UIControlledApplication>>();
         private int dialogsReported;
+        // A command is running: the host raises no Idling until it returns.
+        private bool running;
 
         public Host()
         {
@@ -117,6 +119,7 @@ namespace RevitHost
         public void Run(PushButton button)
         {
             Log("> " + button.ItemText + " (" + button.ClassName + ")");
+            running = true;
             try
             {
                 // The menu joins "DLL\" to the install folder; its dependencies are looked for beside the assembly.
@@ -130,6 +133,10 @@ namespace RevitHost
             {
                 ReportDialogs();
                 Log(button.ClassName + " failed: " + Describe(ex));
+            }
+            finally
+            {
+                running = false;
             }
         }
 
@@ -160,9 +167,13 @@ namespace RevitHost
             }
         }
 
-        /// <summary>Raises Idling; an add-in's failure there is reported and the host goes on.</summary>
+        /// <summary>
+        /// Raises Idling, but not while a command runs (a dialog of the command turns the window's
+        /// message loop); an add-in's failure there is reported and the host goes on.
+        /// </summary>
         public void Idle()
         {
+            if (running) { return; }
             try
             {
                 UIApp.RaiseIdling();

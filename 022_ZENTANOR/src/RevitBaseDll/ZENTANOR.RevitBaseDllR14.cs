@@ -575,9 +575,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         EngineeringPlan,
         FloorEngineeringPlan,
         FloorPlanTop,
-        NaturalPlan,
-        StructurePlan,
         UnKnow,
+        // 楼层复制（026）的自然层平面与结构层平面: the floor and structural plans GetViewTypeT gives
+        NaturalPlan = FloorPlan,
+        StructurePlan = StructuralPlan,
     }
 
     /// <summary>

@@ -102,7 +102,7 @@ namespace ZENTANOR.RevitGrid.Manages
                 return null;
             }
             // Reference grids are excluded, so they are never renumbered.
-            List<Grid> allGrid = Wrapper.Doc.GetGrids(null);
+            List<Grid> allGrid = Wrapper.Doc.GetGrids();
             //工作正式轴线,删除
             allGrid.RemoveAll(p => ElementDataStorage.GetElementData<bool>(p, DataEnum.IsRef));
 
@@ -306,7 +306,7 @@ namespace ZENTANOR.RevitGrid.Manages
             int numberIndex;
             string nameHead;
             GetGridNameAndNumber(startGrid, out numberIndex, out nameHead);
-            List<Grid> allGrid = Wrapper.Doc.GetGrids(null);
+            List<Grid> allGrid = Wrapper.Doc.GetGrids();
             #region 重编号
 
             string lastName = null;
@@ -487,7 +487,7 @@ namespace ZENTANOR.RevitGrid.Manages
 
                     // Only straight grids in the same group and parallel to the converted grid are
                     // candidates for a full renumber.
-                    List<Grid> allGrid = Wrapper.Doc.GetGrids(null);
+                    List<Grid> allGrid = Wrapper.Doc.GetGrids();
                     allGrid = grid.GetGroupGrid(allGrid);
                     //排除弧形轴网
                     allGrid.RemoveAll(p => p.Curve.IsArc());

@@ -247,7 +247,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             foreach (Element e in ModelElements(doc))
             {
                 BoundingBoxXYZ box = e.get_BoundingBox(null);
-                if (box.Min.Z >= bottom && box.Min.Z <= top)
+                if (box.Max.Z >= bottom && box.Min.Z <= top)
                 {
                     results.Add(e);
                     if (box.Max.Z > top)
