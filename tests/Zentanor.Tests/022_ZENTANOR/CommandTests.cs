@@ -239,5 +239,28 @@ namespace Zentanor.Tests.RevitBaseDll
             Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorTestForm(), uiapp, out message));
             HostRun.Close(HostRun.Shown<CommandQueue.TestForm>());
         }
+
+        [Fact]
+        public void PartThreeDShowsTheBoxPickedInThePlanFromBelowToAboveItsLevel()
+        {
+            ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(PartThreeDForm).FullName);
+            UIApplication uiapp = HostRun.OpenNew("PartThreeD.rvt");
+            Autodesk.Revit.UI.Selection.Selection.Answers.Enqueue(new Autodesk.Revit.UI.Selection.PickedBox(new XYZ(10, 8, 0), new XYZ(0, 0, 0)));
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorPartThreeD(), uiapp, form =>
+            {
+                if (!(form is PartThreeDForm)) return false;
+                if (form.DialogResult == DialogResult.None) HostRun.Click(form, "btnSure");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            // The form's default offsets, 3 m up and 3 m down.
+            View3D view = (View3D)uiapp.ActiveUIDocument.ActiveView;
+            Assert.Equal("Tsz局部3D视图 上偏移 3m 下偏移 3m", view.Name);
+            Assert.True(view.SectionBox.Min.IsAlmostEqualTo(new XYZ(0, 0, -3000 / 304.8)));
+            Assert.True(view.SectionBox.Max.IsAlmostEqualTo(new XYZ(10, 8, 3000 / 304.8)));
+        }
     }
 }

@@ -8,6 +8,8 @@ using Xunit;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitFloor;
 using ZENTANOR.RevitFloor.Forms;
+using ZENTANOR.RevitFloor.Forms.FloorCopies;
+using Autodesk.Revit.UI.Selection;
 using Zentanor.Tests.RevitBaseDll;
 
 namespace Zentanor.Tests.RevitFloor
@@ -150,6 +152,74 @@ namespace Zentanor.Tests.RevitFloor
             Assert.Equal(1200 * Mm, range.GetOffset(PlanViewPlane.CutPlane), 6);
             Assert.Equal(2300 * Mm, range.GetOffset(PlanViewPlane.TopClipPlane), 6);
             Assert.Equal(plan.GenLevel.Id, range.GetLevelId(PlanViewPlane.TopClipPlane));
+        }
+
+        [Fact]
+        public void FloorCopyToTheStoreyAboveCopiesTheChosenElementsOfTheStoreyOntoTheLevelAbove()
+        {
+            UIApplication uiapp = HostRun.OpenNew("FloorCopySuper.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            // The structural plan of 标高 1: its storey reaches up to 标高 2.
+            doc.ActiveView.SetDiscipline(ViewDisciplineT.Structural);
+            List<Level> levels = Levels(doc);
+            FamilySymbol symbol = doc.FilterElements<FamilySymbol>().First(t => t.Category != null && t.Category.Id.IntegerValue == (int)BuiltInCategory.OST_StructuralColumns);
+            FamilyInstance column;
+            using (Transaction t = new Transaction(doc, "column"))
+            {
+                t.Start();
+                column = doc.Create.NewFamilyInstance(new XYZ(5, 5, 0), symbol, levels[0], Autodesk.Revit.DB.Structure.StructuralType.Column);
+                column.SetTopLevel(levels[1]);
+                t.Commit();
+            }
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorFloorCopySuper(), uiapp, form =>
+            {
+                // 未发现预先设定的楼层数据，是否继续? Yes; then every kind of element offered.
+                if (form.GetType().Name == "MessageBoxForm") form.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick();
+                else if (form is SelectElements && form.DialogResult == DialogResult.None) HostRun.Click(form, "btnOK");
+                else return form is SelectElements;
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            FamilyInstance copy = doc.FilterElements<FamilyInstance>().Single(f => f.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Column && f.Id != column.Id);
+            Assert.Equal(levels[1].Id, copy.LevelId);
+            Assert.Equal(levels[1].Elevation, ((LocationPoint)copy.Location).Point.Z, 6);
+        }
+
+        [Fact]
+        public void LevelAutoNoteMarksTheTopOfThePickedSlabAtThePickedLine()
+        {
+            UIApplication uiapp = HostRun.OpenNew("LevelAutoNote.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level upper = Levels(doc)[1];
+            using (Transaction t = new Transaction(doc, "floor"))
+            {
+                t.Start();
+                XYZ[] corners = { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(20, 10, 0), new XYZ(0, 10, 0) };
+                CurveArray profile = new CurveArray();
+                for (int i = 0; i < 4; i++) profile.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
+                doc.Create.NewFloor(profile, doc.FilterElements<FloorType>().First(), upper, true);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(doc.FilterElements<Floor>().Single());
+            // The start and end storey picked on one line across the slab, from below to above it.
+            Selection.Answers.Enqueue(new XYZ(30, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(30, 10, 20));
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorLevelAutoNote(), uiapp, form =>
+            {
+                if (!(form is LevelSignForm)) return false;
+                if (form.Visible) HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            FamilyInstance mark = doc.FilterElements<FamilyInstance>().Single(f => f.Symbol.Name == "右下");
+            Assert.True(((LocationPoint)mark.Location).Point.IsAlmostEqualTo(new XYZ(30, 5, upper.Elevation)));
+            Assert.Equal((upper.Elevation.ConvertFromAPI() / 1000).ToString("0.000"), mark.GetParameterString("文字1"));
         }
     }
 }

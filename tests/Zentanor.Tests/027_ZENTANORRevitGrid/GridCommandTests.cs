@@ -8,6 +8,8 @@ using Autodesk.Revit.UI.Selection;
 using Xunit;
 using ZENTANOR.RevitBaseDll.Extends;
 using ZENTANOR.RevitBaseDll.UserControls;
+using ZENTANOR.RevitBaseDll.WinForms;
+using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitGrid;
 using ZENTANOR.RevitGrid.Forms;
 using Zentanor.Tests.RevitBaseDll;
@@ -370,6 +372,110 @@ namespace Zentanor.Tests.RevitGrid
             Assert.Same(section, scene.UIApp.ActiveUIDocument.ActiveView);
             Assert.True(section.ViewDirection.IsAlmostEqualTo(-XYZ.BasisY));
             Assert.True(section.Origin.IsAlmostEqualTo(new XYZ(0, -100 / 304.8, 0)));
+        }
+
+        /// <summary>Answers a message box with its button of the result given.</summary>
+        private static bool Press(Form form, DialogResult button)
+        {
+            if (form.GetType().Name != "MessageBoxForm") return false;
+            form.Controls.OfType<Button>().First(b => b.Text == button.ToString()).PerformClick();
+            return true;
+        }
+
+        /// <summary>Answers the start number the renumbering asks for.</summary>
+        private static bool StartNumber(Form form, string number)
+        {
+            if (!(form is GridNameForm) || form.DialogResult != DialogResult.None) return form is GridNameForm;
+            HostRun.Find<TextBox>(form, "txtGridName").Text = number;
+            HostRun.Click(form, "btnOk");
+            return true;
+        }
+
+        [Fact]
+        public void GridCombineJoinsTheGridsPickedInOrderIntoOneMultiSegmentGrid()
+        {
+            GridScene scene = new GridScene("GridCombine.rvt");
+            Grid first = scene.AddGrid(new XYZ(0, 0, 0), new XYZ(0, 30, 0), "1");
+            Grid second = scene.AddGrid(new XYZ(-5, 25, 0), new XYZ(30, 25, 0), "A");
+            Selection.Answers.Enqueue(new Reference(first, new XYZ(0, 5, 0), null));
+            Selection.Answers.Enqueue(new Reference(second, new XYZ(20, 25, 0), null));
+
+            Assert.Equal(Result.Succeeded, scene.Execute(new ZentanorGridCombine(), null));
+
+            MultiSegmentGrid joined = scene.Doc.FilterElements<MultiSegmentGrid>().Single();
+            Assert.Equal("1", joined.Name);
+            // The first grid ends at the second, which goes on from there to the picked side.
+            List<Line> segments = joined.GetGridIds().Select(id => LineOf((Grid)scene.Doc.GetElement(id))).ToList();
+            Assert.True(segments[0].GetEndPoint(1).IsAlmostEqualTo(new XYZ(0, 25, 0)));
+            Assert.True(segments[1].GetEndPoint(1).IsAlmostEqualTo(new XYZ(30, 25, 0)));
+            Assert.DoesNotContain(scene.Doc.FilterElements<Grid>(), g => g.Id == first.Id || g.Id == second.Id);
+        }
+
+        [Fact]
+        public void GridSplitBreaksThePickedGridAtThePointWithAGap()
+        {
+            GridScene scene = new GridScene("GridSplit.rvt");
+            scene.AddGrid(new XYZ(0, 0, 0), new XYZ(30, 0, 0), "A");
+            Selection.Answers.Enqueue(new Reference(scene.Grids.Single(), new XYZ(15, 0, 0), null));
+
+            Assert.Equal(Result.Succeeded, scene.Execute(new ZentanorGridSplit(), null));
+
+            List<Line> pieces = scene.Grids.Select(LineOf).ToList();
+            Assert.Equal(2, pieces.Count);
+            Assert.All(pieces, l => Assert.Equal(15 - 4.5, l.Length, 6));
+            Assert.Contains(scene.Grids, g => g.Name == "A");
+        }
+
+        [Fact]
+        public void OrderGridRenumbersTheGridsFromTheStartGridToTheEndGrid()
+        {
+            GridScene scene = new GridScene("OrderGrid.rvt");
+            List<Grid> grids = Enumerable.Range(0, 4).Select(i => scene.AddGrid(new XYZ(10 * i, 0, 0), new XYZ(10 * i, 30, 0), (i + 1).ToString())).ToList();
+            Selection.Answers.Enqueue(grids[0]);
+            Selection.Answers.Enqueue(grids[3]);
+
+            Assert.Equal(Result.Succeeded, scene.Execute(new ZentanorOrderGrid(), f => StartNumber(f, "11")));
+
+            Assert.Equal(new[] { "11", "12", "13", "14" }, grids.Select(g => g.Name));
+        }
+
+        [Fact]
+        public void ConvertGridMakesThePickedGridASubGridOfTheOneBefore()
+        {
+            GridScene scene = new GridScene("ConvertGrid.rvt");
+            List<Grid> grids = Enumerable.Range(0, 3).Select(i => scene.AddGrid(new XYZ(10 * i, 0, 0), new XYZ(10 * i, 30, 0), (i + 1).ToString())).ToList();
+            // The grid A across them makes them one group.
+            scene.AddGrid(new XYZ(-5, 5, 0), new XYZ(25, 5, 0), "A");
+            Selection.Answers.Enqueue(grids[1]);
+
+            // 是否需要重排轴号? Yes, from 1 (the heads stay as they are).
+            bool renumber = false;
+            Assert.Equal(Result.Succeeded, scene.Execute(new ZentanorConvertGrid(), f => (!renumber && (renumber = Press(f, DialogResult.OK))) || StartNumber(f, "1")));
+
+            Assert.True(grids[1].GetElementData<bool>(DataEnum.IsEvenOdd));
+            Assert.Equal(new[] { "1", "1/1", "2" }, grids.Select(g => g.Name));
+        }
+
+        [Fact]
+        public void ThreeDViewGridDrawsTheGridsOfTheChosenPlansAndTheHideCommandRemovesThem()
+        {
+            GridScene scene = new GridScene("ThreeDViewGrid.rvt");
+            scene.AddGrid(new XYZ(0, 0, 0), new XYZ(0, 30, 0), "1");
+            Func<List<ModelCurve>> drawn = () => scene.Doc.FilterElements<ModelCurve>().Where(c => c.GetElementData<string>(DataEnum.Signal) == "3DGrid").ToList();
+
+            Assert.Equal(Result.Succeeded, scene.Execute(new ZentanorThreeDViewGrid(), f =>
+            {
+                if (!(f is ViewSelect)) return false;
+                if (f.DialogResult == DialogResult.None) HostRun.Click(f, "btnConfirm");
+                return true;
+            }));
+
+            // The grid at the elevation of each level of the new project's plans.
+            List<Level> levels = scene.Doc.FilterElements<Level>();
+            Assert.Equal(levels.Select(l => l.Elevation).OrderBy(z => z), drawn().Select(c => ((Line)c.GeometryCurve).GetEndPoint(0).Z).OrderBy(z => z));
+
+            Assert.Equal(Result.Succeeded, scene.Execute(new ZentanorThreeDViewGridHide(), null));
+            Assert.Empty(drawn());
         }
     }
 }
