@@ -1,7 +1,7 @@
 // Plain stand-in of the host program's main window: the host's own Area tool above the ribbon
 // the add-ins built (a tab page per ribbon tab, a group per panel, a button per command; a
 // pull-down button opens its list), and below it what the host reports. Idling is raised from a timer while the window is open and no
-// pick waits; Escape cancels a waiting pick. An exception that an add-in's form leaves unhandled
+// pick waits (nor a command runs, Host.Idle); Escape cancels a waiting pick. An exception that an add-in's form leaves unhandled
 // is reported and the window goes on.
 using System;
 using System.Drawing;
