@@ -1,0 +1,32 @@
+namespace ZENTANOR.RevitSlab
+{
+    using Autodesk.Revit.Attributes;
+    using Autodesk.Revit.DB;
+    using Autodesk.Revit.UI;
+    using ZENTANOR.RevitBaseDll.Extends;
+    using ZENTANOR.RevitSlab.FloorModify;
+
+    /// <summary>
+    /// 板重叠检查
+    /// </summary>
+    [Transaction(TransactionMode.Manual), Regeneration(RegenerationOption.Manual)]
+    public class ZentanorFloorOvlapCheck : ExternalCommand
+    {
+        public override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            if (base.Execute(commandData, ref message, elements) == Result.Failed)
+            {
+                return Result.Failed;
+            }
+            try
+            {
+                new FloorOverlapOper(base.wrapper).Execute();
+            }
+            catch
+            {
+                return Result.Cancelled;
+            }
+            return Result.Succeeded;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace ZENTANOR.RevitWall
+{
+    using Autodesk.Revit.Attributes;
+    using Autodesk.Revit.DB;
+    using Autodesk.Revit.UI;
+    using ZENTANOR.RevitBaseDll.Extends;
+    using ZENTANOR.RevitWall.Walls;
+
+    /// <summary>
+    /// 建筑墙转结构墙
+    /// </summary>
+    [Transaction(TransactionMode.Manual), Regeneration(RegenerationOption.Manual)]
+    public class ZentanorAcWallToStWall : ExternalCommand
+    {
+        public override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            if (base.Execute(commandData, ref message, elements) == Result.Failed)
+            {
+                return Result.Failed;
+            }
+            new WallTypeChange(base.wrapper).ChangeWallType(1);
+            return Result.Succeeded;
+        }
+    }
+}
