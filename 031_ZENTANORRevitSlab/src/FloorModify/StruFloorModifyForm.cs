@@ -2,6 +2,7 @@ using Autodesk.Revit.DB;
 using System;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
+using ZENTANOR.RevitBaseDll;
 using ZENTANOR.RevitBaseDll.Extends;
 
 namespace ZENTANOR.RevitSlab.FloorModify
@@ -70,9 +71,8 @@ namespace ZENTANOR.RevitSlab.FloorModify
       // back in display units.
       this.txtThickness.Text = this.oper.floorThickness.ConvertFromAPI().ToString();
       this.cboLevel.Text = this.oper.OffSet.ConvertFromAPI().ToString();
-      // The new KeyValueEntity only becomes selected if it equals an item LoadLevel added, so
-      // LoadLevel has to run first.
-      this.cboFloorLevel.SelectedItem = new KeyValueEntity(this.oper.level.Id.ToString(), this.oper.level.Name);
+      // The slab's level is chosen among the items LoadLevel added, so LoadLevel has to run first.
+      this.cboFloorLevel.SelectItemBykey(this.oper.level.Id.IntegerValue.ToString());
     }
 
     protected override void OnClosed(EventArgs e)

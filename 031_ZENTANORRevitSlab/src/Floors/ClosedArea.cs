@@ -46,11 +46,15 @@ namespace ZENTANOR.RevitSlab
         }
 
         /// <summary>
-        /// 轮廓的各边沿其上的墙或梁（符合过滤器的；过滤器为 null 时任一墙或梁）向轮廓内移半个构件宽，
-        /// 相邻直线交于角点，得构件内侧的轮廓，高度为 elevation；没有边移动时为 null
+        /// 轮廓的各边沿其上符合过滤器的墙或梁向轮廓内移半个构件宽，相邻直线交于角点，得构件内侧的轮廓，
+        /// 高度为 elevation；没有边移动时为 null。过滤器为 null 时（柱切割楼板）轮廓扣去跨其边的柱截面
         /// </summary>
         public static CurveArray GetInterCurves(ExternalDataWrapper wrapper, List<Curve> loop, ElementFilter filter, double elevation)
         {
+            if (filter == null)
+            {
+                return CutByColumns(wrapper, loop, elevation);
+            }
             List<Element> elements = new FilteredElementCollector(wrapper.Doc).WhereElementIsNotElementType()
                 .Where(e => (e is Wall || e is FamilyInstance) && e.Location is LocationCurve && (filter == null || filter.PassesFilter(e))).ToList();
             List<Curve> edges = loop.Select(c => c.NewZ(0)).ToList();
@@ -92,6 +96,81 @@ namespace ZENTANOR.RevitSlab
                 }
             }
             return result.Select(c => c.NewZ(elevation)).ToCurveArray();
+        }
+
+        /// <summary>
+        /// 轮廓（直线段）扣去立于或伸到 elevation 的柱的截面（其包围盒的矩形）：截面跨过轮廓边处，轮廓沿截面在轮廓内的边绕过；
+        /// 没有截面跨过轮廓边时为 null
+        /// </summary>
+        private static CurveArray CutByColumns(ExternalDataWrapper wrapper, List<Curve> loop, double elevation)
+        {
+            List<XYZ> outline = loop.Select(c => c.GetEndPoint(0).NewZ()).ToList();
+            bool cut = false;
+            foreach (FamilyInstance column in new FilteredElementCollector(wrapper.Doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Where(c => c.IsAllColumn()))
+            {
+                BoundingBoxXYZ box = column.get_BoundingBox(null);
+                if (box == null || box.Min.Z > elevation + 1e-6 || box.Max.Z < elevation - 1e-6)
+                {
+                    continue;
+                }
+                List<XYZ> result = Cut(outline, box.Min, box.Max);
+                cut |= result != null;
+                outline = result ?? outline;
+            }
+            return cut ? Enumerable.Range(0, outline.Count).Select(i => (Curve)Line.CreateBound(outline[i].NewZ(elevation), outline[(i + 1) % outline.Count].NewZ(elevation))).ToCurveArray() : null;
+        }
+
+        /// <summary>
+        /// 轮廓扣去矩形（min、max 为其对角）：从矩形外的一点起逆时针走轮廓，在矩形外的点留下，进入矩形处到离开处之间沿矩形边顺时针经其角点；
+        /// 轮廓不跨矩形边时为 null
+        /// </summary>
+        private static List<XYZ> Cut(List<XYZ> outline, XYZ min, XYZ max)
+        {
+            Func<XYZ, bool> inside = p => p.X > min.X + 1e-9 && p.X < max.X - 1e-9 && p.Y > min.Y + 1e-9 && p.Y < max.Y - 1e-9;
+            XYZ[] corners = { new XYZ(min.X, min.Y, 0), new XYZ(max.X, min.Y, 0), new XYZ(max.X, max.Y, 0), new XYZ(min.X, max.Y, 0) };
+            double area = Enumerable.Range(0, outline.Count).Sum(i => outline[i].X * outline[(i + 1) % outline.Count].Y - outline[(i + 1) % outline.Count].X * outline[i].Y);
+            List<XYZ> points = area < 0 ? Enumerable.Reverse(outline).ToList() : outline;
+            int start = points.FindIndex(p => !inside(p));
+            if (start < 0)
+            {
+                return null;
+            }
+            List<XYZ> result = new List<XYZ>();
+            int entered = -1, crossings = 0;
+            for (int i = 0; i < points.Count; i++)
+            {
+                XYZ p = points[(start + i) % points.Count], q = points[(start + i + 1) % points.Count];
+                if (!inside(p))
+                {
+                    result.Add(p);
+                }
+                foreach (var hit in Enumerable.Range(0, 4).Select(k => new { k, t = Crossing(p, q, corners[k], corners[(k + 1) % 4]) }).Where(h => h.t != null).OrderBy(h => h.t))
+                {
+                    for (int k = entered; entered >= 0 && k != hit.k; k = (k + 3) % 4)
+                    {
+                        result.Add(corners[k]);
+                    }
+                    result.Add(p + (q - p) * hit.t.Value);
+                    entered = entered < 0 ? hit.k : -1;
+                    crossings++;
+                }
+            }
+            return crossings > 0 ? result : null;
+        }
+
+        /// <summary>
+        /// 线段 pq 与 ab 的交点在 pq 上的参数（不含 p），不相交时为 null
+        /// </summary>
+        private static double? Crossing(XYZ p, XYZ q, XYZ a, XYZ b)
+        {
+            XYZ d = q - p, e = b - a;
+            double cross = d.X * e.Y - d.Y * e.X;
+            if (Math.Abs(cross) < 1e-9)
+            {
+                return null;
+            }
+            double t = ((a.X - p.X) * e.Y - (a.Y - p.Y) * e.X) / cross, s = ((a.X - p.X) * d.Y - (a.Y - p.Y) * d.X) / cross;
+            return t > 1e-9 && t <= 1 + 1e-9 && s >= -1e-9 && s <= 1 + 1e-9 ? t : (double?)null;
         }
 
         /// <summary>

@@ -55,13 +55,13 @@ namespace Zentanor.Tests.RevitSlab
             return Enumerable.Range(0, 4).Select(i => Bodies.AddWall(Doc, Line.CreateBound(corners[i], corners[(i + 1) % 4]), type, Level, 10)).ToList();
         }
 
-        /// <summary>A floor of the scene's type over the rectangle from the origin.</summary>
-        public Floor AddFloor(double length, double width)
+        /// <summary>A floor of the scene's type over the rectangle from the origin, or from x along the X axis.</summary>
+        public Floor AddFloor(double length, double width, double x = 0)
         {
             using (Transaction t = new Transaction(Doc, "floor"))
             {
                 t.Start();
-                XYZ[] corners = { XYZ.Zero, new XYZ(length, 0, 0), new XYZ(length, width, 0), new XYZ(0, width, 0) };
+                XYZ[] corners = { new XYZ(x, 0, 0), new XYZ(x + length, 0, 0), new XYZ(x + length, width, 0), new XYZ(x, width, 0) };
                 Floor floor = Doc.Create.NewFloor(Profile(corners), FloorType, Level, true);
                 t.Commit();
                 return floor;
@@ -511,6 +511,85 @@ namespace Zentanor.Tests.RevitSlab
             {
                 FamilyLibraryTests.Reset();
             }
+        }
+
+        [Fact]
+        public void FloorCombineMergesTwoTouchingSlabsIntoOne()
+        {
+            SlabScene scene = new SlabScene("FloorCombine.rvt");
+            Selection.Answers.Enqueue(new List<Element> { scene.AddFloor(10, 10), scene.AddFloor(10, 10, 10) });
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorFloorCombineCmd(), scene.UIApp, out message));
+
+            Floor floor = scene.Floors.Single();
+            Assert.Equal(new[] { "0,0", "20,10" }, Corners(floor).Select(p => Math.Round(p.X, 6) + "," + Math.Round(p.Y, 6)));
+            Assert.Equal(scene.FloorType.Id, floor.FloorType.Id);
+        }
+
+        [Fact]
+        public void FloorCutTakesTheStructuralColumnAtEachSlabsCornerOutOfIt()
+        {
+            FamilyLibraryTests.Reset();
+            SlabScene scene = new SlabScene("FloorCut.rvt");
+            List<Floor> floors = new List<Floor> { scene.AddFloor(20, 10), scene.AddFloor(20, 10, 30) };
+            // The structural column command puts its 400 mm column on each slab's first corner.
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(30, 0, 0));
+            scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
+            floors.ForEach(Selection.Answers.Enqueue);
+
+            scene.RunPlacement<ZENTANOR.RevitBaseDll.WinForms.ElementSelect>(new ZentanorFloorCutCmd());
+
+            // Each slab loses the quarter of the column inside it.
+            Assert.All(floors, f => Assert.Null(scene.Doc.GetElement(f.Id)));
+            Assert.Equal(2, scene.Floors.Count);
+            double notch = 200 / 304.8 * (200 / 304.8);
+            Assert.All(scene.Floors, f => Assert.Equal(200 - notch, f.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED), 6));
+        }
+
+        [Fact]
+        public void FloorOverlapCheckDeletesTheUncheckedOfTwoOverlappingSlabs()
+        {
+            SlabScene scene = new SlabScene("FloorOverlap.rvt");
+            Floor first = scene.AddFloor(20, 10);
+            Floor second = scene.AddFloor(10, 10, 5);
+            Floor apart = scene.AddFloor(10, 10, 40);
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorFloorOvlapCheck(), scene.UIApp, f =>
+            {
+                if (!(f is FloorOverlapCheckForm)) return false;
+                CheckedListBox list = HostRun.Find<CheckedListBox>(f, "clbFloors");
+                Assert.Equal(2, list.Items.Count);
+                list.SetItemChecked(1, false);
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                return true;
+            }, out message));
+
+            Assert.Equal(new[] { first.Id, apart.Id }, scene.Floors.Select(f => f.Id));
+            Assert.Null(scene.Doc.GetElement(second.Id));
+        }
+
+        [Fact]
+        public void FloorEditGivesEverySlabOfThePickedOnesTypeTheNewThickness()
+        {
+            SlabScene scene = new SlabScene("FloorEdit.rvt");
+            scene.AddFloor(10, 10);
+            Selection.Answers.Enqueue(scene.AddFloor(10, 10, 20));
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorFloorEditCmd(), scene.UIApp, f =>
+            {
+                if (!(f is ZENTANOR.RevitSlab.FloorModify.StruFloorModifyForm)) return false;
+                HostRun.Find<TextBox>(f, "txtThickness").Text = "200";
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                return true;
+            }, out message));
+
+            Assert.Equal(2, scene.Floors.Count);
+            Assert.All(scene.Floors, f => Assert.Equal("板-200", f.FloorType.Name));
+            Assert.All(scene.Floors, f => Assert.Equal(200 / 304.8, f.GetParameterDouble(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM), 6));
         }
 
         private class ToleranceComparer : IEqualityComparer<double>
