@@ -11,6 +11,7 @@ namespace Autodesk.Revit.DB
         {
             { BuiltInCategory.OST_Doors, "门" }, { BuiltInCategory.OST_Columns, "柱" },
             { BuiltInCategory.OST_StructuralColumns, "结构柱" }, { BuiltInCategory.OST_GenericModel, "常规模型" },
+            { BuiltInCategory.OST_Walls, "墙" },
         };
 
         internal Category(BuiltInCategory category)

@@ -90,6 +90,22 @@ namespace Autodesk.Revit.DB
             top = topLevel != null ? topLevel.Elevation + (topOffset == null ? 0 : topOffset.AsDouble()) : bottom + (height == null ? 0 : height.AsDouble());
         }
 
+        /// <summary>
+        /// The wall is based on the level its base constraint names; with a top level, its height
+        /// is the one from its base up to that level and the top offset.
+        /// </summary>
+        internal override void ParameterSet(Parameter parameter)
+        {
+            var definition = parameter.Definition as InternalDefinition;
+            if (definition == null || definition.BuiltInParameter == BuiltInParameter.WALL_USER_HEIGHT_PARAM) { return; }
+            if (definition.BuiltInParameter == BuiltInParameter.WALL_BASE_CONSTRAINT) { LevelId = parameter.AsElementId(); }
+            Parameter topId = get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE);
+            if (topId == null || Document == null || !(Document.GetElement(topId.AsElementId()) is Level)) { return; }
+            double bottom, top;
+            GetBaseAndTop(out bottom, out top);
+            AddParameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM, top - bottom);
+        }
+
         /// <summary>The given geometry, else the solid of the wall: the band of its width round the location line, from the base to the top.</summary>
         internal override IEnumerable<GeometryObject> GetGeometryObjects()
         {

@@ -505,6 +505,173 @@ namespace Zentanor.Tests.RevitWall
             Assert.Equal(new[] { "1.00", "0.25", "0.00", "0.00" }, ratios);
         }
 
+        private List<Wall> Walls(WallScene scene) { return scene.Doc.FilterElements<Wall>(); }
+
+        /// <summary>The ends of each wall's line as "x0,y0-x1,y1", ordered.</summary>
+        private static IEnumerable<string> Ends(IEnumerable<Wall> walls)
+        {
+            return walls.Select(LineOf).Select(l => string.Join("-", new[] { l.GetEndPoint(0), l.GetEndPoint(1) }.Select(p => Math.Round(p.X, 6) + "," + Math.Round(p.Y, 6)))).OrderBy(e => e, StringComparer.Ordinal);
+        }
+
+        [Fact]
+        public void WallSplitCutsEachPickedWallWhereTheCrossWallMeetsIt()
+        {
+            WallScene scene = Scene("WallSplit.rvt");
+            Selection.Answers.Enqueue(scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0)));
+            Selection.Answers.Enqueue(scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0)));
+            Wall cross = scene.AddWall(new XYZ(8, -5, 0), new XYZ(8, 15, 0));
+
+            scene.RunPlacement<ElementSelect>(new ZentanorWallSplitCmd(), null, f =>
+            {
+                if (!(f is ZENTANOR.RevitWall.Walls.SelectSplitTypeForm)) return false;
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(new[] { "0,0-8,0", "0,10-8,10", "8,-5-8,15", "8,0-20,0", "8,10-20,10" }, Ends(Walls(scene)));
+            Assert.NotNull(scene.Doc.GetElement(cross.Id));
+        }
+
+        [Fact]
+        public void WallCombineMergesTwoCollinearWallsOfOneType()
+        {
+            WallScene scene = Scene("WallCombine.rvt");
+            Selection.Answers.Enqueue(new List<Element> { scene.AddWall(new XYZ(0, 0, 0), new XYZ(10, 0, 0)), scene.AddWall(new XYZ(10, 0, 0), new XYZ(25, 0, 0)) });
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorWallCombineCmd(), scene.UIApp, out message));
+
+            Assert.Equal(new[] { "0,0-25,0" }, Ends(Walls(scene)));
+            Assert.Equal(scene.WallType.Id, Walls(scene).Single().WallType.Id);
+        }
+
+        [Fact]
+        public void WallBreakWithColumnsCutsEachPickedWallAtTheStructuralColumnsFaces()
+        {
+            FamilyLibraryTests.Reset();
+            WallScene scene = Scene("WallBreakColumn.rvt");
+            Selection.Answers.Enqueue(new XYZ(10, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(10, 10, 0));
+            scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
+            Selection.Answers.Enqueue(scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0)));
+            Selection.Answers.Enqueue(scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0)));
+
+            scene.RunPlacement<ElementSelect>(new ZentanorWallBreakWithColumns());
+
+            // The pieces end at the faces of the 400 mm columns.
+            double face = Math.Round(200 / 304.8, 6);
+            Assert.Equal(new[] { "0,0-" + (10 - face) + ",0", "0,10-" + (10 - face) + ",10", (10 + face) + ",0-20,0", (10 + face) + ",10-20,10" }, Ends(Walls(scene)));
+        }
+
+        [Fact]
+        public void WallBreakWithLevelCutsEachPickedWallAtTheLevelItCrosses()
+        {
+            WallScene scene = Scene("WallBreakLevel.rvt");
+            List<Wall> walls = new[] { 0.0, 10 }.Select(y => Wall.Create(scene.Doc, Line.CreateBound(new XYZ(0, y, 0), new XYZ(20, y, 0)), scene.WallType.Id, scene.Level.Id, 20, 0, false, false)).ToList();
+            walls.ForEach(Selection.Answers.Enqueue);
+
+            // The level form lists 标高 2, unticked: it takes part.
+            scene.RunPlacement<ElementSelect>(new ZentanorWallBreakWithLevel(), null, f =>
+            {
+                if (!(f is SelectSplitLevelForm)) return false;
+                HostRun.Find<Button>(f, "btnSure").PerformClick();
+                return true;
+            });
+
+            // Each wall is one from 标高 1 up to 标高 2 and one from there up to its old top.
+            Level upper = scene.Doc.FilterElements<Level>().Single(l => l.Name == "标高 2");
+            Assert.Equal(4, Walls(scene).Count);
+            Assert.Equal(2, Walls(scene).Count(w => w.LevelId == upper.Id));
+            Assert.All(Walls(scene), w => Assert.Equal(w.LevelId == upper.Id ? 20 - upper.Elevation : upper.Elevation, w.GetHeight(), 6));
+        }
+
+        [Fact]
+        public void WallTypeChangeMakesThePickedWallsStructuralAndBack()
+        {
+            WallScene scene = Scene("WallTypeChange.rvt");
+            scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0));
+            scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0));
+
+            foreach (bool structural in new[] { true, false })
+            {
+                Walls(scene).ForEach(Selection.Answers.Enqueue);
+                scene.RunPlacement<ElementSelect>(structural ? (IExternalCommand)new ZentanorAcWallToStWall() : new ZentanorStWallToAcWall());
+
+                Assert.Equal(new[] { "0,0-20,0", "0,10-20,10" }, Ends(Walls(scene)));
+                Assert.All(Walls(scene), w => Assert.Equal(structural, w.GetIsStructural()));
+            }
+        }
+
+        [Fact]
+        public void WallOffSetMovesTheBoxedWallsByTheDistanceTowardsThePoint()
+        {
+            ZENTANOR.DotNetDll.ConfigSupport.Default.Remove(typeof(ZENTANOR.RevitWall.WallModify.WallOffSetForm).FullName);
+            WallScene scene = Scene("WallOffSet.rvt");
+            Selection.Answers.Enqueue(new List<Element> { scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0)), scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0)) });
+            Selection.Answers.Enqueue(new XYZ(10, 20, 0));
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWallOffSet(), scene.UIApp, f =>
+            {
+                if (f is ZENTANOR.RevitWall.WallModify.PickForm)
+                {
+                    HostRun.Find<RadioButton>(f, "radArea").Checked = true;
+                    HostRun.Find<Button>(f, "btnOK").PerformClick();
+                    return true;
+                }
+                if (!(f is ZENTANOR.RevitWall.WallModify.WallOffSetForm)) return false;
+                HostRun.Find<CheckBox>(f, "chkOffSet").Checked = true;
+                HostRun.Find<TextBox>(f, "txtDistance").Text = "500";
+                HostRun.Find<Button>(f, "btnStruCenter").PerformClick();
+                return true;
+            }, out message));
+
+            double d = Math.Round(500 / 304.8, 6);
+            Assert.Equal(new[] { "0," + d + "-20," + d, "0," + (10 + d) + "-20," + (10 + d) }, Ends(Walls(scene)));
+        }
+
+        [Fact]
+        public void WallEditGivesTheBoxedWallsTheChosenType()
+        {
+            WallScene scene = Scene("WallEdit.rvt");
+            WallType inner = scene.AddInteriorWallType();
+            Selection.Answers.Enqueue(new List<Element> { scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0)), scene.AddWall(new XYZ(0, 10, 0), new XYZ(20, 10, 0)) });
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWallEditCmd(), scene.UIApp, f =>
+            {
+                if (!(f is ZENTANOR.RevitWall.Walls.WallModifySetup)) return false;
+                HostRun.Find<ComboBox>(f, "cboType").SelectItemByValue(inner.Name);
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                return true;
+            }, out message));
+
+            Assert.All(Walls(scene), w => Assert.Equal(inner.Id, w.WallType.Id));
+        }
+
+        [Fact]
+        public void WallOverlapCheckDeletesTheUncheckedOfTwoOverlappingWalls()
+        {
+            WallScene scene = Scene("WallOverlap.rvt");
+            Wall first = scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0));
+            Wall second = scene.AddWall(new XYZ(5, 0, 0), new XYZ(15, 0, 0));
+            Wall apart = scene.AddWall(new XYZ(0, 30, 0), new XYZ(20, 30, 0));
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWallOvlapCheck(), scene.UIApp, f =>
+            {
+                if (!(f is ZENTANOR.RevitWall.Walls.ElementOverlapCheckForm)) return false;
+                CheckedListBox list = HostRun.Find<CheckedListBox>(f, "clbElements");
+                Assert.Equal(2, list.Items.Count);
+                list.SetItemChecked(1, false);
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                return true;
+            }, out message));
+
+            Assert.Equal(new[] { first.Id, apart.Id }, Walls(scene).Select(w => w.Id));
+            Assert.Null(scene.Doc.GetElement(second.Id));
+        }
+
         [Theory]
         [InlineData(3.456, 10, 0.35)]
         [InlineData(1, 3, 0.33)]
