@@ -57,9 +57,16 @@ namespace RevitHost
             idling.Tick += (s, e) => { if (!PickDialog.Waiting) { host.Idle(); } };
             Application.ThreadException += (s, e) => host.Log("Unhandled in an add-in's form: " + Host.Describe(e.Exception));
             // Escape in the host's window cancels the waiting pick, as in the drawing area. The pick
-            // waits in a DoEvents loop, where ProcessCmdKey is not reached: Escape comes as a key.
+            // waits in a DoEvents loop, where a typed key reaches no ProcessCmdKey: it comes as a key;
+            // the Escape a command's form sends (PressHelper) comes to ProcessCmdKey alone.
             KeyPreview = true;
             KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape && PickDialog.Waiting) { PickDialog.CancelWaiting(); } };
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Escape && PickDialog.Waiting) { PickDialog.CancelWaiting(); return true; }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private Button MakeButton(RibbonItem item)

@@ -102,6 +102,32 @@ namespace Zentanor.Tests.RevitFloor
         }
 
         [Fact]
+        public void FloorTableOnTheNewProjectPutsTheOutdoorGroundBelowTheStoreys()
+        {
+            UIApplication uiapp = HostRun.OpenNew("FloorTableNew.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            HashSet<Form> answered = new HashSet<Form>();
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorFloorFrom(), uiapp, form =>
+            {
+                if (!(form is FloorFrom)) return false;
+                if (answered.Add(form))
+                {
+                    HostRun.Find<Control>(form, "TxtLevel").Text = "-0.45";
+                    HostRun.Click(form, "btnOK");
+                }
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            List<Level> levels = Levels(doc);
+            Assert.Equal(new[] { "室外地坪", "标高 1", "标高 2" }, levels.Select(l => l.Name));
+            // The template's storeys at 0 and 4000 less the default face of 0.1 m.
+            Assert.Equal(3900 * Mm, levels[2].Elevation, 6);
+        }
+
+        [Fact]
         public void LevelNameAsksForANameAndKeepsItTrimmed()
         {
             UIApplication uiapp = HostRun.Open("LevelName.rvt");

@@ -288,8 +288,8 @@ namespace ZENTANOR.RevitBaseDll.XData
                 levelData.FloorNo = floorNo;
                 levelData.LevelId = level.Id.IntegerValue;
                 levelData.LevelName = level.Name;
-                // Fixed default slab thickness; it is not read from the model.
-                levelData.Thick = 100;
+                // Fixed default slab thickness, in metres; it is not read from the model.
+                levelData.Thick = 0.1;
                 ViewPlan viewPlan = viewInfos.FindByLevel(level, ViewTypeT.FloorPlan);
                 if (viewPlan != null)
                 {
