@@ -8,7 +8,8 @@ namespace Autodesk.Revit.DB
 {
     /// <summary>
     /// A placed family type: at a point (LocationPoint) or along a curve (LocationCurve), maybe in
-    /// a host. Without geometry of its own it shows its symbol's geometry placed by GetTransform.
+    /// a host. Without geometry of its own it shows its symbol's geometry placed by GetTransform;
+    /// one along a curve or between levels shows its sized body in model coordinates instead.
     /// </summary>
     public class FamilyInstance : Instance
     {
@@ -100,6 +101,7 @@ namespace Autodesk.Revit.DB
             if (geometry.Count > 0 || Symbol == null) { return geometry; }
             Solid box = Symbol.geometry.Count == 0 ? SizedBox() : null;
             if (Symbol.geometry.Count == 0 && box == null) { return geometry; }
+            if (box != null && (Location is LocationCurve || (HostFace == null && !(Host is Wall) && GetBaseAndTop(out double bottom, out double top)))) { return new[] { Owned(box.Transformed(GetTransform())) }; }
             return new GeometryObject[] { Owned(new GeometryInstance(box == null ? Symbol.geometry : new[] { box }, GetTransform())) };
         }
 

@@ -729,6 +729,25 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void RoofPurlineBraceTakesAPurlinThatThePurlineCommandLaid()
+        {
+            BeamScene scene = BeamScene.NewProject("RoofPurlineBraces.rvt");
+            FamilyInstance frame = scene.AddBeam(new XYZ(0, 0, 0), new XYZ(0, 20, 0));
+            Selection.Answers.Enqueue(new List<Element> { frame, scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0)) });
+            scene.RunPlacement<PurlineSetup>(new ZentanorPurlineCreate());
+            FamilyInstance purline = scene.Beams.First(b => b.GetBeamXData() == BeamTypeEnum.檩条);
+            Selection.Answers.Enqueue(purline);
+            Selection.Answers.Enqueue(frame);
+
+            scene.RunPlacement<RoofPurlineBraceSetup>(new ZentanorRoofPurlineBraceCreate());
+
+            // They start on the purlin, at its height.
+            List<FamilyInstance> braces = Braces(scene, StructuralType.Brace);
+            Assert.NotEmpty(braces);
+            Assert.All(braces, b => Assert.Equal(Start(purline).Z, Start(b).Z, 6));
+        }
+
+        [Fact]
         public void STSBeamSpansThePortalBetweenTheColumnsAtThePickedEnds()
         {
             BeamScene scene = new BeamScene("STSBeam.rvt");
