@@ -144,7 +144,7 @@ namespace Zentanor.Tests.TsptToRevit
 
         /// <summary>
         /// 梁施工图 of floor 1: the columns' filled sections, each beam's two edges between them and
-        /// its note (number, span and size, hoops, bars) with a leader across the beam.
+        /// its note (number, span and size, hoops, bars) with a leader from its outer edge across it.
         /// </summary>
         private List<string> BeamDrawing()
         {
@@ -163,7 +163,7 @@ namespace Zentanor.Tests.TsptToRevit
                 entities.Add(On("LINE", "梁", 10, a[0] + ux + nx, 20, a[1] + uy + ny, 11, b[0] - ux + nx, 21, b[1] - uy + ny));
                 entities.Add(On("LINE", "梁", 10, a[0] + ux - nx, 20, a[1] + uy - ny, 11, b[0] - ux - nx, 21, b[1] - uy - ny));
                 double mx = (a[0] + b[0]) / 2, my = (a[1] + b[1]) / 2;
-                entities.Add(On("LINE", "梁集中标注", 10, mx - nx * 2, 20, my - ny * 2, 11, mx + nx * 4, 21, my + ny * 4));
+                entities.Add(On("LINE", "梁集中标注", 10, mx - nx, 20, my - ny, 11, mx + nx * 4, 21, my + ny * 4));
                 entities.Add(Text("梁集中标注", "C8@100/200(2)", mx + nx * 4 + 1, my + ny * 4 + 3));
                 entities.Add(Text("梁集中标注", "2C25;4C25", mx + nx * 4 + 1, my + ny * 4));
                 entities.Add(Text("梁集中标注", "KL" + (i + 1) + "(1) 300x600", mx + nx * 4 + 1, my + ny * 4 + 6));
@@ -195,7 +195,7 @@ namespace Zentanor.Tests.TsptToRevit
         {
             List<FamilyInstance> beams = NumberedBeams();
 
-            Assert.Equal(new[] { "KL2", "KL3" }, beams.Select(b => b.GetParameterString("梁编号") + b.GetParameterString("梁序号")));
+            Assert.Equal(new[] { "KL1", "KL2", "KL3", "KL4" }, beams.Select(b => b.GetParameterString("梁编号") + b.GetParameterString("梁序号")));
             Assert.All(beams, b => Assert.Equal("C8@100/200(2)", b.GetParameterString("梁箍筋")));
             Assert.All(beams, b => Assert.Equal("梁三行集中标注右上", TagsOn(b).Single().Name));
         }
@@ -208,14 +208,14 @@ namespace Zentanor.Tests.TsptToRevit
 
             Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamNoArrange(), uiapp, out message));
 
-            Assert.Equal(new[] { "1", "2" }, beams.Select(b => b.GetParameterString("梁序号")).OrderBy(n => n));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, beams.Select(b => b.GetParameterString("梁序号")).OrderBy(n => n));
         }
 
         [Fact]
         public void BeamQuickNoteTagsThePickedBeam()
         {
             // KL3, whose in-place note gave its span a value.
-            FamilyInstance beam = NumberedBeams()[1];
+            FamilyInstance beam = NumberedBeams()[2];
             Selection.Answers.Clear();
             Selection.Answers.Enqueue(beam);
             string message;
@@ -228,7 +228,7 @@ namespace Zentanor.Tests.TsptToRevit
         [Fact]
         public void BeamNoteModifyShowsThePickedBeamsNumberAndNote()
         {
-            FamilyInstance beam = NumberedBeams()[1];
+            FamilyInstance beam = NumberedBeams()[2];
             Selection.Answers.Clear();
             Selection.Answers.Enqueue(beam);
             string message, number = null, hoops = null;
