@@ -239,7 +239,7 @@ namespace ZENTANOR.RevitBaseDll
         OffsetVec = 177,
         PlateVolumeForReinforcement = 178,
         Position = 179,
-        PrimaryKey = 180,
+        PrimaryKey = LabelBeamMass,
         RampModifiedPart = 181,
         ReBarsClass = 182,
         SECTIONID = 183,

@@ -226,7 +226,7 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         [Fact]
-        public void BeamNoteModifyShowsThePickedBeamsNumberAndNote()
+        public void BeamNoteModifySavesTheChangedHoopsAndLeftSupportBars()
         {
             FamilyInstance beam = NumberedBeams()[2];
             Selection.Answers.Clear();
@@ -238,12 +238,17 @@ namespace Zentanor.Tests.TsptToRevit
                 if (!(form is ZENTANOR.TsptToRevit.Beam.BeamAttribute.BeamAttributeForm)) return false;
                 number = HostRun.Find<System.Windows.Forms.ComboBox>(form, "cmbBeamNo").Text;
                 hoops = HostRun.Find<System.Windows.Forms.TextBox>(form, "txt箍筋").Text;
-                HostRun.Click(form, "btnCancel");
+                HostRun.Find<System.Windows.Forms.TextBox>(form, "txt箍筋").Text = "C10@100/200(2)";
+                HostRun.Find<System.Windows.Forms.TextBox>(form, "txt左支座筋").Text = "6C25";
+                HostRun.Click(form, "btnOK");
                 return true;
             }, out message));
 
             Assert.Equal("KL3", number);
             Assert.Equal("C8@100/200(2)", hoops);
+            Assert.Equal("C10@100/200(2)", beam.GetParameterString("梁箍筋"));
+            Assert.Equal("6C25", beam.GetParameterString("单梁支座上部纵筋（左）"));
+            Assert.Contains(TagsOn(beam), t => t.Name == "梁原位标左上");
         }
 
         [Fact]

@@ -23,11 +23,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 文档中某类别、族名与类型名的族类型，没有时为 null
+        /// 文档中某类别、族名与类型名的族类型（类型名为空取该族第一个类型），没有时为 null
         /// </summary>
         public static FamilySymbol GetFamilySymbol(this Document doc, BuiltInCategory category, string familyName, string symbolName)
         {
-            return doc.FilterElements<FamilySymbol>().FirstOrDefault(s => s.Family != null && s.Family.Name == familyName && s.Name == symbolName
+            return doc.FilterElements<FamilySymbol>().FirstOrDefault(s => s.Family != null && s.Family.Name == familyName && (string.IsNullOrEmpty(symbolName) || s.Name == symbolName)
                 && (s.Family.FamilyCategory == null || s.Family.FamilyCategory.IsEqual(category)));
         }
 
