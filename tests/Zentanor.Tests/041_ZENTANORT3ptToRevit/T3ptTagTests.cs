@@ -96,9 +96,9 @@ namespace Zentanor.Tests.T3ptToRevit
         }
 
         /// <summary>
-        /// 生成标注 turns a beam's note data (as the drawing import leaves it) into a text and a
-        /// line in the level's reinforcement plan; 移动标注 picks that text and moves the tag, and
-        /// 镜像标注 mirrors it.
+        /// 生成标注 turns a beam's note and dimension data, under the names the drawing import
+        /// writes them, into a text, a line and a dimension in the level's reinforcement plan;
+        /// 移动标注 picks that text and moves the tag, and 镜像标注 mirrors it.
         /// </summary>
         [Fact]
         public void MoveAndMirrorTagTakeTheTagThatGenerateNoteMade()
@@ -111,9 +111,10 @@ namespace Zentanor.Tests.T3ptToRevit
             {
                 t.Start();
                 // The plan levels (the list leaves out the top one).
-                newDoc.FilterElements<Level>().ForEach(l => l.SetElementData(DataEnum.Main_PlaneState, 1));
+                newDoc.FilterElements<Level>().ForEach(l => l.SetElementData(DataEnum.Status, 1));
                 FamilyInstance beam = newDoc.Create.NewFamilyInstance(Line.CreateBound(XYZ.Zero, new XYZ(20, 0, 0)), beamType, level, Autodesk.Revit.DB.Structure.StructuralType.Beam);
-                beam.SetElementData(DataEnum.注释模型数据, new List<string> { "0,1,0", "10,1,0", "-1", "KL1", "5,2,0", "Left" });
+                beam.SetElementData((DataEnum)ElementDataE.CurveTextDataVer2, new List<string> { "0,1,0", "10,1,0", "-1", "KL1", "5,2,0", "Left" });
+                beam.SetElementData((DataEnum)ElementDataE.CurveDimensionVer2, new List<string> { "0,-1,0", "20,-1,0", "10,-2,0", "" });
                 t.Commit();
             }
             string message;
@@ -124,6 +125,7 @@ namespace Zentanor.Tests.T3ptToRevit
                 return true;
             }, out message);
             ViewPlan notes = newDoc.FilterElements<ViewPlan>().Single(v => v.Name.EndsWith("平面配筋图"));
+            Assert.Single(newDoc.FilterElements<Dimension>(), d => d.OwnerViewId == notes.Id);
             project.ActiveUIDocument.ActiveView = notes;
             Element text = newDoc.FilterElements<FamilyInstance>().Single(f => f.OwnerViewId == notes.Id);
             Selection.Answers.Enqueue(new Reference(text));
@@ -137,6 +139,43 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorMirrorTag(), project, out message));
             Assert.Null(newDoc.GetElement(text.Id));
             Assert.Equal(2, newDoc.FilterElements<Element>(e => e.OwnerViewId == notes.Id && e.GetElementData<string>(DataEnum.MoveTagPara) != null).Count);
+        }
+
+        /// <summary>
+        /// 数据中心 reads a detail file's storeys into levels with their plans; 生成标注 lists
+        /// those levels (less the top one), and no level that the import did not make.
+        /// </summary>
+        [Fact]
+        public void GenerateNoteListsTheLevelsThatTheDataCenterMade()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NoteLevels.TsXml");
+            string storey = "<楼层信息><基本><层高>3000</层高><层高差>0</层高差></基本></楼层信息>";
+            System.IO.File.WriteAllText(file, "<图><自然层/>" + storey + storey + "</图>");
+            string message;
+            try
+            {
+                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorDataCenter(), uiapp, form =>
+                {
+                    if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                    if (!(form is SectionSelectForm)) return false;
+                    HostRun.Click(form, "btnOK");
+                    return true;
+                }, out message));
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+            List<string> listed = null;
+            HostRun.ExecuteAnswering(new ZentanorGenerateNote(), uiapp, form =>
+            {
+                if (!(form is SelectLevelForm)) return false;
+                listed = form.Controls.Find("chklbPlan", true).OfType<CheckedListBox>().Single().Items.Cast<string>().ToList();
+                HostRun.Click(form, "btnCancel");
+                return true;
+            }, out message);
+
+            Assert.Equal(new[] { "1层", "2层" }, listed);
         }
 
         [Fact]
