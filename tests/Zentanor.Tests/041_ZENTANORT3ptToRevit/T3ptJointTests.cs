@@ -295,6 +295,20 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCreateJointViewSheet(), project, confirm, out message));
 
             Assert.Contains(newDoc.FilterElements<Viewport>(), v => v.ViewId.IntegerValue == joint.Id.IntegerValue);
+
+            // 返回索引 from the joint's view selects the index symbol that carries its joint number, as 布置图 draws one.
+            Family family = newDoc.AddElement(new Family { Name = "详图索引", FamilyCategory = newDoc.Settings.Categories.get_Item(BuiltInCategory.OST_GenericAnnotation) });
+            FamilyInstance index;
+            using (Transaction t = new Transaction(newDoc, "index"))
+            {
+                t.Start();
+                index = newDoc.Create.NewFamilyInstance(XYZ.Zero, newDoc.AddElement(new FamilySymbol(family) { Name = "详图索引" }), newDoc.ActiveView);
+                index.SetElementData<int>(DataEnum._1045_Number, joint.GetElementData<int>(DataEnum.GROUPID));
+                t.Commit();
+            }
+            project.ActiveUIDocument.ActiveView = joint;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorReturnView(), project, out message));
+            Assert.Contains(index.Id, project.ActiveUIDocument.Selection.Elements.Cast<Element>().Select(e => e.Id));
         }
     }
 }
