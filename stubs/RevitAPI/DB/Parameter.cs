@@ -100,17 +100,6 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        /// <summary>The symbol shown after a value in the unit (lengths show none).</summary>
-        private static string SymbolOf(DisplayUnitType unit)
-        {
-            switch (unit)
-            {
-                case DisplayUnitType.DUT_SQUARE_METERS: return " m²";
-                case DisplayUnitType.DUT_CUBIC_METERS: return " m³";
-                default: return string.Empty;
-            }
-        }
-
         public double AsDouble() { return computed != null ? computed(Element) : value is double ? (double)value : 0; }
         public int AsInteger() { return value is int ? (int)value : 0; }
         public string AsString() { return value as string; }
@@ -118,8 +107,9 @@ namespace Autodesk.Revit.DB
 
         /// <summary>
         /// The value as text: numbers in the current culture, a length, area or volume in the
-        /// document's unit for it (rounded to its accuracy, area and volume with their symbol), an
-        /// element id as that element's name.
+        /// document's unit for it (rounded to its accuracy, with no unit symbol: the add-ins read
+        /// these texts as numbers under headings that name the unit), an element id as that
+        /// element's name.
         /// </summary>
         public string AsValueString()
         {
@@ -129,7 +119,7 @@ namespace Autodesk.Revit.DB
                     FormatOptions options = FormatOptions();
                     if (options.DisplayUnits == DisplayUnitType.DUT_CUSTOM) { return AsDouble().ToString(CultureInfo.CurrentCulture); }
                     int decimals = options.Accuracy > 0 && options.Accuracy < 1 ? (int)Math.Round(-Math.Log10(options.Accuracy)) : 0;
-                    return (AsDouble() / FeetPer(options.DisplayUnits)).ToString("F" + decimals, CultureInfo.CurrentCulture) + SymbolOf(options.DisplayUnits);
+                    return (AsDouble() / FeetPer(options.DisplayUnits)).ToString("F" + decimals, CultureInfo.CurrentCulture);
                 case StorageType.Integer: return AsInteger().ToString(CultureInfo.CurrentCulture);
                 case StorageType.String: return AsString();
                 case StorageType.ElementId:
@@ -144,7 +134,7 @@ namespace Autodesk.Revit.DB
         public bool Set(string value) { return Store(StorageType.String, value); }
         public bool Set(ElementId value) { return Store(StorageType.ElementId, value); }
 
-        /// <summary>Sets the value from text, read as the storage type wants it; a number in the document's unit for it, its symbol may follow.</summary>
+        /// <summary>Sets the value from text, read as the storage type wants it; a number in the document's unit for it.</summary>
         public bool SetValueString(string text)
         {
             double d;
@@ -153,9 +143,7 @@ namespace Autodesk.Revit.DB
             {
                 case StorageType.Double:
                     DisplayUnitType unit = FormatOptions().DisplayUnits;
-                    string number = text == null ? null : text.Trim(), symbol = SymbolOf(unit).Trim();
-                    if (number != null && symbol.Length > 0 && number.EndsWith(symbol)) { number = number.Substring(0, number.Length - symbol.Length); }
-                    return double.TryParse(number, NumberStyles.Float, CultureInfo.CurrentCulture, out d) && Set(d * FeetPer(unit));
+                    return double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out d) && Set(d * FeetPer(unit));
                 case StorageType.Integer: return int.TryParse(text, out i) && Set(i);
                 case StorageType.String: return Set(text);
                 case StorageType.ElementId: return int.TryParse(text, out i) && Set(new ElementId(i));

@@ -317,7 +317,7 @@ namespace Zentanor.Tests.Roofs
             {
                 Assert.Equal(3, grid.Rows.Count);
                 // 10 x 10 ft (9.29 m²) by the type's 125 mm, as the host computes it.
-                Assert.Equal(new object[] { 1, "标高 1", "常规", "1.16 m³", 2 }, Enumerable.Range(0, 5).Select(c => grid[1, c]));
+                Assert.Equal(new object[] { 1, "标高 1", "常规", "1.16", 2, 2.32 }, Enumerable.Range(0, 6).Select(c => grid[1, c]));
                 Assert.Equal(1, grid[2, 4]);
             });
         }

@@ -420,7 +420,7 @@ namespace Zentanor.Tests.RoomArea
                 Assert.Equal(4, table.Rows.Count);
                 Assert.All(table.Rows.Cast<DataRow>(), r => Assert.Equal("外墙1", r["外墙面作法"]));
                 // The first wall: 20 ft long, 200 mm thick, 10 ft high.
-                Assert.Equal(new object[] { "6096", "200", "18.58 m²", "3.72 m³" }, new[] { "长度", "厚度", "面积", "体积" }.Select(c => table.Rows[0][c]));
+                Assert.Equal(new object[] { "6096", "200", "18.58", "3.72" }, new[] { "长度", "厚度", "面积", "体积" }.Select(c => table.Rows[0][c]));
             });
             foreach (IExternalCommand command in new IExternalCommand[] { new ZentanorExteriorTotalWallProjectSheet(), new ZentanorExteriorWallProjectSheetTotal() })
             {
