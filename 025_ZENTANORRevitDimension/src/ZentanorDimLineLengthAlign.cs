@@ -1,10 +1,6 @@
-using System;
 using System.Collections.Generic;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
-using ZENTANOR.RevitBaseDll.Extends;
-using ZENTANOR.RevitBaseDll.WinForms;
 using ZENTANOR.RevitDimension.Dimensions;
 
 namespace ZENTANOR.RevitDimension
@@ -14,38 +10,11 @@ namespace ZENTANOR.RevitDimension
     /// </summary>
     [TransactionAttribute(TransactionMode.Manual)]
     [RegenerationAttribute(RegenerationOption.Manual)]
-    public class ZentanorDimLineLengthAlign : ExternalCommand
+    public class ZentanorDimLineLengthAlign : DimensionAlignCommand
     {
-        private void frmSect_DoDealElement(ElementSelectEventArgs e)
+        protected override void Align(List<Element> dimensions)
         {
-            List<Element> selectElement = e.SelectElement;
-            if ((selectElement != null) && (selectElement.Count > 0))
-            {
-                try
-                {
-                    new DimensionsCreateParamsLess(wrapper, DimensionCommandType.LineLengthAlign).DimLineLengthAlign(selectElement);
-                }
-                catch (OperationCanceledException)
-                {
-                    // The alignment point was not picked.
-                }
-                catch (Exception exception)
-                {
-                    MessageShow.Show(exception);
-                }
-            }
-        }
-
-        public override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
-        {
-            if (base.Execute(commandData, ref message, elements) == Result.Cancelled)
-            {
-                return Result.Cancelled;
-            }
-            ElementSelect select = new ElementSelect(SelectionFilters.Dimension, "尺寸标注");
-            select.DoDealElement += new SendElementDeal(this.frmSect_DoDealElement);
-            select.Show(this.winImpl);
-            return Result.Succeeded;
+            new DimensionsCreateParamsLess(wrapper, DimensionCommandType.LineLengthAlign).DimLineLengthAlign(dimensions);
         }
     }
 }
