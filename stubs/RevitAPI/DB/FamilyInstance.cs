@@ -149,11 +149,23 @@ namespace Autodesk.Revit.DB
         /// </summary>
         private Solid InWallBox(LocationPoint point, Wall wall)
         {
-            double centred = Size("宽度B", "洞口直径D"), width = Math.Max(Size("长度L", "洞口直径D", "宽度"), SizeParameter(BuiltInParameter.FAMILY_WIDTH_PARAM));
-            double height = centred > 0 ? centred : Math.Max(Size("高度"), SizeParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM)), bottom = centred > 0 ? -height / 2 : 0;
+            double width, height;
+            GetOpeningSize(out width, out height);
+            double bottom = Size("宽度B", "洞口直径D") > 0 ? -height / 2 : 0;
             if (wall == null || width <= 0 || height <= 0 || wall.Width <= 0) { return null; }
             Transform turn = Transform.CreateRotationAtPoint(XYZ.BasisZ, XYZ.BasisX.AngleOnPlaneTo(XYZ.BasisZ.CrossProduct(wall.Orientation), XYZ.BasisZ) - point.Rotation, XYZ.Zero);
             return (Solid)Owned(Solid.CreatePrism(Rectangle(width, wall.Width).Select(c => c.CreateTransformed(turn)), bottom, bottom + height));
+        }
+
+        /// <summary>
+        /// A door's, window's or opening's width along its wall and its height, as InWallBox takes
+        /// them (0 where it has none).
+        /// </summary>
+        internal void GetOpeningSize(out double width, out double height)
+        {
+            double centred = Size("宽度B", "洞口直径D");
+            width = Math.Max(Size("长度L", "洞口直径D", "宽度"), SizeParameter(BuiltInParameter.FAMILY_WIDTH_PARAM));
+            height = centred > 0 ? centred : Math.Max(Size("高度"), SizeParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM));
         }
 
         /// <summary>The first of the sizes given that the instance or its type has.</summary>

@@ -52,13 +52,12 @@ namespace Autodesk.Revit.DB
         /// <summary>A window's area: its width by its height (宽度 and 高度, else the width and height of its type).</summary>
         internal static void AddWindow(FamilyInstance window)
         {
-            Add(window, BuiltInParameter.HOST_AREA_COMPUTED, w => SizeOf((FamilyInstance)w, "宽度", BuiltInParameter.FAMILY_WIDTH_PARAM) * SizeOf((FamilyInstance)w, "高度", BuiltInParameter.FAMILY_HEIGHT_PARAM));
-        }
-
-        private static double SizeOf(FamilyInstance instance, string name, BuiltInParameter id)
-        {
-            Parameter parameter = new[] { instance.get_Parameter(name), instance.Symbol.get_Parameter(name), instance.get_Parameter(id), instance.Symbol.get_Parameter(id) }.FirstOrDefault(p => p != null && p.StorageType == StorageType.Double && p.AsDouble() > 0);
-            return parameter == null ? 0 : parameter.AsDouble();
+            Add(window, BuiltInParameter.HOST_AREA_COMPUTED, w =>
+            {
+                double width, height;
+                ((FamilyInstance)w).GetOpeningSize(out width, out height);
+                return width * height;
+            });
         }
 
         /// <summary>A roof type's thickness: that of its layers.</summary>
