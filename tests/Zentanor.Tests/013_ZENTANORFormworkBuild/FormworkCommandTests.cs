@@ -367,12 +367,13 @@ namespace Zentanor.Tests.FormworkBuild
         }
 
         [Fact]
-        public void JiaoBeilengBuildsTheCornerRibsUpTheCornerPanel()
+        public void JiaoBeilengBuildsTheCornerRibsUpTheCornerPieceThatCornerBoardPlaced()
         {
             using (FormworkScene scene = new FormworkScene("JiaoBeileng.rvt"))
             {
-                scene.AddFamily("角背楞", BuiltInCategory.OST_GenericModel);
-                FamilyInstance panel = AddCornerPanel(scene, 1200);
+                Reference[] walls = AddWallCorner(scene);
+                scene.Run(new ZentanorCornerBoardCreateCmd(), ConfirmOnce<CornerBoardCreate>(f => PickTwoWalls(f)), walls[0], walls[1]);
+                FamilyInstance panel = scene.Instances("标准阴角模").First();
 
                 scene.RunModeless<CreateBeilengForm>(new ZentanorJiaoBeileng(), f =>
                 {
@@ -384,8 +385,8 @@ namespace Zentanor.Tests.FormworkBuild
                     return true;
                 }, new Reference(panel));
 
-                // Four equal spacings of 300 up the 1200 mm panel: a rib between each two.
-                Assert.Equal(3, scene.Instances("角背楞").Length);
+                // Ten equal spacings of 300 up the shipped piece's 3000 mm: a rib between each two.
+                Assert.Equal(9, scene.Instances("角背楞").Length);
             }
         }
 
