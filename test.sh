@@ -12,12 +12,15 @@ runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 mkdir -p out && rm -f out/test-results*.xml
 run() {
   local status=0
-  timeout 3600 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
+  # After a native crash Mono's crash reporter can hang: a run that outlasts 20 minutes is stopped.
+  xvfb-run -a -s "-screen 0 1280x1024x24" timeout -k 30 1200 mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
     -noshadow -parallel none -xml "$@" || status=$?
   # Mono may crash (134) while it unloads the test domain after every result is written: the results decide.
-  [ $status = 0 ] || [ $status = 1 ] || [ $status = 134 ] || exit $status
+  [ -s "$1" ] || { echo "the test run ended with exit $status and wrote no results"; return 1; }
 }
-run out/test-results.xml "$@"
+# Mono has also crashed natively in libgdiplus (a double free) in the middle of a run, which then
+# wrote no results: such a run goes once more.
+run out/test-results.xml "$@" || run out/test-results.xml "$@"
 # The tests share one WinForms process, so a class can fail from what an earlier one left behind:
 # the classes that failed run once more, on their own, in a fresh process.
 failed_classes=$(python3 - <<'PY'
