@@ -10,18 +10,23 @@ dotnet build Zentanor.sln -nologo -v q -clp:ErrorsOnly
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 mkdir -p out && rm -f out/test-results*.xml
-run() {
-  local status=0
-  # A run that outlasts 10 minutes is stopped: after a native crash Mono's crash reporter can hang,
-  # and a run whose WinForms state broke can leave open a dialog that no test answers.
-  xvfb-run -a -s "-screen 0 1280x1024x24" timeout -k 30 600 mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
-    -noshadow -parallel none -xml "$@" || status=$?
-  # Mono may crash (134) while it unloads the test domain after every result is written: the results decide.
-  [ -s "$1" ] || { echo "the test run ended with exit $status and wrote no results"; return 1; }
-}
 # Mono has also crashed natively in libgdiplus (a double free) in the middle of a run, which then
 # wrote no results: such a run goes once more.
-run out/test-results.xml "$@" || run out/test-results.xml "$@"
+run() {
+  local status attempt
+  for attempt in 1 2; do
+    status=0
+    # A run that outlasts 10 minutes is stopped: after a native crash Mono's crash reporter can hang,
+    # and a run whose WinForms state broke can leave open a dialog that no test answers.
+    xvfb-run -a -s "-screen 0 1280x1024x24" timeout -k 30 600 mono "$runner" tests/Zentanor.Tests/bin/Zentanor.Tests.dll \
+      -noshadow -parallel none -xml "$@" || status=$?
+    # Mono may crash (134) while it unloads the test domain after every result is written: the results decide.
+    [ -s "$1" ] && return 0
+    echo "the test run ended with exit $status and wrote no results"
+  done
+  return 1
+}
+run out/test-results.xml "$@"
 # The tests share one WinForms process, so a class can fail from what an earlier one left behind:
 # the classes that failed run once more, on their own, in a fresh process.
 failed_classes=$(python3 - <<'PY'
@@ -30,9 +35,7 @@ a = ET.parse("out/test-results.xml").getroot().find("assembly")
 print(" ".join(sorted({t.get("type") for t in a.iter("test") if t.get("result") == "Fail"})))
 PY
 )
-for class in $failed_classes; do
-  run "out/test-results-rerun-$class.xml" -class "$class" || run "out/test-results-rerun-$class.xml" -class "$class"
-done
+for class in $failed_classes; do run "out/test-results-rerun-$class.xml" -class "$class"; done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as ET
 first = ET.parse("out/test-results.xml").getroot().find("assembly")
