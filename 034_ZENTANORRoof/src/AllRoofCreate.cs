@@ -453,11 +453,11 @@ namespace ZENTANOR.Roof
                                 // line use entries 2 and 3, and edges parallel to the Y-axis line
                                 // use entries 0 and 1, so SlopeAnglies must hold at least four
                                 // entries.
-                                var angleDef = setup.SlopeAnglies[2].ToRadian();
-                                var angleDef1 = setup.SlopeAnglies[3].ToRadian();
+                                var angleDef = Math.Tan(setup.SlopeAnglies[2].ToRadian());
+                                var angleDef1 = Math.Tan(setup.SlopeAnglies[3].ToRadian());
 
-                                var angleDef2 = setup.SlopeAnglies[0].ToRadian();
-                                var angleDef3 = setup.SlopeAnglies[1].ToRadian();
+                                var angleDef2 = Math.Tan(setup.SlopeAnglies[0].ToRadian());
+                                var angleDef3 = Math.Tan(setup.SlopeAnglies[1].ToRadian());
 
                                 BeginTransaction();
                                 try

@@ -90,8 +90,8 @@ namespace ZENTANOR.Roof.TiaoYanList
                
                 if ((int)e.GetCategory() == (int)BuiltInCategory.OST_Cornices)
                 {
-                    dgvView.Rows[i + 1][1] = "檐沟";
-                    dgvView.Rows[i + 1][2] = e.GetLevel().Name;
+                    dgvView.Rows[i + 1][2] = "檐沟";
+                    dgvView.Rows[i + 1][1] = e.GetLevel().Name;
 
                     FamilySymbol fs = e.GetElementType().GetParameterElement(corniceProfileParameter) as FamilySymbol;
                     // The profile area is a·h − a·d + b·d. The divisions assume millimetres: mm² /
@@ -103,8 +103,8 @@ namespace ZENTANOR.Roof.TiaoYanList
                 else
                 {
                     FamilySymbol fs = e.GetElementType().GetParameterElement(gutterProfileParameter) as FamilySymbol;
-                    dgvView.Rows[i + 1][1] = fs.Family.Name;
-                    dgvView.Rows[i + 1][2] = ElementDataStorage.GetElementData<string>(e, DataEnum.位置);
+                    dgvView.Rows[i + 1][2] = fs.Family.Name;
+                    dgvView.Rows[i + 1][1] = ElementDataStorage.GetElementData<string>(e, DataEnum.位置);
                     
                     // The profile area is h·l + b·l·cos(a)/2, where a is read as a double and
                     // passed straight to Math.Cos as radians. For example, h=100, l=200, b=50, a=0

@@ -213,9 +213,10 @@ namespace Autodesk.Revit.DB
 
         /// <summary>
         /// Gives the element the parameters that the placeholder lists (name, storage type, value;
-        /// Double in mm when Unit="mm", ElementId of the material named by Material=""); a name
-        /// that is a BuiltInParameter member names that built-in parameter. A family's parameter
-        /// marked Instance="true" is kept for the family's instances instead.
+        /// Double in mm when Unit="mm", in degrees when Unit="deg" (stored in radians), ElementId
+        /// of the material named by Material=""); a name that is a BuiltInParameter member names
+        /// that built-in parameter. A family's parameter marked Instance="true" is kept for the
+        /// family's instances instead.
         /// </summary>
         private static void LoadParameters(Element element, System.Xml.Linq.XElement owner)
         {
@@ -228,7 +229,7 @@ namespace Autodesk.Revit.DB
                 {
                     case "Double":
                         double number = text.Length == 0 ? 0 : double.Parse(text, invariant);
-                        value = (string)p.Attribute("Unit") == "mm" ? number / 304.8 : number;
+                        value = (string)p.Attribute("Unit") == "mm" ? number / 304.8 : (string)p.Attribute("Unit") == "deg" ? number * Math.PI / 180 : number;
                         break;
                     case "Integer": value = text.Length == 0 ? 0 : int.Parse(text, invariant); break;
                     case "ElementId": value = p.Attribute("Material") != null ? MaterialNamed(element.Document, (string)p.Attribute("Material")) : new ElementId(text.Length == 0 ? -1 : int.Parse(text, invariant)); break;
@@ -239,13 +240,13 @@ namespace Autodesk.Revit.DB
                 else
                 {
                     AddParameterNamed(element, (string)p.Attribute("Name"), value);
-                    // A length (in mm) is shown under the dimensions group; another number is a plain number.
+                    // A length (in mm) or an angle (in degrees) is shown under the dimensions group; another number is a plain number.
                     Parameter added = element.get_Parameter((string)p.Attribute("Name"));
                     if (value is double && added != null && added.Definition is InternalDefinition && ((InternalDefinition)added.Definition).BuiltInParameter == BuiltInParameter.INVALID)
                     {
-                        bool length = (string)p.Attribute("Unit") == "mm";
-                        added.Definition.ParameterType = length ? ParameterType.Length : ParameterType.Number;
-                        added.Definition.ParameterGroup = length ? BuiltInParameterGroup.PG_GEOMETRY : BuiltInParameterGroup.INVALID;
+                        string unit = (string)p.Attribute("Unit");
+                        added.Definition.ParameterType = unit == "mm" ? ParameterType.Length : unit == "deg" ? ParameterType.Angle : ParameterType.Number;
+                        added.Definition.ParameterGroup = unit == "mm" || unit == "deg" ? BuiltInParameterGroup.PG_GEOMETRY : BuiltInParameterGroup.INVALID;
                     }
                 }
             }

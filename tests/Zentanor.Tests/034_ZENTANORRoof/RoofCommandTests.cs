@@ -260,14 +260,17 @@ namespace Zentanor.Tests.Roofs
             Assert.Equal(Math.Tan(30 * Math.PI / 180), roof.get_SlopeAngle(roof.GetProfiles().Single().Cast<ModelCurve>().Single(roof.get_DefinesSlope)), 6);
         }
         [Fact]
-        public void FourSlopeRoofSlopesEveryEdge()
+        public void FourSlopeRoofSlopesEveryEdgeAtTheFormsAngle()
         {
             RoofScene scene = new RoofScene("FourRoof.rvt");
 
             FootPrintRoof roof = Assert.IsType<FootPrintRoof>(scene.RunRoofSetup<FourSlopeRoofSetup>(new ZentanorFourSlopeRoof()));
 
             Assert.Equal("四坡屋顶 160 mm", roof.RoofType.Name);
-            Assert.Equal(4, roof.GetProfiles().Single().Cast<ModelCurve>().Count(roof.get_DefinesSlope));
+            List<ModelCurve> lines = roof.GetProfiles().Single().Cast<ModelCurve>().Where(roof.get_DefinesSlope).ToList();
+            Assert.Equal(4, lines.Count);
+            // The form's 30 degrees, as rise over run.
+            Assert.All(lines, l => Assert.Equal(Math.Tan(30 * Math.PI / 180), roof.get_SlopeAngle(l), 6));
         }
 
         [Fact]
@@ -375,7 +378,7 @@ namespace Zentanor.Tests.Roofs
 
             scene.ShowList<ZENTANOR.Roof.TiaoYanList.TiaoYanListCreat>(new ZentanorTiaoYanListCreat(), grid =>
             {
-                Assert.Equal(new object[] { "挑檐1", "1F" }, new[] { grid[1, 1], grid[1, 2] });
+                Assert.Equal(new object[] { "1F", "挑檐1" }, new[] { grid[1, 1], grid[1, 2] });
                 // (100 x 200 + 50 x 200 x cos 0 / 2) mm² over 10 m.
                 Assert.Equal(0.25, Convert.ToDouble(grid[1, 3]));
             });
@@ -447,13 +450,21 @@ namespace Zentanor.Tests.Roofs
         public void GutterOnTheSlopedRoofsEaveIsListedWithItsVolumeAndStorey()
         {
             RoofScene scene = new RoofScene("Gutter.rvt");
+            // A plinth (勒脚) on the front wall, boxed.
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZENTANOR.RevitWall.ZentanorWallPlinthAdorn(), scene.UIApp, out message));
+            Form adorn = HostRun.Shown<ZENTANOR.RevitWall.WallAdorn.WallAdornForm>();
+            Selection.Answers.Enqueue(new List<Element> { scene.Walls[0] });
+            HostRun.Find<RadioButton>(adorn, "radArea").Checked = true;
+            Selection.Prompt = (prompt, type) => { adorn.Close(); return null; };
+            HostRun.Answering(f => false, () => scene.UIApp.RaiseIdling());
+            Assert.Single(scene.Doc.FilterElements<WallSweep>());
             RoofBase roof = scene.RunRoofSetup<SglSlopeRoofSetup>(new ZentanorSglSlopeRoof());
             // The roof, then a point on its eave's top edge, as the host's pick gives them.
             BoundingBoxXYZ box = roof.get_BoundingBox(null);
             Selection.Answers.Enqueue(roof);
             Selection.Answers.Enqueue(new Reference(roof, new XYZ(10, box.Min.Y, 160 * RoofScene.Mm / Math.Cos(Math.PI / 6)), null));
 
-            string message;
             Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorGutterSetup(), scene.UIApp, out message));
             Form form = HostRun.Shown<GutterSetup>();
             HostRun.Find<ComboBox>(form, "cmbHeight").Text = "100";
@@ -462,10 +473,11 @@ namespace Zentanor.Tests.Roofs
 
             scene.ShowList<ZENTANOR.Roof.TiaoYanList.TiaoYanListCreat>(new ZentanorTiaoYanListCreat(), grid =>
             {
-                Assert.Equal(new object[] { "檐口1", "标高 1" }, new[] { grid[1, 1], grid[1, 2] });
-                // h 100 and l 100 mm, b the roof's 160 mm over cos 30 degrees (185 mm), a 75, along the
-                // eave's 7296 mm: (100 x 100 + 185 x 100 x cos 75 / 2) mm² by it.
-                Assert.Equal(0.135, Convert.ToDouble(grid[1, 3]));
+                // The plinth's row first (its type read by the wall sweep profile's number), then the gutter's.
+                Assert.Equal(new object[] { "檐沟", "标高 1", "檐口1" }, new[] { grid[1, 2], grid[2, 1], grid[2, 2] });
+                // h 100 and l 100 mm, b the roof's 160 mm over cos 30 degrees (185 mm), a 75 degrees, along
+                // the eave's 7296 mm: (100 x 100 + 185 x 100 x cos 75° / 2) mm² by it.
+                Assert.Equal(0.09, Convert.ToDouble(grid[2, 3]));
             });
         }
         [Fact]

@@ -73,12 +73,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 取参数值与给定值都相同的族类型，没有时由第一个类型复制（以各值连成的名称命名）并设置这些参数；值以毫米给出，长度参数按内部单位存
+        /// 取参数值与给定值都相同的族类型，没有时由第一个类型复制（以各值连成的名称命名）并设置这些参数；值以毫米、度给出，长度、角度参数按内部单位（英尺、弧度）存
         /// </summary>
         public static FamilySymbol GetFamilySymbol(this Family family, Dictionary<string, double> parameters)
         {
             FamilySymbol first = family.GetFamilySymbol("");
-            return family.GetFamilySymbol(parameters.ToDictionary(p => p.Key, p => (object)(first != null && first.GetParameter(p.Key) != null && first.GetParameter(p.Key).Definition.ParameterType == ParameterType.Length ? p.Value.ConvertToAPI() : p.Value)), string.Join("x", parameters.Values));
+            Func<string, ParameterType> type = name => first != null && first.GetParameter(name) != null ? first.GetParameter(name).Definition.ParameterType : ParameterType.Invalid;
+            return family.GetFamilySymbol(parameters.ToDictionary(p => p.Key, p => (object)(type(p.Key) == ParameterType.Length ? p.Value.ConvertToAPI() : type(p.Key) == ParameterType.Angle ? p.Value * Math.PI / 180 : p.Value)), string.Join("x", parameters.Values));
         }
 
         /// <summary>
