@@ -608,7 +608,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
 
                                 c = c.ExtendLengthMm(10000);
 
-                                XYZ inter = wallLine.NewZ().GetIntersection(c);
+                                XYZ inter = wallLine.NewZ().GetIntersection(c.NewZ());
 
                                 if (inter != null)
                                 {

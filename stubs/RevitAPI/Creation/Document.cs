@@ -63,9 +63,16 @@ namespace Autodesk.Revit.Creation
             return NewFamilyInstance(location, symbol, host, level, structuralType);
         }
 
+        /// <summary>
+        /// A point-based instance, in the host when given, on the level. One in a wall is turned
+        /// along the wall (its X axis, the hand, along it); a door or window there stands at its
+        /// sill height above the level.
+        /// </summary>
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, Level level, StructuralType structuralType)
         {
-            var instance = new FamilyInstance(symbol, structuralType) { Location = new LocationPoint(location), Host = host };
+            var wall = host as Wall;
+            double rotation = wall != null && wall.Location is LocationCurve ? XYZ.BasisX.AngleOnPlaneTo(XYZ.BasisZ.CrossProduct(wall.Orientation), XYZ.BasisZ) : 0;
+            var instance = new FamilyInstance(symbol, structuralType) { Location = new LocationPoint(location, rotation), Host = host };
             document.AddElement(instance);
             if (symbol != null && symbol.Category != null && symbol.Category.Id.IntegerValue == (int)BuiltInCategory.OST_Windows) { HostQuantities.AddWindow(instance); }
             if (level != null)
@@ -87,6 +94,11 @@ namespace Autodesk.Revit.Creation
                 {
                     instance.AddParameter(BuiltInParameter.FAMILY_LEVEL_PARAM, level.Id);
                 }
+            }
+            int category = symbol == null || symbol.Category == null ? 0 : symbol.Category.Id.IntegerValue;
+            if (wall != null && (category == (int)BuiltInCategory.OST_Doors || category == (int)BuiltInCategory.OST_Windows))
+            {
+                instance.AddParameter(BuiltInParameter.INSTANCE_SILL_HEIGHT_PARAM, location.Z - (level == null ? 0 : level.Elevation));
             }
             if (structuralType == StructuralType.Column)
             {

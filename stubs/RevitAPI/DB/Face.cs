@@ -19,6 +19,13 @@ namespace Autodesk.Revit.DB
 
         public EdgeArrayArray EdgeLoops { get; private set; }
 
+        /// <summary>Stand-in only: adds an inner loop (a hole) to the face.</summary>
+        internal void AddLoop(EdgeArray loop)
+        {
+            EdgeLoops.Append(loop);
+            foreach (Edge edge in loop) { edge.faces[edge.faces[0] == null ? 0 : 1] = this; }
+        }
+
         public Reference Reference { get { return Owner == null ? null : new Reference(Owner, null, this); } }
 
         /// <summary>The area, from the triangles of the face.</summary>

@@ -157,6 +157,14 @@ namespace Autodesk.Revit.DB
             return (Solid)Owned(Solid.CreatePrism(Rectangle(width, wall.Width).Select(c => c.CreateTransformed(turn)), bottom, bottom + height));
         }
 
+        /// <summary>The box a door, window or opening takes out of its wall, in model coordinates; null for other instances.</summary>
+        internal Solid OpeningInWall()
+        {
+            var point = Location as LocationPoint;
+            Solid box = point == null || HostFace != null || !(Host is Wall) || Symbol == null ? null : InWallBox(point, (Wall)Host);
+            return box == null ? null : (Solid)box.Transformed(GetTransform());
+        }
+
         /// <summary>
         /// A door's, window's or opening's width along its wall and its height, as InWallBox takes
         /// them (0 where it has none).
@@ -227,6 +235,7 @@ namespace Autodesk.Revit.DB
         internal override bool IsDependentOn(Element other) { return Host == other && HostFace == null; }
 
         /// <summary>
+        /// A door's or window's sill height puts its location point that high above its level.
         /// A beam's end elevation (above its level) puts that end of its location line at that height.
         /// A column made end point driven (slanted column type 2) stands along its axis line, up from
         /// its base to its top (a foot up where it has no height yet).
@@ -235,6 +244,12 @@ namespace Autodesk.Revit.DB
         {
             var definition = parameter.Definition as InternalDefinition;
             double bottom, top;
+            if (definition != null && definition.BuiltInParameter == BuiltInParameter.INSTANCE_SILL_HEIGHT_PARAM && Location is LocationPoint)
+            {
+                XYZ at = ((LocationPoint)Location).Point;
+                ((LocationPoint)Location).Point = new XYZ(at.X, at.Y, (Level == null ? 0 : Level.Elevation) + parameter.AsDouble());
+                return;
+            }
             if (definition != null && definition.BuiltInParameter == BuiltInParameter.SLANTED_COLUMN_TYPE_PARAM && parameter.AsInteger() == 2
                 && Location is LocationPoint && GetBaseAndTop(out bottom, out top))
             {

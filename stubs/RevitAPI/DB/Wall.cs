@@ -106,7 +106,10 @@ namespace Autodesk.Revit.DB
             AddParameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM, top - bottom);
         }
 
-        /// <summary>The given geometry, else the solid of the wall: the band of its width round the location line, from the base to the top.</summary>
+        /// <summary>
+        /// The given geometry, else the solid of the wall: the band of its width round the location
+        /// line, from the base to the top, with the doors, windows and openings in it cut out.
+        /// </summary>
         internal override IEnumerable<GeometryObject> GetGeometryObjects()
         {
             var locationCurve = Location as LocationCurve;
@@ -114,7 +117,30 @@ namespace Autodesk.Revit.DB
             double bottom, top;
             GetBaseAndTop(out bottom, out top);
             if (top <= bottom) { return geometry; }
-            return new[] { Owned(Solid.CreatePrism(Solid.Band(locationCurve.Curve, Width / 2), bottom, top)) };
+            Solid solid = Solid.CreatePrism(Solid.Band(locationCurve.Curve, Width / 2), bottom, top);
+            if (Document != null)
+            {
+                foreach (FamilyInstance instance in Document.Elements.OfType<FamilyInstance>().Where(i => i.Host == this)) { Cut(solid, instance.OpeningInWall()); }
+            }
+            return new[] { Owned(solid) };
+        }
+
+        /// <summary>
+        /// Takes an opening's box out of the wall's solid: a face of the box on a face of the wall
+        /// (its sides, a door's foot) is a hole in that face; its other faces (a window's sill, the
+        /// head, the jambs), turned to face into the opening, are faces of the wall.
+        /// </summary>
+        private static void Cut(Solid solid, Solid box)
+        {
+            if (box == null) { return; }
+            List<PlanarFace> wallFaces = solid.Faces.OfType<PlanarFace>().ToList();
+            foreach (PlanarFace face in box.Faces.OfType<PlanarFace>())
+            {
+                PlanarFace on = wallFaces.FirstOrDefault(w => w.Normal.IsAlmostEqualTo(face.Normal) && System.Math.Abs((face.Origin - w.Origin).DotProduct(w.Normal)) < 1e-6);
+                EdgeArrayArray loops = Face.TransformedLoops(face.EdgeLoops, Transform.Identity);
+                if (on != null) { on.AddLoop(loops[0]); }
+                else { solid.Faces.Append(new PlanarFace(face.Origin, face.YVector, face.XVector, loops)); }
+            }
         }
 
         /// <summary>The location line swept by the width and from the base to the top.</summary>

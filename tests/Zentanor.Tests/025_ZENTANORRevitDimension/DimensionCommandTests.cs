@@ -100,16 +100,18 @@ namespace Zentanor.Tests.RevitDimension
             Assert.Equal(Enumerable.Repeat(1.0, 10), SegmentValues(uiapp.ActiveUIDocument.Document));
         }
             /// <summary>
-        /// A new project's plan with two 30 ft walls along X at y 0 and 20, each with a door at x 10
-        /// and a window at x 20 of the template, grids on their lines and at x 0 and 30; with
-        /// section, a section across them looking along +Y is on show.
+        /// A new project's plan with two 30 ft walls along X at y 0 and 20 (along Y at x 0 and 20
+        /// with alongY), each with a door at 10 and a window at 20 of the template, the window's
+        /// sill 900 mm up, grids on their lines and across at 0 and 30; with section, a section
+        /// across them looking along +Y is on show.
         /// </summary>
-        private static UIApplication Walls(string fileName, out List<Wall> walls, out List<Grid> grids, bool section = false)
+        private static UIApplication Walls(string fileName, out List<Wall> walls, out List<Grid> grids, bool section = false, bool alongY = false)
         {
             UIApplication uiapp = HostRun.OpenNew(fileName);
             Document doc = uiapp.ActiveUIDocument.Document;
             Level level = ((ViewPlan)uiapp.ActiveUIDocument.ActiveView).GenLevel;
             Func<BuiltInCategory, FamilySymbol> symbol = c => doc.FilterElements<FamilySymbol>().First(s => s.Category.Id.IntegerValue == (int)c);
+            Func<double, double, XYZ> at = (x, y) => alongY ? new XYZ(y, x, 0) : new XYZ(x, y, 0);
             walls = new List<Wall>();
             grids = new List<Grid>();
             using (Transaction t = new Transaction(doc, "scene"))
@@ -117,13 +119,14 @@ namespace Zentanor.Tests.RevitDimension
                 t.Start();
                 foreach (double y in new[] { 0.0, 20.0 })
                 {
-                    Wall wall = Wall.Create(doc, Line.CreateBound(new XYZ(0, y, 0), new XYZ(30, y, 0)), doc.FilterElements<WallType>().First(w => w.Kind == WallKind.Basic).Id, level.Id, 10, 0, false, false);
+                    Wall wall = Wall.Create(doc, Line.CreateBound(at(0, y), at(30, y)), doc.FilterElements<WallType>().First(w => w.Kind == WallKind.Basic).Id, level.Id, 10, 0, false, false);
                     walls.Add(wall);
-                    doc.Create.NewFamilyInstance(new XYZ(10, y, 0), symbol(BuiltInCategory.OST_Doors), wall, level, StructuralType.NonStructural);
-                    doc.Create.NewFamilyInstance(new XYZ(20, y, 0), symbol(BuiltInCategory.OST_Windows), wall, level, StructuralType.NonStructural);
-                    grids.Add(doc.Create.NewGrid(Line.CreateBound(new XYZ(-10, y, 0), new XYZ(40, y, 0))));
+                    doc.Create.NewFamilyInstance(at(10, y), symbol(BuiltInCategory.OST_Doors), wall, level, StructuralType.NonStructural);
+                    doc.Create.NewFamilyInstance(at(20, y), symbol(BuiltInCategory.OST_Windows), wall, level, StructuralType.NonStructural)
+                        .get_Parameter(BuiltInParameter.INSTANCE_SILL_HEIGHT_PARAM).Set(900 / 304.8);
+                    grids.Add(doc.Create.NewGrid(Line.CreateBound(at(-10, y), at(40, y))));
                 }
-                foreach (double x in new[] { 0.0, 30.0 }) grids.Add(doc.Create.NewGrid(Line.CreateBound(new XYZ(x, -10, 0), new XYZ(x, 30, 0))));
+                foreach (double x in new[] { 0.0, 30.0 }) grids.Add(doc.Create.NewGrid(Line.CreateBound(at(x, -10), at(x, 30))));
                 if (section)
                 {
                     Transform transform = Transform.Identity;
@@ -173,6 +176,16 @@ namespace Zentanor.Tests.RevitDimension
         }
 
         [Fact]
+        public void InnerAndOuterDimensionsMeasureTheDoorsAndWindowsOfWallsAlongY()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("InDimensionY.rvt", out walls, out grids, alongY: true);
+            Assert.Equal(new[] { DoorAndWindow, DoorAndWindow }, Dimensions(uiapp, new ZentanorInDimension(), walls.Cast<object>().ToList(), new XYZ(-5, 15, 0)));
+            uiapp = Walls("OutDimensionY.rvt", out walls, out grids, alongY: true);
+            Assert.Equal(new[] { DoorAndWindow, DoorAndWindow }, Dimensions(uiapp, new ZentanorOutDimension(), walls.Cast<object>().ToList(), new XYZ(-5, 15, 0)));
+        }
+
+        [Fact]
         public void EpibolyDimensionMeasuresTheOuterFacesOfTwoParallelWallsAtBothGridEnds()
         {
             List<Wall> walls; List<Grid> grids;
@@ -211,7 +224,8 @@ namespace Zentanor.Tests.RevitDimension
             uiapp = Walls("SectionLevel.rvt", out walls, out grids, true);
             Assert.Equal(new[] { "4000" }, Dimensions(uiapp, new ZentanorSectionLevelDimension(), new Reference(levels[0]), new Reference(levels[1]), new XYZ(-5, -10, 0), new XYZ(-8, -10, 0)));
             uiapp = Walls("SectionWD.rvt", out walls, out grids, true);
-            Assert.Equal(new[] { "4000" }, Dimensions(uiapp, new ZentanorSectionWDDimension(), walls.Cast<object>().ToList(), new XYZ(-5, -10, 0)));
+            // The window's sill and head and the door's head, at the edges of the walls' openings, between the levels.
+            Assert.Equal(new[] { "900,1100,400,1600" }, Dimensions(uiapp, new ZentanorSectionWDDimension(), walls.Cast<object>().ToList(), new XYZ(-5, -10, 0)));
         }
 
         [Fact]

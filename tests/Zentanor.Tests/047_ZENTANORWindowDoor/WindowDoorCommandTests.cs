@@ -142,6 +142,9 @@ namespace Zentanor.Tests.WindowDoor
             Assert.Same(wall, window.Host);
             Assert.Equal(10, ((LocationPoint)window.Location).Point.X, 6);
             Assert.Equal(level.Id, window.LevelId);
+            // At the dialog's first 窗台高度, 900 mm above the level.
+            Assert.Equal(900 / 304.8, window.get_Parameter(BuiltInParameter.INSTANCE_SILL_HEIGHT_PARAM).AsDouble(), 6);
+            Assert.Equal(900 / 304.8, ((LocationPoint)window.Location).Point.Z, 6);
             Assert.Equal("GC0615", window.Symbol.get_Parameter(BuiltInParameter.WINDOW_TYPE_ID).AsString());
             Assert.Equal(window.Id, doc.FilterElements<IndependentTag>().Single().TaggedLocalElementId);
         }
