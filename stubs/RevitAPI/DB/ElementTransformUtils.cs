@@ -1,4 +1,5 @@
 // Part of the plain stand-in of the host's API, written from the project's callers.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -47,8 +48,10 @@ namespace Autodesk.Revit.DB
 
         /// <summary>
         /// Copies the elements of the source view into the destination view, moved by the
-        /// transform: a copy on the source view's level goes to the destination view's level, by the
-        /// difference of their elevations.
+        /// transform: every level a copy references (its own, its base and top) moves up or down by
+        /// as many levels (ordered by elevation) as the destination view's level lies from the source
+        /// view's (one with no level that far keeps it), and the copy rises as its own level does
+        /// (by the difference of the views' elevations when it has none).
         /// </summary>
         public static ICollection<ElementId> CopyElements(View sourceView, ICollection<ElementId> elementsToCopy, View destinationView, Transform additionalTransform, CopyPasteOptions options)
         {
@@ -56,18 +59,28 @@ namespace Autodesk.Revit.DB
             Level from = sourceView.GenLevel;
             Level to = destinationView.GenLevel;
             XYZ rise = from != null && to != null ? new XYZ(0, 0, to.Elevation - from.Elevation) : XYZ.Zero;
+            List<Level> levels = document.Elements.OfType<Level>().OrderBy(l => l.Elevation).ToList();
+            int storeys = from != null && to != null ? levels.IndexOf(to) - levels.IndexOf(from) : 0;
+            Func<ElementId, Level> moved = levelId =>
+            {
+                int index = levels.FindIndex(l => l.Id == levelId);
+                return index >= 0 && index + storeys >= 0 && index + storeys < levels.Count ? levels[index + storeys] : null;
+            };
             List<ElementId> copies = new List<ElementId>();
             foreach (ElementId id in elementsToCopy)
             {
                 Element copy = document.GetElement(id).Copy();
                 document.AddElement(copy);
-                if (from != null && to != null && copy.LevelId == from.Id) { copy.LevelId = to.Id; }
+                Level own = copy.Level, ownMoved = moved(copy.LevelId);
+                if (ownMoved != null) { copy.LevelId = ownMoved.Id; }
                 foreach (Parameter parameter in copy.Parameters)
                 {
-                    if (from != null && to != null && parameter.StorageType == StorageType.ElementId && parameter.AsElementId() == from.Id) { parameter.Set(to.Id); }
+                    Level level = parameter.StorageType == StorageType.ElementId ? moved(parameter.AsElementId()) : null;
+                    if (level != null) { parameter.Set(level.Id); }
                 }
                 if (copy.OwnerViewId == sourceView.Id) { copy.OwnerViewId = destinationView.Id; }
-                MoveElement(document, copy.Id, rise + additionalTransform.Origin);
+                XYZ move = own != null && ownMoved != null ? new XYZ(0, 0, ownMoved.Elevation - own.Elevation) : rise;
+                MoveElement(document, copy.Id, move + additionalTransform.Origin);
                 copies.Add(copy.Id);
             }
             return copies;

@@ -29,6 +29,9 @@ namespace Autodesk.Revit.DB
             return port;
         }
 
+        /// <summary>Deleting the sheet or the view deletes the viewport.</summary>
+        internal override bool IsDependentOn(Element other) { return other.Id == SheetId || other.Id == ViewId; }
+
         /// <summary>The box of the placed view on the sheet.</summary>
         public Outline GetBoxOutline()
         {

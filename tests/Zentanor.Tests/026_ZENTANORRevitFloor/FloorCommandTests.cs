@@ -214,6 +214,52 @@ namespace Zentanor.Tests.RevitFloor
             Assert.Equal(levels[1].Elevation, ((LocationPoint)copy.Location).Point.Z, 6);
         }
 
+        /// <summary>
+        /// 楼层设置 with three storeys and a column on the lowest; 楼层复制(上层) from the plan above it
+        /// copies the storey below that plan onto the next storey, its base and top levels with it.
+        /// </summary>
+        [Fact]
+        public void FloorCopyToTheStoreyAboveStandsTheCopyOnTheNextStorey()
+        {
+            UIApplication uiapp = HostRun.OpenNew("FloorCopyStoreys.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            HashSet<Form> answered = new HashSet<Form>();
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorFloorSetup(), uiapp, form =>
+            {
+                if (!(form is FloorSetup || form is FloorFrom)) return false;
+                if (answered.Add(form))
+                {
+                    if (form is FloorSetup) HostRun.Find<DataGridView>(form, "dgMain").Rows[0].Cells[1].Value = "3";
+                    HostRun.Click(form, "btnOK");
+                }
+                return true;
+            }, out message));
+            // 室外地坪, 1F-1, 2F-1, 3F-1, WF.
+            List<Level> levels = Levels(doc);
+            FamilySymbol symbol = doc.FilterElements<FamilySymbol>().First(t => t.Category != null && t.Category.Id.IntegerValue == (int)BuiltInCategory.OST_StructuralColumns);
+            FamilyInstance column;
+            using (Transaction t = new Transaction(doc, "column"))
+            {
+                t.Start();
+                column = doc.Create.NewFamilyInstance(new XYZ(5, 5, levels[1].Elevation), symbol, levels[1], Autodesk.Revit.DB.Structure.StructuralType.Column);
+                column.SetTopLevel(levels[2]);
+                t.Commit();
+            }
+            uiapp.ActiveUIDocument.ActiveView = doc.FilterElements<ViewPlan>().First(v => v.GenLevel != null && v.GenLevel.Id == levels[2].Id && v.ViewType == ViewType.FloorPlan);
+
+            Result result = HostRun.ExecuteAnswering(new ZentanorFloorCopySuper(), uiapp, form =>
+            {
+                if (form is SelectElements && form.DialogResult == DialogResult.None) HostRun.Click(form, "btnOK");
+                return form is SelectElements;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            FamilyInstance copy = doc.FilterElements<FamilyInstance>().Single(f => f.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Column && f.Id != column.Id);
+            Assert.Equal(levels[2].Id, copy.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM).AsElementId());
+            Assert.Equal(levels[3].Id, copy.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM).AsElementId());
+        }
+
         [Fact]
         public void LevelAutoNoteMarksTheTopOfThePickedSlabAtThePickedLine()
         {

@@ -261,6 +261,37 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Equal(new[] { "普通C级六角头螺栓", "腹板连接板" }, created.Select(p => p.Symbol.Family.Name).Distinct().OrderBy(n => n, StringComparer.Ordinal));
         }
 
+        /// <summary>Confirms the joint drawing commands' forms (and 打开模型's, with the file); any other dialog fails.</summary>
+        private static Func<Form, bool> Confirm(string file)
+        {
+            return form =>
+            {
+                if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                if (form is T3PTSelectForm) { HostRun.Click(form, "btnOK"); return true; }
+                if (form is ZENTANOR.T3ptToRevit.Forms.SelectViewForm || form is ZENTANOR.T3ptToRevit.Forms.SelectViewSheetForm) { HostRun.Click(form, "btnSure"); return true; }
+                if (!form.Modal || form.GetType().Name == "MessageBoxForm") return false;
+                throw new InvalidOperationException(string.Join(" | ", form.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text)));
+            };
+        }
+
+        /// <summary>A new project into which 打开模型 opened the model with its beam-to-column joint composite.</summary>
+        private static UIApplication OpenCompositeJointModel(string name)
+        {
+            UIApplication project = HostRun.OpenNew(name + ".rvt");
+            string file = Path.Combine(Path.GetTempPath(), "T3pt" + name + ".Ofcep");
+            File.WriteAllText(file, JointModel.Replace("<mMembId>25</mMembId>", "<mMembId>25</mMembId><mComposite>true</mComposite>"));
+            string message;
+            try
+            {
+                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new File_Open(), project, Confirm(file), out message));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            return project;
+        }
+
         /// <summary>
         /// 节点详图 makes the drafting view of the composite joint of the opened model; 节点图纸, confirmed,
         /// puts that view on a sheet.
@@ -268,27 +299,10 @@ namespace Zentanor.Tests.T3ptToRevit
         [Fact]
         public void JointViewSheetPlacesTheJointViewThatCreateT3ptDrawMade()
         {
-            UIApplication project = HostRun.OpenNew("JointSheet.rvt");
+            UIApplication project = OpenCompositeJointModel("JointSheet");
             Document newDoc = project.ActiveUIDocument.Document;
-            string file = Path.Combine(Path.GetTempPath(), "T3ptJointSheet.Ofcep");
-            File.WriteAllText(file, JointModel.Replace("<mMembId>25</mMembId>", "<mMembId>25</mMembId><mComposite>true</mComposite>"));
-            Func<Form, bool> confirm = form =>
-            {
-                if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
-                if (form is T3PTSelectForm) { HostRun.Click(form, "btnOK"); return true; }
-                if (!(form is ZENTANOR.T3ptToRevit.Forms.SelectViewForm) && !(form is ZENTANOR.T3ptToRevit.Forms.SelectViewSheetForm)) return false;
-                HostRun.Click(form, "btnSure");
-                return true;
-            };
+            Func<Form, bool> confirm = Confirm(null);
             string message;
-            try
-            {
-                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new File_Open(), project, confirm, out message));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
             Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCreateT3ptDraw(), project, confirm, out message));
             ViewDrafting joint = newDoc.FilterElements<ViewDrafting>().First();
 
@@ -309,6 +323,29 @@ namespace Zentanor.Tests.T3ptToRevit
             project.ActiveUIDocument.ActiveView = joint;
             Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorReturnView(), project, out message));
             Assert.Contains(index.Id, project.ActiveUIDocument.Selection.Elements.Cast<Element>().Select(e => e.Id));
+        }
+
+        /// <summary>
+        /// 标准节点图 draws the joint views again after 节点详图 and 节点图纸 (the old views go, and
+        /// their viewports with them); 节点图纸 then puts the new view on a new sheet.
+        /// </summary>
+        [Fact]
+        public void JointViewSheetPlacesTheJointViewThatCriterionJointDrewAgain()
+        {
+            UIApplication project = OpenCompositeJointModel("JointSheetAgain");
+            Document newDoc = project.ActiveUIDocument.Document;
+            Func<Form, bool> confirm = Confirm(null);
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCreateT3ptDraw(), project, confirm, out message));
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCreateJointViewSheet(), project, confirm, out message));
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCriterionJoint(), project, confirm, out message));
+            List<ElementId> sheets = newDoc.FilterElements<ViewSheet>().Select(s => s.Id).ToList();
+            ViewDrafting joint = newDoc.FilterElements<ViewDrafting>().Single();
+
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorCreateJointViewSheet(), project, confirm, out message));
+
+            ViewSheet sheet = newDoc.FilterElements<ViewSheet>().Single(s => !sheets.Contains(s.Id));
+            Assert.Equal(new[] { joint.Id }, sheet.Views.Cast<View>().Select(v => v.Id));
         }
     }
 }
