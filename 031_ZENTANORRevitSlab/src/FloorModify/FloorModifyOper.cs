@@ -122,7 +122,7 @@ namespace ZENTANOR.RevitSlab.FloorModify
                     // as they are.
                     if (layers.Count <= 1)
                     {
-                        floor.SetParameter(BuiltInParameter.LEVEL_PARAM, levelInfos.Levels[form.LevelIndex].Id);
+                        floor.SetParameter(BuiltInParameter.LEVEL_PARAM, levelInfos.LevelsNoGroundLevel[form.LevelIndex].Id);
                         floor.SetParameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM, form.OffSet.ConvertToAPI());
                         // Thickness is compared against the thickness of the picked floor, not
                         // each floor in the list.

@@ -188,9 +188,9 @@ namespace ZENTANOR.TsptToRevit.Beam
                             {
                                 beamNoteHelper.CreateRightTag(beams.Last());
                             }
-                            // When isDblUp is set, bottom tags are skipped; otherwise one bottom
-                            // tag set is created as soon as any bottom parameter has a value.
-                            if (!isDblUp)
+                            // isDblUp is set when a beam of the span has bottom values (only then
+                            // does the dictionary hold them); one bottom tag set is then created.
+                            if (isDblUp)
                                 foreach (var no in beamNoteHelper.downParams)
                                 {
                                     if (!string.IsNullOrEmpty(dict[no]))

@@ -28,6 +28,13 @@ namespace Autodesk.Revit.DB
             get { return slabShapeEditor ?? (slabShapeEditor = new SlabShapeEditor(this)); }
         }
 
+        /// <summary>The floor stands on the level its LEVEL_PARAM names.</summary>
+        internal override void ParameterSet(Parameter parameter)
+        {
+            var definition = parameter.Definition as InternalDefinition;
+            if (definition != null && definition.BuiltInParameter == BuiltInParameter.LEVEL_PARAM) { LevelId = parameter.AsElementId(); }
+        }
+
         /// <summary>The given geometry, else the solid of the floor: its profile from its top down by its type's thickness.</summary>
         internal override IEnumerable<GeometryObject> GetGeometryObjects()
         {

@@ -595,6 +595,40 @@ namespace Zentanor.Tests.RevitSlab
             Assert.All(scene.Floors, f => Assert.Equal(200 / 304.8, f.GetParameterDouble(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM), 6));
         }
 
+        [Fact]
+        public void FloorEditAfterFloorSetupKeepsTheSlabsLevelOrMovesItToTheNextOne()
+        {
+            SlabScene scene = new SlabScene("FloorEditLevel.rvt");
+            HashSet<Form> answered = new HashSet<Form>();
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZENTANOR.RevitFloor.ZentanorFloorSetup(), scene.UIApp, f =>
+            {
+                if (!(f is ZENTANOR.RevitFloor.Forms.FloorSetup || f is ZENTANOR.RevitFloor.Forms.FloorFrom)) return false;
+                if (answered.Add(f)) HostRun.Click(f, "btnOK");
+                return true;
+            }, out message));
+            scene.Level = scene.Doc.FilterElements<Level>().Single(l => l.Name == "1F-1");
+            Floor floor = scene.AddFloor(10, 10);
+            string chosen = null;
+
+            // First with the level the form shows unchanged, then with the next one chosen.
+            foreach (int next in new[] { 0, 1 })
+            {
+                Selection.Answers.Enqueue(floor);
+                Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorFloorEditCmd(), scene.UIApp, f =>
+                {
+                    if (!(f is ZENTANOR.RevitSlab.FloorModify.StruFloorModifyForm)) return false;
+                    ComboBox levels = HostRun.Find<ComboBox>(f, "cboFloorLevel");
+                    levels.SelectedIndex += next;
+                    chosen = levels.Text;
+                    HostRun.Find<Button>(f, "btnOK").PerformClick();
+                    return true;
+                }, out message));
+                Assert.Equal(chosen, scene.Doc.GetElement(floor.LevelId).Name);
+            }
+            Assert.NotEqual("1F-1", chosen);
+        }
+
         private class ToleranceComparer : IEqualityComparer<double>
         {
             public bool Equals(double x, double y) { return Math.Abs(x - y) < 1e-6; }

@@ -131,7 +131,6 @@ namespace Zentanor.Tests.TsptToRevit
         {
             TsptScene scene = new TsptScene("BeamQuickNote.rvt");
             FamilyInstance beam = AddBeam(scene, 0, 6000, 0, "KL", "1");
-            beam.AddParameter("单梁下部纵筋", "4C25");
             Selection.Answers.Clear();
             Selection.Answers.Enqueue(beam);
 
@@ -148,7 +147,6 @@ namespace Zentanor.Tests.TsptToRevit
         {
             TsptScene scene = new TsptScene("BeamStrideQuickNote.rvt");
             FamilyInstance beam = AddBeam(scene, 0, 6000, 0, "KL", "1", "");
-            beam.AddParameter("单梁下部纵筋", "4C25");
             Selection.Answers.Clear();
             Selection.Answers.Enqueue(new List<Element> { beam });
             string message;

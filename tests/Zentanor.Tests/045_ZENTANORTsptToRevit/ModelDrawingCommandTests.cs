@@ -214,15 +214,19 @@ namespace Zentanor.Tests.TsptToRevit
         [Fact]
         public void BeamQuickNoteTagsThePickedBeam()
         {
-            // KL3, whose in-place note gave its span a value.
-            FamilyInstance beam = NumberedBeams()[2];
-            Selection.Answers.Clear();
-            Selection.Answers.Enqueue(beam);
+            // KL1, whose span has no bottom value, and KL3, whose in-place note gave its span one.
+            List<FamilyInstance> beams = NumberedBeams();
             string message;
+            foreach (FamilyInstance beam in new[] { beams[0], beams[2] })
+            {
+                Selection.Answers.Clear();
+                Selection.Answers.Enqueue(beam);
+                Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamQuickNote(), uiapp, out message));
+                Assert.Contains(TagsOn(beam), t => t.Name == "梁双行集中标注右上");
+            }
 
-            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamQuickNote(), uiapp, out message));
-
-            Assert.Contains(TagsOn(beam), t => t.Name == "梁双行集中标注右上");
+            Assert.DoesNotContain(TagsOn(beams[0]), t => t.Name == "梁原位标中");
+            Assert.Contains(TagsOn(beams[2]), t => t.Name == "梁原位标中");
         }
 
         [Fact]
