@@ -71,16 +71,16 @@ namespace Autodesk.Revit.Creation
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, Level level, StructuralType structuralType)
         {
             var wall = host as Wall;
+            int category = symbol == null || symbol.Category == null ? 0 : symbol.Category.Id.IntegerValue;
             double rotation = wall != null && wall.Location is LocationCurve ? XYZ.BasisX.AngleOnPlaneTo(XYZ.BasisZ.CrossProduct(wall.Orientation), XYZ.BasisZ) : 0;
             var instance = new FamilyInstance(symbol, structuralType) { Location = new LocationPoint(location, rotation), Host = host };
             document.AddElement(instance);
-            if (symbol != null && symbol.Category != null && symbol.Category.Id.IntegerValue == (int)BuiltInCategory.OST_Windows) { HostQuantities.AddWindow(instance); }
+            if (category == (int)BuiltInCategory.OST_Windows) { HostQuantities.AddWindow(instance); }
             if (level != null)
             {
                 instance.LevelId = level.Id;
                 // Structural and architectural columns stand between a base and a top level.
-                bool architecturalColumn = symbol != null && symbol.Category != null && symbol.Category.Id.IntegerValue == (int)BuiltInCategory.OST_Columns;
-                if (structuralType == StructuralType.Column || architecturalColumn)
+                if (structuralType == StructuralType.Column || category == (int)BuiltInCategory.OST_Columns)
                 {
                     instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, level.Id);
                     instance.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, 0.0);
@@ -95,7 +95,6 @@ namespace Autodesk.Revit.Creation
                     instance.AddParameter(BuiltInParameter.FAMILY_LEVEL_PARAM, level.Id);
                 }
             }
-            int category = symbol == null || symbol.Category == null ? 0 : symbol.Category.Id.IntegerValue;
             if (wall != null && (category == (int)BuiltInCategory.OST_Doors || category == (int)BuiltInCategory.OST_Windows))
             {
                 instance.AddParameter(BuiltInParameter.INSTANCE_SILL_HEIGHT_PARAM, location.Z - (level == null ? 0 : level.Elevation));

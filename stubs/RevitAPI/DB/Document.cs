@@ -224,12 +224,13 @@ namespace Autodesk.Revit.DB
             foreach (System.Xml.Linq.XElement p in owner.Elements("Parameter"))
             {
                 string text = (string)p.Attribute("Value") ?? string.Empty;
+                string unit = (string)p.Attribute("Unit");
                 object value;
                 switch ((string)p.Attribute("StorageType"))
                 {
                     case "Double":
                         double number = text.Length == 0 ? 0 : double.Parse(text, invariant);
-                        value = (string)p.Attribute("Unit") == "mm" ? number / 304.8 : (string)p.Attribute("Unit") == "deg" ? number * Math.PI / 180 : number;
+                        value = unit == "mm" ? number / 304.8 : unit == "deg" ? number * Math.PI / 180 : number;
                         break;
                     case "Integer": value = text.Length == 0 ? 0 : int.Parse(text, invariant); break;
                     case "ElementId": value = p.Attribute("Material") != null ? MaterialNamed(element.Document, (string)p.Attribute("Material")) : new ElementId(text.Length == 0 ? -1 : int.Parse(text, invariant)); break;
@@ -244,7 +245,6 @@ namespace Autodesk.Revit.DB
                     Parameter added = element.get_Parameter((string)p.Attribute("Name"));
                     if (value is double && added != null && added.Definition is InternalDefinition && ((InternalDefinition)added.Definition).BuiltInParameter == BuiltInParameter.INVALID)
                     {
-                        string unit = (string)p.Attribute("Unit");
                         added.Definition.ParameterType = unit == "mm" ? ParameterType.Length : unit == "deg" ? ParameterType.Angle : ParameterType.Number;
                         added.Definition.ParameterGroup = unit == "mm" || unit == "deg" ? BuiltInParameterGroup.PG_GEOMETRY : BuiltInParameterGroup.INVALID;
                     }
