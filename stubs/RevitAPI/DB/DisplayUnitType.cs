@@ -9,5 +9,6 @@ namespace Autodesk.Revit.DB
         DUT_METERS,
         DUT_SQUARE_METERS,
         DUT_CUBIC_METERS,
+        DUT_CANDELAS_PER_SQUARE_METER = 80,
     }
 }

@@ -287,8 +287,8 @@ namespace Zentanor.Tests.RevitSlab
                 C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
                 Assert.Equal(4, grid.Rows.Count);
                 Assert.Equal(new object[] { 1, "标高 1", "结构-常规" }, new[] { grid[2, 0], grid[2, 1], grid[2, 2] });
-                // 150 mm thick; 20 x 10 ft (18.581 m²) by it.
-                Assert.Equal(new[] { 0.15, 2.787 }, new[] { 5, 9 }.Select(c => Convert.ToDouble(grid[2, c])));
+                // 20 x 10 ft (18.581 m²), 150 mm thick, and its volume.
+                Assert.Equal(new[] { 18.581, 0.15, 2.787 }, new[] { 4, 5, 9 }.Select(c => Convert.ToDouble(grid[2, c])));
                 Assert.Equal(2, Convert.ToInt32(grid[2, 8]));
                 Assert.Equal(new object[] { 2, "标高 2" }, new[] { grid[3, 0], grid[3, 1] });
                 Assert.Equal(1, Convert.ToInt32(grid[3, 8]));

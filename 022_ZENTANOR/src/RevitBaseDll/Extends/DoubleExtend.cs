@@ -22,6 +22,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     return 1 / (0.3048 * 0.3048);
                 case DisplayUnitType.DUT_CUBIC_METERS:
                     return 1 / (0.3048 * 0.3048 * 0.3048);
+                case DisplayUnitType.DUT_CANDELAS_PER_SQUARE_METER:
+                    return 0.3048 * 0.3048;
                 default:
                     return 1;
             }
