@@ -81,13 +81,9 @@ namespace RevitHost
             LinePatternElement.Create(doc, longDash);
 
             FamilySymbol door = AddSymbol(doc, "单扇 - 与墙齐", "750 x 2000mm", BuiltInCategory.OST_Doors);
-            door.AddParameter(BuiltInParameter.WINDOW_WIDTH, 750 * Mm);
-            door.AddParameter(BuiltInParameter.WINDOW_HEIGHT, 2000 * Mm);
-            door.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 750 * Mm);
             door.AddParameter(BuiltInParameter.GENERIC_WIDTH, 750 * Mm);
             door.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 2000 * Mm);
             FamilySymbol window = AddSymbol(doc, "推拉窗", "C0915", BuiltInCategory.OST_Windows);
-            window.AddParameter(BuiltInParameter.FAMILY_WIDTH_PARAM, 900 * Mm);
             window.AddParameter(BuiltInParameter.GENERIC_WIDTH, 900 * Mm);
             window.AddParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM, 1500 * Mm);
             FamilySymbol column = AddSymbol(doc, "矩形柱", "475 x 610mm", BuiltInCategory.OST_Columns);

@@ -103,7 +103,25 @@ namespace Autodesk.Revit.DB
         /// <summary>The built-in parameter the element carries, or null.</summary>
         public Parameter get_Parameter(BuiltInParameter parameterId)
         {
+            parameterId = StoredId(parameterId);
             return parameters.FirstOrDefault(p => p.Definition is InternalDefinition && ((InternalDefinition)p.Definition).BuiltInParameter == parameterId);
+        }
+
+        /// <summary>
+        /// The id a built-in parameter is kept under: a door's or window's width and height are one
+        /// parameter each, whichever id names it.
+        /// </summary>
+        private BuiltInParameter StoredId(BuiltInParameter parameterId)
+        {
+            Category category = Category;
+            int id = category == null ? 0 : category.Id.IntegerValue;
+            if (id != (int)BuiltInCategory.OST_Doors && id != (int)BuiltInCategory.OST_Windows) { return parameterId; }
+            switch (parameterId)
+            {
+                case BuiltInParameter.FAMILY_WIDTH_PARAM: case BuiltInParameter.DOOR_WIDTH: case BuiltInParameter.WINDOW_WIDTH: case BuiltInParameter.CASEWORK_WIDTH: return BuiltInParameter.GENERIC_WIDTH;
+                case BuiltInParameter.DOOR_HEIGHT: case BuiltInParameter.WINDOW_HEIGHT: case BuiltInParameter.CASEWORK_HEIGHT: return BuiltInParameter.FAMILY_HEIGHT_PARAM;
+                default: return parameterId;
+            }
         }
 
         /// <summary>The parameter of that name (own or bound to the category), or null.</summary>
@@ -120,6 +138,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         public Parameter AddParameter(BuiltInParameter parameterId, object value)
         {
+            parameterId = StoredId(parameterId);
             Parameter parameter = get_Parameter(parameterId) ?? NewParameter(new InternalDefinition(parameterId.ToString(), parameterId), value);
             parameter.SetValue(value);
             return parameter;

@@ -142,10 +142,10 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// The box of a door, window or opening in a wall: its width (长度L, 洞口直径D, 宽度 or the
-        /// type's width) along the wall, the wall's thickness across it, and its height (宽度B,
-        /// 洞口直径D, 高度 or the type's height) up from its point, or centred on it for a
-        /// rectangular (宽度B) or round (洞口直径D) opening. Null without a wall or those sizes.
+        /// The box of a door, window or opening in a wall: its width (长度L, 洞口直径D or 宽度)
+        /// along the wall, the wall's thickness across it, and its height (宽度B, 洞口直径D or
+        /// 高度) up from its point, or centred on it for a rectangular (宽度B) or round (洞口直径D)
+        /// opening. Null without a wall or those sizes.
         /// </summary>
         private Solid InWallBox(LocationPoint point, Wall wall)
         {
@@ -172,8 +172,8 @@ namespace Autodesk.Revit.DB
         internal void GetOpeningSize(out double width, out double height)
         {
             double centred = Size("宽度B", "洞口直径D");
-            width = Math.Max(Size("长度L", "洞口直径D", "宽度"), SizeParameter(BuiltInParameter.FAMILY_WIDTH_PARAM));
-            height = centred > 0 ? centred : Math.Max(Size("高度"), SizeParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM));
+            width = Size("长度L", "洞口直径D", "宽度");
+            height = centred > 0 ? centred : Size("高度");
         }
 
         /// <summary>The first of the sizes given that the instance or its type has.</summary>

@@ -394,6 +394,42 @@ namespace Zentanor.Tests.RevitWall
             Assert.True(((LocationPoint)instance.Location).Point.IsAlmostEqualTo(new XYZ(10, 0, 0)));
         }
 
+        [Fact]
+        public void WallWindowCentredAmongTheWallsOpeningsIsCutAndSpacedByEachWidth()
+        {
+            WallScene scene = Scene("WindowAmongOpenings.rvt");
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(30, 0, 0));
+            // A 600 window and a 900 door of the shipped library's families, as the 门窗 panel places them.
+            using (Transaction t = new Transaction(scene.Doc, "openings"))
+            {
+                t.Start();
+                foreach (var opening in new[] { Tuple.Create("PkwS_1", 5.0), Tuple.Create("PkdoorS_1", 25.0) })
+                {
+                    Family family;
+                    Assert.True(scene.Doc.LoadFamily(Path.Combine(AppBaseInfo.AppRunPath, "DB", "Files", opening.Item1, opening.Item1 + ".rfa"), out family));
+                    scene.Doc.Create.NewFamilyInstance(new XYZ(opening.Item2, 0, 0), family.Symbols.Cast<FamilySymbol>().First(), wall, scene.Level, StructuralType.NonStructural);
+                }
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(12, -100 / 304.8, 3), null));
+
+            scene.RunPlacement<ZENTANOR.RevitWall.Openings.DoorAndWindowForm>(new ZentanorWallWindowCreate(), f =>
+            {
+                HostRun.Find<RadioButton>(f, "rdoPoint").Checked = true;
+                HostRun.Find<Control>(f, "txtWidth").Text = "600";
+                HostRun.Find<Control>(f, "txtHeight").Text = "1500";
+            });
+            Selection.Answers.Enqueue(new List<object> { wall });
+            Selection.Answers.Enqueue(new XYZ(15, -5, 0));
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZENTANOR.RevitDimension.ZentanorInDimension(), scene.UIApp, out message));
+
+            // 内墙标注 measures the three in the wall's order, 500 apart, centred on it: the window
+            // 600, the new one 600, the door 900.
+            Dimension dimension = scene.Doc.FilterElements<Dimension>().Single();
+            Assert.Equal(new[] { 3022.0, 600, 500, 600, 500, 900, 3022 }, dimension.Segments.Cast<DimensionSegment>().Select(s => Math.Round(s.Value.Value * 304.8)));
+        }
+
         /// <summary>
         /// Two equal exterior walls and an interior one; lists the rows the command's dialog shows.
         /// </summary>
