@@ -108,8 +108,8 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// The id a built-in parameter is kept under: a door's or window's width and height are one
-        /// parameter each, whichever id names it.
+        /// The id a built-in parameter is kept under: a door's or window's width, height and type
+        /// mark are one parameter each, whichever id names it.
         /// </summary>
         private BuiltInParameter StoredId(BuiltInParameter parameterId)
         {
@@ -120,6 +120,7 @@ namespace Autodesk.Revit.DB
             {
                 case BuiltInParameter.FAMILY_WIDTH_PARAM: case BuiltInParameter.DOOR_WIDTH: case BuiltInParameter.WINDOW_WIDTH: case BuiltInParameter.CASEWORK_WIDTH: return BuiltInParameter.GENERIC_WIDTH;
                 case BuiltInParameter.DOOR_HEIGHT: case BuiltInParameter.WINDOW_HEIGHT: case BuiltInParameter.CASEWORK_HEIGHT: return BuiltInParameter.FAMILY_HEIGHT_PARAM;
+                case BuiltInParameter.WINDOW_TYPE_ID: return BuiltInParameter.ALL_MODEL_TYPE_MARK;
                 default: return parameterId;
             }
         }

@@ -7,10 +7,11 @@ namespace Autodesk.Revit.DB
     /// <summary>A type of a family; its instances are FamilyInstances.</summary>
     public class FamilySymbol : ElementType, IComparable<FamilySymbol>
     {
-        /// <summary>Stand-in only: a type of the family (Document.LoadFamily makes one too).</summary>
+        /// <summary>Stand-in only: a type of the family (Document.LoadFamily makes one too); its type mark is empty until set.</summary>
         public FamilySymbol(Family family)
         {
             Family = family;
+            AddParameter(BuiltInParameter.ALL_MODEL_TYPE_MARK, string.Empty);
         }
 
         public Family Family { get; private set; }

@@ -61,15 +61,6 @@ namespace Zentanor.Tests.WindowDoor
             return Wall.Create(doc, Line.CreateBound(XYZ.Zero, new XYZ(20, 0, 0)), type.Id, level.Id, 10, 0, false, false);
         }
 
-        /// <summary>A loaded family of the category with one type carrying the parameters.</summary>
-        private static FamilySymbol AddFamily(Document doc, string name, BuiltInCategory category, params KeyValuePair<string, object>[] parameters)
-        {
-            Family family = doc.AddElement(new Family { Name = name, FamilyCategory = doc.Settings.Categories.get_Item(category) });
-            FamilySymbol symbol = doc.AddElement(new FamilySymbol(family) { Name = name });
-            foreach (var parameter in parameters) symbol.AddParameter(parameter.Key, parameter.Value);
-            return symbol;
-        }
-
         /// <summary>
         /// Runs the door or window command: the first time its dialog shows, labels by size are on
         /// and the wall picked is split into the count of parts; once the openings are in, the
@@ -79,11 +70,12 @@ namespace Zentanor.Tests.WindowDoor
         {
             Selection.Answers.Enqueue(new Reference(wall));
             bool placed = false;
+            int before = wall.Document.FilterElements<FamilyInstance>().Count;
             string message;
             return HostRun.ExecuteAnswering(command, uiapp, form =>
             {
                 if (!(form is MCSetupNew2)) return false;
-                if (wall.Document.FilterElements<FamilyInstance>().Count == 0)
+                if (wall.Document.FilterElements<FamilyInstance>().Count == before)
                 {
                     if (placed) return true;
                     placed = true;
@@ -154,20 +146,16 @@ namespace Zentanor.Tests.WindowDoor
         {
             UIApplication uiapp = HostRun.Open("Statistic.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
-            Level first = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            // Two doors of 门 on 1F; two windows of 窗 on 2F, in a wall there.
+            Wall wall = AddWall(doc);
+            Level first = level;
+            Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorDoor(), uiapp, wall, 2));
             Level second = doc.AddElement(new Level { Name = "2F", Elevation = 10 });
-            FamilySymbol door = AddFamily(doc, "M1", BuiltInCategory.OST_Doors);
-            FamilySymbol window = AddFamily(doc, "C1", BuiltInCategory.OST_Windows);
-            foreach (var type in new[] { Tuple.Create(door, "M0921", 900.0, 2100.0), Tuple.Create(window, "C1515", 1500.0, 1500.0) })
-            {
-                type.Item1.AddParameter(BuiltInParameter.ALL_MODEL_TYPE_MARK, type.Item2);
-                type.Item1.AddParameter(BuiltInParameter.CASEWORK_WIDTH, type.Item3 / 304.8);
-                type.Item1.AddParameter(BuiltInParameter.CASEWORK_HEIGHT, type.Item4 / 304.8);
-            }
-            foreach (var place in new[] { Tuple.Create(door, first), Tuple.Create(door, first), Tuple.Create(door, second), Tuple.Create(window, second) })
-            {
-                doc.Create.NewFamilyInstance(XYZ.Zero, place.Item1, place.Item2, StructuralType.NonStructural);
-            }
+            uiapp.ActiveUIDocument.ActiveView = doc.AddElement(new ViewPlan { Name = "2F", ViewType = ViewType.FloorPlan, GenLevel = second });
+            Wall upper = Wall.Create(doc, Line.CreateBound(new XYZ(0, 0, 10), new XYZ(20, 0, 10)), wall.GetTypeId(), second.Id, 10, 0, false, false);
+            Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorWindow(), uiapp, upper, 2));
+            FamilySymbol door = doc.FilterElements<FamilyInstance>().First(i => i.Host == wall).Symbol;
+            FamilySymbol window = doc.FilterElements<FamilyInstance>().First(i => i.Host == upper).Symbol;
 
             string message;
             Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWindowDoorStatistic(), uiapp, f => false, out message));
@@ -177,9 +165,8 @@ namespace Zentanor.Tests.WindowDoor
             Assert.Equal("2", door.GetParameter(mark + "Number").AsString());
             Assert.Equal("900x2100", door.GetParameter("･WindowDoor_Rough Size(WxH)").AsString());
             Assert.Equal("2", door.GetParameter(mark + "Level_1F_" + first.Id.IntegerValue).AsString());
-            Assert.Equal("1", door.GetParameter(mark + "Level_2F_" + second.Id.IntegerValue).AsString());
-            Assert.Equal(3, door.GetParameter(mark + "Total").AsInteger());
-            Assert.Equal(1, window.GetParameter(mark + "Total").AsInteger());
+            Assert.Equal(2, door.GetParameter(mark + "Total").AsInteger());
+            Assert.Equal(2, window.GetParameter(mark + "Total").AsInteger());
 
             // The schedule on show has one row a type, sorted by the type mark, the level columns
             // under the count heading.
@@ -187,8 +174,8 @@ namespace Zentanor.Tests.WindowDoor
             Assert.Equal("门窗表", schedule.Name);
             Func<int, string[]> row = r => Enumerable.Range(0, 8).Select(c => schedule.GetCellText(SectionType.Body, r, c)).ToArray();
             Assert.Equal(new[] { "序号", "名称", "门窗编号", "洞口尺寸(宽x高)", "总数", "门窗数量: 1F", "门窗数量: 2F", "标准图集代号" }, row(0));
-            Assert.Equal(new[] { "1", "C1", "C1515", "1500x1500", "1", "0", "1", "" }, row(1));
-            Assert.Equal(new[] { "2", "M1", "M0921", "900x2100", "3", "2", "1", "" }, row(2));
+            Assert.Equal(new[] { "1", "PkwS_1", "C0615", "600x1500", "2", "0", "2", "" }, row(1));
+            Assert.Equal(new[] { "2", "PkdoorS_1", "M0921", "900x2100", "2", "2", "0", "" }, row(2));
             Assert.Equal("门窗表", schedule.GetTableData().GetSectionData(SectionType.Header).GetCellText(0, 0));
         }
 
