@@ -144,9 +144,10 @@ namespace Zentanor.Tests.TsptToRevit
 
         /// <summary>
         /// 梁施工图 of floor 1: the columns' filled sections, each beam's two edges between them and
-        /// its note (number, span and size, hoops, bars) with a leader from its outer edge across it.
+        /// its note (number, span and size, hoops, bars) with a leader from its outer edge across it;
+        /// the note of beam number simple is one line, the opposite beam's number and span (简标).
         /// </summary>
-        private List<string> BeamDrawing()
+        private List<string> BeamDrawing(int simple = 0)
         {
             List<string> entities = Nodes().ToList();
             foreach (double[] c in Corners)
@@ -164,6 +165,11 @@ namespace Zentanor.Tests.TsptToRevit
                 entities.Add(On("LINE", "梁", 10, a[0] + ux - nx, 20, a[1] + uy - ny, 11, b[0] - ux - nx, 21, b[1] - uy - ny));
                 double mx = (a[0] + b[0]) / 2, my = (a[1] + b[1]) / 2;
                 entities.Add(On("LINE", "梁集中标注", 10, mx - nx, 20, my - ny, 11, mx + nx * 4, 21, my + ny * 4));
+                if (i + 1 == simple)
+                {
+                    entities.Add(Text("梁集中标注", "KL" + ((i + 2) % 4 + 1) + "(1)", mx + nx * 4 + 1, my + ny * 4));
+                    continue;
+                }
                 entities.Add(Text("梁集中标注", "C8@100/200(2)", mx + nx * 4 + 1, my + ny * 4 + 3));
                 entities.Add(Text("梁集中标注", "2C25;4C25", mx + nx * 4 + 1, my + ny * 4));
                 entities.Add(Text("梁集中标注", "KL" + (i + 1) + "(1) 300x600", mx + nx * 4 + 1, my + ny * 4 + 6));
@@ -178,9 +184,9 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         /// <summary>梁施工图, then the beams it numbered (the note's leader crosses them), ordered by number.</summary>
-        private List<FamilyInstance> NumberedBeams()
+        private List<FamilyInstance> NumberedBeams(int simple = 0)
         {
-            List<string> errors = BeamDrawing();
+            List<string> errors = BeamDrawing(simple);
             Assert.True(errors.Count == 0, string.Join(" | ", errors));
             return Beams().Where(b => b.GetParameterString("梁编号") != "").OrderBy(b => b.GetParameterString("梁序号")).ToList();
         }
@@ -270,6 +276,23 @@ namespace Zentanor.Tests.TsptToRevit
 
             Assert.Null(doc.GetElement(tag.Id));
             Assert.Contains("集中标注", TagsOn(beam).Single().Name);
+        }
+
+        [Fact]
+        public void SimpleToComplexTagsTheSimpleBeamInFullAndItsDetailedBeamInOneLine()
+        {
+            // KL3 in full, and the beam opposite it (KL1's place) noted KL3(1) in one line.
+            List<FamilyInstance> beams = NumberedBeams(1);
+            FamilyInstance detailed = beams.Single(b => b.GetBeamNo() == "KL3"), simple = beams.Single(b => b.GetBeamNo().StartsWith("KL3&"));
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(simple);
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptSimpleToComplex(), uiapp, out message));
+
+            Assert.Equal(new[] { "梁原位标左上", "梁双行集中标注右上" }, TagsOn(simple).Select(t => t.Name).OrderBy(n => n));
+            Assert.Equal("4C25", simple.GetParameterString("单梁支座上部纵筋（左）"));
+            Assert.Equal("梁单行集中标注右上", TagsOn(detailed).Single().Name);
         }
 
         private List<FamilyInstance> Columns()
