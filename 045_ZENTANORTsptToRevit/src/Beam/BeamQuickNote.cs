@@ -156,7 +156,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                             result2.ForEach(p =>
                             {
                                 ElementDataStorage.SetElementData<string>(p, DataEnum.梁原位标注内容, newBeamNo);
-                                p.SetParameter("梁序号", beamSerialNo);
+                                p.SetParameter("梁序号", beamSerialNo.ToString());
                             });
                         }
                         

@@ -144,9 +144,10 @@ namespace Zentanor.Tests.TsptToRevit
 
         /// <summary>
         /// 梁施工图 of floor 1: the columns' filled sections, each beam's two edges between them and
-        /// its note (number, span and size, hoops, bars) with a leader from its outer edge across it.
+        /// its note (number, span and size, hoops, bars) with a leader from its outer edge across it;
+        /// the note of the beam numbered simple (a 简标) is one line, KL1(1).
         /// </summary>
-        private List<string> BeamDrawing()
+        private List<string> BeamDrawing(int simple = 0)
         {
             List<string> entities = Nodes().ToList();
             foreach (double[] c in Corners)
@@ -164,6 +165,11 @@ namespace Zentanor.Tests.TsptToRevit
                 entities.Add(On("LINE", "梁", 10, a[0] + ux - nx, 20, a[1] + uy - ny, 11, b[0] - ux - nx, 21, b[1] - uy - ny));
                 double mx = (a[0] + b[0]) / 2, my = (a[1] + b[1]) / 2;
                 entities.Add(On("LINE", "梁集中标注", 10, mx - nx, 20, my - ny, 11, mx + nx * 4, 21, my + ny * 4));
+                if (i + 1 == simple)
+                {
+                    entities.Add(Text("梁集中标注", "KL1(1)", mx + nx * 4 + 1, my + ny * 4));
+                    continue;
+                }
                 entities.Add(Text("梁集中标注", "C8@100/200(2)", mx + nx * 4 + 1, my + ny * 4 + 3));
                 entities.Add(Text("梁集中标注", "2C25;4C25", mx + nx * 4 + 1, my + ny * 4));
                 entities.Add(Text("梁集中标注", "KL" + (i + 1) + "(1) 300x600", mx + nx * 4 + 1, my + ny * 4 + 6));
@@ -178,9 +184,9 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         /// <summary>梁施工图, then the beams it numbered (the note's leader crosses them), ordered by number.</summary>
-        private List<FamilyInstance> NumberedBeams()
+        private List<FamilyInstance> NumberedBeams(int simple = 0)
         {
-            List<string> errors = BeamDrawing();
+            List<string> errors = BeamDrawing(simple);
             Assert.True(errors.Count == 0, string.Join(" | ", errors));
             return Beams().Where(b => b.GetParameterString("梁编号") != "").OrderBy(b => b.GetParameterString("梁序号")).ToList();
         }
@@ -230,6 +236,22 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         [Fact]
+        public void BeamQuickNoteTagsAndRenumbersASimpleNotedBeam()
+        {
+            FamilyInstance beam = NumberedBeams(3).Single(b => b.GetBeamNo() == "KL1&2");
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(beam);
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamQuickNote(), uiapp, out message));
+
+            // The next serial after KL1, KL2, KL1 and KL4.
+            Assert.Equal("5", beam.GetParameterString("梁序号"));
+            Assert.Contains(TagsOn(beam), t => t.Name == "梁原位标左上");
+            Assert.Contains(TagsOn(beam), t => t.Name == "梁双行集中标注右上");
+        }
+
+        [Fact]
         public void BeamNoteModifySavesTheChangedHoopsAndLeftSupportBars()
         {
             FamilyInstance beam = NumberedBeams()[2];
@@ -256,20 +278,23 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         [Fact]
-        public void BeamTagMovementPlacesTheSummaryTagAgainOnThePickedSide()
+        public void BeamTagMovementPlacesTheSummaryTagsOfTwoBeamsAgainOnThePickedSide()
         {
-            FamilyInstance beam = NumberedBeams()[0];
-            IndependentTag tag = TagsOn(beam).Single();
-            Selection.Answers.Clear();
-            Selection.Answers.Enqueue(tag);
-            // Inside the frame, beside the middle of the beam.
-            Selection.Answers.Enqueue(((LocationCurve)beam.Location).Curve.Evaluate(0.5, true) - new XYZ(1, 0, 0));
-            string message;
+            // KL1, then KL2: the second finds its beam marked by 梁施工图 after the first moved.
+            foreach (FamilyInstance beam in NumberedBeams().Take(2))
+            {
+                IndependentTag tag = TagsOn(beam).Single();
+                Selection.Answers.Clear();
+                Selection.Answers.Enqueue(tag);
+                // Inside the frame, beside the middle of the beam.
+                Selection.Answers.Enqueue(((LocationCurve)beam.Location).Curve.Evaluate(0.5, true) - new XYZ(1, 0, 0));
+                string message;
 
-            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamTagMoveMent(), uiapp, out message));
+                Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamTagMoveMent(), uiapp, out message));
 
-            Assert.Null(doc.GetElement(tag.Id));
-            Assert.Contains("集中标注", TagsOn(beam).Single().Name);
+                Assert.Null(doc.GetElement(tag.Id));
+                Assert.Contains("集中标注", TagsOn(beam).Single().Name);
+            }
         }
 
         private List<FamilyInstance> Columns()
