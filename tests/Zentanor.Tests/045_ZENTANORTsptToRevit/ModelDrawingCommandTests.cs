@@ -236,6 +236,22 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         [Fact]
+        public void BeamQuickNoteTagsAndRenumbersASimpleNotedBeam()
+        {
+            FamilyInstance beam = NumberedBeams(3).Single(b => b.GetBeamNo() == "KL1&2");
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(beam);
+            string message;
+
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamQuickNote(), uiapp, out message));
+
+            // The next serial after KL1, KL2, KL1 and KL4.
+            Assert.Equal("5", beam.GetParameterString("梁序号"));
+            Assert.Contains(TagsOn(beam), t => t.Name == "梁原位标左上");
+            Assert.Contains(TagsOn(beam), t => t.Name == "梁双行集中标注右上");
+        }
+
+        [Fact]
         public void BeamNoteModifySavesTheChangedHoopsAndLeftSupportBars()
         {
             FamilyInstance beam = NumberedBeams()[2];
@@ -262,20 +278,23 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         [Fact]
-        public void BeamTagMovementPlacesTheSummaryTagAgainOnThePickedSide()
+        public void BeamTagMovementPlacesTheSummaryTagsOfTwoBeamsAgainOnThePickedSide()
         {
-            FamilyInstance beam = NumberedBeams()[0];
-            IndependentTag tag = TagsOn(beam).Single();
-            Selection.Answers.Clear();
-            Selection.Answers.Enqueue(tag);
-            // Inside the frame, beside the middle of the beam.
-            Selection.Answers.Enqueue(((LocationCurve)beam.Location).Curve.Evaluate(0.5, true) - new XYZ(1, 0, 0));
-            string message;
+            // KL1, then KL2: the second finds its beam marked by 梁施工图 after the first moved.
+            foreach (FamilyInstance beam in NumberedBeams().Take(2))
+            {
+                IndependentTag tag = TagsOn(beam).Single();
+                Selection.Answers.Clear();
+                Selection.Answers.Enqueue(tag);
+                // Inside the frame, beside the middle of the beam.
+                Selection.Answers.Enqueue(((LocationCurve)beam.Location).Curve.Evaluate(0.5, true) - new XYZ(1, 0, 0));
+                string message;
 
-            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamTagMoveMent(), uiapp, out message));
+                Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptBeamTagMoveMent(), uiapp, out message));
 
-            Assert.Null(doc.GetElement(tag.Id));
-            Assert.Contains("集中标注", TagsOn(beam).Single().Name);
+                Assert.Null(doc.GetElement(tag.Id));
+                Assert.Contains("集中标注", TagsOn(beam).Single().Name);
+            }
         }
 
         [Fact]
