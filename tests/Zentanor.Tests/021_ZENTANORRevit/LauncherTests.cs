@@ -63,7 +63,8 @@ namespace Zentanor.Tests.Revit
         public void ConfirmingWritesTheManifestOfTheMenuForTheChosenProduct()
         {
             WriteProducts("Revit2014");
-            int messages = 0;
+            // A message box still closing may be seen by the next tick too: each is counted once.
+            HashSet<Form> messages = new HashSet<Form>();
             List<Form> others = Application.OpenForms.Cast<Form>().ToList();
             System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
             user.Tick += delegate
@@ -78,7 +79,7 @@ namespace Zentanor.Tests.Revit
                     {
                         // The message box: with no host program in the product's folder the
                         // code's own message shows.
-                        messages++;
+                        messages.Add(open);
                         open.Close();
                     }
                 }
@@ -98,7 +99,7 @@ namespace Zentanor.Tests.Revit
             Assert.Contains("<Assembly>" + Path.Combine(Directory.GetParent(DllFolder).FullName, "DLL", "Zentanor.RevitMenuR14.dll") + "</Assembly>", manifest);
             Assert.Contains("<AddInId>EABBE53F-04A0-4D10-905F-FE4DB67E1F3C</AddInId>", manifest);
             Assert.Contains("<FullClassName>ZENTANOR.RevitMenu.MenuApp</FullClassName>", manifest);
-            Assert.Equal(1, messages);
+            Assert.Equal(1, messages.Count);
         }
 
         [Fact]
