@@ -156,14 +156,8 @@ namespace Zentanor.Tests.RevitColumn
             // The floor setup replaces the new project's levels and their plans.
             UIApplication uiapp = HostRun.OpenNew("FloorSetupColumn.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
-            HashSet<Form> answered = new HashSet<Form>();
             string message;
-            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZENTANOR.RevitFloor.ZentanorFloorSetup(), uiapp, form =>
-            {
-                if (!(form is ZENTANOR.RevitFloor.Forms.FloorSetup || form is ZENTANOR.RevitFloor.Forms.FloorFrom)) return false;
-                if (answered.Add(form)) HostRun.Click(form, "btnOK");
-                return true;
-            }, out message));
+            Assert.Equal(Result.Succeeded, Zentanor.Tests.RevitFloor.FloorCommandTests.RunFloorSetup(uiapp));
             Selection.Answers.Enqueue(new XYZ(5, 5, 0));
 
             // The setup leaves its 3D view shown, so the command asks for a plan: the user takes the first one offered.

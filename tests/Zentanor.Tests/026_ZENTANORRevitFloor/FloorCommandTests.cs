@@ -48,28 +48,34 @@ namespace Zentanor.Tests.RevitFloor
             return doc.FilterElements<Level>().OrderBy(l => l.Elevation).ToList();
         }
 
+        /// <summary>
+        /// Runs 楼层设置 as a user confirms it: the storeys given (if any) into the first standard
+        /// floor's row, then OK on it and on the 楼层表 form it opens.
+        /// </summary>
+        internal static Result RunFloorSetup(UIApplication uiapp, string storeys = null)
+        {
+            HashSet<Form> answered = new HashSet<Form>();
+            string message;
+            return HostRun.ExecuteAnswering(new ZentanorFloorSetup(), uiapp, form =>
+            {
+                if (!(form is FloorSetup || form is FloorFrom)) return false;
+                if (answered.Add(form))
+                {
+                    if (storeys != null && form is FloorSetup) HostRun.Find<DataGridView>(form, "dgMain").Rows[0].Cells[1].Value = storeys;
+                    HostRun.Click(form, "btnOK");
+                }
+                return true;
+            }, out message);
+        }
+
         [Fact]
         public void FloorSetupMakesALevelForEveryStoreyAndTheRoof()
         {
             UIApplication uiapp = HostRun.Open("FloorSetup.rvt");
             Document doc = ArchitecturalPlan(uiapp);
-            HashSet<Form> answered = new HashSet<Form>();
 
-            string message;
-            Result result = HostRun.ExecuteAnswering(new ZentanorFloorSetup(), uiapp, form =>
-            {
-                if (!(form is FloorSetup || form is FloorFrom)) return false;
-                if (answered.Add(form))
-                {
-                    if (form is FloorSetup)
-                    {
-                        // Two storeys of the standard floor 1, 3000 mm high.
-                        HostRun.Find<DataGridView>(form, "dgMain").Rows[0].Cells[1].Value = "2";
-                    }
-                    HostRun.Click(form, "btnOK");
-                }
-                return true;
-            }, out message);
+            // Two storeys of the standard floor 1, 3000 mm high.
+            Result result = RunFloorSetup(uiapp, "2");
 
             Assert.Equal(Result.Succeeded, result);
             List<Level> levels = Levels(doc);
@@ -223,18 +229,8 @@ namespace Zentanor.Tests.RevitFloor
         {
             UIApplication uiapp = HostRun.OpenNew("FloorCopyStoreys.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
-            HashSet<Form> answered = new HashSet<Form>();
             string message;
-            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorFloorSetup(), uiapp, form =>
-            {
-                if (!(form is FloorSetup || form is FloorFrom)) return false;
-                if (answered.Add(form))
-                {
-                    if (form is FloorSetup) HostRun.Find<DataGridView>(form, "dgMain").Rows[0].Cells[1].Value = "3";
-                    HostRun.Click(form, "btnOK");
-                }
-                return true;
-            }, out message));
+            Assert.Equal(Result.Succeeded, RunFloorSetup(uiapp, "3"));
             // 室外地坪, 1F-1, 2F-1, 3F-1, WF.
             List<Level> levels = Levels(doc);
             FamilySymbol symbol = doc.FilterElements<FamilySymbol>().First(t => t.Category != null && t.Category.Id.IntegerValue == (int)BuiltInCategory.OST_StructuralColumns);

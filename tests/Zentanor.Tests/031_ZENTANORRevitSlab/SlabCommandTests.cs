@@ -599,14 +599,8 @@ namespace Zentanor.Tests.RevitSlab
         public void FloorEditAfterFloorSetupKeepsTheSlabsLevelOrMovesItToTheNextOne()
         {
             SlabScene scene = new SlabScene("FloorEditLevel.rvt");
-            HashSet<Form> answered = new HashSet<Form>();
             string message;
-            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZENTANOR.RevitFloor.ZentanorFloorSetup(), scene.UIApp, f =>
-            {
-                if (!(f is ZENTANOR.RevitFloor.Forms.FloorSetup || f is ZENTANOR.RevitFloor.Forms.FloorFrom)) return false;
-                if (answered.Add(f)) HostRun.Click(f, "btnOK");
-                return true;
-            }, out message));
+            Assert.Equal(Result.Succeeded, Zentanor.Tests.RevitFloor.FloorCommandTests.RunFloorSetup(scene.UIApp));
             scene.Level = scene.Doc.FilterElements<Level>().Single(l => l.Name == "1F-1");
             Floor floor = scene.AddFloor(10, 10);
             string chosen = null;
