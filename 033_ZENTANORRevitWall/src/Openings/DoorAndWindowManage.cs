@@ -634,7 +634,7 @@ namespace ZENTANOR.RevitWall.Openings
                         FamilyInstance door1 = wrapper.Doc.GetElement(id1) as FamilyInstance;
                         ElementId id2 = pointAndId[end][0];
                         FamilyInstance door2 = wrapper.Doc.GetElement(id2) as FamilyInstance;
-                        XYZ lengthPoint = end.Subtract(start).Normalize();
+                        XYZ lengthPoint = end.Subtract(keys[i]).Normalize();
                         // The centre-to-centre spacing is half of each width plus the offset. For
                         // example, 900 and 1200 give 1050 + 500 = 1550.
                         double length = ((door1.Symbol.GetParameterDouble(BuiltInParameter.FAMILY_WIDTH_PARAM) + door2.Symbol.GetParameterDouble(BuiltInParameter.FAMILY_WIDTH_PARAM)) / 2d + offset);

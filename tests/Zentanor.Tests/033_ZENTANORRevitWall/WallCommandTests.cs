@@ -428,6 +428,23 @@ namespace Zentanor.Tests.RevitWall
             // 600, the new one 600, the door 900.
             Dimension dimension = scene.Doc.FilterElements<Dimension>().Single();
             Assert.Equal(new[] { 3022.0, 600, 500, 600, 500, 900, 3022 }, dimension.Segments.Cast<DimensionSegment>().Select(s => Math.Round(s.Value.Value * 304.8)));
+
+            // A 900 door centred between the new window and the 900 door goes between them; the
+            // door after it moves on along the wall.
+            scene.Doc.Delete(dimension.Id);
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(16.5, -100 / 304.8, 3), null));
+            scene.RunPlacement<ZENTANOR.RevitWall.Openings.DoorAndWindowForm>(new ZentanorWallDoorCreate(), f =>
+            {
+                HostRun.Find<RadioButton>(f, "rdoPoint").Checked = true;
+                HostRun.Find<Control>(f, "txtWidth").Text = "900";
+                HostRun.Find<Control>(f, "txtHeight").Text = "2100";
+            });
+            Selection.Answers.Enqueue(new List<object> { wall });
+            Selection.Answers.Enqueue(new XYZ(15, -5, 0));
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZENTANOR.RevitDimension.ZentanorInDimension(), scene.UIApp, out message));
+            dimension = scene.Doc.FilterElements<Dimension>().Single();
+            Assert.Equal(new[] { 2322.0, 600, 500, 600, 500, 900, 500, 900, 2322 }, dimension.Segments.Cast<DimensionSegment>().Select(s => Math.Round(s.Value.Value * 304.8)));
+            Assert.Equal(4, scene.Doc.FilterElements<FamilyInstance>().Select(i => Math.Round(((LocationPoint)i.Location).Point.X * 304.8)).Distinct().Count());
         }
 
         /// <summary>
