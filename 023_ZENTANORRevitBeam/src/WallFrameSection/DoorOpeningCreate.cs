@@ -67,6 +67,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             instanceAll.RemoveAll(p => (p.GetFamilyInstance().Category.IsEqual(BuiltInCategory.OST_StructuralColumns) == false ||
             ElementDataStorage.GetElementData<int>(p, DataEnum.硕正) == (int)BeamTypeEnum.LaTiao ||
             ElementDataStorage.GetElementData<int>(p, DataEnum.硕正) == (int)BeamTypeEnum.CL ||
+            ElementDataStorage.GetElementData<int>(p, DataEnum.硕正) == (int)BeamTypeEnum.WindowColumn ||
             ElementDataStorage.GetElementData<int>(p, DataEnum.硕正) == (int)BeamTypeEnum.Column));
             foreach (var item in instanceAll)
             {

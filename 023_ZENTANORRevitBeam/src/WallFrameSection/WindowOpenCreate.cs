@@ -66,6 +66,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             allColumns.RemoveAll(p => !p.GetFamilyInstance().Category.IsEqual(BuiltInCategory.OST_StructuralColumns) 
                 || p.GetElementData<int>(DataEnum.BeamType) == (int)BeamTypeEnum.LaTiao 
                 || p.GetElementData<int>(DataEnum.BeamType) == (int)BeamTypeEnum.ElLaTiao 
+                || p.GetElementData<int>(DataEnum.BeamType) == (int)BeamTypeEnum.Column 
                 || p.GetElementData<int>(DataEnum.BeamType) == (int)BeamTypeEnum.WindowColumn);
             foreach (FamilyInstance column in allColumns)
             {

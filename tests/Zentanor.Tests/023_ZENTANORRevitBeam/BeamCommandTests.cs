@@ -887,6 +887,44 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void DoorAndWindowOpeningsOnNeighbouringBaysOfTheGirtRowAreBothMadeEitherOrder()
+        {
+            FamilyLibraryTests.Reset();
+            // The first opening's jambs stand on the girt line outside the row: the second
+            // command's outline leaves them out, so the row stays its edge.
+            foreach (bool doorFirst in new[] { true, false })
+            {
+                // Two rows of three columns from the column command, girts on the lower row.
+                BeamScene scene = new BeamScene(HostRun.OpenNew("NewDoorWindow" + doorFirst + ".rvt"));
+                foreach (XYZ p in new[] { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(40, 0, 0), new XYZ(0, 10, 0), new XYZ(20, 10, 0), new XYZ(40, 10, 0) }) Selection.Answers.Enqueue(p);
+                scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
+                List<FamilyInstance> columns = scene.Doc.FilterElements<FamilyInstance>().OrderBy(c => ((LocationPoint)c.Location).Point.Y).ThenBy(c => ((LocationPoint)c.Location).Point.X).ToList();
+                Selection.Answers.Enqueue(columns[0]);
+                Selection.Answers.Enqueue(columns[2]);
+                scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WallBeamForm>(new ZentanorWallBeamCreate(), null, f => HostRun.Find<RadioButton>(f, "rdoColumn").Checked = true);
+                Action door = () =>
+                {
+                    Selection.Answers.Enqueue(new List<Element> { columns[0], columns[1] });
+                    scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.DoorOpening>(new ZentanorDooorOpenCreate());
+                };
+                Action window = () =>
+                {
+                    Selection.Answers.Enqueue(new List<Element> { columns[1], columns[2] });
+                    scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.WindowOpening>(new ZentanorWindowOpenCreate());
+                };
+                (doorFirst ? door : window)();
+                (doorFirst ? window : door)();
+
+                // Each 1800 wide opening is centred in its bay.
+                double jamb = (20 - 1800 / 304.8) / 2;
+                Func<BeamTypeEnum, IEnumerable<double>> jambs = type => scene.Doc.FilterElements<FamilyInstance>().Where(f => f.GetBeamXData() == type)
+                    .Select(j => Math.Round(((LocationPoint)j.Location).Point.X, 6)).OrderBy(x => x);
+                Assert.Equal(new[] { jamb, 20 - jamb }.Select(x => Math.Round(x, 6)), jambs(BeamTypeEnum.Column));
+                Assert.Equal(new[] { 20 + jamb, 40 - jamb }.Select(x => Math.Round(x, 6)), jambs(BeamTypeEnum.WindowColumn));
+            }
+        }
+
+        [Fact]
         public void WallBeamLaysGirtsAlongTheEdgeBetweenTheTwoColumns()
         {
             BeamScene scene = new BeamScene("WallBeam.rvt");
