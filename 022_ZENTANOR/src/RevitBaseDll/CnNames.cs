@@ -328,7 +328,7 @@ namespace ZENTANOR.RevitBaseDll
         标准层梁三日版信息 = 266,
         框架柱类型 = 267,
         梁动态图关系选项 = LabelBeamMass,
-        梁原位标注内容 = 269,
+        梁原位标注内容 = BeamNo,
         梁类型 = 270,
         梁跨关系 = 271,
         横向方钢间距 = 272,

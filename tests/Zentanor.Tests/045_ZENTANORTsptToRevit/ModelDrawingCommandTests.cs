@@ -249,6 +249,20 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal("5", beam.GetParameterString("梁序号"));
             Assert.Contains(TagsOn(beam), t => t.Name == "梁原位标左上");
             Assert.Contains(TagsOn(beam), t => t.Name == "梁双行集中标注右上");
+
+            // 梁标注修改 then edits it as KL5.
+            Selection.Answers.Enqueue(beam);
+            string number = null;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new TsptBeamAttribute(), uiapp, form =>
+            {
+                if (!(form is ZENTANOR.TsptToRevit.Beam.BeamAttribute.BeamAttributeForm)) return false;
+                number = HostRun.Find<System.Windows.Forms.ComboBox>(form, "cmbBeamNo").Text;
+                HostRun.Find<System.Windows.Forms.TextBox>(form, "txt箍筋").Text = "C10@100/200(2)";
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message));
+            Assert.Equal("KL5", number);
+            Assert.Equal("C10@100/200(2)", beam.GetParameterString("梁箍筋"));
         }
 
         [Fact]
