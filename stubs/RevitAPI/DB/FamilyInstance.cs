@@ -39,6 +39,17 @@ namespace Autodesk.Revit.DB
 
         public StructuralType StructuralType { get; private set; }
 
+        /// <summary>An instance's name is its type's name, unless one is set.</summary>
+        public override string Name
+        {
+            get
+            {
+                string own = base.Name;
+                return own.Length > 0 || Symbol == null ? own : Symbol.Name;
+            }
+            set { base.Name = value; }
+        }
+
         /// <summary>The element hosting the instance (a wall for a door, ...), or null.</summary>
         public Element Host { get; internal set; }
 

@@ -333,22 +333,30 @@ namespace Zentanor.Tests.RevitBeam
         public void BeamOverlapCheckListsTwoBeamsThatTheBeamCommandLaidOverEachOther()
         {
             BeamScene scene = new BeamScene(HostRun.OpenNew("NewBeamOverlap.rvt"));
-            // Two beams on one line, one apart.
-            foreach (XYZ end in new[] { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(5, 0, 0), new XYZ(15, 0, 0), new XYZ(0, 30, 0), new XYZ(20, 30, 0) }) Selection.Answers.Enqueue(end);
+            // Four beams round a rectangle, meeting at its corners: no overlap.
+            XYZ[] corners = { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(20, 30, 0), new XYZ(0, 30, 0) };
+            for (int i = 0; i < 4; i++) { Selection.Answers.Enqueue(corners[i]); Selection.Answers.Enqueue(corners[(i + 1) % 4]); }
             scene.RunPlacement<CreateTypeBeam>(new ZentanorBeamCreateCmd());
-
-            int rows = 0;
             string message;
+            HostRun.ExecuteAnswering(new ZentanorBeamOvlapCheck(), scene.UIApp, f => { f.Close(); return true; }, out message);
+            Assert.EndsWith("项目中无重叠梁", TaskDialog.Shown.LastOrDefault());
+
+            // A fifth beam on the first one.
+            Selection.Answers.Enqueue(new XYZ(5, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(15, 0, 0));
+            scene.RunPlacement<CreateTypeBeam>(new ZentanorBeamCreateCmd());
+            List<object> rows = null;
             HostRun.Answering(f =>
             {
                 if (!(f is BeamOverlapCheckForm)) return false;
-                rows = HostRun.Find<DataGridView>(f, "dataGrid").Rows.Count;
+                rows = HostRun.Find<DataGridView>(f, "dataGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToList();
                 f.Close();
                 return true;
             }, () => HostRun.Execute(new ZentanorBeamOvlapCheck(), scene.UIApp, out message));
 
-            Assert.Equal(3, scene.Beams.Count);
-            Assert.Equal(2, rows);
+            Assert.Equal(5, scene.Beams.Count);
+            // Each row names the beam's family and type.
+            Assert.Equal(new object[] { "矩形梁_ZENTANOR-400x400 mm", "矩形梁_ZENTANOR-400x400 mm" }, rows);
         }
 
         [Fact]

@@ -688,11 +688,14 @@ namespace Zentanor.Tests.RevitWall
         public void WallOverlapCheckDeletesTheUncheckedOfTwoOverlappingWalls()
         {
             WallScene scene = Scene("WallOverlap.rvt");
-            Wall first = scene.AddWall(new XYZ(0, 0, 0), new XYZ(20, 0, 0));
-            Wall second = scene.AddWall(new XYZ(5, 0, 0), new XYZ(15, 0, 0));
-            Wall apart = scene.AddWall(new XYZ(0, 30, 0), new XYZ(20, 30, 0));
-
+            // A room of four walls joined at their corners holds no overlap.
+            XYZ[] corners = { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(20, 30, 0), new XYZ(0, 30, 0) };
+            List<Wall> room = corners.Select((c, i) => scene.AddWall(c, corners[(i + 1) % 4])).ToList();
             string message;
+            HostRun.ExecuteAnswering(new ZentanorWallOvlapCheck(), scene.UIApp, f => { f.Close(); return true; }, out message);
+            Assert.Contains(TaskDialog.Shown, m => m.EndsWith("项目中无重叠墙"));
+
+            Wall second = scene.AddWall(new XYZ(5, 0, 0), new XYZ(15, 0, 0));
             Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWallOvlapCheck(), scene.UIApp, f =>
             {
                 if (!(f is ZENTANOR.RevitWall.Walls.ElementOverlapCheckForm)) return false;
@@ -703,7 +706,7 @@ namespace Zentanor.Tests.RevitWall
                 return true;
             }, out message));
 
-            Assert.Equal(new[] { first.Id, apart.Id }, Walls(scene).Select(w => w.Id));
+            Assert.Equal(room.Select(w => w.Id), Walls(scene).Select(w => w.Id));
             Assert.Null(scene.Doc.GetElement(second.Id));
         }
 

@@ -351,7 +351,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// 某类别中包围盒相互重叠（有体积）的构件，按重叠处分组：一组为彼此相连地重叠的构件，不与其它构件重叠的构件不出现
+        /// 某类别中叠放在一起的构件，按重叠处分组：包围盒相互重叠（有体积），墙、梁还须位置线在同一直线上且共有一段长度
+        /// （只在端部、角部相接的不算）；一组为彼此相连地重叠的构件，不与其它构件重叠的构件不出现
         /// </summary>
         public static List<List<Element>> GetOverlapElements(this Document doc, BuiltInCategory category)
         {
@@ -363,8 +364,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 elements.RemoveAt(0);
                 for (int i = 0; i < group.Count; i++)
                 {
-                    BoundingBoxXYZ box = group[i].get_BoundingBox(null);
-                    List<Element> touching = elements.FindAll(o => Overlaps(box, o.get_BoundingBox(null)));
+                    Element element = group[i];
+                    BoundingBoxXYZ box = element.get_BoundingBox(null);
+                    List<Element> touching = elements.FindAll(o => Overlaps(box, o.get_BoundingBox(null))
+                        && (category != BuiltInCategory.OST_Walls && category != BuiltInCategory.OST_StructuralFraming || LieOnOneLine(element, o)));
                     elements.RemoveAll(touching.Contains);
                     group.AddRange(touching);
                 }
@@ -577,6 +580,25 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return a.Min.X < b.Max.X - tolerance && a.Max.X > b.Min.X + tolerance
                 && a.Min.Y < b.Max.Y - tolerance && a.Max.Y > b.Min.Y + tolerance
                 && a.Min.Z < b.Max.Z - tolerance && a.Max.Z > b.Min.Z + tolerance;
+        }
+
+        /// <summary>
+        /// 两构件的位置线在同一直线（圆弧）上且共有一段长度：一条线的端点或中点落在另一条线上端点以外处；没有位置线时为 true
+        /// </summary>
+        private static bool LieOnOneLine(Element a, Element b)
+        {
+            LocationCurve first = a.Location as LocationCurve, second = b.Location as LocationCurve;
+            if (first == null || second == null)
+            {
+                return true;
+            }
+            return first.Curve.IsOnCurve(second.Curve) && new[] { 0, 0.5, 1 }.Any(p =>
+                IsInside(first.Curve, second.Curve.Evaluate(p, true)) || IsInside(second.Curve, first.Curve.Evaluate(p, true)));
+        }
+
+        private static bool IsInside(Curve curve, XYZ point)
+        {
+            return curve.IsOnCurve(point) && !point.IsEqual(curve.GetEndPoint(0)) && !point.IsEqual(curve.GetEndPoint(1));
         }
 
         private static bool Intersects(BoundingBoxXYZ box, XYZ min, XYZ max)
