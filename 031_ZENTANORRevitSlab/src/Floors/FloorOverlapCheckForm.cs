@@ -115,6 +115,8 @@ namespace ZENTANOR.RevitSlab.Floors
             this.btnCancel.Click += this.btnCancel_Click;
             this.SuspendLayout();
             this.Controls.AddRange(new Control[] { this.labCount, this.clbFloors, this.btnPre, this.btnNext, this.btnOK, this.btnCancel });
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(284, 211);
             this.Name = "FloorOverlapCheckForm";
             this.Text = "板重叠检查（勾选保留的板）";

@@ -114,6 +114,8 @@ namespace ZENTANOR.RevitWall.Walls
             this.btnCancel.Click += this.btnCancel_Click;
             this.SuspendLayout();
             this.Controls.AddRange(new Control[] { this.labCount, this.clbElements, this.btnPre, this.btnNext, this.btnOK, this.btnCancel });
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(284, 211);
             this.Name = "ElementOverlapCheckForm";
             this.Text = "墙重叠检查（勾选保留的墙）";
