@@ -39,9 +39,10 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        /// <summary>A wall on the curve, of the type, based on the level, up by height from the offset.</summary>
+        /// <summary>A wall on the curve, of the type, based on the level, up by height from the offset; a null curve is refused.</summary>
         public static Wall Create(Document document, Curve curve, ElementId wallTypeId, ElementId levelId, double height, double offset, bool flip, bool structural)
         {
+            if (curve == null) { throw new System.ArgumentNullException("curve"); }
             var wall = new Wall { Location = new LocationCurve(curve), Flipped = flip };
             wall.ChangeTypeId(wallTypeId);
             wall.LevelId = levelId;

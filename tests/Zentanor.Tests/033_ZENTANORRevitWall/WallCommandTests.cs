@@ -102,6 +102,24 @@ namespace Zentanor.Tests.RevitWall
         }
 
         [Fact]
+        public void WallCreateOnAChainWithAPointTypedTwiceShowsTheErrorAndLeavesNoWall()
+        {
+            WallScene scene = Scene("TypeWallTwice.rvt");
+            foreach (XYZ point in new[] { XYZ.Zero, new XYZ(20, 0, 0), new XYZ(20, 0, 0), new XYZ(20, 10, 0) })
+            {
+                Selection.Answers.Enqueue(point);
+            }
+
+            // The first cancelled pick ends the chain; the next one closes the form.
+            int cancels = 0;
+            var error = Assert.Throws<Xunit.Sdk.TrueException>(() => scene.RunPlacement<CreateTypeWall>(new ZentanorStruWallCreate(), f => HostRun.Find<RadioButton>(f, "rdoPolyLine").Checked = true,
+                pick: (prompt, type) => { if (cancels++ > 0) HostRun.Shown<CreateTypeWall>().Close(); return null; }));
+
+            Assert.Contains("curve", error.Message);
+            Assert.Empty(scene.Doc.FilterElements<Wall>());
+        }
+
+        [Fact]
         public void WallConnectChamfersTheCornerOfTheTwoPickedWalls()
         {
             WallScene scene = Scene("WallConnect.rvt");
