@@ -288,11 +288,19 @@ namespace CustomControl
 				// If the field starts with the entry, "entry," is removed, or the bare entry when
 				// there is no comma. Otherwise ",entry" is removed. Example: "A,B,C" with B
 				// unticked becomes "A,C".
-				if(this.Text.StartsWith(this.chkListBox.Items[e.Index].ToString()))
-				{this.tbSelectedValue.Text = this.Text.Contains(",") ? this.Text.Replace(this.chkListBox.Items[e.Index].ToString()+",","") :  this.Text.Replace(this.chkListBox.Items[e.Index].ToString(),"");}
+				if(this.Text == this.chkListBox.Items[e.Index].ToString() || this.Text.StartsWith(this.chkListBox.Items[e.Index].ToString()+","))
+				{this.tbSelectedValue.Text = this.Text.Substring(Math.Min(this.Text.Length, this.chkListBox.Items[e.Index].ToString().Length + 1));}
 				else
-				{this.tbSelectedValue.Text = this.tbSelectedValue.Text.Replace(","+this.chkListBox.Items[e.Index].ToString(),"");}
+				{this.tbSelectedValue.Text = RemoveInnerEntry(this.tbSelectedValue.Text, this.chkListBox.Items[e.Index].ToString());}
 			}
+		}
+
+		private static string RemoveInnerEntry(string text, string item)
+		{
+			int i = text.IndexOf("," + item + ",", StringComparison.Ordinal);
+			if(i >= 0)
+			{return text.Remove(i, item.Length + 1);}
+			return text.EndsWith("," + item, StringComparison.Ordinal) ? text.Remove(text.Length - item.Length - 1) : text;
 		}
 
 		private void chkListBox_SelectedIndexChanged(object sender, System.EventArgs e)
