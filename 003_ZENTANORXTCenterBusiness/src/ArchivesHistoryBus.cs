@@ -38,10 +38,8 @@ namespace ZENTANOR.XTCenter.Business
         /// <returns></returns>
         public static int GetArchivesHistoryCount(string archID)
         {
-            string sql = "SELECT COUNT(*) FROM dbo.Proj_ArchivesHistory_Tb";
-            // The query has no parameters, so null is passed for them.
-            object result = ActiveRecordBase.DataAccess.GetSingleValue(sql, (object[])null);
-            return (int)result;
+            // Only the history rows of the given archive are counted.
+            return ArchivesHistoryData.FindAll(Restrictions.Eq(ArchivesHistoryData.Properties.ArchID, archID)).Count();
         }
         /// <summary>
         /// 获取档案历史列表
