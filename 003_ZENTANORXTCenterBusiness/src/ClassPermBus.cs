@@ -89,15 +89,15 @@ namespace ZENTANOR.XTCenter.Business
             // Keys are gathered from this class's existing rows so every old permission is removed
             // before the new set is written, making this a full replacement rather than a merge.
             var keys = datas.Select(m => m.KEY);
-            // This delete runs before the transaction scope opens, so it is not undone when the
-            // inserts below fail and roll back; a failed save leaves the folder with no permission
-            // rows.
-            ActiveRecordBase<ClassPermData>.DeleteAll(keys);
 
             using (TransactionScope ts = new TransactionScope())
             {
                 try
                 {
+                    // This delete runs inside the transaction scope and is flushed before the
+                    // inserts, so it is undone together with them when they fail and roll back.
+                    ActiveRecordBase<ClassPermData>.DeleteAll(keys);
+                    ts.Flush();
                     foreach (ClassPermData item in classDatas)
                     {
                         // The key is rebuilt from the classID argument, so any Class_ID already

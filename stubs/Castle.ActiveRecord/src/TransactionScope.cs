@@ -43,6 +43,12 @@ namespace Castle.ActiveRecord
             get { return m_Transaction; }
         }
 
+        /// <summary>Writes the changes made so far in the scope to the database.</summary>
+        public void Flush()
+        {
+            m_Session.Flush();
+        }
+
         public void VoteCommit()
         {
         }

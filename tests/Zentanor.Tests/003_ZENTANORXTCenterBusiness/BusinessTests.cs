@@ -53,6 +53,17 @@ namespace Zentanor.Tests.XTCenterBusiness
         }
 
         [Fact]
+        public void AFailedBatchSaveKeepsTheOldPermissionsOfTheFolder()
+        {
+            ClassPermBus.CreateClassPerm(Perm("C1", "U1", 0));
+            ClassPermBus.CreateClassPerm(Perm("C1", "U2", 0));
+
+            Assert.False(ClassPermBus.BatchSaveClassPerm(new[] { Perm("C1", "U3", 1), Perm("C1", "U3", 1) }, "C1"));
+
+            Assert.Equal(new[] { "U1", "U2" }, ClassPermBus.GetClassPermsByID("C1").Select(p => p.ObjectID).OrderBy(id => id).ToArray());
+        }
+
+        [Fact]
         public void SavingAPermissionOnlyUpdatesAnExistingRow()
         {
             Assert.False(ClassPermBus.SaveClassPerm(Perm("C1", "U1", 1)));
