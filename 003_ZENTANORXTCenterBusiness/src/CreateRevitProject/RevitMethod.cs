@@ -65,11 +65,11 @@ namespace ZENTANOR.XTCenter.Business.CreateRevitProject
             archivesData.Proj_ID = m_ClassData.Proj_ID;
             archivesData.Spec_ID = m_ClassData.Spec_ID;
             archivesData.Phase_ID = m_ClassData.Phase_ID;
-            // The record is created before the copy, so a failed upload leaves the record without
+            // The record is created after the copy, so a failed upload leaves no record without
             // its file.
-            archivesData.Create();
-
             FileOperate.UploadFile(fileInfo.FullName, folderName, archivesData.Alias);            
+
+            archivesData.Create();
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace ZENTANOR.XTCenter.Business.CreateRevitProject
         {
             using (RemoteDataService remoteData = new RemoteDataService(serverData.IP))
             {
-                string filePath = serverData.Path + (string.IsNullOrEmpty(subFoldName) ? "" : string.Format(@"\{0}\", subFoldName)) + fileName;
+                string filePath = serverData.Path + (string.IsNullOrEmpty(subFoldName) ? (serverData.Path.EndsWith(@"\") ? "" : @"\") : string.Format(@"\{0}\", subFoldName)) + fileName;
                 string strRet = remoteData.UploadFileHelper(localPath, filePath, true);
                 // The helper reports success with an empty string; any other text counts as
                 // failure.

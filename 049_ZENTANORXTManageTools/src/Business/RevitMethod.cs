@@ -69,11 +69,11 @@ namespace ZENTANOR.XTManageTools.Business
             archivesData.Spec_ID = m_ClassData.Spec_ID;
             archivesData.Phase_ID = m_ClassData.Phase_ID;
             archivesData.ArchType = archType;
-            // The record is created before the upload; if the upload fails, the record stays.
-            archivesData.Create();
-
-
+            // The record is created after the upload; if the upload fails, no record is left.
             XTManage.Common.FileOperate.UploadFile(savePathInfo.FullName,subFoldName,archivesData.Alias);
+
+
+            archivesData.Create();
         }
 
         public void CreateArchives(string savePath, int archType)
@@ -109,7 +109,7 @@ namespace ZENTANOR.XTManageTools.Business
         {
             using (DotNetDll.DataService.RemoteDataService remoteDataService = new DotNetDll.DataService.RemoteDataService(serverData.IP))
             {
-                string ftpPath = serverData.Path + (string.IsNullOrEmpty(subFoldName) ? "" : string.Format("\\{0}\\", subFoldName)) + fileName;
+                string ftpPath = serverData.Path + (string.IsNullOrEmpty(subFoldName) ? (serverData.Path.EndsWith("\\") ? "" : "\\") : string.Format("\\{0}\\", subFoldName)) + fileName;
                 string resultStr = remoteDataService.UploadFileHelper(localPath, ftpPath,true);
                 // An empty result string from the helper counts as success; any other text is a
                 // failure.
