@@ -288,13 +288,13 @@ namespace ZENTANOR.XTCenter.Business
         /// <returns></returns>
         public static List< string> GetClassIDByTypeExt(string typeExt_ID, string extValue)
         {
-            // The first SELECT passes TypeExt_ID as a parameter, while the second wraps {0} in
-            // quotes; the two halves therefore are not built the same way.
+            // Both SELECTs pass TypeExt_ID as a parameter, so the two halves are built the
+            // same way.
             string strSql = @"SELECT ARCH_ID ObjectID FROM Proj_ArchivesExt_Tb
                             WHERE TypeExt_ID= {0} AND ExtValue LIKE '%' + {1} + '%'
                             UNION ALL
                             SELECT Class_ID ObjectID FROM Proj_ClassExt_Tb
-                            WHERE TypeExt_ID='{0}' AND ExtValue LIKE '%' + {1} + '%'";
+                            WHERE TypeExt_ID= {0} AND ExtValue LIKE '%' + {1} + '%'";
 
             // UNION ALL keeps duplicates, so an ID matched by several extension values appears
             // more than once in the list.
