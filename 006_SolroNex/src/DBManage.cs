@@ -55,7 +55,7 @@ namespace SolroNex
         {
             // This sets the filter on the shared default view, replacing the filter seen by every
             // other holder of that view.
-            m_Columns.DefaultView.RowFilter = "TableName = '" + (tableName ?? "").Replace("'", "''") + "' AND ColumnUse LIKE '%TypeParameter%'";
+            m_Columns.DefaultView.RowFilter = "TableName = '" + (tableName ?? "").Replace("'", "''") + "' AND ColumnUse LIKE '%" + (columnUse ?? "").Replace("'", "''") + "%'";
             return m_Columns.DefaultView;
         }
 
