@@ -326,16 +326,13 @@ namespace ZENTANOR.TsptInterfaceWrap
             tSolid.Thickness = pSolid.Thickness;
             tSolid.Normal = GetTddXyz(pSolid.Normal);
             List<ZentanorXYZ> listPoint = new List<ZentanorXYZ>();
-            // Reads corner points until one equals the origin or the index throws, so a corner
-            // lying exactly at the origin ends the list early.
+            // Reads the four corner points of the solid, stopping early only if the index throws.
             short i = 0;
             try
             {
-                while (true)
+                while (i < 4)
                 {
                     Point3d ptCur = pSolid.GetPointAt(i);
-                    if (ptCur == default(Point3d))
-                        break;
                     listPoint.Add(GetTddXyz(ptCur));
                     i++;
                 }

@@ -25,14 +25,16 @@ namespace Zentanor.Tests.TsptEntityData
         }
 
         [Fact]
-        public void ASolidKeepsItsCornersUpToTheFirstOneAtTheOrigin()
+        public void ASolidKeepsAllFourCornersAlsoWhenOneIsAtTheOrigin()
         {
             TddSolid whole = (TddSolid)Read(Entity("SOLID", 5, "50", 10, 1, 20, 1, 11, 5, 21, 1, 12, 1, 22, 5, 13, 5, 23, 5)).DwgEntity[0];
             TddSolid cut = (TddSolid)Read(Entity("SOLID", 5, "51", 10, 1, 20, 1, 11, 0, 21, 0, 12, 1, 22, 5, 13, 5, 23, 5)).DwgEntity[0];
 
             Assert.Equal(4, whole.NumberOfPoints);
             Assert.Equal(5, whole.GetPointAt(3).y);
-            Assert.Equal(1, cut.NumberOfPoints);
+            Assert.Equal(4, cut.NumberOfPoints);
+            Assert.Equal(0, cut.GetPointAt(1).x);
+            Assert.Equal(5, cut.GetPointAt(3).y);
         }
     }
 }
