@@ -348,11 +348,18 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                             string[] strArray = str.Split(new char[] { '-' });
                             int nWaite = StringExt.ToInt(strArray[0]);
                             string msg = strArray[1];
-                            // This clears the flag that SendCadCommand sets when it finishes, so a
-                            // flag set between two entries is lost and the loop keeps running.
-                            this.m_Cancel = false;
-                            // A new form is made for each entry, and only the most recent one is
-                            // closed in finally.
+                            // Stop before the next entry once SendCadCommand or the user has set
+                            // the flag.
+                            if (this.m_Cancel)
+                            {
+                                break;
+                            }
+                            // A new form is made for each entry; the previous one is closed first,
+                            // and the last one is closed in finally.
+                            if (this.m_ProgressForm != null)
+                            {
+                                this.m_ProgressForm.Close();
+                            }
                             this.m_ProgressForm = new ProgressForm(nWaite, msg + "...");
                             this.m_ProgressForm.DoFreshParenForm += new DTranEventHandler(this.frmPF_DoFreshParenForm);
                             this.m_ProgressForm.Show();
@@ -407,10 +414,11 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                 WaitProcess process = new WaitProcess(this.OnWaitProcess);
                 IAsyncResult iar = process.BeginInvoke(slTimeMsg, null, null);
                 string strCadProgId = string.Empty;
-                // This returns early without EndInvoke, so the progress loop keeps going until it
-                // runs out or the user closes it.
+                // On an early return the progress loop is stopped and ended first.
                 if (!this.GetAutoCAD(ref strStartVer, blnShow, out typeCAD, out objCAD, out strCadProgId, strArg))
                 {
+                    this.m_Cancel = true;
+                    process.EndInvoke(iar);
                     return false;
                 }
                 this.ExecuteCadCmd(typeCAD, objCAD, strCmd);
@@ -427,6 +435,7 @@ namespace ZENTANOR.DotNetDll.AutoCAD
             }
             catch (Exception exception)
             {
+                this.m_Cancel = true;
                 throw exception;
             }
         }
