@@ -481,6 +481,7 @@ namespace ZENTANOR.DotNetDll
                         // missing name or a null table substitutes 0.
                         if (Parray[S].ExpressType == ExpressTypes.Charset)
                         {
+                            bfind = false;
                             if (hashtable != null)
                             {
                                 foreach (System.Collections.DictionaryEntry entry in hashtable)
