@@ -95,7 +95,7 @@ namespace ZENTANOR.DotNetDll.Component
                 }
                 foreach (DisposeableObject Im_obj in Is_objs)
                 {
-                    Im_obj.TotalSeconds++;
+                    if (state == null) Im_obj.TotalSeconds++;
                     // With Seconds 0 or 1 the object is disposed on the first tick, about 0 to 1 s
                     // later; with 5 it is disposed on the fifth tick.
                     if (Im_obj.TotalSeconds >= Im_obj.Seconds)  //到达时间
@@ -120,10 +120,10 @@ namespace ZENTANOR.DotNetDll.Component
         public void Add(IDisposable value, int intSeconds)
         {
             if (value == null) return;
-            // Running a scavenge here brings expired entries forward one tick instead of waiting
-            // for the timer.
+            // Running a scavenge here removes already expired entries without waiting for the
+            // timer.
             if (this.Count > ObjectDisposeManager.maxCount)
-                this.StartScavenge(null);
+                this.StartScavenge(this);
             lock (this.SyncObject)
             {
                 this.listObjects.Add(new DisposeableObject(value, intSeconds));
@@ -144,7 +144,7 @@ namespace ZENTANOR.DotNetDll.Component
             if (intSeconds < 0) intSeconds = 1;
             if (values == null || values.Length <= 0) return;
             if (this.Count > ObjectDisposeManager.maxCount)
-                this.StartScavenge(null);
+                this.StartScavenge(this);
             lock (this.SyncObject)
             {
                 foreach (IAllowDisposable value in values)
