@@ -53,10 +53,10 @@ namespace ZENTANOR.DotNetDll.Component
                     {
                         a = _dictionay[taskId];
 
-                        // A finished entry is reused here, but IsRunning is not set back to true
-                        // before the new run starts, so a second RunWorking for the same id can
-                        // start another overlapping run, and IsRunning reports false while this
-                        // run is active.
+                        // A finished entry keeps its callbacks but is replaced by one marked as
+                        // running, with a new AsyncOperation, before the new run starts.
+                        a = new AsyncOperationObject(AsyncOperationManager.CreateOperation(taskId), a.ThreadStart, a.OperationCompleted, a.ProgressReporter, true, false);
+                        _dictionay[taskId] = a;
                         a.ThreadStart.BeginInvoke(taskId, argument, null, null);
                     }                                        
                 }
@@ -64,9 +64,8 @@ namespace ZENTANOR.DotNetDll.Component
                 {
                     //初始化异步操作对象
                     var asyncOperation = AsyncOperationManager.CreateOperation(taskId);
-                    // Callbacks are bound once per task id and kept in the entry, so later runs of
-                    // the same id reuse the same AsyncOperation and its captured
-                    // SynchronizationContext.
+                    // Callbacks are bound once per task id and kept in the entry; each run of the
+                    // id gets its own AsyncOperation and captured SynchronizationContext.
                     var threadStart = new WorkerThreadStartDelegate(WorkerThreadStart);
                     var operationCompleted = new SendOrPostCallback(OperationCompleted);
                     var progressReporter = new SendOrPostCallback(ProgressReporter);
@@ -208,8 +207,8 @@ namespace ZENTANOR.DotNetDll.Component
             
             //任务完成，处理任务完成后的东西
             CompletedEventArgs asyncOperation = new CompletedEventArgs(taskId, result, error, item.IsCanceled);
-            // PostOperationCompleted also ends the AsyncOperation; it is kept in the entry and
-            // posted to again on the next run of the same id.
+            // PostOperationCompleted also ends the AsyncOperation; the next run of the same id
+            // gets a new one.
             if (operation != null)
                 operation.PostOperationCompleted(operationCompleted, asyncOperation);
             else
@@ -231,7 +230,7 @@ namespace ZENTANOR.DotNetDll.Component
         /// <param name="arg">完成之后的参数参数</param>
         protected override void OperationCompleted(Object arg)
         {
-            // Runs on the context captured when the task id was first registered, e.g. the UI
+            // Runs on the context captured when this run was started, e.g. the UI
             // thread.
             CompletedEventArgs param = (CompletedEventArgs)arg;
             AsyncOperationObject item = null;
