@@ -256,9 +256,9 @@ namespace ZENTANOR.DotNetDll
             {
                 //创建目录
                 string strDirectory = System.IO.Path.GetDirectoryName(strTargetFile);
-                // GetDirectoryName gives an empty string for a bare file name, and CreateDirectory
-                // throws on that.
-                if (!System.IO.Directory.Exists(strDirectory))
+                // GetDirectoryName gives an empty string for a bare file name, which names the
+                // current folder, so no folder is created then.
+                if (!string.IsNullOrEmpty(strDirectory) && !System.IO.Directory.Exists(strDirectory))
                 {
                     System.IO.Directory.CreateDirectory(strDirectory);
                 }
@@ -309,6 +309,7 @@ namespace ZENTANOR.DotNetDll
             // Entry names are paths relative to the parent of strSource, so the folder name itself
             // is kept; with C:\a\b the entries look like b\x.txt.
             int intBaseDirectoryLength;
+            string strClearSource = strSource;
             if (System.IO.Directory.Exists(strSource) == false)
             {
                 // When strSource is not a directory it is treated as a file path, and its parent
@@ -347,15 +348,15 @@ namespace ZENTANOR.DotNetDll
                 }
             }
             // Deleting the source happens only after the archive is closed; any failure to delete
-            // is ignored.
+            // is ignored. For a file path only that file is deleted, not the archived folder.
             if (clearSource)
             {
                 try
                 {
-                    if (System.IO.Directory.Exists(strSource))
-                        System.IO.Directory.Delete(strSource, true);
+                    if (System.IO.Directory.Exists(strClearSource))
+                        System.IO.Directory.Delete(strClearSource, true);
                     else
-                        System.IO.File.Delete(strSource);
+                        System.IO.File.Delete(strClearSource);
                 }
                 catch { } //not important
             }
@@ -423,9 +424,9 @@ namespace ZENTANOR.DotNetDll
                                 continue;
                             }
                             //创建不存在的文件夹
-                            if(zipentry.Name.IndexOf('\\') > 0)
+                            if(zipentry.Name.IndexOfAny(new char[] { '\\', '/' }) > 0)
                             {
-                                strDirectory = strDestinationPath + zipentry.Name.Substring(0, zipentry.Name.LastIndexOf('\\'));
+                                strDirectory = strDestinationPath + zipentry.Name.Substring(0, zipentry.Name.LastIndexOfAny(new char[] { '\\', '/' }));
                                 if (System.IO.Directory.Exists(strDirectory) == false)
                                 {
                                     System.IO.Directory.CreateDirectory(strDirectory);
