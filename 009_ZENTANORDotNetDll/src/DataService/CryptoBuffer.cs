@@ -41,6 +41,7 @@ namespace ZENTANOR.DotNetDll.DataService
         /// <returns>解密后的Bytes</returns>
         public static byte[] DecryptBytes(byte[] byteValue)
         {
+            byteValue = (byte[])byteValue.Clone();
             int length = byteValue.Length;
             byte[] destinationArray = new byte[length];
             for (int i = 0; i < (length / 2); i++)
@@ -110,11 +111,11 @@ namespace ZENTANOR.DotNetDll.DataService
             {
                 throw new ArgumentNullException("array");
             }
-            if (offset < 0 || offset >= array.Length)
+            if (offset < 0 || offset > array.Length)
             {
                 throw new ArgumentOutOfRangeException("offset");
             }
-            if (count <= 0)
+            if (count < 0)
             {
                 throw new ArgumentOutOfRangeException("count");
             }
@@ -156,11 +157,11 @@ namespace ZENTANOR.DotNetDll.DataService
             {
                 throw new ArgumentNullException("array");
             }
-            if (offset < 0 || offset >= array.Length)
+            if (offset < 0 || offset > array.Length)
             {
                 throw new ArgumentOutOfRangeException("offset");
             }
-            if (count <= 0)
+            if (count < 0)
             {
                 throw new ArgumentOutOfRangeException("count");
             }
@@ -200,11 +201,11 @@ namespace ZENTANOR.DotNetDll.DataService
             {
                 throw new ArgumentNullException("array");
             }
-            if (offset < 0 || offset >= array.Length)
+            if (offset < 0 || offset > array.Length)
             {
                 throw new ArgumentOutOfRangeException("offset");
             }
-            if (count <= 0)
+            if (count < 0)
             {
                 throw new ArgumentOutOfRangeException("count");
             }
@@ -242,11 +243,11 @@ namespace ZENTANOR.DotNetDll.DataService
             {
                 throw new ArgumentNullException("array");
             }
-            if (offset < 0 || offset >= array.Length)
+            if (offset < 0 || offset > array.Length)
             {
                 throw new ArgumentOutOfRangeException("offset");
             }
-            if (count <= 0)
+            if (count < 0)
             {
                 throw new ArgumentOutOfRangeException("count");
             }
