@@ -709,6 +709,7 @@ namespace ZENTANOR.DotNetDll.DataService
             int index = 0;
             int length = number;
             string strSaveName = string.Empty;
+            string strTargetName = strFullFileName;
             while (number > 0)
             {
                 byte[] bytes = new byte[number];
@@ -716,10 +717,14 @@ namespace ZENTANOR.DotNetDll.DataService
                 if (index == 0)
                 {
                     strSaveName = this.UploadFile(strFullFileName, bytes, 1);
+                    if (!string.IsNullOrEmpty(strSaveName))
+                    {
+                        strTargetName = PubMethod.Combine(Path.GetDirectoryName(strFullFileName), strSaveName);
+                    }
                 }
-                else
+                else if (this.UploadFile(strTargetName, bytes, 0) == null)
                 {
-                    strSaveName = this.UploadFile(strFullFileName, bytes, 0);
+                    return null;
                 }
                 if (strSaveName == null)
                 {
