@@ -94,11 +94,15 @@ namespace ZENTANOR.DotNetDll.DataService
                 //无论是 域用户  或  本机用户 ，都支持这样的设置
                 if (accounts != null && accounts.Length > 0)
                 {
-                    // Errors from each per-account grant are discarded here; only the Everyone
-                    // branch below checks its result.
+                    // An error from a per-account grant is reported to the caller; the other
+                    // accounts are still granted.
                     foreach (string account in accounts)
                     {
-                        SetShareFolderPermissionFull(strDirectoryPath, strDomain, account, false);
+                        string err = SetShareFolderPermissionFull(strDirectoryPath, strDomain, account, false);
+                        if (err != null && err.Length > 0 && strError.Length == 0)
+                        {
+                            strError = err;
+                        }
                     }
                 }
                 else
@@ -511,8 +515,8 @@ namespace ZENTANOR.DotNetDll.DataService
         /// </summary>
         public static bool IsUserExists(string sUserDomain, string userName)
         {
-            // With no domain the WMI account list is searched; with a domain only the local
-            // machine's users are searched, and the domain value itself is ignored.
+            // With no domain the WMI account list is searched; with a domain the users of that
+            // domain (or machine) are searched.
             if (string.IsNullOrEmpty(sUserDomain))
             {
                 return GetUserAccountObject(sUserDomain, userName) != null ? true : false;
@@ -524,7 +528,7 @@ namespace ZENTANOR.DotNetDll.DataService
                 try
                 {
                     System.DirectoryServices.DirectoryEntry root = new
-                         System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName);
+                         System.DirectoryServices.DirectoryEntry("WinNT://" + sUserDomain);
                     // Find throws when the user is missing, so reaching the next line means it
                     // exists.
                     child = root.Children.Find(userName, "user");
