@@ -153,9 +153,10 @@ namespace ZENTANOR.DotNetDll
                     case ComputeOptions.ComputeSHA1:
                         calculator = System.Security.Cryptography.SHA1.Create();
                         break;
-                    // ComputeCRC32 shares the branch with the default case, so it uses
-                    // HashAlgorithm.Create() and not the Crc32 class used by ComputeCRC32(string).
+                    // ComputeCRC32 uses the same Crc32 class as ComputeCRC32(string).
                     case ComputeOptions.ComputeCRC32:
+                        calculator = new Crc32();
+                        break;
                     default:
                         calculator = System.Security.Cryptography.HashAlgorithm.Create();
                         break;
