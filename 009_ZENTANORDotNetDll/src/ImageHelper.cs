@@ -115,9 +115,10 @@ namespace ZENTANOR.DotNetDll
         public static MemoryStream GetThumbnailStream(Stream streamFile, int intMaxWidth, int intMaxHeight, string BgColor)
         {
             // Image.FromStream normally needs its stream to stay open for the image's lifetime.
-            // Here the stream is closed straight after loading, so it must not be read again
-            // below.
-            using (Image sourceImg = Image.FromStream(streamFile))
+            // Here the stream is closed straight after loading, so only a copy made before that
+            // is read below.
+            using (Image loadedImg = Image.FromStream(streamFile))
+            using (Image sourceImg = new Bitmap(loadedImg))
             {
                 streamFile.Close();
                 streamFile.Dispose();
@@ -192,7 +193,8 @@ namespace ZENTANOR.DotNetDll
         {
             // Returns a bitmap that is independent of sourceImg, so sourceImg can be disposed when
             // the using block ends.
-            using (Image sourceImg = Image.FromStream(streamFile))
+            using (Image loadedImg = Image.FromStream(streamFile))
+            using (Image sourceImg = new Bitmap(loadedImg))
             {
                 streamFile.Close();
                 streamFile.Dispose();

@@ -359,10 +359,11 @@ namespace ZENTANOR.RevitSign.SectionTag
                     {
                         using (MemoryStream stream = new MemoryStream())
                         {
-                            // The bitmap is re-encoded to a stream so the returned image does not
-                            // depend on the disposed thumbnail bitmap.
+                            // The bitmap is re-encoded to a stream and copied, so the returned image
+                            // depends neither on the disposed thumbnail bitmap nor on the stream.
                             bitmap.Save(stream, ImageFormat.Bmp);
-                            img = Image.FromStream(stream);
+                            using (Image loaded = Image.FromStream(stream))
+                                img = new Bitmap(loaded);
                         }
                     }
                 }

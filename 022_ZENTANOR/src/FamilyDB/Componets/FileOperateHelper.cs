@@ -381,8 +381,9 @@ namespace ZENTANOR.FamilyDB.Componets
                 {
                     using (MemoryStream ms = new MemoryStream(imgByte))
                     {
-                        Image result = Image.FromStream(ms);
-                        return result;
+                        // The image is copied, so it does not depend on the stream disposed here.
+                        using (Image result = Image.FromStream(ms))
+                            return new Bitmap(result);
                     }
                 }
             }
@@ -405,8 +406,9 @@ namespace ZENTANOR.FamilyDB.Componets
                 {
                     using (MemoryStream ms = new MemoryStream(imgByte))
                     {
-                        Image result = Image.FromStream(ms);
-                        return result;
+                        // The image is copied, so it does not depend on the stream disposed here.
+                        using (Image result = Image.FromStream(ms))
+                            return new Bitmap(result);
                     }
                 }
             }
