@@ -1,5 +1,5 @@
 // Replacement of the Excel interop Application (stubs/ExcelInterop): holds the open workbooks in
-// memory; nothing is shown, Visible is only kept.
+// memory; nothing is shown, Visible and DisplayAlerts are only kept.
 namespace Microsoft.Office.Interop.Excel
 {
     public class Application
@@ -10,6 +10,8 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public bool Visible { get; set; }
+
+        public bool DisplayAlerts { get; set; }
 
         public Workbooks Workbooks { get; private set; }
 

@@ -159,6 +159,8 @@ namespace ZENTANOR.DotNetDll.Office
             catch
             {
                 // Any failure while writing, sizing or saving returns false.
+                try { excel.DisplayAlerts = false; excel.Workbooks.Close(); } catch { }
+                try { excel.Quit(); } catch { }
                 return false;
             }
             return true;
@@ -175,10 +177,11 @@ namespace ZENTANOR.DotNetDll.Office
             // Returns null rather than an empty table when anything fails, so callers must check
             // for null.
             System.Data.DataTable res = new System.Data.DataTable();
+            Microsoft.Office.Interop.Excel.Application excel = null;
 
             try
             {
-                Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 Microsoft.Office.Interop.Excel.Workbook book = excel.Workbooks.Open(fileName, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                 Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)book.ActiveSheet;
                 // Row 1 of the sheet becomes the column names and is not added as a data row.
@@ -218,6 +221,11 @@ namespace ZENTANOR.DotNetDll.Office
             catch
             {
                 res = null;
+                if (excel != null)
+                {
+                    try { excel.Workbooks.Close(); } catch { }
+                    try { excel.Quit(); } catch { }
+                }
             }
 
             return res;
@@ -288,7 +296,7 @@ namespace ZENTANOR.DotNetDll.Office
                     {
                         // A differing cell ends the current run, and its text becomes the value to
                         // compare against next.
-                        i = iColumn;
+                        i = iColumn - 1;
                         CellStringValue = mySheet.get_Range(Columns[iColumn] + LineString, Columns[iColumn] + LineString).Text.ToString();
                         range.BorderAround(Type.Missing, borderWeight, colorIndex, Type.Missing);
                         break;
@@ -357,8 +365,8 @@ namespace ZENTANOR.DotNetDll.Office
                     {
                         // A differing row ends the run, and its text becomes the value for the
                         // next comparison.
-                        i = iRow;
-                        cmpValue = mySheet.get_Range(col + i.ToString(), col + iRow.ToString()).Text.ToString();
+                        cmpValue = mySheet.get_Range(col + iRow.ToString(), col + iRow.ToString()).Text.ToString();
+                        i = iRow - 1;
                         break;
                     }
                     if (iRow == recCount + startLine - 1)

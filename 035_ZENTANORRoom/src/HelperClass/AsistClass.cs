@@ -63,6 +63,8 @@ namespace ZENTANOR.Room.HelperClass
             }
             catch
             {
+                try { excel.DisplayAlerts = false; excel.Workbooks.Close(); } catch { }
+                try { excel.Quit(); } catch { }
                 return false;
             }
             return true;
