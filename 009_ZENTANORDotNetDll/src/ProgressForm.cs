@@ -21,6 +21,11 @@ namespace ZENTANOR.DotNetDll
 			{
 				components.Dispose();
 			}
+			if( disposing && timer1 != null )
+			{
+				timer1.Dispose();
+				timer1 = null;
+			}
 			base.Dispose( disposing );
 		}
 
@@ -131,7 +136,10 @@ namespace ZENTANOR.DotNetDll
         {
             try
             {
-                this.Refresh();
+                if (this.InvokeRequired)
+                    this.BeginInvoke(new MethodInvoker(this.Refresh));
+                else
+                    this.Refresh();
             }
             catch { }
         }
