@@ -92,9 +92,8 @@ namespace ZENTANOR.DotNetDll
             try
             {
                 Result = Resource.GetObject(IconName) as Icon;
-                // Icon's constructor takes width before height, so the arguments reach it swapped;
-                // all callers pass square sizes.
-                Result = new Icon(Result, Height, Width);
+                // Icon's constructor takes width before height.
+                Result = new Icon(Result, Width, Height);
             }
             catch
             {
@@ -143,9 +142,8 @@ namespace ZENTANOR.DotNetDll
             try
             {
                 Result = LoadBitmap(BitmapName);
-                // Bitmap's constructor takes width before height, so these arguments arrive
-                // swapped.
-                Result = new Bitmap(Result, Height, Width);
+                // Bitmap's constructor takes width before height.
+                Result = new Bitmap(Result, Width, Height);
             }
             catch
             {
