@@ -583,7 +583,7 @@ namespace ZENTANOR.DotNetDll
         public static bool CheckStringLength(string Value, int MinLength, int MaxLength)
         {
             int i = GetStringLength(Value);
-            if (i > MaxLength || i > MinLength) return true;
+            if (i > MaxLength || i < MinLength) return true;
             else return false;
         }
         /// <summary>
