@@ -71,8 +71,8 @@ namespace ZENTANOR.DotNetDll
                 return false;
             }
 
-            // A null Value on the other pair throws here instead of comparing unequal.
-            if (item.Value.Equals(this.Value))
+            // Values are compared with the default comparer, so a null Value compares without throwing.
+            if (EqualityComparer<TValue>.Default.Equals(item.Value, this.Value))
                 return item.Text.Equals(this.Text);
             else
                 return false;
