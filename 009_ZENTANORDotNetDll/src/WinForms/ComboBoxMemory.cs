@@ -269,6 +269,7 @@ namespace ZENTANOR.DotNetDll.WinForms
 
         string m_AssemblyPath;
         bool m_ItemsHadLoad;
+        string m_ItemsFileFullName;
 
         [EditorBrowsable(EditorBrowsableState.Never), Browsable(false)]
         public new ObjectCollection Items
@@ -322,7 +323,8 @@ namespace ZENTANOR.DotNetDll.WinForms
             {
                 // Name and Parent are known only after construction, so the history file is
                 // resolved and loaded here, once, on the first focus.
-                this.ItemsLoadFromFile(m_AssemblyPath + ZentanorItemsFileSaveName);
+                m_ItemsFileFullName = m_AssemblyPath + ZentanorItemsFileSaveName;
+                this.ItemsLoadFromFile(m_ItemsFileFullName);
                 m_ItemsHadLoad = true;
             }
         }
@@ -389,7 +391,7 @@ namespace ZENTANOR.DotNetDll.WinForms
             // its file untouched. Writing happens whatever the value of disposing.
             if (m_ItemsHadLoad)
             {
-                String fileFullName = m_AssemblyPath + this.ZentanorItemsFileSaveName;
+                String fileFullName = m_ItemsFileFullName;
                 // Creates the folder, including the parent-name subfolder of the default file
                 // name.
                 string directory = System.IO.Directory.GetParent(fileFullName).FullName;
