@@ -63,7 +63,10 @@ namespace ZENTANOR.DotNetDll.WinForms
         {
             // The column array must be non-null and non-empty, and must contain no null entries.
             this.AssetObject(colInfos);
-            this.AssetObject(needDataSource);
+            if (needDataSource != null)
+            {
+                this.AssetObject(needDataSource);
+            }
             this.colInfos = colInfos;
 
             if (needDataSource != null)
@@ -175,7 +178,8 @@ namespace ZENTANOR.DotNetDll.WinForms
                     // 1.
                     column.Width = Math.Max(1, item.Width);
                     column.ReadOnly = item.ReadOnly;
-                    // Without MapColName, DataPropertyName stays empty.
+                    // Without MapColName, DataPropertyName stays empty and a DataRow is read by
+                    // the column's Name.
                     if (!string.IsNullOrEmpty(item.MapColName))
                     {
                         column.DataPropertyName = item.MapColName;
@@ -416,6 +420,9 @@ namespace ZENTANOR.DotNetDll.WinForms
                     }
                     if (AutoDataOrderColumn)
                     {
+                        // A copy gets the number, so a row handed in again on a later rebind
+                        // keeps its own values.
+                        pRow = pRow.Clone() as DataBindRow;
                         pRow.AddFirst(rowIndex++);
                     }
                     currentRow = this.GridView.Rows.Add(pRow.Values);
@@ -437,7 +444,7 @@ namespace ZENTANOR.DotNetDll.WinForms
                         {
                             continue;
                         }
-                        arr.Add(row[item.DataPropertyName]);
+                        arr.Add(row[string.IsNullOrEmpty(item.DataPropertyName) ? item.Name : item.DataPropertyName]);
                     }
 
                     if (AutoDataOrderColumn)

@@ -101,7 +101,8 @@ namespace ZENTANOR.XTManage.Common.Forms
         public void Initialize(GridColumnInfo[] colInfos, EventHandler<NeedDataSourceEventArgs> needDataSource, EventHandler<DataBindingEventArgs> dataBinding)
         {
             AssetObject(colInfos);
-            AssetObject(needDataSource);
+            if (needDataSource != null)
+                AssetObject(needDataSource);
 
             this.colInfos = colInfos;
 
@@ -501,6 +502,8 @@ namespace ZENTANOR.XTManage.Common.Forms
                     // event would shift the positions it sees.
                     if (this.AutoDataOrderColumn)
                     {
+                        // A copy gets the number, so a row handed in again keeps its values.
+                        rs = rs.Clone() as DataBindRow;
                         rs.AddFirst(idx++);
                     }
 
