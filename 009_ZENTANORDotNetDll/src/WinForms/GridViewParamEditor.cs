@@ -150,7 +150,7 @@ namespace ZENTANOR.DotNetDll.WinForms
                 {
                     // Values come back as displayed text with no number conversion; duplicate
                     // labels throw as in ParametersNumber.
-                    dicParam.Add(row.Cells[ParamName].Value.ToString(), row.Cells[ParamValue].Value.ToString());
+                    dicParam.Add(row.Cells[ParamName].Value.ToString(), Convert.ToString(row.Cells[ParamValue].Value));
                 }
                 return dicParam;
             }
@@ -164,7 +164,7 @@ namespace ZENTANOR.DotNetDll.WinForms
                 foreach (DataGridViewRow row in view.Rows)
                 {
                     KeyTag key = new KeyTag(row.Cells[ParamName].Value.ToString(), row.Tag);
-                    dicParam.Add(key, row.Cells[ParamValue].Value.ToString());
+                    dicParam.Add(key, Convert.ToString(row.Cells[ParamValue].Value));
                 }
                 return dicParam;
             }
