@@ -188,7 +188,7 @@ namespace ZENTANOR.DotNetDll.WinForms
         private struct NMHDR
         {
             public IntPtr HwndFrom;
-            public Int32 IdFrom;
+            public IntPtr IdFrom;
             public Int32 Code;
         }
 
