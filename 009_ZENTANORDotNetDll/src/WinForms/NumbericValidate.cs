@@ -19,7 +19,7 @@ namespace ZENTANOR.DotNetDll.WinForms
         {
             // Forwards to the shared check. The control is wrapped in one static TextControl that
             // is rebound to this control on every call.
-            OnKeyPress(TextControl.GetDefault(txtBox), e, minValue, minValue);
+            OnKeyPress(TextControl.GetDefault(txtBox), e, minValue, maxValue);
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace ZENTANOR.DotNetDll.WinForms
         /// </summary>
         public static void OnKeyPress(System.Windows.Forms.ComboBox comboBox, System.Windows.Forms.KeyPressEventArgs e, double? minValue, double? maxValue)
         {
-            OnKeyPress(TextControl.GetDefault(comboBox), e, minValue, minValue);
+            OnKeyPress(TextControl.GetDefault(comboBox), e, minValue, maxValue);
         }
 
         /// <summary>
@@ -86,13 +86,19 @@ namespace ZENTANOR.DotNetDll.WinForms
                     e.Handled = true;
                     return;
                 }
+                if (text != "-")
+                {
+                    // Further digits only move the value away from zero, so only the bound on its
+                    // side is checked: "3" on the way to "300" passes a minimum of 50.
+                    ValidateMaxMinValue(v < 0 ? minValue : null, v > 0 ? maxValue : null, e, v);
+                }
             }
             //有选择一段文字, 
             //只要换掉选择的文字就可以判断文本是否合法
             else
             {
-                // A key typed over a selection replaces the selected text. Only the parse check is
-                // applied on this path.
+                // A key typed over a selection replaces the selected text; the same parse and
+                // range checks apply.
                 string text = txtBox.Text;
                 string s1 = text.Substring(0, txtBox.SelectionStart);
                 string sKeyChar = e.KeyChar.ToString(); ;
@@ -112,6 +118,10 @@ namespace ZENTANOR.DotNetDll.WinForms
                 {
                     e.Handled = true;
                     return;
+                }
+                if (text != "-")
+                {
+                    ValidateMaxMinValue(d < 0 ? minValue : null, d > 0 ? maxValue : null, e, d);
                 }
             }
         }
