@@ -45,6 +45,8 @@ namespace ZENTANOR.DotNetDll.WinForms
 
         private IContainer components;
 
+        private List<ToolTip> picTips = new List<ToolTip>();
+
         public TableLayoutImages()
         {
             selectedItem = null;
@@ -56,6 +58,21 @@ namespace ZENTANOR.DotNetDll.WinForms
 
         private void InitData()
         {
+            foreach (ToolTip tip in picTips)
+            {
+                tip.Dispose();
+            }
+            picTips.Clear();
+            foreach (Control item in this.Controls.Cast<Control>().ToArray())
+            {
+                PictureBox picBox = item as PictureBox;
+                Image oldImage = picBox != null ? picBox.Image : null;
+                item.Dispose();
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
+            }
             this.Controls.Clear();
             if (!this.AutoScroll)
             {
@@ -110,6 +127,7 @@ namespace ZENTANOR.DotNetDll.WinForms
                     {
                         _picTip = new ToolTip();
                         _picTip.SetToolTip(currentPicBox, targetItem.Key);
+                        picTips.Add(_picTip);
                     }
 
                     int curLeft = (j * currentPicBox.Width) + ((j + 1) * 3);
