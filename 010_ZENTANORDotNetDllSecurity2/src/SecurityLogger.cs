@@ -29,9 +29,9 @@ namespace ZENTANOR.DotNetDll.Security2
                     }
                     string filename = "TSZR_SECURITYLOG.txt";
                     string file = Path.Combine(path, filename);
-                    // Once the main file exceeds 6 MB (6,291,456 bytes), writes go to the first
-                    // free name TSZR_SECURITYLOG_0.txt, _1.txt and so on. The path is worked out
-                    // again on every call.
+                    // Once the main file exceeds 6 MB (6,291,456 bytes), writes go to the first of
+                    // TSZR_SECURITYLOG_0.txt, _1.txt and so on that is not over 6 MB. The path is
+                    // worked out again on every call.
                     if (File.Exists(file) && (new FileInfo(file)).Length > 6 * 1024 * 1024)
                     {
                         string name = "TSZR_SECURITYLOG";
@@ -41,7 +41,7 @@ namespace ZENTANOR.DotNetDll.Security2
                         {
                             newfile = Path.Combine(path, name + "_" + index + ".txt");
                             index++;
-                        } while (File.Exists(newfile));
+                        } while (File.Exists(newfile) && (new FileInfo(newfile)).Length > 6 * 1024 * 1024);
                         file = newfile;
                     }
                     return file;
