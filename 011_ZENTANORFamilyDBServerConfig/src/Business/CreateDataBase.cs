@@ -846,7 +846,7 @@ begin
    --如果没有，则新增一条记录
    begin tran tp
       --先更新，锁住记录
-      update Pub_GuidKey_Tb with (rowlock) set Key_Code = Key_Code + 1 where Key_Type = @c_0 and Key_Year = @i_year
+      update Pub_GuidKey_Tb with (rowlock, holdlock) set Key_Code = Key_Code + 1 where Key_Type = @c_0 and Key_Year = @i_year
       if @@rowcount = 0
          insert Pub_GuidKey_Tb with (rowlock) (Key_Type,Key_Year,Key_Code,YearNo) values (@c_0,@i_year,1,right(cast(@i_year as varchar(4)),2))
       select @i_max = Key_Code,@c_yearno = YearNo from Pub_GuidKey_Tb where Key_Type = @c_0 and Key_Year = @i_year
