@@ -475,8 +475,8 @@ namespace ZENTANOR.FamilyDB.ServerConfig
         /// <summary>
         /// The connection string is stored in three places, in this order: the database's own
         /// config table, the local config file and the LocalMachine registry key. A failure
-        /// part-way leaves the earlier ones updated; the exception is only logged, and the user
-        /// sees no message.
+        /// part-way leaves the earlier ones updated; the exception is logged and its message is
+        /// shown to the user.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -511,6 +511,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig
             catch (Exception ex)
             {
                 SystemLogger.Default.Write(ServerConfigrations.LoggerFileName, ex.ToString());
+                MessageShowBase.Infomation(ex.Message);
             }
         }
 
@@ -718,15 +719,25 @@ namespace ZENTANOR.FamilyDB.ServerConfig
                             this.Cursor = System.Windows.Forms.Cursors.Default;
                         }
                     }
+                    // Runs before the database row and the tree node are removed. If the folder
+                    // is in use, the configuration is kept; a missing folder is skipped.
+                    if (System.IO.Directory.Exists(dirName))
+                    {
+                        try
+                        {
+                            System.IO.Directory.Delete(dirName);//试探性的删除一下，防止服务器正在使用这个文件夹
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageShowBase.Infomation(ex.Message);
+                            return;
+                        }
+                    }
                     using (ZENTANOR.FamilyDB.ServerConfig.Business.ServerConfigBus bus = new ZENTANOR.FamilyDB.ServerConfig.Business.ServerConfigBus(ServerConfigrations.CurrentConnectString))
                     {
                         bus.DeleteServerInfo(dataEntity.Server_ID);
                     }
                     selecNode.Remove();
-                    // Runs after the database row and the tree node are already removed. If the
-                    // folder is in use or missing, the exception escapes this handler while the
-                    // configuration is already gone.
-                    System.IO.Directory.Delete(dirName);//试探性的删除一下，防止服务器正在使用这个文件夹
                     MessageShowBase.Infomation("删除操作已经成功完成！");
                     break;
             }
