@@ -76,7 +76,7 @@ namespace ZENTANOR.FamilyDB.UIs
             {
                 for (int i = 0; i < m_Order.Count; i++)
                 {
-                    m_Order[i] = m_Familys[i].DataOrder;
+                    m_Order[m_Familys[i].DataOrder] = i;
                 }
             }
         }
