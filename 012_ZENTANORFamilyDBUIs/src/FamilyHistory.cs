@@ -420,7 +420,7 @@ namespace ZENTANOR.FamilyDB.UIs
                         rows.Add(new DataBindRow(
                                new object[]
                                 {
-                                   family.FamilyName, family.FamilyName, family.Version,
+                                   family.FamilyName, family.Version,
                                    family.OperDate, family.UpdateDate,
                                    ((family.Locked != null && family.Locked.Length > 0) ? ("已锁定，" + family.OperCnName + "于 " + family.BeginTime + " 签出"): string.Empty), 
                                    family.DownloadTimes,
