@@ -110,6 +110,12 @@ namespace ZENTANOR.FamilyDB.UIs
                     break;
                 }
             }
+            if (serverUsed == null)
+            {
+                MessageShowBase.Infomation("未找到可用的服务器保存路径");
+                this.btnOK.Enabled = true;
+                return;
+            }
             RemoteDataService dataService = new RemoteDataService(serverUsed.IP, true);
             // All inserts share one transaction. A rollback removes the rows, but files already
             // uploaded stay on the server.
@@ -120,9 +126,10 @@ namespace ZENTANOR.FamilyDB.UIs
                 this.Upload("", "", null, dataBase, sqlDataBase, dataService, serverUsed);
                 sqlDataBase.DataAccess.CommitTransaction();
             }
-            catch
+            catch (Exception ex)
             {
                 sqlDataBase.DataAccess.RollbackTransaction();
+                MessageShowBase.Error(ex.Message);
             }
             this.btnOK.Enabled = true;
         }
