@@ -234,7 +234,8 @@ namespace ZENTANOR.FamilyDB.UIs
 
             // The root and child element names must match the exported file exactly, including
             // their spelling.
-            XElement element = xDoc.Element("ExportMesssagePakeage").Element("Family");
+            XElement rootElement = xDoc.Element("ExportMesssagePakeage");
+            XElement element = rootElement == null ? null : rootElement.Element("Family");
             if (element == null)
             {
                 return;
