@@ -474,6 +474,9 @@ namespace ZENTANOR.FamilyDB.UIs
                 // definitions carry enum values.
                 ComboBoxExtend.SelectItemBykey(this.drpDefParameterType, ((int)defParameterType).ToString());
                 ComboBoxExtend.SelectItemBykey(this.drpDefParameterGroup, ((int)defParameterGroup).ToString());
+                this.chkIsInstanceParam.Checked = dbParamDef.IsInstance;
+                this.chkIsTypeParam.Checked = !dbParamDef.IsInstance;
+                this.chkIsReportParam.Checked = dbParamDef.IsInstance && dbParamDef.IsReporting;
 
             }
             
