@@ -120,6 +120,7 @@ namespace ZENTANOR.FamilyDB.UIs
             }
 
 
+            this.IsCanceled = false;
             progressMain.Minimum = 0;
             progressMain.Value = 0;
             try
@@ -149,6 +150,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     catch
                     {
                         objSqlDataBase.RollbackTransaction(xdataType);
+                        throw;
                     }
 
                     int fCountMax = 0;
@@ -189,7 +191,11 @@ namespace ZENTANOR.FamilyDB.UIs
                 Application.DoEvents();
 
                 //调用方法.
-                UploadFamilysHelper(xdataType, listClassFiles, strWorkPath, server); 
+                int nUploaded = UploadFamilysHelper(xdataType, listClassFiles, strWorkPath, server);
+                if (nUploaded < 0 || this.IsCanceled)
+                {
+                    return;
+                }
             }
             catch(Exception ex)
             {
@@ -331,7 +337,7 @@ namespace ZENTANOR.FamilyDB.UIs
                         fIndex++;
                         if (!bSave)
                         {
-                            return findex;
+                            return -1;
                         }
                     }
                 }//for.
@@ -380,7 +386,7 @@ namespace ZENTANOR.FamilyDB.UIs
         {
             if (dbClass != null)
             {
-                if (this.dbClass == null)
+                if (this.dbClass != dbClass)
                 {
                     this.dbClass = dbClass;
                 }
