@@ -223,7 +223,7 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
 
                 List<double> shuSpace = BeilengCommon.GetTxtSpace(value);
 
-                if (rdoShuEqual.Checked && shuSpace.Count == 1) // 等距
+                if (rdoShuEqual.Checked && shuSpace.Count == 1 && shuSpace[0] > 0) // 等距
                 {
                     double space = shuSpace[0];
                     double lenth = TempletWidth;
@@ -597,7 +597,7 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                 lvi.SubItems.Add(new ListViewItem.ListViewSubItem(lvi, postion));
                 lvi.SubItems.Add(new ListViewItem.ListViewSubItem(lvi, strSpace));
                 lvi.SubItems.Add(new ListViewItem.ListViewSubItem(lvi, type));
-                lvXiaoShow.Items.Insert(StringExt.ToInt(number) - 1, lvi);
+                lvXiaoShow.Items.Insert(Math.Min(StringExt.ToInt(number) - 1, lvXiaoShow.Items.Count), lvi);
             }
         }
 
@@ -718,7 +718,7 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                 }
                 else
                 {
-                    if (IsNull(txtShuEqualSpace, "竖背楞间距")) return false;
+                    if (IsNull(txtShuNotEqualSpace, "竖背楞间距")) return false;
                     items = GetTxtShuSpace();
                     if (items.Sum() > TempletWidth)
                     {
