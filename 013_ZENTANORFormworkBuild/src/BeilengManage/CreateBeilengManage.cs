@@ -260,7 +260,7 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                     // mm.
                     double lenght = DoubleExtend.ConvertFromAPI(shuLength) - 60 - (m_Form.TxtHengLength / 2+40);
 
-                    if (index != 1 && index != dic.Count)
+                    if (index != 1 && index != spaceList.Count)
                         lenght = DoubleExtend.ConvertFromAPI(shuLength) - 2 * (m_Form.TxtHengLength / 2+40);
                     FamilySymbol symbol = BeilengCommon.GetBeilengSymbolZK(wrapper.Doc, dic[key], DbClassGroups.FormworkBuild, BuiltInCategory.OST_SpecialityEquipment);
                     if (symbol != null)
