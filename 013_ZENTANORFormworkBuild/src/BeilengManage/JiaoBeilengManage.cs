@@ -48,8 +48,8 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                 tran.Start();
                 foreach (ElementId id in ids)
                 {
-                    // The per-id Execute returns an empty list, so the second transaction sets "t"
-                    // on nothing.
+                    // The per-id Execute returns the ribs it created, so the second transaction sets
+                    // "t" on them.
                     listChild.AddRange(this.Execute(id, isEdit));
                 }
                 tran.Commit();
@@ -102,6 +102,7 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                 //生成角背楞
                 var listChild = this.CreateBeileng(fi, point, tf);
                 BeilengCommon.SetHostValue(listChild, id);
+                result.AddRange(listChild);
                 SetValue(fi);
             }
             return result;
