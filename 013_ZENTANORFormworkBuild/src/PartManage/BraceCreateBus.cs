@@ -138,6 +138,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
                             // The first position lies StartBeiLeng times the first spacing from
                             // the base point.
                             double changdu = jianju1 * pForm.StartBeiLeng;
+                            i = Math.Max(pForm.StartBeiLeng - 1, 0);
                             double dian = pForm.SeatSpace;
 
                             // StartBeiLeng - 1 positions are dropped at each end. For count 10 and
