@@ -218,10 +218,16 @@ namespace ZENTANOR.FormworkBuild.PartManage
             //获取范围内所有墙上点，缓存
             foreach (Element wall in listWall)
             {
-                // Each wall yields its intersections with the other listed walls, so one corner
-                // can show up once for each wall.
+                // Each wall yields its intersections with the other listed walls; a corner already
+                // reported by the other wall of the same pair is kept only once.
                 XPointInfoArray listWallPoint = wall.GetXPointInfos(listWall);
-                listPoint2.AddRange(listWallPoint);
+                foreach (XPointInfo wallInfo in listWallPoint)
+                {
+                    if (!ContainsXPoint(listPoint2, wallInfo))
+                    {
+                        listPoint2.Add(wallInfo);
+                    }
+                }
             }
             if (pickedObject != null)
             {
@@ -433,6 +439,19 @@ namespace ZENTANOR.FormworkBuild.PartManage
                     }
                 }
             }
+        }
+        private bool ContainsXPoint(XPointInfoArray list, XPointInfo info)
+        {
+            foreach (XPointInfo existing in list)
+            {
+                if (existing.Point.IsAlmostEqualTo(info.Point)
+                    && ((existing.Element1.Id == info.Element1.Id && existing.Element2.Id == info.Element2.Id)
+                     || (existing.Element1.Id == info.Element2.Id && existing.Element2.Id == info.Element1.Id)))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
         private void SetHostWall(FamilyInstance inst,Wall wall1, Wall wall2)
         {

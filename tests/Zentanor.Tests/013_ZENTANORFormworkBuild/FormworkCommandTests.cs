@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
 using Xunit;
 using ZENTANOR.FormworkBuild;
 using ZENTANOR.FormworkBuild.BaseSetUp;
@@ -562,6 +563,22 @@ namespace Zentanor.Tests.FormworkBuild
                 Assert.NotEmpty(pieces);
                 Assert.All(pieces, p => Assert.Equal(new[] { 100.0, 100.0, 0.0 }, MmPoint(p)));
                 Assert.All(pieces, p => Assert.Equal(ETemplateType.BJ, FormworkBaseBus.GetFwElementType(p)));
+            }
+        }
+
+        [Fact]
+        public void CornerBoardCreatePutsOnePieceIntoTheBoxedWallCorner()
+        {
+            using (FormworkScene scene = new FormworkScene("CornerBoardBox.rvt"))
+            {
+                AddWallCorner(scene);
+
+                scene.Run(new ZentanorCornerBoardCreateCmd(), ConfirmOnce<CornerBoardCreate>(f => HostRun.Find<RadioButton>(f, "rdoArea").Checked = true),
+                    new PickedBox(FormworkScene.Mm(-500, -500), FormworkScene.Mm(500, 500)));
+
+                // Both walls report their corner, which takes one piece.
+                FamilyInstance piece = Assert.Single(scene.Instances("标准阴角模"));
+                Assert.Equal(new[] { 100.0, 100.0, 0.0 }, MmPoint(piece));
             }
         }
 
