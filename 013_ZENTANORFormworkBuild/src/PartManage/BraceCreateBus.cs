@@ -189,7 +189,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
 
                                 // Each part rotates about a vertical axis through its own
                                 // insertion point.
-                                y = pMiddle.NewLine(new XYZ(pMiddle.X, pMiddle.Y, 100));
+                                y = pMiddle.NewLine(new XYZ(pMiddle.X, pMiddle.Y, pMiddle.Z + 1));
                                 FamilyInstance ins1 = this.wrapper.DocCreater.NewFamilyInstance(pMiddle, dzj1, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
                                 if (ins1 != null)
                                 {
@@ -200,7 +200,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
                                     ElementTransformUtils.RotateElement(wrapper.Doc, ins1.Id, y, jiaodu + Math.PI / 2);
                                 }
 
-                                y = pDown.NewLine(new XYZ(pDown.X, pDown.Y, 100));
+                                y = pDown.NewLine(new XYZ(pDown.X, pDown.Y, pDown.Z + 1));
                                 FamilyInstance ins2 = this.wrapper.DocCreater.NewFamilyInstance(pDown, xclj, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
                                 if (ins2 != null)
                                 {
@@ -209,7 +209,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
                                     ElementTransformUtils.RotateElement(wrapper.Doc, ins2.Id, y, jiaodu - Math.PI / 2);
                                 }
 
-                                y = pMiddle2.NewLine(new XYZ(pMiddle2.X, pMiddle2.Y, 100));
+                                y = pMiddle2.NewLine(new XYZ(pMiddle2.X, pMiddle2.Y, pMiddle2.Z + 1));
                                 FamilyInstance ins3 = this.wrapper.DocCreater.NewFamilyInstance(pMiddle2, dzj2, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
                                 if (ins3 != null)
                                 {
@@ -218,7 +218,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
                                     ElementTransformUtils.RotateElement(wrapper.Doc, ins3.Id, y, jiaodu + Math.PI / 2);
                                 }
 
-                                y = pDown2.NewLine(new XYZ(pDown2.X, pDown2.Y, 100));
+                                y = pDown2.NewLine(new XYZ(pDown2.X, pDown2.Y, pDown2.Z + 1));
                                 FamilyInstance ins4 = this.wrapper.DocCreater.NewFamilyInstance(pDown2, xclj, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
                                 if (ins4 != null)
                                 {
@@ -227,7 +227,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
 
 
 
-                                y = pUp.NewLine(new XYZ(pUp.X, pUp.Y, 100));
+                                y = pUp.NewLine(new XYZ(pUp.X, pUp.Y, pUp.Z + 1));
                                 FamilyInstance ins5 = this.wrapper.DocCreater.NewFamilyInstance(pUp, xcl, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
                                 if (ins5 != null)
                                 {

@@ -109,7 +109,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
                             for (int j = 0; j < countSpaces; j++)
                             {
                                 //生成中心点，然后打成旋转状态
-                                var line = pt.NewLine(new XYZ(pt.X, pt.Y, 100));
+                                var line = pt.NewLine(new XYZ(pt.X, pt.Y, pt.Z + 1));
                                 var fami = wrapper.DocCreater.NewFamilyInstance(pt,civilBeamBolt, StructuralType.NonStructural );
                                 //旋转
                                 if (fami != null)

@@ -377,7 +377,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
             ptIns2 = listIns[listIns.Count - 1];
             // Vertical rotation axis through the insertion point; 100 is only a height in API
             // units that gives the axis a length.
-            Line line = XYZExtend.NewLine(ptIns, new XYZ(ptIns.X, ptIns.Y, 100));
+            Line line = XYZExtend.NewLine(ptIns, new XYZ(ptIns.X, ptIns.Y, ptIns.Z + 1));
             //加载族文件
             if (blnVectial)
             {
@@ -426,7 +426,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
                 if (blnMatch)
                 {
                     //反向创建一个
-                    line = XYZExtend.NewLine(ptIns2, new XYZ(ptIns2.X, ptIns2.Y, 100));
+                    line = XYZExtend.NewLine(ptIns2, new XYZ(ptIns2.X, ptIns2.Y, ptIns2.Z + 1));
                     var inst = wrapper.DocCreater.NewFamilyInstance(ptIns2, symbol, StructuralType.NonStructural);
                     if (inst != null)
                     {

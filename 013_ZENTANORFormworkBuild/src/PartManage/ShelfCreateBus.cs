@@ -88,7 +88,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
                         {
                             // This is the vertical rotation axis through the bracket point. The
                             // bracket is turned by the formwork angle minus π/2.
-                            Line orientation = XYZExtend.NewLine(location, new XYZ(location.X, location.Y, 100));
+                            Line orientation = XYZExtend.NewLine(location, new XYZ(location.X, location.Y, location.Z + 1));
                             var cope = wrapper.DocCreater.NewFamilyInstance(location, copeTmpSymbol, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
                             if (cope != null)
                                 ElementTransformUtils.RotateElement(wrapper.Doc, cope.Id, orientation,

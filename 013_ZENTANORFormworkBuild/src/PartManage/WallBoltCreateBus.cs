@@ -135,7 +135,7 @@ namespace ZENTANOR.FormworkBuild.PartManage
                             double indexAngle = 0;
                             XYZ indexP = index.Location.GetPoint(out indexAngle);
                             // This vertical line through the insertion point is the rotation axis.
-                            Line lineYZ = indexp.NewLine(new XYZ(indexp.X, indexp.Y, 100));
+                            Line lineYZ = indexp.NewLine(new XYZ(indexp.X, indexp.Y, indexp.Z + 1));
                             //创建元素
                             FamilyInstance inst = wrapper.DocCreater.NewFamilyInstance(indexp, fs, StructuralType.NonStructural);
                             if (inst != null)
