@@ -102,7 +102,19 @@ namespace ZENTANOR.FormworkBuild.TempDispose
                 {
                     if (refcurves[0].IsParallel(refcurves[1]) && refcurves[0].IsLinked(refcurves[1]))
                     {
-                        Curve rf = refcurves[0].UniteCurve(refcurves[1]);
+                        // A curve already merged at another joint of the run is merged again
+                        // in place of the segment it holds; a joint already merged adds nothing.
+                        Curve first = result.ToList().Find(p => p.Relation(refcurves[0]).IsInside2) ?? refcurves[0];
+                        Curve second = result.ToList().Find(p => p.Relation(refcurves[1]).IsInside2) ?? refcurves[1];
+                        if (first == second)
+                            continue;
+                        CurveArray kept = new CurveArray();
+                        foreach (Curve p in result)
+                        {
+                            if (p != first && p != second) kept.Append(p);
+                        }
+                        result = kept;
+                        Curve rf = first.UniteCurve(second);
                         result.Append(rf);
                         continue;
                     }
