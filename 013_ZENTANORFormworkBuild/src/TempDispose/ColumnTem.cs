@@ -288,10 +288,10 @@ namespace ZENTANOR.FormworkBuild.TempDispose
                     {
                         case "矩形建筑柱":
                         case "矩形柱":
-                            // Height is top level minus base level, plus the base offset, minus
+                            // Height is top level minus base level, minus the base offset, plus
                             // the top offset. For example, levels at 0 and 3000 with a base offset
-                            // of 100 and a top offset of 50 give 3050.
-                            double height = (ins.GetParameterElement(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM) as Level).Elevation.ConvertFromAPI() - (ins.GetParameterElement(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM) as Level).Elevation.ConvertFromAPI() + ins.GetParameterDoubleMm(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM) - ins.GetParameterDoubleMm(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM);
+                            // of 100 and a top offset of 50 give 2950.
+                            double height = (ins.GetParameterElement(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM) as Level).Elevation.ConvertFromAPI() - (ins.GetParameterElement(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM) as Level).Elevation.ConvertFromAPI() - ins.GetParameterDoubleMm(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM) + ins.GetParameterDoubleMm(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM);
                             List<Curve> copeLines = ins.GetOriginalPlanarCurve(-XYZ.BasisZ);
                             for (int i = 0; i < copeLines.Count; i++)
                             {
