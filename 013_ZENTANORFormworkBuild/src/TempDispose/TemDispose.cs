@@ -177,7 +177,7 @@ namespace ZENTANOR.FormworkBuild.TempDispose
                 this.cmbScheme.Items.AddRange(data.Distinct().ToArray());
                 // Setting SelectedIndex fires cmbScheme_SelectedIndexChanged, which fills the
                 // grid. The columns must therefore already exist.
-                if (this.cmbScheme.SelectedItem == null) this.cmbScheme.SelectedIndex = 0;
+                if (this.cmbScheme.SelectedItem == null && this.cmbScheme.Items.Count > 0) this.cmbScheme.SelectedIndex = 0;
             }
         }
 
@@ -249,22 +249,22 @@ namespace ZENTANOR.FormworkBuild.TempDispose
             // "2400*1+1800*1".
             int cNum = (int)disposeSpace / 300;
             // The three candidate board widths are the largest whole-module width and the next two
-            // smaller ones. num1 is zero when the largest board is under 900, and the divisions
-            // below then throw.
+            // smaller ones. A width that comes out as zero or less when the largest board is
+            // under 900 gives no scheme.
             int num3 = (int)Math.Floor(ditBoard / 300);
             int num2 = num3 - 1;
             int num1 = num2 - 1;
             // cNum / num3 is already integer division, so Floor does not change the result.
-            int rCount = (int)Math.Floor(Convert.ToDouble(cNum / num3));
-            int lNum = cNum % num3;
-            string scheme3 = GetString(num3, rCount, lNum);
-            int rCount2 = (int)Math.Floor(Convert.ToDouble(cNum / num2));
-            int lNum2 = cNum % num2;
-            string scheme2 = GetString(num2,rCount2,lNum2);
-            int rCount1 = (int)Math.Floor(Convert.ToDouble(cNum / num1));
-            int lNum1 = cNum % num1;
-            string scheme1=GetString(num1,rCount1,lNum1);
-            object[] data = { scheme3, scheme2, scheme1 };
+            int rCount = num3 > 0 ? (int)Math.Floor(Convert.ToDouble(cNum / num3)) : 0;
+            int lNum = num3 > 0 ? cNum % num3 : 0;
+            string scheme3 = num3 > 0 ? GetString(num3, rCount, lNum) : null;
+            int rCount2 = num2 > 0 ? (int)Math.Floor(Convert.ToDouble(cNum / num2)) : 0;
+            int lNum2 = num2 > 0 ? cNum % num2 : 0;
+            string scheme2 = num2 > 0 ? GetString(num2,rCount2,lNum2) : null;
+            int rCount1 = num1 > 0 ? (int)Math.Floor(Convert.ToDouble(cNum / num1)) : 0;
+            int lNum1 = num1 > 0 ? cNum % num1 : 0;
+            string scheme1 = num1 > 0 ? GetString(num1,rCount1,lNum1) : null;
+            object[] data = new object[] { scheme3, scheme2, scheme1 }.Where(s => s != null).ToArray();
             return data;
         }
 

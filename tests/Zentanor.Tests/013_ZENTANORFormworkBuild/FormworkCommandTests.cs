@@ -351,6 +351,27 @@ namespace Zentanor.Tests.FormworkBuild
             }
         }
 
+        [Fact]
+        public void WallTemDisposeLaysBoardsOfAMaxWidthUnder900()
+        {
+            double before = BaseData.BData.TemplateMaxLength;
+            try
+            {
+                BaseData.BData.TemplateMaxLength = 600;
+                using (FormworkScene scene = new FormworkScene("WallTem600.rvt"))
+                {
+                    FamilyInstance[] panels = PlaceWallPanels(scene);
+
+                    // Boards of at most 600 mm: the 3600 mm face takes the first scheme, 600*6, on both faces.
+                    Assert.Equal(Enumerable.Repeat(600.0, 12), panels.Select(p => Math.Round(p.GetTemplateWidth(), 6)));
+                }
+            }
+            finally
+            {
+                BaseData.BData.TemplateMaxLength = before;
+            }
+        }
+
         /// <summary>A corner panel (FJ) of the height with legs of 300 mm.</summary>
         private static FamilyInstance AddCornerPanel(FormworkScene scene, double heightMm)
         {
