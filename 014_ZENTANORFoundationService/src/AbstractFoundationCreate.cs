@@ -137,7 +137,7 @@ namespace ZENTANOR.Foundation.Service
         {
             // A null host sends creation through the configured reference level. If that level is
             // null, nothing is created and null is returned.
-            return Create(null, point, symbol);
+            return Create((Element)null, point, symbol);
         }
         /// <summary>
         /// 基于标高的创建
