@@ -134,7 +134,7 @@ namespace ZENTANOR.Foundation.Forms
                     break;
                 case WallBarConsts.KuaiPianShi:
                     this.picPlanView.Image = ResPics.墙下条基_块石片石基础;
-                    items.Add(new MEListNumberItem(Labels.TaiJieB, new double[] { 200, 300, 400, 500, 1000 }, 200d, 50d, 1000d));
+                    items.Add(new MEListNumberItem(Labels.TaiJieB, new double[] { 200, 300, 400, 500, 1000 }, 500d, 50d, 1000d));
                     items.Add(new MEListNumberItem(Labels.TaiJieH, new double[] { 200, 300, 400, 500, 1000 }, 300d, 50d, 1000d));
                     items.Add(new MEListNumberItem(Labels.TaiJieTB, new double[] { 300, 350, 400, 450, 500, 600 }, 400d, 50d, 1000d));
                     break;
@@ -378,9 +378,9 @@ namespace ZENTANOR.Foundation.Forms
                             // the wall, in pairs of offsets. The cast truncates toward zero.
                             int taeCount = (int)((B - wallW) / (2 * fJiao));
 
-                            // The height above the footing is divided into three equal parts, and
+                            // The height above the footing is divided equally among the steps, and
                             // that value is given to every step. Example: (1200-600)/3=200.
-                            double Hh = (depth - h) / 3d;
+                            double Hh = (depth - h) / taeCount;
 
 
                             if (DoubleExt.IsLessEq(depth, h))

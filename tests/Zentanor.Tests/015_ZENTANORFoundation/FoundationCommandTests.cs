@@ -101,6 +101,27 @@ namespace Zentanor.Tests.Foundation
             Assert.True(curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(20, 0, 0)));
         }
 
+        /// <summary>
+        /// A rubble-stone footing with the form's defaults (height 600, step 300): two steps, the
+        /// bottom one 500 wide and the top one 400.
+        /// </summary>
+        [Fact]
+        public void WallBarPlacesARubbleStoneFootingWithTheDefaults()
+        {
+            UIApplication uiapp = HostRun.OpenNew("WallBarStone.rvt");
+            Level level;
+            Document doc = OpenPlan(uiapp, out level);
+            Wall wall = AddWall(doc, level, new XYZ(0, 0, 0), new XYZ(20, 0, 0));
+            Selection.Answers.Enqueue(wall);
+
+            RunPlacement<WallBarSetup>(new ZentanorWallBar(), uiapp, setUp: form => HostRun.Find<ComboBox>(form, "drpSupportTypes").SelectedIndex = 4);
+
+            FamilyInstance footing = PlacedFooting(doc);
+            Assert.Equal("块石片石基础-2阶", footing.Symbol.Family.Name);
+            Assert.Equal(500 / 304.8, footing.Symbol.GetParameterDouble("一阶宽度"), 6);
+            Assert.Equal(400 / 304.8, footing.Symbol.GetParameterDouble("二阶宽度"), 6);
+        }
+
         [Fact]
         public void ColumnBarSpansTheGridBayAndExtendsBothEnds()
         {
