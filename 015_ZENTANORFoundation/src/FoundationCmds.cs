@@ -23,7 +23,8 @@ namespace ZENTANOR.Foundation
                     return Result.Failed;
                 }
                 // Owning the form by the main window keeps it above that window.
-                FoundSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(processHandle));
+                if (!FoundSetupCache.Default.OwnerForm.Visible)
+                    FoundSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(processHandle));
                 FoundSetupCache.Default.OwnerForm.Activate();
                 return Result.Succeeded;
             }
