@@ -275,10 +275,10 @@ namespace ZENTANOR.Foundation
                             if (listCurve == null) { return Result.Cancelled; }
                             level = setup.RefLevel;
                             offset = setup.OffsetBase.Value.ConvertToAPI();
-                            double dNewZ = level.Elevation;
+                            double dNewZ = level.Elevation + offset;
                             List<Curve> temp = new List<Curve>();
-                            // The curves are flattened to the level elevation so every pile cap is
-                            // placed in the level's plane.
+                            // The curves are flattened to the level elevation plus the base offset so
+                            // every pile cap is placed at that height.
                             listCurve.ForEach(p => { temp.Add(p.NewZ(dNewZ)); });
                             listCurve = temp;
                             NamedParamSet namedParams = setup.Parameters;
