@@ -89,7 +89,7 @@ namespace ZENTANOR.FrameSection
                     }
                 }
             }
-            if (nodeListModelType != null && nodeListModelType.Count > 1)
+            if (nodeListModelType != null && nodeListModelType.Count > 0)
             {
                 foreach (XmlNode nodeParam in nodeListModelType)
                 {
