@@ -1319,14 +1319,17 @@ namespace ZENTANOR.RacToRst
                     if (treeMenu.SelectedNode.Parent.Tag != null)
                     {
                         var dictionary = new Dictionary<string, string>();                     
-                        var paramName = Convert.ToString(dgvZentanorParams.Rows[0].Cells["ZentanorParamName"].Value);
-                        var paramValue = Convert.ToString(dgvZentanorParams.Rows[0].Cells["ZentanorParamValue"].Value);
-                        if (string.IsNullOrEmpty(paramValue))
+                        for (int i = 0; i < dgvZentanorParams.Rows.Count; i++)
                         {
-                            MessageBox.Show("参数值不允许为空！");
-                            return;
+                            var paramName = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamName"].Value);
+                            var paramValue = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamValue"].Value);
+                            if (string.IsNullOrEmpty(paramValue))
+                            {
+                                MessageBox.Show("参数值不允许为空！");
+                                return;
+                            }
+                            dictionary.Add(paramName, Convert.ToString(paramValue));
                         }
-                        dictionary.Add(paramName, Convert.ToString(paramValue));
                         if (dictionary.Count > 0)
                         {
                             var elementId = treeMenu.SelectedNode.Tag as ElementId;
@@ -1397,18 +1400,18 @@ namespace ZENTANOR.RacToRst
                                 foreach (var parameter in dictionary)
                                 {
                                     // The width match accepts "b", "B" or "宽度"; if the family has
-                                    // more than one of these names, the second Add to
-                                    // paramDictionary throws because the key already exists.
+                                    // more than one of these names, the later one in name order
+                                    // replaces the earlier one in paramDictionary.
                                     if (parameter.Key == "b" || parameter.Key == "B" || parameter.Key == "宽度")
                                     {
                                         // The stored value is the family's own parameter name, not
                                         // a number; GetParamValue later reads that parameter from
                                         // each type to obtain the millimetre value.
-                                        paramDictionary.Add("矩形宽度B(mm)", parameter.Key);
+                                        paramDictionary["矩形宽度B(mm)"] = parameter.Key;
                                     }
                                     if (parameter.Key == "h" || parameter.Key == "H" || parameter.Key == "深度")
                                     {
-                                        paramDictionary.Add("矩形高度H(mm)", parameter.Key);
+                                        paramDictionary["矩形高度H(mm)"] = parameter.Key;
                                     }
                                 }
                                 // When neither width nor height can be matched, the family and all
@@ -1542,16 +1545,16 @@ namespace ZENTANOR.RacToRst
                                 dictionary.Add("偏移", GetParamValue("偏移", node3, type));
                             }
                             var elementId = node3.Tag as ElementId;
-                            // Floor and roof types both go into FloorParamList here, so at load
-                            // time RoofParamList holds only what the user records later by hand.
-                            if (!FloorParamList.ContainsKey(elementId))
+                            // Floor types go into FloorParamList and roof types into RoofParamList.
+                            var list = type == "板类型" ? FloorParamList : RoofParamList;
+                            if (!list.ContainsKey(elementId))
                             {
-                                FloorParamList.Add(elementId, dictionary);
+                                list.Add(elementId, dictionary);
                             }
                             else
                             {
-                                FloorParamList.Remove(elementId);
-                                FloorParamList.Add(elementId, dictionary);
+                                list.Remove(elementId);
+                                list.Add(elementId, dictionary);
                             }
                         }
                     }

@@ -183,6 +183,77 @@ namespace Zentanor.Tests.RacToRst
         }
 
         [Fact]
+        public void SaveRacDataWritesTheRoofsOfANewProjectAsRoofs()
+        {
+            UIApplication uiapp = HostRun.OpenNew("SaveRacRoofs.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level level = uiapp.ActiveUIDocument.ActiveView.GenLevel;
+            using (Transaction t = new Transaction(doc, "roof"))
+            {
+                t.Start();
+                CurveArray outline = new CurveArray();
+                XYZ[] corners = { XYZ.Zero, new XYZ(20, 0, 0), new XYZ(20, 10, 0), new XYZ(0, 10, 0) };
+                for (int i = 0; i < 4; i++) outline.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
+                ModelCurveArray lines;
+                doc.Create.NewFootPrintRoof(outline, level, doc.FilterElements<RoofType>().First(), out lines);
+                t.Commit();
+            }
+            string file = Path.Combine(folder, "rac.xml");
+
+            Run(new ZentanorSaveRacData(), uiapp, f =>
+            {
+                if (!(f is ExportElementSetXml)) return false;
+                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                f.BeginInvoke((Action)f.Close);
+                return true;
+            });
+
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            Assert.Equal("1", xml.SelectSingleNode("建筑构件导出信息/屋顶信息/屋顶数量").InnerText);
+            Assert.NotNull(xml.SelectSingleNode("建筑构件导出信息/屋顶信息/屋顶1/板厚"));
+        }
+
+        [Fact]
+        public void SaveRacDataKeepsTheOffsetOfAFloorTypeRecordedByHand()
+        {
+            UIApplication uiapp = HostRun.OpenNew("SaveRacFloors.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Level level = uiapp.ActiveUIDocument.ActiveView.GenLevel;
+            using (Transaction t = new Transaction(doc, "floor"))
+            {
+                t.Start();
+                CurveArray outline = new CurveArray();
+                XYZ[] corners = { XYZ.Zero, new XYZ(20, 0, 0), new XYZ(20, 10, 0), new XYZ(0, 10, 0) };
+                for (int i = 0; i < 4; i++) outline.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
+                doc.Create.NewFloor(outline, doc.FilterElements<FloorType>().First(), level, true);
+                t.Commit();
+            }
+            string file = Path.Combine(folder, "rac.xml");
+
+            // The user selects the floor type and records its two rows, thickness and offset, as
+            // the form shows them.
+            Run(new ZentanorSaveRacData(), uiapp, f =>
+            {
+                if (!(f is ExportElementSetXml)) return false;
+                TreeView tree = HostRun.Find<TreeView>(f, "treeMenu");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "板类型").Nodes[0].Nodes[0];
+                HostRun.Find<Button>(f, "btnRecord").PerformClick();
+                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                f.BeginInvoke((Action)f.Close);
+                return true;
+            });
+
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            Assert.Equal("1", xml.SelectSingleNode("建筑构件导出信息/板信息/板数量").InnerText);
+            Assert.NotNull(xml.SelectSingleNode("建筑构件导出信息/板信息/板1/板厚"));
+            Assert.NotNull(xml.SelectSingleNode("建筑构件导出信息/板信息/板1/偏移"));
+        }
+
+        [Fact]
         public void ReadRacDataBuildsTheLevelsAndGridsOfTheArchitecturalFile()
         {
             UIApplication uiapp = HostRun.Open("ReadRac.rvt");
