@@ -265,7 +265,7 @@ namespace ZENTANOR.RacToRst
         {
           int hostType = 0;
           // Only Wall and Floor hosts get a code: Wall is 1 and Floor is 2. Any other host class
-          // keeps 0, which the reader treats like an unhosted opening.
+          // keeps 0 together with its HostId, and the reader skips it.
           switch (hostEle.GetType().Name)
           {
             case "Wall":
@@ -342,7 +342,7 @@ namespace ZENTANOR.RacToRst
               length = typeElement.GetParameterObject(BuiltInParameter.WINDOW_WIDTH).ToString().ToDouble();
               height = typeElement.GetParameterObject(BuiltInParameter.WINDOW_HEIGHT).ToString().ToDouble();
             }
-            else if (length != 0)
+            if (length != 0)
             {
               double angle = 0.0;
               XYZ pt = fi.Location.GetPoint(out angle);
@@ -682,7 +682,7 @@ namespace ZENTANOR.RacToRst
           int intHostType = dr["HostType"].ToString().ToInt();
           // Only unhosted openings are built here, between their saved levels. Hosted ones are cut
           // later, when their wall or slab is created.
-          if (intHostType == 0)
+          if (intHostType == 0 && dr["HostId"].ToString().Length == 0)
           {
             string strLevelIdBase = dr["BaseLevelId"].ToString();
             string strLevelIdTop = dr["TopLevelId"].ToString();
@@ -1758,7 +1758,7 @@ namespace ZENTANOR.RacToRst
                length = typeElement.GetParameterObject(BuiltInParameter.WINDOW_WIDTH).ToString().ToDouble();
                height = typeElement.GetParameterObject(BuiltInParameter.WINDOW_HEIGHT).ToString().ToDouble();
              }
-             else if (length != 0)
+             if (length != 0)
              {
                double angle = 0.0;
                XYZ pt = fi.Location.GetPoint(out angle);
@@ -2419,11 +2419,11 @@ namespace ZENTANOR.RacToRst
                           wallData.Height = System.Convert.ToDouble(sNode.InnerText);
                           break;
                         case "墙洞":
-                          List<XYZ> points = new List<XYZ>();
                           foreach (System.Xml.XmlNode wallOpeningNode in sNode.ChildNodes)
                           {
                             if (!wallOpeningNode.Name.Equals("墙洞数量"))
                             {
+                              List<XYZ> points = new List<XYZ>();
                               foreach (System.Xml.XmlNode wallOpeningPointNode in wallOpeningNode.ChildNodes)
                               {
                                 // Any child whose name contains "点" is read as a corner, so 点1 and
@@ -2433,11 +2433,12 @@ namespace ZENTANOR.RacToRst
                                   points.Add(ConvertToXYZ(wallOpeningPointNode.InnerText));
                                 }
                               }
+                              // Each opening keeps its own list, which CreateWallAndOpening reads
+                              // as [0] and [1]. Openings without two points are not kept.
+                              if (points.Count >= 2)
+                                openingPoints.Add(points);
                             }
                           }
-                          // All points from every opening in this wall go into one list, which
-                          // CreateWallAndOpening reads as [0] and [1].
-                          openingPoints.Add(points);
                           break;
                         case "墙宽":
                           wallData.Width = sNode.InnerText.ToDouble();
@@ -2497,7 +2498,7 @@ namespace ZENTANOR.RacToRst
                                 {
                                   XYZ start = ConvertToXYZ(wallOpeningPointNode["起点"].InnerText).ConvertToAPI();
                                   XYZ end = ConvertToXYZ(wallOpeningPointNode["终点"].InnerText).ConvertToAPI();
-                                  double bulge = System.Convert.ToDouble(wallOpeningPointNode["凸度"].InnerText).ConvertToAPI();
+                                  double bulge = System.Convert.ToDouble(wallOpeningPointNode["凸度"].InnerText);
                                   XYZPair pair = new XYZPair(start, end);
                                   Curve curveTmp = pair.NewCurve(bulge);
                                   floorOpenings.Insert(curveTmp, floorOpenings.Size);
