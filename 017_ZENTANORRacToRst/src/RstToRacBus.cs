@@ -130,7 +130,7 @@ namespace ZENTANOR.RacToRst
                                 List<Wall> walls = GetWallByIntersectColumn(newColumnList);
                                 walls.WallBreak();
                             }
-                            if (opening != null && opening.Count > 0)
+                            if (opening != null && opening.Count > 0 && frm.chkFloorOpening.Checked && frm.chkFloorOpening.Enabled)
                             {
                                 t.Start();
                                 foreach (var key in opening.Keys)
@@ -402,7 +402,7 @@ namespace ZENTANOR.RacToRst
                 // not from the location point's Z. For example, a bottom level at 3000 mm with a
                 // height of 3000 mm looks up the level nearest 6000 mm; any base offset is not
                 // added.
-                double topZ = bottomLevel.Elevation + columnData.Height.ConvertToAPI();
+                double topZ = bottomLevel == null ? 0 : bottomLevel.Elevation + columnData.Height.ConvertToAPI();
                 double topOffset = 0;
                 Autodesk.Revit.DB.Level topLevel = listLevels.GetLevel(topZ, out topOffset);
                 if (bottomLevel != null && topLevel != null && symbol != null)
@@ -576,7 +576,7 @@ namespace ZENTANOR.RacToRst
             }
             double width = floorData.Width;
             Autodesk.Revit.DB.FloorType floorType = wrapper.Doc.GetFloorType(width);
-            var para11 = floorType.get_Parameter(BuiltInParameter.FLOOR_ATTR_DEFAULT_THICKNESS_PARAM);
+            var para11 = floorType == null ? null : floorType.get_Parameter(BuiltInParameter.FLOOR_ATTR_DEFAULT_THICKNESS_PARAM);
             // The thickness from the file is already in model units, converted while parsing. The
             // floor type is matched on that value.
             if (level != null && floorType != null)
