@@ -376,7 +376,8 @@ namespace ZENTANOR.RacWall.Walls
                 this.wallWidth = thick;
             }
             // After a function change, the material and thickness lists are replaced with those of
-            // the new function. The row's stored defaults are then shown again.
+            // the new function. The row's stored defaults are kept if the new lists hold them,
+            // otherwise the first entries of the new lists are used.
             if (col.Name == "功能区分")
             {
                 //材料
@@ -385,6 +386,12 @@ namespace ZENTANOR.RacWall.Walls
                 string[] arrStr材料 = GetMaterials(dgvMaterial.Rows[e.RowIndex].Cells["功能区分"].Value.ToString());
                 cbo材料.Items.AddRange(arrStr材料);
                 string s材料 = (string)table.Rows[e.RowIndex]["DefaultMaterial"];
+                if (Array.IndexOf(arrStr材料, s材料) < 0)
+                {
+                    s材料 = arrStr材料[0];
+                }
+                table.Rows[e.RowIndex]["Material"] = arrStr材料;
+                table.Rows[e.RowIndex]["DefaultMaterial"] = s材料;
                 cbo材料.Value = s材料;
                 cbo材料.AutoComplete = false;
                 //厚度
@@ -393,6 +400,12 @@ namespace ZENTANOR.RacWall.Walls
                 double[] arr = GetThicks(dgvMaterial.Rows[e.RowIndex].Cells["功能区分"].Value.ToString());
                 cbo厚度.Items.AddRange(arr);
                 double d厚度 = (double)table.Rows[e.RowIndex]["DefaultThick"];
+                if (Array.IndexOf(arr, d厚度) < 0)
+                {
+                    d厚度 = arr[0];
+                }
+                table.Rows[e.RowIndex]["Thick"] = arr;
+                table.Rows[e.RowIndex]["DefaultThick"] = d厚度;
                 cbo厚度.Value = d厚度;
                 cbo厚度.AutoComplete = false;
                 cbo厚度.Numeric = true;
