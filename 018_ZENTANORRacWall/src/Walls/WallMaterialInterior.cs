@@ -330,8 +330,15 @@ namespace ZENTANOR.RacWall.Walls
                 materialCell.Items.Clear();
                 string[] curMaterial = GetMaterials(this.dgvMaterial.Rows[e.RowIndex].Cells["功能区分"].Value.ToString());
                 materialCell.Items.AddRange(curMaterial);
-                // The restored values come from the table, as CellValidating last stored them.
+                // The restored values come from the table, as CellValidating last stored them. A
+                // material that the new list does not hold gives way to its first item.
                 string defaultValue = (string)table.Rows[e.RowIndex]["DefaultMaterial"];
+                if (Array.IndexOf(curMaterial, defaultValue) < 0)
+                {
+                    defaultValue = curMaterial[0];
+                }
+                table.Rows[e.RowIndex]["Material"] = curMaterial;
+                table.Rows[e.RowIndex]["DefaultMaterial"] = defaultValue;
                 materialCell.Value = defaultValue;
                 materialCell.AutoComplete = false;
 
@@ -339,6 +346,7 @@ namespace ZENTANOR.RacWall.Walls
                 thickCell.Items.Clear();
                 double[] curThick = GetThicks(this.dgvMaterial.Rows[e.RowIndex].Cells["功能区分"].Value.ToString());
                 thickCell.Items.AddRange(curThick);
+                table.Rows[e.RowIndex]["Thick"] = curThick;
                 double defaultThick = (double)table.Rows[e.RowIndex]["DefaultThick"];
                 thickCell.Value = defaultThick;
                 thickCell.AutoComplete = false;
