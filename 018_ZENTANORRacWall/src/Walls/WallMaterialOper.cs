@@ -18,8 +18,6 @@ namespace ZENTANOR.RacWall.Walls
     {
         protected ExternalDataWrapper wrapper; 
 
-        private CompoundStructure wallCS1;
-
         public WallMaterialOper(ExternalDataWrapper wrapper)
         {
             this.wrapper = wrapper;
@@ -106,6 +104,11 @@ namespace ZENTANOR.RacWall.Walls
             double offset1 = 0;//不包括结构层的厚度
             double offset2 = 0;//结构层厚度
             int finishIndex = -1;
+            // The alignment below uses this wall's own original structure and structural thickness.
+            CompoundStructure wallCS1 = wall.WallType.GetCompoundStructure();
+            string wallLayerName = "";
+            structionLayerThick = 0;
+            GetStructionLayer(wall, ref wallLayerName, ref structionLayerThick);
             if (wallType != null && layerInfos != null && layerInfos.Count > 0)
             {
                 CompoundStructure cs = wallType.GetCompoundStructure();
@@ -205,10 +208,10 @@ namespace ZENTANOR.RacWall.Walls
                     ElementTransformUtils.CopyElement(wrapper.Doc, wall.Id, orientation * (offset1 / 2.0).ConvertToAPI());
                     wrapper.Doc.DeleteVer(wall);
                 }
-                else if (OrientationType == "结构层外皮")
+                else if (OrientationType == "结构层外皮" && wallCS1 != null)
                 {
-                    // wallCS1 holds the compound structure of the last wall that initial read, not
-                    // necessarily this one. Its layer count decides whether the old type had only
+                    // wallCS1 holds the original compound structure of this wall. Its layer count
+                    // decides whether the old type had only
                     // a structural layer or had extra layers.
                     if (wallCS1.GetLayers().Count > 1)
                     {
@@ -240,7 +243,7 @@ namespace ZENTANOR.RacWall.Walls
                     }
                     wrapper.Doc.DeleteVer(wall);
                 }
-                else if (OrientationType == "结构层内皮")
+                else if (OrientationType == "结构层内皮" && wallCS1 != null)
                 {
                     if (wallCS1.GetLayers().Count > 1)
                     {
@@ -693,11 +696,10 @@ namespace ZENTANOR.RacWall.Walls
             if (wallList.Count == 0)
                 return Result.Cancelled;
 
-            // The variables are overwritten on each pass, so only the last wall's structure name,
-            // thickness and compound structure are kept for the dialog and for alignment.
+            // The variables are overwritten on each pass, so only the last wall's structure name
+            // and thickness are kept for the dialog.
             foreach (Wall wall in wallList)
             {
-                wallCS1 = wall.WallType.GetCompoundStructure();
                 GetStructionLayer(wall, ref structionLayerName, ref structionLayerThick);
             }
 
