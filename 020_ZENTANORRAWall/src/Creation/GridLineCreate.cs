@@ -256,18 +256,18 @@ namespace ZENTANOR.RAWall.Creation
 
             if (isUgridLine)
             {
-                if (config.BottomWidth != null && distNext != null)
+                if (config.BottomWidth != null && distPre != null)
                 {
                     // Half the gap is used because the neighbour may add its own offset toward
                     // this line, and the two offsets must not cross.
-                    if ((distNext.Value / 2).IsLess(config.BottomWidth.Value.ToAPI()))
+                    if ((distPre.Value / 2).IsLess(config.BottomWidth.Value.ToAPI()))
                     {
                         return false;
                     }
                 }
-                if (config.TopWidth != null && distPre != null)
+                if (config.TopWidth != null && distNext != null)
                 {
-                    if ((distPre.Value / 2).IsLess(config.TopWidth.Value.ToAPI()))
+                    if ((distNext.Value / 2).IsLess(config.TopWidth.Value.ToAPI()))
                     {
                         return false;
                     }

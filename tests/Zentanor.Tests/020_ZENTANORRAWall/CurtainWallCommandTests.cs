@@ -202,8 +202,8 @@ namespace Zentanor.Tests.RAWall
                 t.Commit();
             }
 
-            // 300 mm below a line passes half of the 400 mm gap to the next line, so only the upper
-            // line, which has no line above it, gets its offset line.
+            // 300 mm below a line passes half of the 400 mm gap to the line below it, so only the
+            // lower line, which has no line below it, gets its offset line.
             RunWindow<GridLineSetup>(new ZentanorCurtainGridLine(), uiapp,
                 form =>
                 {
@@ -212,7 +212,7 @@ namespace Zentanor.Tests.RAWall
                 }, new Reference(curtain));
 
             double[] heights = curtain.CurtainGrid.GetUGridLineIds().Select(id => Math.Round(((CurtainGridLine)doc.GetElement(id)).FullCurve.GetEndPoint(0).Z.ConvertFromAPI(), 6)).OrderBy(z => z).ToArray();
-            Assert.Equal(new[] { 1000.0, 1100.0, 1400.0 }, heights);
+            Assert.Equal(new[] { 700.0, 1000.0, 1400.0 }, heights);
         }
 
         [Fact]
