@@ -878,7 +878,7 @@ namespace ZENTANOR.RAWall.Forms
 
             foreach (var p in ps)
             {
-                if (newMul.ExsitsParameter(p.Key))
+                if (null != configs && newMul.ExsitsParameter(p.Key))
                 {
                     // configs must contain each key used above. A missing key throws here and is
                     // handled by the caller's catch.
@@ -891,14 +891,15 @@ namespace ZENTANOR.RAWall.Forms
 
         /// <summary>
         /// All mullion copies are made inside one transaction. Any exception shows its message,
-        /// skips the remaining directions and leaves the transaction uncommitted.
+        /// skips the remaining directions and rolls the transaction back.
         /// </summary>
         private void ConfigMullionParams(NamedParamSet ps)
         {
+            Transaction trans = null;
             try
             {
                 // The transaction name is made unique per call.
-                Transaction trans = new Transaction(this.wrapper.Doc, PubMethod.CreateUniqueName());
+                trans = new Transaction(this.wrapper.Doc, PubMethod.CreateUniqueName());
                 trans.StartTrans();
                 var configs = this.LoadConfigFrom("ZENTANOR.MullionSizeConfig");
 
@@ -940,6 +941,10 @@ namespace ZENTANOR.RAWall.Forms
 
             catch (Exception ex)
             {
+                if (null != trans)
+                {
+                    trans.RollBackTrans();
+                }
                 MessageShowBase.Infomation(ex.Message);
             }
         }
