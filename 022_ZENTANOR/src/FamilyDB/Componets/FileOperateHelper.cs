@@ -151,9 +151,9 @@ namespace ZENTANOR.FamilyDB.Componets
                 catch
                 {
                 }
-                // Only a null result stops the loop; a DownloadResult with Succeeded false still
-                // counts as done. The progress form is closed before returning.
-                if (result == null)
+                // A null result or a DownloadResult with Succeeded false stops the loop as a
+                // failure. The progress form is closed before returning.
+                if (result == null || !result.Succeeded)
                 {
                     if (frmProgressStatus != null) { frmProgressStatus.Finish(); }
                     return false;
