@@ -556,9 +556,9 @@ namespace ZENTANOR.FamilyDB.Componets
         /// </summary>
         public void UpdateClassLevelSQLite(String[] classIds)
         {
-            // This goes to the server bus even though the name refers to SQLite, and there is no
+            // This always goes to the local bus, as the name refers to SQLite, and there is no
             // data-type switch.
-            dataBus.UpdateClassLevelSQLite(classIds);
+            dataBusLite.UpdateClassLevelSQLite(classIds);
         }
         #endregion
         
