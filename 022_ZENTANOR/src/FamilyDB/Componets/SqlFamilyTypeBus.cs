@@ -363,6 +363,7 @@ namespace ZENTANOR.FamilyDB.Componets
             // stays a string and is not parsed.
             famiyTypeData.FamilyType_ID = dr["FamilyType_ID"].ToString().Trim();
             famiyTypeData.FamilyTypeName = dr["FamilyTypeName"].ToString().Trim();
+            famiyTypeData.DisplayName = dr["DisplayName"].ToString().Trim();
             famiyTypeData.Family_ID = dr["Family_ID"].ToString().Trim();
             // DataOrder and IsShow go through FromDbInteger and FromDbBool instead of direct
             // casts.
@@ -387,6 +388,7 @@ namespace ZENTANOR.FamilyDB.Componets
             DbFamilyTypeData famiyTypeData = new DbFamilyTypeData();
             famiyTypeData.FamilyType_ID = dr["FamilyType_ID"].ToString().Trim();
             famiyTypeData.FamilyTypeName = dr["FamilyTypeName"].ToString().Trim();
+            famiyTypeData.DisplayName = dr["DisplayName"].ToString().Trim();
             famiyTypeData.Family_ID = dr["Family_ID"].ToString().Trim();
             famiyTypeData.DataOrder = FromDbInteger(dr["DataOrder"]);
             famiyTypeData.IsShow = FromDbBool(dr["IsShow"]);
