@@ -105,12 +105,13 @@ namespace ZENTANOR.FamilyDB.Componets
                 }
                 catch
                 {
-                    // Any failure is swallowed and the method returns an empty string, so callers
-                    // receive "" rather than an exception.
+                    // A transaction opened here is rolled back, and the failure is passed on to
+                    // the caller.
                     if (IsOpenTrans)
                     {
                         base.RollbackTransaction();
                     }
+                    throw;
                 }
             }
             return key;
