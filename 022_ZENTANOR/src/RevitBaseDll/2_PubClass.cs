@@ -31,12 +31,12 @@ namespace ZENTANOR.RevitBaseDll
         }
 
         /// <summary>
-        /// The hash is by reference while Equals uses IsEqual, so hashed sets and Distinct may keep
-        /// instances that IsEqual treats as equal.
+        /// The hash is the element id, as IsEqual compares levels by id, so hashed sets and
+        /// Distinct treat levels that IsEqual calls equal as one.
         /// </summary>
         int IEqualityComparer<Level>.GetHashCode(Level obj)
         {
-            return obj.GetHashCode();
+            return obj.Id.IntegerValue;
         }
     }
 
