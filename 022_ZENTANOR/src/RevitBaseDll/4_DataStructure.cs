@@ -138,8 +138,8 @@ namespace ZENTANOR.RevitBaseDll
     }
 
     /// <summary>
-    /// GetHashCode is per reference, so Distinct or HashSet compares only instances that share a
-    /// hash; points equal within tolerance usually stay separate.
+    /// GetHashCode is constant, so Distinct or HashSet compares every pair with the tolerance
+    /// check; points equal within tolerance are treated as one.
     /// </summary>
     public class XYZEqualComparer : IEqualityComparer<XYZ>
     {
@@ -150,7 +150,7 @@ namespace ZENTANOR.RevitBaseDll
 
         public int GetHashCode(XYZ obj)
         {
-            return obj.GetHashCode();
+            return 0;
         }
     }
 
@@ -166,7 +166,7 @@ namespace ZENTANOR.RevitBaseDll
 
         int IEqualityComparer<Curve>.GetHashCode(Curve obj)
         {
-            return obj.GetHashCode();
+            return 0;
         }
     }
 
@@ -180,7 +180,7 @@ namespace ZENTANOR.RevitBaseDll
 
         int IEqualityComparer<Curve>.GetHashCode(Curve obj)
         {
-            return obj.GetHashCode();
+            return 0;
         }
     }
 
@@ -189,14 +189,14 @@ namespace ZENTANOR.RevitBaseDll
     {
         bool IEqualityComparer<Element>.Equals(Element el1, Element el2)
         {
-            // Matches by element id, but the hash is by reference, so two wrappers of the same
-            // element can end up in different hash buckets.
+            // Matches by element id, and the hash uses the same id, so two wrappers of the same
+            // element end up in the same hash bucket.
             return (el1.Id.IntegerValue == el2.Id.IntegerValue);
         }
 
         int IEqualityComparer<Element>.GetHashCode(Element element)
         {
-            return element.GetHashCode();
+            return element.Id.IntegerValue;
         }
     }
     
@@ -214,7 +214,7 @@ namespace ZENTANOR.RevitBaseDll
 
         int IEqualityComparer<Wall>.GetHashCode(Wall obj)
         {
-            return obj.GetHashCode();
+            return obj.Id.IntegerValue;
         }
     }
 
