@@ -226,7 +226,11 @@ namespace ZENTANOR.RevitBaseDll.BIMData
             string strdcpId = GetDcpElementId(elem);
             if (!string.IsNullOrEmpty(strdcpId))
             { 
-                dcpEle = DcpIdDcpElementMap[strdcpId.ToInt()] ;
+                DcpElement found;
+                if (DcpIdDcpElementMap.TryGetValue(strdcpId.ToInt(), out found))
+                {
+                    dcpEle = found;
+                }
             }
             return dcpEle;
         }
@@ -305,7 +309,11 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         public static List<Element> GetElements(int intDcpNodeId)
         {
             List<Element> eles = new List<Element>();
-            List<DcpElement>  dcpEles = NodeIdDcpElementMap[intDcpNodeId];
+            List<DcpElement>  dcpEles;
+            if (!NodeIdDcpElementMap.TryGetValue(intDcpNodeId, out dcpEles))
+            {
+                return eles;
+            }
             foreach (var item in dcpEles)
             {
                 // DCP elements with no matching model element are left out, so the result may hold
