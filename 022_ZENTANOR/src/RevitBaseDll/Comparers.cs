@@ -14,16 +14,21 @@ namespace ZENTANOR.RevitBaseDll
     public class ComparerGrid : IComparer<Grid>
     {
         /// <summary>
-        /// Orientation is decided from x alone, by exact equality of its start and end Y. y is then
-        /// compared on that same axis using only its start point.
+        /// Orientation is decided for x and y alike, by exact equality of start and end Y; horizontal
+        /// grids sort before the others. Grids of one orientation are compared on that axis using only their start points.
         /// </summary>
         public int Compare(Grid x, Grid y)
         {
             // Stays 0 when the compared coordinates are equal, so such grids sort as equal.
             int xyResult = 0;
 
+            bool xHorizontal = x.Curve.StartPoint().Y == x.Curve.EndPoint().Y;
+            bool yHorizontal = y.Curve.StartPoint().Y == y.Curve.EndPoint().Y;
+            if (xHorizontal != yHorizontal)
+            { return xHorizontal ? -1 : 1; }
+
             // 若x.Cuve.StatPoint.Y等于x.Curve.EndPoint.Y。（Grid为横向）
-            if (x.Curve.StartPoint().Y == x.Curve.EndPoint().Y)
+            if (xHorizontal)
             {
                 if (x.Curve.StartPoint().Y > y.Curve.StartPoint().Y)
                 { xyResult = 1; }
