@@ -189,6 +189,11 @@ namespace ZENTANOR.RevitBaseDll.Componets
             return this.Class_ID == other.Class_ID;
         }
 
+        public override int GetHashCode()
+        {
+            return Class_ID == null ? 0 : Class_ID.GetHashCode();
+        }
+
         public override string ToString()
         {
             return ClassName;
