@@ -114,7 +114,7 @@ namespace ZENTANOR.RevitBaseDll.Componets
                 DbFamilyFile theFile = FileInfo;
                 if (theFile.XDataType == XDataTypes.Local)
                     return theFile.FullPicture3d;
-                DownloadResult result = FileOperateHelper.DowloadFile(AppBaseInfo.WorkPath, theFile.Picture2d, theFile.FullPicture3d, false);
+                DownloadResult result = FileOperateHelper.DowloadFile(AppBaseInfo.WorkPath, theFile.Picture3d, theFile.FullPicture3d, false);
                 if (result.Succeeded)
                     return result.ClientFullFileName;
                 return string.Empty;
@@ -384,7 +384,7 @@ namespace ZENTANOR.RevitBaseDll.Componets
         #endregion
 
         /// <summary>
-        /// DisplayName is shown in lists and also feeds the hash code.
+        /// DisplayName is shown in lists.
         /// </summary>
         public override string ToString()
         {
@@ -393,7 +393,7 @@ namespace ZENTANOR.RevitBaseDll.Componets
 
         public override int GetHashCode()
         {
-            return DisplayName.GetHashCode();
+            return Family_ID == null ? 0 : Family_ID.GetHashCode();
         }
     }
 }
