@@ -237,7 +237,7 @@ namespace ZENTANOR.RevitBaseDll.Componets
                         {
                             if (p.Definition.DisplayName == item.Key)
                             {
-                                p.StorageValue = item.Value;
+                                p.StorageValueString = item.Value;
                                 break;
                             }
                         }
