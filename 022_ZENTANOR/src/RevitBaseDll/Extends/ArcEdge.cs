@@ -238,8 +238,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
             if (this.Curve != null && SupportArcCheck)
             {
                 // Summing the parts makes the hash independent of which endpoint is first; only
-                // Direction (and Curve) separate an edge from its reverse.
-                return Start.GetHashCode() + End.GetHashCode() + Direction.GetHashCode() + Curve.GetHashCode();
+                // Direction separates an edge from its reverse.
+                return Start.GetHashCode() + End.GetHashCode() + Direction.GetHashCode();
             }
             else
             {
