@@ -44,7 +44,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             for (int i = 0; i < this.Count; i++)
             {
                 ArcEdge edge = base[i];
-                if (num == 0 || arcEdge.Index == 0)
+                if (num == 0 || edge.Index == 0)
                 {
                     if (edge.EqualsUnsigned(arcEdge))
                     {
