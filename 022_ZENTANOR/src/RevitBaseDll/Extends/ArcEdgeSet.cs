@@ -37,7 +37,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 ArcEdge item = this[i];
                 // When either index is zero, the sign cannot be used, so EqualsUnsigned on the
                 // edge decides.
-                if (index == 0 || arcEdge.Index == 0)
+                if (index == 0 || item.Index == 0)
                 {
                     if (item.EqualsUnsigned(arcEdge))
                     {
