@@ -94,9 +94,13 @@ namespace ZENTANOR.RevitBaseDll.Extends {
         /// 先切换到同一个平面，再判断两弧是否相同
         /// </summary>
         public static bool IsEqual2(this Arc arc1, Arc arc2, bool useDirection = false) {
-            // useDirection is not forwarded, so this comparison always ignores direction; either
-            // arc may also flatten to null, which the call passes on to IsEqual.
-            return IsEqual(NewZ(arc1), NewZ(arc2));
+            // Either arc may flatten to null, in which case the arcs are not reported equal.
+            Arc flatArc1 = NewZ(arc1);
+            Arc flatArc2 = NewZ(arc2);
+            if(flatArc1 == null || flatArc2 == null) {
+                return false;
+            }
+            return IsEqual(flatArc1, flatArc2, useDirection);
         }
 
         /// <summary>
@@ -344,12 +348,12 @@ namespace ZENTANOR.RevitBaseDll.Extends {
         /// 判断两圆弧是否为平行圆弧
         /// </summary>
         public static bool IsParallelArc(this Arc arc1, Arc arc2, bool hasDirection) {
-            if(IsSameCircle(arc1, arc2, hasDirection)) {
+            if(IsSameCirque(arc1, arc2, hasDirection)) {
                 return true;
             }
             // Arcs with different centres count as parallel only when the centre offset runs along
-            // the normal, meaning they are stacked coaxially; equal centres reach here with a zero
-            // vector after normalising.
+            // the normal, meaning they are stacked coaxially; arcs sharing centre and plane are
+            // parallel whatever their radii.
             XYZ v = (arc1.Center - arc2.Center).Normalize();
             if(hasDirection) {
                 return arc1.Normal.IsEqual(arc2.Normal) &&
