@@ -67,7 +67,8 @@ namespace ZENTANOR.RevitBaseDll.Extends {
                     // When the grade matches or cannot be read, the requested text is used
                     // directly as a material name.
                     Material mat = m_Doc.GetMaterial(concrete);
-                    CompoundStructure.SetMaterialId(index, mat.Id);
+                    if (mat != null)
+                        CompoundStructure.SetMaterialId(index, mat.Id);
                 }
             }
         }
