@@ -90,7 +90,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     else
                     {
                         Material targetMat = m_fi.Document.GetMaterial(concrete);
-                        m_fi.SetParameter("结构材质", targetMat.Id);
+                        if (targetMat != null)
+                        {
+                            m_fi.SetParameter("结构材质", targetMat.Id);
+                        }
                     }
                 }
                 else
