@@ -917,11 +917,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
                 // Consecutive sorted points become segments, so n intersection points give n - 1
                 // lines; for example, three crossings at X = 0, 10 and 25 give the spans 0 to 10
-                // and 10 to 25. Both ends are moved to baseElevation so that every segment lies at
-                // the same height.
+                // and 10 to 25. When a base elevation was given, both ends are moved to
+                // baseElevation so that every segment lies at the same height.
                 for (int i = 0; i < pts.Count - 1; i++)
                 {
-                    Curve curve = pts[i].NewZ(baseElevation).CreateBound(pts[i + 1].NewZ(baseElevation));
+                    Curve curve = baseElevation == double.MinValue
+                        ? pts[i].CreateBound(pts[i + 1])
+                        : pts[i].NewZ(baseElevation).CreateBound(pts[i + 1].NewZ(baseElevation));
                     curves.Add(curve);
                 }
             }
@@ -992,9 +994,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
                             XYZ ptStart = ptSplits[i];
                             XYZ ptEnd = ptSplits[i + 1];
                             XYZ ptMiddle = gridRefArc.MiddlePoint(ptStart, ptEnd);
-                            // All three points are moved to baseElevation, so the split arc is a
-                            // horizontal copy of its span of the grid at that height.
-                            Curve gridArcSplit = PubMethodR.NewArc(ptStart.NewZ(baseElevation), ptEnd.NewZ(baseElevation), ptMiddle.NewZ(baseElevation));
+                            // When a base elevation was given, all three points are moved to it, so
+                            // the split arc is a horizontal copy of its span of the grid at that height.
+                            Curve gridArcSplit = baseElevation == double.MinValue
+                                ? PubMethodR.NewArc(ptStart, ptEnd, ptMiddle)
+                                : PubMethodR.NewArc(ptStart.NewZ(baseElevation), ptEnd.NewZ(baseElevation), ptMiddle.NewZ(baseElevation));
                             curvesResult.Add(gridArcSplit);
                         }
                     }
@@ -1013,7 +1017,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
                         {
                             XYZ ptStart = ptSplits[i];
                             XYZ ptEnd = ptSplits[i + 1];
-                            Curve gridLineSplit = ptStart.NewZ(baseElevation).CreateBound(ptEnd.NewZ(baseElevation));
+                            Curve gridLineSplit = baseElevation == double.MinValue
+                                ? ptStart.CreateBound(ptEnd)
+                                : ptStart.NewZ(baseElevation).CreateBound(ptEnd.NewZ(baseElevation));
                             curvesResult.Add(gridLineSplit);
                         }
                     }
@@ -1036,7 +1042,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         public virtual FamilyInstance[] PickFamilyInstances(ISelectionFilter selectionFilter, string strTargetName)
         {
-            IList<Element> elements = wrapper.UIApp.PickElements(string.Format("光标选取多个{0}<完成/取消>：", strTargetName), SelectionFilters.StColumn);
+            IList<Element> elements = wrapper.UIApp.PickElements(string.Format("光标选取多个{0}<完成/取消>：", strTargetName), selectionFilter);
             if (elements == null)
             {
                 return null;
