@@ -284,7 +284,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 XYZ ptC = arcTem.UnitVector(pt);
                 // For an arc, a positive dValue must move away from the center. When the side of
                 // pt points against the radial direction, the sign is flipped.
-                if (offsetDir.IsOppositeDirection(ptC))
+                if (curve.OffsetDirection(pt).IsOppositeDirection(ptC))
                 {
                     dValue = -dValue; 
                 }
