@@ -76,6 +76,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
                         {
                             m_CompareResult = SetComparisonResult.Equal;
                         }
+
+                        // 两个端点都相同且弧中点也在另一条弧上，说明两条弧重合
+                        if (ptList.Count == 2 && m_curve2.IsOnCurve(m_curve1.Evaluate(0.5, true)))
+                        {
+                            m_CompareResult = SetComparisonResult.Equal;
+                        }
                     }
                     else
                     {
