@@ -22,10 +22,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
             for (int i = 1; i < list.Count; i++)
             {
                 var ePoint = list[i];
-                // Each point is measured from the first point, so only a segment of exactly one
-                // unit straight up along Z counts as vertical.
+                // Each point is measured from the first point, and a segment pointing up or down
+                // along Z, of any length, counts as vertical.
                 var newVectory = ePoint.Subtract(sPoint);
-                if (newVectory.IsEqual(normal))
+                var direction = newVectory.Normalize();
+                if (direction.IsEqual(normal) || direction.IsEqual(normal.Negate()))
                 {
                     return true;
                 }
