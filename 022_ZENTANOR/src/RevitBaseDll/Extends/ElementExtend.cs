@@ -207,6 +207,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     break;
 
                 case "RoofBase":
+                case "FootPrintRoof":
+                case "ExtrusionRoof":
                     RoofBase rBase = elem as RoofBase;
                     RoofType rTy = rBase.RoofType;
                     strCatName = rTy.Category.Name;
@@ -747,8 +749,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
                     Double dZ = DoubleExtend.ConvertToAPI(box.Min.Z.ConvertFromAPI().Round());
 
-                    // AddZ adds this value to the location point's Z.
-                    location = location.AddZ(dZ);
+                    // NewZ sets the location point's Z to this value.
+                    location = location.NewZ(dZ);
                 }
             }
 
