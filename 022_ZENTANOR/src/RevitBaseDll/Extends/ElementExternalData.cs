@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Text;
 using Autodesk.Revit.DB;
@@ -91,8 +92,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
         public Int64? GetInt64(string fieldName)
         {
+            string text;
             Int64 value;
-            if (GetExternalData<Int64>(fieldName, out value))
+            if (GetExternalData<string>(fieldName + "_Int64", out text) && Int64.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
             {
                 return value;
             }
@@ -110,10 +112,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         public char? GetChar(string fieldName)
         {
-            char value;
-            if (GetExternalData<char>(fieldName, out value))
+            int value;
+            if (GetExternalData<int>(fieldName + "_Char", out value))
             {
-                return value;
+                return (char)value;
             }
             return null;
         }
@@ -137,8 +139,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
         public DateTime? GetDateTime(string fieldName)
         {
+            string text;
             DateTime value;
-            if (GetExternalData<DateTime>(fieldName, out value))
+            if (GetExternalData<string>(fieldName + "_DateTime", out text) && DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out value))
             {
                 return value;
             }
@@ -190,7 +193,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
         public bool SetInt64(string fieldName, long value)
         {
-            return SetExternalData<Int64>(fieldName, value);
+            return SetExternalData<string>(fieldName + "_Int64", value.ToString(CultureInfo.InvariantCulture));
         }
         public bool SetBoolean(string fieldName, bool value)
         {
@@ -198,7 +201,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
         public bool SetChar(string fieldName, char value)
         {
-            return SetExternalData<char>(fieldName, value);
+            return SetExternalData<int>(fieldName + "_Char", value);
         }
         public bool SetDouble(string fieldName, double value)
         {
@@ -210,7 +213,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
         public bool SetDateTime(string fieldName, DateTime value)
         {
-            return SetExternalData<DateTime>(fieldName, value);
+            return SetExternalData<string>(fieldName + "_DateTime", value.ToString("o", CultureInfo.InvariantCulture));
         }
         public bool SetXYZ(string fieldName, XYZ value)
         {
@@ -239,6 +242,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 List<Schema> sps = new List<Schema>();
                 foreach (var schema in schemas)
                 {
+                    if (!schema.ReadAccessGranted())
+                    {
+                        continue;
+                    }
                     Autodesk.Revit.DB.ExtensibleStorage.Entity ent = element.GetEntity(schema);
                     if (ent != null && ent.IsValid())
                     {
@@ -288,10 +295,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
         /// <summary>
         /// Returns false instead of throwing when any step fails. If an exception follows
-        /// tran.Start(), the transaction is neither committed nor rolled back here.
+        /// tran.Start(), the transaction is rolled back here.
         /// </summary>
         public virtual bool SetExternalData<T>(string fieldName, T value)
         {
+            Transaction tran = null;
             try
             {
                 Schema schema = CheckSchema<T>(fieldName);
@@ -299,7 +307,6 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 {
                     return false;
                 }
-                Transaction tran = null;
                 if (autoTransaction)
                 {
                     tran = new Transaction(ExternalDataWrapper.Current.Doc, PubMethod.CreateUniqueName());
@@ -330,7 +337,18 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             catch
             {
+                if (tran != null && tran.GetStatus() == TransactionStatus.Started)
+                {
+                    tran.RollBack();
+                }
                 return false;
+            }
+            finally
+            {
+                if (tran != null)
+                {
+                    tran.Dispose();
+                }
             }
         }
         /// <summary>
@@ -403,7 +421,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         protected virtual string CreateSchemaName(string fieldName, Type fieldType)
         {
-            string schemaName = PrefixFlag + element.Category.Name + "_" + fieldName + "_" + fieldType.ToString().Replace(".", "_").Replace("-", "_").Replace("+", "_");
+            string schemaName = PrefixFlag + (element.Category == null ? "" : element.Category.Name.Replace(" ", "_")) + "_" + fieldName + "_" + fieldType.ToString().Replace(".", "_").Replace("-", "_").Replace("+", "_");
             return schemaName;
         }
         #endregion

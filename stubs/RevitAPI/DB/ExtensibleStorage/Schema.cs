@@ -56,5 +56,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Field GetField(string fieldName) { return fields.FirstOrDefault(f => f.FieldName == fieldName); }
 
         public IList<Field> ListFields() { return fields.ToList(); }
+
+        /// <summary>Every schema here is public to read: none sets a vendor-only read level.</summary>
+        public bool ReadAccessGranted() { return true; }
     }
 }
