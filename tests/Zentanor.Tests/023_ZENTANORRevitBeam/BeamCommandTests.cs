@@ -384,12 +384,17 @@ namespace Zentanor.Tests.RevitBeam
         {
             FamilyLibraryTests.Reset();
             BeamScene scene = new BeamScene(HostRun.OpenNew("NewBeamBreak.rvt"));
-            // A column placed by the structural column command, a beam through it by the beam command.
+            // A column placed by the structural column command, a beam through it by the beam command,
+            // on the column's top level, so the column reaches through the beam's depth.
             Selection.Answers.Enqueue(new XYZ(10, 0, 0));
             scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
             Selection.Answers.Enqueue(new XYZ(0, 0, 0));
             Selection.Answers.Enqueue(new XYZ(20, 0, 0));
-            scene.RunPlacement<CreateTypeBeam>(new ZentanorBeamCreateCmd());
+            scene.RunPlacement<CreateTypeBeam>(new ZentanorBeamCreateCmd(), setUp: form =>
+            {
+                ComboBox level = HostRun.Find<ComboBox>(form, "drpLevel");
+                level.SelectedIndex = level.Items.Count - 1;
+            });
             FamilyInstance beam = scene.Beams.Single();
             Selection.Answers.Enqueue(beam);
 

@@ -634,6 +634,21 @@ namespace Zentanor.Tests.RevitWall
         }
 
         [Fact]
+        public void WallBreakWithColumnsLeavesAWallThatTheColumnDoesNotReachUpThrough()
+        {
+            FamilyLibraryTests.Reset();
+            WallScene scene = Scene("WallBreakShortColumn.rvt");
+            Selection.Answers.Enqueue(new XYZ(10, 0, 0));
+            scene.RunPlacement<ZENTANOR.RevitColumn.CreateTypeColumn>(new ZENTANOR.RevitColumn.ZentanorStColumnCreateCmd());
+            // The column ends at the level above, well below the top of the 20 ft wall.
+            Selection.Answers.Enqueue(Wall.Create(scene.Doc, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(20, 0, 0)), scene.WallType.Id, scene.Level.Id, 20, 0, false, false));
+
+            scene.RunPlacement<ElementSelect>(new ZentanorWallBreakWithColumns());
+
+            Assert.Equal(new[] { "0,0-20,0" }, Ends(Walls(scene)));
+        }
+
+        [Fact]
         public void WallBreakWithLevelCutsEachPickedWallAtTheLevelItCrosses()
         {
             WallScene scene = Scene("WallBreakLevel.rvt");

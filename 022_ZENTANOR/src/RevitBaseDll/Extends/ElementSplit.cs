@@ -273,7 +273,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             double zIntersect = 0;
             if (null != elemCurve)
             {
-                zIntersect = Math.Max(spBounding.Max.Z, elemCurve.EndPoint().Z)
+                zIntersect = Math.Min(spBounding.Max.Z, elemCurve.EndPoint().Z)
                    - Math.Max(spBounding.Min.Z, elemCurve.StartPoint().Z);
             }
 
@@ -352,7 +352,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             double zIntersect = 0;
             if (null != elemCurve)
             {
-                zIntersect = Math.Max(spBounding.Max.Z, elemCurve.EndPoint().Z)
+                zIntersect = Math.Min(spBounding.Max.Z, elemCurve.EndPoint().Z)
                    - Math.Max(spBounding.Min.Z, elemCurve.StartPoint().Z);
             }
 
@@ -504,8 +504,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
             List<Element> selectElementList = base.IntersectElement(elemSplit);
 
             // Candidates are matched by the same "Category Name ID:Id" text that selectType holds.
-            // selectType is null when the single-argument constructor is used.
-            return selectElementList.Where(m => m.Category != null && selectType.Contains(m.Category.Name + " " + m.Name + " ID:" + m.Id)).ToList();
+            // selectType is null when the single-argument constructor is used, and then no name filter applies.
+            return selectElementList.Where(m => m.Category != null && (selectType == null || selectType.Contains(m.Category.Name + " " + m.Name + " ID:" + m.Id))).ToList();
         }
     }
 
