@@ -49,8 +49,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         /// <summary>
         /// Returns null for any face that is not a PlanarFace. The line starts at the transformed
-        /// middle point but uses the untransformed normal, so a rotating transform leaves the
-        /// direction in face-local space.
+        /// middle point and follows the transformed normal.
         /// </summary>
         public static Line NormalLine(this Face face,Transform tf)
         {
@@ -65,7 +64,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 XYZ point = face1.MiddlePoint();
                 point = tf.OfPoint(point);
 
-                XYZ normal = face1.Normal;
+                XYZ normal = tf.OfVector(face1.Normal);
                 line = point.PointToLine(normal, height, false);
 
             }
@@ -260,8 +259,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// Returns null for non-planar faces, and IsInFace would then throw. With tf, only the
-        /// origin is transformed; the normal stays untransformed.
+        /// Returns null for non-planar faces, and IsInFace would then throw. With tf, both the
+        /// origin and the normal are transformed.
         /// </summary>
         public static Plane GetPlane(this Face face, Transform tf = null)
         {
@@ -270,7 +269,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 if (tf != null)
                 {
-                    return ExternalDataWrapper.Current.AppCreater.NewPlane(pface.Normal, pface.Origin.TransformPoint(tf));
+                    return ExternalDataWrapper.Current.AppCreater.NewPlane(tf.OfVector(pface.Normal), pface.Origin.TransformPoint(tf));
                 }
                 else
                 {
