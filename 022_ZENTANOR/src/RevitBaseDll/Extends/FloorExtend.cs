@@ -262,7 +262,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
 
             // Sorts the result so callers get a stable order regardless of type enumeration order.
-            floorCategory.Sort();
+            floorCategory.Sort((a, b) => string.Compare(a.Name, b.Name, StringComparison.Ordinal));
 
             return floorCategory;
         }
@@ -322,7 +322,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     }
                 }
                 catch
-                { }
+                {
+                    doc.Delete(floorType.Id);
+                    floorType = null;
+                }
             }
 
             return floorType;
@@ -365,7 +368,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     }
                 }
                 catch
-                { }
+                {
+                    doc.Delete(floorType.Id);
+                    floorType = null;
+                }
             }
 
             return floorType;
