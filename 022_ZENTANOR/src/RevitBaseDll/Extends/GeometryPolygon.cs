@@ -85,12 +85,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 if (Intersect(new LineSegment(edge.Start.Vertex, edge.End.Vertex), pQ))
                     return false;
             }
-            // Collected touch points are ordered by X minus Y. For example (3,1) gives 2 and sorts
-            // after (1,1), which gives 0. Each consecutive pair is then tested by its midpoint.
+            // Collected touch points are ordered by their projection onto the segment direction.
+            // Each consecutive pair is then tested by its midpoint.
             points.Sort((a, b) =>
             {
-                double aV = a.X - a.Y;
-                double bV = b.X - b.Y;
+                double aV = (a.X - pQ.Start.X) * (pQ.End.X - pQ.Start.X) + (a.Y - pQ.Start.Y) * (pQ.End.Y - pQ.Start.Y);
+                double bV = (b.X - pQ.Start.X) * (pQ.End.X - pQ.Start.X) + (b.Y - pQ.Start.Y) * (pQ.End.Y - pQ.Start.Y);
                 if (aV.IsThan(bV))
                     return 1;
                 if (aV.IsEqual(bV))
@@ -183,15 +183,16 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         }
         /// <summary>
-        /// True whenever pk falls inside or on the axis-aligned box spanned by pi and pj. Z is
-        /// ignored.
+        /// True whenever pk is collinear with pi and pj and falls inside or on the axis-aligned box
+        /// spanned by them. Z is ignored.
         /// </summary>
         public static bool OnLineSegment(XYZ pi, XYZ pj, XYZ pk)
         {
             double ix = pi.X; double iy = pi.Y;
             double jx = pj.X; double jy = pj.Y;
             double kx = pk.X; double ky = pk.Y;
-            if (Math.Min(ix, jx).IsLessEq(kx) && kx.IsLessEq(Math.Max(ix, jx)) &&
+            if (Multiply(pi, pj, pk).IsEqual(0.0) &&
+                Math.Min(ix, jx).IsLessEq(kx) && kx.IsLessEq(Math.Max(ix, jx)) &&
                 Math.Min(iy, jy).IsLessEq(ky) && ky.IsLessEq(Math.Max(iy, jy)))
             {
                 return true;
