@@ -182,8 +182,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// Equality depends only on the grid. GetHashCode is still the reference hash, so two equal
-        /// instances can hash differently in hashed collections.
+        /// Equality depends only on the grid. GetHashCode is derived from the grid's element id.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -199,7 +198,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Grid == null ? 0 : Grid.Id.GetHashCode();
         }
     }
 }
