@@ -389,7 +389,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     // Only reached for parts without a point location; location stays null when
                     // the analytical curve is also null.
                     AnalyticalModel analyticalModel = instance.GetAnalyticalModel();
-                    Curve curve = analyticalModel.GetCurve();
+                    Curve curve = analyticalModel != null ? analyticalModel.GetCurve() : null;
                     if (curve != null)
                     {
                         this.location = curve.StartPoint();
