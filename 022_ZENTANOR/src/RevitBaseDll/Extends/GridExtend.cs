@@ -152,7 +152,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     {
                         // Names are ranked by length first and then by ordinal text, so AB beats Z
                         // and B beats A.
-                        if (grid.Name.Length > strGridName.Length || (grid.Name.Length == strGridName.Length && grid.Name.CompareTo(strGridName) > 0))
+                        if (grid.Name.Length > strGridName.Length || (grid.Name.Length == strGridName.Length && grid.Name.CompareTo(strGridName) >= 0))
                         {
                             strGridName = grid.Name;
                             blnFind = true;
@@ -178,7 +178,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             IList<Grid> grids = doc.GetGrids();
 
-            int result = 1;
+            int result = 0;
             if (grids.Count > 0)
             {
                 int nValue;
@@ -193,10 +193,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
                         }
                     }
                 }
-                // Gives one more than the highest numeric name, or 2 when grids exist and none is
-                // numeric, because result starts at 1.
-                result++;
+                // Gives one more than the highest numeric name, or 1 when none is numeric.
             }
+            result++;
             return result;
         }
         /// <summary>
@@ -696,10 +695,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     foreach (Element ele in eSet)
                     {
                         Grid grid = ele as Grid;
-                        if (grid != null)
+                        if (grid != null && grid.IsValidObject)
                         {
-                            // Each grid is deleted through its own call, so two segments of one
-                            // parent both attempt to delete that same parent.
+                            // Each grid is deleted through its own call; segments already removed
+                            // with their parent are skipped.
                             DeleteGrid(grid, doc);
                         }
                     }
