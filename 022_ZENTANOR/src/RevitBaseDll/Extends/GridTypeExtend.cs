@@ -234,7 +234,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 if (newType == null)
                 {
                     //创建类型
-                    newType = type.ChangeGridTitle(nameLength, true, name);
+                    newType = type.ChangeGridTitle(nameLength, isShowName, name);
                     //设置属性
                     newType = newType.ChangeTagType(tagType);
                 }
@@ -328,7 +328,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 // Any head element other than the unnumbered family counts as showing the name.
                 // With no head element at all the result is false.
-                if (!(labelTypeElement.Name.Equals("Zentanor_轴网标头-圆-无编号")))
+                var headSymbol = labelTypeElement as FamilySymbol;
+                var headName = headSymbol != null ? headSymbol.Family.Name : labelTypeElement.Name;
+                if (!(headName.Equals("Zentanor_轴网标头-圆-无编号")))
                 {
                     result = true;
                 }
