@@ -270,9 +270,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 genLevel = doc.ActiveView.GenLevel;
             }
 
-            // genLevel is dereferenced here, so a null active view or a view with no generating
-            // level throws instead of reaching the later null check.
-            LevelFloorData level = floorData.LevelData.Find(p => p.LevelName == genLevel.Name);
+            // A null active view or a view with no generating level finds no level data, so the
+            // result is null.
+            LevelFloorData level = genLevel == null ? null : floorData.LevelData.Find(p => p.LevelName == genLevel.Name);
             if (level == null)
             {
                 return null;
@@ -355,12 +355,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
                         }
                         else if (viewplan.ViewType == ViewType.CeilingPlan)
                         {
-                            // Ceiling-plan values are built from the absolute elevation, yet they
-                            // are applied below as offsets from the same level.
-                            dTopOffset = level.Elevation - (200d).ConvertToAPI();
-                            dCutOffset = level.Elevation;
-                            dBottomOffset = level.Elevation;
-                            dDepth = level.Elevation - (200d).ConvertToAPI();
+                            // Ceiling-plan values are offsets from the same level they are
+                            // applied to below.
+                            dTopOffset = -(200d).ConvertToAPI();
+                            dCutOffset = 0d;
+                            dBottomOffset = 0d;
+                            dDepth = -(200d).ConvertToAPI();
                         }
 
                         // All planes are bound to this level so that every offset is taken from
