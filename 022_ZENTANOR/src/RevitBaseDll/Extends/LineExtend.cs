@@ -135,8 +135,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public static bool IsEqual2(this Line line1, Line line2, bool useDirection = false)
         {
             // Compares only the plan shapes; NewZ gives null for a vertical line, and a null here
-            // is passed on to IsEqual.
-            return line1.NewZ().IsEqual(line2.NewZ(), useDirection);
+            // gives false.
+            var flat1 = line1.NewZ();
+            var flat2 = line2.NewZ();
+            return flat1 != null && flat2 != null && flat1.IsEqual(flat2, useDirection);
         }
 
         public static Line Reverse(this Line line)
@@ -178,7 +180,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 return null;
             }
 
-            return bound ? PubMethodR.CreateBound(pStart, pEnd) : PubMethodR.CreateUnbound(pStart, pEnd);
+            return bound ? PubMethodR.CreateBound(pStart, pEnd) : PubMethodR.CreateUnbound(pStart, pEnd - pStart);
         }
 
         public static bool IsHorizontal(this Line line)
