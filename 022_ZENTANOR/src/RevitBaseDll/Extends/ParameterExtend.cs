@@ -134,6 +134,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
         public static int GetParameterInteger(this Parameter parameter)
         {
+            if (parameter == null)
+            {
+                return 0;
+            }
             if (parameter.StorageType == StorageType.Integer)
             {
                 return parameter.AsInteger();
@@ -142,6 +146,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
         public static string GetParameterNone(this Parameter parameter)
         {
+            if (parameter == null)
+            {
+                return "";
+            }
             if (parameter.StorageType == StorageType.None)
             {
                 return parameter.AsValueString();
