@@ -63,7 +63,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             if (angle.IsEqual(Math.PI / 2.0)) return null;
             if (angle > (Math.PI / 2.0))
             {
-                angle -= Math.PI/2.0;
+                angle = Math.PI - angle;
             }
             double yangle = plane.XVec.AngleOnPlaneTo(line.Direction, plane.Normal);
             Transform trf = PubMethodR.CreateRotation(plane.Origin, plane.Normal, yangle);
@@ -75,7 +75,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             XYZ start = (line).IsBound ? CurveExtend.StartPoint(line) : line.Origin;
             XYZ proP = plane.Project(start);
 
-            XYZ interP = proP - (proP.DistanceTo(start)) * Math.Tan(angle)*xvec;
+            XYZ interP = proP - plane.Distance(start) * Math.Sign(line.Direction.DotProduct(plane.Normal)) * Math.Tan(angle)*xvec;
 
             return interP;
         }
