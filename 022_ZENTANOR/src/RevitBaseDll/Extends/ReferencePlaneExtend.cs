@@ -23,9 +23,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             // Z is dropped so the start point lies at elevation zero.
             XYZ referencePlaneTemp1 = new XYZ(plane.BubbleEnd.X, plane.BubbleEnd.Y, 0);
-            // The second argument is the direction vector used as an end point, so the line ends
-            // at that point, not along the direction from the start.
-            Line line = PubMethodR.CreateBound(referencePlaneTemp1, plane.Direction);
+            // The end point lies one unit along the plane direction from the start.
+            Line line = PubMethodR.CreateBound(referencePlaneTemp1, referencePlaneTemp1 + plane.Direction);
             return line;
         }
     }
