@@ -431,7 +431,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public override int GetHashCode()
         {
             //可能发生冲突,但是可以接受
-            return this.ArcEdgeIndexs.Sum();
+            return this.ArcEdgeIndexsUnsigned.Sum();
         }
 
         /// <summary>
