@@ -584,8 +584,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
             try
             {
                 PickedBox pickBox = pSelection.PickBox(PickBoxStyle.Crossing, strMessage);
-                // An empty crossing box falls back to two picked corners. XYZComparer orders them,
-                // so Min and Max come from that ordering.
+                // An empty crossing box falls back to two picked corners. Min and Max take the
+                // per-axis minimum and maximum of those corners.
                 if (pickBox.IsEmpty())
                 {
                     XYZ p1 = app.PickPointT("选择区域的对角点1。");
@@ -598,8 +598,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     points.Add(p1);
                     points.Add(p2);
                     points.Sort(new XYZComparer());
-                    pickBox.Min = points[0];
-                    pickBox.Max = points[1];
+                    pickBox.Min = new XYZ(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Min(p1.Z, p2.Z));
+                    pickBox.Max = new XYZ(Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y), Math.Max(p1.Z, p2.Z));
                 }
                 return pickBox;
             }
