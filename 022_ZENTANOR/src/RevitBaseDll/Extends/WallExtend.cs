@@ -182,11 +182,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
                             XYZ end = basicCurve.EndPoint();
                             XYZ center = arc.MiddlePoint();
                             Line line = PubMethodR.CreateBound(st, end);
-                            XYZ lineMiddlePoint = line.MiddlePoint();
+                            XYZ lineMiddlePoint = arc.Center;
                             if (sideType == SideTypes.Exterior)
                             {
-                                // For an arc, each of the three defining points is pushed away
-                                // from the chord midpoint by the same distance. This moves them
+                                // For an arc, each of the three defining points is pushed radially
+                                // away from the arc centre by the same distance. This moves them
                                 // outward for the exterior side.
                                 st += (st - lineMiddlePoint).Normalize() * (wall_size.Y / 2 + offsetExtend.ConvertToAPI());
                                 end += (end - lineMiddlePoint).Normalize() * (wall_size.Y / 2 + offsetExtend.ConvertToAPI());
@@ -450,7 +450,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             if (column == null)
             {
                 // When no column sits at the end point, a box about 500 mm long is searched beyond
-                // that end, extending 250 mm to one side and 250 mm above and below Z = 0.
+                // that end, extending 250 mm to one side and 250 mm above and below the point.
                 double length = 500.0;
                 length = length.ConvertToAPI();
                 BoundingBoxXYZ box = new BoundingBoxXYZ();
@@ -461,10 +461,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 p1 = p1.AddZ(-length / 2);
                 XYZ p2 = pt + unitVertical * length / 2;   //将限制框向这个方向拉长
                 p2 = p2.AddZ(length / 2);
-                // The box Z range is fixed at plus or minus half the length around zero, not
-                // around the point's own elevation.
-                box.Max = new XYZ(p2.X > p1.X ? p2.X : p1.X, p2.Y > p1.Y ? p2.Y : p1.Y, length / 2);
-                box.Min = new XYZ(p2.X < p1.X ? p2.X : p1.X, p2.Y < p1.Y ? p2.Y : p1.Y, -length / 2);
+                // The box Z range is plus or minus half the length around the point's own
+                // elevation.
+                box.Max = new XYZ(p2.X > p1.X ? p2.X : p1.X, p2.Y > p1.Y ? p2.Y : p1.Y, pt.Z + length / 2);
+                box.Min = new XYZ(p2.X < p1.X ? p2.X : p1.X, p2.Y < p1.Y ? p2.Y : p1.Y, pt.Z - length / 2);
 
                 var exs = doc.GetElements(box); // 获取该区域的元素
                 foreach (var item in exs)
@@ -625,8 +625,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             List<Wall> walls = new List<Wall>();
             if (wall == null)
             {
-                // Returning null also skips the commit-level failure in the caller, so any walls
-                // created before the exception stay in the open transaction and are committed.
+                // A null wall yields null and is skipped by the caller.
                 return null;
             }
             try
@@ -669,7 +668,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             catch
             {
-                return null;
+                throw;
             }
 
             return walls;
@@ -732,7 +731,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                                 // Each column edge is extended by the wall thickness so that a
                                 // wall line ending flush with the column face still registers an
                                 // intersection.
-                                scCurve = scCurve.ExtendLengthMm(width); // 延长墙的宽
+                                scCurve = scCurve.ExtendLengthMm(width.ConvertFromAPI()); // 延长墙的宽
                                 // The intersection test uses the chord between the wall's end
                                 // points, flattened to Z = 0. For an arc wall this means the
                                 // straight line is tested, not the arc itself.
@@ -822,7 +821,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 if (wallCurve is Arc) // 弧线
                 {
                     // 曲线
-                    for (int i = 0; i < pts.Count - 1; i++)
+                    for (int i = 0; i < pts.Count - 1; i += 2)
                     {
                         var pt = (wallCurve as Arc).MiddlePoint(pts[i], pts[i + 1]);
                         var arc = PubMethodR.NewArc(pts[i], pts[i + 1], pt);
