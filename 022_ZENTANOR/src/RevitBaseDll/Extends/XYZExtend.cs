@@ -645,6 +645,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 }
                 //*共线情况标准判断
                 double angle = 0;
+                XYZ axis = null;
                 var n = listPoints.Count;
                 for(int i = 0; i < n; i++) {
                     var pbegin = listPoints[i];
@@ -655,11 +656,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     // before the division.
                     if((l1 * l2).IsEqual(0)) { return true; }
                     var co = v1.DotProduct(v2) / (l1 * l2);
-                    // The unsigned angles between successive vertex vectors add up to 2π when the
-                    // point is enclosed.
-                    angle += Math.Acos(co);
+                    // The angles between successive vertex vectors, signed by their turn about the
+                    // outline's plane, add up to ±2π when the point is enclosed.
+                    var cross = v1.CrossProduct(v2);
+                    if(axis == null && !cross.GetLength().IsEqual(0)) { axis = cross; }
+                    angle += (axis == null ? 0 : Math.Sign(cross.DotProduct(axis))) * Math.Acos(co);
                 }
-                return angle.IsEqual(2 * Math.PI);
+                return Math.Abs(angle).IsEqual(2 * Math.PI);
             } catch {
                 return false;
             }
