@@ -170,7 +170,7 @@ namespace ZENTANOR.RevitBaseDll.Extends {
                 foreach(XyzRefObject xyzRef in this) {
                     // Every stored entry that matches a point is returned, but each one appears
                     // only once even if several input points match it.
-                    if(xyzRef.XYZ.IsEqual(pt) && !xpiList.Contains(xyzRef)) {
+                    if(xyzRef.XYZ.IsEqual(pt) && !xpiList.Exists(x => ReferenceEquals(x, xyzRef))) {
                         xpiList.Add(xyzRef);
                     }
                 }
