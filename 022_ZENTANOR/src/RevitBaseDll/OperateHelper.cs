@@ -109,6 +109,17 @@ namespace ZENTANOR.RevitBaseDll
                             }
                         }
                         NewZList.Sort();//按Z坐标从小到大排序
+                        for (int k = 1; k < NewZList.Count - 1;)
+                        {
+                            if ((NewZList[k] - NewZList[k - 1]).ConvertFromAPI() < 400 || (NewZList[NewZList.Count - 1] - NewZList[k]).ConvertFromAPI() < 400)
+                            {
+                                NewZList.RemoveAt(k);
+                            }
+                            else
+                            {
+                                k++;
+                            }
+                        }
                         // Two values means nothing falls inside the column, so it is left
                         // untouched.
                         if (NewZList.Count != 2)//任何柱子至少有起止点两个z值
@@ -117,9 +128,9 @@ namespace ZENTANOR.RevitBaseDll
                             {
                                 MinZ = NewZList[i];
                                 MaxZ = NewZList[i + 1];
-                                // Segments shorter than 400 in converted units are not created,
-                                // e.g. cuts at 0, 3000 and 3200 give only the 0–3000 piece; the
-                                // column is still deleted.
+                                // Cuts closer than 400 in converted units to the previous cut or
+                                // to the column top were dropped above, so the segments cover the
+                                // whole column, e.g. cuts at 0, 3000 and 3200 give one 0–3200 piece.
                                 if (!((MaxZ - MinZ).ConvertFromAPI() < 400))
                                 {
                                     double BaseOffset = 0;
