@@ -257,9 +257,9 @@ namespace ZENTANOR.RevitBaseDll.UserControls
         {
             set
             {
-                foreach (DbClass item in cboClass.Items)
+                foreach (KeyValueEntity item in cboClass.Items)
                 {
-                    if (item.ClassName == value)
+                    if (item.Tag is DbClass && ((DbClass)item.Tag).ClassName == value)
                     {
                         cboClass.SelectedItem = item;
                     }
@@ -288,9 +288,9 @@ namespace ZENTANOR.RevitBaseDll.UserControls
         {
             set
             {
-                foreach (DbFamily item in cboFamily.Items)
+                foreach (KeyValueEntity item in cboFamily.Items)
                 {
-                    if (item.FamilyName == value)
+                    if (item.Tag is DbFamily && ((DbFamily)item.Tag).FamilyName == value)
                     {
                         cboFamily.SelectedItem = item;
                     }
@@ -319,9 +319,9 @@ namespace ZENTANOR.RevitBaseDll.UserControls
         {
             set
             {
-                foreach (DbFamilyType item in cboType.Items)
+                foreach (KeyValueEntity item in cboType.Items)
                 {
-                    if (item.FamilyTypeName == value)
+                    if (item.Tag is DbFamilyType && ((DbFamilyType)item.Tag).FamilyTypeName == value)
                     {
                         cboType.SelectedItem = item;
                     }
