@@ -157,7 +157,7 @@ namespace ZENTANOR.RevitBaseDll.UserControls
         }
 
         /// <summary>
-        /// Only the offset in element 1 is restored; the level name in element 0 is not applied. A
+        /// The level name in element 0 is restored first, then the offset in element 1. A
         /// wrong shape or a non-numeric offset leaves the current offset unchanged, and the method
         /// still returns true.
         /// </summary>
@@ -168,6 +168,7 @@ namespace ZENTANOR.RevitBaseDll.UserControls
                 string[] str = value as string[];
                 if (str != null && str.Length == 2)
                 {
+                    this.LevelName = str[0];
                     this.OffsetValue = Convert.ToDouble(str[1]);
                 }
             }
