@@ -36,11 +36,6 @@ namespace ZENTANOR.RevitBaseDll.UserControls
             {
                 if (rb.Checked)
                 {
-                    // SelectChanged fires before the other buttons are cleared and before
-                    // m_Checked is updated, so a handler that reads SelectStyle here still sees
-                    // the previous choice.
-                    this.OnSelectChanged(e);
-
                     // The three buttons sit in different split panels, so WinForms does not
                     // uncheck the others automatically. These lines keep exactly one checked. Each
                     // cleared button re-enters this handler with Checked false, which does not
@@ -64,23 +59,28 @@ namespace ZENTANOR.RevitBaseDll.UserControls
                 m_Checked = SelectStyle.Frame;
             }
 
+            // SelectChanged fires after m_Checked is updated, so handlers see the new choice.
+            if (rb != null && rb.Checked)
+            {
+                this.OnSelectChanged(e);
+            }
         }
 
         private void SetDefaultChecked()
         {
             if (rbSingle.Visible)
             {
-                rbSingle_Click(rbSingle, null);
+                rbSingle.Checked = true;
                 return;
             }
             if (rbMulti.Visible)
             {
-                rbSingle_Click(rbMulti, null);
+                rbMulti.Checked = true;
                 return;
             }
             if (rbFrame.Visible)
             {
-                rbSingle_Click(rbFrame, null);
+                rbFrame.Checked = true;
             }
         }
 
