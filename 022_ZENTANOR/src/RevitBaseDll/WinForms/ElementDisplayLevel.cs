@@ -45,10 +45,10 @@ namespace ZENTANOR.RevitBaseDll.WinForms
 
                 // 检查项目中是否存在建筑工程阶段的扩展存储（建筑层）
                 Schema schema = Schema.Lookup(new Guid("{F6B2E176-A7A7-4d4c-A460-FC97AB1B4598}"));
-                // Without this schema, rows fall back to the "base至top" naming below.
-                if (schema != null)
+                Entity entity = schema != null ? ExternalDataWrapper.Current.Doc.ProjectInformation.GetEntity(schema) : null;
+                // Without this schema or its stored entity, rows fall back to the "base至top" naming below.
+                if (entity != null && entity.IsValid())
                 {
-                    Entity entity = ExternalDataWrapper.Current.Doc.ProjectInformation.GetEntity(schema);
                     Field field = schema.GetField("FunType");
 
                     ViewDisciplineT intModelType;
