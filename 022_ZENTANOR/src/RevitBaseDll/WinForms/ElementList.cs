@@ -159,8 +159,8 @@ namespace ZENTANOR.RevitBaseDll.WinForms
         {
             foreach (Element ele in m_ListElement)
             {
-                // Only names are listed. The selection is mapped back to an element by name when
-                // confirmed.
+                // Only names are listed. The selection is mapped back to an element by row position
+                // when confirmed.
                 listBox1.Items.Add(ele.Name);
             }
 
@@ -186,9 +186,8 @@ namespace ZENTANOR.RevitBaseDll.WinForms
               MessageBox.Show("请选择图元。");
                 return;
             }
-            // With duplicate names, the first element with that name is returned, whichever
-            // duplicate row was picked.
-            SelectedEle = m_ListElement.FindAll(p => p.Name == listBox1.SelectedItem.ToString())[0];
+            // The element at the picked row is returned, so rows with duplicate names stay distinct.
+            SelectedEle = m_ListElement[listBox1.SelectedIndex];
             // Setting DialogResult closes the form when it was opened with ShowDialog.
             this.DialogResult = DialogResult.OK ;
         }
