@@ -58,7 +58,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                 {
                     // Runs on every exit path as a last check that no open transaction is left
                     // behind.
-                    if (transaction.HasStarted())
+                    if (transaction.HasStarted() && !transaction.HasEnded())
                         transaction.RollBack();
                 }
             }
@@ -98,7 +98,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                             }
                             finally
                             {
-                                if (transaction.HasStarted())
+                                if (transaction.HasStarted() && !transaction.HasEnded())
                                     transaction.RollBack();
                             }
                         }
