@@ -66,9 +66,9 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                 doc.Load(path);
                 if (doc != null)
                 {
-                    // Entries are read from the children of the document's first node, so the file
-                    // must start with the element that holds the ShortcutItem nodes.
-                    XmlNode node = doc.FirstChild;
+                    // Entries are read from the children of the document's root element, which
+                    // holds the ShortcutItem nodes.
+                    XmlNode node = doc.DocumentElement;
                     if (node != null)
                     {
                         foreach (XmlNode childNode in node.ChildNodes)
@@ -155,7 +155,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
             doc.Load(revitFile);
             if (doc == null) return;
 
-            var firstNode = doc.FirstChild;
+            var firstNode = doc.DocumentElement;
 
             foreach (var key in list)
             {
@@ -181,7 +181,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                 }
                 else
                 {
-                    // New items go under the first node with attributes in the order name, id,
+                    // New items go under the root element with attributes in the order name, id,
                     // shortcuts, paths.
                     XmlNode node_new = doc.CreateNode(XmlNodeType.Element, "ShortcutItem", "");
                     XmlAttribute name_new = doc.CreateAttribute("CommandName");
