@@ -22,7 +22,8 @@ namespace ZENTANOR.RevitBaseDll.WinForms
             {
                 // The stored view can belong to a deleted view or another document, so it is only
                 // activated when a view with the same id exists in the current document.
-                bool exists = wrapper.Doc.FilterElements<View>().Exists(t => t.Id == ViewToolControler.PreviousView.Id);
+                bool exists = ViewToolControler.PreviousView.Document.Equals(wrapper.Doc)
+                    && wrapper.Doc.FilterElements<View>().Exists(t => t.Id == ViewToolControler.PreviousView.Id);
                 if (exists)
                 {
                     wrapper.UIDoc.ActiveView = ViewToolControler.PreviousView;
