@@ -244,9 +244,10 @@ namespace ZENTANOR.RevitBaseDll.WinForms
             {
                 this.drpDisc.Items.Add(ComboBoxExtend.CreateKeyValueItem(d, GetDisciplineName(d)));
             }
-            // Selecting index 0 throws when the document yields no views for the mode, because the
-            // discipline list is then empty.
-            this.drpDisc.SelectedIndex = 0;
+            // The first discipline is selected only when the document yields views for the mode;
+            // otherwise the discipline list is empty.
+            if (this.drpDisc.Items.Count > 0)
+                this.drpDisc.SelectedIndex = 0;
         }
         string GetDisciplineName(ViewDisciplineT vDisc)
         {
