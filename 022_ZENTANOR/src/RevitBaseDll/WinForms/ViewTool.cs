@@ -268,7 +268,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                             TuiView[] views = doc.GetOpenTUIViews(Hwnd);
                             // When the number of open views no longer matches the drop-down, a
                             // delayed reload is queued before the list opens.
-                            if (views.Length + 2 != docOwnerItem.DropDownItems.Count)
+                            if (views.Length + 4 != docOwnerItem.DropDownItems.Count)
                             {
                                 LoadOpenedViews(doc);
                             }
