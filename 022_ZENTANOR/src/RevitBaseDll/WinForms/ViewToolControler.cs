@@ -11,8 +11,8 @@ namespace ZENTANOR.RevitBaseDll.WinForms
     public static class ViewToolControler
     {
         /// <summary>
-        /// All flags start cleared except Started, so the first Start call hides the tool instead
-        /// of loading it until HideToolView or Stop clears Started.
+        /// All flags start cleared except Started, as Run ties the tool to the host's events at
+        /// load and Stop unties them; the first Start call loads the tool while it does not exist.
         /// </summary>
         static ViewToolControler()
         {
@@ -132,15 +132,16 @@ namespace ZENTANOR.RevitBaseDll.WinForms
         /// <param name="doc"></param>
         public static void Start(Document doc)
         {
-            // Acts as a toggle: a second call while started hides the panel instead of reloading
-            // it.
-            if (!Started)
+            // Acts as a toggle once the panel exists: a second call while started hides the panel
+            // instead of reloading it.
+            if (!Started || onwerViewTool == null)
             {
                 Started = true;
                 //载入打开的视图菜单。
                 OnwerViewTool.LoadOpenedViews(doc);
-                // Subscribing again after Run adds the handlers a second time, so each event then
-                // runs them more than once.
+                // Any set already attached by Run is removed first, so each event runs the
+                // handlers once.
+                WrappeEvents(uiCtrlApp, false);
                 WrappeEvents(uiCtrlApp, true);
                 OnwerViewTool.AutoChangeSize();
             }
