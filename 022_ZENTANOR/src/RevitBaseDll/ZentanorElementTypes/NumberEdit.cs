@@ -155,6 +155,7 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
             this.tbRegular.Name = "tbRegular";
             this.tbRegular.Size = new System.Drawing.Size(110, 21);
             this.tbRegular.TabIndex = 1;
+            this.tbRegular.TextChanged += new System.EventHandler(this.tbRegular_TextChanged);
             // 
             // tbNumber
             // 
@@ -213,6 +214,7 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
             this.dgvSectionPara.Size = new System.Drawing.Size(172, 123);
             this.dgvSectionPara.TabIndex = 0;
             this.dgvSectionPara.MouseLeave += new System.EventHandler(this.dgvSectionPara_MouseLeave);
+            this.dgvSectionPara.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSectionPara_CellValueChanged);
             // 
             // NameInRevit
             // 
@@ -304,6 +306,7 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
             this.drpNumber.Size = new System.Drawing.Size(115, 20);
             this.drpNumber.TabIndex = 48;
             this.drpNumber.Value = null;
+            this.drpNumber.SelectedIndexChanged += new System.EventHandler(this.drpNumber_SelectedIndexChanged);
             // 
             // TypeParameters
             // 
@@ -518,7 +521,7 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
                                 // string.Format writes as empty text.
                                 if (rowIndex > -1)
                                 {
-                                    args[i - 1] = this.dgvSectionPara.Rows[rowIndex].Cells["ParamValue"].Value.ToString();
+                                    args[i - 1] = this.dgvSectionPara.Rows[rowIndex].Cells["Value"].Value.ToString();
                                 }
                             }
                             str = GetUniquelyNumber(string.Format(str4, args));
@@ -607,7 +610,7 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
 
                     if (m_IFamily != null)
                     {
-                        m_IFamily.Update(selectIndex, drpNumber.Text, null);
+                        m_IFamily.Update(selectIndex, tbNumber.Text, null);
                     }
 
                     this.drpNumber.Items.RemoveAt(selectIndex);
