@@ -401,6 +401,7 @@ namespace ZENTANOR.RevitBeam.Beams
             if (dt != null && dt.Rows.Count > 0)
             {
                 this.dgvSectionPara.Rows.Clear();
+                this.dgvSectionPara.ReadOnly = false;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     DataRow dr = dt.Rows[i];
@@ -497,8 +498,8 @@ namespace ZENTANOR.RevitBeam.Beams
                 if (dics != null)
                 {
                     // The grid is rebuilt from the chosen dictionary, one row per entry in
-                    // enumeration order. The grid is then made read-only as a whole, and nothing
-                    // in this form sets it back.
+                    // enumeration order. The grid is then made read-only as a whole until the
+                    // parameter rows are next rebuilt from a section table.
                     this.drpPlanTypes.SelectedItem = form.SteelTypeName;
                     this.dgvSectionPara.Rows.Clear();
                     var i = 0;
