@@ -31,12 +31,13 @@ namespace ZENTANOR.RevitBeam.Beams
         public void BeamSnap(Reference beamReference, Reference reference)
         {
             List<Level> levelList = wrapper.Doc.GetLevels();
-            // The level is matched by name against the active view's level. If the view has no
-            // level, the exception is swallowed by the outer catch.
-            Level nowLevel = levelList.Find(p => p.Name.Equals(wrapper.ActiveView.GenLevel.Name));
 
             try
             {
+                // The level is matched by name against the active view's level. If the view has no
+                // level, the exception is swallowed by the outer catch.
+                Level nowLevel = levelList.Find(p => p.Name.Equals(wrapper.ActiveView.GenLevel.Name));
+
                 FamilyInstance beamColumn = null;
                 Element beam = wrapper.Doc.GetElement(reference);
                 if (null != beam)
@@ -366,8 +367,8 @@ namespace ZENTANOR.RevitBeam.Beams
 
                     Line borderline = curve as Line;
 
-                    // Passing false makes the check take direction into account, so lines running
-                    // in opposite directions go on to the rotation path.
+                    // Passing false makes the check ignore direction, so lines running in
+                    // opposite directions are translated as well.
                     if (referlin.IsParallel(borderline, false/*false就是考虑方向*/))
                     {
                         MoveElementByPointAndLine(reference, pickPoint, pcLine);
