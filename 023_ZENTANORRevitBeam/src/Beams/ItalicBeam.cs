@@ -87,7 +87,7 @@ namespace ZENTANOR.RevitBeam.Beams
             this.txtZOffset.EnablePaste = true;
             this.txtZOffset.isintegral = false;
             this.txtZOffset.IsNegativeNumber = false;
-            this.txtZOffset.Isreadonly = true;
+            this.txtZOffset.Isreadonly = false;
             this.txtZOffset.Location = new Point(0x5d, 0x13);
             this.txtZOffset.MaxValue = null;
             this.txtZOffset.MinValue = null;
