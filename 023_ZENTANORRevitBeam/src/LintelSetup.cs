@@ -505,6 +505,7 @@ namespace ZENTANOR.RevitBeam
                     // sectType selects the wall-code table in GetBeamStandardName.
                     sectType = "H";
                     picPlanView.Image = Resources.rect;
+                    sectionData = new string[] { cmbRange.SelectedItem.ToString() };
                     cmbSection.Enabled = false;
                     break;
                 case 3:
