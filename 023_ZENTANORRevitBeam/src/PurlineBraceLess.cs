@@ -173,6 +173,7 @@ namespace ZENTANOR.RevitBeam
                 //隅撑加载点移动那距离,不是切点
                 XYZ startPoint = pickPoint - distance * purlineCurve.UnitVector();
                 XYZ endPoint = pickPoint + distance * purlineCurve.UnitVector();
+                XYZ basePoint = pickPoint;
                 //获取标高
                 LevelInfos nfos = wrapper.Doc.GetLevelInfos();
                 //檩条构件族的翼缘坡度
@@ -217,7 +218,7 @@ namespace ZENTANOR.RevitBeam
                 // offset and curve direction reversed.
                 if (purlineCurve.IsOnCurve(endPoint))
                 {
-                    pickPoint = GetOrigin(pickPoint, f_purline);
+                    pickPoint = GetOrigin(basePoint, f_purline);
                     // The end point is recomputed from the section centre so it matches the first
                     // brace's reference.
                     endPoint = pickPoint + distance * purlineCurve.UnitVector();
