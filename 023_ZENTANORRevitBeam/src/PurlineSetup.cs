@@ -113,8 +113,20 @@ namespace ZENTANOR.RevitBeam
             bool b = base.LoadFormData();
             if (b)
             {
+                string savedSection = this.cbSection.Text;
+                string savedXcSection = this.cbXcSection.Text;
                 this.cbType_SelectedIndexChanged(null, null);
                 this.cbXcType_SelectedIndexChanged(null, null);
+                int idSection = this.cbSection.FindStringExact(savedSection);
+                if (idSection >= 0)
+                {
+                    this.cbSection.SelectedIndex = idSection;
+                }
+                int idXcSection = this.cbXcSection.FindStringExact(savedXcSection);
+                if (idXcSection >= 0)
+                {
+                    this.cbXcSection.SelectedIndex = idXcSection;
+                }
             }
 
             // The beam selection and placement start as soon as the form data is ready, without
