@@ -158,13 +158,13 @@ namespace ZENTANOR.RevitBeam
                 foreach( var ele in eles )
                 {
                     var fi = ele.GetFamilyInstance();
-                    // Elements tagged Column go to the beam list and those tagged Brace go to the
+                    // Elements tagged Primary go to the beam list and those tagged Purline go to the
                     // purline list; anything else in the window is ignored.
-                    if( fi.GetBeamXData() == BeamTypeEnum.Column )
+                    if( fi.GetBeamXData() == BeamTypeEnum.Primary )
                     {
                         beams.Add( fi );
                     }
-                    else if( fi.GetBeamXData() == BeamTypeEnum.Brace )
+                    else if( fi.GetBeamXData() == BeamTypeEnum.Purline )
                     {
                         purlines.Add( fi );
                     }

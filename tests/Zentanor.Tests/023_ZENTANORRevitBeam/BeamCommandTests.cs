@@ -657,6 +657,23 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void RoofPurlineBraceInAWindowSetsTwoBracesWhereThePurlineCrossesTheBeam()
+        {
+            BeamScene scene = new BeamScene("RoofPurlineBraceRange.rvt");
+            FamilyInstance purline = scene.AddBeam(new XYZ(0, 5, 1), new XYZ(30, 5, 1));
+            purline.SetBeamXData(BeamTypeEnum.Purline);
+            BeamScene.AddFace(purline, new XYZ(0, 5, 0.5), new XYZ(30, 5, 0.5), new XYZ(30, 5, 1), new XYZ(0, 5, 1));
+            FamilyInstance beam = scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0));
+            Selection.Answers.Enqueue(new List<Element> { purline, beam });
+
+            scene.RunPlacement<RoofPurlineBraceSetup>(new ZentanorRoofPurlineBraceCreate(), null, f => HostRun.Find<RadioButton>(f, "chkUseRange").Checked = true);
+
+            // The window gives the same two braces as picking the purline and the beam.
+            List<FamilyInstance> braces = Braces(scene, StructuralType.Brace);
+            Assert.Equal(new[] { 10 - 400 / 304.8, 10 + 400 / 304.8 }.Select(x => Math.Round(x, 6)), braces.Select(b => Math.Round(Start(b).X, 6)).OrderBy(x => x));
+        }
+
+        [Fact]
         public void WallPurlineBraceSetsTwoBracesFromTheGirtToTheColumn()
         {
             BeamScene scene = new BeamScene("WallPurlineBrace.rvt");
