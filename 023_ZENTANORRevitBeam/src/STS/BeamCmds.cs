@@ -77,7 +77,7 @@ namespace ZENTANOR.RevitBeam.STS
             }
             // Each OK creates beams and shows the setup again; closing the dialog any other way
             // ends the loop.
-            while (setup.OwnerForm.ShowDialog() == DialogResult.OK)
+            while (setup != null && setup.OwnerForm.ShowDialog() == DialogResult.OK)
             {
                 Result result2 = new STSBeamCreation(wrapper, setup).Create();
                 // If creation is cancelled, the command ends without showing the setup again.
