@@ -484,8 +484,8 @@ namespace ZENTANOR.RevitBeam.STS
                     case "变截面梁-2a":
                     case "变截面梁-2b":
                         // The ratio text is split on the full-width colon and each part goes
-                        // through Convert.ToInt32. A blank or partly typed masked field will
-                        // therefore throw here.
+                        // through int.TryParse. A blank part of a partly typed masked field is
+                        // skipped below.
                         splitType = txtSplitValue.Text.Trim().Split('：');
                         break;
                     case "变截面梁-3a":
@@ -495,11 +495,13 @@ namespace ZENTANOR.RevitBeam.STS
                 if (splitType != null)
                 {
                     // The ratio parameters are numbered from 1 ("分段比1", "分段比2", ...), one for each
-                    // part of the ratio text.
+                    // non-blank part of the ratio text.
                     int index = 1;
                     foreach (string st in splitType)
                     {
-                        parametersValue.Add(new NamedParam("分段比" + index, Convert.ToInt32(st)));
+                        int ratio;
+                        if (int.TryParse(st.Trim(), out ratio))
+                            parametersValue.Add(new NamedParam("分段比" + index, ratio));
                         index++;
                     }
                 }
