@@ -29,7 +29,9 @@ namespace ZENTANOR.RevitBeam.Underprop
             {
                 double val = 0.0;
                 // When a top width was passed in, the box shows a label instead of a number, so
-                // this always returns the 210 fallback.
+                // the supplied width is returned.
+                if (topWid != null)
+                    return topWid;
                 if (double.TryParse(cboTopWidth.Text, out val))
                     return val.ConvertToAPI();
                 else
