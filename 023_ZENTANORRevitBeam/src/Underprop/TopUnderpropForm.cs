@@ -93,6 +93,7 @@ namespace ZENTANOR.RevitBeam.Underprop {
             cboPlaneSection.Items.AddRange(lstPlaneSection);
             //宽度值
             object[] boradWidth = { 136, 138, 140, 142, 148, 164, 170, 175, 177, 183, 193 }; 
+            cboLength.DataSource = null;
             cboLength.Items.Clear();
             cboLength.Items.AddRange(boradWidth);
             //厚度值
@@ -117,6 +118,7 @@ namespace ZENTANOR.RevitBeam.Underprop {
             cboBLength.Items.AddRange(dicAValues);
             cboCLength.Items.Clear();
             cboCLength.Items.AddRange(dicCValues);
+            cboDLength.DataSource = null;
             cboDLength.Items.Clear();
             cboDLength.Items.AddRange(dicDValues);
             cboELength.Items.Clear();
