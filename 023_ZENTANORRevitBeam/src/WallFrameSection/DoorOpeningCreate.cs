@@ -19,6 +19,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
         DoorOpening form;
         List<Element> deleteList = new List<Element>();
         List<FamilyInstance> beamList = new List<FamilyInstance>();
+        List<ElementId> newBeamIds = new List<ElementId>();
         bool bTop;
         XYZ columnPoint;
         public DoorOpeningCreate(ExternalDataWrapper wraper, DoorOpening form)
@@ -159,6 +160,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             // beamList is a field. CreateColumn reads it as well to find the height of the first
             // beam above the opening.
             beamList = GetBeamsBetweenColumn(helper, option);
+            bTop = false;
+            newBeamIds.Clear();
             BreakWallBeams(helper, option);
             FilterXieCheng(helper, option);
             FilterLaTiao(helper, option);
@@ -425,6 +428,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             XYZ P2 = helper.CurPoint2.NewZ(helper.TopHeight);
             Line line1 = helper.CurPoint1.CreateBound(P1);
             Line line2 = helper.CurPoint2.CreateBound(P2);
+            int deleteCount = deleteList.Count;
             try
             {
                 foreach (FamilyInstance item in beamList)
@@ -433,7 +437,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                     Curve wallCurve = locationCurve.GetCurve();
                     // A beam exactly at TopHeight is the header level itself. It is left whole,
                     // and bTop switches later steps to top-only behaviour. bTop is a field that is
-                    // only ever set to true, and it stays set for the later pairs of the same run.
+                    // reset for each column pair.
                     if (wallCurve.StartPoint().Z.IsEqual(helper.TopHeight))
                     {
                         bTop = true;
@@ -442,13 +446,13 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                     FamilySymbol sameBeamType = item.GetFamilySymbol();
                     List<Line> ptlist = new List<Line>();
                     // With zero distance and no centring, only one jamb is placed, at CurPoint2. A
-                    // single segment is then rebuilt from CurPoint2 to the cut point.
+                    // single segment is then rebuilt from the cut point to the beam end.
                     if (helper.Distance == 0 && helper.IsCenter == false)
                     {
                         if (wallCurve.IsIntersection(line2))
                         {
                             XYZ ptc2 = wallCurve.GetIntersection(line2); /*wallBeamCurve为Line类型都可这样使用 */
-                            Line newline1 = helper.CurPoint2.CreateBound(ptc2);
+                            Line newline1 = ptc2.CreateBound(wallCurve.EndPoint());
                             ptlist.Add(newline1);
                         }
                     }
@@ -480,6 +484,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                             // later searches by tag find them as wall beams again.
                             ZentanorBeam.SetBeamXData(newWallBeam, BeamTypeEnum.WallBeam);
                             ElementDataStorage.SetElementData<int>(newWallBeam, DataEnum.硕正, (int)BeamTypeEnum.WallBeam);
+                            newBeamIds.Add(newWallBeam.Id);
                         }
                         deleteList.Add(item);
                     }
@@ -489,6 +494,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             catch
             {
                 transaction.RollBack();
+                deleteList.RemoveRange(deleteCount, deleteList.Count - deleteCount);
+                newBeamIds.Clear();
             }
         }
 
@@ -506,15 +513,16 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             {
                 // The jamb top offset is the height of the lowest wall beam above TopHeight,
                 // measured from the top level. For example, with a beam at 4.2 and an elevation of
-                // 3.6, the offset is 0.6. If no beam lies above TopHeight, First throws and the
-                // whole opening is rolled back.
+                // 3.6, the offset is 0.6. If no beam lies above TopHeight and none sits at it,
+                // First throws and the whole opening is rolled back.
                 List<double> zlist = new List<double>();
                 beamList.ForEach(p =>
                 {
                     zlist.Add(p.GetLocationCurve().StartPoint().Z);
                 });
                 zlist.Sort();
-                offset = zlist.First(p => p.IsThan(helper.TopHeight)) - helper.TopLevel.Elevation; ;
+                if (!bTop)
+                    offset = zlist.First(p => p.IsThan(helper.TopHeight)) - helper.TopLevel.Elevation; ;
                 // The first jamb is only placed when centring is set or a distance is given. This
                 // matches the single-segment case in BreakWallBeams.
                 if (helper.IsCenter || helper.Distance != 0)
@@ -526,7 +534,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                     if (!bTop)
                         newColumn1.SetTopOffset(offset);
                     else
-                        newColumn1.SetTopOffset(helper.TopHeight);
+                        newColumn1.SetTopOffset(helper.TopHeight - helper.TopLevel.Elevation);
                     newColumn1.SetBaseOffset(helper.BaseOffSet);
                 }
                 FamilyInstance newColumn2 = wrapper.DocCreater.NewFamilyInstance(helper.CurPoint2.NewZ(), columnSymbol, helper.BaseLevel, StructuralType.Column);
@@ -536,7 +544,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 if (!bTop)
                     newColumn2.SetTopOffset(offset);
                 else
-                    newColumn2.SetTopOffset(helper.TopHeight);
+                    newColumn2.SetTopOffset(helper.TopHeight - helper.TopLevel.Elevation);
                 newColumn2.SetBaseOffset(helper.BaseOffSet);
                 // The header runs horizontally between the two jamb points at CurPoint1.Z plus
                 // Height.
@@ -556,6 +564,13 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             catch
             {
                 transaction.RollBack();
+                if (newBeamIds.Count > 0)
+                {
+                    Transaction undo = new Transaction(wrapper.Doc, "BreakWallBeam");
+                    undo.Start();
+                    wrapper.Doc.Delete(newBeamIds);
+                    undo.Commit();
+                }
             }
         }
 

@@ -842,6 +842,34 @@ namespace Zentanor.Tests.RevitBeam
         }
 
         [Fact]
+        public void DoorOpeningUnderAGirtAtTheHeadHeightEndsTheJambsAtThatGirt()
+        {
+            BeamScene scene = new BeamScene("DoorOpeningGirtAtHead.rvt");
+            Level top;
+            FamilySymbol columnType = WallFrameScene(scene, out top);
+            FamilyInstance left = scene.AddSteelColumn(new XYZ(0, 0, 0), top, columnType);
+            FamilyInstance right = scene.AddSteelColumn(new XYZ(20, 0, 0), top, columnType);
+            foreach (double z in new[] { 2400 / 304.8, 12 })
+            {
+                scene.AddBeam(new XYZ(-1, 0, z), new XYZ(21, 0, z)).SetElementData<int>(DataEnum.硕正, (int)BeamTypeEnum.WallBeam);
+            }
+            Selection.Answers.Enqueue(new List<Element> { left, right });
+
+            scene.RunPlacement<ZENTANOR.RevitBeam.WallFrameSection.DoorOpening>(new ZentanorDooorOpenCreate(), null, f =>
+            {
+                HostRun.Find<CheckBox>(f, "chkCenter").Checked = true;
+                HostRun.Find<ZENTANOR.DotNetDll.NumericTextBox>(f, "txtWidth").Text = "1800";
+                HostRun.Find<ZENTANOR.DotNetDll.NumericTextBox>(f, "txtHeight").Text = "2400";
+            });
+
+            // The girt at 2400 is the head: the jambs reach up to it, measured from the top level.
+            List<FamilyInstance> jambs = scene.Doc.FilterElements<FamilyInstance>()
+                .Where(f => f.GetElementData<int>(DataEnum.硕正) == (int)BeamTypeEnum.Column).ToList();
+            Assert.Equal(2, jambs.Count);
+            Assert.All(jambs, j => Assert.Equal(2400 / 304.8 - top.Elevation, j.GetTopOffset(), 6));
+        }
+
+        [Fact]
         public void DoorOpeningCutsTheGirtsThatTheWallBeamCommandLaidInANewProject()
         {
             FamilyLibraryTests.Reset();
