@@ -314,7 +314,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
 
                 #region 选择之所以给出这样的的排列方式，是因为开始点与终止点的方向为XYZ轴的正方向
                 // The end flag depends only on where p1 lies on the edge: -1 when p1 is at the
-                // minimum of the other axis, 1 when at its maximum, 0 between; a pair on neither
+                // start corner, 1 when at the end corner, 0 between; a pair on neither
                 // outer line creates nothing.
                 if (p1.X.IsEqual(p2.X))
                 {
@@ -322,18 +322,18 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                     {
                       if (p1.Y.IsEqual(minY))
                       {
-                          CreateBeams(start, end, -1, FS.Dir.YPositive);
+                          CreateBeams(start, end, 1, FS.Dir.YPositive);
                       }
-                      else if (p1.Y.IsEqual(maxY)) CreateBeams(start, end, 1, FS.Dir.YPositive);
+                      else if (p1.Y.IsEqual(maxY)) CreateBeams(start, end, -1, FS.Dir.YPositive);
                       else CreateBeams(start, end, 0, FS.Dir.YPositive);
                     }
                     if (p1.X.IsEqual(minX))
                     {
                       if (p1.Y.IsEqual(minY))
                       {
-                          CreateBeams(start, end, -1, FS.Dir.YNegative);
+                          CreateBeams(start, end, 1, FS.Dir.YNegative);
                       }
-                      else if (p1.Y.IsEqual(maxY)) CreateBeams(start, end, 1, FS.Dir.YNegative);
+                      else if (p1.Y.IsEqual(maxY)) CreateBeams(start, end, -1, FS.Dir.YNegative);
                       else CreateBeams(start, end, 0, FS.Dir.YNegative);
                     } 
                 }
