@@ -552,10 +552,11 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 XData.ZentanorBeam.SetBeamXData(beam, XData.BeamTypeEnum.WallBeam);
             }
             // The top beam reuses the plan position of the last beam in the loop and only moves it
-            // to Height; the loop always runs at least once here, so line is never null.
+            // to the column top, Height above its start; the loop always runs at least once here,
+            // so line is never null.
             if (DataHelper.TopBeamFlag)
             {
-                line = PubMethodR.CreateBound(line.StartPoint().NewZ(DataHelper.Height), line.EndPoint().NewZ(DataHelper.Height));
+                line = PubMethodR.CreateBound(line.StartPoint().NewZ(DataHelper.StartPoint.Z + DataHelper.Height), line.EndPoint().NewZ(DataHelper.StartPoint.Z + DataHelper.Height));
                 FamilyInstance beam = wrapper.DocCreater.NewFamilyInstance(line, DataHelper.BeamSymbol, DataHelper.BaseLevel, StructuralType.Beam);
                 switch (DataHelper.Direction)
                 {

@@ -173,8 +173,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             AnalyticalModel m2 = f2.GetAnalyticalModel();
             Curve c1 = m1.GetCurve();
             Curve c2 = m2.GetCurve();
-           // Height is the first column's curve length less the absolute base level elevation.
-           Height = c1.Length-Math.Abs(BaseLevel.Elevation);
+           // Height is the first column's curve length.
+           Height = c1.Length;
            StartPoint = c1.StartPoint();
            // EndPoint comes from the second column, so the span runs from f1 to f2.
            EndPoint = c2.StartPoint();
@@ -190,8 +190,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                    Length = Math.Abs(EndPoint.X - StartPoint.X);
                    break;
            }
-           // Count = -1 marks a spacing that does not fit in the height at all.
-           if (Distance> Height||BaseOffSet+Distance>Height)
+           // Count = -1 marks a spacing that is not positive or does not fit in the height at all.
+           if (Distance<=0||Distance> Height||BaseOffSet+Distance>Height)
            {
                Count = -1;
            }
@@ -205,9 +205,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                }
                else
                {
-                   // Truncates the quotient by cutting its text at the decimal point, e.g. 3.7
-                   // gives 3; a quotient printed in exponent form would not parse.
-                   Count = int.Parse(((Height-BaseOffSet-LevelHeight)/Distance).ToString().Split('.')[0]);
+                   // Truncates the quotient, e.g. 3.7 gives 3.
+                   Count = (int)Math.Truncate((Height-BaseOffSet-LevelHeight)/Distance);
                    // This subtracts one when the remainder is numerically equal to Distance, i.e.
                    // a remainder sitting just under one full spacing; an exact multiple gives
                    // remainder 0 and is not caught here.
