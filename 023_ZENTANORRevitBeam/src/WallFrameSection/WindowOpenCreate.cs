@@ -156,6 +156,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 // deleteList is shared per pair. It is cleared before each pair, so deletions
                 // never carry over to the next opening.
                 deleteList.Clear();
+                bTop = false;
+                bUnder = false;
                 CreateOpening(list[i], list[i + 1], dir);
             }
         }
@@ -179,6 +181,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 SectionDefinition.ToEnum(helper.SteelType), helper.ModelNo);
             transaction.Commit();
             beamList = GetBeamsBetweenColumn(helper, dir);//------------------------获取两柱间的所有梁
+            TransactionGroup group = new TransactionGroup(wrapper.Doc, "WindowOpening");
+            group.Start();
             // A common window splits the through girts and keeps their outer parts. An irregular
             // opening only deletes the girts inside the height range.
             if (helper.IsCommonWindow)
@@ -191,7 +195,16 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             }
             FilterXieCheng(helper, dir);//------------------------过滤斜撑
             FilterLaTiao(helper, dir);//-----------------------过滤拉条
-            CreateColumn(helper);//--------------------------创建窗垛墙
+            try
+            {
+                CreateColumn(helper);//--------------------------创建窗垛墙
+                group.Assimilate();
+            }
+            catch (Exception ex)
+            {
+                group.RollBack();
+                TaskDialog.Show("WindowOpening", ex.Message);
+            }
         }
         private List<Element> FilterElement(BeamTypeEnum beamEmum)
         {
@@ -399,8 +412,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 LocationCurve locationCurve = instance.Location as LocationCurve;
                 Curve curve = locationCurve.GetCurve();
                 // Girts lying exactly at the head or sill height are kept, and they mark that no
-                // new header or sill beam is needed. The flags are never reset, so a true value
-                // persists into later pairs in the same run.
+                // new header or sill beam is needed. The flags are reset before each pair.
                 if (curve.StartPoint().Z.IsEqual(helper.TopHeight))
                 {
                     bTop = true;
@@ -475,14 +487,14 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                     FamilySymbol symbol = instance.GetFamilySymbol();
                     List<Line> lineList = new List<Line>();
                     // With zero distance and no centring, only one jamb exists at CurPoint2. The
-                    // girt is kept from CurPoint2 to its intersection, projected to Z = 0 by
-                    // NewZ().
+                    // girt is kept from its intersection with the cutting line at CurPoint2 to
+                    // its end.
                     if(helper.Distance == 0.0 && !helper.IsCenter) 
                     {
                         if (cv.IsIntersection(lengthLine2))
                         {
                             XYZ ptIntersection = cv.GetIntersection(lengthLine2);
-                            Line newLine = PubMethodR.CreateBound(helper.CurPoint2.NewZ(), ptIntersection.NewZ());
+                            Line newLine = PubMethodR.CreateBound(ptIntersection, cv.EndPoint());
                             lineList.Add(newLine);
                         }
                     }
@@ -527,6 +539,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             catch
             {
                 trans.RollBack();
+                deleteList.Clear();
             }
         }
         private void CreateColumn(DataHelper helper)
@@ -556,6 +569,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             catch
             {
                 trans.RollBack();
+                throw;
             }
             #endregion
         }
@@ -601,9 +615,9 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 }
                 else
                 {
-                    // When a girt already sits at the head, the absolute TopHeight is used as the
-                    // offset from the top level.
-                    newColumn.SetTopOffset(helper.TopHeight);
+                    // When a girt already sits at the head, TopHeight measured from the top level
+                    // is used as the offset.
+                    newColumn.SetTopOffset(helper.TopHeight - helper.TopLevel.Elevation);
                 }
 
                 if (!bUnder)
@@ -612,7 +626,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 }
                 else
                 {
-                    newColumn.SetBaseOffset(helper.BaseHeight);
+                    newColumn.SetBaseOffset(helper.BaseHeight - helper.BaseLevel.Elevation);
                 }
             }
             FamilyInstance newColumn2 = wrapper.DocCreater.NewFamilyInstance(helper.CurPoint2, columnSymbol,
@@ -626,7 +640,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             }
             else
             {
-                newColumn2.SetTopOffset(helper.TopHeight);
+                newColumn2.SetTopOffset(helper.TopHeight - helper.TopLevel.Elevation);
             }
             if (!bUnder)
             {
@@ -634,7 +648,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             }
             else
             {
-                newColumn2.SetBaseOffset(helper.BaseHeight);
+                newColumn2.SetBaseOffset(helper.BaseHeight - helper.BaseLevel.Elevation);
             }
         }
         private void CreateWindowBeam(DataHelper helper)
