@@ -132,8 +132,12 @@ namespace ZENTANOR.RevitBeam
                 try
                 {
                     var fsi = BeamSection.GetBeamType( this.wrapper.Doc, SectionEnum.HotRolledAngleIron, SectionType );
-                    // Returning here leaves t1 started and neither committed nor rolled back.
-                    if( fsi == null ) return Result.Cancelled;
+                    // Returning here rolls t1 back first.
+                    if( fsi == null )
+                    {
+                        t1.RollBack();
+                        return Result.Cancelled;
+                    }
                     this.CreatePurlineBrace( fiBeam, fiPlocation, fsi );
                     t1.Commit();
                 }
@@ -175,8 +179,12 @@ namespace ZENTANOR.RevitBeam
                 try
                 {
                     var fsi = BeamSection.GetBeamType( this.wrapper.Doc, SectionEnum.HotRolledAngleIron, SectionType );
-                    // Returning here leaves t2 started and neither committed nor rolled back.
-                    if( fsi == null ) return Result.Cancelled;
+                    // Returning here rolls t2 back first.
+                    if( fsi == null )
+                    {
+                        t2.RollBack();
+                        return Result.Cancelled;
+                    }
                     // Every beam is paired with every purlin; pairs that do not cross return early
                     // inside CreatePurlineBrace, so only real crossings get braces.
                     foreach( var beam in beams )

@@ -154,6 +154,7 @@ namespace ZENTANOR.RevitBeam
                     FamilySymbol familySymbol = BeamSection.GetBeamType(this.wrapper.Doc, SectionEnum.HotRolledAngleIron, this.SectionType);
                     if (familySymbol == null)
                     {
+                        transaction.RollBack();
                         return Autodesk.Revit.UI.Result.Cancelled;
                     }
                     // Regenerate after loading the type so the new symbol can be used to place
@@ -212,6 +213,7 @@ namespace ZENTANOR.RevitBeam
                     FamilySymbol familySymbol = BeamSection.GetBeamType(this.wrapper.Doc, SectionEnum.HotRolledAngleIron, this.SectionType);
                     if (familySymbol == null)
                     {
+                        transaction.RollBack();
                         return Autodesk.Revit.UI.Result.Cancelled;
                     }
                     this.wrapper.Doc.Regenerate();
