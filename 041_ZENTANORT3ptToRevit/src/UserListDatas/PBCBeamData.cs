@@ -65,10 +65,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 // final branch with empty types and zero areas, so its volumes come out as 0.
                 if ((ci as FamilyInstance).Symbol.Family.Name== "矩形砼内工形钢")
                 {
-                    double D = ((ci as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
-                    double U = ((ci as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)); //矩形砼内工形钢参数类型U（工字钢高）
-                    double T = ((ci as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)); // 矩形砼内工形钢参数类型T（工字钢宽）
-                    double F = ((ci as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)); //矩形砼内工形钢参数类型F（工字钢腹板厚）
+                    double D = ((ci as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                    double U = ((ci as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS)); //矩形砼内工形钢参数类型U（工字钢高）
+                    double T = ((ci as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS)); // 矩形砼内工形钢参数类型T（工字钢宽）
+                    double F = ((ci as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS)); //矩形砼内工形钢参数类型F（工字钢腹板厚）
                     // Example: D=0.3, F=0.02, T=0.01, U=0.2 gives 0.012 + 0.002 - 0.008 = 0.006
                     // m².
                     var steelStre = D * F * 2 + T * U - 2 * F * U;  // 型钢面积
@@ -82,10 +82,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 }
                 else if ((ci as FamilyInstance).Symbol.Family.Name == "矩形砼内箱形钢")
                 {
-                    double Dn = ((ci as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
-                    double Un = ((ci as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
-                    double Tn = ((ci as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
-                    double Fn = ((ci as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
+                    double Dn = ((ci as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                    double Un = ((ci as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                    double Tn = ((ci as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                    double Fn = ((ci as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS));
                     // Example: U=0.4, D=0.02, F=0.01, T=0.3 gives (0.008 + 0.003 - 0.0004) * 2 =
                     // 0.0212 m².
                     var steelStre = ( Un * Dn + Fn * Tn - 2 * Dn * Fn)*2;  // 型钢面积
@@ -268,10 +268,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         }
                         if ((val1[i] as FamilyInstance).Symbol.Family.Name == "矩形砼内工形钢")
                         {
-                            double D = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
-                            double U = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)); //矩形砼内工形钢参数类型U（工字钢高）
-                            double T = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)); // 矩形砼内工形钢参数类型T（工字钢宽）
-                            double F = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)); //矩形砼内工形钢参数类型F（工字钢腹板厚）
+                            double D = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double U = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS)); //矩形砼内工形钢参数类型U（工字钢高）
+                            double T = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS)); // 矩形砼内工形钢参数类型T（工字钢宽）
+                            double F = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS)); //矩形砼内工形钢参数类型F（工字钢腹板厚）
 
                             var steelStre = (D * F * 2 + T * U - 2 * F * U);  // 型钢面积
                             var concreteArea = pickElement.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / length - steelStre;
@@ -282,10 +282,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         }
                         else if ((val1[i] as FamilyInstance).Symbol.Family.Name == "矩形砼内箱形钢")
                         {
-                            double Dn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
-                            double Un = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
-                            double Tn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
-                            double Fn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS));
+                            double Dn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double Un = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double Tn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double Fn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS));
                             var steelStre = (Un * Dn + Fn * Tn - 2 * Dn * Fn)*2;  // 型钢面积
                             var concreteArea = pickElement.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / length - steelStre;
                             (val1[i] as FamilyInstance).SetParameter("混凝土类型", "矩形");// 混凝土类型

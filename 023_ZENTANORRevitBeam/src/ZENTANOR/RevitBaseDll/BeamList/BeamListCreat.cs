@@ -309,10 +309,10 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                     // and zero areas.
                     if ((element as FamilyInstance).Symbol.Family.Name == "矩形砼内工形钢")
                     {
-                        var width = (element as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                        var b1 = (element as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                        var t1 = (element as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                        var t2 = (element as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                        var width = (element as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                        var b1 = (element as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                        var t1 = (element as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                        var t2 = (element as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                         // The result of the bracket is divided by 1e6 to give the steel area,
                         // which is then subtracted from a value in m².
                         var area1 = (width * t2 * 2 + t1 * b1 - 2 * t2 * b1) / 1e6;
@@ -324,10 +324,10 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                     }
                     else if ((element as FamilyInstance).Symbol.Family.Name == "矩形砼内箱形钢")
                     {
-                        var width = (element as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                        var outThichk = (element as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                        var inThickness = (element as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                        var b3 = (element as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                        var width = (element as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                        var outThichk = (element as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                        var inThickness = (element as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                        var b3 = (element as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                         // The box-section steel area is worked out the same way, from D, U, T and
                         // F and divided by 1e6.
                         var area3 = 2 * (outThichk * width + b3 * inThickness - 2 * width * b3) / 1e6;
@@ -410,7 +410,15 @@ namespace ZENTANOR.RevitBaseDll.BeamList
         {
             // Parameters have to be written before the schedule is created, because the schedule
             // fields are the same shared parameters.
-            this.ModifyWallData();
+            try
+            {
+                this.ModifyWallData();
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show("修改参数错误:" + er.Message);
+                return;
+            }
             this.Execute();
             this.Close();
         }
@@ -681,10 +689,10 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                         {
                             if (famInst.Symbol.Family.Name == "矩形砼内工形钢")
                             {
-                                var width = famInst.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                                var b1 = famInst.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                                var t1 = famInst.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                                var t2 = famInst.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                                var width = famInst.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                                var b1 = famInst.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                                var t1 = famInst.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                                var t2 = famInst.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                                 var area1 = (width * t2 * 2 + t1 * b1 - 2 * t2 * b1) / 1e6;
                                 var area2 = (element.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / length - area1);
                                 famInst.SetParameter("混凝土类型", "矩形");
@@ -694,10 +702,10 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                             }
                             else if (famInst.Symbol.Family.Name == "矩形砼内箱形钢")
                             {
-                                var width = famInst.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                                var outThichk = famInst.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                                var inThickness = famInst.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                                var b3 = famInst.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                                var width = famInst.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                                var outThichk = famInst.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                                var inThickness = famInst.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                                var b3 = famInst.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                                 var area3 = 2 * (outThichk * width + b3 * inThickness - 2 * width * b3) / 1e6;
                                 var area4 = (element.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / length - area3);
                                 famInst.SetParameter("混凝土类型", "矩形");
@@ -730,6 +738,7 @@ namespace ZENTANOR.RevitBaseDll.BeamList
             catch
             {
                 trans.RollBack();
+                throw;
             }
 
         }
