@@ -274,10 +274,10 @@ namespace ZENTANOR.RevitColumn.ColList
                  }
                  else if (column.Symbol.Family.Name == "圆形砼内交叉工字钢" || column.Symbol.Family.Name == "矩形砼内交叉工字钢")
                  {
-                     double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                     double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                      // Example with D=300, U=12, T=150, F=16: 9600 + 7200 − 7200 − 144 = 9456.
                      // Divided by 1,000,000 this gives 0.009456, shown as 0.009.
                      double steelArea = (4 * paraT * paraF + 2 * paraD * paraU - 4 * paraU * paraT - paraU * paraU) / 1000000;
@@ -296,10 +296,10 @@ namespace ZENTANOR.RevitColumn.ColList
                  }
                  else if (column.Symbol.Family.Name == "圆形砼内工字钢" || column.Symbol.Family.Name == "矩形砼内工形钢柱")
                  {
-                     double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                     double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                      // Example with D=300, U=10, T=200, F=12: 7200 + 2000 − 240 = 8960. Divided by
                      // 1,000,000 this gives 0.00896, shown as 0.009.
                      double steelArea = (paraD * paraF * 2 + paraT * paraU - 2 * paraF * paraU) / 1000000;
@@ -317,11 +317,11 @@ namespace ZENTANOR.RevitColumn.ColList
                  {
                      double paraB = 0;
                      double areaSection = 0;
-                     double paraH = column.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                     double paraH = column.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                      if (column.Symbol.Family.Name == "矩形砼内圆形钢管")
                      {
-                         paraB = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                         paraB = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                      }
                      if (column.Symbol.Family.Name == "矩形砼内圆形钢管")
                      {
@@ -345,10 +345,10 @@ namespace ZENTANOR.RevitColumn.ColList
                  }
                  else if (column.Symbol.Family.Name == "矩形砼内箱形钢柱")
                  {
-                     double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                     double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                      double steelArea = 2 * (paraU * paraD + paraF * paraT - 2 * paraD * paraF) / 1000000;
                      double concreteArea = column.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
                      this.dgvView.Rows[i + 2][5] = "矩形";
@@ -358,10 +358,10 @@ namespace ZENTANOR.RevitColumn.ColList
                  }
                  else if (column.Symbol.Family.Name == "箱形钢管砼")                                                    //箱形钢管砼
                  {
-                     double paraH = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraB = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraD = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                     double paraH = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraB = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraD = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                      // The locals are renamed from the family parameters (D into paraH, U into
                      // paraB, T into paraD), so this is the same expression as for 矩形砼内箱形钢柱.
                      double steelArea = 2 * (paraH * paraB + paraF * paraD - 2 * paraH * paraF) / 1000000;
@@ -373,8 +373,8 @@ namespace ZENTANOR.RevitColumn.ColList
                  }
                  else if (column.Symbol.Family.Name == "圆形钢管砼")                                                     //圆形钢管砼
                  {
-                     double paraH = column.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                     double paraB = column.Symbol.GetParameterDouble("B").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                     double paraH = column.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                     double paraB = column.Symbol.GetParameterDouble("B").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                      // Example with B=400, H=380: π × (160000 − 144400) / 4 = 12252.2. Divided by
                      // 1,000,000 this gives 0.012.
                      double areaSection = Math.PI * (paraB * paraB - paraH * paraH) / 4 / 1000000;
@@ -733,10 +733,10 @@ namespace ZENTANOR.RevitColumn.ColList
                         }
                         else if (column.Symbol.Family.Name == "圆形砼内交叉工字钢" || column.Symbol.Family.Name == "矩形砼内交叉工字钢")
                         {
-                            double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                             double steelArea = (4 * paraT * paraF + 2 * paraD * paraU - 4 * paraU * paraT - paraU * paraU) / 1000000;
                             double concreteArea = column.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
 
@@ -754,10 +754,10 @@ namespace ZENTANOR.RevitColumn.ColList
                         }
                         else if (column.Symbol.Family.Name == "圆形砼内工字钢" || column.Symbol.Family.Name == "矩形砼内工形钢柱")
                         {
-                            double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                             double steelArea = (paraD * paraF * 2 + paraT * paraU - 2 * paraF * paraU) / 1000000;
                             double concreteArea = column.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
 
@@ -777,12 +777,12 @@ namespace ZENTANOR.RevitColumn.ColList
                         {
                             double paraB = 0;
                             double areaSection = 0;
-                            double paraH = column.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double paraH = column.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                             if (column.Symbol.Family.Name == "矩形砼内圆形钢管")
 
                             {
-                                paraB = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                                paraB = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                             }
                             if (column.Symbol.Family.Name == "矩形砼内圆形钢管")
                             {
@@ -807,10 +807,10 @@ namespace ZENTANOR.RevitColumn.ColList
                         }
                         else if (column.Symbol.Family.Name == "矩形砼内箱形钢柱")
                         {
-                            double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double paraD = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraU = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraT = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                             double steelArea = 2 * (paraU * paraD + paraF * paraT - 2 * paraD * paraF) / 1000000;
                             double concreteArea = column.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
                             column.SetParameter("混凝土类型", "矩形");
@@ -820,10 +820,10 @@ namespace ZENTANOR.RevitColumn.ColList
                         }
                         else if (column.Symbol.Family.Name == "箱形钢管砼")                                                    //箱形钢管砼
                         {
-                            double paraH = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraB = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraD = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double paraH = column.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraB = column.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraD = column.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraF = column.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                             double steelArea = 2 * (paraH * paraB + paraF * paraD - 2 * paraH * paraF) / 1000000;
                             double concreteArea = column.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
                             column.SetParameter("混凝土类型", "箱形");
@@ -833,8 +833,8 @@ namespace ZENTANOR.RevitColumn.ColList
                         }
                         else if (column.Symbol.Family.Name == "圆形钢管砼")                                                     //圆形钢管砼
                         {
-                            double paraH = column.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double paraB = column.Symbol.GetParameterDouble("B").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double paraH = column.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
+                            double paraB = column.Symbol.GetParameterDouble("B").ConvertFromAPI(DisplayUnitType.DUT_MILLIMETERS);
                             double areaSection = Math.PI * (paraB * paraB - paraH * paraH) / 4 / 1000000;
                             double concreteArea = column.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - areaSection;
                             column.SetParameter("混凝土类型", "圆形");

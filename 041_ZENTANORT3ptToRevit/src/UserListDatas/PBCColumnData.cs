@@ -69,10 +69,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
                 if (family.Symbol.Family.Name == "圆形砼内交叉工字钢" || family.Symbol.Family.Name == "矩形砼内交叉工字钢")
                 {
-                    double diameter = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double uWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double flangeThickness = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double fulangeWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                    double diameter = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double uWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double flangeThickness = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double fulangeWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS);
 
                     // Cross of two I-sections: four flanges plus two webs, minus the web–flange
                     // overlaps and the central web crossing.
@@ -97,10 +97,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 }
                 else if (family.Symbol.Family.Name == "圆形砼内工字钢" || family.Symbol.Family.Name == "矩形砼内工形钢柱")
                 {
-                    double diameter = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double uWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double flangeThickness = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double fulangeWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                    double diameter = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double uWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double flangeThickness = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double fulangeWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS);
 
                     double steelArea = diameter * fulangeWidth * 2 + flangeThickness * uWidth - 2 * fulangeWidth * uWidth;
                     double concreteArea = family.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
@@ -124,12 +124,12 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                     // Parameter roles differ by family. For the rectangular variant, "U" and "T"
                     // act as outer and inner diameters. For the circular variant, "H" and "U" are
                     // used instead.
-                    double outerDiameter = family.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                    double outerDiameter = family.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                     if (family.Symbol.Family.Name == "矩形砼内圆形钢管")
                     {
-                        internalDiameter = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                        internalDiameter = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                     }
-                    double thickness = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                    double thickness = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                     if (family.Symbol.Family.Name == "矩形砼内圆形钢管")
                     {
                         // Annulus area π(D² − d²)/4. D = 0.4 and d = 0.36 give about 0.02388 m².
@@ -154,10 +154,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 }
                 else if (family.Symbol.Family.Name == "矩形砼内箱形钢柱")
                 {
-                    double wallThickness = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double internalWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double internalHeight = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double wallWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                    double wallThickness = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double internalWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double internalHeight = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double wallWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                     // Box section: two plate pairs, minus the four overlapping corners counted
                     // twice.
                     double steelArea = 2 * (internalWidth * wallThickness + wallWidth * internalHeight - 2 * wallThickness * wallWidth); 
@@ -170,10 +170,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 }
                 else if (family.Symbol.Family.Name == "箱形钢管砼")
                 {
-                    double internalWidth = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double internalHeight = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double wallThickness  = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double wallWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                    double internalWidth = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double internalHeight = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double wallThickness  = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double wallWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                     double steelArea = 2 * (internalWidth * wallThickness + wallWidth * internalHeight - 2 * wallThickness * wallWidth); 
                     double concreteArea = family.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
                     dgvView.Rows[i + 2][6] = "箱形";
@@ -183,8 +183,8 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 }
                 else if(family.Symbol.Family.Name=="圆形钢管砼")
                 {
-                    double internalDiameter = family.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                    double outerDiameter = family.Symbol.GetParameterDouble("B").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                    double internalDiameter = family.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                    double outerDiameter = family.Symbol.GetParameterDouble("B").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                     double steelArea = Math.PI * (outerDiameter * outerDiameter - internalDiameter * internalDiameter) / 4;
                     double concreteArea = family.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
                     dgvView.Rows[i + 2][6] = "圆形";
@@ -421,10 +421,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         }
                         if (familyin.Symbol.Family.Name == "圆形砼内交叉工字钢" || familyin.Symbol.Family.Name == "矩形砼内交叉工字钢")
                         {
-                            double diameter = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double uWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double flangeThickness = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double fulangeWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double diameter = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double uWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double flangeThickness = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double fulangeWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS);
 
 
                             double steelArea = 4 * flangeThickness * fulangeWidth + 2 * diameter * uWidth - 4 * uWidth * flangeThickness - uWidth * uWidth;
@@ -447,10 +447,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         }
                         else if (familyin.Symbol.Family.Name == "圆形砼内工字钢" || familyin.Symbol.Family.Name == "矩形砼内工形钢柱")
                         {
-                            double diameter = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double uWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double flangeThickness = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double fulangeWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double diameter = family.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double uWidth = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double flangeThickness = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double fulangeWidth = family.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS);
 
                             double steelArea = diameter * fulangeWidth * 2 + flangeThickness * uWidth - 2 * fulangeWidth * uWidth;
                             double concreteArea = family.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
@@ -470,12 +470,12 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         {
                             double internalDiameter = 0;
                             double steelArea = 0;
-                            double outerDiameter = family.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double outerDiameter = family.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                             if (family.Symbol.Family.Name == "矩形砼内圆形钢管")
                             {
-                                internalDiameter = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                                internalDiameter = family.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                             }
-                            double thickness = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double thickness = family.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                             if (family.Symbol.Family.Name == "矩形砼内圆形钢管")
                             {
                                 steelArea = Math.PI * (thickness * thickness - internalDiameter * internalDiameter) / 4;
@@ -499,10 +499,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         }
                         else if (familyin.Symbol.Family.Name == "矩形砼内箱形钢柱")
                         {
-                            double wallThickness = familyin.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double internalWidth = familyin.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double internalHeight = familyin.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double wallWidth = familyin.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double wallThickness = familyin.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double internalWidth = familyin.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double internalHeight = familyin.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double wallWidth = familyin.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                             double steelArea = 2 * (internalWidth * wallThickness + wallWidth * internalHeight - 2 * wallThickness * wallWidth);
                             double concreteArea = familyin.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
                             familyin.SetParameter("混凝土类型", "矩形");
@@ -513,10 +513,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         }
                         else if (familyin.Symbol.Family.Name == "箱形钢管砼")
                         {
-                            double internalWidth = familyin.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double internalHeight = familyin.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double wallThickness = familyin.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double wallWidth = familyin.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double internalWidth = familyin.Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double internalHeight = familyin.Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double wallThickness = familyin.Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double wallWidth = familyin.Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                             double steelArea = 2 * (internalWidth * wallThickness + wallWidth * internalHeight - 2 * wallThickness * wallWidth);
                             double concreteArea = familyin.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
                             familyin.SetParameter("混凝土类型", "箱形");
@@ -526,8 +526,8 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         }
                         else if (familyin.Symbol.Family.Name == "圆形钢管砼")
                         {
-                            double internalDiameter = familyin.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
-                            double outerDiameter = familyin.Symbol.GetParameterDouble("B").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS);
+                            double internalDiameter = familyin.Symbol.GetParameterDouble("H").ConvertFromAPI(DisplayUnitType.DUT_METERS);
+                            double outerDiameter = familyin.Symbol.GetParameterDouble("B").ConvertFromAPI(DisplayUnitType.DUT_METERS);
                             double steelArea = Math.PI * (outerDiameter * outerDiameter - internalDiameter * internalDiameter) / 4;
                             double concreteArea = familyin.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / height.ConvertFromAPI() * 1000 - steelArea;
                             familyin.SetParameter("混凝土类型", "圆形");

@@ -278,6 +278,32 @@ namespace Zentanor.Tests.RevitColumn
         }
 
         [Fact]
+        public void ColumnListGivesTheSteelAreaOfACompositeColumnFromItsSizesInMillimetres()
+        {
+            ColumnScene scene = new ColumnScene("ColListComposite.rvt");
+            FamilySymbol symbol = FreeSymbol(scene, "圆形钢管砼", "400x10");
+            // A steel tube of 400 mm outside and 380 mm inside diameter: π × (400² − 380²) / 4 mm²,
+            // 0.012 m².
+            symbol.AddParameter("B", 400 * Mm);
+            symbol.AddParameter("H", 380 * Mm);
+            scene.AddColumn(XYZ.Zero, symbol, StructuralType.Column);
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorColListCreat(), scene.UIApp, out message));
+            ColListCreat form = HostRun.Shown<ColListCreat>();
+            try
+            {
+                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
+                Assert.Equal(new object[] { "砼钢", "圆形", "圆形钢管", 0.012 },
+                    new[] { 3, 5, 7, 8 }.Select(c => grid.Rows[2][c]).ToArray());
+            }
+            finally
+            {
+                HostRun.Close(form);
+            }
+        }
+
+        [Fact]
         public void STSCorbelStandsBesideThePickedColumnTurnedWithIt()
         {
             ColumnScene scene = new ColumnScene("STSCorbel.rvt");
