@@ -78,6 +78,24 @@ namespace Zentanor.Tests.Foundation
         }
 
         /// <summary>
+        /// Runs the wall footing command on a new project's 20 ft wall along the X axis, with the
+        /// kind of footing at that index of the form's list and its defaults, and returns the
+        /// footing it placed.
+        /// </summary>
+        private static FamilyInstance WallBar(string file, int supportType)
+        {
+            UIApplication uiapp = HostRun.OpenNew(file);
+            Level level;
+            Document doc = OpenPlan(uiapp, out level);
+            Wall wall = AddWall(doc, level, new XYZ(0, 0, 0), new XYZ(20, 0, 0));
+            Selection.Answers.Enqueue(wall);
+
+            RunPlacement<WallBarSetup>(new ZentanorWallBar(), uiapp, setUp: form => HostRun.Find<ComboBox>(form, "drpSupportTypes").SelectedIndex = supportType);
+
+            return PlacedFooting(doc);
+        }
+
+        /// <summary>
         /// A plain concrete footing under the new project's 200 mm wall: the defaults (base 1200,
         /// projection 120, step 120) give three steps, so the family with three steps, each step
         /// narrower by two steps' widths.
@@ -85,15 +103,7 @@ namespace Zentanor.Tests.Foundation
         [Fact]
         public void WallBarPlacesAStripFootingAlongThePickedWall()
         {
-            UIApplication uiapp = HostRun.OpenNew("WallBar.rvt");
-            Level level;
-            Document doc = OpenPlan(uiapp, out level);
-            Wall wall = AddWall(doc, level, new XYZ(0, 0, 0), new XYZ(20, 0, 0));
-            Selection.Answers.Enqueue(wall);
-
-            RunPlacement<WallBarSetup>(new ZentanorWallBar(), uiapp, setUp: form => HostRun.Find<ComboBox>(form, "drpSupportTypes").SelectedIndex = 1);
-
-            FamilyInstance footing = PlacedFooting(doc);
+            FamilyInstance footing = WallBar("WallBar.rvt", 1);
             Assert.Equal("素砼基础-3阶", footing.Symbol.Family.Name);
             Assert.Equal(480 / 304.8, footing.Symbol.GetParameterDouble("连接构件台阶宽3"), 6);
             Curve curve = ((LocationCurve)footing.Location).Curve;
@@ -108,15 +118,7 @@ namespace Zentanor.Tests.Foundation
         [Fact]
         public void WallBarPlacesARubbleStoneFootingWithTheDefaults()
         {
-            UIApplication uiapp = HostRun.OpenNew("WallBarStone.rvt");
-            Level level;
-            Document doc = OpenPlan(uiapp, out level);
-            Wall wall = AddWall(doc, level, new XYZ(0, 0, 0), new XYZ(20, 0, 0));
-            Selection.Answers.Enqueue(wall);
-
-            RunPlacement<WallBarSetup>(new ZentanorWallBar(), uiapp, setUp: form => HostRun.Find<ComboBox>(form, "drpSupportTypes").SelectedIndex = 4);
-
-            FamilyInstance footing = PlacedFooting(doc);
+            FamilyInstance footing = WallBar("WallBarStone.rvt", 4);
             Assert.Equal("块石片石基础-2阶", footing.Symbol.Family.Name);
             Assert.Equal(500 / 304.8, footing.Symbol.GetParameterDouble("一阶宽度"), 6);
             Assert.Equal(400 / 304.8, footing.Symbol.GetParameterDouble("二阶宽度"), 6);

@@ -53,6 +53,34 @@ namespace Zentanor.Tests.RacToRst
             return result;
         }
 
+        /// <summary>
+        /// Runs 保存建筑数据 on the model: <paramref name="record"/> works the form first, then the
+        /// file is named and confirmed. Returns the file's path.
+        /// </summary>
+        private string SaveRac(UIApplication uiapp, Action<Form> record = null)
+        {
+            string file = Path.Combine(folder, "rac.xml");
+            Run(new ZentanorSaveRacData(), uiapp, f =>
+            {
+                if (!(f is ExportElementSetXml)) return false;
+                if (record != null) record(f);
+                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
+                HostRun.Find<Button>(f, "btnOK").PerformClick();
+                f.BeginInvoke((Action)f.Close);
+                return true;
+            });
+            return file;
+        }
+
+        /// <summary>The closed outline of a 20 x 10 ft rectangle at the origin.</summary>
+        private static CurveArray Rectangle()
+        {
+            CurveArray outline = new CurveArray();
+            XYZ[] corners = { XYZ.Zero, new XYZ(20, 0, 0), new XYZ(20, 10, 0), new XYZ(0, 10, 0) };
+            for (int i = 0; i < 4; i++) outline.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
+            return outline;
+        }
+
         private static FamilySymbol AddSymbol(Document doc, string familyName, string typeName, BuiltInCategory category)
         {
             Family family = doc.AddElement(new Family { Name = familyName, FamilyCategory = doc.Settings.Categories.get_Item(category) });
@@ -132,19 +160,8 @@ namespace Zentanor.Tests.RacToRst
                 Wall.Create(doc, Line.CreateBound(new XYZ(5, 0, 0), new XYZ(5, 20, 0)), wallType.Id, first.Id, 10, 0, false, false);
                 t.Commit();
             }
-            string file = Path.Combine(folder, "rac.xml");
-
-            Run(new ZentanorSaveRacData(), uiapp, f =>
-            {
-                if (!(f is ExportElementSetXml)) return false;
-                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
-                HostRun.Find<Button>(f, "btnOK").PerformClick();
-                f.BeginInvoke((Action)f.Close);
-                return true;
-            });
-
             XmlDocument xml = new XmlDocument();
-            xml.Load(file);
+            xml.Load(SaveRac(uiapp));
             Assert.Equal("2", xml.SelectSingleNode("建筑构件导出信息/标高信息/标高数量").InnerText);
             Assert.Equal(new[] { "1F", "2F" }, xml.SelectNodes("建筑构件导出信息/标高信息/*/LevelName").Cast<XmlNode>().Select(n => n.InnerText).OrderBy(n => n));
             Assert.Equal("1", xml.SelectSingleNode("建筑构件导出信息/轴网信息/轴网1/轴线名称").InnerText);
@@ -165,19 +182,8 @@ namespace Zentanor.Tests.RacToRst
                 doc.Create.NewFamilyInstance(new XYZ(20, 0, 0), doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形 - 柱"), level, StructuralType.Column);
                 t.Commit();
             }
-            string file = Path.Combine(folder, "rac.xml");
-
-            Run(new ZentanorSaveRacData(), uiapp, f =>
-            {
-                if (!(f is ExportElementSetXml)) return false;
-                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
-                HostRun.Find<Button>(f, "btnOK").PerformClick();
-                f.BeginInvoke((Action)f.Close);
-                return true;
-            });
-
             XmlDocument xml = new XmlDocument();
-            xml.Load(file);
+            xml.Load(SaveRac(uiapp));
             Assert.Equal(new[] { "1", "475", "610" }, new[] { "建筑柱数量", "柱1/矩形宽度B", "柱1/矩形高度H" }.Select(n => xml.SelectSingleNode("建筑构件导出信息/建筑柱信息/" + n).InnerText));
             Assert.Equal(new[] { "1", "300", "450" }, new[] { "结构柱数量", "柱1/矩形宽度B", "柱1/矩形高度H" }.Select(n => xml.SelectSingleNode("建筑构件导出信息/结构柱信息/" + n).InnerText));
         }
@@ -191,26 +197,12 @@ namespace Zentanor.Tests.RacToRst
             using (Transaction t = new Transaction(doc, "roof"))
             {
                 t.Start();
-                CurveArray outline = new CurveArray();
-                XYZ[] corners = { XYZ.Zero, new XYZ(20, 0, 0), new XYZ(20, 10, 0), new XYZ(0, 10, 0) };
-                for (int i = 0; i < 4; i++) outline.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
                 ModelCurveArray lines;
-                doc.Create.NewFootPrintRoof(outline, level, doc.FilterElements<RoofType>().First(), out lines);
+                doc.Create.NewFootPrintRoof(Rectangle(), level, doc.FilterElements<RoofType>().First(), out lines);
                 t.Commit();
             }
-            string file = Path.Combine(folder, "rac.xml");
-
-            Run(new ZentanorSaveRacData(), uiapp, f =>
-            {
-                if (!(f is ExportElementSetXml)) return false;
-                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
-                HostRun.Find<Button>(f, "btnOK").PerformClick();
-                f.BeginInvoke((Action)f.Close);
-                return true;
-            });
-
             XmlDocument xml = new XmlDocument();
-            xml.Load(file);
+            xml.Load(SaveRac(uiapp));
             Assert.Equal("1", xml.SelectSingleNode("建筑构件导出信息/屋顶信息/屋顶数量").InnerText);
             Assert.NotNull(xml.SelectSingleNode("建筑构件导出信息/屋顶信息/屋顶1/板厚"));
         }
@@ -224,30 +216,19 @@ namespace Zentanor.Tests.RacToRst
             using (Transaction t = new Transaction(doc, "floor"))
             {
                 t.Start();
-                CurveArray outline = new CurveArray();
-                XYZ[] corners = { XYZ.Zero, new XYZ(20, 0, 0), new XYZ(20, 10, 0), new XYZ(0, 10, 0) };
-                for (int i = 0; i < 4; i++) outline.Append(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
-                doc.Create.NewFloor(outline, doc.FilterElements<FloorType>().First(), level, true);
+                doc.Create.NewFloor(Rectangle(), doc.FilterElements<FloorType>().First(), level, true);
                 t.Commit();
             }
-            string file = Path.Combine(folder, "rac.xml");
 
             // The user selects the floor type and records its two rows, thickness and offset, as
             // the form shows them.
-            Run(new ZentanorSaveRacData(), uiapp, f =>
+            XmlDocument xml = new XmlDocument();
+            xml.Load(SaveRac(uiapp, f =>
             {
-                if (!(f is ExportElementSetXml)) return false;
                 TreeView tree = HostRun.Find<TreeView>(f, "treeMenu");
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "板类型").Nodes[0].Nodes[0];
                 HostRun.Find<Button>(f, "btnRecord").PerformClick();
-                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
-                HostRun.Find<Button>(f, "btnOK").PerformClick();
-                f.BeginInvoke((Action)f.Close);
-                return true;
-            });
-
-            XmlDocument xml = new XmlDocument();
-            xml.Load(file);
+            }));
             Assert.Equal("1", xml.SelectSingleNode("建筑构件导出信息/板信息/板数量").InnerText);
             Assert.NotNull(xml.SelectSingleNode("建筑构件导出信息/板信息/板1/板厚"));
             Assert.NotNull(xml.SelectSingleNode("建筑构件导出信息/板信息/板1/偏移"));
@@ -291,15 +272,7 @@ namespace Zentanor.Tests.RacToRst
                 }
                 t.Commit();
             }
-            string file = Path.Combine(folder, "rac.xml");
-            Run(new ZentanorSaveRacData(), uiapp, f =>
-            {
-                if (!(f is ExportElementSetXml)) return false;
-                HostRun.Find<TextBox>(f, "txtFilePath").Text = file;
-                HostRun.Find<Button>(f, "btnOK").PerformClick();
-                f.BeginInvoke((Action)f.Close);
-                return true;
-            });
+            string file = SaveRac(uiapp);
 
             UIApplication target = HostRun.OpenNew("ReadRacWalls.rvt");
             Run(new ZentanorReadRacData(), target, f =>

@@ -635,14 +635,22 @@ namespace Zentanor.Tests.RevitBeam
             return scene.Doc.FilterElements<FamilyInstance>().Where(f => f.StructuralType == type && f.Symbol.Name == "L50x3").ToList();
         }
 
+        /// <summary>A purline along y = 5 at z = 1, with its lower face, over a beam along x = 10.</summary>
+        private static FamilyInstance PurlineCrossingABeam(BeamScene scene, out FamilyInstance beam)
+        {
+            FamilyInstance purline = scene.AddBeam(new XYZ(0, 5, 1), new XYZ(30, 5, 1));
+            purline.SetBeamXData(BeamTypeEnum.Purline);
+            BeamScene.AddFace(purline, new XYZ(0, 5, 0.5), new XYZ(30, 5, 0.5), new XYZ(30, 5, 1), new XYZ(0, 5, 1));
+            beam = scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0));
+            return purline;
+        }
+
         [Fact]
         public void RoofPurlineBraceSetsTwoBracesWhereThePurlineCrossesTheBeam()
         {
             BeamScene scene = new BeamScene("RoofPurlineBrace.rvt");
-            FamilyInstance purline = scene.AddBeam(new XYZ(0, 5, 1), new XYZ(30, 5, 1));
-            purline.SetBeamXData(BeamTypeEnum.Purline);
-            BeamScene.AddFace(purline, new XYZ(0, 5, 0.5), new XYZ(30, 5, 0.5), new XYZ(30, 5, 1), new XYZ(0, 5, 1));
-            FamilyInstance beam = scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0));
+            FamilyInstance beam;
+            FamilyInstance purline = PurlineCrossingABeam(scene, out beam);
             Selection.Answers.Enqueue(purline);
             Selection.Answers.Enqueue(beam);
 
@@ -660,10 +668,8 @@ namespace Zentanor.Tests.RevitBeam
         public void RoofPurlineBraceInAWindowSetsTwoBracesWhereThePurlineCrossesTheBeam()
         {
             BeamScene scene = new BeamScene("RoofPurlineBraceRange.rvt");
-            FamilyInstance purline = scene.AddBeam(new XYZ(0, 5, 1), new XYZ(30, 5, 1));
-            purline.SetBeamXData(BeamTypeEnum.Purline);
-            BeamScene.AddFace(purline, new XYZ(0, 5, 0.5), new XYZ(30, 5, 0.5), new XYZ(30, 5, 1), new XYZ(0, 5, 1));
-            FamilyInstance beam = scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0));
+            FamilyInstance beam;
+            FamilyInstance purline = PurlineCrossingABeam(scene, out beam);
             Selection.Answers.Enqueue(new List<Element> { purline, beam });
 
             scene.RunPlacement<RoofPurlineBraceSetup>(new ZentanorRoofPurlineBraceCreate(), null, f => HostRun.Find<RadioButton>(f, "chkUseRange").Checked = true);
@@ -699,10 +705,8 @@ namespace Zentanor.Tests.RevitBeam
         public void PurlineBraceSetupLessSetsTwoBracesUnderThePurline()
         {
             BeamScene scene = new BeamScene("PurlineBrace.rvt");
-            FamilyInstance purline = scene.AddBeam(new XYZ(0, 5, 1), new XYZ(30, 5, 1));
-            purline.SetBeamXData(BeamTypeEnum.Purline);
-            BeamScene.AddFace(purline, new XYZ(0, 5, 0.5), new XYZ(30, 5, 0.5), new XYZ(30, 5, 1), new XYZ(0, 5, 1));
-            FamilyInstance beam = scene.AddBeam(new XYZ(10, 0, 0), new XYZ(10, 20, 0));
+            FamilyInstance beam;
+            FamilyInstance purline = PurlineCrossingABeam(scene, out beam);
             Selection.Answers.Enqueue(purline);
             Selection.Answers.Enqueue(beam);
 

@@ -243,6 +243,24 @@ namespace Zentanor.Tests.RevitColumn
             return scene.Doc.AddElement(new FamilySymbol(family) { Name = typeName });
         }
 
+        /// <summary>
+        /// Runs 柱表 on the scene's model and checks the grid of the form it shows, then closes it.
+        /// </summary>
+        private static void ColumnList(ColumnScene scene, Action<C1.Win.C1FlexGrid.C1FlexGrid> check)
+        {
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorColListCreat(), scene.UIApp, out message));
+            ColListCreat form = HostRun.Shown<ColListCreat>();
+            try
+            {
+                check(HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView"));
+            }
+            finally
+            {
+                HostRun.Close(form);
+            }
+        }
+
         [Fact]
         public void ColumnListCountsTheStructuralColumnsOfOneKindInOneRow()
         {
@@ -257,12 +275,8 @@ namespace Zentanor.Tests.RevitColumn
             AddStructuralColumn(scene, symbol, new XYZ(20, 0, 0), concrete);
             AddStructuralColumn(scene, symbol, new XYZ(40, 0, 0), steel);
 
-            string message;
-            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorColListCreat(), scene.UIApp, out message));
-            ColListCreat form = HostRun.Shown<ColListCreat>();
-            try
+            ColumnList(scene, grid =>
             {
-                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
                 // Two header rows, then one row for the two like concrete columns and one for the
                 // steel column.
                 Assert.Equal(4, grid.Rows.Count);
@@ -270,11 +284,7 @@ namespace Zentanor.Tests.RevitColumn
                     new[] { 0, 1, 2, 3, 5, 6, 9, 12 }.Select(c => grid.Rows[2][c]).ToArray());
                 Assert.Equal(new object[] { 2, "Q345", "矩形", 0.24, 1 },
                     new[] { 0, 3, 7, 8, 12 }.Select(c => grid.Rows[3][c]).ToArray());
-            }
-            finally
-            {
-                HostRun.Close(form);
-            }
+            });
         }
 
         [Fact]
@@ -288,19 +298,11 @@ namespace Zentanor.Tests.RevitColumn
             symbol.AddParameter("H", 380 * Mm);
             scene.AddColumn(XYZ.Zero, symbol, StructuralType.Column);
 
-            string message;
-            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorColListCreat(), scene.UIApp, out message));
-            ColListCreat form = HostRun.Shown<ColListCreat>();
-            try
+            ColumnList(scene, grid =>
             {
-                C1.Win.C1FlexGrid.C1FlexGrid grid = HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView");
                 Assert.Equal(new object[] { "砼钢", "圆形", "圆形钢管", 0.012 },
                     new[] { 3, 5, 7, 8 }.Select(c => grid.Rows[2][c]).ToArray());
-            }
-            finally
-            {
-                HostRun.Close(form);
-            }
+            });
         }
 
         [Fact]
