@@ -19,7 +19,6 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
         DoorOpening form;
         List<Element> deleteList = new List<Element>();
         List<FamilyInstance> beamList = new List<FamilyInstance>();
-        List<ElementId> newBeamIds = new List<ElementId>();
         bool bTop;
         XYZ columnPoint;
         public DoorOpeningCreate(ExternalDataWrapper wraper, DoorOpening form)
@@ -161,11 +160,21 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             // beam above the opening.
             beamList = GetBeamsBetweenColumn(helper, option);
             bTop = false;
-            newBeamIds.Clear();
+            // The beams broken here are kept only when the jambs are made too.
+            TransactionGroup group = new TransactionGroup(wrapper.Doc, "DoorOpening");
+            group.Start();
             BreakWallBeams(helper, option);
             FilterXieCheng(helper, option);
             FilterLaTiao(helper, option);
-            CreateColumn(helper);
+            try
+            {
+                CreateColumn(helper);
+                group.Assimilate();
+            }
+            catch
+            {
+                group.RollBack();
+            }
 
         }
 
@@ -484,7 +493,6 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                             // later searches by tag find them as wall beams again.
                             ZentanorBeam.SetBeamXData(newWallBeam, BeamTypeEnum.WallBeam);
                             ElementDataStorage.SetElementData<int>(newWallBeam, DataEnum.硕正, (int)BeamTypeEnum.WallBeam);
-                            newBeamIds.Add(newWallBeam.Id);
                         }
                         deleteList.Add(item);
                     }
@@ -495,7 +503,6 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             {
                 transaction.RollBack();
                 deleteList.RemoveRange(deleteCount, deleteList.Count - deleteCount);
-                newBeamIds.Clear();
             }
         }
 
@@ -564,13 +571,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             catch
             {
                 transaction.RollBack();
-                if (newBeamIds.Count > 0)
-                {
-                    Transaction undo = new Transaction(wrapper.Doc, "BreakWallBeam");
-                    undo.Start();
-                    wrapper.Doc.Delete(newBeamIds);
-                    undo.Commit();
-                }
+                throw;
             }
         }
 
