@@ -31,6 +31,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
+        /// The point moved to the base elevation, or left as it is when none was given.
+        /// </summary>
+        private XYZ AtBase(XYZ point)
+        {
+            return baseElevation == double.MinValue ? point : point.NewZ(baseElevation);
+        }
+
+        /// <summary>
         /// 光标选取点
         /// </summary>
         /// <returns></returns>
@@ -921,9 +929,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 // baseElevation so that every segment lies at the same height.
                 for (int i = 0; i < pts.Count - 1; i++)
                 {
-                    Curve curve = baseElevation == double.MinValue
-                        ? pts[i].CreateBound(pts[i + 1])
-                        : pts[i].NewZ(baseElevation).CreateBound(pts[i + 1].NewZ(baseElevation));
+                    Curve curve = AtBase(pts[i]).CreateBound(AtBase(pts[i + 1]));
                     curves.Add(curve);
                 }
             }
@@ -996,9 +1002,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                             XYZ ptMiddle = gridRefArc.MiddlePoint(ptStart, ptEnd);
                             // When a base elevation was given, all three points are moved to it, so
                             // the split arc is a horizontal copy of its span of the grid at that height.
-                            Curve gridArcSplit = baseElevation == double.MinValue
-                                ? PubMethodR.NewArc(ptStart, ptEnd, ptMiddle)
-                                : PubMethodR.NewArc(ptStart.NewZ(baseElevation), ptEnd.NewZ(baseElevation), ptMiddle.NewZ(baseElevation));
+                            Curve gridArcSplit = PubMethodR.NewArc(AtBase(ptStart), AtBase(ptEnd), AtBase(ptMiddle));
                             curvesResult.Add(gridArcSplit);
                         }
                     }
@@ -1017,9 +1021,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                         {
                             XYZ ptStart = ptSplits[i];
                             XYZ ptEnd = ptSplits[i + 1];
-                            Curve gridLineSplit = baseElevation == double.MinValue
-                                ? ptStart.CreateBound(ptEnd)
-                                : ptStart.NewZ(baseElevation).CreateBound(ptEnd.NewZ(baseElevation));
+                            Curve gridLineSplit = AtBase(ptStart).CreateBound(AtBase(ptEnd));
                             curvesResult.Add(gridLineSplit);
                         }
                     }
