@@ -244,8 +244,8 @@ namespace ZENTANOR.FormworkBuild.TempDispose
             }
             else ditBoard = Convert.ToDouble(this.txtMaxWidth.Text);
             // cNum counts whole 300 modules in the layout span. For example, a span of 4200 with a
-            // largest board of 3000 gives cNum 14 and num3 10. Those give rCount 1 and lNum 4, so
-            // the scheme is "3000*1+1200*1". num2 9 gives "2700*1+1500*1" and num1 8 gives
+            // largest board of 3000 gives cNum 14 and num3 10. Those give one whole board and 4
+            // modules left, so the scheme is "3000*1+1200*1". num2 9 gives "2700*1+1500*1" and num1 8 gives
             // "2400*1+1800*1".
             int cNum = (int)disposeSpace / 300;
             // The three candidate board widths are the largest whole-module width and the next two
@@ -254,17 +254,9 @@ namespace ZENTANOR.FormworkBuild.TempDispose
             int num3 = (int)Math.Floor(ditBoard / 300);
             int num2 = num3 - 1;
             int num1 = num2 - 1;
-            // cNum / num3 is already integer division, so Floor does not change the result.
-            int rCount = num3 > 0 ? (int)Math.Floor(Convert.ToDouble(cNum / num3)) : 0;
-            int lNum = num3 > 0 ? cNum % num3 : 0;
-            string scheme3 = num3 > 0 ? GetString(num3, rCount, lNum) : null;
-            int rCount2 = num2 > 0 ? (int)Math.Floor(Convert.ToDouble(cNum / num2)) : 0;
-            int lNum2 = num2 > 0 ? cNum % num2 : 0;
-            string scheme2 = num2 > 0 ? GetString(num2,rCount2,lNum2) : null;
-            int rCount1 = num1 > 0 ? (int)Math.Floor(Convert.ToDouble(cNum / num1)) : 0;
-            int lNum1 = num1 > 0 ? cNum % num1 : 0;
-            string scheme1 = num1 > 0 ? GetString(num1,rCount1,lNum1) : null;
-            object[] data = new object[] { scheme3, scheme2, scheme1 }.Where(s => s != null).ToArray();
+            // cNum / num is already integer division, so Floor does not change the result.
+            object[] data = new[] { num3, num2, num1 }.Where(num => num > 0)
+                .Select(num => (object)GetString(num, (int)Math.Floor(Convert.ToDouble(cNum / num)), cNum % num)).ToArray();
             return data;
         }
 
