@@ -386,10 +386,7 @@ namespace ZENTANOR.FamilyDB.UIs
         {
             if (dbClass != null)
             {
-                if (this.dbClass != dbClass)
-                {
-                    this.dbClass = dbClass;
-                }
+                this.dbClass = dbClass;
                 string name = objSqlDataBase.GetClassPath(dbClass.XDataType, dbClass.Class_ID);
                 this.txtParentClass.Text = name;
                 this.txtParentClass.Tag = dbClass;
