@@ -270,7 +270,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
             // offsetDir is a unit vector from the foot point toward pt, scaled by dValue. A
             // positive dValue moves toward pt's side and a negative one moves away from it. If pt
             // lies on the curve this vector has zero length.
-            XYZ offsetDir = curve.OffsetDirection(pt) * dValue;
+            XYZ sideDir = curve.OffsetDirection(pt);
+            XYZ offsetDir = sideDir * dValue;
 
             if (curve.IsLine())
             {
@@ -284,7 +285,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 XYZ ptC = arcTem.UnitVector(pt);
                 // For an arc, a positive dValue must move away from the center. When the side of
                 // pt points against the radial direction, the sign is flipped.
-                if (curve.OffsetDirection(pt).IsOppositeDirection(ptC))
+                if (sideDir.IsOppositeDirection(ptC))
                 {
                     dValue = -dValue; 
                 }
