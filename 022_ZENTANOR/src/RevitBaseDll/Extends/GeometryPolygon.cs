@@ -87,10 +87,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             // Collected touch points are ordered by their projection onto the segment direction.
             // Each consecutive pair is then tested by its midpoint.
+            Func<XYZ, double> along = p => (p.X - pQ.Start.X) * (pQ.End.X - pQ.Start.X) + (p.Y - pQ.Start.Y) * (pQ.End.Y - pQ.Start.Y);
             points.Sort((a, b) =>
             {
-                double aV = (a.X - pQ.Start.X) * (pQ.End.X - pQ.Start.X) + (a.Y - pQ.Start.Y) * (pQ.End.Y - pQ.Start.Y);
-                double bV = (b.X - pQ.Start.X) * (pQ.End.X - pQ.Start.X) + (b.Y - pQ.Start.Y) * (pQ.End.Y - pQ.Start.Y);
+                double aV = along(a);
+                double bV = along(b);
                 if (aV.IsThan(bV))
                     return 1;
                 if (aV.IsEqual(bV))
