@@ -594,10 +594,6 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     XYZ p2 = app.PickPointT("选择区域的对角点2。");
                     if (p2 == null)
                         return null;
-                    List<XYZ> points = new List<XYZ>();
-                    points.Add(p1);
-                    points.Add(p2);
-                    points.Sort(new XYZComparer());
                     pickBox.Min = new XYZ(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Min(p1.Z, p2.Z));
                     pickBox.Max = new XYZ(Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y), Math.Max(p1.Z, p2.Z));
                 }
