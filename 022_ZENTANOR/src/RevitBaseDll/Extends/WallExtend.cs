@@ -181,7 +181,6 @@ namespace ZENTANOR.RevitBaseDll.Extends
                             XYZ st = basicCurve.StartPoint();
                             XYZ end = basicCurve.EndPoint();
                             XYZ center = arc.MiddlePoint();
-                            Line line = PubMethodR.CreateBound(st, end);
                             XYZ lineMiddlePoint = arc.Center;
                             if (sideType == SideTypes.Exterior)
                             {
