@@ -28,13 +28,14 @@ namespace ZENTANOR.RevitColumn.Columns
         {
             var column1 = elem1 as FamilyInstance;
             var column2 = elem2 as FamilyInstance;
-            if (column1.StructuralType == column2.StructuralType && column1.Symbol.Name == column2.Symbol.Name)
+            if (column1.StructuralType == column2.StructuralType && column1.Symbol.Id == column2.Symbol.Id)
             {
                 if (column1.GetLocationPoint() != null)
                 {
                     var loc1 = column1.Location as LocationPoint;
                     var rotate1 = loc1.Rotation;
                     var loc2 = column2.Location as LocationPoint;
+                    if (loc2 == null) return false;
                     var rotate2 = loc2.Rotation;
                     return Math.Abs(rotate1 - rotate2) < 1e-5;
                 }

@@ -108,6 +108,32 @@ namespace Zentanor.Tests.RevitColumn
         }
 
         [Fact]
+        public void ColumnCombineKeepsStackedColumnsOfTwoFamiliesWithOneTypeNameApart()
+        {
+            Level third;
+            using (Transaction t = new Transaction(Doc, "level"))
+            {
+                t.Start();
+                third = Doc.Create.NewLevel(8000 / 304.8);
+                t.Commit();
+            }
+            // A second family whose type bears the template column's type name.
+            Family round = Doc.AddElement(new Family { Name = "混凝土 - 圆形 - 柱", FamilyCategory = Doc.Settings.Categories.get_Item(BuiltInCategory.OST_StructuralColumns) });
+            FamilySymbol type = Doc.AddElement(new FamilySymbol(round) { Name = "300 x 450mm" });
+            type.AddParameter("b", 300 / 304.8);
+            type.AddParameter("h", 450 / 304.8);
+            FamilyInstance lower = AddStColumn(new XYZ(5, 5, 0));
+            FamilyInstance upper = AddColumn("混凝土 - 圆形 - 柱", new XYZ(5, 5, 0), Level("标高 2"), third, StructuralType.Column);
+            Selection.Answers.Enqueue(new List<Element> { lower, upper });
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorColumnCombineCmd(), uiapp, out message));
+
+            // Both columns stay as they were, each of its own family.
+            Assert.Equal(new[] { lower.Id, upper.Id }, Columns(BuiltInCategory.OST_StructuralColumns).Select(c => c.Id));
+        }
+
+        [Fact]
         public void ColumnTypeChangeTurnsAnArchitecturalColumnStructuralAndBack()
         {
             AddColumn("矩形柱", new XYZ(5, 5, 0), Level("标高 1"), Level("标高 2"), StructuralType.NonStructural);
