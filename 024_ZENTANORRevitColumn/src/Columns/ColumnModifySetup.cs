@@ -872,7 +872,10 @@ namespace ZENTANOR.RevitColumn.Columns
                         {
                             row.Cells[1].Value = FI.Symbol.GetParameterDouble("B").ConvertFromAPI();
                         }
-                        row.Cells[1].Value = FI.Symbol.GetParameterDouble("H").ConvertFromAPI();
+                        else
+                        {
+                            row.Cells[1].Value = FI.Symbol.GetParameterDouble("H").ConvertFromAPI();
+                        }
                     }
                     if (row.Cells[0].Value.ToString().Contains("U"))
                     {
