@@ -145,6 +145,7 @@ namespace ZENTANOR.RevitColumn.Columns
                     tran.RollBack();
                     return Result.Failed;
                 }
+                return Result.Succeeded;
             }
             return Result.Cancelled;
         }
