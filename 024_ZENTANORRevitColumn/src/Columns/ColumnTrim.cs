@@ -79,7 +79,7 @@ namespace ZENTANOR.RevitColumn.Columns
                                     if (arc != null)
                                     {
                                         // For an arc target, the column's insertion point is moved
-                                        // onto the arc midpoint between its ends. When no midpoint
+                                        // in plan onto the arc midpoint between its ends. When no midpoint
                                         // is found, the picked point is used instead.
                                         XYZ midPoint = arc.MiddlePoint(arc.StartPoint(), arc.EndPoint());
 
@@ -98,7 +98,7 @@ namespace ZENTANOR.RevitColumn.Columns
                                                 // The unit direction scaled by the gap gives the
                                                 // full offset. From (0,0) to (3,4) the direction
                                                 // (0.6,0.8) times 5 is (3,4).
-                                                ElementTransformUtils.MoveElement(wrapper.Doc, instance.Id, p1 * q1);
+                                                ElementTransformUtils.MoveElement(wrapper.Doc, instance.Id, new XYZ((p1 * q1).X, (p1 * q1).Y, 0));
                                             }
                                         }
                                     }
@@ -239,8 +239,8 @@ namespace ZENTANOR.RevitColumn.Columns
 
 
         /// <summary>
-        /// The column moves by the vector from the pick point to its perpendicular foot on the
-        /// line, which puts the picked edge on that line. Nothing moves when there is no foot.
+        /// The column moves by the plan vector from the pick point to its perpendicular foot on the
+        /// line, which puts the picked edge on that line in plan. Nothing moves when there is no foot.
         /// </summary>
         private void MoveElementByPointAndLine(Reference reference, XYZ pickPoint, Line line)
         {
@@ -250,7 +250,7 @@ namespace ZENTANOR.RevitColumn.Columns
                 XYZ p1 = point.Subtract(pickPoint).Normalize();
                 var puff = pickPoint.DistanceInfoTo(point);
                 double q1 = puff.Distance;
-                ElementTransformUtils.MoveElement(wrapper.Doc, reference.ElementId, p1 * q1);
+                ElementTransformUtils.MoveElement(wrapper.Doc, reference.ElementId, new XYZ((p1 * q1).X, (p1 * q1).Y, 0));
 
 
             }
