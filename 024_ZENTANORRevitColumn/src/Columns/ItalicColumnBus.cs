@@ -62,10 +62,10 @@ namespace ZENTANOR.RevitColumn.Columns
                         var symbol = fs.GetFamilySymbol();
                         var levelB = fs.GetBaseLevel();
                         var levelE = fs.GetTopLevel();
-                        // Height is the difference between the level elevations plus the absolute
-                        // gap between the offsets. For example, levels at 0 and 3000 with offsets
-                        // 0 and 500 give 3500.
-                        var hight = levelE.Elevation - levelB.Elevation + Math.Abs(sttoc - endtoc);
+                        // Height is the top level elevation plus the top offset, minus the base
+                        // level elevation plus the base offset. For example, levels at 0 and 3000
+                        // with offsets 0 and 500 give 3500.
+                        var hight = levelE.Elevation + endtoc - (levelB.Elevation + sttoc);
                         Autodesk.Revit.DB.LocationPoint point = fs.Location as Autodesk.Revit.DB.LocationPoint;
                         Autodesk.Revit.DB.XYZ xyz = point.GetPoint();
                         //杆件起、终点
@@ -141,7 +141,7 @@ namespace ZENTANOR.RevitColumn.Columns
             var symbol = fs.GetFamilySymbol();
             var levelB = fs.GetBaseLevel();
             var levelE = fs.GetTopLevel();
-            Distance = levelE.Elevation - levelB.Elevation + Math.Abs(fs.GetBaseOffset() - fs.GetTopOffset());
+            Distance = levelE.Elevation + fs.GetTopOffset() - (levelB.Elevation + fs.GetBaseOffset());
             Autodesk.Revit.DB.LocationPoint point = fs.Location as Autodesk.Revit.DB.LocationPoint;
             Autodesk.Revit.DB.XYZ xyz = point.GetPoint();
             //杆件起、终点
