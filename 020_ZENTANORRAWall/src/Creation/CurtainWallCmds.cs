@@ -38,7 +38,8 @@ namespace ZENTANOR.RAWall.Creation
                 }
                 // The window is owned by the Revit main window, so it stays above Revit and is not
                 // lost behind it.
-                CWallSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(pWnd));
+                if (!CWallSetupCache.Default.OwnerForm.Visible)
+                    CWallSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(pWnd));
                 CWallSetupCache.Default.OwnerForm.Activate();
                 return Result.Succeeded;
             }

@@ -30,7 +30,8 @@ namespace ZENTANOR.RAWall.Creation
 
             if (CGridLineSetupCache.Default != null)
             {
-                CGridLineSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(pWnd));
+                if (!CGridLineSetupCache.Default.OwnerForm.Visible)
+                    CGridLineSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(pWnd));
                 CGridLineSetupCache.Default.OwnerForm.Activate();
                 return Result.Succeeded;
             }

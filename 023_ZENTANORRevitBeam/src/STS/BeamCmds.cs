@@ -43,7 +43,8 @@ namespace ZENTANOR.RevitBeam.STS
                     return Result.Cancelled;
                 }
                 // Owning the form by the main window keeps it above that window.
-                BeamSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(mainWindowHandle));
+                if (!BeamSetupCache.Default.OwnerForm.Visible)
+                    BeamSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(mainWindowHandle));
                 BeamSetupCache.Default.OwnerForm.Activate();
                 return Result.Succeeded;
             }

@@ -32,7 +32,8 @@ namespace ZENTANOR.RevitColumn.STS
                 {
                     // The Revit main window handle is used as owner, so the form stays tied to the
                     // Revit window.
-                    ColumnSetupCache.Default.OwnerForm.Show(new DotNetDll.Win32WindowImpl(pEptr));
+                    if (!ColumnSetupCache.Default.OwnerForm.Visible)
+                        ColumnSetupCache.Default.OwnerForm.Show(new DotNetDll.Win32WindowImpl(pEptr));
                     ColumnSetupCache.Default.OwnerForm.Activate();
                     return Autodesk.Revit.UI.Result.Succeeded;
                 }

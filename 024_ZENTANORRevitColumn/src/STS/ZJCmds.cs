@@ -30,7 +30,8 @@ namespace ZENTANOR.RevitColumn.STS
                     return Result.Failed;
                 }
                 // Owned by the Revit main window so the modeless form stays above it.
-                ZJSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(mainWindowHandle));
+                if (!ZJSetupCache.Default.OwnerForm.Visible)
+                    ZJSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(mainWindowHandle));
                 ZJSetupCache.Default.OwnerForm.Activate();
                 return Result.Succeeded;
             }
