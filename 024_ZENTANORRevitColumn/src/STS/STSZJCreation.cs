@@ -112,7 +112,7 @@ namespace ZENTANOR.RevitColumn.STS
                             symbol,
                             baseLevel,
                             baseLevel,
-                            Autodesk.Revit.DB.Structure.StructuralType.Beam);
+                            Autodesk.Revit.DB.Structure.StructuralType.Column);
 
                         ConfigInstanceParams(new FamilyInstance[] { newStructuralColumn }, properties);
 
