@@ -544,7 +544,7 @@ namespace ZENTANOR.RevitColumn.STS
         private void TextSelect_ButtonClick(object sender, EventArgs e)
         {
             StandrdSteelDatailForm standardSteelDetailForm = new StandrdSteelDatailForm(StandardSteelType.STeel, null);
-            standardSteelDetailForm.SteelTypeName = "热轧普通工字钢";
+            standardSteelDetailForm.SteelTypeName = "热轧普通槽钢";
             if (standardSteelDetailForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 METextSelectItem txtItem = sender as METextSelectItem;
