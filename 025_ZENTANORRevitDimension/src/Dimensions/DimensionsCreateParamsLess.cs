@@ -295,8 +295,10 @@ namespace ZENTANOR.RevitDimension.Dimensions
                                             lineEle = PubMethodR.CreateBound(pe1, pe2);
                                             if (ele is Wall)
                                             {
-                                                foreach (PlanarFace planarFace in solidFirst.Faces)
+                                                foreach (Face wallFace in solidFirst.Faces)
                                                 {
+                                                    PlanarFace planarFace = wallFace as PlanarFace;
+                                                    if (planarFace == null) continue;
                                                     // Only faces whose normal is parallel to the
                                                     // perpendicular are taken, which are the two side
                                                     // faces. The loop stops once two references are
@@ -910,11 +912,13 @@ namespace ZENTANOR.RevitDimension.Dimensions
                 if (listState[i].State) continue;
                 List<Element> paraes = null;
                 Line lineFirst = listState[i].Value.Location.GetLine();
+                if (lineFirst == null) continue;
                 for (int j = 0; j < listState.Count; j++)
                 {
                     if (i == j) continue;
                     if (listState[j].State) continue;
                     Line lineSec = listState[j].Value.Location.GetLine();
+                    if (lineSec == null) continue;
                     // Collinear members are kept out of a group here. This keeps two members on
                     // one line from producing a zero-length segment in the dimension.
                     if (lineFirst.IsParallel(lineSec, false)

@@ -212,6 +212,30 @@ namespace Zentanor.Tests.RevitDimension
         }
 
         [Fact]
+        public void ThicknessDimensionGoesOnWhenThePickedLineAlsoCrossesACurvedWall()
+        {
+            List<Wall> walls; List<Grid> grids;
+            UIApplication uiapp = Walls("ThicknessCurved.rvt", out walls, out grids);
+            Document doc = uiapp.ActiveUIDocument.Document;
+            using (Transaction t = new Transaction(doc, "curved wall"))
+            {
+                t.Start();
+                // Between the two, a half circle about (5, 10) that the picked line crosses at y 15.
+                Wall.Create(doc, Arc.Create(new XYZ(5, 10, 0), 5, 0, Math.PI, XYZ.BasisX, XYZ.BasisY), walls[0].WallType.Id, walls[0].LevelId, 10, 0, false, false);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new XYZ(5, -5, 0));
+            Selection.Answers.Enqueue(new XYZ(5, 25, 0));
+            string message;
+            // An error form the command shows is closed, as a user would.
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorThicknessDimension(), uiapp, f => { f.Close(); return true; }, out message));
+            // The straight walls as without the curved one, which gets a dimension of its own.
+            string[] values = Values(doc);
+            Assert.Equal(new[] { "100,100", "100,100" }, values.Take(2));
+            Assert.Equal(3, values.Length);
+        }
+
+        [Fact]
         public void SectionDimensionsMeasureGridsAndLevelsInASectionOnly()
         {
             List<Wall> walls; List<Grid> grids;
