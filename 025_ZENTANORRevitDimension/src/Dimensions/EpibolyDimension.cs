@@ -564,8 +564,8 @@ namespace ZENTANOR.RevitDimension.Dimensions
                                                     }
                                                     // The corner model lines close the chain at both
                                                     // outer ends.
-                                                    refertList.Insert(new Reference(mcOne), modelCurveRefer.Size);
-                                                    refertList.Insert(new Reference(mcTwo), modelCurveRefer.Size);
+                                                    refertList.Insert(new Reference(mcOne), refertList.Size);
+                                                    refertList.Insert(new Reference(mcTwo), refertList.Size);
                                                     useLine = useLine.NewZ(pickPoint.Z);
                                                     useTwoLine = useTwoLine.NewZ(pickPoint.Z);
 
