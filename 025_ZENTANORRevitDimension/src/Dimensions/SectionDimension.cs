@@ -130,6 +130,11 @@ namespace ZENTANOR.RevitDimension.Dimensions
 			Line result = null;
 			XYZ xYZ = one.StartPoint();
 			XYZ xYZ2 = two.StartPoint();
+			if (wrapper.ActiveView.SketchPlane is null)
+			{
+				MessageShow.Show("请设置工作平面!");
+				return null;
+			}
 			Plane plane = wrapper.ActiveView.SketchPlane.GetPlane();
 			if (!(plane is null))
 			{
