@@ -422,9 +422,9 @@ namespace ZENTANOR.RevitDimension.SplitCombin
                 var splitPoint = startPoint;
                 for (int i = 0; i < m_Form.SplitCount - 1; i++)
                 {
-                    // Steps go along the line direction from the start point, which depends on the
-                    // sorted order matching that direction.
-                    splitPoint =splitPoint + line.Direction * average;
+                    // Steps go from the start point toward the end point, whatever the direction
+                    // of the dimension line.
+                    splitPoint =splitPoint + (endPoint - startPoint).Normalize() * average;
                     splitPoints.Add(splitPoint);
                 }
             }
