@@ -150,8 +150,8 @@ namespace ZENTANOR.RevitFloor.Forms
                 return;
             }
 
-            // Grid edits are copied into FloorLevel before levels are compared. If a name cell is
-            // empty, copying stops at that row, and later rows keep their old values.
+            // Grid edits are copied into FloorLevel before levels are compared. A row whose level
+            // name cell is empty keeps its old values.
             UpdateLevelData();
 
             #region 新建标高
@@ -209,11 +209,16 @@ namespace ZENTANOR.RevitFloor.Forms
                 {
                     strtFloor = 1;
                 }
-                // Every existing level and its plan views get a unique GUID name first, so the
-                // loop below can reuse any wanted level or view name without a same-name clash
-                // against a level that is still unrenamed or about to be deleted.
+                // Every existing level apart from the outdoor-ground level, and its plan views,
+                // get a unique GUID name first, so the loop below can reuse any wanted level or
+                // view name without a same-name clash against a level that is still unrenamed or
+                // about to be deleted.
                 foreach (Level level in allLevel)
                 {
+                    if (level.IsEqual(this.CurrentFloorData.OutPlanId))
+                    {
+                        continue;
+                    }
                     level.Name = Guid.NewGuid().ToString();
                     //更改楼层平面
                     var viewPlans = level.Document.GetViewPlans(level);
@@ -490,11 +495,10 @@ namespace ZENTANOR.RevitFloor.Forms
             foreach (DataGridViewRow row in dgMain.Rows)
             {
                 LevelFloorData floor = row.Tag as LevelFloorData;
-                // Stops at the first row with a blank level or view name. Rows above it are
-                // already updated, and rows below it are left as they were.
-                if (row.Cells[2].EditedFormattedValue.ToString().Trim() == string.Empty || row.Cells[3].EditedFormattedValue.ToString().Trim() == string.Empty)
+                // A row with a blank level name is left as it was. Other rows are updated.
+                if (row.Cells[2].EditedFormattedValue.ToString().Trim() == string.Empty)
                 {
-                    return;
+                    continue;
                 }
                 floor.LevelName = row.Cells[2].Value.ToString().Trim();
                 floor.ViewName = row.Cells[3].Value.ToString().Trim();

@@ -110,6 +110,32 @@ namespace Zentanor.Tests.RevitFloor
         }
 
         [Fact]
+        public void FloorSetupKeepsTheNameEditedInARowAboveAStoreySharingItsPlan()
+        {
+            UIApplication uiapp = HostRun.Open("FloorSetupRename.rvt");
+            Document doc = ArchitecturalPlan(uiapp);
+            HashSet<Form> answered = new HashSet<Form>();
+
+            // Two storeys of the standard floor 1 share one plan, so the second row has no plan
+            // name; the roof row above it is renamed.
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorFloorSetup(), uiapp, form =>
+            {
+                if (!(form is FloorSetup || form is FloorFrom)) return false;
+                if (answered.Add(form))
+                {
+                    if (form is FloorSetup) HostRun.Find<DataGridView>(form, "dgMain").Rows[0].Cells[1].Value = "2";
+                    else HostRun.Find<DataGridView>(form, "dgMain").Rows.Cast<DataGridViewRow>().Single(r => "WF".Equals(r.Cells["LevelName"].Value)).Cells["LevelName"].Value = "屋顶";
+                    HostRun.Click(form, "btnOK");
+                }
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(new[] { "室外地坪", "1F-1", "2F-1", "屋顶" }, Levels(doc).Select(l => l.Name));
+        }
+
+        [Fact]
         public void FloorTableOnTheNewProjectPutsTheOutdoorGroundBelowTheStoreys()
         {
             UIApplication uiapp = HostRun.OpenNew("FloorTableNew.rvt");
