@@ -380,6 +380,8 @@ namespace ZENTANOR.RevitFloor.Forms
             // The new row is inserted above the selected row and copies its values. The standard
             // floor numbers of the rows below are then shifted up by one position, so the sequence
             // stays unbroken, and the last row gets the next number, again skipping 0.
+            if (dgMain.SelectedRows.Count == 0)
+                return;
             int rowIndex = dgMain.SelectedRows[0].Index;
             dgMain.Rows.Insert(rowIndex, 1);
             dgMain.Rows[rowIndex].Cells[0].Value = dgMain.Rows[rowIndex + 1].Cells[0].Value;
@@ -454,7 +456,6 @@ namespace ZENTANOR.RevitFloor.Forms
             {
                 if (CurrentFloorData == null)
                 {
-                    CurrentFloorData = new FloorData();
                     List<LevelFloorData> floorData = new List<LevelFloorData>();
                     double currentZ = 0;
                     LevelFloorData wfLevelData = null;
@@ -497,6 +498,7 @@ namespace ZENTANOR.RevitFloor.Forms
                         //结构模式下最高层不设置板厚
                         topLevelData.Thick = 0;
                     }
+                    CurrentFloorData = new FloorData();
                     CurrentFloorData.FunType = m_FuType;
                     CurrentFloorData.OutPlanElev = -0.5;
                     CurrentFloorData.ZeroFloor = 1;
