@@ -240,14 +240,14 @@ namespace ZENTANOR.RevitFloor.Forms
             // Iterates over this copy so that opens can have items removed inside the loop below.
             List<Opening> sameOpens = new List<Opening>(opens.ToArray());
             IList<XYZ> bdRect = open.BoundaryRect;
-            // Keeps only the integer part through the string form, so 12.75 becomes 12 and -3.4
+            // Keeps only the integer part, so 12.75 becomes 12 and -3.4
             // becomes -3. Openings are then compared by these whole-unit values.
-            int maxX = int.Parse((bdRect[0].X).ToString().Split('.')[0]);
-            int minX = int.Parse(bdRect[1].X.ToString().Split('.')[0]);
-            int maxY = int.Parse(bdRect[0].Y.ToString().Split('.')[0]);
-            int minY = int.Parse(bdRect[1].Y.ToString().Split('.')[0]);
-            int minZ = int.Parse(bdRect[0].Z.ToString().Split('.')[0]);
-            int maxZ = int.Parse(bdRect[1].Z.ToString().Split('.')[0]);
+            int maxX = (int)(bdRect[0].X);
+            int minX = (int)bdRect[1].X;
+            int maxY = (int)bdRect[0].Y;
+            int minY = (int)bdRect[1].Y;
+            int minZ = (int)bdRect[0].Z;
+            int maxZ = (int)bdRect[1].Z;
             List<int> dfList1 = new List<int>();
             dfList1.Add(maxX);
             dfList1.Add(minX);
@@ -265,12 +265,12 @@ namespace ZENTANOR.RevitFloor.Forms
                     List<int> opList1 = new List<int>();
                     List<int> opList2 = new List<int>();
                     List<int> opList3 = new List<int>();
-                    opList1.Add(int.Parse(op.BoundaryRect[0].X.ToString().Split('.')[0]));
-                    opList1.Add(int.Parse(op.BoundaryRect[1].X.ToString().Split('.')[0]));
-                    opList2.Add(int.Parse(op.BoundaryRect[0].Y.ToString().Split('.')[0]));
-                    opList2.Add(int.Parse(op.BoundaryRect[1].Y.ToString().Split('.')[0]));
-                    opList3.Add(int.Parse(op.BoundaryRect[0].Z.ToString().Split('.')[0]));
-                    opList3.Add(int.Parse(op.BoundaryRect[1].Z.ToString().Split('.')[0]));
+                    opList1.Add((int)op.BoundaryRect[0].X);
+                    opList1.Add((int)op.BoundaryRect[1].X);
+                    opList2.Add((int)op.BoundaryRect[0].Y);
+                    opList2.Add((int)op.BoundaryRect[1].Y);
+                    opList3.Add((int)op.BoundaryRect[0].Z);
+                    opList3.Add((int)op.BoundaryRect[1].Z);
                     // Picks sharing X mean the tag line runs along Y, so openings are compared by
                     // their Y extents. An opening is dropped when its min Y differs and either its
                     // max Y differs or its Z range is identical.
