@@ -399,10 +399,13 @@ namespace ZENTANOR.RevitFloor.Forms
             {
                 if (lAbove == null)
                 {
-                    // On the top level the storey height below is used instead. This needs a
-                    // previous level to exist.
+                    // On the top level the storey height below is used instead. Without a
+                    // previous level, a 3000 storey is assumed, as for structural plans.
                     lAbove = info.PreLevel;
-                    layerHeight = (genLevel.Elevation - lAbove.Elevation).ConvertFromAPI();
+                    if (lAbove != null)
+                        layerHeight = (genLevel.Elevation - lAbove.Elevation).ConvertFromAPI();
+                    else
+                        layerHeight = 3000.0;
                 }
                 else
                 {

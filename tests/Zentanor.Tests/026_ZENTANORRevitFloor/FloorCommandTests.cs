@@ -213,6 +213,34 @@ namespace Zentanor.Tests.RevitFloor
         }
 
         [Fact]
+        public void ViewRangeOnTheOnlyLevelTakesAStoreyOf3000()
+        {
+            UIApplication uiapp = HostRun.Open("ViewAreaOneLevel.rvt");
+            Document doc = ArchitecturalPlan(uiapp);
+            ViewPlan plan = (ViewPlan)doc.ActiveView;
+            HashSet<Form> answered = new HashSet<Form>();
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorViewAreaForm(), uiapp, form =>
+            {
+                if (!(form is ViewAreaForm)) return false;
+                if (answered.Add(form))
+                {
+                    // Above the storey assumed for a plan with no level above or below it.
+                    HostRun.Find<TextBox>(form, "txtTop").Text = "3500";
+                    HostRun.Find<TextBox>(form, "txtCut").Text = "1200";
+                    HostRun.Click(form, "btnOk");
+                }
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            PlanViewRange range = plan.GetViewRange();
+            Assert.Equal(1200 * Mm, range.GetOffset(PlanViewPlane.CutPlane), 6);
+            Assert.Equal(3000 * Mm, range.GetOffset(PlanViewPlane.TopClipPlane), 6);
+        }
+
+        [Fact]
         public void FloorCopyToTheStoreyAboveCopiesTheChosenElementsOfTheStoreyOntoTheLevelAbove()
         {
             UIApplication uiapp = HostRun.OpenNew("FloorCopySuper.rvt");
