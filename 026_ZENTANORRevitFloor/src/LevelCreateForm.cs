@@ -329,16 +329,9 @@ namespace ZENTANOR.RevitFloor
                     string stringName = newTable.Rows[i][4].ToString();
                     if (stringName.Contains("-"))
                     {
-                        // Assumes the old prefix has one digit below row 10 and two digits from
-                        // then on, e.g. "3-基础顶面图" at index 4 becomes "5-基础顶面图".
-                        if (i < 10)
-                        {
-                            dataGridView1.Rows[i].Cells[4].Value = (i + 1) + (stringName.Substring(1)).ToString();
-                        }
-                        else
-                        {
-                            dataGridView1.Rows[i].Cells[4].Value = (i + 1) + (stringName.Substring(2)).ToString();
-                        }
+                        // The old prefix up to the first dash is replaced, e.g. "3-基础顶面图" at
+                        // index 4 becomes "5-基础顶面图".
+                        dataGridView1.Rows[i].Cells[4].Value = (i + 1) + (stringName.Substring(stringName.IndexOf('-'))).ToString();
                     }
                     else
                     {
@@ -349,7 +342,7 @@ namespace ZENTANOR.RevitFloor
 
                     // Template plan names map back to their fixed types; any other name supplies
                     // the type itself.
-                    if (dataGridView1.Rows[i].Cells[4].ToString().Contains("标高") != true)
+                    if (dataGridView1.Rows[i].Cells[4].Value.ToString().Contains("标高") != true)
                     {
                         if (dataGridView1.Rows[i].Cells[4].Value.ToString().Contains("室外地坪平面"))
                         {
@@ -382,7 +375,8 @@ namespace ZENTANOR.RevitFloor
                     }
                     else
                     {
-                        dataGridView1.Rows[i].Cells[1].Value = dataGridView1.Rows[i].Cells[4].Value.ToString().Split('-')[1].Trim();
+                        string levelName = dataGridView1.Rows[i].Cells[4].Value.ToString();
+                        dataGridView1.Rows[i].Cells[1].Value = levelName.Substring(levelName.IndexOf('-') + 1).Trim();
                     }
                 }
             }
@@ -402,6 +396,7 @@ namespace ZENTANOR.RevitFloor
                 dataGridView1.Columns[1].SortMode = DataGridViewColumnSortMode.NotSortable;
                 dataGridView1.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
                 dataGridView1.Columns[3].SortMode = DataGridViewColumnSortMode.NotSortable;
+                dataGridView1.Columns[4].SortMode = DataGridViewColumnSortMode.NotSortable;
                 dataGridView1.Columns[0].ReadOnly = true;
             }
             if (cboModelSelect.SelectedValue.Equals("1"))
@@ -412,6 +407,7 @@ namespace ZENTANOR.RevitFloor
                 dataGridView1.Columns[1].SortMode = DataGridViewColumnSortMode.NotSortable;
                 dataGridView1.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
                 dataGridView1.Columns[3].SortMode = DataGridViewColumnSortMode.NotSortable;
+                dataGridView1.Columns[4].SortMode = DataGridViewColumnSortMode.NotSortable;
             }
         }
 
