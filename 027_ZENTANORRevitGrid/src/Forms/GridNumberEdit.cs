@@ -328,7 +328,7 @@ namespace ZENTANOR.RevitGrid.Forms
                 this.lvNew.Items.Clear();
 
                 //对已编号的先按数值型排序
-                List<double> nums = new List<double>();
+                List<string> nums = new List<string>();
                 List<string> chars = new List<string>();
 
                 foreach (Grid grid in SelectGrids)
@@ -337,7 +337,7 @@ namespace ZENTANOR.RevitGrid.Forms
 
                     if (double.TryParse(grid.Name, out lNum))
                     {
-                        nums.Add(lNum);
+                        nums.Add(grid.Name);
                     }
                     else
                     {
@@ -345,7 +345,7 @@ namespace ZENTANOR.RevitGrid.Forms
                     }
                 }
 
-                nums.Sort();
+                nums.Sort((a, b) => double.Parse(a).CompareTo(double.Parse(b)));
                 chars.Sort();
 
                 nums.Reverse();
@@ -353,10 +353,9 @@ namespace ZENTANOR.RevitGrid.Forms
 
                 nums.ForEach(p =>
                 {
-                    // This changes the number back to text with double.ToString. A name such as
-                    // "01" or "1.0" comes back as "1", so the lookup by name below finds no grid
-                    // and the line is left out of both lists.
-                    chars.Add(p.ToString());
+                    // The numeric names are kept as they are in the model, sorted by value, so
+                    // the lookup by name below finds the grid.
+                    chars.Add(p);
                 });
 
                 chars.Reverse();

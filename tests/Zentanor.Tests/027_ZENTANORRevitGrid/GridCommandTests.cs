@@ -297,6 +297,27 @@ namespace Zentanor.Tests.RevitGrid
         }
 
         [Fact]
+        public void GridNumberEditListsAGridNumberedWithALeadingZeroUnderItsOwnName()
+        {
+            GridScene scene = new GridScene("GridNumberEditZero.rvt");
+            Grid grid = scene.AddGrid(new XYZ(0, 0, 0), new XYZ(0, 30, 0), "07");
+            Selection.Answers.Enqueue(new List<Element> { grid });
+
+            Result result = scene.Execute(new ZentanorGridNumberEdit(), form =>
+            {
+                if (!(form is GridNumberEdit)) return false;
+                Assert.Equal(new[] { "07" }, HostRun.Find<ListView>(form, "lvOld").Items.Cast<ListViewItem>().Select(i => i.Text));
+                HostRun.Find<TextBox>(form, "txtNewNumber").Text = "8";
+                HostRun.Find<Button>(form, "btnEditSingle").PerformClick();
+                HostRun.Find<Button>(form, "btnSure").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal("8", grid.Name);
+        }
+
+        [Fact]
         public void GridSubareaPutsTheZoneInFrontOfThePickedGridNames()
         {
             GridScene scene = new GridScene("GridSubarea.rvt");
