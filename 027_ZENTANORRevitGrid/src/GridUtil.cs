@@ -404,7 +404,7 @@ namespace ZENTANOR.RevitGrid
                     Dimension dim3 = Wrapper.DocCreater.NewDimension(Wrapper.Doc.ActiveView, MinLine, refer);
                     if (dimType != null)
                     {
-                        dim3.DimensionType = Wrapper.Doc.GetDimensionType();
+                        dim3.DimensionType = dimType;
                     }
                     if (refer.GetCount() > 2)
                     {
@@ -414,7 +414,7 @@ namespace ZENTANOR.RevitGrid
                         dim3 = Wrapper.DocCreater.NewDimension(Wrapper.Doc.ActiveView, MaxLine, refer);
                         if (dimType != null)
                         {
-                            dim3.DimensionType = Wrapper.Doc.GetDimensionType();
+                            dim3.DimensionType = dimType;
                         }
                     }
                 }
