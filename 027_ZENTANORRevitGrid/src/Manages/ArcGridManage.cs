@@ -414,9 +414,9 @@ namespace ZENTANOR.RevitGrid.Manages
                     var angle = angleSum - startAngle;
                     if (angle >= 2 * Math.PI || ZENTANOR.DotNetDll.DoubleExt.IsEqual(angle, 2 * Math.PI))  //等于 2 * Math.PI 
                     {
-                        // 0.001 rad under 2π, so a full turn keeps its end short of its start
-                        // rather than closing into a full circle.
-                        angleSum = 6.282185307179586;
+                        // 0.001 rad under 2π past the start, so a full turn keeps its end short of
+                        // its start rather than closing into a full circle.
+                        angleSum = startAngle + 6.282185307179586;
                     }
 
                     

@@ -170,6 +170,42 @@ namespace Zentanor.Tests.RevitGrid
         }
 
         [Fact]
+        public void ArcGridOfBaysMakingAFullTurnFromAStartAngleDrawsTheArcsAllRound()
+        {
+            GridScene scene = new GridScene("ArcGridFullTurn.rvt");
+            Result result = scene.Execute(new ZentanorArcGrid(), form =>
+            {
+                ArcGridForm dialog = form as ArcGridForm;
+                if (dialog == null) return false;
+                HostRun.Find<ListBox>(dialog, "lstAngle").Items.Clear();
+                HostRun.Find<ListBox>(dialog, "lstDepth").Items.Clear();
+                HostRun.Find<TextBox>(dialog, "txtRadius").Text = "5000";
+                HostRun.Find<TextBox>(dialog, "txtStartAngle").Text = "30";
+                HostRun.Find<CheckBox>(dialog, "chkStartLine").Checked = true;
+                HostRun.Find<CheckBox>(dialog, "chkEndLine").Checked = false;
+                HostRun.Find<CheckBox>(dialog, "chkCombine").Checked = false;
+                HostRun.Find<CheckBox>(dialog, "chkCenter").Checked = false;
+                HostRun.Find<RadioButton>(dialog, "rdoAngle").Checked = true;
+                HostRun.Find<TextBox>(dialog, "txtValue").Text = "90";
+                HostRun.Find<NumericUpDown>(dialog, "nudCount").Value = 4;
+                HostRun.Find<Button>(dialog, "btnAdd").PerformClick();
+                HostRun.Find<RadioButton>(dialog, "rdoDepth").Checked = true;
+                HostRun.Find<TextBox>(dialog, "txtValue").Text = "3000";
+                HostRun.Find<NumericUpDown>(dialog, "nudCount").Value = 1;
+                HostRun.Find<Button>(dialog, "btnAdd").PerformClick();
+                HostRun.Find<ComboBox>(dialog, "cboInsert").SelectedIndex = 5;
+                HostRun.Find<Button>(dialog, "btnOK").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(Result.Succeeded, result);
+            List<Arc> arcs = scene.Grids.Select(g => g.Curve).OfType<Arc>().ToList();
+            Assert.Equal(2, arcs.Count);
+            // Each arc turns all round but for the 0.001 rad that keeps its ends apart.
+            Assert.All(arcs, a => Assert.Equal(2 * Math.PI - 0.001, a.Length / a.Radius, 6));
+        }
+
+        [Fact]
         public void AddAnyGridMakesAGridOfTheDrawnLineWithTheNameGiven()
         {
             GridScene scene = new GridScene("AddAnyGrid.rvt");
