@@ -118,10 +118,14 @@ namespace ZENTANOR.RevitGrid.Manages
                     if (IsSection)
                     {
                         //如果剖面视图直接隐现轴线编号
+                        HashSet<int> toggledTypes = new HashSet<int>();
                         foreach (Element element in grids)
                         {
                             Grid temp = element as Grid;
-                            SetSectionGridTitle(temp);
+                            if (toggledTypes.Add(temp.GridType.Id.IntegerValue))
+                            {
+                                SetSectionGridTitle(temp);
+                            }
                         }
                     }
                     else

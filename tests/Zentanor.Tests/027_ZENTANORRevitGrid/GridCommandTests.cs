@@ -382,6 +382,25 @@ namespace Zentanor.Tests.RevitGrid
         }
 
         [Fact]
+        public void GridSingleDisplayInASectionTogglesTheHeadsOfTheBoxedGridsOfOneTypeOnce()
+        {
+            GridScene scene = new GridScene("GridSingleDisplaySection.rvt");
+            Grid first = scene.AddGrid(new XYZ(0, 0, 0), new XYZ(0, 30, 0), "1");
+            scene.AddGrid(new XYZ(10, 0, 0), new XYZ(10, 30, 0), "2");
+            using (Transaction t = new Transaction(scene.Doc, "section"))
+            {
+                t.Start();
+                scene.UIApp.ActiveUIDocument.ActiveView = ViewSection.CreateSection(scene.Doc, scene.Doc.FilterElements<ViewFamilyType>().First(v => v.ViewFamily == ViewFamily.Section).Id, new BoundingBoxXYZ());
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new PickedBox(new XYZ(-5, 5, 0), new XYZ(15, 10, 0)));
+
+            scene.RunForm<GridSingleDisplayForm>(new ZentanorGridSingleDisplay(), form => HostRun.Find<SelectControl>(form, "selectControl1").SelectStyle = SelectStyle.Frame);
+
+            Assert.Equal(3, first.GridType.GetParameterInteger(BuiltInParameter.ELEVATION_ELEMENT_CONICAL_SHADED_GEOM));
+        }
+
+        [Fact]
         public void SubNameAsksForTheZoneName()
         {
             GridScene scene = new GridScene("SubName.rvt");
