@@ -37,6 +37,10 @@ namespace ZENTANOR.RevitGrid.Manages
                             //删除每段轴网
                             foreach (Element item in filter.SelectedGrids)
                             {
+                                if (!item.IsValidObject)
+                                {
+                                    continue;
+                                }
                                 // A picked segment that already belongs to a multi-segment grid is
                                 // removed by deleting that parent; -1 marks a standalone grid,
                                 // which is deleted itself.
@@ -65,6 +69,8 @@ namespace ZENTANOR.RevitGrid.Manages
                         catch (Exception ex)
                         {
                             ex.Show();
+                            trans.RollBack();
+                            return Autodesk.Revit.UI.Result.Succeeded;
                         }
                     }
                     trans.Commit();
