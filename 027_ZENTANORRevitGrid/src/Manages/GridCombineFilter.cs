@@ -54,6 +54,10 @@ namespace ZENTANOR.RevitGrid.Manages
                         count += ccc.GetIntersections( aaa ).Count;
                     }
                 }
+                else
+                {
+                    count = 0;
+                }
                 // Accepted only when the total is exactly one, so a candidate that misses the end
                 // curve or hits it twice is refused.
                 isChoose = ( 1 == count );
