@@ -430,14 +430,14 @@ namespace ZENTANOR.RevitGrid.Manages
                     foreach (Line line1 in refList)
                     {
                         // A stored grid line is matched to a new segment by lying on it.
-                        // Dimensions that match no segment are not recreated.
+                        // Dimensions that match fewer than two segments are not recreated.
                         var grid = gridList.Find(p => p.Curve.IsOnLine(line1));
                         if (grid!=null)
                         {
                             refArray.Append(new Reference(grid));
                         }
                     }
-                    if (refArray.Size > 0)
+                    if (refArray.Size > 1)
                     {
                         dicNew.Add(line, refArray);
                     }
@@ -510,8 +510,11 @@ namespace ZENTANOR.RevitGrid.Manages
 
                 line2 = line1.OffsetPoint(tPoint);
                 
-                Wrapper.DocCreater.NewDimension(Wrapper.Doc.ActiveView, line2, ra1, dimType);
-                Wrapper.DocCreater.NewDimension(Wrapper.Doc.ActiveView, line1, ra, dimType);
+                if (ra1.Size >= 2)
+                {
+                    Wrapper.DocCreater.NewDimension(Wrapper.Doc.ActiveView, line2, ra1, dimType);
+                    Wrapper.DocCreater.NewDimension(Wrapper.Doc.ActiveView, line1, ra, dimType);
+                }
             }
         }
 
@@ -575,6 +578,7 @@ namespace ZENTANOR.RevitGrid.Manages
             var startPoint = line.StartPoint();
             var endPoint = line.EndPoint();
             bool b = true;
+            result.Remove(line);
 
             // If the tangent's start touches the chain, the tangent is reversed so that its end
             // joins the chain. The chain is ordered from that shared point and the tangent goes
