@@ -678,6 +678,7 @@ namespace ZENTANOR.RevitGrid.Manages
                             if (IsFilterNumber(leftNumber, wipeOff))
                             {
                                 leftNumber = GridNameManage.GetGridNameByRule(topRule, leftNumber, wipeOff);
+                                CheckEditGridName(grids, leftNumber);
                             }
                             para.SetParameterValue(leftNumber.ToString());
                             leftNumber = GridNameManage.GetGridNameByRule(topRule, leftNumber, wipeOff);
