@@ -206,20 +206,32 @@ namespace ZENTANOR.RevitGrid.Manages
             {
                 return dic;
             }
-            double startAngle = GetAngleX(startLine, center);
-            double endAngle = GetAngleX(endLine, center);
+            XYZ startDir = GetFarDirection(startLine, center);
+            XYZ endDir = GetFarDirection(endLine, center);
+            double sweep = startDir.AngleOnPlaneTo(endDir, XYZ.BasisZ);
+            // The fan's gap lies opposite the middle of its arc; the sweep that holds the gap is
+            // not the fan, so the grids are then taken the other way round from the start line.
+            bool reverse = startDir.AngleOnPlaneTo((center - arc.MiddlePoint()).NewZ(), XYZ.BasisZ) < sweep;
+            if (reverse)
+            {
+                sweep = 2 * Math.PI - sweep;
+            }
 
             foreach (var item in allGrid)
             {
                 Line line = item.Curve.GetLine();
                 if (IsInCenter(line, center))
                 {
-                    double angle = GetAngleX(line, center);
-                    if (IsBetween(startAngle, endAngle, angle))
+                    XYZ dir = GetFarDirection(line, center);
+                    double angle = reverse ? dir.AngleOnPlaneTo(startDir, XYZ.BasisZ) : startDir.AngleOnPlaneTo(dir, XYZ.BasisZ);
+                    if (angle.IsEqual(2 * Math.PI))
+                    {
+                        angle = 0;
+                    }
+                    if (angle <= sweep || angle.IsEqual(sweep))
                     {
                         // The key is the angular offset from the start line, so numbering runs
                         // outward from the start grid.
-                        angle = Math.Abs(angle - startAngle);
                         DicAdd(dic, item, angle);
                     }
                 }
@@ -227,6 +239,14 @@ namespace ZENTANOR.RevitGrid.Manages
             }
 
             return dic;
+        }
+
+        private static XYZ GetFarDirection(Line line, XYZ center)
+        {
+            double dis1 = line.StartPoint().FindDistance2(center);
+            double dis2 = line.EndPoint().FindDistance2(center);
+            XYZ pr = dis1 > dis2 ? line.StartPoint() : line.EndPoint();
+            return pr.Subtract(center).NewZ().Normalize();
         }
 
         /// <summary>

@@ -515,6 +515,33 @@ namespace Zentanor.Tests.RevitGrid
             Assert.Equal(new[] { "11", "12", "13", "14" }, grids.Select(g => g.Name));
         }
 
+        /// <summary>
+        /// Radial grids round the centre of their arc, picked from one end of the fan to the other:
+        /// a fan from -60° to 60° across the zero direction, and one from 0° to 270° picked
+        /// clockwise.
+        /// </summary>
+        [Theory]
+        [InlineData(-60, 30, 5, false)]
+        [InlineData(0, 90, 4, true)]
+        public void OrderGridRenumbersTheRadialGridsOfTheFanFromTheStartGridToTheEndGrid(double from, double step, int count, bool clockwise)
+        {
+            GridScene scene = new GridScene("OrderGridRadial.rvt");
+            List<Grid> grids = Enumerable.Range(0, count).Select(i =>
+            {
+                XYZ dir = new XYZ(Math.Cos((from + step * i) * Math.PI / 180), Math.Sin((from + step * i) * Math.PI / 180), 0);
+                return scene.AddGrid(dir * 5, dir * 30, (i + 1).ToString());
+            }).ToList();
+            Grid arc = scene.Doc.Create.NewGrid(Arc.Create(XYZ.Zero, 20, from * Math.PI / 180, (from + step * (count - 1)) * Math.PI / 180, XYZ.BasisX, XYZ.BasisY));
+            arc.Name = "A";
+            if (clockwise) grids.Reverse();
+            Selection.Answers.Enqueue(grids[0]);
+            Selection.Answers.Enqueue(grids[count - 1]);
+
+            Assert.Equal(Result.Succeeded, scene.Execute(new ZentanorOrderGrid(), f => StartNumber(f, "11")));
+
+            Assert.Equal(Enumerable.Range(11, count).Select(n => n.ToString()), grids.Select(g => g.Name));
+        }
+
         [Fact]
         public void ConvertGridMakesThePickedGridASubGridOfTheOneBefore()
         {
