@@ -140,6 +140,7 @@ namespace ZENTANOR.RevitInitSetup.InitSetup
             tree.Nodes.Add("文字");
             ZentanorTreeNodeCollection signs = tree.Nodes.Add("标号").Nodes;
             signs.AddRange(new ZentanorTreeNode[] { new ZentanorTreeNode(null,"轴号"),});            
+            signs.AddRange(new ZentanorTreeNode[] { new ZentanorTreeNode(null,"索引符号"), new ZentanorTreeNode(null,"详图符号"),});
             LoadNavigateTree(treeNanigate.Nodes, tree.Nodes);
 
             // Every panel is created up front because ValidateConfig, LoadConfig and SaveConfig
@@ -302,9 +303,11 @@ namespace ZENTANOR.RevitInitSetup.InitSetup
                 if (provide != null)
                 {
                     string nname = provide.ConfigName;
-                    // Each panel's ConfigName must be a key in the stored data, because the
-                    // Dictionary indexer throws on a missing key.
-                    Dictionary<string, object> data = datas[nname] as Dictionary<string, object>;
+                    // A panel whose ConfigName has no entry in the stored data keeps its own
+                    // defaults.
+                    object value;
+                    if (!datas.TryGetValue(nname, out value)) continue;
+                    Dictionary<string, object> data = value as Dictionary<string, object>;
                     provide.LoadData(data);
                 }
             }

@@ -82,6 +82,44 @@ namespace Zentanor.Tests.RevitInitSetup
         }
 
         [Fact]
+        public void InitSetupOpensOnProjectSettingsStoredWithoutSomePages()
+        {
+            UIApplication uiapp = OpenPlan("InitSetupEarlier.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Guid guid = new Guid("5BC74B22-4893-4E04-BECF-C3A954F1346F");
+            Schema schema = Schema.Lookup(guid);
+            if (schema == null)
+            {
+                SchemaBuilder builder = new SchemaBuilder(guid);
+                builder.SetSchemaName("ZENTANORInitSetupSchema");
+                builder.AddSimpleField("InitSetupParams", typeof(string));
+                schema = builder.Finish();
+            }
+            // Settings saved when only the index page had any: no entry for the text and sign pages.
+            Entity entity = new Entity(schema);
+            entity.Set<string>(schema.GetField("InitSetupParams"), SerializerHelper.SerializeObject(new Dictionary<string, object> { { typeof(NavIndex).FullName, new Dictionary<string, object>() } }));
+            using (Transaction t = new Transaction(doc, "earlier"))
+            {
+                t.Start();
+                doc.ProjectInformation.SetEntity(entity);
+                t.Commit();
+            }
+
+            bool shown = false;
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorInitSetup(), uiapp, form =>
+            {
+                if (!(form is InitSetups) || shown) return form is InitSetups;
+                shown = true;
+                HostRun.Click(form, "btnCancel");
+                return true;
+            }, out message);
+
+            Assert.True(shown);
+            Assert.Equal(Result.Succeeded, result);
+        }
+
+        [Fact]
         public void LicenceCommandsRefuseWithoutTheLicenceLibrary()
         {
             UIApplication uiapp = HostRun.Open("Licence.rvt");
