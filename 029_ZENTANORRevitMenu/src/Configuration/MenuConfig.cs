@@ -338,6 +338,18 @@ namespace ZENTANOR.RevitMenu.Configuration
                                 push.LongDescription = buttonData.LongDescription;
                             }
                         }
+                        if (buttonData.Styles == ButtonStyles.Large || buttonData.Styles == ButtonStyles.Pushdown)
+                        {
+                            if (listStackedbutton.Count == 1)
+                            {
+                                ribbonPanel.AddItem(listStackedbutton[0]);
+                            }
+                            else if (listStackedbutton.Count == 2)
+                            {
+                                ribbonPanel.AddStackedItems(listStackedbutton[0], listStackedbutton[1]);
+                            }
+                            listStackedbutton.Clear();
+                        }
                         switch (buttonData.Styles)
                         {
                             case ButtonStyles.Separator:
