@@ -103,7 +103,19 @@ namespace ZENTANOR.RevitSign.Signs
                                         // The arrow and dot styles use a line-based family
                                         // instance; cross and none draw a detail line and, when a
                                         // symbol exists, a point-based instance at the start.
-                                        arrow = _wrapper.DocCreater.NewFamilyInstance(modelLine, _arrowSymbol, doc);
+                                        if (_arrowSymbol != null)
+                                        {
+                                            arrow = _wrapper.DocCreater.NewFamilyInstance(modelLine, _arrowSymbol, doc);
+                                        }
+                                        else
+                                        {
+                                            var leaderCurve = _wrapper.DocCreater.NewDetailCurve(doc, modelLine) as DetailLine;
+                                            if (leaderCurve != null)
+                                            {
+                                                leaderCurve.SetLineStyle();
+                                            }
+                                        }
+
                                         break;
 
                                     case "十字":
@@ -151,13 +163,15 @@ namespace ZENTANOR.RevitSign.Signs
                             {
                                 if (_pickPoint2.X.IsEqual(_pickPoint3.X))
                                 {
-                                    // Returning here skips both the RollBack and the deletion of
-                                    // the cross markers while the transaction is still open.
+                                    // Rolling back here also discards the cross markers before
+                                    // returning.
+                                    ts2.RollBack();
                                     return Result.Cancelled;
                                 }
                             }
                             else if (_pickPoint2.Z.IsEqual(_pickPoint3.Z) && _pickPoint1.Z.IsEqual(_pickPoint2.Z))
                             {
+                                ts2.RollBack();
                                 return Result.Cancelled;                            
                             }
 
@@ -192,7 +206,18 @@ namespace ZENTANOR.RevitSign.Signs
                                             {
                                                 case "箭头":
                                                 case "圆点":
-                                                    tempInstance = _wrapper.DocCreater.NewFamilyInstance(dimLine, _arrowSymbol, doc);
+                                                    if (_arrowSymbol != null)
+                                                    {
+                                                        tempInstance = _wrapper.DocCreater.NewFamilyInstance(dimLine, _arrowSymbol, doc);
+                                                    }
+                                                    else
+                                                    {
+                                                        var leaderCurve = _wrapper.DocCreater.NewDetailCurve(doc, dimLine) as DetailLine;
+                                                        if (leaderCurve != null)
+                                                        {
+                                                            leaderCurve.SetLineStyle();
+                                                        }
+                                                    }
                                                     break;
 
                                                 case "十字":
@@ -226,7 +251,18 @@ namespace ZENTANOR.RevitSign.Signs
                                             {
                                                 case "箭头":
                                                 case "圆点":
-                                                    tempInstance = _wrapper.DocCreater.NewFamilyInstance(dimLine, _arrowSymbol, doc);
+                                                    if (_arrowSymbol != null)
+                                                    {
+                                                        tempInstance = _wrapper.DocCreater.NewFamilyInstance(dimLine, _arrowSymbol, doc);
+                                                    }
+                                                    else
+                                                    {
+                                                        var leaderCurve = _wrapper.DocCreater.NewDetailCurve(doc, dimLine) as DetailLine;
+                                                        if (leaderCurve != null)
+                                                        {
+                                                            leaderCurve.SetLineStyle();
+                                                        }
+                                                    }
                                                     break;
 
                                                 case "十字":
@@ -522,8 +558,8 @@ namespace ZENTANOR.RevitSign.Signs
                 XYZ vector1 = point.Subtract(intersection1).Normalize();
                 XYZ vector2 = point.Subtract(intersection2).Normalize();
                 double angle = 0;
-                // Up and right is the first quadrant; the other branches offset by 90°, 180° or
-                // negate the angle for the remaining quadrants.
+                // Up and right is the first quadrant; the other branches mirror the angle from
+                // 180°, offset it by 180° or negate it for the remaining quadrants.
                 if (vector1.IsEqual(viewDir1))
                 {
                     if (vector2.IsEqual(viewRight1))
@@ -532,7 +568,7 @@ namespace ZENTANOR.RevitSign.Signs
                     }
                     else
                     {
-                        angle = Math.PI / 2 + _elcitTagForm.Angle.ToRadian();
+                        angle = Math.PI - _elcitTagForm.Angle.ToRadian();
                     }
                 }
                 else if (vector2.IsEqual(viewRight1))

@@ -143,6 +143,27 @@ namespace Zentanor.Tests.RevitSign
             Assert.Contains(scene.All<DetailCurve>(), c => CurveOf(c) != null);
         }
 
+        /// <summary>A leader up and to the left at a fixed 30 degrees leans 150 degrees from the view's right.</summary>
+        [Fact]
+        public void ElicitTagTurnsAnUpLeftLeaderToTheFormsAngle()
+        {
+            PlanScene scene = new PlanScene("ElicitTagAngle.rvt");
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(-5, 5, 0));
+            Selection.Answers.Enqueue(new XYZ(-15, 5, 0));
+
+            scene.RunForm<ElicitTagForm>(new ZentanorElicitTag(), form =>
+            {
+                HostRun.Find<RadioButton>(form, "radioSingPoint").Checked = true;
+                HostRun.Find<ComboBox>(form, "cmbArrowStyle").Text = "无";
+                form.Controls.Find("cboAngle", true).Single().Text = "30";
+                form.Controls.Find("txtTopText", true).Single().Text = "上部文字";
+            });
+
+            XYZ end = new XYZ(Math.Cos(Math.PI * 5 / 6), Math.Sin(Math.PI * 5 / 6), 0) * Math.Sqrt(50);
+            Assert.Contains(scene.All<DetailCurve>(), c => CurveOf(c).GetEndPoint(0).IsAlmostEqualTo(XYZ.Zero) && CurveOf(c).GetEndPoint(1).IsAlmostEqualTo(end));
+        }
+
         [Fact]
         public void ModusLabelDrawsTheLeaderWithALineOfTextPerEntry()
         {
