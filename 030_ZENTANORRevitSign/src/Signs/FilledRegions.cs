@@ -92,11 +92,11 @@ namespace ZENTANOR.RevitSign.Signs
                     XYZ dir = (pick as Autodesk.Revit.DB.Line).Direction.
                         CrossProduct(wrapper.Doc.ActiveView.ViewDirection).Normalize();
                     // The strip is 400 mm wide, 200 mm each side of the picked line; dividing by
-                    // 1000 treats the offset as metres, so 200 / 1000.0 gives 0.2.
-                    point1 = pick.StartPoint() - 200 / 1000.0 * dir;
-                    point2 = pick.StartPoint() + 200 / 1000.0 * dir;
-                    point3 = pick.EndPoint() + 200 / 1000.0 * dir;
-                    point4 = pick.EndPoint() - 200 / 1000.0 * dir;
+                    // 304.8 converts the offset from millimetres to Revit's internal feet.
+                    point1 = pick.StartPoint() - 200 / 304.8 * dir;
+                    point2 = pick.StartPoint() + 200 / 304.8 * dir;
+                    point3 = pick.EndPoint() + 200 / 304.8 * dir;
+                    point4 = pick.EndPoint() - 200 / 304.8 * dir;
 
 
                     Autodesk.Revit.DB.Line line1 = point1.CreateBound(point2);
