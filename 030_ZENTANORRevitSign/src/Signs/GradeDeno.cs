@@ -238,6 +238,7 @@ namespace ZENTANOR.RevitSign.Signs
                     if (face.IsHorizontalFace() || face == null)
                     {
                         MessageShow.Show("请选择带坡度的面");
+                        trans.RollBack();
                         return Autodesk.Revit.UI.Result.Succeeded;
                     }
                     PlanarFace pf = face as PlanarFace;
@@ -308,6 +309,7 @@ namespace ZENTANOR.RevitSign.Signs
             }
             catch
             {
+                if (trans.HasStarted()) trans.RollBack();
                 return Autodesk.Revit.UI.Result.Failed;
             }
         }
