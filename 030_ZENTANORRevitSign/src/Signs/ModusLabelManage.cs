@@ -89,7 +89,7 @@ namespace ZENTANOR.RevitSign.Signs
                     if (point3 != null)
                     {
                         //特殊情况 当第三个点选取的与第二个点一样时，为了生成的文字能保证一定方向而用
-                        if (point3.IsEqual(point2) || point3.X.IsEqual(point2.X))
+                        if (point3.IsEqual(point2) || point3.DotProduct(basisX).IsEqual(point2.DotProduct(basisX)))
                         {
                             // Moves the third point 1000 mm along the view's right direction. This
                             // keeps the text direction defined when the pick gives no horizontal
@@ -112,6 +112,7 @@ namespace ZENTANOR.RevitSign.Signs
                                 while ((point4 = wrapper.UIApp.PickPointT("请点选其他引出线起点")) != null)//比如点击Esc和右击鼠标时跳出
                                 {
                                     Line line2 = point4.CreateBound(point2);
+                                    if (line2 == null) continue;
                                     var detail = wrapper.DocCreater.NewDetailCurve(wrapper.Doc.ActiveView, line2);
                                     if (detail != null)
                                     {
