@@ -82,6 +82,7 @@ namespace ZENTANOR.RevitSign.Signs
 
                     if (dataEntity.GraphicsName.Length <= 0)
                     {
+                        tran.RollBack();
                         return Result.Failed;
                     }
                     double HeightWidth = dataEntity.HeightWidth ?? 1;
@@ -96,7 +97,7 @@ namespace ZENTANOR.RevitSign.Signs
                     list.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, p, vecRightView,
                         vecUpView, 0.01, TextAlignFlags.TEF_ALIGN_LEFT, dataEntity.GraphicsName));
                     TextNoteApplyStyle(list[list.Count - 1], dataEntity.FontType,
-                        (double)dataEntity.FontHeightT, (double)dataEntity.HeightWidth, false);
+                        mapHeight, HeightWidth, false);
                     list[list.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
                     list[list.Count - 1].Width = l3;
 
@@ -120,14 +121,14 @@ namespace ZENTANOR.RevitSign.Signs
                         {
                             if (dataEntity.FontHeightM.HasValue)
                             {
-                                vec = p.OffsetPoint(-vecUpView, (Math.Max(dataEntity.FontHeightM.Value, (double)dataEntity.FontHeightT)
+                                vec = p.OffsetPoint(-vecUpView, (Math.Max(dataEntity.FontHeightM.Value, mapHeight)
                                     * wrapper.Doc.ActiveView.Scale).ConvertToAPI() + 1);
                             }
                         }
                         list.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, vec, vecRightView, vecUpView,
                             0.01, TextAlignFlags.TEF_ALIGN_LEFT, dataEntity.MapLength));
-                        TextNoteApplyStyle(list[list.Count - 1], dataEntity.FontType, (double)dataEntity.FontHeightM,
-                            (double)dataEntity.HeightWidth, false);
+                        TextNoteApplyStyle(list[list.Count - 1], dataEntity.FontType, textHeight,
+                            HeightWidth, false);
                         list[list.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
                         list[list.Count - 1].Width = l1;
                     }
@@ -152,7 +153,7 @@ namespace ZENTANOR.RevitSign.Signs
                             * vecUpView)
                             + ((l3 + (dataEntity.IsBehind ? 0 : l1) + (dataEntity.CheckedMap ? 1.8 : 0.9)) * vecRightView);
                         list.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, vec, vecRightView, vecUpView, l2, TextAlignFlags.TEF_ALIGN_LEFT, dataEntity.Remark));
-                        TextNoteApplyStyle(list[list.Count - 1], dataEntity.FontType, (double)dataEntity.FontHeightB, (double)dataEntity.HeightWidth, false);
+                        TextNoteApplyStyle(list[list.Count - 1], dataEntity.FontType, textRemarkHeight, HeightWidth, false);
                         list[list.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
                         list[list.Count - 1].Width = l2;
                     }
@@ -368,7 +369,9 @@ namespace ZENTANOR.RevitSign.Signs
                                         }
                                     }
                                     else if (viewRight.X < 0 && viewRight.Y > 0
-                                        || viewRight.X < 0 && viewRight.Y < 0)
+                                        || viewRight.X < 0 && viewRight.Y < 0
+                                        || viewRight.X.IsEqual(0) && viewRight.Y < 0
+                                        || viewRight.Y.IsEqual(0) && viewRight.X < 0)
                                     {
                                         if ((p3 - point).IsSameDirection(viewRight))
                                         {
@@ -999,7 +1002,7 @@ namespace ZENTANOR.RevitSign.Signs
         #region  复制记载的AddLevel插件
         /// <summary>
         /// The fields below are state for the detail-line version of CreateLevels; they persist
-        /// between calls, and IsTop is never set back to true.
+        /// between calls, and IsTop is set back to true at the start of each call.
         /// </summary>
         XYZ baseY;
         XYZ baseX;
@@ -1011,6 +1014,7 @@ namespace ZENTANOR.RevitSign.Signs
             this.baseY = wrapper.ActiveView.UpDirection;
             this.baseX = wrapper.ActiveView.RightDirection;
             this.texts = form.ListLevelTagTexts;
+            this.IsTop = true;
             List<Element> list = new List<Element>();
             Transaction tran = new Transaction(wrapper.Doc, "ZentanorCreateLevelDim");
             try
@@ -1212,6 +1216,7 @@ namespace ZENTANOR.RevitSign.Signs
                         case FrameSection.LevelTagTypes.直标:
                             break;
                         default:
+                            tran.RollBack();
                             return Result.Cancelled;
                     }
                     // Old crossing detail lines are removed only on this non-dot path and after

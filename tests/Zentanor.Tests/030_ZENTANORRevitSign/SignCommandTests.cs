@@ -265,6 +265,22 @@ namespace Zentanor.Tests.RevitSign
             Assert.Contains("一层平面", scene.All<TextNote>().Select(t => t.Text));
         }
 
+        /// <summary>A width ratio left empty takes the default ratio instead of failing the title.</summary>
+        [Fact]
+        public void SignGraphicsNameWithNoWidthRatioStillPlacesTheTitle()
+        {
+            PlanScene scene = new PlanScene("GraphicsNameNoRatio.rvt");
+            Selection.Answers.Enqueue(new XYZ(3, -4, 0));
+
+            scene.RunForm<GraphicsNameSetup>(new ZentanorSignGraphicsName(), form =>
+            {
+                HostRun.Find<ComboBox>(form, "drpGraphicsNames").Text = "一层平面";
+                HostRun.Find<ComboBox>(form, "drpHeightWidths").Text = "";
+            });
+
+            Assert.Contains("一层平面", scene.All<TextNote>().Select(t => t.Text));
+        }
+
         [Fact]
         public void FilledRegionsFillsAStripAlongThePickedLine()
         {
