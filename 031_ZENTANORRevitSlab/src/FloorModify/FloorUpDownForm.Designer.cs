@@ -40,7 +40,7 @@ namespace ZENTANOR.RevitSlab.FloorModify
             this.txtNumber.EnableContextMenu = true;
             this.txtNumber.EnablePaste = true;
             this.txtNumber.isintegral = false;
-            this.txtNumber.IsNegativeNumber = false;
+            this.txtNumber.IsNegativeNumber = true;
             this.txtNumber.Isreadonly = true;
             this.txtNumber.Location = new System.Drawing.Point(63, 10);
             this.txtNumber.MaxValue = null;
