@@ -41,15 +41,25 @@ namespace ZENTANOR.RevitSlab.Floors
             // 分组
             foreach (Floor floor in list)
             {
-                // A floor can join more than one group, so it may appear twice; only floors that
-                // join no group start a new one.
+                // A floor that joins more than one group merges those groups into the first one;
+                // only floors that join no group start a new one.
                 bool flag = false;
+                List<Floor> target = null;
                 foreach (List<Floor> item in listFloors)
                 {
-                    if (floor.CanCombine(item))
+                    if (item.Count > 0 && floor.CanCombine(item))
                     {
                         flag = true;
-                        item.Add(floor);
+                        if (target == null)
+                        {
+                            target = item;
+                            item.Add(floor);
+                        }
+                        else
+                        {
+                            target.AddRange(item);
+                            item.Clear();
+                        }
                     }
                 }
                 if (!flag)
@@ -133,13 +143,21 @@ namespace ZENTANOR.RevitSlab.Floors
                 {
                     foreach (CurveArray ca in dic.Value)
                     {
-                        wrapper.DocCreater.NewOpening(dic.Key, ca, false);
+                        try
+                        {
+                            wrapper.DocCreater.NewOpening(dic.Key, ca, false);
+                        }
+                        catch (Exception ex)
+                        {
+                            ex.Message.Infomation();
+                        }
                     }
                 }
                 ts3.Commit();
             }
-            catch
+            catch (Exception ex)
             {
+                ex.Message.Infomation();
                 ts3.RollBack();
             }
          
