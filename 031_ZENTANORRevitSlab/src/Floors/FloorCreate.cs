@@ -273,7 +273,7 @@ namespace ZENTANOR.RevitSlab.Floors
                 }
                 if (!IsStructFloor)
                 {
-                    typeName += "x" + cboFinishMaterial.Text;
+                    typeName += "x" + cboFinishMaterial.Text + "x" + FinishThick;
                 }
                 return typeName + "x" + cboC.Text;
             }
@@ -321,9 +321,9 @@ namespace ZENTANOR.RevitSlab.Floors
             {
                 FloorType ret = null;
                 // The type name acts as the lookup key: style, thickness, profile height
-                // (composite deck only), finish material (architectural only) and grade. For
-                // example "现浇砼板 200x水泥砂浆xC30". It holds no finish thickness, so two finish
-                // thicknesses share one type.
+                // (composite deck only), finish material and finish thickness (architectural only)
+                // and grade. For example "现浇砼板 200x水泥砂浆x25xC30". Two finish thicknesses
+                // therefore give two types.
                 string floorName = this.FloorTypeName;
                 List<FloorType> revitTypes = wrapper.Doc.GetFloorTypes();
                 foreach (FloorType ft in revitTypes)
@@ -344,11 +344,11 @@ namespace ZENTANOR.RevitSlab.Floors
                 // whose layers were edited by hand is reset to the dialog values on every read.
                 CompoundStructure cs = ret.GetCompoundStructure();
                 cs.SetLayers(this.Layers);
-                // Every layer above the structure layer is marked as an interior shell, so with
+                // Every layer above the structure layer is marked as an exterior shell, so with
                 // finish and membrane the count is 3 - 1 = 2. A structural slab has only one layer
                 // and no shell is set.
                 if (cs.LayerCount > 1)
-                    cs.SetNumberOfShellLayers(ShellLayerType.Interior, cs.LayerCount - 1);
+                    cs.SetNumberOfShellLayers(ShellLayerType.Exterior, cs.LayerCount - 1);
                 ret.SetCompoundStructure(cs);
                 // Regenerate makes the new layer structure take effect in the document before the
                 // type is used to place a slab.

@@ -180,15 +180,15 @@ namespace ZENTANOR.RevitSlab.Floors
         {
             get
             {
-                // The type name encodes thickness, finish material (architectural floors only) and
-                // concrete grade, e.g. "预制砼板 200x水泥砂浆xC25" or, for a structural floor, "预制砼板
-                // 200xC25". It reads the raw combo text, so it should be read after FloorThick has
-                // corrected that text.
+                // The type name encodes thickness, finish material and finish thickness
+                // (architectural floors only) and concrete grade, e.g. "预制砼板 200x水泥砂浆x25xC25"
+                // or, for a structural floor, "预制砼板 200xC25". It reads the raw combo text, so it
+                // should be read after FloorThick has corrected that text.
                 string n = "预制砼板 " + cboThickness.Text;
 
                 if (!IsStructFloor)
                 {
-                    n += "x" + cboFinishMaterial.Text;
+                    n += "x" + cboFinishMaterial.Text + "x" + FinishThick;
                 }
                 return n + "x" + cboC.Text;
             }

@@ -204,7 +204,7 @@ namespace Zentanor.Tests.RevitSlab
             Assert.Equal(6, scene.Floors.Count);
             Assert.All(scene.Floors, f => Assert.Equal(0, f.GetParameterInteger(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL)));
             FloorType type = scene.Floors.Select(f => f.FloorType).Distinct().Single();
-            Assert.Equal("预制砼板 200x水泥砂浆xC25", type.Name);
+            Assert.Equal("预制砼板 200x水泥砂浆x25xC25", type.Name);
             List<CompoundStructureLayer> layers = type.GetCompoundStructure().GetLayers();
             Assert.Equal(new[] { MaterialFunctionAssignment.Finish1, MaterialFunctionAssignment.Membrane, MaterialFunctionAssignment.Structure }, layers.Select(l => l.Function).ToArray());
             Assert.Equal(new[] { 25 / 304.8, 0, 175 / 304.8 }, layers.Select(l => Math.Round(l.Width, 9)), new ToleranceComparer());
@@ -381,12 +381,36 @@ namespace Zentanor.Tests.RevitSlab
 
             // 200 mm in all: 25 mm of cement mortar, a membrane, 175 mm of C25 concrete.
             Floor floor = scene.Floors.Single();
-            Assert.Equal("现浇砼板 200x水泥砂浆xC25", floor.FloorType.Name);
+            Assert.Equal("现浇砼板 200x水泥砂浆x25xC25", floor.FloorType.Name);
             Assert.Equal(0, floor.GetParameterInteger(BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL));
             List<CompoundStructureLayer> layers = floor.FloorType.GetCompoundStructure().GetLayers();
             Assert.Equal(new[] { MaterialFunctionAssignment.Finish1, MaterialFunctionAssignment.Membrane, MaterialFunctionAssignment.Structure }, layers.Select(l => l.Function).ToArray());
             Assert.Equal(new[] { 25 / 304.8, 0, 175 / 304.8 }, layers.Select(l => Math.Round(l.Width, 9)), new ToleranceComparer());
             Assert.Equal("水泥砂浆", scene.Doc.GetElement(layers[0].MaterialId).Name);
+        }
+
+        [Fact]
+        public void ArchFloorCreateWithAnotherFinishThicknessLeavesTheFirstSlabsFinish()
+        {
+            SlabScene scene = new SlabScene("ArchFloorTwice.rvt");
+            scene.AddRoomWalls(20, 10);
+
+            // The same slab twice, the second time with a 30 mm finish.
+            foreach (string finish in new[] { "25", "30" })
+            {
+                Selection.Answers.Enqueue(new PickedBox(new XYZ(-2, -2, 0), new XYZ(22, 12, 0)));
+                scene.RunPlacement<FloorCreate>(new ZentanorArchFloorCreate(), f =>
+                {
+                    HostRun.Find<RadioButton>(f, "rdoArea").Checked = true;
+                    HostRun.Find<ComboBox>(f, "cboFinishThick").Text = finish;
+                });
+            }
+
+            // Each keeps its own finish, and the finish and membrane above the concrete are the
+            // exterior shell.
+            List<CompoundStructure> structures = scene.Floors.Select(f => f.FloorType.GetCompoundStructure()).ToList();
+            Assert.Equal(new[] { 25 / 304.8, 30 / 304.8 }, structures.Select(cs => Math.Round(cs.GetLayers()[0].Width, 9)), new ToleranceComparer());
+            Assert.All(structures, cs => Assert.Equal(2, cs.GetNumberOfShellLayers(ShellLayerType.Exterior)));
         }
 
         [Fact]
