@@ -116,12 +116,12 @@ namespace ZENTANOR.RevitSlab.Floors
                         }
                         break;
                     case CreateStyles.By_Selection:
-                        // When both filters are set, only elements that match both are used as
+                        // When both filters are set, elements that match either are used as
                         // boundaries.
                         ElementFilter all = filter1;
                         if (filter2 != null)
                         {
-                            all = new LogicalAndFilter(filter1, filter2);
+                            all = filter1 == null ? filter2 : new LogicalOrFilter(filter1, filter2);
                         }
                         eles = wrapper.Doc.GetElements(wrapper.ActiveView, all);
                         break;
@@ -146,7 +146,7 @@ namespace ZENTANOR.RevitSlab.Floors
                     virtualBeams.AddRange(virtualBeams.ToArray());
                     // eles stays null when filter1 is null in point or box mode and filter2 adds
                     // nothing, and in By_Model_Line and By_Room_Boundary modes.
-                    if (eles.Count == 0)
+                    if (eles == null || eles.Count == 0)
                     {
                         MessageShow.Show("未找板的边界构件！");
                         return true;
@@ -251,17 +251,18 @@ namespace ZENTANOR.RevitSlab.Floors
                                         }
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
-
+                                    MessageShow.Show(ex);
                                 }
 
                             }
                         }
                         trans.Commit();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageShow.Show(ex);
                         trans.RollBack();
                     }
                 }

@@ -414,6 +414,24 @@ namespace Zentanor.Tests.RevitSlab
         }
 
         [Fact]
+        public void FloorCreateInAutoModeTakesTheWallsAndTheGridsAsBoundaries()
+        {
+            SlabScene scene = new SlabScene("AutoFloor.rvt");
+            scene.AddRoomWalls(20, 10);
+            scene.AddGrid(new XYZ(10, -5, 0), new XYZ(10, 15, 0));
+
+            scene.RunPlacement<FloorCreate>(new ZentanorStruFloorCreate(), f =>
+            {
+                HostRun.Find<RadioButton>(f, "rdoAuto").Checked = true;
+                HostRun.Find<CheckBox>(f, "chkGrid").Checked = true;
+                HostRun.Find<RadioButton>(f, "chkMinArea").Checked = true;
+            });
+
+            // The grid parts the walls' rectangle into two slabs.
+            Assert.Equal(new[] { "0,0,10,10", "10,0,20,10" }, scene.Floors.Select(f => string.Join(",", Corners(f).SelectMany(p => new[] { Math.Round(p.X, 6), Math.Round(p.Y, 6) }))).OrderBy(c => c));
+        }
+
+        [Fact]
         public void FloorCreateOnTheInnerOutlineKeepsTheSlabInsideTheWallFaces()
         {
             SlabScene scene = new SlabScene("InnerFloor.rvt");
