@@ -264,11 +264,11 @@ namespace ZENTANOR.RevitSlab.Floors
                 CompoundStructure cs = res.GetCompoundStructure();
                 cs.SetLayers(this.Layers);
                 // With the finish layers present there are three layers (finish, membrane,
-                // structure) and the top two become interior shell layers; a structural floor has
+                // structure) and the top two become exterior shell layers; a structural floor has
                 // one layer and no shell.
                 if (cs.LayerCount > 1)
                 {
-                    cs.SetNumberOfShellLayers(ShellLayerType.Interior, cs.LayerCount - 1);
+                    cs.SetNumberOfShellLayers(ShellLayerType.Exterior, cs.LayerCount - 1);
                 }
                 res.SetCompoundStructure(cs);
                 // Regenerate so the new compound structure is applied before the caller places
