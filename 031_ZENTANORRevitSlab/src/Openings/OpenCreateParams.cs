@@ -315,9 +315,12 @@ namespace ZENTANOR.RevitSlab.Openings
                                 {
                                     MessageShow.Show("檐口创建失败！");
                                 }
-                                // The rim is placed at the middle of the rectangle's diagonal or
-                                // at the circle centre, so it is centred on the opening.
-                                wrapper.DocCreater.NewFamilyInstance(fyRef, fySymbol, wrapper.Doc.ActiveView, Autodesk.Revit.DB.Structure.StructuralType.UnknownFraming);
+                                else
+                                {
+                                    // The rim is placed at the middle of the rectangle's diagonal or
+                                    // at the circle centre, so it is centred on the opening.
+                                    wrapper.DocCreater.NewFamilyInstance(fyRef, fySymbol, wrapper.Doc.ActiveView, Autodesk.Revit.DB.Structure.StructuralType.UnknownFraming);
+                                }
                             }
                         }
                         else
