@@ -220,7 +220,7 @@ namespace ZENTANOR.RevitSlab.SlabList
                     dgvView.Rows[i+2][13] = dgvView.Rows[i+2][4];
                     // holeVolList[i] is read by position, so it must hold one entry per slab in
                     // the same order as listElement.
-                    dgvView.Rows[i+2][14] = Math.Round(sfLayer.Width.ConvertFromAPI() / 1000 * floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)+holeVolList[i], 3);
+                    dgvView.Rows[i+2][14] = Math.Round(sfLayer.Width.ConvertFromAPI() / 1000 * floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_SQUARE_METERS)+holeVolList[i], 3);
                 }
                 else
                 {
@@ -410,13 +410,14 @@ namespace ZENTANOR.RevitSlab.SlabList
         }
 
         /// <summary>
-        /// Builds holeVolList with one summed opening volume per floor, in the order FilterElements
-        /// returns the floors. Only family instances hosted by the floor are considered, and only
+        /// Builds holeVolList with one summed opening volume per floor whose name does not contain
+        /// "阳台板", in the order FilterElements returns the floors. Only family instances hosted by the floor are considered, and only
         /// those in the "常规模型" category whose family name marks a rectangular or round opening.
         /// </summary>
         public void GetHoleVol()
         {
             List<Floor> floorList = wrapper.Doc.FilterElements<Floor>();
+            floorList.RemoveAll(p => p.Name.Contains("阳台板"));
             foreach (Floor floor in floorList)
             {
                 double vol;
@@ -489,9 +490,9 @@ namespace ZENTANOR.RevitSlab.SlabList
             ViewSchedule floorSchedule = wrapper.Doc.CreateViewSchedule("板工程量统计明细表", BuiltInCategory.OST_Floors, SlabArray);
             // add the filter
             ScheduleFieldId filterFieldId = floorSchedule.Definition.GetFieldId(4); 
-            // This filter is on the area field (index 4) with the LessThan type and a value of
+            // This filter is on the area field (index 4) with the GreaterThan type and a value of
             // 0.0.
-            ScheduleFilter filter = new ScheduleFilter(filterFieldId, ScheduleFilterType.LessThan, 0.0);
+            ScheduleFilter filter = new ScheduleFilter(filterFieldId, ScheduleFilterType.GreaterThan, 0.0);
             Transaction t = new Transaction(wrapper.Doc, "ModifyWallData");
             t.Start();
             floorSchedule.Definition.InsertFilter(filter, 0);
@@ -606,7 +607,7 @@ namespace ZENTANOR.RevitSlab.SlabList
                             floor.SetParameterValue("面层面积(m²)", floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertToAPI((DisplayUnitType)80).ToString());
                             // This uses the same formula as grid column 14, including the opening
                             // volume taken from holeVolList by position.
-                            floor.SetParameterValue("面层体积(m³)", Math.Round(sfLayer.Width.ConvertFromAPI() / 1000 * floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)+holeVolList[i], 3).ToString());
+                            floor.SetParameterValue("面层体积(m³)", Math.Round(sfLayer.Width.ConvertFromAPI() / 1000 * floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_SQUARE_METERS)+holeVolList[i], 3).ToString());
                         }
                     }
                 }

@@ -300,6 +300,33 @@ namespace Zentanor.Tests.RevitSlab
         }
 
         [Fact]
+        public void SlabListCreatGivesTheFinishVolumeFromTheFinishThicknessAndTheArea()
+        {
+            SlabScene scene = new SlabScene("SlabListFinish.rvt");
+            // A 20 x 10 ft slab (18.581 m²) of a type with 25 mm of cement mortar over the concrete.
+            FloorType finished = (FloorType)scene.FloorType.Duplicate("现浇砼板 200x水泥砂浆x25xC25");
+            CompoundStructure cs = finished.GetCompoundStructure();
+            cs.SetLayers(new List<CompoundStructureLayer> { new CompoundStructureLayer(25 / 304.8, MaterialFunctionAssignment.Finish1, scene.Doc.GetMaterial("水泥砂浆").Id),
+                new CompoundStructureLayer(175 / 304.8, MaterialFunctionAssignment.Structure, scene.Doc.GetMaterial("混凝土，现场浇注 - C25").Id) });
+            finished.SetCompoundStructure(cs);
+            scene.FloorType = finished;
+            scene.AddFloor(20, 10);
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorSlabListCreat(), scene.UIApp, out message));
+            ZENTANOR.RevitSlab.SlabList.SlabListCreat form = HostRun.Shown<ZENTANOR.RevitSlab.SlabList.SlabListCreat>();
+            try
+            {
+                // 0.025 m x 18.581 m².
+                Assert.Equal(0.465, Convert.ToDouble(HostRun.Find<C1.Win.C1FlexGrid.C1FlexGrid>(form, "dgvView")[2, 14]));
+            }
+            finally
+            {
+                HostRun.Close(form);
+            }
+        }
+
+        [Fact]
         public void SlabVerandahHangsARectangularSlabOffTheWallsExteriorFace()
         {
             SlabScene scene = new SlabScene("SlabVerandah.rvt");
