@@ -46,6 +46,8 @@ namespace ZENTANOR.RevitSlab.Verandah
       {
         //转换后单位为英尺
         double depth = (dicPara["a"] - dicPara["c"]).ConvertToAPI();
+        // With a not larger than c the outline stays empty: nothing is built and the next pick follows.
+        if (depth <= 0) return m_Curves;
 
         //得到梁宽;
         double length = line.Length;

@@ -503,6 +503,25 @@ namespace Zentanor.Tests.RevitSlab
             Assert.All(parapets, p => Assert.Contains(p.Id, scene.Doc.FilterElements<Group>().Single().GetMemberIds()));
         }
 
+        [Fact]
+        public void SlabVerandahConcaveBuildsNoSlabWhereCIsNotSmallerThanA()
+        {
+            SlabScene scene = new SlabScene("Concave.rvt");
+            Wall wall = scene.AddRoomWalls(20, 10)[0];
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(10, 0, 0), null));
+
+            scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorSlabVerandah(), f =>
+            {
+                HostRun.Find<ComboBox>(f, "drpSection").SelectedIndex = (int)ZENTANOR.RevitSlab.Verandah.VerandahStyle.Concave;
+                DataGridView grid = HostRun.Find<DataGridView>(f, "dgvSectionPara");
+                grid.Rows[0].Cells["ParamValue"].Value = "600";
+                grid.Rows[1].Cells["ParamValue"].Value = "1000";
+            });
+
+            // a 600 and c 1000 leave no depth: no slab on either side of the wall.
+            Assert.Empty(scene.Floors);
+        }
+
         private static bool SameLine(Line line, XYZ a, XYZ b)
         {
             XYZ p = line.GetEndPoint(0).NewZ(0), q = line.GetEndPoint(1).NewZ(0);
