@@ -38,13 +38,17 @@ namespace ZENTANOR.RevitSlab.Verandah
                 // 3600, 600, 300, 400.
                 double b = 2 * c + l1.Length;
                 double d = dicPara["d"].ConvertToAPI();
+                // With a not larger than d the outline stays empty: nothing is built and the next
+                // pick follows.
+                if (a <= d)
+                {
+                    return m_Curves;
+                }
                 XYZ l2 = l1.Direction.VectorRotate(-Math.PI / 2);
                 XYZ px1 = l1.StartPoint() + 0.5 * (b - 2 * c) * l1.Direction;
                 XYZ px2,px3 = px1;
                 px2 = px1 - (b-2*c) * l1.Direction;
                 m_Curves.Append(PubMethodR.CreateBound(px1, px2));
-                // The inner step a − d is positive only when a exceeds d; the value lists allow d
-                // up to 1200 and a down to 600.
                 px1 = px2;px2 = px1+(a-d)*l2;
                 m_Curves.Append(PubMethodR.CreateBound(px1, px2));
                 px1 = px2;px2 = px1 - c * l1.Direction;
