@@ -148,7 +148,8 @@ namespace ZENTANOR.RevitSlab.Verandah
                 {
                     // Any failure shows the message and rolls back the open transaction.
                     ex.Show();
-                    ts.RollBack();
+                    if (ts.GetStatus() == TransactionStatus.Started)
+                        ts.RollBack();
                 }
             }
         }
