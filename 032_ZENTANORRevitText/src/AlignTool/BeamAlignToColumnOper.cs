@@ -146,14 +146,6 @@ namespace ZENTANOR.RevitText.AlignTool
 
                 Curve c_bak = lc.GetCurve();
 
-                XYZ MovePoint2End = c_bak.StartPoint().NewZ(viewPlane.Origin.Z);
-                XYZ MovePoint2Start= c_bak.EndPoint().NewZ(viewPlane.Origin.Z);
-
-                // The location curve ends are also compared, so the shortest shift may come from
-                // the beam axis rather than an outline edge.
-                GetMinVector(InterLine, ref MinLength, ref MinVector, MovePoint2End);
-                GetMinVector(InterLine, ref MinLength, ref MinVector, MovePoint2Start);
-
                 Curve cNew = c_bak.OffsetVector(MinVector);
 
                 // Arc beams are skipped after the offset is computed, so nothing is created or
