@@ -168,9 +168,9 @@ namespace ZENTANOR.RevitText.AlignTool
 
                 if (!hinge_Beam.IsOnSameGridOrIntersect(famIns)) { continue; }
 
-                // The column point keeps its own elevation, while the reference line lies at the
-                // view plane height, so delta may also carry a vertical component.
-                XYZ pOriginal = famIns.Location.GetPoint();
+                // The column point is brought to the view plane height, where the reference line
+                // lies, so delta stays horizontal.
+                XYZ pOriginal = famIns.Location.GetPoint().NewZ(viewPlane.Origin.Z);
 
                 // The foot of the perpendicular from the column onto the beam line; moving by
                 // delta centres the column on the beam axis.

@@ -147,7 +147,7 @@ namespace ZENTANOR.RevitText.AlignTool
                     bool bSameGrid = wall.IsOnSameGridOrIntersect(beam);
                     if (bSameGrid)
                     {
-                        XYZ oldLc = beam.Location.GetPoint();
+                        XYZ oldLc = beam.Location.GetPoint().NewZ(view.Origin.Z);
                         XYZ p = line.VerticalPoint(oldLc);
                         // The column moves so its location point lands on p. For example, a point
                         // at (5,2,0) with p at (5,0,0) gives the move (0,-2,0).

@@ -288,6 +288,23 @@ namespace Zentanor.Tests.RevitText
             Assert.True(PointOf(column).IsAlmostEqualTo(new XYZ(5, -0.5, 0)));
         }
 
+        /// <summary>A column standing above the plan's level moves onto the line in plan only, keeping its height.</summary>
+        [Fact]
+        public void ColumnAlignKeepsTheHeightOfARaisedColumn()
+        {
+            PlanScene scene = new PlanScene("ColumnAlignRaised.rvt");
+            FamilyInstance beam = scene.AddBeam(new XYZ(0, 0.5, 3), new XYZ(10, 0.5, 3));
+            FamilyInstance column = scene.AddColumn(new XYZ(5, 0, 1));
+            Align(scene, new ZentanorColumnAlignToBeam(), beam, column);
+            Assert.True(PointOf(column).IsAlmostEqualTo(new XYZ(5, 0.5, 1)));
+
+            scene = new PlanScene("ColumnAlignToWallRaised.rvt");
+            Wall wall = scene.AddWall(new XYZ(0, -0.5, 0), new XYZ(10, -0.5, 0));
+            column = scene.AddColumn(new XYZ(5, 0, 1));
+            Align(scene, new ZentanorColumnAlignToWall(), wall, column);
+            Assert.True(PointOf(column).IsAlmostEqualTo(new XYZ(5, -0.5, 1)));
+        }
+
         [Fact]
         public void WallAlignToBeamMovesTheWallOntoTheBeamLine()
         {
