@@ -182,7 +182,7 @@ namespace ZENTANOR.RevitText
                     HandlerParams(fiBeam, m_SetParamToBeam);
 
                     //插入梁标记
-                    CreateTag(fiBeam, pt1, this.TagTypeId);
+                    CreateTag(fiBeam, pt2, this.TagTypeId);
 
                     trans.Commit();
                 }
