@@ -327,9 +327,14 @@ namespace ZENTANOR.RevitText.Text
         {
             if (!string.IsNullOrEmpty(m_OldFindValue))
             {
-                // Replaces every exact-case occurrence in this note, whatever the match options
-                // are.
-                txtContent.Text = txtContent.Text.Replace(m_OldFindValue, cboReplaceValue.Text);
+                // Replaces every occurrence in this note that matches the current options.
+                int hit = Find(m_OldFindValue, 0, FindOptions);
+                while (hit > -1)
+                {
+                    txtContent.Text = txtContent.Text.Substring(0, hit) + cboReplaceValue.Text
+                        + txtContent.Text.Substring(hit + m_OldFindValue.Length);
+                    hit = Find(m_OldFindValue, hit + cboReplaceValue.Text.Length, FindOptions);
+                }
 
                 // 替换
                 UpdateToRevit();
@@ -390,7 +395,7 @@ namespace ZENTANOR.RevitText.Text
                 }
 
                 // 在当前文本中继续查找，若已无匹配则移除该项并重新查找
-                CurrentIndex = Find(m_OldFindValue, CurrentIndex + cboReplaceValue.Text.Length, FindOptions);
+                CurrentIndex = Find(m_OldFindValue, Math.Min(CurrentIndex + cboReplaceValue.Text.Length, txtContent.Text.Length), FindOptions);
 
                 if (CurrentIndex < 0)
                 {
