@@ -311,9 +311,9 @@ namespace ZENTANOR.RevitText.Text
                     {
                         File.SetAttributes(path, FileAttributes.Normal);
                     }
-                    // OpenOrCreate without truncation: a shorter save can leave trailing bytes
-                    // from the old file.
-                    using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    // FileMode.Create truncates, so this save fully replaces the old
+                    // file.
+                    using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                     {
                         doc.Save(fs);
                         fs.Close();
@@ -357,7 +357,7 @@ namespace ZENTANOR.RevitText.Text
                     {
                         File.SetAttributes(path, FileAttributes.Normal);
                     }
-                    using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                     {
                         doc.Save(fs);
                         fs.Close();
