@@ -39,11 +39,11 @@ namespace ZENTANOR.RevitText.Text
             //构件分类
             foreach (Element e in elems)
             {
-                if (e is FamilyInstance)
+                if (e is FamilyInstance || e is IndependentTag)
                 {
                     // The category ids are negative built-in category values; only a family
-                    // instance whose category id matches one of these cases is kept, all others
-                    // are dropped.
+                    // instance or tag whose category id matches one of these cases is kept, all
+                    // others are dropped.
                     switch (e.Category.Id.IntegerValue)
                     {
                         case -2001320://梁
@@ -304,9 +304,11 @@ namespace ZENTANOR.RevitText.Text
             for (int i = 0; i < fiTags.Count; i++)
             {
                 FamilyInstance fi = fiTags[i] as FamilyInstance;
-                // Each existing tag is matched to an element by its Host id, so a tag is treated
-                // as belonging to the element that hosts it.
-                if (fi.Host.Id.IntegerValue == host.Id.IntegerValue)
+                IndependentTag tag = fiTags[i] as IndependentTag;
+                ElementId hostId = tag != null ? tag.TaggedLocalElementId : fi.Host.Id;
+                // Each existing tag is matched to an element by its tagged or Host id, so a tag is
+                // treated as belonging to the element it tags.
+                if (hostId.IntegerValue == host.Id.IntegerValue)
                 {
                     flag = false;
                     // A matched tag is removed from the list, so one existing tag suppresses a new

@@ -156,6 +156,32 @@ namespace Zentanor.Tests.RevitText
             Assert.Equal("墙类型标记", scene.Doc.GetElement(tag.GetTypeId()).Name);
         }
 
+        /// <summary>A wall picked together with the wall tag it already has gets no second tag.</summary>
+        [Fact]
+        public void TypeTagCreateLeavesATaggedWallWithItsTag()
+        {
+            PlanScene scene = new PlanScene("TypeTagTagged.rvt");
+            Wall wall = scene.AddWall(new XYZ(0, 0, 0), new XYZ(10, 0, 0));
+            FamilySymbol wallTag = scene.AddSymbol("墙标记", "墙标记", (BuiltInCategory)(-2005011));
+            IndependentTag tag;
+            using (Transaction t = new Transaction(scene.Doc, "tag"))
+            {
+                t.Start();
+                tag = scene.Doc.Create.NewTag(scene.Plan, wall, false, TagMode.TM_ADDBY_CATEGORY, TagOrientation.Horizontal, new XYZ(5, 1, 0));
+                tag.ChangeTypeId(wallTag.Id);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(new List<Element> { wall, tag });
+
+            scene.RunForm<TypeTagSetup>(new ZentanorTypeTagCreate(), form =>
+            {
+                HostRun.Find<SelectControl>(form, "selectControl1").SelectStyle = SelectStyle.Multiple;
+                HostRun.Find<CheckBox>(form, "ckWall").Checked = true;
+            });
+
+            Assert.Same(tag, scene.All<IndependentTag>().Single());
+        }
+
         [Fact]
         public void WeldBeadDrawsTheArrowAndTheWeldSymbolBesideTheLine()
         {
