@@ -614,7 +614,7 @@ namespace ZENTANOR.RevitWall.WallList
                         wall.SetParameter("长", wall.GetParameterDouble(BuiltInParameter.CURVE_ELEM_LENGTH));
                         wall.SetParameter("宽", wall.WallType.Width);
                         wall.SetParameter("高", wall.GetParameterDouble(BuiltInParameter.WALL_USER_HEIGHT_PARAM));
-                        wall.SetParameter("体积(m³)", Math.Round(wall.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED) + this.holeVolList[i], 3));
+                        wall.SetParameter("体积(m³)", Math.Round(wall.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) + this.holeVolList[i], 3).ConvertToAPI(DisplayUnitType.DUT_CUBIC_METERS));
                     }
                 }
                 trans.Commit();

@@ -509,6 +509,34 @@ namespace Zentanor.Tests.RevitWall
         }
 
         [Fact]
+        public void WallListScheduleStoresTheWallVolumeWithItsSmallOpeningAddedBack()
+        {
+            WallScene scene = Scene("WallListSchedule.rvt");
+            Wall wall = scene.AddWall(XYZ.Zero, new XYZ(20, 0, 0));
+            // A 500 x 400 x 200 mm rectangular opening: 0.04 m³ added back to the wall's 3.716 m³.
+            FamilySymbol symbol = scene.AddSymbol("矩形洞口", "400x500x200", BuiltInCategory.OST_GenericModel);
+            symbol.AddParameter("宽度B", 500 / 304.8);
+            symbol.AddParameter("长度L", 400 / 304.8);
+            symbol.AddParameter("洞深h", 200 / 304.8);
+            using (Transaction t = new Transaction(scene.Doc, "opening"))
+            {
+                t.Start();
+                scene.Doc.Create.NewFamilyInstance(new XYZ(5, 0, 3), symbol, wall, scene.Level, StructuralType.NonStructural);
+                t.Commit();
+            }
+
+            string message;
+            HostRun.ExecuteAnswering(new ZentanorOsWallListCreat(), scene.UIApp, f =>
+            {
+                if (!(f is ZENTANOR.RevitWall.WallList.WallListCreat)) return false;
+                HostRun.Click(f, "btnSchedule");
+                return true;
+            }, out message);
+
+            Assert.Equal(3.756, wall.GetParameterDouble("体积(m³)").ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 6);
+        }
+
+        [Fact]
         public void WallSweepListCreatGroupsTheApronsByVolume()
         {
             WallScene scene = Scene("SweepList.rvt");
