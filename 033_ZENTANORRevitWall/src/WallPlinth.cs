@@ -149,9 +149,11 @@ namespace ZENTANOR.RevitWall
                     MessageBox.Show("此墙类型暂不支持API创建！");
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 addWall.RollBack();
+                MessageBox.Show(ex.Message);
+                return Autodesk.Revit.UI.Result.Failed;
             }
 
 
