@@ -181,9 +181,10 @@ namespace ZENTANOR.RevitWall.WallSweepList
 
                 FamilySymbol gg = item.GetElementType().GetParameterElement(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM) as FamilySymbol;
                 // The length and the profile dimensions are all converted from mm to m, so the
-                // result is in m³. For example, a 散水高度 1 of 100 mm and a 散水宽度 of 600 mm along a 10
-                // 000 mm sweep give 0.1 × 0.6 × 10 = 0.6 m³.
-                double G1 = ((gg.GetParameterString("散水高度 1").ToDouble()).MmToM() * gg.GetParameterString("散水宽度").ToDouble().MmToM() + (gg.GetParameterString("散水高度 1").ToDouble().MmToM() - gg.GetParameterString("散水高度 1").ToDouble().MmToM()) * gg.GetParameterString("W1").ToDouble().MmToM()) * length;
+                // result is in m³. For example, a 散水高度 1 of 40 mm and a 散水宽度 of 800 mm, thickened
+                // to 散水高度 2 of 60 mm over W1 of 120 mm, along a 10 000 mm sweep give
+                // (0.04 × 0.8 + 0.02 × 0.12) × 10 = 0.344 m³.
+                double G1 = ((gg.GetParameterString("散水高度 1").ToDouble()).MmToM() * gg.GetParameterString("散水宽度").ToDouble().MmToM() + (gg.GetParameterString("散水高度 2").ToDouble().MmToM() - gg.GetParameterString("散水高度 1").ToDouble().MmToM()) * gg.GetParameterString("W1").ToDouble().MmToM()) * length;
 
                 tempList.Add(G1);
             }
@@ -425,7 +426,7 @@ namespace ZENTANOR.RevitWall.WallSweepList
                         // PrepareSharedParameters and the schedule columns in array.
                         wall.SetParameter("编号", i.ToString());
                         wall.SetParameter("名称", "散水");
-                        wall.SetParameterValue("体积(m³)", (((gg.GetParameterString("散水高度 1").ToDouble()).MmToM() * gg.GetParameterString("散水宽度").ToDouble().MmToM() + (gg.GetParameterString("散水高度 1").ToDouble().MmToM() - gg.GetParameterString("散水高度 1").ToDouble().MmToM()) * gg.GetParameterString("W1").ToDouble().MmToM()) * Length).ToString());
+                        wall.SetParameterValue("体积(m³)", (((gg.GetParameterString("散水高度 1").ToDouble()).MmToM() * gg.GetParameterString("散水宽度").ToDouble().MmToM() + (gg.GetParameterString("散水高度 2").ToDouble().MmToM() - gg.GetParameterString("散水高度 1").ToDouble().MmToM()) * gg.GetParameterString("W1").ToDouble().MmToM()) * Length).ToString());
                     }
                     trans.Commit();
                 }

@@ -47,11 +47,11 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 FamilySymbol curWallSweep = item.GetElementType().GetParameterElement(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM) as FamilySymbol;
                 double h = DoubleExt.MmToM(curWallSweep.GetParameterString("散水高度 1").ToDouble());
                 double w = DoubleExt.MmToM(curWallSweep.GetParameterString("散水宽度").ToDouble());
-                double h1 = DoubleExt.MmToM(curWallSweep.GetParameterString("散水高度 1").ToDouble());
+                double h1 = DoubleExt.MmToM(curWallSweep.GetParameterString("散水高度 2").ToDouble());
                 double W1 = DoubleExt.MmToM(curWallSweep.GetParameterString("W1").ToDouble());
-                // h and h1 read the same parameter, so the second term is zero and the volume
-                // equals h * w * length; 0.1 m × 0.8 m × 10 m gives 0.8.
-                double itemVolume = (h * w + (h - h1) * W1) * outerext;
+                // The end is thickened from h to h1 over W1; 0.04 m × 0.8 m plus 0.02 m × 0.12 m
+                // along 10 m gives 0.344.
+                double itemVolume = (h * w + (h1 - h) * W1) * outerext;
                 volumn.Add(itemVolume);
             }
             return volumn;

@@ -562,9 +562,10 @@ namespace Zentanor.Tests.RevitWall
                 return true;
             }, out message));
 
-            // The form's default apron, 0.04 m thick by 0.8 m wide along 10 m: 0.32 m³ each, two of them.
-            Assert.Equal(new object[] { 1, 0.32.ToString("0.000"), 2 }, row.Take(3));
-            Assert.Equal(0.64, Convert.ToDouble(row[3]), 6);
+            // The form's default apron, 0.04 m thick by 0.8 m wide, its end 0.06 m thick over 0.12 m,
+            // along 10 m: 0.344 m³ each, two of them.
+            Assert.Equal(new object[] { 1, 0.344.ToString("0.000"), 2 }, row.Take(3));
+            Assert.Equal(0.688, Convert.ToDouble(row[3]), 6);
         }
 
         [Fact]
