@@ -165,9 +165,9 @@ namespace ZENTANOR.RevitWall
                     cboType.Text = strTypeName;
                 }
 
-                // Setting the position index fires cboPosType_SelectedIndexChanged, which calls
-                // ReLoadType again with the default type for that position. The name just selected
-                // may then be replaced.
+                // The position handler is detached while the position index is set, so the name
+                // just selected is kept.
+                cboPosType.SelectedIndexChanged -= cboPosType_SelectedIndexChanged;
                 if (m_WTFun == WTFunction.Interior)
                 {
                     cboPosType.SelectedIndex = 1;
@@ -176,6 +176,7 @@ namespace ZENTANOR.RevitWall
                 {
                     cboPosType.SelectedIndex = 0;
                 }
+                cboPosType.SelectedIndexChanged += cboPosType_SelectedIndexChanged;
             }
         }
 
