@@ -332,7 +332,7 @@ namespace ZENTANOR.RevitWall.Walls
                 newwall.SetBaseLevel(wall1.GetBaseLevel());
                 newwall.SetBaseOffset(wall1.GetBaseOffset());
                 Level topLevel = wall1.GetTopLevel();
-                if (topLevel != null)
+                if (topLevel == null)
                 {
                     newwall.SetHeight(wall1.GetHeight());
                 }

@@ -142,6 +142,25 @@ namespace Zentanor.Tests.RevitWall
         }
 
         [Fact]
+        public void WallConnectGivesTheNewWallTheTopLevelOfTheFirstWall()
+        {
+            WallScene scene = Scene("WallConnectTop.rvt");
+            Level upper = scene.Doc.FilterElements<Level>().Single(l => l.Name == "标高 2");
+            // Both walls run up to 标高 2.
+            foreach (Wall wall in new[] { scene.AddWall(new XYZ(20, 0, 0), new XYZ(0, 0, 0)), scene.AddWall(new XYZ(0, 0, 0), new XYZ(0, 10, 0)) })
+            {
+                wall.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE).Set(upper.Id);
+                Selection.Answers.Enqueue(wall);
+            }
+
+            scene.RunPlacement<ZENTANOR.RevitWall.Walls.WallConnect>(new ZentanorWallConnect());
+
+            double d = 1000 / 304.8;
+            Wall joining = scene.Doc.FilterElements<Wall>().Single(w => Runs(LineOf(w), new XYZ(d, 0, 0), new XYZ(0, d, 0)));
+            Assert.Equal(upper.Id, joining.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE).AsElementId());
+        }
+
+        [Fact]
         public void DisjoinWallColumnUnjoinsTheColumnsOfTheBoxedWalls()
         {
             WallScene scene = Scene("Disjoin.rvt");
