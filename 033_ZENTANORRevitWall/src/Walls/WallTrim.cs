@@ -89,12 +89,9 @@ namespace ZENTANOR.RevitWall.Walls
                                         {
                                             //这里将墙进行处理，
                                             Arc newArc = MoveArcLine(reference, beamArc, wallRefArc);
-                                            // The new wall is created before the old one is
-                                            // deleted, because its level is read from the old
-                                            // wall.
-                                            Wall newWall = VersionAdapter.CreateWallVer(wrapper.Doc, newArc, wall.GetLevel(), true);
-                                            //删除旧墙
-                                            wrapper.Doc.DeleteVer(wall);
+                                            // The existing wall's location arc is replaced, so
+                                            // its type, height, offsets and hosted openings stay.
+                                            wallLine.Curve = newArc;
                                         }
                                     }
 
@@ -440,11 +437,11 @@ namespace ZENTANOR.RevitWall.Walls
             XYZ vertical = line.VerticalPoint(pickPoint);
             if (vertical != null)
             {
-                // The unit vector times the distance equals the perpendicular offset from the pick
-                // point to the line. The picked face therefore ends up on the line.
-                XYZ vector = vertical.Subtract(pickPoint).Normalize();
+                // The unit vector times the distance equals the plan perpendicular offset from the
+                // pick point to the line. The picked face therefore ends up on the line.
+                XYZ vector = new XYZ(vertical.X - pickPoint.X, vertical.Y - pickPoint.Y, 0).Normalize();
                 //计算距离
-                PointDistanceInfo info = pickPoint.DistanceInfoTo(vertical);
+                PointDistanceInfo info = pickPoint.NewZ().DistanceInfoTo(vertical.NewZ());
                 double dist = info.Distance;
                 //移动图元
                 ElementTransformUtils.MoveElement(wrapper.Doc, reference.ElementId, vector * dist);
