@@ -133,7 +133,7 @@ namespace ZENTANOR.RevitWall
         private double WestRatio(List<Wall> walls, double westOffsetSouth, double westOffsetNorth)
         {
             WindowRationWall result = new WindowRationWall(0, 0);
-            Func<double, double, double, bool> IsInside = (right, angle, left) => (right < angle && angle <= left);
+            Func<double, double, double, bool> IsInside = (right, angle, left) => (right <= angle && angle < left);
 
             walls.ForEach(p => { SearchAndCompute(p, -XYZ.BasisX, westOffsetSouth, westOffsetNorth, IsInside, ref result); });
 
