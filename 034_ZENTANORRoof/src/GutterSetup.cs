@@ -286,9 +286,13 @@ namespace ZENTANOR.Roof
             edgesZs.Sort();
 
             
-            // A reference is collected only when the side face's accepted edges lie at two or more
-            // heights. With a single height, ret stays empty and NewGutter receives no segments.
-            if (edgesZs.Count > 1)
+            // Edges are compared only when the side face's accepted edges lie at two or more
+            // heights. With a single height, the picked edge itself becomes the gutter segment.
+            if (edgesZs.Count <= 1)
+            {
+                ret.Append(edge.Reference);
+            }
+            else if (edgesZs.Count > 1)
             {
                 foreach (var face in elem.GetFaces())
                 {
