@@ -43,8 +43,7 @@ namespace ZENTANOR.Roof
                 }
             }
             
-            // The beam source accepts family instances in structural framing and also in doors and
-            // windows.
+            // The beam source accepts family instances in structural framing.
             if((createType & RoofCreateTypes.Beam) == RoofCreateTypes.Beam)
             {
                 FamilyInstance fi = elem as FamilyInstance;
@@ -52,9 +51,7 @@ namespace ZENTANOR.Roof
                 {
                     // A family instance with no category would throw here.
                     int intId = fi.Category.Id.IntegerValue;
-                    if (intId == (int)BuiltInCategory.OST_StructuralFraming ||
-                        intId == (int)BuiltInCategory.OST_Doors ||
-                        intId == (int)BuiltInCategory.OST_Windows)
+                    if (intId == (int)BuiltInCategory.OST_StructuralFraming)
                     {
                         return true;
                     }
