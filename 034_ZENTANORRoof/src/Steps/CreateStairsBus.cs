@@ -79,7 +79,7 @@ namespace ZENTANOR.Roof.Steps
                     {
                         familySymbol = wrapper.Doc.GetFamilySymbol(setup.RfaFile, BuiltInCategory.OST_GenericModel);//获取族类型
                         newFamilySymbol=GetNewProfileSymbol(height, setup);//根据洞口高生成新的族类型
-                        NamedParamSet namedParamSet = GetParameterSet(typePara, newFamilySymbol, type, offset);//族参数
+                        NamedParamSet namedParamSet = GetParameterSet(typePara, newFamilySymbol, type, height);//族参数
                         // The new type is committed before placement. Each placed instance then
                         // starts and commits the same transaction object on its own.
                         transaction.Commit();
