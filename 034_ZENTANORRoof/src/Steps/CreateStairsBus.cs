@@ -52,7 +52,8 @@ namespace ZENTANOR.Roof.Steps
                     setup = new Stairs1(m_parenthWnd, false);
                 }
                 bool flag = true;
-                // The type name is read once, so every round of the loop uses this value.
+                // Reread after each dialog round, so the wall-pick branch follows the type chosen
+                // in the dialog.
                 string type=setup.typeName;//族类型名称
                 // The dialog reopens after each placement until the user cancels, and cancelling
                 // ends the command as Succeeded.
@@ -60,6 +61,7 @@ namespace ZENTANOR.Roof.Steps
                 {
                     DialogResult result = setup.ShowDialog();
                     if (result == DialogResult.Cancel) { break; }
+                    type=setup.typeName;
                     if (type.Contains("基于墙"))
                     {
                         // A missing pick or a non-wall element ends the whole command, not just

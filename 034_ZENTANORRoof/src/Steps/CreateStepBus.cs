@@ -54,8 +54,8 @@ namespace ZENTANOR.Roof.Steps
                     frmSetup=new Step1(intPtr, false);
                 }
 
-                // Read once before the loop, so a type chosen later in the dialog does not change
-                // the wall-pick branch; the placement loop rereads frmSetup.typeName instead.
+                // Reread after each dialog round, so the wall-pick branch follows the type chosen
+                // in the dialog; the placement loop rereads frmSetup.typeName as well.
                 string typeName=frmSetup.typeName;
 
                 bool flag=true;
@@ -69,6 +69,7 @@ namespace ZENTANOR.Roof.Steps
                     }
                     else
                     {
+                        typeName=frmSetup.typeName;
                         if (typeName=="基于墙")
                         {
                             // A null or non-wall pick ends the whole command, not just this round.
