@@ -76,6 +76,7 @@ namespace ZENTANOR.Room.Forms
             this.radAuto.TabStop = true;
             this.radAuto.Text = "框选";
             this.radAuto.UseVisualStyleBackColor = true;
+            this.radAuto.CheckedChanged += new System.EventHandler(this.radion_CheckedChanged);
             // 
             // radManau
             // 
@@ -87,6 +88,7 @@ namespace ZENTANOR.Room.Forms
             this.radManau.TabStop = true;
             this.radManau.Text = "手绘";
             this.radManau.UseVisualStyleBackColor = true;
+            this.radManau.CheckedChanged += new System.EventHandler(this.radion_CheckedChanged);
             // 
             // groupBox1
             // 
@@ -211,7 +213,8 @@ namespace ZENTANOR.Room.Forms
                 case "框选":
                 case "手绘":
                     {
-                        this.AnewExecute();                        
+                        if (rdSender.Checked)
+                            this.AnewExecute();                        
                     }
                     break;
             }
