@@ -719,6 +719,8 @@ namespace ZENTANOR.Room.Forms
             // LoadData runs first, so the controls hold their defaults when Execute reads the
             // form.
             LoadData();
+            if (IsDisposed)
+                return;
             this.ExecuteCommand(() =>
             {
                 IndoorDecorationClass indoor = new IndoorDecorationClass(wrapper);
@@ -920,6 +922,9 @@ namespace ZENTANOR.Room.Forms
 
         private void radioCheckedChanged(object sender,EventArgs e)
         {
+            RadioButton rad = sender as RadioButton;
+            if (rad != null && !rad.Checked)
+                return;
             AnewExecute();
         }
         #endregion
