@@ -195,7 +195,7 @@ namespace ZENTANOR.Room.Forms
                 }
                 else
                 {
-                    this.flexGrid.Cols[i].DataType = typeof(ulong);
+                    this.flexGrid.Cols[i].DataType = typeof(double);
 
                 }
                 this.flexGrid.Cols[i].StyleNew.Border.Color = System.Drawing.Color.Black;
@@ -254,11 +254,12 @@ namespace ZENTANOR.Room.Forms
                 }
                 trans.Commit();
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure rolls back every recorded edit, not only the failing one, and the
-                // exception is not reported.
+                // exception is reported to the user.
                 trans.RollBack();
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -284,7 +285,8 @@ namespace ZENTANOR.Room.Forms
                 return;
             }
             //这里要注意该数据行或数据列有隐藏的表格，需要相应处理
-            GenericPair<int, int> pair = new GenericPair<int, int>(e.Row - 1, e.Col - 1);
+            System.Data.DataRow dataRow = ((System.Data.DataRowView)this.flexGrid.Rows[e.Row].DataSource).Row;
+            GenericPair<int, int> pair = new GenericPair<int, int>(dataRow.Table.Rows.IndexOf(dataRow), e.Col - 1);
             genericPairList.Add(pair);
         }
     }

@@ -2,6 +2,8 @@
 // grid's rows and columns. Row and Column are the DataGridView's own rows and columns, so the
 // fixed (header) rows and columns are ordinary cells at the top and left.
 using System;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
@@ -27,6 +29,16 @@ namespace C1.Win.C1FlexGrid
         {
             get { return Grid[Index, Grid.Cols.IndexOf(colName)]; }
             set { Grid[Index, Grid.Cols.IndexOf(colName)] = value; }
+        }
+
+        /// <summary>The DataRowView of the table row this row shows (see C1FlexGrid.DataSource), or null.</summary>
+        public object DataSource
+        {
+            get
+            {
+                DataRow dataRow = Tag as DataRow;
+                return dataRow == null ? null : dataRow.Table.DefaultView.Cast<DataRowView>().FirstOrDefault(v => v.Row == dataRow);
+            }
         }
 
         /// <summary>Lets equal neighbouring cells of this row join (see C1FlexGrid.AllowMerging).</summary>

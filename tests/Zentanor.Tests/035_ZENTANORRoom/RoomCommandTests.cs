@@ -383,6 +383,33 @@ namespace Zentanor.Tests.RoomArea
         }
 
         [Fact]
+        public void IndoorDecorationProjectSheetWritesAnEditInASortedGridToTheRoomOfItsRow()
+        {
+            RoomScene.InstallAtlas();
+            RoomScene scene = new RoomScene("IndoorProjectEdit.rvt");
+            List<Autodesk.Revit.DB.Architecture.Room> rooms = scene.CreateRooms();
+            Selection.Answers.Enqueue(rooms[1]);
+            scene.RunPlacement<IndoorDecorationForm>(new ZentanorIndoorDecorationSetting());
+
+            string id = null;
+            scene.ShowModal<IndoorDecorationProjectSheet>(new ZentanorIndoorDecorationProjectSheet(), form =>
+            {
+                C1FlexGrid grid = HostRun.Find<C1FlexGrid>(form, "flexGrid");
+                DataTable table = (DataTable)grid.DataSource;
+                // Sorted by number, last first, the top row is the table's last room; its wall
+                // finish height typed in, then the schedule asked for.
+                grid.Sort(SortFlags.Descending, grid.GetCellRange(1, 1, grid.Rows.Count - 1, 1));
+                id = Convert.ToString(grid.Rows[1]["ID"]);
+                Assert.Equal(table.Rows[1]["ID"], id);
+                grid.Rows[1]["墙装高度"] = 1234.0;
+                HostRun.Find<Button>(form, "btnSheet").PerformClick();
+            });
+
+            Autodesk.Revit.DB.Architecture.Room edited = rooms.Single(r => r.Id.IntegerValue.ToString() == id);
+            Assert.Equal(1234, edited.GetParameterDouble("墙装高度").ConvertFromAPI(), 6);
+        }
+
+        [Fact]
         public void ExteriorWallSettingsWriteTheLevelsExteriorWallsAndOpenTheSchedule()
         {
             RoomScene.InstallAtlas();
