@@ -254,10 +254,10 @@ namespace ZENTANOR.Room.Forms
             get
             {
                 // Returns null when the step box is unchecked. Otherwise it returns the name shown
-                // in the list.
+                // in the list, or null when the list is empty.
                 if (chkTJ.Checked)
                 {
-                    return cmbTJ.SelectedItem.ToString();
+                    return cmbTJ.SelectedItem == null ? null : cmbTJ.SelectedItem.ToString();
                 }
                 else { return null; }
             }
@@ -272,7 +272,7 @@ namespace ZENTANOR.Room.Forms
                 // Returns null when the ramp box is unchecked.
                 if (chkPD.Checked)
                 {
-                    return cmbPD.SelectedItem.ToString();
+                    return cmbPD.SelectedItem == null ? null : cmbPD.SelectedItem.ToString();
                 }
                 else
                 {
@@ -290,7 +290,7 @@ namespace ZENTANOR.Room.Forms
                 // Returns null when the apron box is unchecked.
                 if (chkSS.Checked)
                 {
-                    return cmbSS.SelectedItem.ToString();
+                    return cmbSS.SelectedItem == null ? null : cmbSS.SelectedItem.ToString();
                 }
                 else
                 {
