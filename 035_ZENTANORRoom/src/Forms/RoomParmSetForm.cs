@@ -99,6 +99,9 @@ namespace ZENTANOR.Room.Forms
             // combo has a selection before the command reads the properties.
             if (!LoadFormData())
                 cmbArcCategory.SelectedIndex = 0;
+
+            radioSingle.CheckedChanged += this.radioCheckedChange;
+            radioArea.CheckedChanged += this.radioCheckedChange;
            
             this.ExecuteCommand(() =>
             {
