@@ -123,10 +123,10 @@ namespace ZENTANOR.Room.HelperClass
                     sumArea += item.Area;
 
                     // With several areas on one level, each area gets only the rooms whose name
-                    // equals its trimmed name. A lone area takes every room on its level.
+                    // equals its name parameter. A lone area takes every room on its level.
                     if (element.areas.GetCount() > 1)
                     {
-                        var roomsOfArea = rooms.FindAll(p => p.GetParameterString(BuiltInParameter.SPACE_NAME) == item.Name.Trim() && p.LevelIdEx().IntegerValue == item.LevelIdEx().IntegerValue);
+                        var roomsOfArea = rooms.FindAll(p => p.GetParameterString(BuiltInParameter.SPACE_NAME) == item.GetParameterString(BuiltInParameter.ROOM_NAME) && p.LevelIdEx().IntegerValue == item.LevelIdEx().IntegerValue);
                         SetAreaParam(item, roomsOfArea);
                     }
                     else
