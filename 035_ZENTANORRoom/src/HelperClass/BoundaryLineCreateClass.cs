@@ -150,7 +150,7 @@ namespace ZENTANOR.Room.HelperClass
         {
             List<ViewPlan> viewPlanList = wrapper.Doc.GetElements<ViewPlan>();
             ViewPlan viewPlan = viewPlanList.Find(p => p.SketchPlane != null && p.SketchPlane.Id.IntegerValue == sketchPlane.Id.IntegerValue);
-            string strName = viewPlan.AreaScheme.Name;
+            string strName = viewPlan.AreaScheme != null ? viewPlan.AreaScheme.Name : null;
             switch (strName)
             {
                 case "套内面积":
