@@ -135,8 +135,8 @@ namespace ZENTANOR.Room.HelperClass
                 room.SetParameter("墙装高度", wallHeight.ConvertToAPI());
 
                 //获取门与窗
-                List<FamilyInstance> roomDoors = doors.FindAll(p => p.Room != null && p.Room.Id.IntegerValue == room.Id.IntegerValue);
-                List<FamilyInstance> roomWindows = windows.FindAll(p => p.Room != null && p.Room.Id.IntegerValue == room.Id.IntegerValue);
+                List<FamilyInstance> roomDoors = doors.FindAll(p => (p.Room != null && p.Room.Id.IntegerValue == room.Id.IntegerValue) || (p.FromRoom != null && p.FromRoom.Id.IntegerValue == room.Id.IntegerValue) || (p.ToRoom != null && p.ToRoom.Id.IntegerValue == room.Id.IntegerValue));
+                List<FamilyInstance> roomWindows = windows.FindAll(p => (p.Room != null && p.Room.Id.IntegerValue == room.Id.IntegerValue) || (p.FromRoom != null && p.FromRoom.Id.IntegerValue == room.Id.IntegerValue) || (p.ToRoom != null && p.ToRoom.Id.IntegerValue == room.Id.IntegerValue));
 
                 double doorWidth = 0;
                 double doorHeight = 0;
@@ -209,7 +209,8 @@ namespace ZENTANOR.Room.HelperClass
             double levelHeight = (instance.GetParameterElement(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM) as Autodesk.Revit.DB.Level).Elevation;
 
             floorHeight += levelHeight;
-            height += height;
+            wallSkirtHeight += levelHeight;
+            height = floorHeight + winHeight;
             if (floorHeight < wallSkirtHeight)
             {
                 if (wallSkirtHeight > height)
@@ -257,7 +258,8 @@ namespace ZENTANOR.Room.HelperClass
             double height = instance.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED);
             double levelHeight = (instance.GetParameterElement(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM) as Autodesk.Revit.DB.Level).Elevation;
             floorHeight += levelHeight;
-            height += height;
+            wallSkirtHeight += levelHeight;
+            height = floorHeight + windowHeight;
             if (floorHeight < wallSkirtHeight)
             {
                 if (wallSkirtHeight > height)

@@ -282,18 +282,24 @@ namespace Autodesk.Revit.DB
         /// location point; for an instance in a wall (a door, a window) the point half the wall's
         /// width behind its facing side. Null when none does.
         /// </summary>
-        public Architecture.Room Room
+        public Architecture.Room Room { get { return RoomBeside(-1); } }
+
+        /// <summary>For a door or window in a wall: the room on its facing side, else null.</summary>
+        public Architecture.Room FromRoom { get { return Host is Wall ? RoomBeside(1) : null; } }
+
+        /// <summary>For a door or window in a wall: the room behind its facing side, else null.</summary>
+        public Architecture.Room ToRoom { get { return Host is Wall ? RoomBeside(-1) : null; } }
+
+        /// <summary>The room holding the location point, moved for an instance in a wall to the side (1 facing, -1 behind).</summary>
+        private Architecture.Room RoomBeside(int side)
         {
-            get
-            {
-                var point = Location as LocationPoint;
-                if (Document == null || point == null) { return null; }
-                XYZ at = point.Point;
-                var wall = Host as Wall;
-                if (wall != null) { at = at - FacingOrientation * (wall.Width / 2 + 0.01); }
-                ElementId levelId = LevelId != ElementId.InvalidElementId || Host == null ? LevelId : Host.LevelId;
-                return Document.Elements.OfType<Architecture.Room>().FirstOrDefault(r => r.LevelId == levelId && r.Contains(at));
-            }
+            var point = Location as LocationPoint;
+            if (Document == null || point == null) { return null; }
+            XYZ at = point.Point;
+            var wall = Host as Wall;
+            if (wall != null) { at = at + FacingOrientation * side * (wall.Width / 2 + 0.01); }
+            ElementId levelId = LevelId != ElementId.InvalidElementId || Host == null ? LevelId : Host.LevelId;
+            return Document.Elements.OfType<Architecture.Room>().FirstOrDefault(r => r.LevelId == levelId && r.Contains(at));
         }
     
 

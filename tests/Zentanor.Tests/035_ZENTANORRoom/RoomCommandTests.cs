@@ -325,6 +325,29 @@ namespace Zentanor.Tests.RoomArea
         }
 
         [Fact]
+        public void IndoorDecorationSettingTakesTheDoorWidthFromTheRoomOnTheDoorsFacingSide()
+        {
+            RoomScene.InstallAtlas();
+            RoomScene scene = new RoomScene("IndoorDoor.rvt", true, true);
+            List<Autodesk.Revit.DB.Architecture.Room> rooms = scene.CreateRooms();
+            // The template's 750 mm door in the middle wall, facing the right-hand room.
+            FamilySymbol symbol = scene.Doc.FilterElements<FamilySymbol>().Single(s => s.Name == "750 x 2000mm");
+            using (Transaction t = new Transaction(scene.Doc, "door"))
+            {
+                t.Start();
+                FamilyInstance door = scene.Doc.Create.NewFamilyInstance(new XYZ(10, 5, 0), symbol, scene.Walls[4], scene.Level, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
+                door.AddParameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM, scene.Level.Id);
+                door.AddParameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM, 0.0);
+                t.Commit();
+            }
+            Selection.Answers.Enqueue(rooms[1]);
+
+            scene.RunPlacement<IndoorDecorationForm>(new ZentanorIndoorDecorationSetting());
+
+            Assert.Equal(750, rooms[1].GetParameterDouble("门宽度").ConvertFromAPI(), 6);
+        }
+
+        [Fact]
         public void IndoorDecorationSheetListsTheRoomsPracticesAndWantsThemSetFirst()
         {
             RoomScene scene = new RoomScene("IndoorSheet.rvt");
