@@ -52,11 +52,11 @@ namespace ZENTANOR.Room
                     r.Name = "房间";
                     // When the next level up is named "室外地坪", it is skipped and the level two
                     // above becomes the upper limit, as long as that level exists.
-                    if (AllFloorlevels[index + 1].Name == "室外地坪"&&index<AllFloorlevels.Count-2)
+                    if (index<AllFloorlevels.Count-2&&AllFloorlevels[index + 1].Name == "室外地坪")
                     {
                         r.SetParameter(BuiltInParameter.ROOM_UPPER_LEVEL, AllFloorlevels[index + 2].Id);
                     }
-                    else
+                    else if (index + 1 < AllFloorlevels.Count)
                     {
                         r.SetParameter(BuiltInParameter.ROOM_UPPER_LEVEL, AllFloorlevels[index + 1].Id);
                     }
@@ -81,7 +81,12 @@ namespace ZENTANOR.Room
 
                 tran.Commit();
             }
-            catch { tran.RollBack(); }
+            catch (Exception ex)
+            {
+                tran.RollBack();
+                message = ex.Message;
+                return Autodesk.Revit.UI.Result.Failed;
+            }
 
             return Autodesk.Revit.UI.Result.Succeeded;
         }

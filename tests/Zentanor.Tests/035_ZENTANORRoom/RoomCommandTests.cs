@@ -229,6 +229,26 @@ namespace Zentanor.Tests.RoomArea
         }
 
         [Fact]
+        public void CreateRoomsFillsTheWallLoopOnTheHighestLevel()
+        {
+            RoomScene scene = new RoomScene("CreateRoomsTop.rvt", false);
+            WallType type = scene.Doc.AddElement(new WallType { Name = "外墙 200", Kind = WallKind.Basic });
+            using (Transaction t = new Transaction(scene.Doc, "walls"))
+            {
+                t.Start();
+                XYZ[] corners = { new XYZ(0, 0, 10), new XYZ(20, 0, 10), new XYZ(20, 10, 10), new XYZ(0, 10, 10) };
+                for (int i = 0; i < 4; i++)
+                {
+                    Wall.Create(scene.Doc, Line.CreateBound(corners[i], corners[(i + 1) % 4]), type.Id, scene.Top.Id, 10, 0, false, false);
+                }
+                t.Commit();
+            }
+            scene.UIApp.ActiveUIDocument.ActiveView = scene.Doc.AddElement(new ViewPlan { Name = "2F", ViewType = ViewType.FloorPlan, GenLevel = scene.Top });
+
+            Assert.Equal(scene.Top.Id, scene.CreateRooms().Single().LevelId);
+        }
+
+        [Fact]
         public void RoomNoteTagsEachRoomOfTheLevelOnce()
         {
             RoomScene scene = new RoomScene("RoomNote.rvt");
