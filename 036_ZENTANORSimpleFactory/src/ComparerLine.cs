@@ -10,9 +10,12 @@ namespace ZENTANOR.SimpleFactory
         {
             var flag = 0;
 
-            // Only x's own start and end X are compared here; when they match, the lines are
-            // ordered by start-point Y alone.
-            if (x.StartPoint().X == x.EndPoint().X)
+            // Vertical lines (start X equals end X) are ordered after the others; two vertical
+            // lines are ordered by start-point Y alone.
+            var xVertical = x.StartPoint().X == x.EndPoint().X;
+            var yVertical = y.StartPoint().X == y.EndPoint().X;
+            if (xVertical != yVertical) flag = xVertical ? 1 : -1;
+            else if (xVertical)
             {
                 if (x.StartPoint().Y > y.StartPoint().Y) flag = 1;
                 else if (x.StartPoint().Y < y.StartPoint().Y) flag = -1;
