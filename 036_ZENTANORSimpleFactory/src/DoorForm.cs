@@ -510,9 +510,9 @@ namespace ZENTANOR.SimpleFactory
                         {
                             if (item.Symbol.Family.Name.Equals("钢雨棚"))
                             {
-                                var plane = wrapper.AppCreater.NewPlane(new XYZ(0, 0, 1), wallCurve.Curve.MiddlePoint());
-                                // MirrorElement leaves a mirrored copy about the horizontal plane
-                                // through the wall midpoint. The original canopy is then deleted,
+                                var plane = wrapper.AppCreater.NewPlane(wall.Orientation, wallCurve.Curve.MiddlePoint());
+                                // MirrorElement leaves a mirrored copy about the vertical plane
+                                // along the wall through its midpoint. The original canopy is then deleted,
                                 // so only the copy remains.
                                 ElementTransformUtils.MirrorElement(wrapper.Doc, item.Id, plane);
                                 wrapper.Doc.DeleteVer(item);
