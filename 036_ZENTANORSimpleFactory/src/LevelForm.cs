@@ -230,10 +230,14 @@ namespace ZENTANOR.SimpleFactory
                                 {
                                     MessageBox.Show("[" + dgvShow.Rows[e.RowIndex].Cells[0].Value + "]中输入内容重复，请更正！", "数值错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                                    // A duplicate is replaced by -1. Writing the cell raises
-                                    // CellValueChanged again, so the replacement is checked the
-                                    // same way.
-                                    dgvShow.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = -1;
+                                    // A duplicate is replaced by -1 unless it already is -1. Writing
+                                    // the cell raises CellValueChanged again, so the replacement is
+                                    // checked the same way.
+                                    if (!currentValue.IsEqual(-1d))
+                                    {
+                                        dgvShow.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = -1;
+                                    }
+                                    break;
                                 }
                             }
                         }
