@@ -207,8 +207,10 @@ namespace ZENTANOR.SimpleFactory {
                 }
                 roof.SetParameter(BuiltInParameter.ROOF_LEVEL_OFFSET_PARAM, dOffset.ConvertToAPI());
                 ts.Commit();
-            }catch {
+            }catch(Exception ex) {
                 ts.RollBack();
+                roof = null;
+                ex.Show();
             }
             //3.生成天沟
             if (checkBox1.Checked && roof != null) {
@@ -241,7 +243,7 @@ namespace ZENTANOR.SimpleFactory {
                 // If no edge was accepted, the array stays empty. NewGutter is still called with
                 // it, and any exception it throws is rolled back.
                 if (zValues.Count > 0) {
-                    double zmin = zValues[zValues.Count - 1];
+                    double zmin = zValues[0];
                     foreach (Edge horEdge in horEdges) {
                         if (horEdge.AsCurve().StartPoint().Z.IsEqual(zmin)) {
                             array.Append(horEdge.Reference);
@@ -287,9 +289,9 @@ namespace ZENTANOR.SimpleFactory {
                 for (int i = 0; i < beamCount+1; i++) {
                     double dMiddle = dY - dBeamOffset;
                     // The height added grows as the row moves from the edge towards the middle.
-                    // Example: dMiddle = 12000 - 150 = 11850 mm, multiplied by Math.Atan(angle),
+                    // Example: dMiddle = 12000 - 150 = 11850 mm, multiplied by Math.Tan(angle),
                     // in mm before conversion.
-                    double dAngle = Math.Atan(angle) * dMiddle;
+                    double dAngle = Math.Tan(angle) * dMiddle;
                     Line lngOffsetZ = lnXn.Offset(dBeamOffset.ConvertToAPI());
                     lngOffsetZ = lngOffsetZ.NewZ(dZ + dAngle.ConvertToAPI());
                     FamilyInstance ltJZ = wrapper.DocCreater.NewFamilyInstance(lngOffsetZ, beamType, null, StructuralType.Beam);
@@ -303,7 +305,7 @@ namespace ZENTANOR.SimpleFactory {
                 // element data.
                 for (int i = 0; i < beamCount+1; i++) {
                     double dMiddle = dY - dBeamOffset;
-                    double dAngle = Math.Atan(angle) * dMiddle;
+                    double dAngle = Math.Tan(angle) * dMiddle;
                     Line lngOffsetZ = lnXn.Offset(-dBeamOffset.ConvertToAPI());
                     lngOffsetZ = lngOffsetZ.Reverse();
                     lngOffsetZ = lngOffsetZ.NewZ(dZ + dAngle.ConvertToAPI());
