@@ -56,8 +56,11 @@ namespace ZENTANOR.SimpleFactory
                 cmbSweepType.Items.Add(cable.Name);
             }
             // Setting index 0 also sets wallSweepType through cmbSweepType_SelectedIndexChanged.
-            // With no cornice types in the document, setting index 0 throws.
-            cmbSweepType.SelectedIndex = 0;
+            // With no cornice types in the document, nothing is selected and no sweep is added.
+            if (cmbSweepType.Items.Count > 0)
+            {
+                cmbSweepType.SelectedIndex = 0;
+            }
             // This top offset is written after LoadLevel on purpose. Selecting the levels runs
             // SetOffsetData, which overwrites txtTopOffSet.
             if (factData.GutterTypeName != null)
@@ -115,6 +118,10 @@ namespace ZENTANOR.SimpleFactory
             // Selecting the kind fills cmbWallType through its change handler, so the type can
             // only be selected afterwards.
             cmbWallKind.SelectedItem = "叠层墙";
+            if (cmbWallKind.SelectedIndex < 0 && cmbWallKind.Items.Count > 0)
+            {
+                cmbWallKind.SelectedIndex = 0;
+            }
             cmbWallType.SelectedIndex = 0;
         }
         /// <summary>
@@ -398,7 +405,7 @@ namespace ZENTANOR.SimpleFactory
                 {
                     // Once ConfigWallParams sets the top level, the top constraint and offset
                     // decide the wall's top.
-                    var wall = Wall.Create(wrapper.Doc, item, wallType.Id, baseLevel.Id, wallHeight, baseOffSet, true, true);
+                    var wall = Wall.Create(wrapper.Doc, item, wallType.Id, baseLevel.Id, wallHeight, baseOffSet.ConvertToAPI(), true, true);
                     ConfigWallParams(wall, topLevel);
                     wallList.Add(wall);
                 }
@@ -418,7 +425,7 @@ namespace ZENTANOR.SimpleFactory
             {
                 return false;
             }
-            if (isShowSweep)
+            if (isShowSweep && wallSweepType != null)
             {
                 // Looks for an existing wall on the same location curve as the first new wall but
                 // with a different type name, such as a member of a stacked wall. Sweeps then go

@@ -79,6 +79,38 @@ namespace Zentanor.Tests.SimpleFactory
         }
 
         [Fact]
+        public void TheWallPageRaisesTheWallsByTheBaseOffsetInMillimetres()
+        {
+            UIApplication uiapp = HostRun.OpenNew("FactoryWalls.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            int shown = 0;
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorSimpleCreate(), uiapp, form =>
+            {
+                if (!(form is FactoryMain)) return false;
+                if (++shown == 2)
+                {
+                    // The corner columns of the default 6 x 6000 by 1 x 24000 hall bound the walls.
+                    FamilySymbol column = doc.FilterElements<FamilySymbol>().First(s => s.Category.Name == "结构柱");
+                    foreach (XYZ corner in new[] { new XYZ(-1, -1, 0), new XYZ(-1, 1, 0), new XYZ(1, 1, 0), new XYZ(1, -1, 0) })
+                    {
+                        doc.Create.NewFamilyInstance(new XYZ(corner.X * 18000 * Mm, corner.Y * 12000 * Mm, 0), column, doc.GetLevel("室外标高"), Autodesk.Revit.DB.Structure.StructuralType.Column)
+                            .AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, doc.GetLevel("梁底标高").Id);
+                    }
+                    HostRun.Find<ListBox>(form, "lstParts").SelectedIndex = 1;
+                    HostRun.Find<TextBox>(form, "txtBaseOffSet").Text = "-300";
+                }
+                HostRun.Find<Button>(form, shown < 3 ? "btnOK" : "btnCancel").PerformClick();
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            var walls = doc.FilterElements<Wall>();
+            Assert.Equal(4, walls.Count);
+            Assert.All(walls, w => Assert.Equal(-300.0, Math.Round(w.get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).AsDouble() / Mm, 6)));
+        }
+
+        [Fact]
         public void LevelDataTakesTheSecondLowestAndTheHighestLevels()
         {
             UIApplication uiapp = HostRun.Open("FactoryLevels.rvt");
