@@ -87,9 +87,9 @@ namespace ZENTANOR.Stairies.Service
                 var newkey = "ApplyLandingBeams";
                 {
                     string oldValue;
-                    // A value already stored under the key is kept, so repeated calls never
-                    // replace the first saved id list.
-                    if (!extendData.GetExternalData(newkey, out oldValue))
+                    // A value already stored under the key is replaced when it differs from the
+                    // current id list.
+                    if (!extendData.GetExternalData(newkey, out oldValue) || oldValue != strBuilder.ToString())
                     {
                         extendData.SetString(newkey, strBuilder.ToString());
                     }
