@@ -112,8 +112,8 @@ namespace ZENTANOR.Stairies.Service
             //平台类型默认只有两种（其它种类的类型，可能不起作用），
             Autodesk.Revit.DB.Architecture.StairsLandingType landignType = null;
             // The landing lookups exclude types whose names carry the prefixes used for copies, so
-            // an earlier copy is never the source. If no matching type exists, Find returns null
-            // and the DuplicateT call is given null.
+            // an earlier copy is never the source. If no matching type exists, the copies made
+            // above are deleted and the method returns.
             switch(config.LangdingTypeOption)
             {
                 case LangdingTypeOptions.None:
@@ -121,6 +121,14 @@ namespace ZENTANOR.Stairies.Service
                     landignType = landingTypes.Find(p =>
                        p.Parameters.ExistsParameter(Autodesk.Revit.DB.BuiltInParameter.STAIRS_LANDINGTYPE_THICKNESS) &&
                        p.Name.IndexOf("整体平台_") == -1 && p.Name.IndexOf("其它平台_") == -1);
+
+                    if (landignType == null)
+                    {
+                        MessageShowBase.Infomation("项目文件里不存在系统内置的楼梯平台类型");
+                        doc.Delete(secondType.Id);
+                        doc.Delete(runType.Id);
+                        return;
+                    }
 
                     landignType = landignType.DuplicateT<Autodesk.Revit.DB.Architecture.StairsLandingType>("整体平台_" + PubMethod.CreateUniqueName());
                     landignType.SetParameter(Autodesk.Revit.DB.BuiltInParameter.STAIRS_LANDINGTYPE_HAS_MONOLITHIC_SUPPORT, 1);//整体
@@ -133,6 +141,14 @@ namespace ZENTANOR.Stairies.Service
                     landignType = landingTypes.Find(p =>
                        !p.Parameters.ExistsParameter(Autodesk.Revit.DB.BuiltInParameter.STAIRS_LANDINGTYPE_THICKNESS) &&
                        p.Name.IndexOf("整体平台_") == -1 && p.Name.IndexOf("其它平台_") == -1);
+
+                    if (landignType == null)
+                    {
+                        MessageShowBase.Infomation("项目文件里不存在系统内置的楼梯平台类型");
+                        doc.Delete(secondType.Id);
+                        doc.Delete(runType.Id);
+                        return;
+                    }
 
                     landignType = landignType.DuplicateT<Autodesk.Revit.DB.Architecture.StairsLandingType>("其它平台_" + PubMethod.CreateUniqueName());
                     landignType.SetParameter(Autodesk.Revit.DB.BuiltInParameter.STAIRS_LANDINGTYPE_HAS_MONOLITHIC_SUPPORT, 0);//非整体
@@ -222,6 +238,15 @@ namespace ZENTANOR.Stairies.Service
                     if (beamType == null)
                     {
                         beamType = elementTypes.Find(p => p.Parameters.ExistsParameter(Autodesk.Revit.DB.BuiltInParameter.STAIRS_SUPPORTTYPE_TOTAL_DEPTH) && p.Name.IndexOf("TSRA") == -1);                        
+                    }
+
+                    if (beamType == null)
+                    {
+                        MessageShowBase.Infomation("项目文件里不存在系统内置的梯边梁类型");
+                        doc.Delete(secondType.Id);
+                        doc.Delete(runType.Id);
+                        doc.Delete(landignType.Id);
+                        return;
                     }
 
                     // The chosen stringer type is copied before its width and depth are set, so
