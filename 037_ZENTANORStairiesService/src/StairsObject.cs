@@ -36,7 +36,7 @@ namespace ZENTANOR.Stairies.Service {
                     if (element is Railing) {
                         return StairsClassType.Railing;
                     }
-                    if (element is Stairs) {
+                    if (element is HandRail) {
                         return StairsClassType.HandRail;
                     }
                 }
