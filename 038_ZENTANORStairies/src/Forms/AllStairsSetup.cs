@@ -333,9 +333,8 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                // This is gated on the slab checkbox, unlike the other stair beam values, which
-                // are gated on chkStairBeam.
-                if (!chkStairSlab.Checked)
+                // This is gated on chkStairBeam, like the other stair beam values.
+                if (!chkStairBeam.Checked)
                 {
                     return default(StairBeamPositions);
                 }

@@ -633,7 +633,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                if (!this.chkStairSlab.Checked) return StairBeamPositions.None;
+                if (!this.chkStairBeam.Checked) return StairBeamPositions.None;
                 object t = this.drpStairBeamPosition.GetTagItem();
                 if (t != null)
                 {

@@ -569,7 +569,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                if (!chkStairSlab.Checked)
+                if (!chkStairBeam.Checked)
                 {
                     return StairBeamPositions.None;
                 }

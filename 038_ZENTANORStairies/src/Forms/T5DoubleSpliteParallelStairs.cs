@@ -696,9 +696,9 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                // None is returned when the slab box is unchecked. Otherwise Both is the fallback
-                // when nothing is selected.
-                if (!chkStairSlab.Checked) return StairBeamPositions.None;
+                // None is returned when the stair-beam box is unchecked. Otherwise Both is the
+                // fallback when nothing is selected.
+                if (!chkStairBeam.Checked) return StairBeamPositions.None;
                 var option = drpStairBeamPosition.GetTagItem();
                 if (option != null)
                 {

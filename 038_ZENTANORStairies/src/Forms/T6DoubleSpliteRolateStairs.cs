@@ -734,9 +734,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                // The beam position depends on the slab checkbox, not the beam checkbox, so it can
-                // still report a position while the stair-beam box is off.
-                if (!this.chkStairSlab.Checked)
+                if (!this.chkStairBeam.Checked)
                 {
                     return StairBeamPositions.None;
                 }

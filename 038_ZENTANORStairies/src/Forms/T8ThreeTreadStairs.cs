@@ -685,7 +685,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                if (chkStairSlab.Checked == false)
+                if (chkStairBeam.Checked == false)
                 {
                     return StairBeamPositions.None;
                 }

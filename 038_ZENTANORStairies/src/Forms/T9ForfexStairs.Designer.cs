@@ -1546,7 +1546,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                if (!this.chkStairSlab.Checked) return StairBeamPositions.None;
+                if (!this.chkStairBeam.Checked) return StairBeamPositions.None;
                 var type = this.drpStairBeamPosition.GetTagItem();
                 if (type != null) return (StairBeamPositions)type;
                 else return StairBeamPositions.LeftRight;
