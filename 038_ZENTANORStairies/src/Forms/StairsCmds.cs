@@ -41,7 +41,8 @@ namespace ZENTANOR.Stairies.Forms
                 }
                 else
                 {
-                    StairsSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(m_Handle));
+                    if (!StairsSetupCache.Default.OwnerForm.Visible)
+                        StairsSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(m_Handle));
                     StairsSetupCache.Default.OwnerForm.Activate();
                     return Result.Succeeded;
                 }
