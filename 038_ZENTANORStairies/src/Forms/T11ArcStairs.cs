@@ -604,7 +604,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                if (!chkStairSlab.Checked) { return StairBeamPositions.无梯梁; }
+                if (!chkStairBeam.Checked) { return StairBeamPositions.无梯梁; }
                 var tag = drpStairBeamPosition.GetTagItem();
                 return tag != null ? (StairBeamPositions)tag : StairBeamPositions.两侧;
             }
