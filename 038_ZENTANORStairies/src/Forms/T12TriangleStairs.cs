@@ -1480,8 +1480,9 @@ namespace ZENTANOR.Stairies.Forms
             var baseLevel = this.BaseLevel;
             var topLevelR = this.TopLevelR;
 
-            // BaseLevel and TopLevelR are not checked here. This method also runs from the
+            // BaseLevel and TopLevelR are checked here because this method also runs from the
             // tread-depth TextChanged event, which can fire before any level is selected.
+            if (baseLevel == null || topLevelR == null) return false;
             double floorHeight = topLevelR.Elevation.FromAPI() - baseLevel.Elevation.FromAPI();
            
             // The riser height is rounded to a whole unit, so risers × height may differ slightly
@@ -1848,9 +1849,9 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                // This returns the default when the slab checkbox is off, not the stair-beam
-                // checkbox that gates the other beam values.
-                if (!chkStairSlab.Checked) return default(StairBeamPositions);
+                // This returns the default when the stair-beam checkbox is off, the same checkbox
+                // that gates the other beam values.
+                if (!chkStairBeam.Checked) return default(StairBeamPositions);
                 var rst = drpStairBeamPosition.GetTagItem();
                 if (rst != null)
                     return (StairBeamPositions)rst;
