@@ -1406,6 +1406,7 @@ namespace ZENTANOR.Stairies.Forms
             }
             var wrkBaseLevel = this.BaseLevel;
             var wrkTopLevel = this.TopLevelR;
+            if (wrkBaseLevel == null || wrkTopLevel == null) return false;
             //底部与顶部标高差
             var storyHeight = wrkTopLevel.Elevation.FromAPI() - wrkBaseLevel.Elevation.FromAPI();
             // This repeats the riser height step from ComputeRiserTreadInfo, so that a change in

@@ -439,6 +439,7 @@ namespace ZENTANOR.Stairies.Forms
 
              var levelBase = this.BaseLevel;
              var levelTop = this.TopLevelR;
+             if (levelBase == null || levelTop == null) return false;
 
              double dTotalHeight = levelTop.Elevation.FromAPI() - levelBase.Elevation.FromAPI();
             

@@ -333,6 +333,7 @@ namespace ZENTANOR.Stairies.Forms
             if (num <= 0) { return false; }
             var btml = BaseLevel;
             var topMl = TopLevelR;
+            if (btml == null || topMl == null) { return false; }
             var space = topMl.Elevation.FromAPI() - btml.Elevation.FromAPI();
             // Riser height is computed again here because this method also runs on its own when
             // the tread depth changes.

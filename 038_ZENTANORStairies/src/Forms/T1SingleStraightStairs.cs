@@ -567,6 +567,11 @@ namespace ZENTANOR.Stairies.Forms
 
             var levelBase = this.BaseLevel;
             var levelTop = this.TopLevelR;
+            if (levelBase == null || levelTop == null)
+            {
+                return false;
+            }
+
             var height1 = levelTop.Elevation.FromAPI() - levelBase.Elevation.FromAPI();
 
             //计算level下来的踏步高度，根据级数、踏步数 系统计算，只给用户显示

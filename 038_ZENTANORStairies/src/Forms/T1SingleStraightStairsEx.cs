@@ -364,6 +364,7 @@ namespace ZENTANOR.Stairies.Forms
             }
             Level baseLevel = this.BaseLevel;
             Level topLevel = this.TopLevelR;
+            if (baseLevel == null || topLevel == null) return false;
             double floorHeight = topLevel.Elevation.FromAPI() - baseLevel.Elevation.FromAPI();//楼层高度
             double riseHeight = Math.Round(floorHeight / risesNum, 0);//近似值高度，四舍五入
             this.txtRiserHeight.Text = riseHeight.ToString();

@@ -339,6 +339,7 @@ namespace ZENTANOR.Stairies.Forms
             }
             Level baseLevel = this.BaseLevel;
             Level topLevel = this.TopLevelR;
+            if (baseLevel == null || topLevel == null) return false;
             double floorHeight = topLevel.Elevation.FromAPI() - baseLevel.Elevation.FromAPI();
             double riserHeight = Math.Round(floorHeight / riserNum, 0);
             this.txtRiserHeight.Text = riserHeight.ToString();

@@ -374,6 +374,7 @@ namespace ZENTANOR.Stairies.Forms
             }
             var lowerLevel = this.BaseLevel;
             var upperLevel = this.TopLevelR;
+            if (lowerLevel == null || upperLevel == null) return false;
             var storyHeight = upperLevel.Elevation.FromAPI() - lowerLevel.Elevation.FromAPI();
 
             // The riser height is derived again here because this method also runs on its own when

@@ -401,6 +401,7 @@ namespace ZENTANOR.Stairies.Forms
                 return false;
             Level levelBottom = BaseLevel;
             Level levelTop = TopLevelR;
+            if (levelBottom == null || levelTop == null) return false;
             double height = levelTop.Elevation.FromAPI() - levelBottom.Elevation.FromAPI();
             // This repeats the riser-height calculation so a tread-depth change alone still
             // refreshes the height box before the slope reads it back.

@@ -326,6 +326,7 @@ namespace ZENTANOR.Stairies.Forms
 
             var baseLevel = BaseLevel;
             var topLevelR = TopLevelR;
+            if (baseLevel == null || topLevelR == null) return false;
             var floorHeight = topLevelR.Elevation.FromAPI() - baseLevel.Elevation.FromAPI();
 
             // This repeats the riser-height step so that changing the tread depth alone also

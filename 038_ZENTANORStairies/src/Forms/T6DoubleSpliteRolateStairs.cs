@@ -392,6 +392,7 @@ namespace ZENTANOR.Stairies.Forms
             }
             var baseLevel = this.BaseLevel;
             var topLevel = this.TopLevelR;
+            if (baseLevel == null || topLevel == null) return false;
             var heightVal = topLevel.Elevation.FromAPI() - baseLevel.Elevation.FromAPI();
             // Riser height is the storey height divided by the total riser count, rounded to a
             // whole number. For example, 3000 / 20 gives 150. Because of the rounding, riser

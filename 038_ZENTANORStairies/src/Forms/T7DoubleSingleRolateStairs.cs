@@ -330,6 +330,7 @@ namespace ZENTANOR.Stairies.Forms
                 return false;
             }
             Level baseLevel = BaseLevel, topLevel = TopLevelR;
+            if (baseLevel == null || topLevel == null) return false;
             double topLevelHight = topLevel.Elevation.FromAPI() - baseLevel.Elevation.FromAPI();
             double riserHeight = Math.Round(topLevelHight / riserNumber, 0);
             this.txtRiserHeight.Text = riserHeight.ToString();

@@ -353,6 +353,7 @@ namespace ZENTANOR.Stairies.Forms
             //底部标高与顶部
             var baseLvl = this.BaseLevel;
             var topLvl = this.TopLevelR;
+            if (baseLvl == null || topLvl == null) { return false; }
             //层高
             var floorHeight = topLvl.Elevation.FromAPI() - baseLvl.Elevation.FromAPI();
             //踢面高

@@ -1318,6 +1318,7 @@ namespace ZENTANOR.Stairies.Forms
             }
             Autodesk.Revit.DB.Level baseLevel = this.BaseLevel;
             Autodesk.Revit.DB.Level topLevel = this.TopLevelR;
+            if (baseLevel == null || topLevel == null) return false;
             var totalHeight = topLevel.Elevation.FromAPI() - baseLevel.Elevation.FromAPI();
             var d = (Math.Round(totalHeight / temp, 0));
             this.txtRiserHeight.Text = d.ToString();

@@ -214,6 +214,34 @@ namespace Zentanor.Tests.Stairies
             }
         }
 
+        [Theory]
+        [InlineData(typeof(ZentanorSingleStraightStairs), typeof(T1SingleStraightStairs))]
+        [InlineData(typeof(ZentanorTriangleStairs), typeof(T12TriangleStairs))]
+        public void ATreadDepthTypedWithNoLevelAboveTheBaseKeepsTheDialog(Type command, Type dialog)
+        {
+            UIApplication uiapp = StairsProject.Open(dialog.Name + "NoTop.rvt");
+            Form form = null;
+            try
+            {
+                HostRun.Answering(f => false, () =>
+                {
+                    string message;
+                    Assert.Equal(Result.Succeeded, HostRun.Execute((IExternalCommand)Activator.CreateInstance(command), uiapp, out message));
+                    form = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == dialog);
+                    // The upper level as base leaves the top list empty.
+                    ComboBox baseLevels = HostRun.Find<ComboBox>(form, "drpBaseLevels");
+                    baseLevels.SelectedIndex = baseLevels.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "标高 2");
+                    HostRun.Find<ComboBox>(form, "drpTreadDepth").Text = "280";
+                });
+                Assert.Empty(HostRun.Find<ComboBox>(form, "drpTopLevels").Items);
+            }
+            finally
+            {
+                if (form != null) HostRun.Close(form);
+                ConfigSupport.Default.Remove(dialog.FullName);
+            }
+        }
+
         [Fact]
         public void BeamStairsGetACopyOfTheStringerTypeOfTheChosenBeam()
         {
