@@ -778,7 +778,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                if (!chkStairSlab.Checked)
+                if (!chkStairBeam.Checked)
                 {
                     return StairBeamPositions.NoBeam;
                 }
