@@ -730,7 +730,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                if (!chkStairSlab.Checked)
+                if (!chkStairBeam.Checked)
                 {
                     return StairBeamPositions.None;
                 }
