@@ -139,7 +139,7 @@ namespace ZENTANOR.RevitBaseDll.StairiesList
             // Every stairs element in the document is collected, and the list order sets the
             // numbering used both in the grid and in the written parameters.
             listElement = this.wrapper.Doc.FilterElements(
-                  BuiltInCategory.OST_Stairs, false).ToList();
+                  BuiltInCategory.OST_Stairs, false).Where(x => x is Stairs).ToList();
 
             // Rows must be filled before GetCount, which merges identical rows.
             FullData(listElement);
@@ -242,9 +242,16 @@ namespace ZENTANOR.RevitBaseDll.StairiesList
         {
             // Order matters here. Parameters are bound and filled first, then the schedule is
             // built from those fields, and then the form closes.
-            ModifyWallData();
-            this.Execute();
-            this.Close();
+            try
+            {
+                ModifyWallData();
+                this.Execute();
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("创建明细表失败:" + ex.Message);
+            }
         }
         #endregion
 
@@ -489,6 +496,7 @@ namespace ZENTANOR.RevitBaseDll.StairiesList
             catch
             {
                 trans.RollBack();
+                throw;
             }
         }
 
