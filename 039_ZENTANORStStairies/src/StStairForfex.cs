@@ -45,9 +45,9 @@ namespace ZENTANOR.StStairies
         /// </summary>
         public Result Execute()
         {
-            // Plan depth of one run plus the floor landing, e.g. 10 steps × 260 + 1500 = 4100.
-            // This check uses a single run, while the length handler below doubles it.
-            double depth1 = this.TBtbSingle * this.TBwidth + this.PTBlowerLen;
+            // Plan depth of two runs with their floor landings, e.g. 2 × (10 × 260 + 1500) = 8200.
+            // This check doubles the run, as the length handler below does.
+            double depth1 = 2 * (this.TBtbSingle * this.TBwidth + this.PTBlowerLen);
             double depth2 = this.TDltjLen;
             if (depth1 > depth2)
             {
