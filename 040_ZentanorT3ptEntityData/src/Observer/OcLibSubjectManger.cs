@@ -112,7 +112,7 @@ namespace Zentanor.T3ptEntityData.Observer
         {
             // Asks the given manager, so this is true only for the manager the observer was added
             // to.
-            bool flag = pSubject.Exist(m_pThis);
+            bool flag = m_pThis != null && pSubject.Exist(m_pThis);
 
             return flag;
         }
