@@ -256,6 +256,8 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                     catch
                     {
                         trans3.RollBack();
+                        azEntity.Clear();
+                        azEntity.AddRange(allQjcolEntity);
                     }
                 }
                 finally
