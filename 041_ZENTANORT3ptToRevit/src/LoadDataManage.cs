@@ -139,10 +139,10 @@ namespace ZENTANOR.T3ptToRevit
             return nodeList;
         }
         /// <summary>
-        /// Accessory lines come in pairs: a long definition line (more than five fields) builds the
-        /// current part, and the following five-field line sets its group, origin and angles and
-        /// adds it. A five-field line with no definition before it fills the shared empty JointBase
-        /// created up front.
+        /// A long definition line (more than five fields) defines the current part, and each
+        /// following five-field line builds its own part from that definition, sets its group,
+        /// origin and angles and adds it. A five-field line with no definition before it adds a
+        /// plain JointBase.
         /// </summary>
         public static List<JointBase> GetAccessory(List<string> listText)
         {
@@ -155,6 +155,7 @@ namespace ZENTANOR.T3ptToRevit
 
                     var thickList = GetData<FileThickData>(listText, "THICK");
                     var linkPart = new JointBase();
+                    string[] linkValues = null;
                     foreach (string str in itemList)
                     {
                         var strArr = str.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -162,13 +163,12 @@ namespace ZENTANOR.T3ptToRevit
                         if (strArr.Length == 5)
                         {
                             //ID不为空，是标签。
+                            linkPart = linkValues != null ? GetBaseByStr(linkValues, thickList) : new JointBase();
                             linkPart.GroupId = Convert.ToInt32(strArr[0]);
                             linkPart.HeadingAngle = Convert.ToDouble(strArr[2]);
                             linkPart.PitchAngle = Convert.ToDouble(strArr[3]);
                             linkPart.BankAngle = Convert.ToDouble(strArr[4]);
                             linkPart.TranslateFrom = GetXYZByStr(strArr[1]);
-                            // The same instance is added again if two five-field lines follow one
-                            // definition, so the later line overwrites the earlier values.
                             nodeList.Add(linkPart);
                         }
                         else if (strArr.Length > 5)
@@ -179,6 +179,7 @@ namespace ZENTANOR.T3ptToRevit
                             // If the type name is unknown this becomes null, and the next
                             // five-field line then throws NullReferenceException.
                             linkPart = GetBaseByStr(strArr, thickList);
+                            linkValues = strArr;
                         }
                     }
                 }

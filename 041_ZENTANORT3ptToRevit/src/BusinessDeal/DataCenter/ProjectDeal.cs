@@ -583,14 +583,14 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
             if (intIndex >= listText.Count)
                 return false;
             // Scans forward to the heading line and then leaves the index on the line after it. If
-            // the heading never appears, the loop runs past the end and indexing throws instead of
-            // returning false; the false return covers only an index that already starts at or
-            // beyond the end.
+            // the heading never appears, false is returned.
             if (listText[intIndex] != strSectionName)
             {
                 do
                 {
                     intIndex++;
+                    if (intIndex >= listText.Count)
+                        return false;
                 } while (listText[intIndex] != strSectionName);
             }
             intIndex++;
@@ -627,6 +627,8 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                 do
                 {
                     intIndex++;
+                    if (intIndex >= listText.Count)
+                        return false;
                 } while (listText[intIndex] != strSectionName);
             }
             intIndex++;
@@ -970,11 +972,11 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
             {
                 List<FileThickData> listThick = LoadDataManage.GetData<FileThickData>(listText, "THICK");
 
-                // A single JointBase instance is reused. A line with more than five fields builds
-                // a new one, and each following five-field line fills in its group and angles and
-                // then adds that same object. So two five-field lines in a row add the same
-                // instance twice, and the second call overwrites the first one's values.
+                // Each five-field line builds its own JointBase from the last line with more than
+                // five fields, or a plain JointBase when there is none, then fills in its group
+                // and angles and adds it.
                 JointBase temp = new JointBase();
+                string[] baseValues = null;
                 foreach (string mDataAll in listJointData)
                 {
                     string[] arrayStrValue = mDataAll.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -984,6 +986,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                         double headingAngle = Convert.ToDouble(arrayStrValue[2]);
                         double pitchAngle = Convert.ToDouble(arrayStrValue[3]);
                         double bankAngle = Convert.ToDouble(arrayStrValue[4]);
+                        temp = baseValues != null ? GetBaseByStr(baseValues, listThick) : new JointBase();
                         temp.GroupId = groupID;
                         temp.HeadingAngle = headingAngle;
                         temp.PitchAngle = pitchAngle;
@@ -998,6 +1001,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                         arrayStrValue = mDataAll.Split(new char[] { ',' });
                         // GetBaseByStr returns null when the type is unknown or blank. A
                         // five-field line after that would then throw a NullReferenceException.
+                        baseValues = arrayStrValue;
                         temp = GetBaseByStr(arrayStrValue, listThick);
                     }
                 }
