@@ -167,6 +167,11 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                         //遍历所有楼层
                         for (int j = start1; j <= end1; j++)
                         {
+                            entity = new Entity();
+                            entity.TypeId = EntityType.WALL;
+                            entity.Height = height;
+                            entity.Thick = thickness;
+                            entity.Bulge = bulge;
                             floor = j;
                             // Storey n sits on index n - 1, which is the base of that storey, so
                             // storey 1 starts at the base level.
@@ -245,15 +250,13 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                 // have a value.
                 DataRow[] rows = ProjectDeal.DtWallAZ.Select("B is not null");
                 
-                // This try wraps the whole loop, so one bad row stops all remaining wall-end
-                // columns rather than only that row.
-                try
+                // Each row has its own try, so one bad row skips only that row.
+                for (int i = 0; i < rows.Length; i++)
                 {
-                    for (int i = 0; i < rows.Length; i++)
+                    try
                     {
                         DataRow row = rows[i];
-                        // Like the wall reader, one Entity is reused across storeys, so the storey
-                        // loop adds the same object repeatedly.
+                        // A fresh Entity is made for each storey in the loop below.
                         Entity entity = new Entity();
                         entity.TypeId = EntityType.COLUMN;
                         entity.Section = new Section();
@@ -298,9 +301,11 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                         for (int j = start1; j <= end1; j++)
                         {
                             floor = j;
-                            // floorHigh is looked up but not used for placement; the column keeps
-                            // the Z of MPt after the offset is applied.
+                            // Each storey gets its own entity placed on the base of that storey.
                             floorHigh = m_AllLevels[floor - 1];
+                            entity = new Entity();
+                            entity.TypeId = EntityType.COLUMN;
+                            entity.Section = new Section();
 
                             List<double> d = new List<double>();
                             d.Add(width);
@@ -316,14 +321,14 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                                 d.Add(height);
                             }
                             entity.Section.SectionSteel = d;
-                            entity.StartPt = start;
-                            entity.EndPt = start.NewZ(start.Z + offset);
+                            entity.StartPt = start.NewZ(floorHigh);
+                            entity.EndPt = start.NewZ(floorHigh + offset);
                             result.Add(entity);
                         }
                     }
-                }
-                catch
-                {
+                    catch
+                    {
+                    }
                 }
             }
         }
@@ -333,15 +338,15 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
         {
             if (ProjectDeal.DtColumn != null)
             {
-                // One try surrounds every row, so the first row that fails to parse ends column
-                // reading for the whole table.
-                try
-                {
-                    int floor = 0;
-                    string[] floors = null;
-                    int index = 0;
+                // Each row has its own try, so a row that fails to parse is skipped and the
+                // remaining rows are still read.
+                int floor = 0;
+                string[] floors = null;
+                int index = 0;
 
-                    for (int i = 0; i < ProjectDeal.DtColumn.Rows.Count; i++)
+                for (int i = 0; i < ProjectDeal.DtColumn.Rows.Count; i++)
+                {
+                    try
                     {
                         DataRow row = ProjectDeal.DtColumn.Rows[i];
                         string floorRange = row["FloorRange"].ToString().Trim();
@@ -420,9 +425,9 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                             result.Add(entity);
                         }
                     }
-                }
-                catch
-                {
+                    catch
+                    {
+                    }
                 }
             }
         }
@@ -432,12 +437,9 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
         {
             if (ProjectDeal.DtBeam != null)
             {
-                try
+                for (int i = 0; i < ProjectDeal.DtBeam.Rows.Count; i++)
                 {
-                    // Every beam is raised by the base level only, whatever its FloorNo, and this
-                    // assumes DtLevel has at least one row.
-                    double defbeamBase = ProjectDeal.DtLevel.Rows[0]["BaseLevel"].ToString().ToDouble();
-                    for (int i = 0; i < ProjectDeal.DtBeam.Rows.Count; i++)
+                    try
                     {
                         DataRow row = ProjectDeal.DtBeam.Rows[i];
                         Entity entity = new Entity();
@@ -451,8 +453,9 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                         XYZ end = row["EndPoint"].ToString().Trim().ToXYZ();
 
 
-                        // Subtracting zero leaves the base level as it is.
-                        double floorHigh = defbeamBase - 0;
+                        // Storey n sits on index n - 1, the base of that storey, taken back to
+                        // source units before the single conversion below.
+                        double floorHigh = m_AllLevels[floor - 1].ConvertFromAPI();
                         start = start.AddZ(floorHigh);//梁标高
                         end = end.AddZ(floorHigh);//梁标高
 
@@ -484,9 +487,9 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                         entity.TypeId = EntityType.BEAM;
                         result.Add(entity);
                     }
-                }
-                catch
-                {
+                    catch
+                    {
+                    }
                 }
             }
         }

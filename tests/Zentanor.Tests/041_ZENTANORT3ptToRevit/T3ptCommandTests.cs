@@ -180,5 +180,49 @@ namespace Zentanor.Tests.T3ptToRevit
 
             Assert.Equal("F2", RClrOfcep_Db_Post.getData_PFloor(floor).mName);
         }
+
+        /// <summary>A table of the project file, its columns all text, with the given rows.</summary>
+        private static System.Data.DataTable Table(string columns, params string[][] rows)
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            foreach (string column in columns.Split(' ')) table.Columns.Add(column);
+            foreach (string[] row in rows) table.Rows.Add(row);
+            return table;
+        }
+
+        /// <summary>
+        /// 数据中心 reads a project file of two 3 m storeys with a wall over both: each storey gets
+        /// its own wall, on its base.
+        /// </summary>
+        [Fact]
+        public void TheDataCenterPlacesAWallOfAProjectFileOnEachOfItsStoreys()
+        {
+            UIApplication uiapp = HostRun.OpenNew("ZentanorStoreys.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            string file = Path.Combine(Path.GetTempPath(), "T3ptStoreys.zentanor");
+            List<System.Data.DataTable> tables = new List<System.Data.DataTable>(new System.Data.DataTable[13]);
+            tables[1] = Table("BaseLevel FloorNo FloorName FloorHigh", new[] { "0", "1", "1层", "3000" }, new[] { "0", "2", "2层", "3000" });
+            tables[4] = Table("DefId FloorRange WallThick LayerBase SubBasePt StartPoint EndPoint Bulge WallHigh",
+                new[] { "W1", "1-2", "200", "0,0,0", "0,0,0", "0,0,0", "6000,0,0", "0", "3000" });
+            tables[5] = Table("DefId LinkType DataOrder");
+            ZENTANOR.DotNetDll.SerializerHelper.SaveProjData(file, new ZENTANOR.DotNetDll.ProjectData { ListDtObj = tables });
+            try
+            {
+                string message;
+                HostRun.ExecuteAnswering(new ZentanorDataCenter(), uiapp, form =>
+                {
+                    if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
+                    if (!(form is DataCenterSelectForm)) return false;
+                    HostRun.Click(form, "btnOK");
+                    return true;
+                }, out message);
+
+                Assert.Equal(new[] { 0.0, 3000.0 }, doc.FilterElements<Wall>().Select(w => Math.Round(((LocationCurve)w.Location).Curve.StartPoint().Z.ConvertFromAPI())).OrderBy(z => z));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
