@@ -1127,8 +1127,11 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                                        noteData.ID = dataTree.ElementAt(2).LastAttribute.Value;
                                        string newId = ConvertID(noteData.ID).ToString();//新增id作为查找条件,id解析
                                        pillarTreeByCondition = wallPillarTree.ToList().Find(p => p.Element("公共属性").FirstAttribute.Value == newId);
-                                       // This lookup has no null check, unlike the wall case below
-                                       // it.
+                                       // A label whose ID matches no wall column is skipped.
+                                       if (pillarTreeByCondition == null)
+                                       {
+                                           continue;
+                                       }
                                        floorNo = pillarTreeByCondition.Parent.Parent.Element("楼层信息").Element("基本").Element("层号").Value;
                                        nodeTypeId = EntityType.COLUMN;
                                        hostName = "暗柱";
@@ -1148,7 +1151,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
 
                                case "墙梁平法标注":
                                    {
-                                       noteData.ID = dataTree.ElementAt(2).Value;                                    
+                                       noteData.ID = dataTree.ElementAt(2).LastAttribute.Value;
                                        floorNo = dataTree.Last().LastAttribute.Value;
                                        nodeTypeId = EntityType.BEAM;
                                        break;
@@ -1210,6 +1213,10 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                        if (newId.Length >= 16)
                        {
                            XElement pillarTreeByCondition = wallPillarTree.ToList().Find(p => p.Element("公共属性").FirstAttribute.Value == newId);
+                           if (pillarTreeByCondition == null)
+                           {
+                               continue;
+                           }
                            string floorNo = pillarTreeByCondition.Parent.Parent.Element("楼层信息").Element("基本").Element("层号").Value;
                            int i = layerIdList.IndexOf(floorNo);
                            if (i != -1)
