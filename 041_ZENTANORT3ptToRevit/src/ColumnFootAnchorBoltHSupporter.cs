@@ -42,8 +42,8 @@ namespace ZENTANOR.T3ptToRevit
             // Calling GetData also sets FileName on this instance, so the name is only in place
             // after the first call.
             FileName = "柱脚锚栓支撑托座";
-            dic.Add("Length", Width);
-            dic.Add("Width", Length);
+            dic.Add("Length", Length);
+            dic.Add("Width", Width);
             dic.Add("Thick", Thick);
             // W1, H1, W2 and H2 are not read from the row; they are always passed as 1.
             dic.Add("W1", 1);
