@@ -121,6 +121,7 @@ namespace ZENTANOR.T3ptToRevit.Forms
 
             // Sizes are in mm as "width*height". The height stays that of the base sheet while the
             // width grows, for example 1189 to 1486 for A0+1/4.
+            values.Add("A1", "841*594");
             values.Add("A1+1/4", "1051*594");
             values.Add("A1+1/2", "1262*594");
             values.Add("A1+3/4", "1472*594");
