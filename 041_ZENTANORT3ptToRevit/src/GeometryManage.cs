@@ -106,6 +106,7 @@ namespace ZENTANOR.T3ptToRevit
                         if (data != null)
                         {
                             mesh.mXDataId = AddRevitStructreData(data);
+                            Add3DInfo(mesh);
                         }
                         else
                         {
@@ -117,6 +118,7 @@ namespace ZENTANOR.T3ptToRevit
                 }
                 catch
                 {
+                    throw;
                 }
                 finally {
                     m_ProgressForm.CloseForm();
@@ -258,7 +260,7 @@ namespace ZENTANOR.T3ptToRevit
                         var p3 = pt1.NewZ(pt2.Z);
                         var p4 = pt2.NewZ(pt1.Z);
                         WallOpenData openData = new WallOpenData();
-                        openData.Point = pt1.MiddlePoint(pt2);
+                        openData.Point = pt1.MiddlePoint(pt2).ConvertFromAPI();
                         // Width is the distance from pt1 to p4 (the corner at pt2's plan position
                         // and pt1's height), found with FindDistance2; height is measured from pt1
                         // to p3, the corner at pt2's height.
@@ -289,11 +291,10 @@ namespace ZENTANOR.T3ptToRevit
                     {
                         var radius = item.Symbol.GetParameterDoubleMm("洞口直径D");
                         var depth = item.Symbol.GetParameterDoubleMm("洞口深度h");
-                        // A round opening stores the diameter as both width and height, so the DCP
-                        // side treats it as a rectangle, because its circle check only looks for
-                        // zero height.
+                        // A round opening stores the diameter as its width and a zero height,
+                        // which is what the DCP side's circle check looks for.
                         openData.Width = radius;
-                        openData.Height = radius;
+                        openData.Height = 0;
                         data.OpenList.Add(openData);
                     }
 
@@ -627,12 +628,16 @@ namespace ZENTANOR.T3ptToRevit
             {
                 foreach (var item in list)
                 {
-                    // Only level beams go in here; sloped ones are skipped, and AddBraces takes
-                    // only sloped members from its own list.
+                    // Level beams go in as beams; sloped ones go in as braces, since AddBraces
+                    // only sees its own list.
                     if (item.StartPt.Z.IsEqual(item.EndPt.Z))//起点与终点标高相同
                     {
                         int id = AddBeam(item);
                         idList.Add(id);
+                    }
+                    else
+                    {
+                        idList.Add(AddBrace(item));
                     }
                 }
             }
@@ -938,9 +943,9 @@ namespace ZENTANOR.T3ptToRevit
                 ZENTANOR_ZentanorDCP_Db_Warpper.TDbPWallHole tdbHole = new ZENTANOR_ZentanorDCP_Db_Warpper.TDbPWallHole();
                 tdbHole.mIdPMembXData = parentId;
                 tdbHole.mSectHoleId = sectHoleId;
-                // The left offset is a 3D distance from the wall start, which is at the wall top,
-                // to the opening centre, not a distance along the wall's axis.
-                tdbHole.mholeLeftOffset = XYZExtend.FindDistance(item.StartPt, open.Point);
+                // The left offset is the distance from the wall start to the opening centre,
+                // measured along the wall's axis.
+                tdbHole.mholeLeftOffset = (open.Point - item.StartPt).DotProduct((item.EndPt - item.StartPt).Normalize());
                 tdbHole.mholeBottomLevel = open.Point.Z;
                 RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPWallHole(tdbHole, Revalue2);
             }
@@ -960,31 +965,33 @@ namespace ZENTANOR.T3ptToRevit
                 tdbS.mIdFloor = m_Levels[item.FloorNo];
             }
             List<XYZ> nodes = new List<XYZ>();
+            List<int> nodeIds = new List<int>();
 
             List<ZENTANOR_ZentanorDCP_Db_Warpper.TDbPSlabEdge> tedgeList = new List<ZENTANOR_ZentanorDCP_Db_Warpper.TDbPSlabEdge>();
 
-            // Each edge adds its own start and end nodes. Member nodes are added again, once per
-            // distinct point, so the same coordinates can get two node records.
+            // One node is added per distinct point; the member and all edges share those nodes.
             foreach (var cdata in item.Curves)
             {
                 
                 ZENTANOR_ZentanorDCP_Db_Warpper.TDbPSlabEdge edge = new ZENTANOR_ZentanorDCP_Db_Warpper.TDbPSlabEdge();
                 edge.mBulge = cdata.Bulge;
-                edge.mPNodeIdS = RClrOfcep_Db_Post.AddPNode(cdata.StartPt.X, cdata.StartPt.Y, cdata.StartPt.Z, GetLevelIdByZ(cdata.StartPt.Z));
-                edge.mPNodeIdE = RClrOfcep_Db_Post.AddPNode(cdata.EndPt.X, cdata.EndPt.Y, cdata.EndPt.Z, GetLevelIdByZ(cdata.EndPt.Z));
-                tedgeList.Add(edge);
                 if (!nodes.Exists(p => p.IsEqual(cdata.StartPt)))
                 {
                     var nodeI = RClrOfcep_Db_Post.AddPNode(cdata.StartPt.X, cdata.StartPt.Y, cdata.StartPt.Z, GetLevelIdByZ(cdata.StartPt.Z));
                     mTDbPMemb.mIdNodes.Add(nodeI);
                     nodes.Add(cdata.StartPt);
+                    nodeIds.Add(nodeI);
                 }
                 if (!nodes.Exists(p => p.IsEqual(cdata.EndPt)))
                 {
                     nodes.Add(cdata.EndPt);
                     var nodeJ = RClrOfcep_Db_Post.AddPNode(cdata.EndPt.X, cdata.EndPt.Y, cdata.EndPt.Z, GetLevelIdByZ(cdata.EndPt.Z));
                     mTDbPMemb.mIdNodes.Add(nodeJ);
+                    nodeIds.Add(nodeJ);
                 }
+                edge.mPNodeIdS = nodeIds[nodes.FindIndex(p => p.IsEqual(cdata.StartPt))];
+                edge.mPNodeIdE = nodeIds[nodes.FindIndex(p => p.IsEqual(cdata.EndPt))];
+                tedgeList.Add(edge);
             }
 
             OfcepB_Property.TDbThick tdbT = new OfcepB_Property.TDbThick();

@@ -112,6 +112,24 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Single(RClrOcDataBase.GetKeyMap("CDataDcpPBeam"));
         }
 
+        /// <summary>The beam's body is written as a mesh too, carrying the id of the beam's record.</summary>
+        [Fact]
+        public void TestExportMeshWritesTheMeshOfTheBeamWithItsRecord()
+        {
+            Zentanor.Tests.RevitBeam.BeamScene scene = Zentanor.Tests.RevitBeam.BeamScene.NewProject("BeamMesh.rvt");
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(20, 0, 0));
+            scene.RunPlacement<ZENTANOR.RevitBeam.CreateTypeBeam>(new ZENTANOR.RevitBeam.ZentanorBeamCreateCmd());
+            string file = Path.Combine(folder, "beamMesh.Ofcep");
+
+            string message;
+            HostRun.ExecuteAnswering(new ZentanorTestExportMesh(), scene.UIApp, form => T3ptImportTests.AnswerFileDialog(form, file), out message);
+
+            RAxOfcepProxy.LoadFile(file);
+            int beam = RClrOcDataBase.GetKeyMap("CDataDcpPBeam").Keys.Single();
+            Assert.Contains(RClrOcDataBase.GetKeyMap("CDataDcpPMesh").Keys, id => RClrZENTANOR_ZentanorDCP_Db.getData_DcpPMesh(id).mXDataId == beam);
+        }
+
         [Fact]
         public void FileSaveWritesTheEngineProjectToTheChosenFile()
         {
