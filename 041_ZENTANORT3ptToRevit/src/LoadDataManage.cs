@@ -160,7 +160,7 @@ namespace ZENTANOR.T3ptToRevit
                     {
                         var strArr = str.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-                        if (strArr.Length == 5)
+                        if (strArr.Length == 5 && linkPart != null)
                         {
                             //ID不为空，是标签。
                             linkPart = linkValues != null ? GetBaseByStr(linkValues, thickList) : new JointBase();
@@ -176,8 +176,8 @@ namespace ZENTANOR.T3ptToRevit
                             // Re-split without removing empty entries so field positions stay
                             // fixed for GetBaseByStr.
                             strArr = str.Split(',');
-                            // If the type name is unknown this becomes null, and the next
-                            // five-field line then throws NullReferenceException.
+                            // If the type name is unknown this becomes null, and the following
+                            // five-field lines are skipped.
                             linkPart = GetBaseByStr(strArr, thickList);
                             linkValues = strArr;
                         }

@@ -194,5 +194,34 @@ namespace Zentanor.Tests.T3ptToRevit
                 Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>A part of a kind the add-in does not know is left out; the rest of the file is read.</summary>
+        [Fact]
+        public void TheDataCenterLeavesOutAPartOfAnUnknownKind()
+        {
+            UIApplication uiapp = OpenDocument("UnknownPart.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            string file = Path.Combine(Path.GetTempPath(), "T3ptUnknownPart.rit");
+            File.WriteAllLines(file, new[] { "*NODE", "1,0,0,0", "*FLOOR", "1,0,F1,3000,0", "2,1,F2,3000,3000",
+                "*ACCESSORY", "5,NoSuchPart,0,0,0,0", "1,0 0 0,0,0,0" });
+            try
+            {
+                string message;
+                HostRun.ExecuteAnswering(new ZentanorDataCenter(), uiapp, form =>
+                {
+                    if (AnswerFileDialog(form, file)) return true;
+                    if (form.GetType().Name == "TErrorSupport") { form.Close(); return true; }
+                    if (!(form is T3PTSelectForm)) return false;
+                    HostRun.Click(form, "btnOK");
+                    return true;
+                }, out message);
+
+                Assert.Equal(2, doc.FilterElements<Level>().Count);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

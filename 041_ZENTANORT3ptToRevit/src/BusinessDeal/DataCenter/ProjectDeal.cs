@@ -980,7 +980,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                 foreach (string mDataAll in listJointData)
                 {
                     string[] arrayStrValue = mDataAll.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                    if (arrayStrValue.Length == 5) //ACCESSORY节点非0结构
+                    if (arrayStrValue.Length == 5 && temp != null) //ACCESSORY节点非0结构
                     {
                         int groupID = Convert.ToInt32(arrayStrValue[0]);
                         double headingAngle = Convert.ToDouble(arrayStrValue[2]);
@@ -999,8 +999,8 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                         // This is split again without RemoveEmptyEntries so that empty fields keep
                         // their positions when passed to NewData.
                         arrayStrValue = mDataAll.Split(new char[] { ',' });
-                        // GetBaseByStr returns null when the type is unknown or blank. A
-                        // five-field line after that would then throw a NullReferenceException.
+                        // GetBaseByStr returns null when the type is unknown or blank, and the
+                        // five-field lines after it are then skipped.
                         baseValues = arrayStrValue;
                         temp = GetBaseByStr(arrayStrValue, listThick);
                     }
