@@ -137,7 +137,7 @@ namespace ZENTANOR.T3ptToRevit
             if (null == baseLine)
             {
                 Line mLine = m_wrapper.UIApp.PickLine("请拾取镜像轴线", "请拾取镜像轴线");
-                line = PubMethodR.CreateBound(mLine.StartPoint(), 10 * mLine.Direction.CrossProduct(XYZ.BasisZ));
+                line = PubMethodR.CreateBound(mLine.StartPoint(), mLine.StartPoint() + 10 * mLine.Direction.CrossProduct(XYZ.BasisZ));
             }
             else
             {
