@@ -119,8 +119,7 @@ namespace ZENTANOR.T3ptToRevit
         /// <param name="tagOption"></param>
         private void UpdateToModel(TagMoveOption tagOption)
         {
-            // Failures while moving are swallowed, so a bad tag leaves the elements partly or
-            // wholly unmoved without any message.
+            // Failures while moving are passed on to the caller, which shows them and rolls back.
             try
             {
                 if (tagOption.Host != null)
@@ -144,6 +143,7 @@ namespace ZENTANOR.T3ptToRevit
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
