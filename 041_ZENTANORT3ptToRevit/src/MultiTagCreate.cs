@@ -62,7 +62,8 @@ namespace ZENTANOR.T3ptToRevit
             if (view.ViewType != ViewType.FloorPlan
                 && view.ViewType != ViewType.CeilingPlan
                 && view.ViewType != ViewType.Section
-                && view.ViewType != ViewType.EngineeringPlan)
+                && view.ViewType != ViewType.EngineeringPlan
+                || null == view.GenLevel)
             {
                 return Autodesk.Revit.UI.Result.Succeeded;
             }
