@@ -465,6 +465,8 @@ namespace ZENTANOR.T3ptToRevit
                 case SectionEnum.普通槽钢:
                 case SectionEnum.热轧槽钢:
                     return Zentanor.T3ptEntityData.DCPData.OfcepB_Property.ESectType.NormalSlotted;
+                case SectionEnum.等边角钢:
+                case SectionEnum.不等边角钢:
                 case SectionEnum.热轧等边角钢:
                 case SectionEnum.热轧不等边角钢:
                 case SectionEnum.缘布角钢:
@@ -473,6 +475,7 @@ namespace ZENTANOR.T3ptToRevit
                 case SectionEnum.轻型工字钢:
                     return Zentanor.T3ptEntityData.DCPData.OfcepB_Property.ESectType.Isteel;
                 case SectionEnum.工字钢:
+                case SectionEnum.焊接H型钢:
                     return Zentanor.T3ptEntityData.DCPData.OfcepB_Property.ESectType.HShaped;
                 case SectionEnum.变截面工字钢:
                     return Zentanor.T3ptEntityData.DCPData.OfcepB_Property.ESectType.TaperedIsteel;
@@ -484,10 +487,10 @@ namespace ZENTANOR.T3ptToRevit
                 case SectionEnum.热轧T型钢:
                 case SectionEnum.轻型T型钢:
                     return Zentanor.T3ptEntityData.DCPData.OfcepB_Property.ESectType.TShaped;
-                // The fallback is Circle, not Other, so an unmapped kind is indistinguishable from
-                // a real round bar in the output.
+                // The fallback is Other, so an unmapped kind is not mistaken for a real round bar
+                // in the output.
                 default:
-                    return Zentanor.T3ptEntityData.DCPData.OfcepB_Property.ESectType.Circle;
+                    return Zentanor.T3ptEntityData.DCPData.OfcepB_Property.ESectType.Other;
             }
         }
     }
