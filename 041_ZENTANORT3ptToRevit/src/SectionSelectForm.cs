@@ -94,9 +94,9 @@ namespace ZENTANOR.T3ptToRevit
       
 
         /// <summary>
-        /// Drops the last distinct floor number before sorting, so that floor gets no tree node and
-        /// can never be excluded. The drop happens before the sort, so the dropped floor is the
-        /// last one first met in the entity list, not the highest.
+        /// Drops the last distinct floor number before sorting: the entity list starts with the
+        /// levels in rising order, so that is the top level, which holds no members and whose level
+        /// is kept anyway.
         /// </summary>
         private void LoadTsptMenu(List<int> floorList)
         {
@@ -161,11 +161,11 @@ namespace ZENTANOR.T3ptToRevit
                 }
                 if (!chkBeam.Checked)
                 {
-                    tempList.RemoveAll((p) => { return p.TypeId == EntityType.BEAM; });
+                    tempList.RemoveAll((p) => { return p.TypeId == EntityType.BEAM || p.TypeId == EntityType.QJBEAM; });
                 }
                 if (!chkColumn.Checked)
                 {
-                    tempList.RemoveAll((p) => { return p.TypeId == EntityType.COLUMN; });
+                    tempList.RemoveAll((p) => { return p.TypeId == EntityType.COLUMN || p.TypeId == EntityType.WALLCOLUMN; });
                 }
                 if (!chkFloor.Checked)
                 {
@@ -185,10 +185,10 @@ namespace ZENTANOR.T3ptToRevit
                         switch (node.Text)
                         {
                             case "梁":
-                                tempList.RemoveAll((p) => { return p.TypeId == EntityType.BEAM; });
+                                tempList.RemoveAll((p) => { return p.TypeId == EntityType.BEAM || p.TypeId == EntityType.QJBEAM; });
                                 break;
                             case "柱":
-                                tempList.RemoveAll((p) => { return p.TypeId == EntityType.COLUMN; });
+                                tempList.RemoveAll((p) => { return p.TypeId == EntityType.COLUMN || p.TypeId == EntityType.WALLCOLUMN; });
                                 break;
                             case "墙":
                                 tempList.RemoveAll((p) => { return p.TypeId == EntityType.WALL; });
@@ -208,8 +208,8 @@ namespace ZENTANOR.T3ptToRevit
         }
 
         /// <summary>
-        /// The counts add QJBEAM to beams and WALLCOLUMN to columns. The filters above never remove
-        /// those two types, so they are still counted after their kind is unchecked.
+        /// The counts add QJBEAM to beams and WALLCOLUMN to columns. The filters above remove those
+        /// two types together with their kind.
         /// </summary>
         private void ShowSectionCount()
         {
