@@ -1298,6 +1298,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DataManage
             int result = 0;
             bool isWall = false;
             var dic = RClrOcDataBase.GetLinkDataMap_ByHandle(nodeId, "CDataDcpPColumn", 1);
+            bool isColumn = dic.Count > 0;
             if (dic.Count == 0)
             {
                 dic = RClrOcDataBase.GetLinkDataMap_ByHandle(nodeId, "CDataDcpPWall", 1);
@@ -1356,7 +1357,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DataManage
                         {
                             break;
                         }
-                        int secondID = GetMembId(isWall, item);
+                        int secondID = isColumn ? RClrZENTANOR_ZentanorDCP_Db.getData_DcpPColumn(item).mMembId : GetMembId(isWall, item);
                         XYZ secondStart, secondEnd;
                         GetStartAndEndPoint(secondID, out secondStart, out secondEnd);
                         if (secondStart != null && secondEnd != null)
