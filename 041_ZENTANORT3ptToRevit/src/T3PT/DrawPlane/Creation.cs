@@ -138,10 +138,13 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 {
                     vertMode = ETextVertMode.VertBaseLine;
                     LocationCurve lc = elem.Location as LocationCurve;
-                    XYZ startPoint = lc.Curve.StartPoint();
-                    XYZ endPoint = lc.Curve.EndPoint();
-                    Line lineModel = startPoint.CreateBound(endPoint);
-                    center = lineModel.VerticalPoint(center);
+                    if (lc != null)
+                    {
+                        XYZ startPoint = lc.Curve.StartPoint();
+                        XYZ endPoint = lc.Curve.EndPoint();
+                        Line lineModel = startPoint.CreateBound(endPoint);
+                        center = lineModel.VerticalPoint(center);
+                    }
                 }
                
                 CreateTag(drawView, center, elem, vertMode);
@@ -183,19 +186,16 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 // The circle radius is 5 times the scale of the sheet view, so the symbol keeps a
                 // constant printed size. For example, at scale 100 the radius is 500.
                 double dhscale = 5 * viewTable.Scale;
+                double dhscaleApi = DoubleExtend.ConvertToAPI(dhscale);
 
                 // The circle centre is one radius along the vector from the point. The line runs
                 // from the point to the far side of the circle, two radii away, so it passes
                 // through the whole circle.
-                XYZ startCpt = point + vector * dhscale;
+                XYZ startCpt = point + vector * dhscaleApi;
 
-                XYZ endCpt = startCpt + vector * dhscale;
+                XYZ endCpt = startCpt + vector * dhscaleApi;
 
-                Arc arcRadius = DrawCircle(new TDbCircle()
-                {
-                    ptCenter = new TDbPoint(startCpt.X,startCpt.Y,startCpt.Z),
-                    dRadius = dhscale,
-                });
+                Arc arcRadius = startCpt.NewArc(dhscaleApi, 0, 2 * Math.PI, XYZ.BasisX, XYZ.BasisY);
 
 
                 Line lineArrow = point.CreateBound(endCpt);
@@ -369,6 +369,10 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 XYZ center = p1 + viewUp * height / 3;
 
                 CreateTextNote(center, DoubleExtend.ConvertToAPI(width), flag, text, rotateAngle, drawView, textNoteType);
+            }
+            else
+            {
+                wrapper.DocCreater.NewDetailCurve(drawView, lastLine);
             }
 
             if (!string.IsNullOrEmpty(strbottom))
