@@ -317,7 +317,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
             ViewDrafting vd = wrapper.DocCreater.NewViewDrafting();
             if (!string.IsNullOrEmpty(typeName))
             {
-                ElementId typeId = wrapper.Doc.GetViewFamilyType(typeName, ViewFamily.Detail);
+                ElementId typeId = wrapper.Doc.GetViewFamilyType(typeName, ViewFamily.Drafting);
                 // The type is changed only when it can be resolved; otherwise the default drafting
                 // type stays.
                 if (typeId != null && !typeId.Equals(ElementId.InvalidElementId))
