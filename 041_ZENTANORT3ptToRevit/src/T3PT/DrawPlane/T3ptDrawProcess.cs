@@ -405,7 +405,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 List<JointData> list = null;
                 // idList takes priority: the level dictionary is used only when no elements were
                 // picked. If both are empty, list stays null and nothing is drawn.
-                if (idList.Count > 0)
+                if (idList != null && idList.Count > 0)
                 {
                     list = Manage.GetJointData(idList, jointNames, bMustBeComposite, colFootKey);
                 }
