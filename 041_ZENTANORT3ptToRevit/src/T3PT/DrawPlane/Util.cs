@@ -102,7 +102,10 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
             }
             catch(Exception ex)
             {
-                tran.RollBack();
+                if (tran.HasStarted())
+                {
+                    tran.RollBack();
+                }
                 // A "Stop" message marks a planned cancel, so it rolls back quietly; any other
                 // exception is displayed.
                 if (!ex.Message.Equals("Stop"))
@@ -246,7 +249,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                     horz = TextAlignFlags.TEF_ALIGN_RIGHT;
                     break;
                 case ETextHorzMode.TextMid:
-                    horz = TextAlignFlags.TEF_ALIGN_MIDDLE;
+                    horz = TextAlignFlags.TEF_ALIGN_CENTER;
                     break;
                 case ETextHorzMode.TextFit:
                     break;
