@@ -1041,9 +1041,9 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
         /// </summary>
         private void showProgressForm(int count,string showMessage= "正在导入数据，请稍候...")
         {
-            // Only one progress window exists per instance. A second call keeps the first window
-            // and its count, and m_ProgressForm is never set back to null after closing, so later
-            // runs on the same instance get no new window.
+            // Only one progress window is open per instance. A second call keeps the open window
+            // and its count; closing it sets m_ProgressForm back to null, so a later run on the
+            // same instance gets a new window.
             if (m_ProgressForm == null)
             {
                 this.m_ProgressForm = new ProgressForm(count, "正在导入数据，请稍候...");
@@ -1068,6 +1068,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 // throws "Stop". Each public entry point therefore resets m_Cancel to false before
                 // it draws again.
                 m_Cancel = true;
+                m_ProgressForm = null;
             }
         }
 

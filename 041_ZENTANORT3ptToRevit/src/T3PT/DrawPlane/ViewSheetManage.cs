@@ -432,6 +432,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 // Setting the cancel flag on close means any later UpdateProgressBar on this
                 // instance throws "Stop".
                 m_Cancel = true;
+                m_ProgressForm = null;
             }
         }
         /// <summary>
