@@ -626,12 +626,17 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                     }
                     subTrans.Commit();
                 }
-                catch
+                catch (Exception ex)
                 {
                     if (subTrans.HasStarted())
                     {
                         subTrans.RollBack();
                     }
+                    if (ex.Message.Equals("Stop"))
+                    {
+                        throw;
+                    }
+                    beamDic[key].ForEach(p => Add("梁", p.ID));
                 }
             }
         }
@@ -742,7 +747,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                     UpdateProgressBar();
                 }
             }
-            entityList.ForEach(p => CreateColumnFooot(100, p.StartPt, p.JointNodeIds));
+            entityList.ForEach(p => CreateColumnFooot(100, p.StartPt.ConvertToAPI(), p.JointNodeIds));
         }
         /// <summary> 
         /// 获取节点处理区域线
@@ -984,7 +989,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                 // A sloped arc is built from end points passed through NewZ(), while straight or
                 // level beams keep their real Z. When eleFalg is set, the true heights are
                 // restored at each end through the elevation parameters further down.
-                if (!start.Z.IsEqual(end.Z) && entity.Bulge > 0)
+                if (!start.Z.IsEqual(end.Z) && entity.Bulge != 0)
                 {
                     tempCurveStruct = new XYZPair(start.NewZ(), end.NewZ());
                     eleFalg = true;
@@ -1172,7 +1177,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                 Level baselevel = m_AllLevels.GetLevel(start.Z, out btoffset);
                 Level toplevel = m_AllLevels.GetLevel(end.Z, out topoffset);
                 //底提标不能高于顶提标
-                if (start.Z + btoffset > end.Z + topoffset)
+                if (start.Z > end.Z)
                 {
                     Level swap1 = toplevel;
                     toplevel = baselevel;
@@ -1264,6 +1269,10 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
             }
             catch (Exception ex)
             {
+                if (ex.Message.Equals("Stop"))
+                {
+                    throw;
+                }
                 Add("柱", entity.ID);
             }
             return instance;
@@ -1305,8 +1314,12 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                         resultList.Add(grid);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    if (ex.Message.Equals("Stop"))
+                    {
+                        throw;
+                    }
                     Add("轴网", item.ID);
                 }
             }
@@ -1552,6 +1565,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
                     }
                     if (tempHeight != null)
