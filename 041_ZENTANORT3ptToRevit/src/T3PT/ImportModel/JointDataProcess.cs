@@ -107,7 +107,8 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                         List<FamilyInstance> groupList = CreateExternalGussetBoard(externalList, xyz, vector, JointType.EXTERNALGUSSETBOARD, isOther);
                         groupList.ForEach(p => { groupSet.Insert(p);});
                         //创建腹板连接板
-                        CreateExternalGussetBoard(webList, xyz, vector, JointType.WEBLINKBOARD4BRACE, isOther);
+                        List<FamilyInstance> webGroupList = CreateExternalGussetBoard(webList, xyz, vector, JointType.WEBLINKBOARD4BRACE, isOther);
+                        webGroupList.ForEach(p => { groupSet.Insert(p);});
 
                         //放平构件
                         RoateFamilyInstanceList(xyz, vector);
@@ -849,7 +850,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                 // The hosting direction defaults to the reference line direction. It is turned 90°
                 // (NewZ) for web link boards, or when the host face is not vertical.
                 if (data.TypeId == JointType.WEBLINKBOARD4BRACE ||
-                     (face as PlanarFace).Normal.Z != 0)
+                     (face != null && (face as PlanarFace).Normal.Z != 0))
                 {
                     faceNormal = faceNormal.NewZ().Normalize();//法向量额外交换
                 }
@@ -910,7 +911,8 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                     XYZ dir = line.EndPoint().Subtract(line.StartPoint()).Normalize();
                     // Each point of the group gets its own helper instance and host face. The
                     // placed part faces along the line direction.
-                    list.Add(this.CreateFamilyInstance(face, startPoint, dir, symbol));
+                    FamilyInstance created = this.CreateFamilyInstance(face, startPoint, dir, symbol);
+                    if (created != null) list.Add(created);
                 }
             }
             catch (Exception ex)
@@ -1278,7 +1280,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                         // In a staggered even column, the last row is dropped because the half-row
                         // shift would push it past the end of the grid.
                         if (i == NumRow - 1) break;
-                        startPoint = xyz + vector * row / 2;
+                        startPoint = xyz + rightVector * column * j + vector * row / 2;
                     }
                     XYZ pt = startPoint + vector * row * i;
                     list.Add(pt);
