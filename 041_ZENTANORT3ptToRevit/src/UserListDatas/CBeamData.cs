@@ -229,14 +229,13 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                                 finstance.SetParameter("强度", "");
                             }
                             finstance.SetParameter("混凝土类型", (finstance.Symbol.Family as Autodesk.Revit.DB.Element).Name.Substring(0, (finstance.Symbol.Family as Autodesk.Revit.DB.Element).Name.Length - 1));
-                            // The length, already in metres, is converted and scaled again here
-                            // before the division, so the stored area does not follow the grid's
-                            // volume-over-length rule.
-                            finstance.SetParameter("混凝土面积(m²)", (finstance.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / (SectionM2i.ConvertFromAPI().MmToM())).ConvertToAPI(DisplayUnitType.DUT_SQUARE_METERS));  //部分横截面积
-                            finstance.SetParameter("梁长", SectionM2i);
+                            // The length is already in metres, so the stored area follows the
+                            // grid's volume-over-length rule.
+                            finstance.SetParameter("混凝土面积(m²)", (finstance.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / (SectionM2i)).ConvertToAPI(DisplayUnitType.DUT_SQUARE_METERS));  //部分横截面积
+                            finstance.SetParameter("梁长", SectionM2i.ConvertToAPI(DisplayUnitType.DUT_METERS));
                             // Reads back the area that was just written, so this line must stay
                             // after the area is set.
-                            finstance.SetParameter("混凝土体积(m³)", finstance.GetParameterDouble("混凝土面积(m²)") * SectionM2i);
+                            finstance.SetParameter("混凝土体积(m³)", finstance.GetParameterDouble("混凝土面积(m²)") * SectionM2i.ConvertToAPI(DisplayUnitType.DUT_METERS));
                             num++;
                         }
 
