@@ -247,6 +247,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 tran.RollBack();
+                throw;
             }
         }
 

@@ -261,7 +261,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         /// <summary>
         /// Writes the shared parameters onto every structural column whose combined material names
         /// contain "混凝土". Unlike GetData, this does not filter by T3Type. Any exception rolls back
-        /// all writes without reporting it.
+        /// all writes and is passed on.
         /// </summary>
         public void ModifyWallData()//创建和添加自定义参数,这些自定义的共享参数mep里,在现有schedule里添加字段
 
@@ -344,6 +344,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 trans.RollBack();
+                throw;
             }
         }
         #endregion

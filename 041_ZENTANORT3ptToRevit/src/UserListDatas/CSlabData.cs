@@ -90,7 +90,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
                 // Elevation is the level height plus the height offset, both converted to metres
                 // and rounded to 4 places.
-                dgvView.Rows[i + 2][1] = Math.Round((e.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation.ConvertFromAPI().MmToM() + (floor.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).MmToM())
+                dgvView.Rows[i + 2][1] = Math.Round((e.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation.ConvertFromAPI().MmToM() + (floor.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).ConvertFromAPI().MmToM())
                                                     , 4);
                 if (e.GetParameterString("砼等级") != null)
                 {
@@ -112,13 +112,13 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 dgvView.Rows[i + 2][9] = Math.Round(floor.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 4);
                 if (flag != false)
                 {
-                    dgvView.Rows[i + 2][10] = (wrapper.Doc.GetElement(cslFloor.MaterialId) as Material).Name;          //装饰面层材质
+                    dgvView.Rows[i + 2][10] = (wrapper.Doc.GetElement(cslFloor.MaterialId) as Material)?.Name ?? "";          //装饰面层材质
                     dgvView.Rows[i + 2][11] = Math.Round(cslFloor.Width.ConvertFromAPI().MmToM(), 4);                  //装饰面层厚度
                     // Finish area copies the slab area from column 3, so both columns always show
                     // the same value.
                     dgvView.Rows[i + 2][12] = (dgvView.Rows[i + 2][3]);                     //装饰面层面积
                     dgvView.Rows[i + 2][13] = Math.Round(cslFloor.Width.ConvertFromAPI().MmToM()
-                        * floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 4);                     //装饰面层体积
+                        * floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_SQUARE_METERS), 4);                     //装饰面层体积
                 }
                 else
                 {
@@ -303,6 +303,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             // grid rows.
             List<Element> list = wrapper.Doc.FilterElements(BuiltInCategory.OST_Floors).ToList();
             list.RemoveAll(p => p.Name.Contains("预制"));
+            List<Floor> allFloors = wrapper.Doc.FilterElements<Floor>();
 
             Transaction trans = new Transaction(wrapper.Doc, "ModifyWallData");
             trans.Start();
@@ -334,7 +335,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         #region ---------------对每个自定义参数的填充
 
                         e.SetParameter("编号", (i + 1).ToString());
-                        e.SetParameter("位置", (e.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation.ConvertFromAPI().MmToM() + floor.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM));
+                        e.SetParameter("位置", (e.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation + floor.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM));
                         e.SetParameter("板类型", "现浇砼板");
                         string grade = e.GetConcreteGrade();
                         if (grade.Length > 0)
@@ -348,15 +349,17 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         e.SetParameterValue("面积(m²)", floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertToAPI((DisplayUnitType)80).ToString());
                         e.SetParameterValue("板厚", e.GetParameterString(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM));
                         e.SetParameter("增加体积名称", "");
-                        e.SetParameterValue("增加体积(m³)", 0d.ToString());
+                        int holeIndex = allFloors.FindIndex(p => p.Id.IntegerValue == floor.Id.IntegerValue);
+                        double holeVol = (holeIndex >= 0 && holeIndex < holeVolList.Count) ? holeVolList[holeIndex] : 0d;
+                        e.SetParameterValue("增加体积(m³)", Math.Round(holeVol, 4).ToString());
                         e.SetParameterValue("体积(m³)", e.GetParameterString(BuiltInParameter.HOST_VOLUME_COMPUTED));
                         if (flag != false)
                         {
-                            e.SetParameter("材料", (wrapper.Doc.GetElement(cslFloor.MaterialId) as Material).Name);
+                            e.SetParameter("材料", (wrapper.Doc.GetElement(cslFloor.MaterialId) as Material)?.Name ?? "");
                             e.SetParameterValue("面层厚度", cslFloor.Width.ConvertFromAPI().ToString());
                             e.SetParameterValue("面层面积(m²)", floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertToAPI((DisplayUnitType)80).ToString());
                             e.SetParameterValue("面层体积(m³)", (Math.Round(cslFloor.Width.ConvertFromAPI().MmToM()
-                                                        *floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)
+                                                        *floor.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_SQUARE_METERS)
                                                         , 3)).ToString());//装饰面层体积
                         }
                         else
@@ -377,6 +380,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 trans.RollBack();
+                throw;
             }
 
         }

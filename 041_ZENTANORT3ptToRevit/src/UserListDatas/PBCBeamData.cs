@@ -314,6 +314,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             {
                 // Any exception rolls back every beam's writes. No partial update stays.
                 tr.RollBack();
+                throw;
             }
         }
 

@@ -561,6 +561,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch 
             {
                 trans.RollBack();
+                throw;
             }
 
         }

@@ -93,7 +93,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 dgvView.Rows[i + 2][0] = i + 1;
                 // The position is the level elevation plus the floor's offset above that level,
                 // both converted to metres and rounded to 4 places.
-                dgvView.Rows[i + 2][1] = Math.Round(((elem.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation.ConvertFromAPI()).MmToM() + elem.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).MmToM(), 4);
+                dgvView.Rows[i + 2][1] = Math.Round(((elem.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation.ConvertFromAPI()).MmToM() + elem.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).ConvertFromAPI().MmToM(), 4);
 
                 if (elem.GetParameterString("砼等级") != null)
                 {
@@ -386,6 +386,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 // Any exception rolls back every parameter write for all slabs, not just the one
                 // that failed.
                 transAction.RollBack();
+                throw;
             }
         }
 

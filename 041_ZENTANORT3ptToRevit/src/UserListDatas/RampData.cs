@@ -146,6 +146,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 trans.RollBack();
+                throw;
             }
         }
         private void PrepareSharedParameters()

@@ -231,9 +231,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             }
             catch
             {
-                // Any failure on any stair rolls back the whole batch without reporting it, so the
-                // parameters keep their previous values.
+                // Any failure on any stair rolls back the whole batch and is passed on, so the
+                // parameters keep their previous values and no schedule is made.
                 trans.RollBack();
+                throw;
             }
         }
 
