@@ -18,8 +18,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         private double holeVol;
         /// <summary>
         /// One entry per wall, in the order FilterElements returns walls for the whole document.
-        /// FullData reads it by the row index of the filtered list, so it only lines up while that
-        /// order matches.
+        /// FullData looks up each wall's position in that same document-wide list.
         /// </summary>
         private List<double> holeVolList = new List<double>();
         protected string type = "外墙";
@@ -56,6 +55,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         }
         void FullData(List<Wall> listWall)
         {
+            List<Wall> allWalls = DocumentExtend.FilterElements<Wall>(wrapper.Doc);
             for (int i = 0; i < listWall.Count; i++)
             {
                 Wall wall = listWall[i];
@@ -67,11 +67,11 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 // Base elevation is the base level elevation plus the base offset, in metres. For
                 // example, a level at 3000 mm with a 150 mm offset gives 3.15.
                 dgvView.Rows[i + 2][2] = Math.Round(((wall.GetParameterElement(BuiltInParameter.WALL_BASE_CONSTRAINT) as Level).Elevation.ConvertFromAPI().MmToM() + wall.GetParameterDouble(BuiltInParameter.WALL_BASE_OFFSET).ConvertFromAPI().MmToM())  ,3);
-                // With no top level, the top is taken as the unconnected height plus the base
-                // offset. Otherwise it is the top level elevation plus the top offset.
+                // With no top level, the top is taken as the base level elevation plus the base
+                // offset plus the unconnected height. Otherwise it is the top level elevation plus the top offset.
                 if (!(wall.GetParameterElement(BuiltInParameter.WALL_HEIGHT_TYPE)is Level))
                 {
-                    dgvView.Rows[i + 2][3] = Math.Round(((wall.GetParameterDouble(BuiltInParameter.WALL_USER_HEIGHT_PARAM)).ConvertFromAPI().MmToM()+wall.GetParameterDouble(BuiltInParameter.WALL_BASE_OFFSET).ConvertFromAPI().MmToM()), 3);
+                    dgvView.Rows[i + 2][3] = Math.Round(((wall.GetParameterElement(BuiltInParameter.WALL_BASE_CONSTRAINT) as Level).Elevation.ConvertFromAPI().MmToM() + (wall.GetParameterDouble(BuiltInParameter.WALL_USER_HEIGHT_PARAM)).ConvertFromAPI().MmToM()+wall.GetParameterDouble(BuiltInParameter.WALL_BASE_OFFSET).ConvertFromAPI().MmToM()), 3);
                 }
                 else
                 {
@@ -97,7 +97,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
                 dgvView.Rows[i + 2][8] = Math.Round((wall.GetParameterString(BuiltInParameter.WALL_USER_HEIGHT_PARAM).ToDouble() / 1000), 3);
                 // Small openings hosted by this wall are added to the computed host volume.
-                dgvView.Rows[i + 2][9] = Math.Round(wall.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) +holeVolList[i], 3);
+                dgvView.Rows[i + 2][9] = Math.Round(wall.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) +holeVolList[allWalls.FindIndex(p => p.Id.IntegerValue == wall.Id.IntegerValue)], 3);
 
                 // The count starts at 1, so the total (column 11) equals the single volume until
                 // GetCount changes it.
@@ -199,7 +199,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             // array. For example, 8 is "高" and 1 is "墙类型".
             Autodesk.Revit.DB.ViewSchedule schedule = wrapper.Doc.CreateViewSchedule(scheduleName, BuiltInCategory.OST_Walls, WallArray);
             ScheduleFieldId sfield1 = schedule.Definition.GetFieldId(8);
-            ScheduleFilter sf1 = new ScheduleFilter(sfield1, ScheduleFilterType.LessThan, 0.0);
+            ScheduleFilter sf1 = new ScheduleFilter(sfield1, ScheduleFilterType.GreaterThan, 0.0);
             scheduleFilterList.Add(sf1);
 
             ScheduleFieldId sfield2 = schedule.Definition.GetFieldId(1);
@@ -305,9 +305,9 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         wall.SetParameter("底标高", (wall.GetParameterElement(BuiltInParameter.WALL_BASE_CONSTRAINT) as Level).Elevation + wall.GetParameter("底部偏移").AsDouble());
                         if (!(wall.GetParameterElement(BuiltInParameter.WALL_HEIGHT_TYPE) is Level))
                         {
-                            // This stores the height alone, not a base-relative elevation, unlike
-                            // the grid's top-elevation column.
-                            wall.SetParameter("顶标高", (wall.GetParameterDouble(BuiltInParameter.WALL_USER_HEIGHT_PARAM)));
+                            // This stores the base level elevation plus the base offset plus the
+                            // height, like the grid's top-elevation column.
+                            wall.SetParameter("顶标高", (wall.GetParameterElement(BuiltInParameter.WALL_BASE_CONSTRAINT) as Level).Elevation + wall.GetParameterDouble(BuiltInParameter.WALL_BASE_OFFSET) + (wall.GetParameterDouble(BuiltInParameter.WALL_USER_HEIGHT_PARAM)));
                         }
                         else wall.SetParameter("顶标高", (wall.GetParameterElement(BuiltInParameter.WALL_HEIGHT_TYPE) as Level).Elevation + wall.GetParameter("顶部偏移").AsDouble());
                         if (wall.GetParameterString("材料") != null)
@@ -336,6 +336,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 // Any failure rolls back every wall write at once, so either all walls are updated
                 // or none are.
                 tr.RollBack();
+                throw;
             }
         }
 

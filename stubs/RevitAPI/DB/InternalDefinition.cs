@@ -23,6 +23,10 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, "结构材质" },
             { BuiltInParameter.GENERIC_WIDTH, "宽度" },
             { BuiltInParameter.FAMILY_HEIGHT_PARAM, "高度" },
+            { BuiltInParameter.WALL_BASE_OFFSET, "底部偏移" },
+            { BuiltInParameter.WALL_TOP_OFFSET, "顶部偏移" },
+            { BuiltInParameter.STAIRS_BASE_OFFSET, "底部偏移" },
+            { BuiltInParameter.STAIRS_TOP_OFFSET, "顶部偏移" },
         };
 
         public BuiltInParameter BuiltInParameter { get; private set; }

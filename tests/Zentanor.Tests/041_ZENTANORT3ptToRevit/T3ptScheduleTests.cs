@@ -95,5 +95,39 @@ namespace Zentanor.Tests.T3ptToRevit
             ReturnList back = HostRun.Shown<ReturnList>();
             HostRun.Close(back);
         }
+
+        [Fact]
+        public void TheWorkbenchTopsAnUnconnectedExteriorWallFromItsLevel()
+        {
+            UIApplication uiapp = T3ptCommandTests.OpenDocument("ScheduleWall.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            new ExternalDataWrapper(new ExternalCommandData(uiapp));
+            Level upper = doc.AddElement(new Level { Name = "2F", Elevation = 3000.0.ConvertToAPI() });
+            WallType type = doc.AddElement(new WallType { Name = "外墙", Kind = WallKind.Basic });
+            type.AddParameter(BuiltInParameter.FUNCTION_PARAM, (int)WallFunction.Exterior);
+            using (Transaction t = new Transaction(doc, "wall"))
+            {
+                t.Start();
+                Wall.Create(doc, Line.CreateBound(XYZ.Zero, new XYZ(6000.0.ConvertToAPI(), 0, 0)), type.Id, upper.Id, 2800.0.ConvertToAPI(), 100.0.ConvertToAPI(), false, false);
+                t.Commit();
+            }
+            object[] row = null;
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorViewSchedule(), uiapp, form =>
+            {
+                ViewScheduleList list = form as ViewScheduleList;
+                if (list == null) return false;
+                HostRun.Find<ListBox>(form, "lstType").SelectedItem = "外墙";
+                C1FlexGrid grid = list.Grid;
+                row = Enumerable.Range(0, grid.Cols.Count).Select(c => grid.Rows[grid.Rows.Count - 1][c]).ToArray();
+                HostRun.Click(form, "btnClose");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            // Based 100 above the 3 m level and 2.8 m high: from 3.1 m up to 5.9 m.
+            Assert.Equal(new object[] { "外墙", 3.1, 5.9 }, row.Skip(1).Take(3));
+        }
     }
 }
