@@ -31,9 +31,9 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 dgvView.Rows[i + 1][0] = i + 1;//编号
                 dgvView.Rows[i + 1][1] = "";//类别
                 dgvView.Rows[i + 1][2] = fi.Symbol.Family.Name;//截面名称
-                // The area is read in millimetre units and converted with MmToM before rounding to
+                // The area is read in internal units and converted to square metres before rounding to
                 // 4 decimals.
-                dgvView.Rows[i + 1][3] = Math.Round((fi.GetParameterDoubleMm(BuiltInParameter.STRUCTURAL_SECTION_AREA)).MmToM(), 4);//面积
+                dgvView.Rows[i + 1][3] = Math.Round(fi.GetParameterDouble(BuiltInParameter.STRUCTURAL_SECTION_AREA).ConvertFromAPI(DisplayUnitType.DUT_SQUARE_METERS), 4);//面积
                 dgvView.Rows[i + 1][4] = Math.Round(fi.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 4);//体积
                 // Each row starts as a single instance, so total volume equals its own volume
                 // until GetCount merges rows.
