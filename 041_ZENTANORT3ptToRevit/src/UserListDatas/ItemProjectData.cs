@@ -171,11 +171,12 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                                             (wall.GetParameterElement(BuiltInParameter.WALL_BASE_CONSTRAINT) as Level).Elevation.ConvertFromAPI().MmToM() +
                                             wall.GetParameterDouble(BuiltInParameter.WALL_BASE_OFFSET).ConvertFromAPI().MmToM(), 4);
                 // Without a top level the wall is unconnected, so the top is its user height plus
-                // the base offset, measured from the base offset and not from the base level; with
-                // a top level it is that level's elevation plus the top offset.
+                // the base level elevation and the base offset; with a top level it is that level's
+                // elevation plus the top offset.
                 if (!(wall.GetParameterElement(BuiltInParameter.WALL_HEIGHT_TYPE) is Level))
                 {
                     dgvView.Rows[o + 2][3] = Math.Round(
+                                                (wall.GetParameterElement(BuiltInParameter.WALL_BASE_CONSTRAINT) as Level).Elevation.ConvertFromAPI().MmToM() +
                                                 wall.GetParameterDouble(BuiltInParameter.WALL_USER_HEIGHT_PARAM).ConvertFromAPI().MmToM() +
                                                 wall.GetParameterDouble(BuiltInParameter.WALL_BASE_OFFSET).ConvertFromAPI().MmToM(), 4);
                 }
