@@ -162,12 +162,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                             // without any offset.
                             ins.SetParameter("位置", (ins.GetParameterElement(BuiltInParameter.SCHEDULE_BASE_LEVEL_PARAM) as Level).Elevation);
                             ins.SetParameter("型钢类型", ins.Symbol.Family.Name.Substring(0, ins.Symbol.Family.Name.Length - 1));
-                            // Lenth is already in metres, so the extra conversions here differ
-                            // from the grid value; keep them unchanged unless both paths are
-                            // checked against each other.
-                            ins.SetParameter("型钢面积(m²)", ((ins.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)) / (lenth).ConvertFromAPI().MmToM()).ConvertToAPI(DisplayUnitType.DUT_SQUARE_METERS));
-                            ins.SetParameter("梁长", (lenth));
-                            ins.SetParameter("型钢体积(m³)", ins.GetParameterDouble("型钢面积(m²)") * lenth);
+                            // Lenth is already in metres, so the area matches the grid value.
+                            ins.SetParameter("型钢面积(m²)", ((ins.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS)) / (lenth)).ConvertToAPI(DisplayUnitType.DUT_SQUARE_METERS));
+                            ins.SetParameter("梁长", (lenth).ConvertToAPI(DisplayUnitType.DUT_METERS));
+                            ins.SetParameter("型钢体积(m³)", ins.GetParameterDouble("型钢面积(m²)") * (lenth).ConvertToAPI(DisplayUnitType.DUT_METERS));
                             number++;
                         }
                     }
@@ -177,6 +175,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 sps26.RollBack();
+                throw;
             }
 
         }
