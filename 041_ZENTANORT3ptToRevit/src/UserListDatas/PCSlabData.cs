@@ -115,12 +115,12 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 dgvView.Rows[i + 2][7] = Math.Round(elem.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 4);
                 if (flag)
                 {
-                    dgvView.Rows[i + 2][8] = (wrapper.Doc.GetElement(tiejinLayer.MaterialId) as Material).Name;
+                    dgvView.Rows[i + 2][8] = (wrapper.Doc.GetElement(tiejinLayer.MaterialId) as Material)?.Name ?? "";
                     dgvView.Rows[i + 2][9] = Math.Round(tiejinLayer.Width.ConvertFromAPI().MmToM(), 4);
                     // The finish area is copied from the slab area cell, so both always match for
                     // a given row.
                     dgvView.Rows[i + 2][10] = dgvView.Rows[i + 2][3];
-                    dgvView.Rows[i + 2][11] = Math.Round(tiejinLayer.Width.ConvertFromAPI().MmToM() * elem.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 4);
+                    dgvView.Rows[i + 2][11] = Math.Round(tiejinLayer.Width.ConvertFromAPI().MmToM() * elem.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_SQUARE_METERS), 4);
                 }
                 else
                 {
@@ -342,9 +342,9 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
                         //把相应的数据填充到项目参数中
                         elem.SetParameter("编号", (i + 1).ToString());
-                        // The offset is added in internal units without MmToM, unlike the grid's
-                        // position column.
-                        elem.SetParameter("位置", ((elem.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation.ConvertFromAPI()).MmToM() + elem.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM));//标高
+                        // The level elevation and the offset are both in internal units, as the
+                        // length parameter stores them.
+                        elem.SetParameter("位置", (elem.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation + elem.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM));//标高
                         elem.SetParameter("板类型", "预制砼板");
 
                         string str = elem.GetConcreteGrade();
@@ -364,10 +364,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         #region 有面层时填写面层数据，否则置空
                         if (flag)
                         {
-                            elem.SetParameter("材料", (wrapper.Doc.GetElement(metalLayer.MaterialId) as Material).Name);
+                            elem.SetParameter("材料", (wrapper.Doc.GetElement(metalLayer.MaterialId) as Material)?.Name ?? "");
                             elem.SetParameterValue("面层厚度", metalLayer.Width.ConvertFromAPI().ToString());
                             elem.SetParameterValue("面层面积(m²)", elem.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertToAPI((DisplayUnitType)80).ToString());
-                            elem.SetParameterValue("面层体积(m³)", Math.Round(metalLayer.Width.ConvertFromAPI().MmToM() * elem.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 3).ToString());
+                            elem.SetParameterValue("面层体积(m³)", Math.Round(metalLayer.Width.ConvertFromAPI().MmToM() * elem.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_SQUARE_METERS), 3).ToString());
                         }
                         else
                         {
