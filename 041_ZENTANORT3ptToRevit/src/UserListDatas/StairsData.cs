@@ -39,7 +39,8 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         /// <returns></returns>
         protected override List<Element> GetData()
         {
-            List<Element> listWall = wrapper.Doc.FilterElements(BuiltInCategory.OST_Stairs, false).ToList();
+            // Only Stairs elements have the statistics that are listed; a legacy stair is left out.
+            List<Element> listWall = wrapper.Doc.FilterElements(BuiltInCategory.OST_Stairs, false).ToList().FindAll(p => p is Stairs);
             return listWall;
         }
 
@@ -54,8 +55,6 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             for (int i = 0; i < listElement.Count; i++)
             {
                 Element ele = listElement[i];
-                // If an element is not a Stairs, st is null and the stat lookup is given a null
-                // reference.
                 Stairs st = ele as Stairs;
                 StairsStatInfo stairsStat = StairsStatInfo.GetStairsStatInfo(st.Id);
                 dgvView.Rows.Add();
@@ -123,9 +122,13 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             Autodesk.Revit.DB.ViewSchedule mySchedule = wrapper.Doc.CreateViewSchedule(scheduleName, BuiltInCategory.OST_Stairs, stairArray, null);
             if (mySchedule != null)
             {
-                // The new schedule is made active before it is formatted. A null schedule throws
-                // inside the transaction below.
+                // The new schedule is made active before it is formatted. A null schedule is not
+                // formatted.
                 wrapper.UIDoc.ActiveView = mySchedule;
+            }
+            else
+            {
+                return Result.Failed;
             }
             using (Transaction trans = new Transaction(wrapper.Doc, "ModifyStairData"))
             {
@@ -197,7 +200,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             PrepareSharedParameters();
             Transaction trans = new Transaction(wrapper.Doc, "ModifyStairData");
             trans.Start();
-            List<Element> elements = wrapper.Doc.FilterElements(BuiltInCategory.OST_Stairs, false).ToList();
+            List<Element> elements = wrapper.Doc.FilterElements(BuiltInCategory.OST_Stairs, false).ToList().FindAll(p => p is Stairs);
             try
             {
                 for (int i = 0; i < elements.Count; i++)
