@@ -182,8 +182,7 @@ namespace ZENTANOR.T3ptToRevit
         #endregion
         #region 方法
         /// <summary>
-        /// Needs at least 21 fields. Index 2 is not read, and index 6 overwrites the Center read
-        /// from index 4.
+        /// Needs at least 21 fields. Index 2 is not read, and index 6 holds the rib style.
         /// </summary>
         public override JointBase NewData(string[] values, List<FileThickData> thickList)
         {
@@ -196,7 +195,7 @@ namespace ZENTANOR.T3ptToRevit
                 data.Mark = GetMark(values[3].ToInt());
                 data.Center = GetXYZByStr(values[4]);
                 data.BotBoardShape = GetBotBoardShape(values[5]);
-                data.Center = GetXYZByStr(values[6]);
+                data.StiffnessRibStyle = values[6].ToInt();
                 data.Num = values[7].ToInt();
                 data.D = values[8].ToDouble();
                 // The rib takes its thickness, material and other fields from indexes 9 to 20 of
