@@ -385,7 +385,7 @@ namespace ZENTANOR.EvlaTo
         public static DataTable MakeBeamStrideRebarTb()
         {
             // Mid-span rebar rows. The column list matches BeamSeatRebar.
-            String tableName = "BeamSeatRebar";
+            String tableName = "BeamStrideRebar";
 
             List<String> fieldAndAlas = new List<string>();
             fieldAndAlas.Add("DefId;ID;String");          // ID  
