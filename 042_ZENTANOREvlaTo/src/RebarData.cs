@@ -606,9 +606,9 @@ namespace ZENTANOR.EvlaTo
         {
             get
             {
-                // LinkType is recomputed on every read from BelongType and the project settings. A
-                // value assigned through the setter is overwritten here and never returned as
-                // assigned.
+                // A value assigned through the setter is returned as assigned. Otherwise LinkType
+                // is recomputed on every read from BelongType and the project settings.
+                if (!string.IsNullOrEmpty(m_LinkType)) return m_LinkType;
                 double LimiteDia = 0;
                 string type = "";
                 switch (BelongType)
@@ -634,19 +634,20 @@ namespace ZENTANOR.EvlaTo
                 // The comparison is strictly greater. A bar whose diameter equals the limit uses
                 // 绑扎搭接: with a limit of 22, a bar of 22 is lapped and a bar of 25 takes the
                 // configured type.
+                string result;
                 if (RebarDia > LimiteDia)
                 {
-                    m_LinkType = type;
+                    result = type;
                 }
                 else
                 {
-                    m_LinkType = "绑扎搭接";
+                    result = "绑扎搭接";
                 }
-                return m_LinkType;
+                return result;
             }
             set
             {
-                // This stored value is ignored by the getter above.
+                // A non-empty stored value is returned by the getter above.
                 m_LinkType = value;
             }
         }
