@@ -439,6 +439,10 @@ namespace ZENTANOR.PribeVo
                                     // 计算完计算个数的跨数也加到后面去
                                     hasCounted.Add(intStrideNoNext);
                                 }
+                                else
+                                {
+                                    break;
+                                }
                             }
                         }
                     }
@@ -862,7 +866,7 @@ namespace ZENTANOR.PribeVo
                                     objRebar.RebarDia = dRebarDiaWaist2;
                                     objRebar.RebarDivision = "第" + strStride + "受扭腰筋；";
                                     objRebar.MaxRebarDia = objRebar.RebarDia;
-                                    objRebar.StartStrideNo = intStrideNo; objRebar.EndStrideNo = intStrideNo;
+                                    objRebar.StartStrideNo = intStrideNo;
                                     // Torsion waist bars are anchored like bottom bars, with
                                     // blnWaise set so an arc run is split into two bars instead of
                                     // one per bar.
@@ -1201,17 +1205,17 @@ namespace ZENTANOR.PribeVo
                             objRebar.RebarDia = CommonBusData.GetRebarInfo(temps, out intCount, out strRebarGrade);
                             objRebar.RebarGrade = strRebarGrade;
                             objRebar.RebarCount = intCount;
-                            //##弯起角度分母----梁高小于800时取3
+                            //##弯起角度分母----梁高大于800时取3
                             double dAngle = 4;
-                            if (objRebar.Height < 800)
+                            if (objRebar.Height > 800)
                             {
                                 dAngle = 3;
                             }
                             //##垂直尺寸
                             double dVertical = 20 * objRebar.RebarDia;
                             double dHeightL = objRebar.Height - 60;
-                            // The sloped leg spans the height less 60. For example h=600 at 60
-                            // degrees gives 540/sin 60 ≈ 623.5.
+                            // The sloped leg spans the height less 60. For example h=600 at 45
+                            // degrees gives 540/sin 45 ≈ 763.7.
                             double dBevelEdge = dHeightL / (Math.Sin((Math.PI / dAngle)));
                             //##做数据计算
                             double dHorizontal = dBeamWidth + 100;
@@ -1846,11 +1850,13 @@ namespace ZENTANOR.PribeVo
             {
                 objRebar.RebarShape = "DownBend";
                 objRebar.PerLength += dLeftDownBend + dRightDownBend;
-                // Half the bars are taken as bent-down bars; RebarCount keeps that half for the
-                // straight bars below.
+                // Half the bars, rounded down, are taken as bent-down bars; RebarCount then keeps
+                // the rest for the straight bars below.
+                int intStraightCount = objRebar.RebarCount - objRebar.RebarCount / 2;
                 objRebar.RebarCount /= 2;
                 AddBeamReabr(objRebar);
                 m_BeamRebarList.Add(objRebar.Clone());
+                objRebar.RebarCount = intStraightCount;
             }
             int intLength = 1;
             if (objRebar.ArcStrides.Count > 0)
@@ -1888,6 +1894,7 @@ namespace ZENTANOR.PribeVo
                 objRebar.HorizontalLength2 = dRightHorizontal;
                 if (objRebar.LeftVertical2 > 0 || objRebar.RightVertical2 > 0)
                 {
+                    double dBasePerLength = objRebar.PerLength;
                     objRebar.RebarShape = "MainRebar2";
                     // The bend-down lengths were already added to PerLength above and are taken
                     // off again before the straight bar is built.
@@ -1898,6 +1905,7 @@ namespace ZENTANOR.PribeVo
                     objRebar.RightDownBend = 0;
                     AddBeamReabr(objRebar);
                     m_BeamRebarList.Add(objRebar.Clone());
+                    objRebar.PerLength = dBasePerLength;
                 }
                 objRebar.RebarShape = "MainRebar";
                 objRebar.PerLength -= dLeftDownBend + dRightDownBend;
