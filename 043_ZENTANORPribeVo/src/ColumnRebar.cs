@@ -752,11 +752,12 @@ namespace ZENTANOR.PribeVo
                     objRebar.HorizontalLength = GetHoopRebarLb(objRebar, blnX, intLimbCount, out strRemark);
                     objRebar.LeftVertical = dDotHeight;
                     objRebar.PerLength = CommonBusData.GetHoopRebarLength(objRebar);
-                    // The count stored on objRebar is overwritten here and carries into every
-                    // later group computed for this column.
+                    // The count stored on objRebar is doubled for this group only and is
+                    // restored afterwards.
                     objRebar.RebarCount = intBaseCount * 2;
                     AddColumnReabr(objRebar);
                     m_ColumnRebarList.Add(objRebar.Clone());
+                    objRebar.RebarCount = intBaseCount;
                     break;
                 case 7:
                     objRebar.RebarShape = "DoubleHoop";
@@ -767,6 +768,7 @@ namespace ZENTANOR.PribeVo
                     objRebar.RebarCount = intBaseCount * 2;
                     AddColumnReabr(objRebar);
                     m_ColumnRebarList.Add(objRebar.Clone());
+                    objRebar.RebarCount = intBaseCount;
 
                     objRebar.RebarShape = "DragHoop";
                     objRebar.HoopLimbCount = 1;
@@ -785,6 +787,7 @@ namespace ZENTANOR.PribeVo
                     objRebar.RebarCount = intBaseCount * 3;
                     AddColumnReabr(objRebar);
                     m_ColumnRebarList.Add(objRebar.Clone());
+                    objRebar.RebarCount = intBaseCount;
                     break;
             }
         }
@@ -1560,7 +1563,7 @@ namespace ZENTANOR.PribeVo
                     int intBCount = 0;
                     string strGrade = "";
 
-                    CommonBusData.GetRebarInfo(objRebar.HRebar, out intBCount, out strGrade);
+                    CommonBusData.GetRebarInfo(objRebar.BRebar, out intBCount, out strGrade);
                     double dBColumnSpace = (objRebar.B - 2 * objRebar.ProtectThick) / (intBCount + 1);
                     intIndex = (int)(dChangeBSum / dBColumnSpace) + 1;
                 }
@@ -2421,7 +2424,7 @@ namespace ZENTANOR.PribeVo
                 objRebar.RebarCount = intRebarCountOther;
                 objRebar.HorizontalLength = dLH - dRebarPlus;
                 objRebar.LeftVertical = dLbf;
-                objRebar.PerLength = objRebar.HorizontalLength + dLbf1;
+                objRebar.PerLength = objRebar.HorizontalLength + dLbf;
                 objRebar.RebarDivision = "顶层柱长纵筋(远梁筋)(短弯折段长)；";
                 AddColumnReabr(objRebar);
                 m_ColumnRebarList.Add(objRebar.Clone());
@@ -2466,7 +2469,7 @@ namespace ZENTANOR.PribeVo
                 objRebar.RebarCount = intRebarCountOther;
                 objRebar.HorizontalLength =  dLL - dRebarPlus;
                 objRebar.LeftVertical = dLbf;
-                objRebar.PerLength = objRebar.HorizontalLength + dLbf1;
+                objRebar.PerLength = objRebar.HorizontalLength + dLbf;
                 objRebar.RebarDivision = "顶层柱短纵筋(远梁筋)(短弯折段长)；";
                 AddColumnReabr(objRebar);
                 m_ColumnRebarList.Add(objRebar.Clone());
