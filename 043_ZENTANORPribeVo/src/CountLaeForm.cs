@@ -8,6 +8,8 @@ namespace ZENTANOR.PribeVo
 {
     public partial class CountLaeForm : Form
     {
+        private string bSmoothDefault;
+
         public CountLaeForm()
         {
             InitializeComponent();
@@ -48,6 +50,7 @@ namespace ZENTANOR.PribeVo
             cbRMaterial.SelectedIndex = 0;
             txtRDia.Text = "25";
             checkBox1.Checked = false;
+            bSmoothDefault = ProjectDeal.BSmooth;
         }
 
         private void btnCount_Click(object sender, EventArgs e)
@@ -56,14 +59,30 @@ namespace ZENTANOR.PribeVo
             rebaridata.ConcreteGrade = cbCGrade.Text;
             rebaridata.Kzdj = Convert.ToInt32(cbKzdj.Text);
             rebaridata.RebarGrade = cbRGrade.Text;
-            rebaridata.MaxRebarDia = Convert.ToDouble(txtRDia.Text);
+            double rebarDia;
+            if (!double.TryParse(txtRDia.Text, out rebarDia))
+            {
+                return;
+            }
+            rebaridata.MaxRebarDia = rebarDia;
             rebaridata.RebarMaterial = cbRMaterial.Text;
             if(checkBox1.Checked)
             {
-                // Assigned only when checked, and before the length is computed.
+                // Assigned before the length is computed.
                 ProjectDeal.BSmooth = "Yes";
             }
+            else
+            {
+                ProjectDeal.BSmooth = bSmoothDefault;
+            }
             this.lblLae.Text = "锚固长度："+CommonBusData.GetRebarLae(rebaridata, false);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // The setting the form found is restored, so its choice does not outlast it.
+            ProjectDeal.BSmooth = bSmoothDefault;
+            base.OnFormClosed(e);
         }
     }
 }
