@@ -130,6 +130,7 @@ namespace ZENTANOR.PribeVo
                         }
                     }
                 }
+                reValue = -reValue;
             }
             // The final negation applies to every branch, so each raw value above is written with
             // its sign inverted for ascending order. For example, the last row gets -1 when

@@ -64,13 +64,13 @@ namespace Zentanor.Tests.PribeVo
                 Assert.Equal(new object[] { "3", 25.0, 18.0, 3.85, 69.3, "角筋" }, new[] { "Index", "RebarDia", "Length", "PjWeight", "Weight", "Remark" }.Select(c => Cell(grid, 3, c)));
                 Assert.Equal(new object[] { "合计", 57.0, 103.38 }, new[] { "Index", "Length", "Weight" }.Select(c => Cell(grid, 4, c)));
 
-                // A click on a header sorts the data rows by that column; the totals row stays last,
-                // and the next click reverses the order.
+                // A click on a header sorts the data rows by that column, ascending first; the totals
+                // row stays last, and the next click reverses the order.
                 ClickHeader(grid, "Weight");
                 List<double> first = Enumerable.Range(1, 3).Select(r => (double)Cell(grid, r, "Weight")).ToList();
                 Assert.Equal(new[] { 11.85, 22.23, 69.3 }, first.OrderBy(w => w));
                 Assert.True(first.SequenceEqual(first.OrderBy(w => w)) || first.SequenceEqual(first.OrderByDescending(w => w)));
-                Assert.NotEqual(new[] { 11.85, 22.23, 69.3 }, first);
+                Assert.Equal(new[] { 11.85, 22.23, 69.3 }, first);
                 Assert.Equal("合计", Cell(grid, 4, "Index"));
                 ClickHeader(grid, "Weight");
                 Assert.Equal(Enumerable.Reverse(first), Enumerable.Range(1, 3).Select(r => (double)Cell(grid, r, "Weight")));
