@@ -221,8 +221,12 @@ namespace ZENTANOR.PribeVo
 
                 // The slab rebar SerialNo is passed as the project DefId and the rebar DefId as
                 // the RefRebarId part. If the lookup finds zero or several rows, drItem is null
-                // and the next line throws.
+                // and the rebar is skipped.
                 DataRow drItem = GetSlabRebarProjects(strSerialNo, intFloorNo, strDefId);
+                if (drItem == null)
+                {
+                    continue;
+                }
 
                 DataRow drtemp = ProjectDeal.DtSlabProject.NewRow();
                 // The new row is filled from the project row's values but never added to
