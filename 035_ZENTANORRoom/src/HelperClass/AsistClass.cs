@@ -34,14 +34,11 @@ namespace ZENTANOR.Room.HelperClass
             excel.Workbooks.Add(Missing.Value);
 
             _Worksheet worksheet = (Worksheet)excel.ActiveSheet as _Worksheet;
-            // This is set before the try block, so a sheet name Excel rejects (over 31 characters,
-            // or containing characters such as [ or ]) throws to the caller instead of returning
-            // false.
-            worksheet.Name = Path.GetFileNameWithoutExtension(fileName);
             //设置表头
             int k = 0;
             try
             {
+                worksheet.Name = Path.GetFileNameWithoutExtension(fileName);
                 foreach (DataColumn dataColumn in table.Columns)
                 {
                     worksheet.Cells[1, k + 1] = dataColumn.ColumnName;
