@@ -103,18 +103,7 @@ namespace ZENTANOR.RevitSign.Signs
                                         // The arrow and dot styles use a line-based family
                                         // instance; cross and none draw a detail line and, when a
                                         // symbol exists, a point-based instance at the start.
-                                        if (_arrowSymbol != null)
-                                        {
-                                            arrow = _wrapper.DocCreater.NewFamilyInstance(modelLine, _arrowSymbol, doc);
-                                        }
-                                        else
-                                        {
-                                            var leaderCurve = _wrapper.DocCreater.NewDetailCurve(doc, modelLine) as DetailLine;
-                                            if (leaderCurve != null)
-                                            {
-                                                leaderCurve.SetLineStyle();
-                                            }
-                                        }
+                                        arrow = NewLeaderArrow(modelLine, doc);
 
                                         break;
 
@@ -206,18 +195,7 @@ namespace ZENTANOR.RevitSign.Signs
                                             {
                                                 case "箭头":
                                                 case "圆点":
-                                                    if (_arrowSymbol != null)
-                                                    {
-                                                        tempInstance = _wrapper.DocCreater.NewFamilyInstance(dimLine, _arrowSymbol, doc);
-                                                    }
-                                                    else
-                                                    {
-                                                        var leaderCurve = _wrapper.DocCreater.NewDetailCurve(doc, dimLine) as DetailLine;
-                                                        if (leaderCurve != null)
-                                                        {
-                                                            leaderCurve.SetLineStyle();
-                                                        }
-                                                    }
+                                                    tempInstance = NewLeaderArrow(dimLine, doc);
                                                     break;
 
                                                 case "十字":
@@ -251,18 +229,7 @@ namespace ZENTANOR.RevitSign.Signs
                                             {
                                                 case "箭头":
                                                 case "圆点":
-                                                    if (_arrowSymbol != null)
-                                                    {
-                                                        tempInstance = _wrapper.DocCreater.NewFamilyInstance(dimLine, _arrowSymbol, doc);
-                                                    }
-                                                    else
-                                                    {
-                                                        var leaderCurve = _wrapper.DocCreater.NewDetailCurve(doc, dimLine) as DetailLine;
-                                                        if (leaderCurve != null)
-                                                        {
-                                                            leaderCurve.SetLineStyle();
-                                                        }
-                                                    }
+                                                    tempInstance = NewLeaderArrow(dimLine, doc);
                                                     break;
 
                                                 case "十字":
@@ -316,6 +283,24 @@ namespace ZENTANOR.RevitSign.Signs
                 ts2.RollBack();
                 return Result.Failed;
             }
+        }
+
+        /// <summary>
+        /// The line-based arrow or dot instance along the leader; with no symbol, a plain detail
+        /// line in its place and null, as CreateNote draws the first leader.
+        /// </summary>
+        private FamilyInstance NewLeaderArrow(Line leader, View doc)
+        {
+            if (_arrowSymbol != null)
+            {
+                return _wrapper.DocCreater.NewFamilyInstance(leader, _arrowSymbol, doc);
+            }
+            var leaderCurve = _wrapper.DocCreater.NewDetailCurve(doc, leader) as DetailLine;
+            if (leaderCurve != null)
+            {
+                leaderCurve.SetLineStyle();
+            }
+            return null;
         }
 
         /// <summary>
