@@ -133,25 +133,27 @@ namespace Zentanor.Tests.RevitGrid
             Assert.Equal(new[] { "A", "B", "C" }, horizontal.Select(g => g.Name));
             Assert.Equal(new[] { 0.0, 6000.0, 12000.0, 18000.0 }, vertical.Select(g => Math.Round(LineOf(g).GetEndPoint(0).X.ConvertFromAPI() - LineOf(vertical[0]).GetEndPoint(0).X.ConvertFromAPI())));
         }
-        [Fact]
-        public void ArcGridMakesTheArcsOfTheDepthsAndTheRadialLinesOfTheBays()
+        /// <summary>
+        /// Answers the arc grid dialog: radius 5000, the start line, equal bays of the angle given
+        /// and one depth of 3000.
+        /// </summary>
+        private static Func<Form, bool> ArcGridDialog(string startAngle, bool endLine, string bayAngle, int bays)
         {
-            GridScene scene = new GridScene("ArcGrid.rvt");
-            Result result = scene.Execute(new ZentanorArcGrid(), form =>
+            return form =>
             {
                 ArcGridForm dialog = form as ArcGridForm;
                 if (dialog == null) return false;
                 HostRun.Find<ListBox>(dialog, "lstAngle").Items.Clear();
                 HostRun.Find<ListBox>(dialog, "lstDepth").Items.Clear();
                 HostRun.Find<TextBox>(dialog, "txtRadius").Text = "5000";
-                HostRun.Find<TextBox>(dialog, "txtStartAngle").Text = "0";
+                HostRun.Find<TextBox>(dialog, "txtStartAngle").Text = startAngle;
                 HostRun.Find<CheckBox>(dialog, "chkStartLine").Checked = true;
-                HostRun.Find<CheckBox>(dialog, "chkEndLine").Checked = true;
+                HostRun.Find<CheckBox>(dialog, "chkEndLine").Checked = endLine;
                 HostRun.Find<CheckBox>(dialog, "chkCombine").Checked = false;
                 HostRun.Find<CheckBox>(dialog, "chkCenter").Checked = false;
                 HostRun.Find<RadioButton>(dialog, "rdoAngle").Checked = true;
-                HostRun.Find<TextBox>(dialog, "txtValue").Text = "45";
-                HostRun.Find<NumericUpDown>(dialog, "nudCount").Value = 2;
+                HostRun.Find<TextBox>(dialog, "txtValue").Text = bayAngle;
+                HostRun.Find<NumericUpDown>(dialog, "nudCount").Value = bays;
                 HostRun.Find<Button>(dialog, "btnAdd").PerformClick();
                 HostRun.Find<RadioButton>(dialog, "rdoDepth").Checked = true;
                 HostRun.Find<TextBox>(dialog, "txtValue").Text = "3000";
@@ -160,7 +162,14 @@ namespace Zentanor.Tests.RevitGrid
                 HostRun.Find<ComboBox>(dialog, "cboInsert").SelectedIndex = 5;
                 HostRun.Find<Button>(dialog, "btnOK").PerformClick();
                 return true;
-            });
+            };
+        }
+
+        [Fact]
+        public void ArcGridMakesTheArcsOfTheDepthsAndTheRadialLinesOfTheBays()
+        {
+            GridScene scene = new GridScene("ArcGrid.rvt");
+            Result result = scene.Execute(new ZentanorArcGrid(), ArcGridDialog("0", true, "45", 2));
 
             Assert.Equal(Result.Succeeded, result);
             List<Grid> grids = scene.Grids;
@@ -173,30 +182,7 @@ namespace Zentanor.Tests.RevitGrid
         public void ArcGridOfBaysMakingAFullTurnFromAStartAngleDrawsTheArcsAllRound()
         {
             GridScene scene = new GridScene("ArcGridFullTurn.rvt");
-            Result result = scene.Execute(new ZentanorArcGrid(), form =>
-            {
-                ArcGridForm dialog = form as ArcGridForm;
-                if (dialog == null) return false;
-                HostRun.Find<ListBox>(dialog, "lstAngle").Items.Clear();
-                HostRun.Find<ListBox>(dialog, "lstDepth").Items.Clear();
-                HostRun.Find<TextBox>(dialog, "txtRadius").Text = "5000";
-                HostRun.Find<TextBox>(dialog, "txtStartAngle").Text = "30";
-                HostRun.Find<CheckBox>(dialog, "chkStartLine").Checked = true;
-                HostRun.Find<CheckBox>(dialog, "chkEndLine").Checked = false;
-                HostRun.Find<CheckBox>(dialog, "chkCombine").Checked = false;
-                HostRun.Find<CheckBox>(dialog, "chkCenter").Checked = false;
-                HostRun.Find<RadioButton>(dialog, "rdoAngle").Checked = true;
-                HostRun.Find<TextBox>(dialog, "txtValue").Text = "90";
-                HostRun.Find<NumericUpDown>(dialog, "nudCount").Value = 4;
-                HostRun.Find<Button>(dialog, "btnAdd").PerformClick();
-                HostRun.Find<RadioButton>(dialog, "rdoDepth").Checked = true;
-                HostRun.Find<TextBox>(dialog, "txtValue").Text = "3000";
-                HostRun.Find<NumericUpDown>(dialog, "nudCount").Value = 1;
-                HostRun.Find<Button>(dialog, "btnAdd").PerformClick();
-                HostRun.Find<ComboBox>(dialog, "cboInsert").SelectedIndex = 5;
-                HostRun.Find<Button>(dialog, "btnOK").PerformClick();
-                return true;
-            });
+            Result result = scene.Execute(new ZentanorArcGrid(), ArcGridDialog("30", false, "90", 4));
 
             Assert.Equal(Result.Succeeded, result);
             List<Arc> arcs = scene.Grids.Select(g => g.Curve).OfType<Arc>().ToList();
