@@ -183,27 +183,36 @@ namespace Zentanor.Tests.RevitFloor
             Assert.Equal("屋面层", shown.LevelName);
         }
 
+        /// <summary>Runs the view range command on the active plan, filling its dialog once and confirming it.</summary>
+        private static Result ViewRange(UIApplication uiapp, Action<Form> fill)
+        {
+            HashSet<Form> answered = new HashSet<Form>();
+            string message;
+            return HostRun.ExecuteAnswering(new ZentanorViewAreaForm(), uiapp, form =>
+            {
+                if (!(form is ViewAreaForm)) return false;
+                if (answered.Add(form))
+                {
+                    fill(form);
+                    HostRun.Click(form, "btnOk");
+                }
+                return true;
+            }, out message);
+        }
+
         [Fact]
         public void ViewRangeSetsTheOffsetsOfThePlanFromItsLevel()
         {
             UIApplication uiapp = HostRun.Open("ViewArea.rvt");
             Document doc = ArchitecturalPlan(uiapp, 3000);
             ViewPlan plan = (ViewPlan)doc.ActiveView;
-            HashSet<Form> answered = new HashSet<Form>();
 
-            string message;
-            Result result = HostRun.ExecuteAnswering(new ZentanorViewAreaForm(), uiapp, form =>
+            Result result = ViewRange(uiapp, form =>
             {
-                if (!(form is ViewAreaForm)) return false;
-                if (answered.Add(form))
-                {
-                    HostRun.Find<TextBox>(form, "txtTop").Text = "2300";
-                    HostRun.Find<TextBox>(form, "txtCut").Text = "1200";
-                    HostRun.Find<TextBox>(form, "txtDown").Text = "0";
-                    HostRun.Click(form, "btnOk");
-                }
-                return true;
-            }, out message);
+                HostRun.Find<TextBox>(form, "txtTop").Text = "2300";
+                HostRun.Find<TextBox>(form, "txtCut").Text = "1200";
+                HostRun.Find<TextBox>(form, "txtDown").Text = "0";
+            });
 
             Assert.Equal(Result.Succeeded, result);
             PlanViewRange range = plan.GetViewRange();
@@ -218,21 +227,13 @@ namespace Zentanor.Tests.RevitFloor
             UIApplication uiapp = HostRun.Open("ViewAreaOneLevel.rvt");
             Document doc = ArchitecturalPlan(uiapp);
             ViewPlan plan = (ViewPlan)doc.ActiveView;
-            HashSet<Form> answered = new HashSet<Form>();
 
-            string message;
-            Result result = HostRun.ExecuteAnswering(new ZentanorViewAreaForm(), uiapp, form =>
+            Result result = ViewRange(uiapp, form =>
             {
-                if (!(form is ViewAreaForm)) return false;
-                if (answered.Add(form))
-                {
-                    // Above the storey assumed for a plan with no level above or below it.
-                    HostRun.Find<TextBox>(form, "txtTop").Text = "3500";
-                    HostRun.Find<TextBox>(form, "txtCut").Text = "1200";
-                    HostRun.Click(form, "btnOk");
-                }
-                return true;
-            }, out message);
+                // Above the storey assumed for a plan with no level above or below it.
+                HostRun.Find<TextBox>(form, "txtTop").Text = "3500";
+                HostRun.Find<TextBox>(form, "txtCut").Text = "1200";
+            });
 
             Assert.Equal(Result.Succeeded, result);
             PlanViewRange range = plan.GetViewRange();
