@@ -162,10 +162,10 @@ namespace ZENTANOR.PribeVo.UserForm
                         dtView.Columns["ConcreteVolume"].Caption = "梁混凝土量m³";
                         dtView.Columns["TotalConcreteVolume"].Caption = "同号梁混凝土量m³";
 
-                        TextAlignList.Add("StandardFloor", TextAlignOptions.Conter);
-                        TextAlignList.Add("SerialNo", TextAlignOptions.Conter);
-                        TextAlignList.Add("SerialCount", TextAlignOptions.Conter);
-                        TextAlignList.Add("StrideCount", TextAlignOptions.Conter);
+                        TextAlignList["StandardFloor"] = TextAlignOptions.Conter;
+                        TextAlignList["SerialNo"] = TextAlignOptions.Conter;
+                        TextAlignList["SerialCount"] = TextAlignOptions.Conter;
+                        TextAlignList["StrideCount"] = TextAlignOptions.Conter;
 
                         SetFieldFormat("ConcreteVolume", "F3");
                         SetFieldFormat("TotalConcreteVolume", "F3");
@@ -180,9 +180,9 @@ namespace ZENTANOR.PribeVo.UserForm
                         dtView.Columns["TotalConcreteVolume"].Caption = "同号柱混凝土量m³";
                         dtView.Columns.Remove("StrideCount");
 
-                        TextAlignList.Add("StandardFloor", TextAlignOptions.Conter);
-                        TextAlignList.Add("SerialNo", TextAlignOptions.Conter);
-                        TextAlignList.Add("SerialCount", TextAlignOptions.Conter);
+                        TextAlignList["StandardFloor"] = TextAlignOptions.Conter;
+                        TextAlignList["SerialNo"] = TextAlignOptions.Conter;
+                        TextAlignList["SerialCount"] = TextAlignOptions.Conter;
 
                         SetFieldFormat("ConcreteVolume", "F3");
                         SetFieldFormat("TotalConcreteVolume", "F3");
@@ -196,8 +196,8 @@ namespace ZENTANOR.PribeVo.UserForm
                         dtView.Columns.Remove("StrideCount");
                         dtView.Columns.Remove("SerialCount");
 
-                        TextAlignList.Add("StandardFloor", TextAlignOptions.Conter);
-                        TextAlignList.Add("SerialNo", TextAlignOptions.Conter);
+                        TextAlignList["StandardFloor"] = TextAlignOptions.Conter;
+                        TextAlignList["SerialNo"] = TextAlignOptions.Conter;
 
                         SetFieldFormat("ConcreteVolume", "F3");
                         SetFieldFormat("TotalLength", "F2");
@@ -211,8 +211,8 @@ namespace ZENTANOR.PribeVo.UserForm
                         dtView.Columns.Remove("TotalConcreteVolume");
                         dtView.Columns.Remove("StrideCount");
 
-                        TextAlignList.Add("StandardFloor", TextAlignOptions.Conter);
-                        TextAlignList.Add("SerialNo", TextAlignOptions.Conter);
+                        TextAlignList["StandardFloor"] = TextAlignOptions.Conter;
+                        TextAlignList["SerialNo"] = TextAlignOptions.Conter;
 
                         SetFieldFormat("TotalLength", "F2");
 
