@@ -71,8 +71,8 @@ namespace ZENTANOR.PribeVo.UserForm
                 double douPerLength = 0;
                 double douPerWeight = 0;
                 int IsAdd = 0;      //梁W层标识码
-                // Count and SameCount carry over between rows. If a row has no Count column, or no
-                // beam summary is found, the previous row's value is used.
+                // Count carries over between rows. If a row has no Count column, the previous
+                // row's value is used. SameCount is 1 when no beam summary is found.
                 int Count = 1;     //梁构件编号数量
                 int SameCount = 1;     //梁同号梁数量
 
@@ -107,6 +107,10 @@ namespace ZENTANOR.PribeVo.UserForm
                         if (dr0 != null)
                         {
                             SameCount = (int)dr0["SameCount"];
+                        }
+                        else
+                        {
+                            SameCount = 1;
                         }
                     }
                     #endregion

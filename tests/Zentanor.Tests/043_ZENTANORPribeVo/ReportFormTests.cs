@@ -1,11 +1,15 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using ZENTANOR.EvlaTo;
 using ZENTANOR.PribeVo.UserForm;
+using ZENTANOR.PribeVo.UserForm.Statistics;
 using Xunit;
 
 namespace Zentanor.Tests.PribeVo
@@ -116,6 +120,54 @@ namespace Zentanor.Tests.PribeVo
                     new[] { "Floor", "C30", "ConcreteVolume", "A8", "C25", "Total" }.Select(c => Cell(grid, 2, c)));
                 Assert.Equal(new object[] { "2", 0.9, 6.0, 6.0 }, new[] { "Floor", "C30", "C25", "Total" }.Select(c => Cell(grid, 3, c)));
                 Assert.Equal(new object[] { "合计", 2.7, 40.0, 30.0, 70.0 }, new[] { "Floor", "C30", "A8", "C25", "Total" }.Select(c => Cell(grid, 4, c)));
+            }
+        }
+
+        [Fact]
+        public void BeamRebarDetailMultipliesEachFloorByItsOwnNumberOfSameFloors()
+        {
+            ProjectDeal.ClearData();
+            ProjectDeal.DtBeamGeneral = ProjTableDef.MakeBeamGeneralTb();
+            DataRow general = ProjectDeal.DtBeamGeneral.NewRow();
+            general["StandardFloor"] = 1;
+            general["IsAdd"] = 0;
+            general["SameCount"] = 3;
+            ProjectDeal.DtBeamGeneral.Rows.Add(general);
+            byte[] image;
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Png);
+                image = stream.ToArray();
+            }
+            // The same bars on floor 1, which stands for three floors, and on floor 2, which has
+            // no beam summary and so stands for itself.
+            ProjectDeal.DtBeamProject = ProjTableDef.MakeBeamProjectTb();
+            foreach (int floor in new[] { 1, 2 })
+            {
+                DataRow row = ProjectDeal.DtBeamProject.NewRow();
+                row["StandardFloor"] = floor;
+                row["IsAdd"] = 0;
+                row["SerialNo"] = "KL1";
+                row["Count"] = 2;
+                row["RebarOrder"] = 1;
+                row["RebarGrade"] = "HRB400";
+                row["RebarDia"] = 20;
+                row["CountImage"] = image;
+                row["RebarCount"] = 4;
+                row["PerLength"] = 6000;
+                row["TotalLength"] = 24000;
+                row["TotalWeight"] = 59.2;
+                ProjectDeal.DtBeamProject.Rows.Add(row);
+            }
+
+            using (var form = new BeamRebarForm())
+            {
+                C1FlexGrid grid = form.Controls.OfType<C1FlexGrid>().Single();
+                Assert.Equal(new object[] { 3, 1 }, new[] { 1, 2 }.Select(r => Cell(grid, r, "SameCount")));
+                // 4 bars of 24 m and 59.2 kg, of two beams, on 3 + 1 floors.
+                Assert.Equal(new object[] { "合计", 32.0, 192.0, 473.6 },
+                    new[] { "StandardFloor", "RebarCount", "TotalLength", "TotalWeight" }.Select(c => Cell(grid, 3, c)));
             }
         }
     }
