@@ -253,8 +253,8 @@ namespace ZENTANOR.PribeVo.UserForm
             // Formatting must run after the columns are named, because formats and alignments are
             // looked up by column name.
             FormatData(dgView);//显示的数据的格式化，比如小数点位数
-            // The totals row is added last, after all data rows, so sorting can leave it out by
-            // stopping at Rows.Count - 2.
+            // The totals row is added last, after all data rows, and marked by its UserData, so
+            // sorting can leave it out by stopping at Rows.Count - 2.
             ShowSumData(dgView);//统计列合计的数据
             dgView.AutoSizeCols();
             dgView.AutoSizeRows();
@@ -271,10 +271,11 @@ namespace ZENTANOR.PribeVo.UserForm
                 if (e.Order != SortFlags.Ascending)
                     asc = false;
                 int iFixRows = dgView.Rows.Fixed;
-                // Only rows from the first data row to the second-last row are sorted, which keeps
-                // the header rows and the totals row in place; a custom comparer is used and the
+                // Only rows from the first data row to the last data row are sorted, which keeps
+                // the header rows and any totals row in place; a custom comparer is used and the
                 // built-in sort is cancelled.
-                dgView.Sort(iFixRows, dgView.Rows.Count - 2, new FlexSortComparer(dgView, e.Col, asc));
+                int iLastRow = dgView.Rows[dgView.Rows.Count - 1].UserData is string ? dgView.Rows.Count - 2 : dgView.Rows.Count - 1;
+                dgView.Sort(iFixRows, iLastRow, new FlexSortComparer(dgView, e.Col, asc));
                 dgView.Cols[e.Col].Sort = e.Order;
                 e.Cancel = true;
             }
@@ -297,6 +298,7 @@ namespace ZENTANOR.PribeVo.UserForm
                 // A totals row is appended only when at least one column has a sum; each key must
                 // be a column name in the grid.
                 C1.Win.C1FlexGrid.Row row = dgView.Rows.Add();
+                row.UserData = "合计";
                 foreach (string str in SumValueList.Keys)
                 {
                     // Sums are shown rounded to 3 decimals, for example 12.34567 becomes 12.346.

@@ -46,6 +46,9 @@ namespace C1.Win.C1FlexGrid
 
         public bool AllowEditing { get; set; } = true;
 
+        /// <summary>Any object the caller keeps with the row.</summary>
+        public object UserData { get; set; }
+
         /// <summary>The row's own style, made on first use.</summary>
         public CellStyle StyleNew
         {
@@ -69,6 +72,7 @@ namespace C1.Win.C1FlexGrid
             Row row = (Row)base.Clone();
             row.AllowMerging = AllowMerging;
             row.AllowEditing = AllowEditing;
+            row.UserData = UserData;
             row.style = style;
             return row;
         }
