@@ -49,9 +49,9 @@ namespace ZENTANOR.PribeVo
                 int n2 = int.Parse(aryStr2[0]);
                 if (n1 == n2)
                 {
-                    // Only aryStr1's count is checked. If str2 has no second number, reading
-                    // aryStr2[1] throws. Three or more numbers sort by the first two alone.
-                    if (aryStr1.Length== 2)
+                    // Both counts are checked; a name with fewer numbers sorts first. Three or
+                    // more numbers sort by the first two alone.
+                    if (aryStr1.Length >= 2 && aryStr2.Length >= 2)
                     {
                         //比较第二个数字
                         n1 = int.Parse(aryStr1[1]);
@@ -72,7 +72,7 @@ namespace ZENTANOR.PribeVo
                     else
                     {
                         //只有一个数字的情况
-                        return 0;
+                        return aryStr1.Length.CompareTo(aryStr2.Length);
                     }                    
                 }
                 else
