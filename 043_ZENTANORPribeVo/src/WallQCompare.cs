@@ -61,17 +61,15 @@ namespace ZENTANOR.PribeVo
                 if (n1 == n2)
                 {
                     // 如果存在-则还要比较一次
-                    int index = wallFullName1.IndexOf('-');
+                    int index = Math.Max(wallFullName1.IndexOf('-'), wallFullName2.IndexOf('-'));
 
                     // 存在-的情况下
                     if (index > -1)
                     {
-                        // Split runs on the full name, so in Q1(2-3)-4 the part at index 1 is "3)"
-                        // and int.Parse throws.
-                        arrStr1 = wallFullName1.Split('-');
-                        arrStr2 = wallFullName2.Split('-');
-                        n1 = int.Parse(arrStr1[1]);
-                        n2 = int.Parse(arrStr2[1]);
+                        // Only a '-' after the bracketed part counts, so in Q1(2-3)-4 the number is 4;
+                        // a name without it sorts before names that have it.
+                        n1 = DashNumber(wallFullName1);
+                        n2 = DashNumber(wallFullName2);
                         if (n1 == n2)
                         {
                             return 0;
@@ -106,6 +104,12 @@ namespace ZENTANOR.PribeVo
             { 
                 return result;
             }
+        }
+
+        private static int DashNumber(string name)
+        {
+            int index = name.IndexOf('-', name.LastIndexOf(')') + 1);
+            return index > -1 ? int.Parse(name.Substring(index + 1).Split('-')[0]) : int.MinValue;
         }
     }
 }
