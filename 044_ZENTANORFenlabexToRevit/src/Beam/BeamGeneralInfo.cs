@@ -59,15 +59,16 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             for (int i = 0; i < sFloorNums.Count; i++)
             {
                 var row = ProjectDeal.DtBeamGeneral.Rows.Add();
-                // Rows are numbered 1..n by position in the sorted list, not by the stored floor
-                // numbers, so gaps in the floor map are not kept.
-                row[0] = i + 1;
+                int floorNo = sFloorNums[i];
+                // Rows take the stored floor numbers from the sorted list, so gaps in the floor
+                // map are kept.
+                row[0] = floorNo;
                 row[1] = 0;
                 row[2] = 1;
-                row[3] = i + 1;
-                row[4] = i + 1;
+                row[3] = floorNo;
+                row[4] = floorNo;
                 row[5] = 1;
-                row[6] = (i+1) + "层梁施工图";
+                row[6] = floorNo + "层梁施工图";
                 row[7] = 2;
                 row[8] = "C25";
                 row[9] = "20";
