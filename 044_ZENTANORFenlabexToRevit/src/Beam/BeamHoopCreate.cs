@@ -337,7 +337,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                     rebarShape = RebarShapeList[35];
                 }
                 //施筋有6肢，和宽度量不等于0
-                double diffLength = widthLine.Length.ConvertToAPI() - rebarDatas.HorizontalLength;
+                double diffLength = widthLine.Length.ConvertFromAPI() - rebarDatas.HorizontalLength;
                 // Six-limb stirrups are split into two outer hoops only when the section width
                 // exceeds the hoop width by more than 100. Otherwise a single hoop is placed.
                 if (rebarDatas.TotalLimbCount == 6 && diffLength > 100)
@@ -350,7 +350,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                     if (rebarDatas.HoopLimbCount == 2)
                     {
                         leftOrigin = origin - widthNormalize * (rebarDatas.HorizontalLength / 2 - rebarDatas.RebarDia / 2 + horConstructBarDistance).ConvertToAPI();
-                        leftOrigin2 = origin + widthNormalize * (rebarDatas.RebarDia / 2 + horConstructBarDistance).ConvertToAPI() + heightSpace.ConvertToAPI() * heightNormalize + (t1 + distance).ConvertToAPI() * rightNormalize;
+                        leftOrigin2 = origin + widthNormalize * (rebarDatas.RebarDia / 2 + horConstructBarDistance).ConvertToAPI();
                     }
                     CreateBeamHoop(instance, rebarDatas, rebarShape, rebarType, leftOrigin, rightNormalize, widthNormalize, heightNormalize, rebarCount, rebarSpace);
                     CreateBeamHoop(instance, rebarDatas, rebarShape, rebarType, leftOrigin2, rightNormalize, widthNormalize, heightNormalize, rebarCount, rebarSpace);
@@ -362,7 +362,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                         if (rebarDatas.HoopLimbCount == 2)
                         {
                             origin3 = origin2 - widthNormalize * (rebarDatas.HorizontalLength / 2 - rebarDatas.RebarDia / 2 + horConstructBarDistance).ConvertToAPI();
-                            origin4 = origin2 + widthNormalize * (rebarDatas.RebarDia / 2 + horConstructBarDistance).ConvertToAPI() + heightSpace.ConvertToAPI() * heightNormalize + (t1 + distance).ConvertToAPI() * rightNormalize;
+                            origin4 = origin2 + widthNormalize * (rebarDatas.RebarDia / 2 + horConstructBarDistance).ConvertToAPI();
                         }
                         CreateBeamHoop(instance, rebarDatas, rebarShape, rebarType, origin3, -rightNormalize, widthNormalize, heightNormalize, rebarCount, rebarSpace);
                         CreateBeamHoop(instance, rebarDatas, rebarShape, rebarType, origin4, -rightNormalize, widthNormalize, heightNormalize, rebarCount, rebarSpace);
@@ -417,6 +417,11 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             //拉筋间距放二倍
             double rebarDia = waist[0].RebarDia;
             RebarData data = hoops.Find(p => p.HoopRebarAreaJmUp == 0);
+            if (data == null)
+            {
+                progressForm.UpdateProgressBar();
+                return;
+            }
             double giveRebarDia = data.HoopRebarSpace * 2;
             // Integer division on the waist bar count, so 4 or 5 waist bars both give 2 rows of
             // ties, before the value is widened to double.
