@@ -108,9 +108,8 @@ namespace ZENTANOR.FenlabexToRevit.Beam
         public string GetWaistRebar(List<Element> elementList)
         {
             string waisteReabr = "";
-            // Unlike the through-bar search, an element with neither parameter clears the result,
-            // so a later empty element wipes an earlier shared value; only a "单梁" value is sure to
-            // survive.
+            // As in the through-bar search, an element with neither parameter is skipped, so the
+            // last shared value is kept unless a "单梁" value is found.
             foreach (Element element in elementList)
             {
                 if (element.GetParameterString("单梁构造筋或扭筋") != "" || element.GetParameterString("梁纵向构造筋或扭筋") != "")
@@ -124,7 +123,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                 }
                 else
                 {
-                    waisteReabr = "";
+                    continue;
                 }
             }          
             return waisteReabr;
@@ -151,7 +150,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                 }
                 else
                 {
-                    hoopRebar = "";
+                    continue;
                 }
             }
             return hoopRebar;
@@ -178,7 +177,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                 }
                 else
                 {
-                    downRebar = "";
+                    continue;
                 }
             }
             return downRebar;
