@@ -115,13 +115,12 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                             var sortBeamList = SortBeam(strideBeamList);
                             var nextStrideList = GetNextStrideBeams(sortBeamList[0], 0, instanceList);
                             var instance = nextStrideList.Find(p => !string.IsNullOrEmpty(p.GetParameterString("单梁支座上部纵筋（右）")));
-                            if(instance==null)
+                            if(instance!=null)
                             {
-                                // This continue moves to the next span, so the right side of this
-                                // span is not processed either.
-                                continue;
+                                // When no source is found, the left side stays blank and the right
+                                // side of this span is still processed.
+                                strideBeamList.ForEach(p => p.SetParameter("单梁支座上部纵筋（左）", instance.GetParameterString("单梁支座上部纵筋（右）")));
                             }
-                            strideBeamList.ForEach(p => p.SetParameter("单梁支座上部纵筋（左）", instance.GetParameterString("单梁支座上部纵筋（右）")));
                         }
                         else
                         {
@@ -129,11 +128,10 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                             // value may already have been filled.
                             var preStrideList = beamList.FindAll(p => BeamDataWrap.GetBeamStrideNo(p) == (i - 1).ToString());
                             var instance = preStrideList.Find(p=>!string.IsNullOrEmpty(p.GetParameterString("单梁支座上部纵筋（右）")));
-                            if (instance == null)
+                            if (instance != null)
                             {
-                                continue;
+                                strideBeamList.ForEach(p => p.SetParameter("单梁支座上部纵筋（左）", instance.GetParameterString("单梁支座上部纵筋（右）")));
                             }
-                            strideBeamList.ForEach(p => p.SetParameter("单梁支座上部纵筋（左）", instance.GetParameterString("单梁支座上部纵筋（右）")));
                         }
 
                     }
@@ -144,11 +142,11 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                     else
                     {
                         // The last span has no later span, so the source is the beam whose start
-                        // point meets the end point of the first sorted beam.
+                        // point meets the end point of the last sorted beam.
                         if (i == stride)
                         {
                             var sortBeamList = SortBeam(strideBeamList);
-                            var nextStrideList = GetNextStrideBeams(sortBeamList[0], 1, instanceList);
+                            var nextStrideList = GetNextStrideBeams(sortBeamList[sortBeamList.Count - 1], 1, instanceList);
                             var instance = nextStrideList.Find(p => !string.IsNullOrEmpty(p.GetParameterString("单梁支座上部纵筋（左）")));
                             if(instance==null)
                             {
