@@ -244,9 +244,10 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             foreach (string currentBeamNo in sList)
             {
                 Guid id = Guid.NewGuid();
-                // An entry without "-" makes the [1] index throw.
-                int floorNo = currentBeamNo.Split("-".ToCharArray())[1].ToInt();
-                string beamNo = currentBeamNo.Split("-".ToCharArray())[0];
+                // The floor follows the last "-", so a mark that holds a "-" stays whole; an entry
+                // without "-" makes Remove throw.
+                int floorNo = currentBeamNo.Substring(currentBeamNo.LastIndexOf('-') + 1).ToInt();
+                string beamNo = currentBeamNo.Remove(currentBeamNo.LastIndexOf('-'));
                 Element currentElement = null;
                 int iBeamSpanCount = 0;
                 //找到楼号楼层的此构件号所有的梁GTJ段

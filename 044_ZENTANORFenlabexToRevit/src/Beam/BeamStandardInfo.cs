@@ -30,7 +30,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
         public IDictionary<string, int> GetStandardInfo(int sFloorNum)
         {
             IDictionary<string, int> standards = new Dictionary<string, int>();
-            List<string> beamKeys = new List<string>();
+            List<KeyValuePair<string, string>> beamKeys = new List<KeyValuePair<string, string>>();
             IDictionary<string, int> standardInfos = this.GetStandardInfos(sFloorNum);
             // Null means no standard data was stored on the project information; callers rely on
             // this to return an empty table.
@@ -39,24 +39,23 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             foreach (var elem in standardInfos.Keys)
             {
                 string beamOldKey = elem;//"KL512"
-                int beamNum = beamOldKey.GetNumberItem()[0].ToInt(); // 512
+                int beamNum = beamOldKey.Any(char.IsDigit) ? beamOldKey.GetNumberItem()[0].ToInt() : 0; // 512
                 // Strips only the trailing digits, as many as beamNum prints; leading zeros such
-                // as "KL012" make the lengths differ, so the prefix keeps a digit and the rebuilt
-                // key no longer matches.
-                string beamName = beamOldKey.Remove(beamOldKey.Length - beamNum.ToString().Length);//KL
-                beamKeys.Add(beamName + "-" + beamNum.ToString()); //"KL-512"
+                // as "KL012" make the lengths differ, so the prefix keeps a digit. This only
+                // affects the sort key; the original mark is kept alongside it. A '-' of the mark
+                // is left out of the prefix, so the key keeps the two parts the compare reads.
+                string beamName = beamOldKey.Remove(beamOldKey.Length - beamNum.ToString().Length).Replace("-", "");//KL
+                beamKeys.Add(new KeyValuePair<string, string>(beamName + "-" + beamNum.ToString(), beamOldKey)); //"KL-512"
             }
             // The prefix and number are split by '-' so that BeamColumnCompare can order KL-101
             // before KL-102; the returned Dictionary is filled in this sorted order.
-            beamKeys.Sort(compare);//对KL-102，KL-101一类排序
+            beamKeys.Sort((a, b) => ((IComparer<string>)compare).Compare(a.Key, b.Key));//对KL-102，KL-101一类排序
 
             foreach (var elem in beamKeys)
             {
-                string key = elem; //"KL-512"
-                // Rebuilds the original key by joining the two halves, so a mark already
-                // containing '-' would be rejoined wrongly; every rebuilt key must exist in
-                // standardInfos or the indexer throws.
-                standards.Add(key.Split('-')[0] + key.Split('-')[1], standardInfos[key.Split('-')[0] + key.Split('-')[1]]);//"KL512"
+                string key = elem.Value; //"KL512"
+                // Uses the original mark kept beside its sort key.
+                standards.Add(key, standardInfos[key]);//"KL512"
             }
             return standards;
         }

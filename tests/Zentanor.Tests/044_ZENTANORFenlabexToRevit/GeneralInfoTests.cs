@@ -54,5 +54,20 @@ namespace Zentanor.Tests.FenlabexToRevit
             Assert.Equal(new[] { "KL2", "KL12", "L1" }, marks.Keys);
             Assert.Equal(new[] { 3, 1, 2 }, marks.Values);
         }
+
+        [Fact]
+        public void StandardFloorBeamsKeepMarksWithADashOrNoNumber()
+        {
+            var scene = new RebarScene("BeamMarksOdd.rvt");
+            scene.Doc.ProjectInformation.SetElementData<IList<string>>(DataEnum.标准层梁三日版信息, new List<string>
+            {
+                "a;KL2;3;[1];", "a;KL-3;1;[1];", "a;XL;2;[1];", "a;L1a;4;[1];",
+            });
+
+            IDictionary<string, int> marks = new BeamStandardInfo(ExternalDataWrapper.Current).GetStandardInfo(1);
+
+            Assert.Equal(new[] { "KL2", "KL-3", "L1a", "XL" }, marks.Keys);
+            Assert.Equal(new[] { 3, 1, 4, 2 }, marks.Values);
+        }
     }
 }
