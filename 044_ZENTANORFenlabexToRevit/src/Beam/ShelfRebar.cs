@@ -151,7 +151,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                                     // The spacing is read back from the bar set, not the requested
                                     // value, so the move matches the layout actually stored.
                                     double totalspace = rebar.GetParameterDouble(BuiltInParameter.REBAR_ELEM_BAR_SPACING) * (rData.RebarCount / 2 - 1);
-                                    if (rebar.GetDistributionPath().EndPoint().Z > 0)
+                                    if (rebar.GetDistributionPath().EndPoint().Z > rebar.GetDistributionPath().StartPoint().Z)
                                         wrapper.Doc.MoveElement(rebar.Id, totalspace * element.FacingOrientation.CrossProduct(element.HandOrientation).Normalize());
                                 }
                                 else 
@@ -240,11 +240,12 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                     else points.Add(curve.EndPoint());
                 }
                 points.Sort(new XYZComparer());
-                // Only the beam starting at the first free end in XYZComparer order is returned,
+                // Only the beam with an end at the first free end in XYZComparer order is returned,
                 // so each run yields one beam.
                 foreach (FamilyInstance element in list)
                 {
-                    if (XYZExtend.IsEqual((element.Location as LocationCurve).Curve.StartPoint(), points[0]))
+                    Curve runCurve = (element.Location as LocationCurve).Curve;
+                    if (XYZExtend.IsEqual(runCurve.StartPoint(), points[0]) || XYZExtend.IsEqual(runCurve.EndPoint(), points[0]))
                     {
                         elements.Add(element);
                         break;
