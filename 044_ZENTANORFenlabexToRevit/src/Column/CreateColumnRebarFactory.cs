@@ -226,9 +226,10 @@ namespace ZENTANOR.FenlabexToRevit.Column
            
             var bCount = columnInfo.BCount;
             var hCount = columnInfo.HCount;
-            // CreateLineRebar returns null when the column has no hoop row, so the loop below
-            // throws and the caller counts the column as failed.
+            // CreateLineRebar returns null when the column has no hoop row; false is then returned
+            // and the caller counts the column as failed.
             var lineRebar=CreateLineRebar(columnInfo);
+            if (lineRebar == null) return false;
             var bMidEntities = new List<Rebar>();
             var hMidEntities = new List<Rebar>();
             for (var i = 0; i < lineRebar.Count; i++)
@@ -470,11 +471,10 @@ namespace ZENTANOR.FenlabexToRevit.Column
                 rebar3.ScaleToBox(startEnd1.Value, startEnd1.Key * mulFactor, rP1vec);
                 rebar3.SetParameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, id2 + "");
                 rebar4.SetParameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, id1 + "");
-                // rebar3 is stored under id1 and rebar4 under id2, the reverse of the comment ids
-                // written on them. Callers that index columnRebars get the opposite bar of each
-                // pair.
-                columnRebars.Add(id1, rebar3);
-                columnRebars.Add(id2, rebar4);
+                // rebar4 is stored under id1 and rebar3 under id2, matching the comment ids
+                // written on them.
+                columnRebars.Add(id1, rebar4);
+                columnRebars.Add(id2, rebar3);
             }
         }
         
@@ -669,6 +669,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
             if (item2.Count() < 2) return;
             var item3 = item1[0];
             var iCount1 = item1[0].Count;
+            var moved = new HashSet<int>();
             for (int i = 0; i < iCount1; i++)
             {
                 int iState = 0;
@@ -696,8 +697,10 @@ namespace ZENTANOR.FenlabexToRevit.Column
                 // side-bar length and the shortest corner length, so its top lines up again.
                 if (item3.SpecilColumn==SpecilColumn.DownMore)
                 {
-                    ElementTransformUtils.MoveElement(m_doc, rebar[iState].Id, new XYZ(0, 0, 1) * (item3.Length - connerRebarInfo));
-                    ElementTransformUtils.MoveElement(m_doc, rebar[irowIndex].Id, new XYZ(0, 0, 1) * (item3.Length - connerRebarInfo));
+                    if (moved.Add(iState))
+                        ElementTransformUtils.MoveElement(m_doc, rebar[iState].Id, new XYZ(0, 0, 1) * (item3.Length - connerRebarInfo));
+                    if (moved.Add(irowIndex))
+                        ElementTransformUtils.MoveElement(m_doc, rebar[irowIndex].Id, new XYZ(0, 0, 1) * (item3.Length - connerRebarInfo));
                 }
             }
         }
