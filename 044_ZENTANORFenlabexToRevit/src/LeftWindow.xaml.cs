@@ -546,12 +546,13 @@ namespace ZENTANOR.FenlabexToRevit
                 int num = 0;
                 foreach (var key in dicStandInfo.Keys)
                 {
+                    var beamRow = ProjectDeal.DtBeam.Rows.OfType<DataRow>().FirstOrDefault(r => r["StandardFloor"].ToString() == node + "" && r["SerialNo"].ToString() == key + "");
                     PropertyNodeItem node1 = new PropertyNodeItem(key, num + "", m_path)
                     {
-                        HideInfo = ProjectDeal.DtBeam.Rows[0]
+                        HideInfo = (object)beamRow ?? node
                     };
                     child.Children.Add(node1);
-                    node1.Children.Add(new PropertyNodeItem("工程表", "", m_propertyImagePath) { HideInfo = ProjectDeal.DtBeam.Rows[0] });
+                    node1.Children.Add(new PropertyNodeItem("工程表", "", m_propertyImagePath) { HideInfo = (object)beamRow ?? node });
                     num++;
                 }
             }
@@ -974,7 +975,10 @@ namespace ZENTANOR.FenlabexToRevit
                 if (l.FloorNo == 0)
                     continue;
                 //添加节点至根
-                PropertyNodeItem child = new PropertyNodeItem(l.FloorNo + "标准层", l.FloorNo + "", m_path);
+                PropertyNodeItem child = new PropertyNodeItem(l.FloorNo + "标准层", l.FloorNo + "", m_path)
+                {
+                    HideInfo = l.FloorNo
+                };
                 rootNodes[0].Children.Add(child);
                 //创建标准层梁节点信息
                 var beamStandardInfo = new BeamStandardInfo(m_wrapper);
