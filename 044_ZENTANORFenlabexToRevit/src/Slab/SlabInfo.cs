@@ -146,23 +146,22 @@ namespace ZENTANOR.FenlabexToRevit.Slab
             {
                 foreach (var item in dic)
                 {
-                    // Find returns null when no bar matches the stored points, and that null is
-                    // still added to relEles.
+                    // Find returns null when no bar matches the stored points, and such entries
+                    // are skipped.
                     var ele = slabRebarList.Find(p => (p.Location as LocationCurve).Curve.StartPoint().IsEqual(item.Key.Split('|')[0].ToXYZ()) &&
                                                       (p.Location as LocationCurve).Curve.EndPoint().IsEqual(item.Value.ToXYZ()));
-                    relEles.Add(ele);
+                    if (ele != null)
+                        relEles.Add(ele);
                 }
                 foreach (var ele in relEles)
                 {
-                    // With no tag or a tag already containing this floor's id, the tag is
-                    // overwritten by the id alone, so an existing list of ids is reduced to this
-                    // floor; otherwise the id is appended after ';'.
-                    if (ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示) == null ||
-                        ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示)
-                            .Contains(ElementDataStorage.GetElementData<int>(floor, DataEnum.顺序ID).ToString()))
+                    // With no tag, the tag is set to this floor's id; a tag whose ids do not yet
+                    // include this floor's id gets the id appended after ';'.
+                    if (ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示) == null)
                         ElementDataStorage.SetElementData<string>(ele, DataEnum.在哪个楼层显示,
                             ElementDataStorage.GetElementData<int>(floor, DataEnum.顺序ID).ToString());
-                    else
+                    else if (!ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示).Split(';')
+                            .Contains(ElementDataStorage.GetElementData<int>(floor, DataEnum.顺序ID).ToString()))
                         ElementDataStorage.SetElementData<string>(ele, DataEnum.在哪个楼层显示,
                             ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示) + ";" +
                             ElementDataStorage.GetElementData<int>(floor, DataEnum.顺序ID).ToString());
@@ -193,8 +192,10 @@ namespace ZENTANOR.FenlabexToRevit.Slab
             foreach (var s in relatedFlrStrArray)
             {
                 // Finds on this floor number the floor whose sequence id equals the token; f is
-                // null when none matches, and the next line then reads storage from null.
+                // null when none matches, and such tokens are skipped.
                 var f = wrapper.Doc.FilterElements<Floor>().Find(p =>p.GetDcpLevel().FloorNo ==sFloorNum && ElementDataStorage.GetElementData<int>(p, DataEnum.顺序ID) ==s.ToInt());
+                if (f == null)
+                    continue;
                 // Produces labels like "(LB3)(LB5)" for the related-slab column.
                 refBoard += "(LB"+ElementDataStorage.GetElementData<int>(f, DataEnum.顺序ID)+")";
                 floors.Add(f);

@@ -201,5 +201,43 @@ namespace Zentanor.Tests.FenlabexToRevit
             Assert.Equal(5800.0, Convert.ToDouble(row["LayLength"]));
             Assert.Equal(30.0, Convert.ToDouble(row["LayCount"]));
         }
+
+        /// <summary>
+        /// A bar that other slabs already show (its tag holds their ids), and a stored bar that is
+        /// gone: the bar keeps the other ids beside this slab's, and its row names the slabs found.
+        /// </summary>
+        [Fact]
+        public void SlabDataKeepsTheOtherSlabsOfABarAndSkipsABarThatIsGone()
+        {
+            var scene = new RebarScene("SlabDataTags.rvt");
+            Level level = scene.AddLevel(1, 0, 3000);
+            Floor floor = scene.OnFloor(scene.AddFloor(level, 0, 0, 6000, 4000), 1);
+            XYZ start = new XYZ(0, 2000, 0).ConvertToAPI();
+            XYZ end = new XYZ(6000, 2000, 0).ConvertToAPI();
+            FamilySymbol symbol = scene.Doc.AddElement(new FamilySymbol(scene.Doc.AddElement(new Family { Name = "板正筋" })) { Name = "板正筋" });
+            FamilyInstance bar = scene.Doc.AddElement(new FamilyInstance(symbol, StructuralType.NonStructural) { Name = "板正筋", Location = new LocationCurve(Line.CreateBound(start, end)) });
+            bar.AddParameter("钢筋编号", "1");
+            bar.AddParameter("等级", "C");
+            bar.AddParameter("直径", "10");
+            bar.AddParameter("间距", "200");
+            bar.SetElementData(DataEnum.在哪个楼层显示, "12");
+            floor.SetElementData(DataEnum.顺序ID, 1);
+            floor.SetElementData<string, string>(DataEnum.有剪力墙钢筋, new Dictionary<string, string>
+            {
+                { new XYZ(0, 1000, 0).ConvertToAPI() + "|0", new XYZ(6000, 1000, 0).ConvertToAPI().ToString() },
+                { start + "|1", end.ToString() },
+            });
+            floor.SetElementData<int, string>(DataEnum.板底筋有关联板钢筋, new Dictionary<int, string>());
+            DcpDataWrap.InitDcpData();
+
+            var info = new SlabInfo(ExternalDataWrapper.Current);
+            List<Element> bars = info.GetFloorRebar(floor, 1, new List<Element> { bar });
+            DataTable table = ProjTableDef.MakeSlabRebarTb();
+            info.GetDataTable(1, floor, bars, table, new Dictionary<string, string>());
+
+            Assert.Equal(new Element[] { bar }, bars);
+            Assert.Equal("12;1", bar.GetElementData<string>(DataEnum.在哪个楼层显示));
+            Assert.Equal("(LB1)", table.Rows.Cast<DataRow>().Single()["RefBoard"]);
+        }
     }
 }
