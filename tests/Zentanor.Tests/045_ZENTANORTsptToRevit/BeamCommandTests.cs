@@ -116,6 +116,32 @@ namespace Zentanor.Tests.TsptToRevit
 
             Assert.Contains(TaskDialog.Shown, s => s.EndsWith("梁分跨信息不完整，请先手动校正！"));
         }
+        [Fact]
+        public void BeamAttributeWritesTheEditOfASpanThatHasItsOwnValuesButNoSummaryTag()
+        {
+            // KL1 of two spans: the summary tag on span 1, span 2 with its own bottom bars.
+            TsptScene scene = new TsptScene("BeamNoteModify.rvt");
+            FamilyInstance first = AddBeam(scene, 0, 6000, 0, "KL", "1", "1");
+            FamilyInstance second = AddBeam(scene, 6000, 12000, 0, "KL", "1", "2");
+            first.SetElementData(DataEnum.PrimaryKey, 1);
+            first.AddParameter("梁箍筋", "C8@100/200(2)");
+            second.AddParameter("单梁箍筋", "");
+            second.AddParameter("单梁下部纵筋", "4C25");
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(second);
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new TsptBeamAttribute(), scene.UIApp, form =>
+            {
+                if (!(form is ZENTANOR.TsptToRevit.Beam.BeamAttribute.BeamAttributeForm)) return false;
+                HostRun.Find<System.Windows.Forms.TextBox>(form, "txt箍筋").Text = "C10@100(2)";
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message));
+
+            Assert.Equal("C10@100(2)", second.GetParameterString("单梁箍筋"));
+        }
+
             private static List<IndependentTag> TagsOn(TsptScene scene, Element beam)
         {
             return scene.Doc.FilterElements<IndependentTag>().Where(t => t.TaggedLocalElementId == beam.Id).ToList();
@@ -213,5 +239,6 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal("KL1", simple.GetElementData<string>(DataEnum.梁跨关系));
             Assert.Equal("KL1&1", detailed.GetElementData<string>(DataEnum.梁跨关系));
         }
+
     }
 }

@@ -126,6 +126,10 @@ namespace ZENTANOR.TsptToRevit.Beam.BeamAttribute
                     if (!bExistCurrTag)
                     {
                         ChangeFJzNoteData(upNoteDict, downNoteDict, strList);
+                        downNoteDict.ToList().ForEach(p =>
+                        {
+                            currentStrideComplexBeams.ForEach(q => { q.SetParameter(p.Key, p.Value); });
+                        });
                         //判定临近分跨内的梁是否含有下部标注
                         if (!bExistTag)
                         {
@@ -184,7 +188,7 @@ namespace ZENTANOR.TsptToRevit.Beam.BeamAttribute
                             //判定临近的跨内有没有下部标注，没有则添加
                             if (!bExistBottomTag && result.StrideNo != beamStrideNo)
                             {
-                                beamNoteHelper.CreateDownTag(instanceList, downNoteDict);
+                                beamNoteHelper.CreateDownTag(instanceList, currentNoteDict);
                             }
                         }
                     }
@@ -364,12 +368,12 @@ namespace ZENTANOR.TsptToRevit.Beam.BeamAttribute
                         }
                         //4.更改梁编号
                         var beamInstance = currentStrideSimpleBeams.Find(p => p.GetElementData<int>(DataEnum.PrimaryKey) == 1);
-                        var allIndTag = wrapper.Doc.GetElements<IndependentTag>();
-                        var tagFind = allIndTag.Find(p => p.TaggedElementId.HostElementId.IntegerValue == beamInstance.Id.IntegerValue);
-                        // The old number tag is deleted before the renumbered beam gets a new one.
-                        wrapper.Doc.DeleteVer(tagFind);
                         if (beamInstance != null)//梁编号的修改
                         {
+                            var allIndTag = wrapper.Doc.GetElements<IndependentTag>();
+                            var tagFind = allIndTag.Find(p => p.TaggedElementId.HostElementId.IntegerValue == beamInstance.Id.IntegerValue);
+                            // The old number tag is deleted before the renumbered beam gets a new one.
+                            wrapper.Doc.DeleteVer(tagFind);
                             if (beamNo.Contains("&"))
                             {
                                 // Only the part before the first "&" is used to pick the next
@@ -390,8 +394,9 @@ namespace ZENTANOR.TsptToRevit.Beam.BeamAttribute
                     }
                     catch
                     {
+                        transaction.RollBack();
                         MessageShow.Show("标注修改失败!");
-                        transaction.Commit();
+                        return Result.Failed;
                     }
                 }
             }
@@ -526,6 +531,10 @@ namespace ZENTANOR.TsptToRevit.Beam.BeamAttribute
             {
                 var xMin = xyzList.Min(p => p.X);
                 var xyzFind = xyzList.FindAll(p => p.X == xMin);
+            }
+            if (currentArr.Count == 0)
+            {
+                currentArr = beamList.OrderBy(p => p.GetLocationCurve().StartPoint(), new XYZComparer()).ToList();
             }
             return currentArr;
         }
