@@ -191,9 +191,9 @@ namespace ZENTANOR.TsptToRevit.Beam
                     if (lc != null && lc.Curve != null)
                     {
                         XYZ perpendicularPoint = lc.Curve.VerticalPoint(midPoint);
-                        // Exact zero comparison: the foot point must lie on the curve with no
-                        // tolerance, or the beam is ignored.
-                        if (perpendicularPoint != null && curve.Distance(perpendicularPoint) == 0)
+                        // The foot point must lie on the curve within the default tolerance of
+                        // IsEqual, or the beam is ignored.
+                        if (perpendicularPoint != null && curve.Distance(perpendicularPoint).IsEqual(0))
                         {
                             // Among parallel beams, keeps the one whose foot point is nearest the
                             // curve midpoint; on a tie the earlier beam wins.
