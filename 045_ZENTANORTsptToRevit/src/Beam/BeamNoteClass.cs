@@ -99,8 +99,8 @@ namespace ZENTANOR.TsptToRevit.Beam
             {
                 List<TddEntity> s_layerList = dwgWrapp.GetTddEntityLayer(s_Layer_List);
                 List<TddEntity> hide_layerList = dwgWrapp.GetTddEntityLayer(hide_Layer_List);
-                GetGroupNote(s_layerList).ForEach(p => { p.SerialNo = No++; beamGroupList.Add(p); });
-                GetGroupNote(hide_layerList).ForEach(p => { p.SerialNo = No++; beamGroupList.Add(p); });
+                if (s_layerList.Count > 0) GetGroupNote(s_layerList).ForEach(p => { p.SerialNo = No++; beamGroupList.Add(p); });
+                if (hide_layerList.Count > 0) GetGroupNote(hide_layerList).ForEach(p => { p.SerialNo = No++; beamGroupList.Add(p); });
             }
             else
             {
@@ -123,8 +123,8 @@ namespace ZENTANOR.TsptToRevit.Beam
             NewProgressForm(noteList.Count() + 1, "正在进行标注分组...");
             m_ProgressForm.UpdateProgressBar();
             // This matches texts whose first three characters are up to two non-digits followed by
-            // "L". Only such texts start or end a group, and the Substring call needs at least
-            // three characters.
+            // "L". Only such texts start or end a group, and a text shorter than three characters
+            // is matched as a whole.
             string pattern = @"\A\D{0,2}L";
             Regex r = new Regex(pattern);
             TddEntity note0 = noteList.ElementAt(0);
@@ -189,7 +189,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 if (note.RXClassName == "AcDbText" && layerName == "梁集中标注")
                 {
                     TddText t_note = noteList.ElementAt(i) as TddText;
-                    Match m = r.Match(t_note.TextString.Substring(0, 3));
+                    Match m = r.Match(t_note.TextString.Substring(0, Math.Min(3, t_note.TextString.Length)));
                     if (string.IsNullOrEmpty(m.Value))
                     {
                         m_ProgressForm.UpdateProgressBar();
@@ -250,7 +250,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                                 if (firstNote.RXClassName == "AcDbText")
                                 {
                                     TddText secText = firstNote as TddText;
-                                    Match m2 = r.Match(secText.TextString.Substring(0, 3));
+                                    Match m2 = r.Match(secText.TextString.Substring(0, Math.Min(3, secText.TextString.Length)));
                                     if (!string.IsNullOrEmpty(m2.Value))
                                     {
                                         int count = tempList.Count - 1;
@@ -294,6 +294,16 @@ namespace ZENTANOR.TsptToRevit.Beam
                     }
                 }
                 m_ProgressForm.UpdateProgressBar();
+            }
+
+            // A number text carried over to start the next group is still open at the end; it and
+            // what follows it form the last group. Leftovers without a number text form none.
+            if (tempList.Exists(p => p.RXClassName == "AcDbText" && ConvertLayerName(p.Layer) == "梁集中标注" && r.IsMatch((p as TddText).TextString)))
+            {
+                List<TddEntity> restList = new List<TddEntity>(tempList.ToArray());
+                noteGroupDict.Add(No, restList);
+                noteGroupList.Add(new BeamGroupEntity { BeamNoteList = restList, SerialNo = No });
+                tempList.Clear();
             }
 
             int j = 0;
@@ -727,7 +737,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                     if (item.TextString.StartsWith("("))
                     {
                         string item1 = item.TextString.Trim(new char[] { '(', ')' });
-                        offSetList.Add(double.Parse(item1));
+                        offSetList.Add(double.Parse(item1) * 1000d);
                     }
                 }
                 List<BeamPair> tempBeamGroupList = new List<BeamPair>(beamGroupList.ToArray());
@@ -944,6 +954,10 @@ namespace ZENTANOR.TsptToRevit.Beam
                     {
                         return true;
                     }
+                }
+                else
+                {
+                    return IsSameStride(pair2, pair1);
                 }
             }
 
@@ -2015,7 +2029,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 case RelationOptionEnum.LeftDown:
                     typeName += "左下";
                     strPrefix += "下左";
-                    parameterList = new List<string>() { strPrefix, "上引线" };
+                    parameterList = new List<string>() { strPrefix, "下引线" };
                     break;
                 default:
                     break;

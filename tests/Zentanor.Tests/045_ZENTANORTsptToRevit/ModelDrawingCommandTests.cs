@@ -145,9 +145,10 @@ namespace Zentanor.Tests.TsptToRevit
         /// <summary>
         /// 梁施工图 of floor 1: the columns' filled sections, each beam's two edges between them and
         /// its note (number, span and size, hoops, bars) with a leader from its outer edge across it;
-        /// the note of beam number simple is one line, the opposite beam's number and span (简标).
+        /// the note of beam number simple is one line, the opposite beam's number and span (简标);
+        /// the notes on the layers mass and local.
         /// </summary>
-        private List<string> BeamDrawing(int simple = 0)
+        private List<string> BeamDrawing(int simple = 0, string mass = "梁集中标注", string local = "梁原位标注")
         {
             List<string> entities = Nodes().ToList();
             foreach (double[] c in Corners)
@@ -164,16 +165,16 @@ namespace Zentanor.Tests.TsptToRevit
                 entities.Add(On("LINE", "梁", 10, a[0] + ux + nx, 20, a[1] + uy + ny, 11, b[0] - ux + nx, 21, b[1] - uy + ny));
                 entities.Add(On("LINE", "梁", 10, a[0] + ux - nx, 20, a[1] + uy - ny, 11, b[0] - ux - nx, 21, b[1] - uy - ny));
                 double mx = (a[0] + b[0]) / 2, my = (a[1] + b[1]) / 2;
-                entities.Add(On("LINE", "梁集中标注", 10, mx - nx, 20, my - ny, 11, mx + nx * 4, 21, my + ny * 4));
+                entities.Add(On("LINE", mass, 10, mx - nx, 20, my - ny, 11, mx + nx * 4, 21, my + ny * 4));
                 if (i + 1 == simple)
                 {
-                    entities.Add(Text("梁集中标注", "KL" + ((i + 2) % 4 + 1) + "(1)", mx + nx * 4 + 1, my + ny * 4));
+                    entities.Add(Text(mass, "KL" + ((i + 2) % 4 + 1) + "(1)", mx + nx * 4 + 1, my + ny * 4));
                     continue;
                 }
-                entities.Add(Text("梁集中标注", "C8@100/200(2)", mx + nx * 4 + 1, my + ny * 4 + 3));
-                entities.Add(Text("梁集中标注", "2C25;4C25", mx + nx * 4 + 1, my + ny * 4));
-                entities.Add(Text("梁集中标注", "KL" + (i + 1) + "(1) 300x600", mx + nx * 4 + 1, my + ny * 4 + 6));
-                entities.Add(Text("梁原位标注", "4C25", mx - nx * 2, my - ny * 2));
+                entities.Add(Text(mass, "C8@100/200(2)", mx + nx * 4 + 1, my + ny * 4 + 3));
+                entities.Add(Text(mass, "2C25;4C25", mx + nx * 4 + 1, my + ny * 4));
+                entities.Add(Text(mass, "KL" + (i + 1) + "(1) 300x600", mx + nx * 4 + 1, my + ny * 4 + 6));
+                entities.Add(Text(local, "4C25", mx - nx * 2, my - ny * 2));
             }
             return Import(new ZentanorTsptBeamCmd(), Write(entities.ToArray()));
         }
@@ -184,9 +185,9 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         /// <summary>梁施工图, then the beams it numbered (the note's leader crosses them), ordered by number.</summary>
-        private List<FamilyInstance> NumberedBeams(int simple = 0)
+        private List<FamilyInstance> NumberedBeams(int simple = 0, string mass = "梁集中标注", string local = "梁原位标注")
         {
-            List<string> errors = BeamDrawing(simple);
+            List<string> errors = BeamDrawing(simple, mass, local);
             Assert.True(errors.Count == 0, string.Join(" | ", errors));
             return Beams().Where(b => b.GetParameterString("梁编号") != "").OrderBy(b => b.GetParameterString("梁序号")).ToList();
         }
@@ -204,6 +205,15 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal(new[] { "KL1", "KL2", "KL3", "KL4" }, beams.Select(b => b.GetParameterString("梁编号") + b.GetParameterString("梁序号")));
             Assert.All(beams, b => Assert.Equal("C8@100/200(2)", b.GetParameterString("梁箍筋")));
             Assert.All(beams, b => Assert.Equal("梁三行集中标注右上", TagsOn(b).Single().Name));
+        }
+
+        [Fact]
+        public void BeamDrawingNumbersTheBeamsOfNotesOnTheSLayers()
+        {
+            // The notes on the S_ layers, and no HIDE_ layers in the drawing.
+            List<FamilyInstance> beams = NumberedBeams(0, "S_BEAMDIMMASS", "S_BEAMDIMLOCAL");
+
+            Assert.Equal(new[] { "KL1", "KL2", "KL3", "KL4" }, beams.Select(b => b.GetParameterString("梁编号") + b.GetParameterString("梁序号")));
         }
 
         [Fact]
