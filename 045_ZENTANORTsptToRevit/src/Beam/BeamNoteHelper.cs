@@ -394,8 +394,9 @@ namespace ZENTANOR.TsptToRevit.Beam
                     if (beamNoRegex.IsMatch(belong))
                     {
                         var app = appendRegex.Match(belong);
-                        // An entry with word characters but no digits makes int.Parse throw here.
-                        appendList.Add(int.Parse(app.Value));
+                        // An entry with word characters but no digits is skipped.
+                        if (app.Success)
+                            appendList.Add(int.Parse(app.Value));
                     }
                 }
             }
@@ -535,7 +536,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 case RelationOptionEnum.LeftDown:
                     symbolName += "左下";
                     head += "下左";
-                    checkParams = new List<string>() { head, "上引线" };
+                    checkParams = new List<string>() { head, "下引线" };
                     break;
             }
 
