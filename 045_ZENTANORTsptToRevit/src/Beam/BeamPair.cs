@@ -131,9 +131,28 @@ namespace ZENTANOR.TsptToRevit.Beam
         /// Returns a closed outline in the order first edge, end cap, second edge, start cap.
         /// </summary>
         public List<Curve> GetCurves(){
-            Line firstEndLine = PubMethodR.CreateBound(FirstCurve.EndPoint(), SecondCurve.EndPoint());
-            Line firstStartLine = PubMethodR.CreateBound(FirstCurve.StartPoint(), SecondCurve.StartPoint());
-            List<Curve> curves = new List<Curve>{FirstCurve,firstEndLine,SecondCurve,firstStartLine};
+            Curve firstCurve = FirstCurve;
+            Curve secondCurve = SecondCurve;
+            XYZ secondStart = secondCurve.StartPoint();
+            XYZ secondEnd = secondCurve.EndPoint();
+            if (firstCurve.EndPoint().DistanceTo(secondStart) < firstCurve.EndPoint().DistanceTo(secondEnd))
+            {
+                XYZ temp = secondStart;
+                secondStart = secondEnd;
+                secondEnd = temp;
+            }
+            Curve secondBack;
+            if (secondCurve is Line)
+            {
+                secondBack = PubMethodR.CreateBound(secondEnd, secondStart);
+            }
+            else
+            {
+                secondBack = PubMethodR.NewArc(secondEnd, secondStart, secondCurve.MiddlePoint());
+            }
+            Line firstEndLine = PubMethodR.CreateBound(firstCurve.EndPoint(), secondEnd);
+            Line firstStartLine = PubMethodR.CreateBound(secondStart, firstCurve.StartPoint());
+            List<Curve> curves = new List<Curve>{firstCurve,firstEndLine,secondBack,firstStartLine};
             return curves;
         }
     }
