@@ -117,9 +117,12 @@ namespace ZENTANOR.TsptToRevit.Beam
 				List<IndependentTag> elements = wrapper.Doc.GetElements<IndependentTag>(BuiltInCategory.OST_StructuralFramingTags);
 				elements.RemoveAll((IndependentTag p) => p.Id == null);
 				FamilyInstance beam = sameNoSimpleBeams.Find((FamilyInstance p) => p.GetElementData<int>(DataEnum.梁动态图关系选项) == 1);
-				IndependentTag independentTag = elements.Find((IndependentTag p) => (p.TaggedElementId.HostElementId == beam.Id) && p.Name.Contains("集中标注"));
-				wrapper.Doc.DeleteVer(independentTag);
-				beamNoteHelper.CreateUpTag(beam, RelationOptionEnum.RightUp);
+				if (beam != null)
+				{
+					IndependentTag independentTag = elements.Find((IndependentTag p) => (p.TaggedElementId.HostElementId == beam.Id) && p.Name.Contains("集中标注"));
+					wrapper.Doc.DeleteVer(independentTag);
+					beamNoteHelper.CreateUpTag(beam, RelationOptionEnum.RightUp);
+				}
 				List<int> idList = new List<int>();
 				// Ids are collected so that tags hosted on any detailed beam of this number can be
 				// removed.

@@ -240,5 +240,24 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal("KL1&1", detailed.GetElementData<string>(DataEnum.梁跨关系));
         }
 
+        [Fact]
+        public void SimpleToComplexMovesTheSummaryWhenNoSimpleBeamCarriesIt()
+        {
+            TsptScene scene = new TsptScene("BeamSimpleToComplexUnflagged.rvt");
+            FamilyInstance simple = AddBeam(scene, 0, 6000, 0, "KL", "1");
+            simple.SetBeamNo("KL1&1");
+            FamilyInstance detailed = AddBeam(scene, 0, 6000, 0, "KL", "1");
+            detailed.SetElementData(DataEnum.梁动态图关系选项, 1);
+            // The one-line summary type that 梁施工图 loaded.
+            scene.AddSymbol("梁集中标注", "梁单行集中标注右上", BuiltInCategory.OST_StructuralFramingTags);
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(simple);
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TsptSimpleToComplex(), scene.UIApp, out message));
+
+            Assert.Equal("梁单行集中标注右上", TypeName(scene, TagsOn(scene, detailed).Single()));
+            Assert.Equal("KL1", simple.GetElementData<string>(DataEnum.梁跨关系));
+        }
     }
 }
