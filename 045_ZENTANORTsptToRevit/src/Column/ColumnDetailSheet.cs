@@ -279,7 +279,7 @@ namespace ZENTANOR.TsptToRevit.Column
 			origin = origin.AddX(textPix).AddY(-(textPixNum.ConvertToAPI()));
 			double length2 = length.ConvertToAPI();
 			wrapper.DocCreater.NewTextNote(sheet, origin,sheet.RightDirection,
-			                                                                                 sheet.UpDirection, length2.ConvertToAPI(), TextAlignFlags.TEF_ALIGN_BOTTOM, str);
+			                                                                                 sheet.UpDirection, length2, TextAlignFlags.TEF_ALIGN_BOTTOM, str);
 		}
 	}
 }
