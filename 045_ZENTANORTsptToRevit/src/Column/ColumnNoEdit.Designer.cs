@@ -65,12 +65,12 @@ namespace ZENTANOR.TsptToRevit.Column
             this.cmbOrigionType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbOrigionType.FormattingEnabled = true;
             this.cmbOrigionType.Items.AddRange(new object[] {
-            "KL",
-            "L",
-            "KZL",
-            "JZL",
-            "WKL",
-            "XL"});
+            "KZ",
+            "KZ-",
+            "KZZ",
+            "KZZ-",
+            "LZ",
+            "LZ-"});
             this.cmbOrigionType.Location = new System.Drawing.Point(90, 18);
             this.cmbOrigionType.Name = "cmbOrigionType";
             this.cmbOrigionType.Size = new System.Drawing.Size(117, 20);
