@@ -131,6 +131,7 @@ namespace ZENTANOR.TsptToRevit.Column
 
         public void Execute()
         {
+            var done = new HashSet<FamilyInstance>();
             foreach (ColumnNoData data in m_ShowColumnType)
             {
                 // Rows left unchanged are skipped, so untouched columns get no parameter writes.
@@ -138,11 +139,12 @@ namespace ZENTANOR.TsptToRevit.Column
                 {
                     // Columns are matched by their original mark, not by the edited values, so
                     // several rows renamed to the same mark still each reach their own instances.
-                    var fs = m_ColumnsInstances.Where<FamilyInstance>(f => f.GetParameterString("柱编号") == data.OldColumnType && f.GetParameterString("柱序号") == data.OldColumnNo);
+                    var fs = m_ColumnsInstances.Where<FamilyInstance>(f => !done.Contains(f) && f.GetParameterString("柱编号") == data.OldColumnType && f.GetParameterString("柱序号") == data.OldColumnNo);
                     foreach (var f in fs)
                     {
                         f.SetParameter("柱编号", data.ColumnType);
                         f.SetParameter("柱序号", data.ColumnNo);
+                        done.Add(f);
                     }
                 }
             }

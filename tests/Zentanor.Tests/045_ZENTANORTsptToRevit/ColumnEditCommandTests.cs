@@ -60,6 +60,31 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         [Fact]
+        public void EditColumnNoShiftsEachColumnOnceWhenOneTakesTheOthersNumber()
+        {
+            TsptScene scene = new TsptScene("EditColumnNoShift.rvt");
+            FamilyInstance first = scene.AddColumn(new XYZ(0, 0, 0), "1");
+            FamilyInstance second = scene.AddColumn(new XYZ(6000, 0, 0), "2");
+            Pick(first);
+
+            string message;
+            Result result = HostRun.ExecuteAnswering(new EditColumnNoCommand(), scene.UIApp, form =>
+            {
+                if (!(form is ColumnNoEdit)) return false;
+                // Both numbers are moved up by one: KZ1 becomes KZ2 and KZ2 becomes KZ3.
+                HostRun.Find<DataGridView>(form, "dataGridColumnNo").SelectAll();
+                HostRun.Find<TextBox>(form, "txtNewNo").Text = "1";
+                HostRun.Find<Button>(form, "btnEditNo").PerformClick();
+                HostRun.Click(form, "btnOk");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal("2", first.GetParameterString("柱序号"));
+            Assert.Equal("3", second.GetParameterString("柱序号"));
+        }
+
+        [Fact]
         public void ColumnAttributeGivesAnEditedColumnTheNextNumber()
         {
             TsptScene scene = new TsptScene("ColumnAttribute.rvt");
