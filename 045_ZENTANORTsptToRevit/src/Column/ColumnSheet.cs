@@ -209,7 +209,7 @@ namespace ZENTANOR.TsptToRevit.Column
             }
             origin= origin.AddX(x);
             double width1 = (needW).ConvertToAPI();
-            wrapper.DocCreater.NewTextNote(sheet, origin, sheet.RightDirection, sheet.UpDirection, width1.ConvertToAPI(), (TextAlignFlags.TEF_ALIGN_BOTTOM), str);
+            wrapper.DocCreater.NewTextNote(sheet, origin, sheet.RightDirection, sheet.UpDirection, width1, (TextAlignFlags.TEF_ALIGN_BOTTOM), str);
         }
     }
 }
