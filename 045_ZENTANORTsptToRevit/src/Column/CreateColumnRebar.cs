@@ -189,8 +189,8 @@ namespace ZENTANOR.TsptToRevit.Column
                     var tempIndex = cornerCount / 2;
                     var _p1 = p1.OffsetPoint(xDirection, sub_x * (tempIndex + 1));
                     var _p2 = p2.OffsetPoint(xDirection, sub_x * (tempIndex + 1));
-                    _p1 = _p1.OffsetPoint(-yDirection, 20.0.ConvertToAPI());
-                    _p2 = _p2.OffsetPoint(yDirection, 20.0.ConvertToAPI());
+                    _p1 = _p1.OffsetPoint(yDirection, 20.0.ConvertToAPI());
+                    _p2 = _p2.OffsetPoint(-yDirection, 20.0.ConvertToAPI());
                     wrapper.DocCreater.NewFamilyInstance(_p1.NewLine(_p2).AddZ(m_view.GenLevel.Elevation), SingleFamilySymbol, m_view);
                 }
                 else if (bCount > 3 && cornerCount + 2 > 3 && bCount <= 8 && cornerCount + 2 <= 12)
@@ -239,8 +239,8 @@ namespace ZENTANOR.TsptToRevit.Column
                         if (bCount % 2 == 1)
                         {
                             beginIndex = cornerCount + 2 - 2;
-                            var _p1 = p2.OffsetPoint(xDirection, sub_x * beginIndex).OffsetPoint(yDirection, 20.0.ConvertToAPI());
-                            var _p2 = p1.OffsetPoint(xDirection, sub_x * beginIndex).OffsetPoint(-yDirection, 20.0.ConvertToAPI());
+                            var _p1 = p2.OffsetPoint(xDirection, sub_x * beginIndex).OffsetPoint(-yDirection, 20.0.ConvertToAPI());
+                            var _p2 = p1.OffsetPoint(xDirection, sub_x * beginIndex).OffsetPoint(yDirection, 20.0.ConvertToAPI());
                             wrapper.DocCreater.NewFamilyInstance(_p1.NewLine(_p2).AddZ(m_view.GenLevel.Elevation), SingleFamilySymbol, m_view);
                         }
 
@@ -251,8 +251,8 @@ namespace ZENTANOR.TsptToRevit.Column
                 if (hoopCount == 3)
                 {
                     var tempIndex = hCount / 2;
-                    var _p1 = p2.OffsetPoint(yDirection, sub_y * (tempIndex + 1)).OffsetPoint(xDirection, 20.0.ConvertToAPI());
-                    var _p2 = p4.OffsetPoint(yDirection, sub_y * (tempIndex + 1)).OffsetPoint(-xDirection, 20.0.ConvertToAPI());
+                    var _p1 = p2.OffsetPoint(yDirection, sub_y * (tempIndex + 1)).OffsetPoint(-xDirection, 20.0.ConvertToAPI());
+                    var _p2 = p4.OffsetPoint(yDirection, sub_y * (tempIndex + 1)).OffsetPoint(xDirection, 20.0.ConvertToAPI());
                     wrapper.DocCreater.NewFamilyInstance(_p1.NewLine(_p2).AddZ(m_view.GenLevel.Elevation), SingleFamilySymbol, m_view);
                 }
                 else if (hoopCount > 3 && (hCount + 2) > 3 && hoopCount <= 8 && (hCount + 2 <= 12))

@@ -163,8 +163,8 @@ namespace ZENTANOR.TsptToRevit.Column
                     // index 0, so the tie sits at the gap 1 position, which is the centre bar.
                     var startIndex = gs/2;
                     //绘制横向箍筋
-                    var x1 = b1.OffsetPoint(rfaLength,(xSpace*(startIndex+1)).ConvertToAPI()).OffsetPoint(-widthLength,20.0.ConvertToAPI());
-                    var x2 = b2.OffsetPoint(rfaLength, (xSpace * (startIndex+1)).ConvertToAPI()).OffsetPoint(widthLength, 20.0.ConvertToAPI());
+                    var x1 = b1.OffsetPoint(rfaLength,(xSpace*(startIndex+1)).ConvertToAPI()).OffsetPoint(widthLength,20.0.ConvertToAPI());
+                    var x2 = b2.OffsetPoint(rfaLength, (xSpace * (startIndex+1)).ConvertToAPI()).OffsetPoint(-widthLength, 20.0.ConvertToAPI());
                     var line2 = x1.NewLine(x2);
                     wrapper.DocCreater.NewFamilyInstance(line2, SingleFamilySymbol,m_view);
                 }
@@ -211,8 +211,8 @@ namespace ZENTANOR.TsptToRevit.Column
                         {
                             // The single-leg tie goes at the second-to-last bar on this side.
                             s = gs + 2 - 2;
-                            var dj1 = b2.OffsetPoint(rfaLength, (xSpace*s).ConvertToAPI()).OffsetPoint(widthLength,20.0.ConvertToAPI());
-                            var dj2 = b1.OffsetPoint(rfaLength, (xSpace * s).ConvertToAPI()).OffsetPoint(-widthLength, 20.0.ConvertToAPI());
+                            var dj1 = b2.OffsetPoint(rfaLength, (xSpace*s).ConvertToAPI()).OffsetPoint(-widthLength,20.0.ConvertToAPI());
+                            var dj2 = b1.OffsetPoint(rfaLength, (xSpace * s).ConvertToAPI()).OffsetPoint(widthLength, 20.0.ConvertToAPI());
                             var dj3 = dj1.NewLine(dj2);
                             wrapper.DocCreater.NewFamilyInstance(dj3, SingleFamilySymbol, m_view);
                         }
@@ -223,8 +223,8 @@ namespace ZENTANOR.TsptToRevit.Column
                 {
                     var startIndex = hs/2;
                     //绘制横向箍筋
-                    var y1 = h1.OffsetPoint(widthLength, (ySpace*(startIndex+1)).ConvertToAPI()).OffsetPoint(rfaLength, 20.0.ConvertToAPI());
-                    var y2 = h2.OffsetPoint(widthLength, (ySpace * (startIndex+1)).ConvertToAPI()).OffsetPoint(-rfaLength, 20.0.ConvertToAPI());
+                    var y1 = h1.OffsetPoint(widthLength, (ySpace*(startIndex+1)).ConvertToAPI()).OffsetPoint(-rfaLength, 20.0.ConvertToAPI());
+                    var y2 = h2.OffsetPoint(widthLength, (ySpace * (startIndex+1)).ConvertToAPI()).OffsetPoint(rfaLength, 20.0.ConvertToAPI());
                     var line2 = y1.NewLine(y2);
                     wrapper.DocCreater.NewFamilyInstance(line2, SingleFamilySymbol, m_view);
                 }

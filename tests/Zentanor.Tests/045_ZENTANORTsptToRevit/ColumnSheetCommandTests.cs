@@ -73,6 +73,38 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.DoesNotContain("KZ2", texts);
         }
 
+        /// <summary>The lengths (mm) of the single ties drawn in the view.</summary>
+        private static List<double> TieLengths(Document doc, View view)
+        {
+            return doc.FilterElements<FamilyInstance>().Where(f => f.OwnerViewId == view.Id && f.Symbol.Family.Name == "拉筋(180度)")
+                .Select(f => System.Math.Round(((LocationCurve)f.Location).Curve.Length.ConvertFromAPI())).OrderBy(l => l).ToList();
+        }
+
+        [Fact]
+        public void TheMiddleTiesOfA3x3HoopRunPastTheHoop()
+        {
+            // 柱详图 draws the 600 x 500 section inside a hoop 540 x 440 (cover 30): each tie is 40 longer.
+            TsptScene scene = new TsptScene("ColumnDetailTies.rvt");
+            scene.AddColumn(new XYZ(0, 0, 0), "1").SetParameter("柱箍筋类型", "1(3x3)");
+            string message;
+            HostRun.ExecuteAnswering(new ColumnDetailSheetCommand(), scene.UIApp, form =>
+            {
+                if (!(form is ZENTANOR.TsptToRevit.Column.DetailSheetSet)) return false;
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+            Assert.Equal(new[] { 480.0, 580 }, TieLengths(scene.Doc, scene.UIApp.ActiveUIDocument.ActiveView));
+
+            // 集中标注转换 draws it twice as large in the plan: a hoop 1140 x 940.
+            scene = new TsptScene("TransformColumnTies.rvt");
+            FamilyInstance column = scene.AddColumn(new XYZ(0, 0, 0), "1");
+            column.SetParameter("柱箍筋类型", "1(3x3)");
+            Autodesk.Revit.UI.Selection.Selection.Answers.Clear();
+            Autodesk.Revit.UI.Selection.Selection.Answers.Enqueue(column);
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TransformColumnSheetCommand(), scene.UIApp, out message));
+            Assert.Equal(new[] { 980.0, 1180 }, TieLengths(scene.Doc, scene.Plan));
+        }
+
         private static FamilyInstance AddRatioTag(TsptScene scene)
         {
             FamilySymbol symbol = scene.AddSymbol("配筋率配箍率", "配筋率配箍率", BuiltInCategory.OST_GenericAnnotation);
