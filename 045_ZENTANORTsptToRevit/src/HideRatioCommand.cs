@@ -37,10 +37,14 @@ namespace ZENTANOR.TsptToRevit
                     // With none found no commit happens and dispose rolls the transaction back.
                     if (allCol.Count > 0)
                     {
-                        var el = allCol.Select(f => f.Id);
-                        // All ids are passed without checking current visibility, and any
+                        View view = wrapper.Doc.ActiveView;
+                        var el = allCol.Where(f => f.CanBeHidden(view) && !f.IsHidden(view)).Select(f => f.Id).ToList();
+                        // Only ids that can still be hidden in the active view are passed, and any
                         // exception from the call rolls back.
-                        wrapper.Doc.ActiveView.HideElements(el.ToList());
+                        if (el.Count > 0)
+                        {
+                            view.HideElements(el);
+                        }
                         trans.Commit();
                     }
                 }
