@@ -184,7 +184,10 @@ namespace ZENTANOR.TsptToRevit.Slab
                 catch (Exception ex)
                 {
                     ex.Show();
-                    ts.RollBack();
+                    if (ts.GetStatus() == TransactionStatus.Started)
+                    {
+                        ts.RollBack();
+                    }
                 }
             }
         }
