@@ -140,7 +140,11 @@ namespace ZENTANOR.TsptToRevit
                 }
                 XYZ p2 = pList[j];
                 // The last edge closes back to the first point.
-                curveList.Add(PubMethodR.CreateBound(p1, p2));
+                Autodesk.Revit.DB.Line tempLine = PubMethodR.CreateBound(p1, p2);
+                if (tempLine != null)
+                {
+                    curveList.Add(tempLine);
+                }
             }
             return curveList;
 
@@ -174,8 +178,8 @@ namespace ZENTANOR.TsptToRevit
         {
             Autodesk.Revit.DB.XYZ center = pArc.Center.ToXYZ().AddZ(dZ);
             // The radius gets only the scale and unit conversion. Rotation and move do not change
-            // it. The start and end angles are passed on unrotated.
-            return PubMethodR.NewArc(center, pArc.Radius * DwgScale.ConvertToAPI(), pArc.StartAngle, pArc.EndAngle, XYZ.BasisX, XYZ.BasisY);
+            // it. The start and end angles are turned by the same rotation angle.
+            return PubMethodR.NewArc(center, pArc.Radius * DwgScale.ConvertToAPI(), pArc.StartAngle + RvtAngle.ToRadian(), pArc.EndAngle + RvtAngle.ToRadian(), XYZ.BasisX, XYZ.BasisY);
         }
         public static Autodesk.Revit.DB.Curve GetCurve(this TddCurve tddCurve, double dZ = 0)
         {
