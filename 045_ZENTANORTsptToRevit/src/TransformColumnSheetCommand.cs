@@ -46,7 +46,7 @@ namespace ZENTANOR.TsptToRevit
                     // Finds the column on the same floor with the same number plus sequence that
                     // holds the summary tag now (label type 1). The summary moves from it to the
                     // picked column, so only one column per group keeps it.
-                    FamilyInstance complexColumn = wrapper.Doc.FilterElements<FamilyInstance>(yjFilter).FirstOrDefault(t => t.GetDcpElementFloorId() == floorId && t.GetLabelType() == 1&&(t.GetParameterString("柱编号") + t.GetParameterString("柱序号"))==bhh);
+                    FamilyInstance complexColumn = wrapper.Doc.FilterElements<FamilyInstance>(yjFilter).FirstOrDefault(t => t.Id != column.Id && t.GetDcpElementFloorId() == floorId && t.GetLabelType() == 1&&(t.GetParameterString("柱编号") + t.GetParameterString("柱序号"))==bhh);
                     List<IndependentTag> tagRemove = new List<IndependentTag>();
                     if (complexColumn!=null)
                     {
@@ -71,9 +71,10 @@ namespace ZENTANOR.TsptToRevit
                     // only when none is found.
                     FamilySymbol newfamilySymbol = wrapper.Doc.GetFamilySymbol(BuiltInCategory.OST_StructuralColumnTags, "柱集中标", "");
                     newfamilySymbol = newfamilySymbol ?? wrapper.Doc.GetFamilySymbol(path, BuiltInCategory.OST_StructuralColumnTags);
-                    // Only the first tag on the picked column becomes the summary. If the column
+                    // An existing summary tag on the picked column is kept as the summary, else its
+                    // first tag becomes the summary. If the column
                     // has no tag, no side tags are rebuilt and the collected tags are not deleted.
-                    IndependentTag OldTag = allTags.FirstOrDefault(t => t.TaggedLocalElementId == column.Id);
+                    IndependentTag OldTag = allTags.FirstOrDefault(t => t.TaggedLocalElementId == column.Id && t.Name == "柱集中标") ?? allTags.FirstOrDefault(t => t.TaggedLocalElementId == column.Id);
                     if (OldTag != null)
                     {
                         OldTag.ChangeTypeId(newfamilySymbol.Id);
@@ -162,9 +163,9 @@ namespace ZENTANOR.TsptToRevit
             FamilySymbol fs = wrapper.Doc.LoadFamilySymbolExt(path, BuiltInCategory.OST_DetailComponents, dict);
             FamilyInstance fi = wrapper.DocCreater.NewFamilyInstance(column.Location, fs, wrapper.ActiveView);
             fi.SetParameter("HostId", column.Id);
-            // Rotating about a line from the location point to Z = 1 turns the frame in plan by
+            // Rotating about a line from the location point one unit up turns the frame in plan by
             // the column's rotation.
-            Line l = XYZExtend.NewLine(column.Location, new XYZ(column.Location.X, column.Location.Y, 1));
+            Line l = XYZExtend.NewLine(column.Location, new XYZ(column.Location.X, column.Location.Y, column.Location.Z + 1));
             ElementTransformUtils.RotateElement(wrapper.Doc, fi.Id, l, column.Rotation);
         }
 

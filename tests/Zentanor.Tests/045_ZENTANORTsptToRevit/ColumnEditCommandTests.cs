@@ -158,5 +158,35 @@ namespace Zentanor.Tests.TsptToRevit
             List<IndependentTag> tags = scene.Doc.FilterElements<IndependentTag>().Where(t => t.TaggedLocalElementId == picked.Id).ToList();
             Assert.Contains(tags, t => TypeName(scene, t) == "B边原位标注");
         }
+
+        [Fact]
+        public void TransformColumnSheetOnTheSummaryColumnOfAnUpperFloorKeepsItsSummary()
+        {
+            TsptScene scene = new TsptScene("TransformSummaryColumn.rvt");
+            FamilyInstance column;
+            using (Transaction t = new Transaction(scene.Doc, "column"))
+            {
+                t.Start();
+                // A column of floor 2, turned 30 degrees.
+                column = scene.AddColumn(scene.Level2, scene.AddLevel(3, 6000, 3000), new XYZ(0, 0, 3000), 600, 500, "1");
+                XYZ p = ((LocationPoint)column.Location).Point;
+                ElementTransformUtils.RotateElement(scene.Doc, column.Id, Line.CreateBound(p, p + XYZ.BasisZ), System.Math.PI / 6);
+                t.Commit();
+            }
+            column.SetLabelType(1);
+            IndependentTag side = AddColumnTag(scene, column, "柱边标", "B边原位标注");
+            IndependentTag summary = AddColumnTag(scene, column, "柱集中标", "柱集中标");
+            Pick(column);
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.Execute(new TransformColumnSheetCommand(), scene.UIApp, out message));
+
+            Assert.Equal("柱集中标", TypeName(scene, summary));
+            Assert.Equal("B边原位标注", TypeName(scene, scene.Doc.GetElement(side.Id)));
+            Assert.Equal(1, column.GetLabelType());
+            // The column's frame is turned as the column is.
+            FamilyInstance frame = scene.Doc.FilterElements<FamilyInstance>().Single(f => f.Symbol.Family.Name == "框架柱详图-仅柱框");
+            Assert.Equal(System.Math.PI / 6, ((LocationPoint)frame.Location).Rotation, 6);
+        }
     }
 }
