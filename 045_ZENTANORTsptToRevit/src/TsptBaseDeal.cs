@@ -1040,11 +1040,12 @@ namespace ZENTANOR.TsptToRevit
                     }
                 }
 
-                // A group with no lines is drawn as plain green text. The method then returns at
-                // once, so later groups are not handled.
+                // A group with no lines is drawn as plain green text, and the next group is then
+                // handled.
                 if (dLines.Count == 0)//只绘制批注无需参照
                 {
-                    return CreatTddEntity(subEntities[0], new Color(0, 255, 0));
+                    retElements.AddRange(CreatTddEntity(subEntities[0], new Color(0, 255, 0)));
+                    continue;
                 }
                 List<Line> retLines = GetLableLine(dLines);
                 foreach (Line line in retLines)
