@@ -308,13 +308,17 @@ namespace ZENTANOR.TsptToRevit.Wall
                 List<TddEntity> ltAnzhuZJ = dwgWrapp.GetTddEntityLayer("墙柱纵筋");
                 
                 NewProgressForm(ltAnzhuZJ.Count, "正在生成墙柱纵筋，请稍候...");
-                foreach (TddPolyline ent in ltAnzhuZJ)
+                foreach (TddEntity entity in ltAnzhuZJ)
                 {
                     if (m_Cancel)
                     {
                         break;
                     }
-                    CreatePointRebar(ent);
+                    TddPolyline ent = entity as TddPolyline;
+                    if (ent != null)
+                    {
+                        CreatePointRebar(ent);
+                    }
                     m_ProgressForm.UpdateProgressBar();
                 }
                 m_ProgressForm.CloseForm();
@@ -326,13 +330,17 @@ namespace ZENTANOR.TsptToRevit.Wall
                 // Both stirrup layers are fetched together and drawn as line rebar.
                 List<TddEntity> listses = dwgWrapp.GetTddEntityLayer(sLay);
                 NewProgressForm(listses.Count, "正在生成墙柱箍筋，请稍候...");
-                foreach (TddPolyline ent in listses)
+                foreach (TddEntity entity in listses)
                 {
                     if (m_Cancel)
                     {
                         break;
                     }
-                    CreateLineRebar(ent);
+                    TddPolyline ent = entity as TddPolyline;
+                    if (ent != null)
+                    {
+                        CreateLineRebar(ent);
+                    }
                     m_ProgressForm.UpdateProgressBar();
                 }
                 m_ProgressForm.CloseForm();

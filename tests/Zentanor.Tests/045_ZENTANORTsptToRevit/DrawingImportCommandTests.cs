@@ -160,6 +160,43 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal(new[] { "没有找到墙的数据！", "生成完成。" }, messages);
         }
 
+        /// <summary>
+        /// 墙施工图 on a drawing whose main bar layer also holds a plain line, and whose positioning
+        /// layer holds a lone note before a dimension: the plan is drawn and dimensioned all the same.
+        /// </summary>
+        [Fact]
+        public void WallImportDrawsThePlanPastALineOnTheBarLayerAndALoneNote()
+        {
+            TsptScene scene = new TsptScene("TsptWallPlan.rvt");
+            string file = Write(
+                Entity("TEXT", 5, "1A", 8, "墙柱文字", 10, 0, 20, 900, 30, 0, 40, 300, 1, "GBZ1"),
+                Entity("LINE", 5, "1B", 8, "墙柱纵筋", 10, 0, 20, 0, 30, 0, 11, 100, 21, 0, 31, 0),
+                Entity("TEXT", 5, "1C", 8, "墙柱定位", 10, 0, 20, 700, 30, 0, 40, 300, 1, "见详图"),
+                Entity("LINE", 5, "1D", 8, "墙柱定位", 10, 0, 20, 0, 30, 0, 11, 3000, 21, 0, 31, 0),
+                Entity("LINE", 5, "1E", 8, "墙柱定位", 10, 0, 20, 0, 30, 0, 11, 0, 21, 500, 31, 0),
+                Entity("LINE", 5, "1F", 8, "墙柱定位", 10, 3000, 20, 0, 30, 0, 11, 3000, 21, 500, 31, 0),
+                Entity("TEXT", 5, "20", 8, "墙柱定位", 10, 1500, 20, 300, 30, 0, 40, 300, 1, "<>"));
+            List<string> messages = new List<string>();
+            string message;
+            Result result = HostRun.ExecuteAnswering(new ZentanorTsptWallCmd(), scene.UIApp, form =>
+            {
+                if (T3ptImportTests.AnswerFileDialog(form, file) || Zentanor.Tests.RevitSlab.SlabScene.ShownError(form, messages)) return true;
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null) messages.Add((string)text.GetValue(form));
+                if (!(form is DwgDrawingScale)) return false;
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(new[] { "生成完成。" }, messages);
+            Autodesk.Revit.DB.View plan = scene.UIApp.ActiveUIDocument.ActiveView;
+            List<string> texts = scene.Doc.FilterElements<TextNote>().Where(t => t.OwnerViewId == plan.Id).Select(t => t.Text).ToList();
+            Assert.Contains("GBZ1", texts);
+            Assert.Contains("见详图", texts);
+            Assert.Single(scene.Doc.FilterElements<Dimension>().Where(d => d.OwnerViewId == plan.Id));
+        }
+
         [Fact]
         public void SlabImportRefusesADrawingWithoutSlabData()
         {
