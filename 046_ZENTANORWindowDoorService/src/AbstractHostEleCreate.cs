@@ -130,14 +130,14 @@ namespace ZENTANOR.WindowDoor.Service
         public FamilyInstance Create(Element host, XYZ point)
         {
             var type = Symbol;
+            if (type == null)
+                return null;
             // Setting the type parameter changes every instance of this type, not only the one
             // placed next.
             type.SetParameter(BuiltInParameter.WINDOW_TYPE_ID, config.Lable);
 
 
             var lev = CurLevel;
-            if (type == null)
-                return null;
 
             // With no current level, the host's own level is used.
             if (lev == null)
@@ -213,9 +213,10 @@ namespace ZENTANOR.WindowDoor.Service
                 var tagSymbol = TagSymbol;
                 if (tagSymbol == null)
                 {
-                    // This rollback runs even when startTrans is false, so it also ends a
-                    // transaction the caller opened.
-                    TransManager.RollBackTransaction();
+                    // Only a transaction opened here is rolled back; a caller's own transaction is
+                    // left open.
+                    if (startTrans)
+                        TransManager.RollBackTransaction();
                     MessageShowBase.Infomation("当前的标记类型无法加载");
                     return Result.Cancelled;
                 }
