@@ -31,7 +31,10 @@ namespace ZENTANOR.WindowDoor.Create
                     return Result.Cancelled;
                 }
 
-                HostSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(mainWin));
+                if (!HostSetupCache.Default.OwnerForm.Visible)
+                {
+                    HostSetupCache.Default.OwnerForm.Show(new Win32WindowImpl(mainWin));
+                }
                 HostSetupCache.Default.OwnerForm.Activate();
                 return Result.Succeeded;
             }
