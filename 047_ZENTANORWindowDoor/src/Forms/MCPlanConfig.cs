@@ -46,6 +46,7 @@ namespace ZENTANOR.WindowDoor.Forms
         protected override void InitializeData()
         {
             base.InitializeData();
+            m_SavedParameters = new Dictionary<string, string>(AllConfigParameters);
 
             this.LoadFormData(this.chkDoor);
             this.LoadFormData(this.chkWindow);
@@ -261,6 +262,7 @@ namespace ZENTANOR.WindowDoor.Forms
         public const string PlanConfigConfigNameALL = "ZENTANOR.WindowDoor.PlanConfigConfigName";
 
         private static Dictionary<string, string> m_ConfigParameters = null;
+        private Dictionary<string, string> m_SavedParameters = null;
         /// <summary>
         /// Loaded from the configuration on first access, or empty if nothing is stored. On every
         /// access, any key still missing gets its default, values[i][0]. So callers always see all
@@ -474,6 +476,12 @@ namespace ZENTANOR.WindowDoor.Forms
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            // Restored in place: the configuration may hold this very dictionary.
+            if (m_SavedParameters != null)
+            {
+                foreach (var item in m_SavedParameters)
+                    AllConfigParameters[item.Key] = item.Value;
+            }
             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.Close();
         }
@@ -492,8 +500,7 @@ namespace ZENTANOR.WindowDoor.Forms
 
         /// <summary>
         /// Builds a dictionary holding the first symbol of every type and writes it straight to the
-        /// configuration after the user confirms. It is a new object, separate from the static
-        /// AllConfigParameters.
+        /// configuration after the user confirms, and AllConfigParameters takes the same choices.
         /// </summary>
         private void btnSetDefault_Click(object sender, EventArgs e)
         {
@@ -508,6 +515,9 @@ namespace ZENTANOR.WindowDoor.Forms
                     }
                 }
                 ConfigSupport.Default[PlanConfigConfigNameALL] = setting;
+                foreach (var item in setting)
+                    AllConfigParameters[item.Key] = item.Value;
+                m_SavedParameters = new Dictionary<string, string>(setting);
 
                 // Switches back to doors and the first door type. The selection is then set to
                 // "单扇平开门90D", the default of that first type.

@@ -202,6 +202,59 @@ namespace Zentanor.Tests.WindowDoor
             Assert.Equal("单扇平开门90D", saved["单扇平开门"]);
         }
 
+        private static void ClickSymbol(Form form, string key)
+        {
+            PictureBox symbol = HostRun.Find<Control>(form, "tableLayoutImages").Controls.OfType<PictureBox>()
+                .Single(p => ((KeyValuePair<string, System.Drawing.Image>)p.Tag).Key == key);
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(symbol, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Runs 门窗二维设置 once: the 双扇平开门 symbol clicked (or, for null, the defaults restored), then the button.</summary>
+        private static void PlanConfig(UIApplication uiapp, string symbol, string button)
+        {
+            bool done = false;
+            string message;
+            HostRun.ExecuteAnswering(new ZentanorMCPlanConfig(), uiapp, form =>
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    form.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick();
+                    return true;
+                }
+                if (!(form is MCPlanConfig)) return false;
+                if (!done && symbol == null)
+                {
+                    done = true;
+                    HostRun.Click(form, "btnSetDefault");
+                    return true;
+                }
+                if (symbol != null)
+                {
+                    HostRun.Find<RadioButton>(form, "chkDoor").Checked = true;
+                    HostRun.Find<ComboBox>(form, "drpTypes").SelectedIndex = 1;
+                    ClickSymbol(form, symbol);
+                }
+                HostRun.Click(form, button);
+                return true;
+            }, out message);
+        }
+
+        [Fact]
+        public void PlanConfigCancelKeepsAndDefaultsReplaceTheSavedSymbols()
+        {
+            UIApplication uiapp = HostRun.Open("PlanConfigCancel.rvt");
+            Func<string> saved = () => ConfigSupport.Default.GetObjectT<Dictionary<string, string>>(MCPlanConfig.PlanConfigConfigNameALL)["双扇平开门"];
+            PlanConfig(uiapp, "双扇平开门90", "btnOK");
+            // A symbol clicked and then cancelled is neither kept nor saved.
+            PlanConfig(uiapp, "双扇平开门60", "btnCancel");
+            Assert.Equal("双扇平开门90", MCPlanConfig.AllConfigParameters["双扇平开门"]);
+            Assert.Equal("双扇平开门90", saved());
+            // The defaults restored stay after OK.
+            PlanConfig(uiapp, null, "btnOK");
+            Assert.Equal("双扇平开门90D", MCPlanConfig.AllConfigParameters["双扇平开门"]);
+            Assert.Equal("双扇平开门90D", saved());
+        }
+
         [Fact]
         public void SerialNumberSavesTheEditedCodes()
         {
