@@ -64,12 +64,11 @@ namespace ZENTANOR.WindowDoor.Forms
         #region 事件处理
 
         /// <summary>
-        /// Each click records the clicked image against the fixed type in the static dictionary
-        /// only.
+        /// Clicks only change the selection; it is recorded against the fixed type when OK is
+        /// pressed.
         /// </summary>
         private void tableLayoutImages_ImageClicked(object sender, EventArgs e)
         {
-            CacheDetailTypeConfig();
         }
 
         #endregion
@@ -322,6 +321,7 @@ namespace ZENTANOR.WindowDoor.Forms
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            CacheDetailTypeConfig();
             SaveAllPlanConfig();
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
@@ -334,7 +334,7 @@ namespace ZENTANOR.WindowDoor.Forms
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.Close();
         }
     }

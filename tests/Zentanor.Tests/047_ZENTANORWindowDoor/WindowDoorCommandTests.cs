@@ -256,6 +256,37 @@ namespace Zentanor.Tests.WindowDoor
         }
 
         [Fact]
+        public void PlanSymbolOfTheDoorDialogIsKeptOnOKOnly()
+        {
+            UIApplication uiapp = HostRun.Open("PlanSingleConfig.rvt");
+            string kind = null;
+            string[] symbols = { "90D", "60" };
+            string[] buttons = { "btnOK", "btnCancel" };
+            int round = 0;
+            string message;
+            // In the door dialog, 二维设置 twice: a symbol clicked and OK, then another clicked and
+            // cancelled; then the door dialog is cancelled.
+            HostRun.ExecuteAnswering(new ZentanorDoor(), uiapp, form =>
+            {
+                MCPlanSingleConfig plan = form as MCPlanSingleConfig;
+                if (plan != null)
+                {
+                    kind = plan.CurrectDetailType;
+                    ClickSymbol(form, kind + symbols[round]);
+                    HostRun.Click(form, buttons[round++]);
+                    return true;
+                }
+                if (!(form is MCSetupNew2)) return false;
+                HostRun.Click(form, round < 2 ? "btnSetting" : "btnCancel");
+                return true;
+            }, out message);
+
+            Assert.Equal(2, round);
+            Assert.Equal(kind + "90D", MCPlanSingleConfig.AllConfigParameters[kind]);
+            Assert.Equal(kind + "90D", ConfigSupport.Default.GetObjectT<Dictionary<string, string>>(MCPlanSingleConfig.PlanConfigConfigNameALL)[kind]);
+        }
+
+        [Fact]
         public void SerialNumberSavesTheEditedCodes()
         {
             UIApplication uiapp = HostRun.Open("SerialNumber.rvt");
