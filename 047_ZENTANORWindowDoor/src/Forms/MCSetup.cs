@@ -1404,6 +1404,7 @@ namespace ZENTANOR.WindowDoor.Forms
                 if (i < texts.Length)
                 {
                     titles[i].Text = texts[i];
+                    titles[i].Tag = texts[i];
                     titles[i].Visible = true;
                     valueDrps[i].Visible = true;
                     valueDrps[i].Focus();
@@ -1422,6 +1423,7 @@ namespace ZENTANOR.WindowDoor.Forms
                 }
                 else
                 {
+                    titles[i].Tag = null;
                     titles[i].Visible = false;
                     valueDrps[i].Visible = false;
                 }
@@ -3175,7 +3177,7 @@ namespace ZENTANOR.WindowDoor.Forms
                                             }
                                         case "子母门45D":
                                             {
-                                                openAngle = 60;
+                                                openAngle = 45;
                                                 visiableOption = VisiableOptions.AllWin;
                                                 return;
                                             }
