@@ -932,6 +932,11 @@ namespace ZENTANOR.WindowDoor.Forms
                 // Label code is the width and height in units of 100, each padded to two digits.
                 // For example, B=1500 and H=2100 give "15" + "21" = "1521", and B=800 gives "08".
                 // Math.Round rounds halves to even, so 1250 gives "12".
+                if (!this.B.HasValue)
+                {
+                    txtBHText.Text = string.Empty;
+                    return;
+                }
                 double deltaB = Math.Round(this.B.Value / 100);
                 string basicCode = deltaB.ToString().PadLeft(2, '0') + Math.Round(this.H.Value / 100).ToString().PadLeft(2, '0');
                 // A prefix configured for the current door or window category wins. Otherwise the
@@ -1363,7 +1368,7 @@ namespace ZENTANOR.WindowDoor.Forms
                                     visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "子母门45D":
-                                    openAngle = 60;
+                                    openAngle = 45;
                                     visiableOption = VisiableOptions.KJ02;
                                     break;
                                 case "子母门90":
