@@ -924,6 +924,11 @@ namespace ZENTANOR.WindowDoor.Forms
                     // digits. For example, B=1500 and H=2100 give "15" + "21", so a door without a
                     // configured prefix becomes "M1521", and B=800 gives "08". Math.Round rounds
                     // halves to even, so 850 gives "08" and 950 gives "10".
+                    if (!this.B.HasValue)
+                    {
+                        this.txtBHText.Text = string.Empty;
+                        return;
+                    }
                     double w = Math.Round(this.B.Value / 100);
                     string wh = w.ToString().PadLeft(2, '0') + Math.Round(this.H.Value / 100).ToString().PadLeft(2, '0');
                     string fixCode = GetCurrentCacheCode();
@@ -1337,7 +1342,7 @@ namespace ZENTANOR.WindowDoor.Forms
                                     visiableOption = VisiableOptions.KJ01;
                                     break;
                                 case "子母门45D":
-                                    openAngle = 60;
+                                    openAngle = 45;
                                     visiableOption = VisiableOptions.KJ02;
                                     break;
                                 case "子母门90":
