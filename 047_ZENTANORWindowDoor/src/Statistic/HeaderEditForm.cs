@@ -103,14 +103,30 @@ namespace ZENTANOR.WindowDoor.Statistic
             this.DialogResult = DialogResult.Cancel;
         }
 
+        private bool NodeTextExists(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+                if (node.Text == text || NodeTextExists(node.Nodes, text))
+                    return true;
+            return false;
+        }
+
+        private string NewNodeText()
+        {
+            int n = tvHeader.GetNodeCount(true) + 1;
+            while (NodeTextExists(tvHeader.Nodes, "新节点" + n))
+                n++;
+            return "新节点" + n;
+        }
+
         //新增根节点
         private void btnAddNode_Click(object sender, EventArgs e)
         {
             if (tvHeader.SelectedNode != null)
             {
-                // Nodes are found in the XML by their text, so new names use the total node count
-                // plus one: 5 nodes give "新节点6".
-                string text = "新节点" + (tvHeader.GetNodeCount(true) + 1);
+                // Nodes are found in the XML by their text, so new names start at the total node
+                // count plus one and count up past any name in use: 5 nodes give "新节点6" if free.
+                string text = NewNodeText();
                 TreeNode tn = null;
                 if (tvHeader.SelectedNode.Parent != null)
                 {
@@ -155,7 +171,7 @@ namespace ZENTANOR.WindowDoor.Statistic
         {
             if (tvHeader.SelectedNode != null)
             {
-                string text = "新节点" + (tvHeader.GetNodeCount(true) + 1);
+                string text = NewNodeText();
                TreeNode tn = tvHeader.SelectedNode.Nodes.Add(text);
                 tn.Tag = string.Empty;
                 //从XML中查到节点位置，插入新节点

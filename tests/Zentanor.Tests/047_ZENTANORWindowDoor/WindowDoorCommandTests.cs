@@ -350,5 +350,43 @@ namespace Zentanor.Tests.WindowDoor
                 File.WriteAllText(file, original);
             }
         }
+
+        [Fact]
+        public void HeaderEditNamesANodeAddedAfterADeleteApart()
+        {
+            string folder = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily", "门窗");
+            string file = Path.Combine(folder, "默认门窗表.xml");
+            string original = File.ReadAllText(Path.Combine(AppBaseInfo.AppRunPath, "..", "..", "047_ZENTANORWindowDoor", "ZentanorFamily", "门窗", "默认门窗表.xml"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(file, original);
+            UIApplication uiapp = HostRun.Open("HeaderTwice.rvt");
+            try
+            {
+                // Adds a column under 洞口尺寸, starts renaming 宽 but deletes it, and adds another
+                // column there.
+                string[] steps = { "btnAddSubNode", "btnReName", "btnDeleteNode", "btnAddSubNode", "button3" };
+                int step = 0;
+                string message;
+                Result result = HostRun.ExecuteAnswering(new ZentanorHeaderEditForm(), uiapp, form =>
+                {
+                    if (!(form is HeaderEditForm)) return false;
+                    if (step == steps.Length) return true;
+                    TreeView tree = HostRun.Find<TreeView>(form, "tvHeader");
+                    TreeNode size = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "洞口尺寸");
+                    tree.SelectedNode = step == 1 || step == 2 ? size.Nodes.Cast<TreeNode>().Single(n => n.Text == "宽") : size;
+                    HostRun.Click(form, steps[step++]);
+                    return true;
+                }, out message);
+
+                Assert.Equal(Result.Succeeded, result);
+                XmlDocument saved = new XmlDocument();
+                saved.Load(file);
+                Assert.Equal(new[] { "高", "新节点12", "新节点13" }, saved.SelectNodes("Header/洞口尺寸/*").Cast<XmlNode>().Select(n => n.Name));
+            }
+            finally
+            {
+                File.WriteAllText(file, original);
+            }
+        }
     }
 }
