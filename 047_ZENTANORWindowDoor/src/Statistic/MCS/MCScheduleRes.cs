@@ -58,6 +58,7 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
         public static bool IsTextParameter(string strParamName)
         {
             if (strParamName.CompareTo("Rough Size(WxH)") == 0
+              || strParamName.CompareTo("Type Mark") == 0
               || strParamName.CompareTo("Family") == 0
               || strParamName.CompareTo("Number") == 0
               || strParamName.CompareTo("Category") == 0
