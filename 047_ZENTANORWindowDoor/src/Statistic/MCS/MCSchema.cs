@@ -295,7 +295,7 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
                 {
                     WDSField fld1 = GetFieldByName(m_MainColumnsSelected[i]);
                     WDSField fld2 = schema.GetFieldByName(schema.MainColumnsSelected[i]);
-                    if (!fld1.Equals(fld2))
+                    if (!object.Equals(fld1, fld2))
                     {
                         return false;
                     }
