@@ -180,6 +180,25 @@ namespace Zentanor.Tests.WindowDoor
         }
 
         [Fact]
+        public void StatisticRunAgainTakesItsOwnParameters()
+        {
+            UIApplication uiapp = HostRun.Open("StatisticTwice.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Wall wall = AddWall(doc);
+            Assert.Equal(Result.Succeeded, PlaceBySplittingTheWall(new ZentanorDoor(), uiapp, wall, 2));
+            FamilySymbol door = doc.FilterElements<FamilyInstance>().First().Symbol;
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWindowDoorStatistic(), uiapp, f => false, out message));
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWindowDoorStatistic(), uiapp, f => false, out message));
+
+            // The second schedule counts into parameters of its own mark, not the first one's.
+            Assert.Equal("门窗表2", uiapp.ActiveUIDocument.ActiveView.Name);
+            Assert.Equal("2", uiapp.ActiveUIDocument.ActiveView.GetEntity(ZENTANOR.WindowDoor.Statistic.MCS.WDSCommonData.EsSchema).Get<string>("UniqueParameterMark"));
+            Assert.Equal(2, door.GetParameter("･WindowDoorSchedule_2_Total").AsInteger());
+        }
+
+        [Fact]
         public void PlanConfigKeepsTheClickedSymbolOfTheType()
         {
             UIApplication uiapp = HostRun.Open("PlanConfig.rvt");

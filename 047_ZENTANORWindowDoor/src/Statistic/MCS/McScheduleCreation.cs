@@ -218,6 +218,14 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
         public static string GenerateUniqueSharedParameterMark(Document doc)
         {
             List<int> schMarkUsed = new List<int>();
+            G_WdScheduleIds.Clear();
+            foreach (ViewSchedule vs in new FilteredElementCollector(doc).OfClass(typeof(ViewSchedule)).Cast<ViewSchedule>())
+            {
+                if (vs.GetEntity(WDSCommonData.EsSchema).IsValid())
+                {
+                    G_WdScheduleIds.Add(vs.Id);
+                }
+            }
             foreach (ElementId id in G_WdScheduleIds)
             {
                 Element element = doc.GetElement(id);
