@@ -199,6 +199,22 @@ namespace Zentanor.Tests.WindowDoor
         }
 
         [Fact]
+        public void StatisticWithoutDoorsOrWindowsStillMakesTheSchedule()
+        {
+            UIApplication uiapp = HostRun.Open("StatisticEmpty.rvt");
+            AddWall(uiapp.ActiveUIDocument.Document);
+
+            TaskDialog.Shown.Clear();
+
+            string message;
+            Assert.Equal(Result.Succeeded, HostRun.ExecuteAnswering(new ZentanorWindowDoorStatistic(), uiapp, f => false, out message));
+
+            // No error is shown; the schedule is made, with no door or window in it.
+            Assert.Empty(TaskDialog.Shown);
+            Assert.Equal("门窗表", Assert.IsType<ViewSchedule>(uiapp.ActiveUIDocument.ActiveView).Name);
+        }
+
+        [Fact]
         public void PlanConfigKeepsTheClickedSymbolOfTheType()
         {
             UIApplication uiapp = HostRun.Open("PlanConfig.rvt");

@@ -209,7 +209,7 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
             //案例， （坑外加水泥搅拌桩 宽900mm）･WindowDoorSchedule_-1607822600_
 
             ///WindowDoorSchedule_-1607822600_宽(mm)
-            string pattern = @"･WindowDoor(Schedule_\d+)?_(?<content>[^<]+)";
+            string pattern = @"･WindowDoor(Schedule_-?\d+)?_(?<content>[^<]+)";
 
             //首先进行match
             Regex oRegex = new Regex(pattern);
@@ -631,14 +631,15 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
             LogicalOrFilter filter2 = new LogicalOrFilter(categoryFilter, categoryFilter2);
             ElementClassFilter classFilter = new ElementClassFilter(typeof(FamilySymbol));
             LogicalAndFilter filter = new LogicalAndFilter(filter2, classFilter);
-            // Reads the shared parameters from the first door or window type only. First throws
-            // when the document has no such type.
-            Element familyDoor = collector2.WherePasses(filter).First<Element>();
-            foreach (Parameter p in familyDoor.Parameters)
+            // Reads the shared parameters from every door or window type, each parameter once.
+            foreach (Element familyDoor in collector2.WherePasses(filter))
             {
-                if (p.IsShared)
+                foreach (Parameter p in familyDoor.Parameters)
                 {
-                    pos.Add(p);
+                    if (p.IsShared && !pos.Any(x => x.GUID == p.GUID))
+                    {
+                        pos.Add(p);
+                    }
                 }
             }
             return pos;
