@@ -136,7 +136,7 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
         /// LevelField instances with the source.
         /// </summary>
         public LevelsScheduleField(LevelsScheduleField levelsField)
-            : base(levelsField.SumString)
+            : base(levelsField.HeaderName, levelsField.ParameterId)
         {
             m_LevelFields = new List<LevelField>();
             foreach (LevelField lF in levelsField.m_LevelFields)
