@@ -306,7 +306,7 @@ namespace ZENTANOR.WindowDoor.Statistic
             Excel._Worksheet sheet = (Excel.Worksheet)excelApp.ActiveSheet;
             sheet.Name = Path.GetFileNameWithoutExtension(fileName);
             int cols = dgView.Cols.Count;
-            // Sheet row 1 holds the merged title. Grid row i is written to sheet row i + 1.
+            // Sheet row 1 holds the merged title. Grid row i is written to sheet row i + 2.
             int rows = dgView.Rows.Count + 1;
             Excel.Range rg = sheet.Cells[2, cols];
             string colChar = IntToChar(cols);
@@ -354,12 +354,12 @@ namespace ZENTANOR.WindowDoor.Statistic
             {
                 for (int j = 0; j < dgView.Cols.Count; j++)
                 {
-                    Excel.Range rr = sheet.Cells[i + 1, j + 1];
+                    Excel.Range rr = sheet.Cells[i + 2, j + 1];
                     // Cells inside a merged range keep the title set above, and the grid value for
                     // that cell is not written.
                     if (!rr.MergeCells)//合并单元格的列
                     {
-                        sheet.Cells[i + 1, j + 1] = dgView[i, j];
+                        sheet.Cells[i + 2, j + 1] = dgView[i, j];
                     }
                 }
             }
@@ -386,7 +386,7 @@ namespace ZENTANOR.WindowDoor.Statistic
                 index = index / 26;
             }
 
-            for (int i = 0; i < numberList.Count; i++)
+            for (int i = 0; i < numberList.Count - 1; i++)
             {
                 // A zero digit borrows one from the next higher digit and becomes 26 ("Z"). For
                 // example, 26 gives [0,1], which becomes [26,0].
