@@ -261,13 +261,12 @@ namespace ZENTANOR.XTManage.Common.Forms
         /// <returns></returns>
         private List<ZentanorTreeNode> GetCheckedNodes(ZentanorTreeView treeView)
         {
-            // The walk only descends into checked nodes, so a user checked under an unchecked
-            // department or group is not returned. A user who sits in two checked groups is
-            // returned twice.
+            // The walk descends into every department or group node and returns each checked
+            // user. A user who sits in two checked groups is returned twice.
             List<ZentanorTreeNode> CheckedNodes = new List<ZentanorTreeNode>();
             foreach (ZentanorTreeNode node in treeView.Nodes)
             {
-                if (node.Checked)
+                if (node.Checked || !(node.Tag is UserData))
                 {
                     if (node.Tag is UserData)
                     {
@@ -291,7 +290,7 @@ namespace ZENTANOR.XTManage.Common.Forms
         {
             foreach (ZentanorTreeNode node in parentNode.Nodes)
             {
-                if (node.Checked)
+                if (node.Checked || !(node.Tag is UserData))
                 {
                     if (node.Tag is UserData)
                     {

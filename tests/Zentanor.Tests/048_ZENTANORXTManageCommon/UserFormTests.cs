@@ -71,5 +71,24 @@ namespace Zentanor.Tests.XTManageCommon
                 Assert.Equal("张三(zhangs)", form.SelectUserString);
             }
         }
+
+        [Fact]
+        public void UserSelectReturnsAUserCheckedInTheSearchResultWithoutItsDepartment()
+        {
+            using (UserSelect form = new UserSelect())
+            {
+                form.Show();
+                Field<ZentanorPageView>(form, "tabUserSelect").SelectedPage = Field<ZentanorPageViewPage>(form, "tabSearchSelect");
+                Field<ZentanorTextBox>(form, "txtDepartName").Text = "结构所";
+                Field<ZentanorButton>(form, "btnSearch").PerformClick();
+                ZentanorTreeNode office = Field<ZentanorTreeView>(form, "treeSelectUser").Nodes[0].Nodes[0];
+                office.Nodes.Cast<TreeNode>().Single(n => n.Text == "李四(lis)").Checked = true;
+                Field<ZentanorButton>(form, "btnConfirm").PerformClick();
+
+                Assert.False(office.Checked);
+                Assert.Equal(new[] { "U3" }, form.SelectedUserIDs.ToArray());
+                Assert.Equal("李四(lis)", form.SelectUserString);
+            }
+        }
     }
 }
