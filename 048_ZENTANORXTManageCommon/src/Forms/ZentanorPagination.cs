@@ -108,7 +108,8 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnLastPage.Enabled = true;
                 this.btnNextPage.Enabled = true;
             }
-            PageChanged(this, e);
+            if (PageChanged != null)
+                PageChanged(this, e);
         }
 
         private void btnPrevPage_Click(object sender, EventArgs e)
@@ -135,7 +136,8 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnNextPage.Enabled = true;
             }
 
-            PageChanged(this, e);
+            if (PageChanged != null)
+                PageChanged(this, e);
         }
 
         /// <summary>
@@ -176,7 +178,8 @@ namespace ZENTANOR.XTManage.Common.Forms
                 }
 
 
-                PageChanged(this, e);
+                if (PageChanged != null)
+                    PageChanged(this, e);
             }
             catch (Exception)
             {
@@ -210,7 +213,8 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnPrevPage.Enabled = true;
             }
 
-            PageChanged(this, e);
+            if (PageChanged != null)
+                PageChanged(this, e);
         }
 
         private void btnLastPage_Click(object sender, EventArgs e)
@@ -225,7 +229,8 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnPrevPage.Enabled = true;
             }
 
-            PageChanged(this, e);
+            if (PageChanged != null)
+                PageChanged(this, e);
         }
 
         /// <summary>
@@ -250,6 +255,9 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnFirstPage.Enabled = false;
                 this.btnPrevPage.Enabled = false;
             }
+
+            this.btnLastPage.Enabled = this.btnNextPage.Enabled = this.Page < this.TotalPage;
+            this.btnFirstPage.Enabled = this.btnPrevPage.Enabled = this.Page > 1;
 
             // The event is raised even when Page keeps its number, because the rows on that page
             // change with the new size.

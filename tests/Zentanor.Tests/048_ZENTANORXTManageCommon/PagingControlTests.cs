@@ -39,6 +39,29 @@ namespace Zentanor.Tests.XTManageCommon
         }
 
         [Fact]
+        public void PaginationWithoutAListenerMovesAndASmallerPageSizeOffersTheLaterPages()
+        {
+            using (Form host = new Form())
+            {
+                ZentanorPagination pager = new ZentanorPagination();
+                host.Controls.Add(pager);
+                host.Show();
+                Field<ZentanorDropDownList>(pager, "drpPageRows").SelectedIndex = 1;
+                pager.TotalRows = 20;
+                Field<ZentanorButton>(pager, "btnLastPage").PerformClick();
+                Assert.Equal(2, pager.Page);
+
+                // 5 rows a page: page 2 of 4.
+                Field<ZentanorDropDownList>(pager, "drpPageRows").SelectedIndex = 0;
+                Assert.Equal(new[] { 2, 4 }, new[] { pager.Page, pager.TotalPage });
+                Assert.True(Field<ZentanorButton>(pager, "btnNextPage").Enabled);
+                Assert.True(Field<ZentanorButton>(pager, "btnLastPage").Enabled);
+                Field<ZentanorButton>(pager, "btnNextPage").PerformClick();
+                Assert.Equal(3, pager.Page);
+            }
+        }
+
+        [Fact]
         public void PageableGridShowsOnePageOfRowsNumberedAcrossPages()
         {
             DataTable table = new DataTable();
