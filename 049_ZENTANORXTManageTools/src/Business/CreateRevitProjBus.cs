@@ -33,15 +33,38 @@ namespace ZENTANOR.XTManageTools.Business
                 // bad template leaves any existing file at savePath in place.
                 Document newProjectDoc = wrapper.App.NewProjectDocument(templatePath);
                 FileInfo fileInfo = new FileInfo(savePath);
-                // An existing file is deleted first so SaveAs can write to the same path.
-                if (fileInfo.Exists)
+                string backupPath = null;
+                try
                 {
-                    fileInfo.Delete();
+                    // An existing file is deleted first so SaveAs can write to the same path;
+                    // a copy is kept until SaveAs succeeds.
+                    if (fileInfo.Exists)
+                    {
+                        backupPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                        File.Copy(savePath, backupPath);
+                        fileInfo.Delete();
+                    }
+                    newProjectDoc.SaveAs(savePath);
+                    if (backupPath != null)
+                    {
+                        File.Delete(backupPath);
+                    }
                 }
-                newProjectDoc.SaveAs(savePath);
-                // Closed without saving again because SaveAs already wrote the file; the document
-                // is not left open.
-                newProjectDoc.Close(false);
+                catch (Exception)
+                {
+                    if (backupPath != null)
+                    {
+                        File.Copy(backupPath, savePath, true);
+                        File.Delete(backupPath);
+                    }
+                    throw;
+                }
+                finally
+                {
+                    // Closed without saving again, whether or not SaveAs succeeded; the document
+                    // is not left open.
+                    newProjectDoc.Close(false);
+                }
 
                 return true;
             }

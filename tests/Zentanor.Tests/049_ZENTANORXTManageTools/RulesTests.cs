@@ -122,5 +122,16 @@ namespace Zentanor.Tests.XTManageTools
             Assert.True(CreateRevitProjBus.OpenRevitProj(save, wrapper));
             Assert.Equal(save, uiapp.ActiveUIDocument.Document.PathName);
         }
+
+        [Fact]
+        public void ANewProjectThatCannotBeSavedIsClosed()
+        {
+            UIApplication uiapp = HostRun.Open("Host.rvt");
+            ExternalDataWrapper wrapper = new ExternalDataWrapper(new ExternalCommandData(uiapp));
+            string save = Path.Combine(m_Dir, "missing", "new.rvt");
+
+            Assert.False(CreateRevitProjBus.CreateRevitProj(LocalFile("t.rte", ""), save, wrapper));
+            Assert.Equal(new[] { "Host" }, uiapp.Application.Documents.Cast<Autodesk.Revit.DB.Document>().Select(d => d.Title));
+        }
     }
 }
