@@ -1187,6 +1187,27 @@ namespace ZENTANOR.RacToRst
             }
         }
         /// <summary>
+        /// Reads every row of the parameter grid; a row without a value shows a message and gives
+        /// null.
+        /// </summary>
+        private Dictionary<string, string> GetGridParams()
+        {
+            var dictionary = new Dictionary<string, string>();
+            for (int i = 0; i < dgvZentanorParams.Rows.Count; i++)
+            {
+                var zentanorParamName = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamName"].Value);
+                var zentanorParamValue = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamValue"].Value);
+                if (string.IsNullOrEmpty(zentanorParamValue))
+                {
+                    MessageBox.Show("参数值不允许为空！");
+                    return null;
+                }
+                // A repeated parameter name in the grid makes this Add throw.
+                dictionary.Add(zentanorParamName,Convert.ToString(zentanorParamValue));
+            }
+            return dictionary;
+        }
+        /// <summary>
         /// 记录结构柱
         /// </summary>
         private void RecordStructureColumn()
@@ -1226,21 +1247,11 @@ namespace ZENTANOR.RacToRst
                     // GetParamValue derives unrecorded values from that mapping.
                     if (treeMenu.SelectedNode.Parent.Tag != null)
                     {
-                        var dictionary = new Dictionary<string, string>();
                         // At level 2 every row, including component kind and section shape, is
                         // stored for the type.
-                        for (int i = 0; i < dgvZentanorParams.Rows.Count; i++)
-                        {
-                            var zentanorParamName = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamName"].Value);
-                            var zentanorParamValue = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamValue"].Value);
-                            if (string.IsNullOrEmpty(zentanorParamValue))
-                            {
-                                MessageBox.Show("参数值不允许为空！");
-                                return;
-                            }
-                            // A repeated parameter name in the grid makes this Add throw.
-                            dictionary.Add(zentanorParamName,Convert.ToString(zentanorParamValue));
-                        }
+                        var dictionary = GetGridParams();
+                        if (dictionary == null)
+                            return;
                         if (dictionary.Count > 0)
                         {
                             var elementId = treeMenu.SelectedNode.Tag as ElementId;
@@ -1318,18 +1329,9 @@ namespace ZENTANOR.RacToRst
                 case 2:
                     if (treeMenu.SelectedNode.Parent.Tag != null)
                     {
-                        var dictionary = new Dictionary<string, string>();                     
-                        for (int i = 0; i < dgvZentanorParams.Rows.Count; i++)
-                        {
-                            var paramName = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamName"].Value);
-                            var paramValue = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamValue"].Value);
-                            if (string.IsNullOrEmpty(paramValue))
-                            {
-                                MessageBox.Show("参数值不允许为空！");
-                                return;
-                            }
-                            dictionary.Add(paramName, Convert.ToString(paramValue));
-                        }
+                        var dictionary = GetGridParams();
+                        if (dictionary == null)
+                            return;
                         if (dictionary.Count > 0)
                         {
                             var elementId = treeMenu.SelectedNode.Tag as ElementId;
