@@ -80,6 +80,12 @@ namespace ZENTANOR.XTManage.Common.Forms
         /// </summary>
         public event EventHandler PageChanged;
 
+        private void OnPageChanged(EventArgs e)
+        {
+            if (PageChanged != null)
+                PageChanged(this, e);
+        }
+
         /// <summary>
         /// Load assumes page 1: the back buttons are off, and the forward buttons are off only when
         /// there is a single page.
@@ -108,8 +114,7 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnLastPage.Enabled = true;
                 this.btnNextPage.Enabled = true;
             }
-            if (PageChanged != null)
-                PageChanged(this, e);
+            OnPageChanged(e);
         }
 
         private void btnPrevPage_Click(object sender, EventArgs e)
@@ -136,8 +141,7 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnNextPage.Enabled = true;
             }
 
-            if (PageChanged != null)
-                PageChanged(this, e);
+            OnPageChanged(e);
         }
 
         /// <summary>
@@ -178,8 +182,7 @@ namespace ZENTANOR.XTManage.Common.Forms
                 }
 
 
-                if (PageChanged != null)
-                    PageChanged(this, e);
+                OnPageChanged(e);
             }
             catch (Exception)
             {
@@ -213,8 +216,7 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnPrevPage.Enabled = true;
             }
 
-            if (PageChanged != null)
-                PageChanged(this, e);
+            OnPageChanged(e);
         }
 
         private void btnLastPage_Click(object sender, EventArgs e)
@@ -229,8 +231,7 @@ namespace ZENTANOR.XTManage.Common.Forms
                 this.btnPrevPage.Enabled = true;
             }
 
-            if (PageChanged != null)
-                PageChanged(this, e);
+            OnPageChanged(e);
         }
 
         /// <summary>
@@ -245,15 +246,11 @@ namespace ZENTANOR.XTManage.Common.Forms
             {
                 this.Page = this.TotalPage;
                 this.txtPage.Text = this.Page.ToString();
-                this.btnLastPage.Enabled = false;
-                this.btnNextPage.Enabled = false;
             }
             else if (this.Page < 1)
             {
                 this.Page = 1;
                 this.txtPage.Text = this.Page.ToString();
-                this.btnFirstPage.Enabled = false;
-                this.btnPrevPage.Enabled = false;
             }
 
             this.btnLastPage.Enabled = this.btnNextPage.Enabled = this.Page < this.TotalPage;
@@ -261,8 +258,7 @@ namespace ZENTANOR.XTManage.Common.Forms
 
             // The event is raised even when Page keeps its number, because the rows on that page
             // change with the new size.
-            if (PageChanged != null)
-                PageChanged(this, e);
+            OnPageChanged(e);
 
         }
 
