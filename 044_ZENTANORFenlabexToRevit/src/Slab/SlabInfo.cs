@@ -157,14 +157,12 @@ namespace ZENTANOR.FenlabexToRevit.Slab
                 {
                     // With no tag, the tag is set to this floor's id; a tag whose ids do not yet
                     // include this floor's id gets the id appended after ';'.
-                    if (ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示) == null)
-                        ElementDataStorage.SetElementData<string>(ele, DataEnum.在哪个楼层显示,
-                            ElementDataStorage.GetElementData<int>(floor, DataEnum.顺序ID).ToString());
-                    else if (!ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示).Split(';')
-                            .Contains(ElementDataStorage.GetElementData<int>(floor, DataEnum.顺序ID).ToString()))
-                        ElementDataStorage.SetElementData<string>(ele, DataEnum.在哪个楼层显示,
-                            ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示) + ";" +
-                            ElementDataStorage.GetElementData<int>(floor, DataEnum.顺序ID).ToString());
+                    string shown = ElementDataStorage.GetElementData<string>(ele, DataEnum.在哪个楼层显示);
+                    string floorId = ElementDataStorage.GetElementData<int>(floor, DataEnum.顺序ID).ToString();
+                    if (shown == null)
+                        ElementDataStorage.SetElementData<string>(ele, DataEnum.在哪个楼层显示, floorId);
+                    else if (!shown.Split(';').Contains(floorId))
+                        ElementDataStorage.SetElementData<string>(ele, DataEnum.在哪个楼层显示, shown + ";" + floorId);
                 }
                 tran.Commit();
             }
