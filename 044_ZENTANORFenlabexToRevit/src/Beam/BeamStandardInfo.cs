@@ -49,7 +49,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             }
             // The prefix and number are split by '-' so that BeamColumnCompare can order KL-101
             // before KL-102; the returned Dictionary is filled in this sorted order.
-            beamKeys.Sort((a, b) => ((IComparer<string>)compare).Compare(a.Key, b.Key));//对KL-102，KL-101一类排序
+            beamKeys.Sort((a, b) => compare.Compare(a.Key, b.Key));//对KL-102，KL-101一类排序
 
             foreach (var elem in beamKeys)
             {
