@@ -72,8 +72,8 @@ namespace ZENTANOR.TsptToRevit
                     FamilySymbol newfamilySymbol = wrapper.Doc.GetFamilySymbol(BuiltInCategory.OST_StructuralColumnTags, "柱集中标", "");
                     newfamilySymbol = newfamilySymbol ?? wrapper.Doc.GetFamilySymbol(path, BuiltInCategory.OST_StructuralColumnTags);
                     // An existing summary tag on the picked column is kept as the summary, else its
-                    // first tag becomes the summary. If the column
-                    // has no tag, no side tags are rebuilt and the collected tags are not deleted.
+                    // first tag becomes the summary. If the column has no tag, no side tags are
+                    // rebuilt and the collected tags are not deleted.
                     IndependentTag OldTag = allTags.FirstOrDefault(t => t.TaggedLocalElementId == column.Id && t.Name == "柱集中标") ?? allTags.FirstOrDefault(t => t.TaggedLocalElementId == column.Id);
                     if (OldTag != null)
                     {
