@@ -178,27 +178,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
                         else if (basicCurve.IsArc())
                         {
                             Arc arc = basicCurve.GetArc();
-                            XYZ st = basicCurve.StartPoint();
-                            XYZ end = basicCurve.EndPoint();
-                            XYZ center = arc.MiddlePoint();
-                            XYZ lineMiddlePoint = arc.Center;
-                            if (sideType == SideTypes.Exterior)
-                            {
-                                // For an arc, each of the three defining points is pushed radially
-                                // away from the arc centre by the same distance. This moves them
-                                // outward for the exterior side.
-                                st += (st - lineMiddlePoint).Normalize() * (wall_size.Y / 2 + offsetExtend.ConvertToAPI());
-                                end += (end - lineMiddlePoint).Normalize() * (wall_size.Y / 2 + offsetExtend.ConvertToAPI());
-                                center += (center - lineMiddlePoint).Normalize() * (wall_size.Y / 2 + offsetExtend.ConvertToAPI());
-                            }
-                            else
-                            {
-                                st -= (st - lineMiddlePoint).Normalize() * (wall_size.Y / 2 + offsetExtend.ConvertToAPI());
-                                end -= (end - lineMiddlePoint).Normalize() * (wall_size.Y / 2 + offsetExtend.ConvertToAPI());
-                                center -= (center - lineMiddlePoint).Normalize() * (wall_size.Y / 2 + offsetExtend.ConvertToAPI());
-                            }
-                            var app = ExternalDataWrapper.Current;
-                            return PubMethodR.NewArc(st, end, center);
+                            // For an arc, each of the three defining points is pushed radially
+                            // away from the arc centre by the same distance: outward for the
+                            // exterior side, inward for the interior side.
+                            double distance = wall_size.Y / 2 + offsetExtend.ConvertToAPI();
+                            return arc.Offset(sideType == SideTypes.Exterior ? distance : -distance);
                         }
                         else
                         {
@@ -627,47 +611,40 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 // A null wall yields null and is skipped by the caller.
                 return null;
             }
-            try
+            LocationCurve wallLocation = wall.Location as LocationCurve;
+            Curve curvel = wallLocation.Curve;
+            WallType wallType = wall.WallType;
+            Level level = wall.GetLevel();
+            var list = wall.GetBreakCurves();
+            foreach (var item in list)
             {
-                LocationCurve wallLocation = wall.Location as LocationCurve;
-                Curve curvel = wallLocation.Curve;
-                WallType wallType = wall.WallType;
-                Level level = wall.GetLevel();
-                var list = wall.GetBreakCurves();
-                foreach (var item in list)
+                // Each piece is created at the base level's elevation with the original type,
+                // height and base offset. The top level, structural flag and offsets are then
+                // copied as parameters.
+                Wall newWall = Wall.Create(app.Doc, item.NewZ(level.Elevation), wallType.Id, level.Id, wall.GetHeight(), wall.GetBaseOffset(), true, true);
+                newWall.SetTopLevel(wall.GetTopLevel());
+                newWall.SetIsStructural(wall.GetIsStructural());
+                newWall.SetBaseOffset(wall.GetBaseOffset());
+                newWall.SetTopOffset(wall.GetTopOffset());
+                walls.Add(newWall);
+            }
+            var list2 = wall.GetWindowAndDoorData();
+            // The door and window data is read before the source wall is deleted, because
+            // deleting the host removes its inserts along with it.
+            app.Doc.DeleteVer(wall);
+            if (list2.Count > 0)
+            {
+                foreach (var item in list2)
                 {
-                    // Each piece is created at the base level's elevation with the original type,
-                    // height and base offset. The top level, structural flag and offsets are then
-                    // copied as parameters.
-                    Wall newWall = Wall.Create(app.Doc, item.NewZ(level.Elevation), wallType.Id, level.Id, wall.GetHeight(), wall.GetBaseOffset(), true, true);
-                    newWall.SetTopLevel(wall.GetTopLevel());
-                    newWall.SetIsStructural(wall.GetIsStructural());
-                    newWall.SetBaseOffset(wall.GetBaseOffset());
-                    newWall.SetTopOffset(wall.GetTopOffset());
-                    walls.Add(newWall);
-                }
-                var list2 = wall.GetWindowAndDoorData();
-                // The door and window data is read before the source wall is deleted, because
-                // deleting the host removes its inserts along with it.
-                app.Doc.DeleteVer(wall);
-                if (list2.Count > 0)
-                {
-                    foreach (var item in list2)
+                    // Each insert is rehosted on the first new wall whose location curve
+                    // contains its point at that wall's Z. An insert that falls inside a
+                    // column gap finds no host and is dropped.
+                    Element host = GetElementByLocation(item.CreatePoint, walls);
+                    if (host != null)
                     {
-                        // Each insert is rehosted on the first new wall whose location curve
-                        // contains its point at that wall's Z. An insert that falls inside a
-                        // column gap finds no host and is dropped.
-                        Element host = GetElementByLocation(item.CreatePoint, walls);
-                        if (host != null)
-                        {
-                            app.DocCreater.NewFamilyInstance(item.CreatePoint, item.Symbol, host, item.CreateLevel, StructuralType.NonStructural);
-                        }
+                        app.DocCreater.NewFamilyInstance(item.CreatePoint, item.Symbol, host, item.CreateLevel, StructuralType.NonStructural);
                     }
                 }
-            }
-            catch
-            {
-                throw;
             }
 
             return walls;
@@ -730,7 +707,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                                 // Each column edge is extended by the wall thickness so that a
                                 // wall line ending flush with the column face still registers an
                                 // intersection.
-                                scCurve = scCurve.ExtendLengthMm(width.ConvertFromAPI()); // 延长墙的宽
+                                scCurve = scCurve.ExtendLength(width); // 延长墙的宽
                                 // The intersection test uses the chord between the wall's end
                                 // points, flattened to Z = 0. For an arc wall this means the
                                 // straight line is tested, not the arc itself.
