@@ -109,6 +109,9 @@ namespace ZENTANOR.RevitBaseDll
                             }
                         }
                         NewZList.Sort();//按Z坐标从小到大排序
+                        // Cuts closer than 400 in converted units to the previous cut or to the
+                        // column top are dropped, so the segments cover the whole column and none
+                        // is shorter than 400, e.g. cuts at 0, 3000 and 3200 give one 0–3200 piece.
                         for (int k = 1; k < NewZList.Count - 1;)
                         {
                             if ((NewZList[k] - NewZList[k - 1]).ConvertFromAPI() < 400 || (NewZList[NewZList.Count - 1] - NewZList[k]).ConvertFromAPI() < 400)
@@ -128,14 +131,9 @@ namespace ZENTANOR.RevitBaseDll
                             {
                                 MinZ = NewZList[i];
                                 MaxZ = NewZList[i + 1];
-                                // Cuts closer than 400 in converted units to the previous cut or
-                                // to the column top were dropped above, so the segments cover the
-                                // whole column, e.g. cuts at 0, 3000 and 3200 give one 0–3200 piece.
-                                if (!((MaxZ - MinZ).ConvertFromAPI() < 400))
-                                {
-                                    double BaseOffset = 0;
-                                    double TopOffset = 0;
-                                    ElementData NewEleData = new ElementData()
+                                double BaseOffset = 0;
+                                double TopOffset = 0;
+                                ElementData NewEleData = new ElementData()
                                 {
                                     EleType = EleType,
                                     Point2D = XYZ.ToUV(),
@@ -145,8 +143,7 @@ namespace ZENTANOR.RevitBaseDll
                                     TopOffset = TopOffset,//终点标高
                                     Angle = Angle
                                 };
-                                    ElementDataExtend.NewColumn(NewEleData);
-                                }
+                                ElementDataExtend.NewColumn(NewEleData);
                             }
                             // The original column is removed only after all its segments have been
                             // created.
