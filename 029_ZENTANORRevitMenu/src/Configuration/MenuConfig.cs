@@ -338,7 +338,10 @@ namespace ZENTANOR.RevitMenu.Configuration
                                 push.LongDescription = buttonData.LongDescription;
                             }
                         }
-                        if (buttonData.Styles == ButtonStyles.Large || buttonData.Styles == ButtonStyles.Pushdown)
+                        // Stacked buttons still pending (one or two) are flushed before any other
+                        // kind of item, since a stack only completes at three or at the panel's
+                        // last button.
+                        if (buttonData.Styles != ButtonStyles.Stacked)
                         {
                             if (listStackedbutton.Count == 1)
                             {
@@ -356,19 +359,6 @@ namespace ZENTANOR.RevitMenu.Configuration
                                 // A separator ends the current drop-down, so the next Pushdown
                                 // button opens a new one.
                                 pulldown = null;
-                                // Stacked buttons still pending (one or two) are flushed before
-                                // the separator, since a stack only completes at three or at the
-                                // panel's last button.
-                                if (listStackedbutton.Count == 1)
-                                {
-                                    ribbonPanel.AddItem(listStackedbutton[0]);
-                                    listStackedbutton.Clear();
-                                }
-                                else if (listStackedbutton.Count == 2)
-                                {
-                                    ribbonPanel.AddStackedItems(listStackedbutton[0], listStackedbutton[1]);
-                                    listStackedbutton.Clear();
-                                }
                                 ribbonPanel.AddSeparator();
                                 break;
                             case ButtonStyles.Large:
