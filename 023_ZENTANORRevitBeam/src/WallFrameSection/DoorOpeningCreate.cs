@@ -437,7 +437,6 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             XYZ P2 = helper.CurPoint2.NewZ(helper.TopHeight);
             Line line1 = helper.CurPoint1.CreateBound(P1);
             Line line2 = helper.CurPoint2.CreateBound(P2);
-            int deleteCount = deleteList.Count;
             try
             {
                 foreach (FamilyInstance item in beamList)
@@ -502,7 +501,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             catch
             {
                 transaction.RollBack();
-                deleteList.RemoveRange(deleteCount, deleteList.Count - deleteCount);
+                deleteList.Clear();
             }
         }
 

@@ -241,28 +241,15 @@ namespace ZENTANOR.RevitGrid.Manages
             return dic;
         }
 
+        /// <summary>
+        /// The unit direction from the centre to the endpoint farther from it, flattened by NewZ.
+        /// </summary>
         private static XYZ GetFarDirection(Line line, XYZ center)
         {
             double dis1 = line.StartPoint().FindDistance2(center);
             double dis2 = line.EndPoint().FindDistance2(center);
             XYZ pr = dis1 > dis2 ? line.StartPoint() : line.EndPoint();
             return pr.Subtract(center).NewZ().Normalize();
-        }
-
-        /// <summary>
-        /// Measures the direction from the centre to the endpoint farther from it, flattened by
-        /// NewZ and converted by ToAngle.
-        /// </summary>
-        private static double GetAngleX(Line line, XYZ center)
-        {
-            double dis1 = line.StartPoint().FindDistance2(center);
-            double dis2 = line.EndPoint().FindDistance2(center);
-
-            XYZ pr = dis1 > dis2 ? line.StartPoint() : line.EndPoint();
-
-            XYZ normal = pr.Subtract(center).NewZ().Normalize();
-
-            return normal.QuadrantAngle(null).ToAngle();
         }
 
         private static bool IsInCenter(Line line, XYZ center)
