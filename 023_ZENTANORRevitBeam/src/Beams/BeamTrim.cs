@@ -423,7 +423,7 @@ namespace ZENTANOR.RevitBeam.Beams
                 //渲染点和垂直点的直线的距离
                 PointDistanceInfo pdi = pickPoint.DistanceInfoTo(verticalPoint);
                 double distance = pdi.Distance;
-                ElementTransformUtils.MoveElement(wrapper.Doc, reference.ElementId, new XYZ((direction * distance).X, (direction * distance).Y, 0));
+                ElementTransformUtils.MoveElement(wrapper.Doc, reference.ElementId, (direction * distance).NewZ());
             }
         }
         /// <summary>

@@ -98,7 +98,7 @@ namespace ZENTANOR.RevitColumn.Columns
                                                 // The unit direction scaled by the gap gives the
                                                 // full offset. From (0,0) to (3,4) the direction
                                                 // (0.6,0.8) times 5 is (3,4).
-                                                ElementTransformUtils.MoveElement(wrapper.Doc, instance.Id, new XYZ((p1 * q1).X, (p1 * q1).Y, 0));
+                                                ElementTransformUtils.MoveElement(wrapper.Doc, instance.Id, (p1 * q1).NewZ());
                                             }
                                         }
                                     }
@@ -250,7 +250,7 @@ namespace ZENTANOR.RevitColumn.Columns
                 XYZ p1 = point.Subtract(pickPoint).Normalize();
                 var puff = pickPoint.DistanceInfoTo(point);
                 double q1 = puff.Distance;
-                ElementTransformUtils.MoveElement(wrapper.Doc, reference.ElementId, new XYZ((p1 * q1).X, (p1 * q1).Y, 0));
+                ElementTransformUtils.MoveElement(wrapper.Doc, reference.ElementId, (p1 * q1).NewZ());
 
 
             }

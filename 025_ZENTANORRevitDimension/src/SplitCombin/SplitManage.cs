@@ -420,11 +420,12 @@ namespace ZENTANOR.RevitDimension.SplitCombin
                 // points at 3 and 6.
                 double average = distance / m_Form.SplitCount;
                 var splitPoint = startPoint;
+                // Steps go from the start point toward the end point, whatever the direction of
+                // the dimension line.
+                XYZ step = (endPoint - startPoint).Normalize() * average;
                 for (int i = 0; i < m_Form.SplitCount - 1; i++)
                 {
-                    // Steps go from the start point toward the end point, whatever the direction
-                    // of the dimension line.
-                    splitPoint =splitPoint + (endPoint - startPoint).Normalize() * average;
+                    splitPoint =splitPoint + step;
                     splitPoints.Add(splitPoint);
                 }
             }

@@ -139,8 +139,7 @@ namespace ZENTANOR.RevitInitSetup.InitSetup
             tree.Nodes.Add("简化命令");
             tree.Nodes.Add("文字");
             ZentanorTreeNodeCollection signs = tree.Nodes.Add("标号").Nodes;
-            signs.AddRange(new ZentanorTreeNode[] { new ZentanorTreeNode(null,"轴号"),});            
-            signs.AddRange(new ZentanorTreeNode[] { new ZentanorTreeNode(null,"索引符号"), new ZentanorTreeNode(null,"详图符号"),});
+            signs.AddRange(new ZentanorTreeNode[] { new ZentanorTreeNode(null,"轴号"), new ZentanorTreeNode(null,"索引符号"), new ZentanorTreeNode(null,"详图符号"),});            
             LoadNavigateTree(treeNanigate.Nodes, tree.Nodes);
 
             // Every panel is created up front because ValidateConfig, LoadConfig and SaveConfig

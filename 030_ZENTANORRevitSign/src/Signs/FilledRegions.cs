@@ -91,12 +91,12 @@ namespace ZENTANOR.RevitSign.Signs
                     // rectangle around it.
                     XYZ dir = (pick as Autodesk.Revit.DB.Line).Direction.
                         CrossProduct(wrapper.Doc.ActiveView.ViewDirection).Normalize();
-                    // The strip is 400 mm wide, 200 mm each side of the picked line; dividing by
-                    // 304.8 converts the offset from millimetres to Revit's internal feet.
-                    point1 = pick.StartPoint() - 200 / 304.8 * dir;
-                    point2 = pick.StartPoint() + 200 / 304.8 * dir;
-                    point3 = pick.EndPoint() + 200 / 304.8 * dir;
-                    point4 = pick.EndPoint() - 200 / 304.8 * dir;
+                    // The strip is 400 mm wide, 200 mm each side of the picked line.
+                    XYZ offset = 200.0.ConvertToAPI() * dir;
+                    point1 = pick.StartPoint() - offset;
+                    point2 = pick.StartPoint() + offset;
+                    point3 = pick.EndPoint() + offset;
+                    point4 = pick.EndPoint() - offset;
 
 
                     Autodesk.Revit.DB.Line line1 = point1.CreateBound(point2);
