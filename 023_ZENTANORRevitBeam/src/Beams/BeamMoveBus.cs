@@ -117,8 +117,8 @@ namespace ZENTANOR.RevitBeam.Beams
                 }
                 catch
                 {
-                    // Any exception, including a cancelled pick, returns Failed without committing
-                    // the open transaction.
+                    // Any exception, including a cancelled pick, returns Failed; the open
+                    // transaction is rolled back when it is disposed.
                     return Result.Failed;
                 }
             }

@@ -101,7 +101,8 @@ namespace ZENTANOR.RevitSign.Signs
                                     case "箭头":
                                     case "圆点":
                                         // The arrow and dot styles use a line-based family
-                                        // instance; cross and none draw a detail line and, when a
+                                        // instance, or a detail line when there is no arrow
+                                        // symbol; cross and none draw a detail line and, when a
                                         // symbol exists, a point-based instance at the start.
                                         arrow = NewLeaderArrow(modelLine, doc);
 
