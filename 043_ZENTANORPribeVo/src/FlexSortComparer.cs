@@ -34,7 +34,7 @@ namespace ZENTANOR.PribeVo
             //为增强用户体验，本想实现末行在升序时永远在第一行，
             //但在用户做筛选时也要考虑到用户定义的筛选条件是否满足要求
             //其次，每次在排序前需要定义是否有末行，否则，会经常错序
-            else if (((Row)x).Index == _flex.Rows.Count - 1)//末行
+            else if (((Row)x).UserData is string)//末行
             {
                 if (isAsc)
                 {
@@ -45,7 +45,7 @@ namespace ZENTANOR.PribeVo
                     reValue = 1;
                 }
             }
-            else if (((Row)y).Index == _flex.Rows.Count - 1)//末行
+            else if (((Row)y).UserData is string)//末行
             {
                 if (isAsc)
                 {
@@ -133,9 +133,9 @@ namespace ZENTANOR.PribeVo
                 reValue = -reValue;
             }
             // The final negation applies to every branch, so each raw value above is written with
-            // its sign inverted for ascending order. For example, the last row gets -1 when
-            // ascending, which becomes 1, so the last row always sorts after every other row in
-            // either direction.
+            // its sign inverted for ascending order. For example, the totals row (marked by its
+            // UserData) gets -1 when ascending, which becomes 1, so it always sorts after every
+            // other row in either direction.
             if (isAsc)
             {
                 reValue = -reValue;
