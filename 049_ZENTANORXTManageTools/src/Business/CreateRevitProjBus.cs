@@ -40,8 +40,10 @@ namespace ZENTANOR.XTManageTools.Business
                     // a copy is kept until SaveAs succeeds.
                     if (fileInfo.Exists)
                     {
-                        backupPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-                        File.Copy(savePath, backupPath);
+                        string copyPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                        File.Copy(savePath, copyPath);
+                        // Only a finished copy is restored from.
+                        backupPath = copyPath;
                         fileInfo.Delete();
                     }
                     newProjectDoc.SaveAs(savePath);
