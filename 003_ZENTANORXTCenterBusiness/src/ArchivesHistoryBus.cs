@@ -39,7 +39,7 @@ namespace ZENTANOR.XTCenter.Business
         public static int GetArchivesHistoryCount(string archID)
         {
             // Only the history rows of the given archive are counted.
-            return ArchivesHistoryData.FindAll(Restrictions.Eq(ArchivesHistoryData.Properties.ArchID, archID)).Count();
+            return ArchivesHistoryData.Count(Restrictions.Eq(ArchivesHistoryData.Properties.ArchID, archID));
         }
         /// <summary>
         /// 获取档案历史列表

@@ -52,7 +52,7 @@ namespace ZENTANOR.RevitSlab.Verandah
 
             // The rotation angle c is the only value converted to API units here; b, h, b1 and h1
             // are passed to the family type as given.
-            slabEdge.SetParameter(BuiltInParameter.SLAB_EDGE_ROTATION_ANGLE, dicPara["c"] * System.Math.PI / 180.0);//旋转角度
+            slabEdge.SetParameter(BuiltInParameter.SLAB_EDGE_ROTATION_ANGLE, dicPara["c"].ToRadian());//旋转角度
             listElement.Add(slabEdge);
             return listElement;
         }

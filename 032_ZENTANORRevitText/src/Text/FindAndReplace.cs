@@ -307,20 +307,28 @@ namespace ZENTANOR.RevitText.Text
 
             if (CurrentIndex > -1)
             {
-                string str = txtContent.Text;
-                // With "abcXYde", a hit at 3 and find text "XY", last = 5 and the result is "abc"
-                // + replacement + "de".
-                int last = CurrentIndex + m_OldFindValue.Length;
-                string newstr = str.Substring(0, CurrentIndex)
-                    + cboReplaceValue.Text
-                    + str.Substring(last, str.Length - last);
-                txtContent.Text = newstr;
+                ReplaceAt(CurrentIndex);
 
                 // 替换
                 UpdateToRevit();
 
                 SetTextSelect();
             }
+        }
+
+        /// <summary>
+        /// Puts the replacement text in place of the found text at index.
+        /// </summary>
+        private void ReplaceAt(int index)
+        {
+            string str = txtContent.Text;
+            // With "abcXYde", a hit at 3 and find text "XY", last = 5 and the result is "abc"
+            // + replacement + "de".
+            int last = index + m_OldFindValue.Length;
+            string newstr = str.Substring(0, index)
+                + cboReplaceValue.Text
+                + str.Substring(last, str.Length - last);
+            txtContent.Text = newstr;
         }
 
         private void btnReplaceAllCur_Click(object sender, EventArgs e)
@@ -331,8 +339,7 @@ namespace ZENTANOR.RevitText.Text
                 int hit = Find(m_OldFindValue, 0, FindOptions);
                 while (hit > -1)
                 {
-                    txtContent.Text = txtContent.Text.Substring(0, hit) + cboReplaceValue.Text
-                        + txtContent.Text.Substring(hit + m_OldFindValue.Length);
+                    ReplaceAt(hit);
                     hit = Find(m_OldFindValue, hit + cboReplaceValue.Text.Length, FindOptions);
                 }
 

@@ -200,7 +200,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             PrepareSharedParameters();
             Transaction trans = new Transaction(wrapper.Doc, "ModifyStairData");
             trans.Start();
-            List<Element> elements = wrapper.Doc.FilterElements(BuiltInCategory.OST_Stairs, false).ToList().FindAll(p => p is Stairs);
+            List<Element> elements = GetData();
             try
             {
                 for (int i = 0; i < elements.Count; i++)

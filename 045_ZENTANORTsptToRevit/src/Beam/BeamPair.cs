@@ -133,25 +133,12 @@ namespace ZENTANOR.TsptToRevit.Beam
         public List<Curve> GetCurves(){
             Curve firstCurve = FirstCurve;
             Curve secondCurve = SecondCurve;
-            XYZ secondStart = secondCurve.StartPoint();
-            XYZ secondEnd = secondCurve.EndPoint();
-            if (firstCurve.EndPoint().DistanceTo(secondStart) < firstCurve.EndPoint().DistanceTo(secondEnd))
-            {
-                XYZ temp = secondStart;
-                secondStart = secondEnd;
-                secondEnd = temp;
-            }
-            Curve secondBack;
-            if (secondCurve is Line)
-            {
-                secondBack = PubMethodR.CreateBound(secondEnd, secondStart);
-            }
-            else
-            {
-                secondBack = PubMethodR.NewArc(secondEnd, secondStart, secondCurve.MiddlePoint());
-            }
-            Line firstEndLine = PubMethodR.CreateBound(firstCurve.EndPoint(), secondEnd);
-            Line firstStartLine = PubMethodR.CreateBound(secondStart, firstCurve.StartPoint());
+            // The second edge runs back from its end nearer the first edge's end, so the caps do
+            // not cross.
+            Curve secondBack = firstCurve.EndPoint().DistanceTo(secondCurve.StartPoint()) < firstCurve.EndPoint().DistanceTo(secondCurve.EndPoint())
+                ? secondCurve : secondCurve.Reverse();
+            Line firstEndLine = PubMethodR.CreateBound(firstCurve.EndPoint(), secondBack.StartPoint());
+            Line firstStartLine = PubMethodR.CreateBound(secondBack.EndPoint(), firstCurve.StartPoint());
             List<Curve> curves = new List<Curve>{firstCurve,firstEndLine,secondBack,firstStartLine};
             return curves;
         }

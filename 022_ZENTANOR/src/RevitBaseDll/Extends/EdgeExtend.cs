@@ -25,8 +25,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 // Each point is measured from the first point, and a segment pointing up or down
                 // along Z, of any length, counts as vertical.
                 var newVectory = ePoint.Subtract(sPoint);
-                var direction = newVectory.Normalize();
-                if (direction.IsEqual(normal) || direction.IsEqual(normal.Negate()))
+                if (newVectory.IsParallel(normal))
                 {
                     return true;
                 }

@@ -966,47 +966,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
         /// </summary>
         public static List<JointBase> GetAccessory(List<string> listText)
         {
-            List<JointBase> listResult = new List<JointBase>();
-            List<string> listJointData = GetItemByType(listText, "ACCESSORY");
-            if (listJointData != null && listJointData.Count > 0)
-            {
-                List<FileThickData> listThick = LoadDataManage.GetData<FileThickData>(listText, "THICK");
-
-                // Each five-field line builds its own JointBase from the last line with more than
-                // five fields, or a plain JointBase when there is none, then fills in its group
-                // and angles and adds it.
-                JointBase temp = new JointBase();
-                string[] baseValues = null;
-                foreach (string mDataAll in listJointData)
-                {
-                    string[] arrayStrValue = mDataAll.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                    if (arrayStrValue.Length == 5 && temp != null) //ACCESSORY节点非0结构
-                    {
-                        int groupID = Convert.ToInt32(arrayStrValue[0]);
-                        double headingAngle = Convert.ToDouble(arrayStrValue[2]);
-                        double pitchAngle = Convert.ToDouble(arrayStrValue[3]);
-                        double bankAngle = Convert.ToDouble(arrayStrValue[4]);
-                        temp = baseValues != null ? GetBaseByStr(baseValues, listThick) : new JointBase();
-                        temp.GroupId = groupID;
-                        temp.HeadingAngle = headingAngle;
-                        temp.PitchAngle = pitchAngle;
-                        temp.BankAngle = bankAngle;
-                        temp.TranslateFrom = GetXYZByStr(arrayStrValue[1]);
-                        listResult.Add(temp);
-                    }
-                    else if (arrayStrValue.Length > 5)//ACCESSORY节点零结构
-                    {
-                        // This is split again without RemoveEmptyEntries so that empty fields keep
-                        // their positions when passed to NewData.
-                        arrayStrValue = mDataAll.Split(new char[] { ',' });
-                        // GetBaseByStr returns null when the type is unknown or blank, and the
-                        // five-field lines after it are then skipped.
-                        baseValues = arrayStrValue;
-                        temp = GetBaseByStr(arrayStrValue, listThick);
-                    }
-                }
-            }
-            return listResult;
+            return LoadDataManage.GetAccessory(listText);
         }
 
         /// <summary>
@@ -1109,52 +1069,6 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                 }
             }
             return listResult;
-        }
-
-        /// <summary>
-        /// 根据类型生成对应对象
-        /// </summary>
-        /// <param name="str"></param>
-        /// <returns></returns>
-        private static JointBase GetBaseByStr(string[] values, List<FileThickData> thickList)
-        {
-            JointBase result = null;
-            string str = values[1].Trim().ToUpper();
-            if (!string.IsNullOrEmpty(str))
-            {
-                // The type name is made from "ZENTANOR.T3ptToRevit." plus field 1 in upper case
-                // and matched ignoring case, only within the assembly that contains JointBase. It
-                // gives null if that type does not exist or does not derive from JointBase.
-                string temp = "ZENTANOR.T3ptToRevit." + str;
-                result = System.Reflection.Assembly.GetAssembly(typeof(JointBase)).CreateInstance(temp, true) as JointBase;
-                if (result != null)
-                {
-                    result = result.NewData(values, thickList);
-                }
-            }
-            return result;
-        }
-
-        /// <summary>
-        /// 由字符串生成XYZ类
-        /// </summary>
-        /// <param name="str"></param>
-        private static ZentanorXYZ GetXYZByStr(string str)
-        {
-            // A string with fewer than two numbers gives (0,0,0), and with only two numbers z
-            // stays 0.
-            ZentanorXYZ result = new ZentanorXYZ(0, 0, 0);
-            string[] arrayStr = str.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-            if (arrayStr.Length >= 2)
-            {
-                result.x = arrayStr[0].ToDouble();
-                result.y = arrayStr[1].ToDouble();
-            }
-            if (arrayStr.Length >= 3)
-            {
-                result.z = arrayStr[2].ToDouble();
-            }
-            return result;
         }
 
         /// <summary>

@@ -221,7 +221,7 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
             G_WdScheduleIds.Clear();
             foreach (ViewSchedule vs in new FilteredElementCollector(doc).OfClass(typeof(ViewSchedule)).Cast<ViewSchedule>())
             {
-                if (vs.GetEntity(WDSCommonData.EsSchema).IsValid())
+                if (WDSCommonData.IsZentanorScheduleView(vs))
                 {
                     G_WdScheduleIds.Add(vs.Id);
                 }
