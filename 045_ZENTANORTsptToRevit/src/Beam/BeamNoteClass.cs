@@ -99,8 +99,8 @@ namespace ZENTANOR.TsptToRevit.Beam
             {
                 List<TddEntity> s_layerList = dwgWrapp.GetTddEntityLayer(s_Layer_List);
                 List<TddEntity> hide_layerList = dwgWrapp.GetTddEntityLayer(hide_Layer_List);
-                if (s_layerList.Count > 0) GetGroupNote(s_layerList).ForEach(p => { p.SerialNo = No++; beamGroupList.Add(p); });
-                if (hide_layerList.Count > 0) GetGroupNote(hide_layerList).ForEach(p => { p.SerialNo = No++; beamGroupList.Add(p); });
+                GetGroupNote(s_layerList).ForEach(p => { p.SerialNo = No++; beamGroupList.Add(p); });
+                GetGroupNote(hide_layerList).ForEach(p => { p.SerialNo = No++; beamGroupList.Add(p); });
             }
             else
             {
@@ -110,6 +110,11 @@ namespace ZENTANOR.TsptToRevit.Beam
         }
         private List<BeamGroupEntity> GetGroupNote(List<TddEntity> beamNoteList)
         {
+            // An empty layer gives no groups.
+            if (beamNoteList.Count == 0)
+            {
+                return new List<BeamGroupEntity>();
+            }
             Dictionary<int, List<TddEntity>> noteGroupDict = new Dictionary<int, List<TddEntity>>();
             List<BeamGroupEntity> noteGroupList = new List<BeamGroupEntity>();
             string layerName = string.Empty;
@@ -117,14 +122,13 @@ namespace ZENTANOR.TsptToRevit.Beam
             int No = 0;
             // Entities are grouped in order of handle, which means the order they were created in
             // the drawing. A note's texts and leader must be consecutive in this order to end up
-            // in one group. noteList must not be empty.
+            // in one group.
             var noteList = beamNoteList.OrderBy(p => p.Handle);
 
             NewProgressForm(noteList.Count() + 1, "正在进行标注分组...");
             m_ProgressForm.UpdateProgressBar();
             // This matches texts whose first three characters are up to two non-digits followed by
-            // "L". Only such texts start or end a group, and a text shorter than three characters
-            // is matched as a whole.
+            // "L". Only such texts start or end a group.
             string pattern = @"\A\D{0,2}L";
             Regex r = new Regex(pattern);
             TddEntity note0 = noteList.ElementAt(0);
@@ -189,7 +193,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 if (note.RXClassName == "AcDbText" && layerName == "梁集中标注")
                 {
                     TddText t_note = noteList.ElementAt(i) as TddText;
-                    Match m = r.Match(t_note.TextString.Substring(0, Math.Min(3, t_note.TextString.Length)));
+                    Match m = r.Match(t_note.TextString);
                     if (string.IsNullOrEmpty(m.Value))
                     {
                         m_ProgressForm.UpdateProgressBar();
@@ -250,7 +254,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                                 if (firstNote.RXClassName == "AcDbText")
                                 {
                                     TddText secText = firstNote as TddText;
-                                    Match m2 = r.Match(secText.TextString.Substring(0, Math.Min(3, secText.TextString.Length)));
+                                    Match m2 = r.Match(secText.TextString);
                                     if (!string.IsNullOrEmpty(m2.Value))
                                     {
                                         int count = tempList.Count - 1;
