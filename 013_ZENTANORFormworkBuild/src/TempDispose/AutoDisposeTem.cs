@@ -104,8 +104,9 @@ namespace ZENTANOR.FormworkBuild.TempDispose
                     {
                         // A curve already merged at another joint of the run is merged again
                         // in place of the segment it holds; a joint already merged adds nothing.
-                        Curve first = result.ToList().Find(p => p.Relation(refcurves[0]).IsInside2) ?? refcurves[0];
-                        Curve second = result.ToList().Find(p => p.Relation(refcurves[1]).IsInside2) ?? refcurves[1];
+                        List<Curve> merged = result.ToList();
+                        Curve first = merged.Find(p => p.Relation(refcurves[0]).IsInside2) ?? refcurves[0];
+                        Curve second = merged.Find(p => p.Relation(refcurves[1]).IsInside2) ?? refcurves[1];
                         if (first == second)
                             continue;
                         CurveArray kept = new CurveArray();

@@ -300,9 +300,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                             (val1[i] as FamilyInstance).SetParameter("型钢类型", "");  // 型钢类型
                             (val1[i] as FamilyInstance).SetParameter("型钢面积(m²)", 0d);  // 型钢面积
                         }
-                        (val1[i] as FamilyInstance).SetParameter("梁长", pickElement.GetParameterDouble(BuiltInParameter.INSTANCE_LENGTH_PARAM)); // 梁长
-                        (val1[i] as FamilyInstance).SetParameter("混凝土体积(m³)", (val1[i] as FamilyInstance).GetParameterDouble("混凝土面积(m²)") * pickElement.GetParameterDouble(BuiltInParameter.INSTANCE_LENGTH_PARAM)); // 混凝土体积（m³）
-                        (val1[i] as FamilyInstance).SetParameter("型钢体积(m³)", (val1[i] as FamilyInstance).GetParameterDouble("型钢面积(m²)") * pickElement.GetParameterDouble(BuiltInParameter.INSTANCE_LENGTH_PARAM)); // 型钢体积（m³）
+                        double beamLength = pickElement.GetParameterDouble(BuiltInParameter.INSTANCE_LENGTH_PARAM);
+                        (val1[i] as FamilyInstance).SetParameter("梁长", beamLength); // 梁长
+                        (val1[i] as FamilyInstance).SetParameter("混凝土体积(m³)", (val1[i] as FamilyInstance).GetParameterDouble("混凝土面积(m²)") * beamLength); // 混凝土体积（m³）
+                        (val1[i] as FamilyInstance).SetParameter("型钢体积(m³)", (val1[i] as FamilyInstance).GetParameterDouble("型钢面积(m²)") * beamLength); // 型钢体积（m³）
                         // Volume parameters read back the area just set in this same open
                         // transaction, so the area must be written before them.
                         count++;
