@@ -43,8 +43,8 @@ namespace ZENTANOR.XTCenter.Business.CreateRevitProject
         }
 
         /// <summary>
-        /// Records the file as an archive of this folder, then copies it to the storage's Other
-        /// subfolder.
+        /// Copies the file to the storage's Other subfolder, then records it as an archive of this
+        /// folder.
         /// </summary>
         public void UploadFile(string savePath)
         {

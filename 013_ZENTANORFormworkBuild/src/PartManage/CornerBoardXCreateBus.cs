@@ -375,8 +375,8 @@ namespace ZENTANOR.FormworkBuild.PartManage
             listIns.Sort(new CurveXYZComparer(linetemp.Reverse()));
             ptIns = listIns[0];
             ptIns2 = listIns[listIns.Count - 1];
-            // Vertical rotation axis through the insertion point; 100 is only a height in API
-            // units that gives the axis a length.
+            // Vertical rotation axis through the insertion point; the point one unit above gives
+            // the axis a length.
             Line line = XYZExtend.NewLine(ptIns, new XYZ(ptIns.X, ptIns.Y, ptIns.Z + 1));
             //加载族文件
             if (blnVectial)

@@ -262,7 +262,7 @@ namespace ZENTANOR.XTManage.Common.Forms
         private List<ZentanorTreeNode> GetCheckedNodes(ZentanorTreeView treeView)
         {
             // The walk descends into every department or group node and returns each checked
-            // user. A user who sits in two checked groups is returned twice.
+            // user. A checked user who sits in two groups is returned twice.
             List<ZentanorTreeNode> CheckedNodes = new List<ZentanorTreeNode>();
             foreach (ZentanorTreeNode node in treeView.Nodes)
             {

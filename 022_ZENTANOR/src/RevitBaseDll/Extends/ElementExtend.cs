@@ -173,8 +173,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
             strCatName = "";
             strTypeName = "";
 
-            // The switch compares the exact runtime type name, so subclasses and any other types
-            // fall to default and leave both outputs empty. For family instances, the family name
+            // The switch compares the exact runtime type name, so subclasses not listed (the roof
+            // ones are) and any other types fall to default and leave both outputs empty. For family instances, the family name
             // is returned in the category slot, and for walls the wall kind is returned there.
             switch (elem.GetType().Name)
             {

@@ -227,8 +227,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <summary>
         /// Each column becomes a vertical line from its start Z to its end Z. When the column axis
         /// lies within half its larger plan side of the beam curve, the line moves onto the
-        /// projection point on the beam. A column counts only if its Z span, measured together with
-        /// the beam's box, exceeds 96% of the beam's box height. For example, a beam box 10 high
+        /// projection point on the beam. A column counts only if its Z overlap with the beam's box
+        /// exceeds 96% of the beam's box height. For example, a beam box 10 high
         /// needs a zIntersect above 9.6.
         /// </summary>
         protected override Curve IntersectElementCurve(Element elem, Element elemSplit)
