@@ -718,11 +718,8 @@ namespace ZENTANOR.FamilyDB.ServerConfig
                         {
                             this.Cursor = System.Windows.Forms.Cursors.Default;
                         }
-                    }
-                    // Runs before the database row and the tree node are removed. If the folder
-                    // is in use, the configuration is kept; a missing folder is skipped.
-                    if (System.IO.Directory.Exists(dirName))
-                    {
+                        // Runs before the database row and the tree node are removed. If the
+                        // folder is in use, the configuration is kept; a missing folder is skipped.
                         try
                         {
                             System.IO.Directory.Delete(dirName);//试探性的删除一下，防止服务器正在使用这个文件夹

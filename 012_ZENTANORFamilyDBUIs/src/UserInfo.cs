@@ -134,10 +134,7 @@ namespace ZENTANOR.FamilyDB.UIs
             catch (Exception ex)
             {
                 MessageShow.Show(ex);
-                return;
             }
-            this.DialogResult = DialogResult.OK;
-            this.Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

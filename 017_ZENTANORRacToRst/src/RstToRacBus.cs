@@ -576,7 +576,6 @@ namespace ZENTANOR.RacToRst
             }
             double width = floorData.Width;
             Autodesk.Revit.DB.FloorType floorType = wrapper.Doc.GetFloorType(width);
-            var para11 = floorType == null ? null : floorType.get_Parameter(BuiltInParameter.FLOOR_ATTR_DEFAULT_THICKNESS_PARAM);
             // The thickness from the file is already in model units, converted while parsing. The
             // floor type is matched on that value.
             if (level != null && floorType != null)

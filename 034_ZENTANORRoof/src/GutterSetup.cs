@@ -292,7 +292,7 @@ namespace ZENTANOR.Roof
             {
                 ret.Append(edge.Reference);
             }
-            else if (edgesZs.Count > 1)
+            else
             {
                 foreach (var face in elem.GetFaces())
                 {

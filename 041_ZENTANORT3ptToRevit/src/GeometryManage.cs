@@ -106,19 +106,11 @@ namespace ZENTANOR.T3ptToRevit
                         if (data != null)
                         {
                             mesh.mXDataId = AddRevitStructreData(data);
-                            Add3DInfo(mesh);
                         }
-                        else
-                        {
-                            Add3DInfo(mesh);
-                        }
+                        Add3DInfo(mesh);
 
                         m_ProgressForm.UpdateProgressBar();
                     }
-                }
-                catch
-                {
-                    throw;
                 }
                 finally {
                     m_ProgressForm.CloseForm();

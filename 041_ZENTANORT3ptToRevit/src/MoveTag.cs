@@ -120,30 +120,23 @@ namespace ZENTANOR.T3ptToRevit
         private void UpdateToModel(TagMoveOption tagOption)
         {
             // Failures while moving are passed on to the caller, which shows them and rolls back.
-            try
+            if (tagOption.Host != null)
             {
-                if (tagOption.Host != null)
+                switch (tagOption.Style)
                 {
-                    switch (tagOption.Style)
-                    {
-                        case TsptTagStyle.I:
-                            UpdateToModelI(tagOption);
-                            break;
-                        case TsptTagStyle.L:
-                            UpdateToModelL(tagOption);
-                            break;
-                        case TsptTagStyle.T:
-                            UpdateToModelT(tagOption);
-                            break;
-                        default:
-                            UpdateToModelUnknown(tagOption);
-                            break;
-                    }
+                    case TsptTagStyle.I:
+                        UpdateToModelI(tagOption);
+                        break;
+                    case TsptTagStyle.L:
+                        UpdateToModelL(tagOption);
+                        break;
+                    case TsptTagStyle.T:
+                        UpdateToModelT(tagOption);
+                        break;
+                    default:
+                        UpdateToModelUnknown(tagOption);
+                        break;
                 }
-            }
-            catch (Exception)
-            {
-                throw;
             }
         }
 

@@ -63,10 +63,6 @@ namespace ZENTANOR.DotNetDll.WinForms
         {
             // The column array must be non-null and non-empty, and must contain no null entries.
             this.AssetObject(colInfos);
-            if (needDataSource != null)
-            {
-                this.AssetObject(needDataSource);
-            }
             this.colInfos = colInfos;
 
             if (needDataSource != null)

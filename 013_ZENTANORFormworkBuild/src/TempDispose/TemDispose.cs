@@ -254,9 +254,8 @@ namespace ZENTANOR.FormworkBuild.TempDispose
             int num3 = (int)Math.Floor(ditBoard / 300);
             int num2 = num3 - 1;
             int num1 = num2 - 1;
-            // cNum / num is already integer division, so Floor does not change the result.
             object[] data = new[] { num3, num2, num1 }.Where(num => num > 0)
-                .Select(num => (object)GetString(num, (int)Math.Floor(Convert.ToDouble(cNum / num)), cNum % num)).ToArray();
+                .Select(num => (object)GetString(num, cNum / num, cNum % num)).ToArray();
             return data;
         }
 

@@ -41,7 +41,6 @@ namespace ZENTANOR.Roof.Steps
                 IntPtr m_parenthWnd = RevitProcess.GetMainWindowHandle();//获取revit主窗口句柄
                 Dictionary<string, object> typePara = null;
                 double height = 0;
-                double offset = 0;
                 Stairs1 setup=null;
                 if (isTrue)
                 {
@@ -52,16 +51,15 @@ namespace ZENTANOR.Roof.Steps
                     setup = new Stairs1(m_parenthWnd, false);
                 }
                 bool flag = true;
-                // Reread after each dialog round, so the wall-pick branch follows the type chosen
-                // in the dialog.
-                string type=setup.typeName;//族类型名称
                 // The dialog reopens after each placement until the user cancels, and cancelling
                 // ends the command as Succeeded.
                 while (flag)
                 {
                     DialogResult result = setup.ShowDialog();
                     if (result == DialogResult.Cancel) { break; }
-                    type=setup.typeName;
+                    // Read after each dialog round, so the wall-pick branch follows the type
+                    // chosen in the dialog.
+                    string type=setup.typeName;//族类型名称
                     if (type.Contains("基于墙"))
                     {
                         // A missing pick or a non-wall element ends the whole command, not just
@@ -73,7 +71,7 @@ namespace ZENTANOR.Roof.Steps
                         }
                         Wall wall = wrapper.Doc.GetElement(r) as Wall;
                         if (wall == null) { return Result.Cancelled; }
-                        offset = wrapper.Doc.GetWallSweepOrSteps(wall, out height);
+                        wrapper.Doc.GetWallSweepOrSteps(wall, out height);
                     }
                     setup.GetTypeParams(out typePara);
                     transaction.Start();

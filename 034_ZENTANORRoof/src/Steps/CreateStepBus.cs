@@ -54,10 +54,6 @@ namespace ZENTANOR.Roof.Steps
                     frmSetup=new Step1(intPtr, false);
                 }
 
-                // Reread after each dialog round, so the wall-pick branch follows the type chosen
-                // in the dialog; the placement loop rereads frmSetup.typeName as well.
-                string typeName=frmSetup.typeName;
-
                 bool flag=true;
                 // flag is never cleared, so only Cancel, a failed wall pick or an exception ends
                 // the loop.
@@ -69,7 +65,9 @@ namespace ZENTANOR.Roof.Steps
                     }
                     else
                     {
-                        typeName=frmSetup.typeName;
+                        // Read after each dialog round, so the wall-pick branch follows the type
+                        // chosen in the dialog; the placement loop rereads frmSetup.typeName as well.
+                        string typeName=frmSetup.typeName;
                         if (typeName=="基于墙")
                         {
                             // A null or non-wall pick ends the whole command, not just this round.

@@ -135,8 +135,9 @@ namespace ZENTANOR.Room.HelperClass
                 room.SetParameter("墙装高度", wallHeight.ConvertToAPI());
 
                 //获取门与窗
-                List<FamilyInstance> roomDoors = doors.FindAll(p => (p.Room != null && p.Room.Id.IntegerValue == room.Id.IntegerValue) || (p.FromRoom != null && p.FromRoom.Id.IntegerValue == room.Id.IntegerValue) || (p.ToRoom != null && p.ToRoom.Id.IntegerValue == room.Id.IntegerValue));
-                List<FamilyInstance> roomWindows = windows.FindAll(p => (p.Room != null && p.Room.Id.IntegerValue == room.Id.IntegerValue) || (p.FromRoom != null && p.FromRoom.Id.IntegerValue == room.Id.IntegerValue) || (p.ToRoom != null && p.ToRoom.Id.IntegerValue == room.Id.IntegerValue));
+                Predicate<FamilyInstance> inRoom = p => (p.Room != null && p.Room.Id.IntegerValue == room.Id.IntegerValue) || (p.FromRoom != null && p.FromRoom.Id.IntegerValue == room.Id.IntegerValue) || (p.ToRoom != null && p.ToRoom.Id.IntegerValue == room.Id.IntegerValue);
+                List<FamilyInstance> roomDoors = doors.FindAll(inRoom);
+                List<FamilyInstance> roomWindows = windows.FindAll(inRoom);
 
                 double doorWidth = 0;
                 double doorHeight = 0;
@@ -203,14 +204,13 @@ namespace ZENTANOR.Room.HelperClass
             double winodwWidth = instance.Symbol.GetParameterDouble(BuiltInParameter.WINDOW_WIDTH);
             double winHeight = instance.Symbol.GetParameterDouble(BuiltInParameter.WINDOW_HEIGHT);
             double floorHeight = instance.GetParameterDouble(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM);
-            double height = instance.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED);
             // The cast yields null if the referenced element is not a Level, and then reading
             // Elevation throws.
             double levelHeight = (instance.GetParameterElement(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM) as Autodesk.Revit.DB.Level).Elevation;
 
             floorHeight += levelHeight;
             wallSkirtHeight += levelHeight;
-            height = floorHeight + winHeight;
+            double height = floorHeight + winHeight;
             if (floorHeight < wallSkirtHeight)
             {
                 if (wallSkirtHeight > height)
@@ -255,11 +255,10 @@ namespace ZENTANOR.Room.HelperClass
             double windowWidth = instance.Symbol.GetParameterDouble(BuiltInParameter.WINDOW_WIDTH);
             double windowHeight = instance.Symbol.GetParameterDouble(BuiltInParameter.WINDOW_HEIGHT);
             double floorHeight = instance.GetParameterDouble(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM);
-            double height = instance.GetParameterDouble(BuiltInParameter.HOST_AREA_COMPUTED);
             double levelHeight = (instance.GetParameterElement(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM) as Autodesk.Revit.DB.Level).Elevation;
             floorHeight += levelHeight;
             wallSkirtHeight += levelHeight;
-            height = floorHeight + windowHeight;
+            double height = floorHeight + windowHeight;
             if (floorHeight < wallSkirtHeight)
             {
                 if (wallSkirtHeight > height)

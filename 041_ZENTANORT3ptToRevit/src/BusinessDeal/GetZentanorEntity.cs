@@ -122,9 +122,6 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                     DataRow row = ProjectDeal.DtWallJLQ.Rows[i];
                     try
                     {
-                        //实体类
-                        Entity entity = new Entity();
-                        entity.TypeId = EntityType.WALL;
                         string id = row["DefId"].ToString();
 
                         //获得层的信息
@@ -160,14 +157,12 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                             start1 = int.Parse(floors[0]);
                             end1 = int.Parse(floors[1]);
                         }
-                        entity.Height  = height;
-                        entity.Thick = thickness;
-                        entity.Bulge = bulge;
 
                         //遍历所有楼层
                         for (int j = start1; j <= end1; j++)
                         {
-                            entity = new Entity();
+                            //实体类
+                            Entity entity = new Entity();
                             entity.TypeId = EntityType.WALL;
                             entity.Height = height;
                             entity.Thick = thickness;
@@ -256,11 +251,6 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                     try
                     {
                         DataRow row = rows[i];
-                        // A fresh Entity is made for each storey in the loop below.
-                        Entity entity = new Entity();
-                        entity.TypeId = EntityType.COLUMN;
-                        entity.Section = new Section();
-
                         string floorRange = row["FloorRange"].ToString().Trim();
                         //获得宽高
                         double width = double.Parse(row["B"].ToString().Trim());
@@ -303,7 +293,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                             floor = j;
                             // Each storey gets its own entity placed on the base of that storey.
                             floorHigh = m_AllLevels[floor - 1];
-                            entity = new Entity();
+                            Entity entity = new Entity();
                             entity.TypeId = EntityType.COLUMN;
                             entity.Section = new Section();
 

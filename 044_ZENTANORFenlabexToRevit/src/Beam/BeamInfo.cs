@@ -121,10 +121,6 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                     }                 
                     waisteReabr = element.GetParameterString("梁纵向构造筋或扭筋");
                 }
-                else
-                {
-                    continue;
-                }
             }          
             return waisteReabr;
         }
@@ -148,10 +144,6 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                     }
                     hoopRebar = element.GetParameterString("梁箍筋");
                 }
-                else
-                {
-                    continue;
-                }
             }
             return hoopRebar;
         }
@@ -174,10 +166,6 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                         break;
                     }
                     downRebar = element.GetParameterString("梁下部纵筋");
-                }
-                else
-                {
-                    continue;
                 }
             }
             return downRebar;

@@ -63,13 +63,6 @@ namespace ZENTANOR.WindowDoor.Forms
 
         #region 事件处理
 
-        /// <summary>
-        /// Clicks only change the selection; it is recorded against the fixed type when OK is
-        /// pressed.
-        /// </summary>
-        private void tableLayoutImages_ImageClicked(object sender, EventArgs e)
-        {
-        }
 
         #endregion
 
@@ -273,7 +266,6 @@ namespace ZENTANOR.WindowDoor.Forms
             this.tableLayoutImages.SelectedKey = null;
             this.tableLayoutImages.Size = new System.Drawing.Size(304, 261);
             this.tableLayoutImages.TabIndex = 0;
-            this.tableLayoutImages.ImageClicked += new System.EventHandler<System.EventArgs>(this.tableLayoutImages_ImageClicked);
             // 
             // btnCancel
             // 
@@ -316,7 +308,8 @@ namespace ZENTANOR.WindowDoor.Forms
 
 
         /// <summary>
-        /// Writes the whole static dictionary, every type and not only this one, to the
+        /// Records the selected image against the fixed type (clicks only change the selection),
+        /// then writes the whole static dictionary, every type and not only this one, to the
         /// configuration.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)

@@ -101,8 +101,6 @@ namespace ZENTANOR.XTManage.Common.Forms
         public void Initialize(GridColumnInfo[] colInfos, EventHandler<NeedDataSourceEventArgs> needDataSource, EventHandler<DataBindingEventArgs> dataBinding)
         {
             AssetObject(colInfos);
-            if (needDataSource != null)
-                AssetObject(needDataSource);
 
             this.colInfos = colInfos;
 

@@ -235,16 +235,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         public override int GetHashCode()
         {
-            if (this.Curve != null && SupportArcCheck)
-            {
-                // Summing the parts makes the hash independent of which endpoint is first; only
-                // Direction separates an edge from its reverse.
-                return Start.GetHashCode() + End.GetHashCode() + Direction.GetHashCode();
-            }
-            else
-            {
-                return Start.GetHashCode() + End.GetHashCode() + Direction.GetHashCode();
-            }
+            // Summing the parts makes the hash independent of which endpoint is first; only
+            // Direction separates an edge from its reverse.
+            return Start.GetHashCode() + End.GetHashCode() + Direction.GetHashCode();
         }
 
         public override string ToString()

@@ -337,14 +337,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             catch
             {
-                if (tran != null && tran.GetStatus() == TransactionStatus.Started)
-                {
-                    tran.RollBack();
-                }
                 return false;
             }
             finally
             {
+                // Disposing a started transaction rolls it back.
                 if (tran != null)
                 {
                     tran.Dispose();

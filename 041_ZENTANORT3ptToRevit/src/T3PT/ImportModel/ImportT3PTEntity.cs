@@ -1513,59 +1513,52 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                     }
                     if (entity.Curves.Count > 0)
                     {
-                        try
+                        //清空
+                        curvePoints.Clear();
+                        double? tempZ = null;
+                        foreach (var item in entity.Curves)
                         {
-                            //清空
-                            curvePoints.Clear();
-                            double? tempZ = null;
-                            foreach (var item in entity.Curves)
+                            Curve tempCurve = item.CreateCurve();
+                            if (tempCurve != null)
                             {
-                                Curve tempCurve = item.CreateCurve();
-                                if (tempCurve != null)
-                                {
-                                    tempCurve = tempCurve.AddZ(entity.EleVation.ConvertToAPI());
-                                    XYZ startPt, endPt;
+                                tempCurve = tempCurve.AddZ(entity.EleVation.ConvertToAPI());
+                                XYZ startPt, endPt;
 
-                                    startPt = tempCurve.StartPoint();
-                                    endPt = tempCurve.EndPoint();
-                                    if (!curvePoints.Exists(p => p.IsEqual(startPt)))
-                                    {
-                                        curvePoints.Add(startPt);
-                                    }
-                                    if (!curvePoints.Exists(p => p.IsEqual(endPt)))
-                                    {
-                                        curvePoints.Add(endPt);
-                                    }
-                                    // tempHeight ends up as the lowest Z among all edge end
-                                    // points. The floor is placed at that height and higher
-                                    // vertices are lifted afterwards.
-                                    if (!tempHeight.HasValue || endPt.Z < tempHeight.Value)
-                                    {
-                                        tempHeight = endPt.Z;
-                                    }
-                                    if (!tempHeight.HasValue || startPt.Z < tempHeight.Value)
-                                    {
-                                        tempHeight = startPt.Z;
-                                    }
-                                    if (!tempZ.HasValue)
-                                    {
-                                        tempZ = startPt.Z;
-                                    }
-                                    // The outline counts as uneven when any end point's Z differs
-                                    // from the first start Z by more than the 31 mm tolerance.
-                                    // Only then is the slab shape edited.
-                                    if (!tempZ.Value.IsAlmostEqual(startPt.Z, 31.0.ConvertToAPI())
-                                        || !tempZ.Value.IsAlmostEqual(endPt.Z, 31.0.ConvertToAPI()))
-                                    {
-                                        isheightDiff = true;
-                                    }
-                                    curveArray.Append(tempCurve);
+                                startPt = tempCurve.StartPoint();
+                                endPt = tempCurve.EndPoint();
+                                if (!curvePoints.Exists(p => p.IsEqual(startPt)))
+                                {
+                                    curvePoints.Add(startPt);
                                 }
+                                if (!curvePoints.Exists(p => p.IsEqual(endPt)))
+                                {
+                                    curvePoints.Add(endPt);
+                                }
+                                // tempHeight ends up as the lowest Z among all edge end
+                                // points. The floor is placed at that height and higher
+                                // vertices are lifted afterwards.
+                                if (!tempHeight.HasValue || endPt.Z < tempHeight.Value)
+                                {
+                                    tempHeight = endPt.Z;
+                                }
+                                if (!tempHeight.HasValue || startPt.Z < tempHeight.Value)
+                                {
+                                    tempHeight = startPt.Z;
+                                }
+                                if (!tempZ.HasValue)
+                                {
+                                    tempZ = startPt.Z;
+                                }
+                                // The outline counts as uneven when any end point's Z differs
+                                // from the first start Z by more than the 31 mm tolerance.
+                                // Only then is the slab shape edited.
+                                if (!tempZ.Value.IsAlmostEqual(startPt.Z, 31.0.ConvertToAPI())
+                                    || !tempZ.Value.IsAlmostEqual(endPt.Z, 31.0.ConvertToAPI()))
+                                {
+                                    isheightDiff = true;
+                                }
+                                curveArray.Append(tempCurve);
                             }
-                        }
-                        catch (Exception)
-                        {
-                            throw;
                         }
                     }
                     if (tempHeight != null)
