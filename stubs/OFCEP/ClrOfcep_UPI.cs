@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: the engine's interface calls. Init_COcDataBase starts an
+// ZENTANOR.T3ptInterfaceWrap: the engine's interface calls. Init_COcDataBase starts an
 // empty model database (OcDataStore). The joint queries answer from the joints that the model
 // holds (OcJoint); the joint 3D dialog lists the named joints and their parts (it draws no 3D).
 // The rest is the engine's own work, which is not rebuilt (plain stand-ins): its plugins, its

@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: the engine's menu commands. Opening, saving and closing the
+// ZENTANOR.T3ptInterfaceWrap: the engine's menu commands. Opening, saving and closing the
 // project work on the model database (OcDataStore), and so does the export of the model to the
 // add-in as .rit text (OcRitFile). The rest is the engine's own work, which is not rebuilt
 // (plain stand-ins): importing through its plugins, exporting through them, design, code check

@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap. The engine itself is outside code that no registry serves;
+// ZENTANOR.T3ptInterfaceWrap. The engine itself is outside code that no registry serves;
 // this keeps its record database for real: records by handle under a class name
 // ("CData" + the name the Add/getData call carries, e.g. CDataDcpPColumn), key maps by class,
 // links between records through their id members, transactions, and the project file (XML).

@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap and from the joint rows that 041_ZENTANORT3ptToRevit reads
+// ZENTANOR.T3ptInterfaceWrap and from the joint rows that ZENTANOR.T3ptToRevit reads
 // (LoadDataManage.GetJointNode and GetAccessory): the joints that a model file gives. The
 // engine's design of joints is not rebuilt; the joints and their parts are records of the model
 // database (OcDataStore), kept, saved and read back like every record:

@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: turns a record object (public fields and read/write
+// ZENTANOR.T3ptInterfaceWrap: turns a record object (public fields and read/write
 // properties, lists, dictionaries and arrays) into XML and fills an object back from it.
 // The record store keeps every record in this form and writes it to the project file.
 using System;

@@ -1,6 +1,6 @@
 // Replacement of the structural database engine (OFCEP), written from both sides: the records
-// that 002_ZENTANORT3ptInterfaceWrap stores in the model database (OcDataStore) and the .rit
-// text that 041_ZENTANORT3ptToRevit reads back (LoadDataManage, DataConvert.GetRit and the
+// that ZENTANOR.T3ptInterfaceWrap stores in the model database (OcDataStore) and the .rit
+// text that ZENTANOR.T3ptToRevit reads back (LoadDataManage, DataConvert.GetRit and the
 // File*Data classes: one "*TITLE" line per section, then comma separated rows, lengths in mm).
 // Only what that reader reads and the database holds is written: floors, nodes with their floor, sections,
 // thicknesses, the members with their floor and end eccentricities, the axes, and the joints

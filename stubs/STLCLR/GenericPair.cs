@@ -1,5 +1,5 @@
 // Small working replacement of the .NET Framework's STL/CLR library, written from the project's
-// callers (part 035): a pair of two values.
+// callers (part ZENTANOR.Room): a pair of two values.
 namespace Microsoft.VisualC.StlClr
 {
     /// <summary>Two values kept together.</summary>

@@ -1,5 +1,6 @@
 // Replacement of the ActiveRecord mapping attributes (Castle.ActiveRecord), written from the
-// callers in parts 048, 003 and 049. ActiveRecordStarter reads them to build NHibernate mappings.
+// callers in parts ZENTANOR.XTManage.Common, ZENTANOR.XTCenter.Business and
+// ZENTANOR.XTManageTools. ActiveRecordStarter reads them to build NHibernate mappings.
 using System;
 
 namespace Castle.ActiveRecord

@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: look-ups in the model database by class, link and handle.
+// ZENTANOR.T3ptInterfaceWrap: look-ups in the model database by class, link and handle.
 using System.Collections.Generic;
 using Zentanor.T3ptEntityData.Ge;
 

@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: nodes, floors and member records of the model database.
+// ZENTANOR.T3ptInterfaceWrap: nodes, floors and member records of the model database.
 using Zentanor.T3ptEntityData.Db;
 using Zentanor.T3ptEntityData.DCPData.Ofcep_Db_Post;
 

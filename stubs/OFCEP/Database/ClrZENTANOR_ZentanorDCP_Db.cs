@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: the merged beams of the model database.
+// ZENTANOR.T3ptInterfaceWrap: the merged beams of the model database.
 using Zentanor.T3ptEntityData.Db;
 using Zentanor.T3ptEntityData.DCPData;
 

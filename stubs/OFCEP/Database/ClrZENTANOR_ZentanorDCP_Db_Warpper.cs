@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: the members, axes, holes, loads and reinforcement of the
+// ZENTANOR.T3ptInterfaceWrap: the members, axes, holes, loads and reinforcement of the
 // model database. Each record's class is "CData" + the name in the call (CDataDcpPColumn).
 using Zentanor.T3ptEntityData.Db;
 using Zentanor.T3ptEntityData.Db.Axis;

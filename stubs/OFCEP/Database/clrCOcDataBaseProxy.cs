@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: state and transactions of the model database (OcDataStore).
+// ZENTANOR.T3ptInterfaceWrap: state and transactions of the model database (OcDataStore).
 using Zentanor.T3ptEntityData.Db;
 
 namespace OFCEP.Database

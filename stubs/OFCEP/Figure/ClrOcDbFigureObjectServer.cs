@@ -1,5 +1,5 @@
 // Replacement of the structural database engine (OFCEP), written from the callers in
-// 002_ZENTANORT3ptInterfaceWrap: the figure object database (lines, texts, dimensions ...
+// ZENTANOR.T3ptInterfaceWrap: the figure object database (lines, texts, dimensions ...
 // that the engine's drawing commands put there; those commands are stand-ins here, see
 // ClrOfcep_UPI_Menu). Records are read the same way as in the model database.
 using System.Collections.Generic;

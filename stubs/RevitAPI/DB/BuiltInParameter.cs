@@ -144,7 +144,7 @@ namespace Autodesk.Revit.DB
         SLAB_EDGE_ROTATION_ANGLE = -1000135,
         SLABEDGE_COPERAGE = -1000136,
         SLAB_EDGE_PROFILE_PARAM = -1000137,
-        WALL_SWEEP_PROFILE_PARAM = -1012800, // the gutter list (034) reads it by this number
+        WALL_SWEEP_PROFILE_PARAM = -1012800, // the gutter list (ZENTANOR.Roof) reads it by this number
         WALL_SWEEP_LEVEL_PARAM = -1000139,
         WALL_SWEEP_WALL_OFFSET_PARAM = -1000140,
         WALL_SWEEP_OFFSET_PARAM = -1000141,

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: an entity's colour, which the callers only turn into text.
+// ZENTANOR.TsptInterfaceWrap: an entity's colour, which the callers only turn into text.
 // It holds the colour index of the drawing file (0 by block, 256 by layer, 1..255 the palette).
 namespace Teigha.Colors
 {

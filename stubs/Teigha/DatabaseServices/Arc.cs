@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a circular arc, counter-clockwise from StartAngle to
+// ZENTANOR.TsptInterfaceWrap: a circular arc, counter-clockwise from StartAngle to
 // EndAngle (radians from the X axis) about Center, in the XY plane.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: the block table of a Database, listing the ids of its
+// ZENTANOR.TsptInterfaceWrap: the block table of a Database, listing the ids of its
 // block table records (*Model_Space, *Paper_Space).
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a named space of a drawing holding its entities, in
+// ZENTANOR.TsptInterfaceWrap: a named space of a drawing holding its entities, in
 // the order the drawing file gives them.
 using System.Collections;
 using System.Collections.Generic;

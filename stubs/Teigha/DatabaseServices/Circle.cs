@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a full circle in the XY plane; it starts and ends at its
+// ZENTANOR.TsptInterfaceWrap: a full circle in the XY plane; it starts and ends at its
 // point on the X axis side.
 using System;
 using Teigha.Geometry;

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: an entity that is a path from a start point to an end
+// ZENTANOR.TsptInterfaceWrap: an entity that is a path from a start point to an end
 // point.
 using System;
 using Teigha.Geometry;

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: an object of a Database. Disposing it closes what the
+// ZENTANOR.TsptInterfaceWrap: an object of a Database. Disposing it closes what the
 // caller opened; the object stays in its database.
 using System;
 using Teigha.Runtime;

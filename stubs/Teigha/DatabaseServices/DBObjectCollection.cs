@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a list of objects that a call fills, such as Explode.
+// ZENTANOR.TsptInterfaceWrap: a list of objects that a call fills, such as Explode.
 using System.Collections;
 using System.Collections.Generic;
 

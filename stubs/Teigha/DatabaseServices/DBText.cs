@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a line of text. Angles are radians. Position is where
+// ZENTANOR.TsptInterfaceWrap: a line of text. Angles are radians. Position is where
 // the text starts; AlignmentPoint is the point it is justified to, given only when the text is
 // not left-aligned on its baseline (IsDefaultAlignment), else the origin.
 using Teigha.Geometry;

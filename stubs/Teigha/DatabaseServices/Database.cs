@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap. The library itself is outside code that no registry serves;
+// ZENTANOR.TsptInterfaceWrap. The library itself is outside code that no registry serves;
 // this keeps what the callers use of it for real: a drawing database that holds its entities in
 // block table records (*Model_Space, *Paper_Space), opened through object ids, with points,
 // vectors and transformation matrices that compute.

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: reads the ENTITIES section of a DXF text file (pairs of lines,
+// ZENTANOR.TsptInterfaceWrap: reads the ENTITIES section of a DXF text file (pairs of lines,
 // a group code and its value) into the model space, or the paper space for an entity marked 67 = 1.
 // It makes the kinds of entity the callers convert: LINE, ARC, CIRCLE, TEXT, LWPOLYLINE and SOLID,
 // with their common groups (5 handle, 8 layer, 6 line type, 62 colour, 48 line type scale,

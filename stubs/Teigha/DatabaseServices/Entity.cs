@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: an entity of a drawing with the properties every kind
+// ZENTANOR.TsptInterfaceWrap: an entity of a drawing with the properties every kind
 // shares, as the drawing file gives them (a missing value takes the file format's default).
 using System;
 using Teigha.Colors;

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: the box that holds an entity, from its lowest to its
+// ZENTANOR.TsptInterfaceWrap: the box that holds an entity, from its lowest to its
 // highest coordinates.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: the handle that names an object for good in its drawing
+// ZENTANOR.TsptInterfaceWrap: the handle that names an object for good in its drawing
 // file; its text is the hexadecimal form the file writes.
 namespace Teigha.DatabaseServices
 {

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a straight line between two points.
+// ZENTANOR.TsptInterfaceWrap: a straight line between two points.
 using Teigha.Geometry;
 
 namespace Teigha.DatabaseServices

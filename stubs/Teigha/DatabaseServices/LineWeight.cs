@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: the line weight of an entity: the named values, or the
+// ZENTANOR.TsptInterfaceWrap: the line weight of an entity: the named values, or the
 // weight in hundredths of a millimetre as the drawing file gives it (its text is then the number).
 namespace Teigha.DatabaseServices
 {

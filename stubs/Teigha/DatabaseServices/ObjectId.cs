@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: the id of an object of a Database; opening it gives the
+// ZENTANOR.TsptInterfaceWrap: the id of an object of a Database; opening it gives the
 // object itself. Objects here are never erased, so the open flags change nothing.
 using System;
 

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: how an object is opened. The callers only read.
+// ZENTANOR.TsptInterfaceWrap: how an object is opened. The callers only read.
 namespace Teigha.DatabaseServices
 {
     public enum OpenMode

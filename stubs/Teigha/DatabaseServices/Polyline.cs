@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a flat polyline: vertices at height Elevation, each
+// ZENTANOR.TsptInterfaceWrap: a flat polyline: vertices at height Elevation, each
 // with a start and end width and a bulge for the segment to the next vertex (the tangent of a
 // quarter of the arc's included angle, positive counter-clockwise; 0 a straight segment).
 using System;

@@ -1,6 +1,6 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: the kind of one segment of a Polyline (from vertex i to
-// the next). Its numbers are the ones TddSegmentType of 004 holds.
+// ZENTANOR.TsptInterfaceWrap: the kind of one segment of a Polyline (from vertex i to
+// the next). Its numbers are the ones TddSegmentType of ZENTANOR.TsptEntityData.DatabaseServices holds.
 namespace Teigha.DatabaseServices
 {
     public enum SegmentType

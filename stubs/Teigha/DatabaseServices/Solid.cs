@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a filled outline of three or four corners (a triangle
+// ZENTANOR.TsptInterfaceWrap: a filled outline of three or four corners (a triangle
 // repeats its third corner as the fourth).
 using System;
 using Teigha.Geometry;

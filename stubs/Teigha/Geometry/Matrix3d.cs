@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a transformation of space as a 4x4 matrix that acts on a
+// ZENTANOR.TsptInterfaceWrap: a transformation of space as a 4x4 matrix that acts on a
 // point taken as a column (x, y, z, 1). a * b applies b first, then a.
 using System;
 

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a point in space. Points compare equal when every coordinate
+// ZENTANOR.TsptInterfaceWrap: a point in space. Points compare equal when every coordinate
 // is equal; TransformBy applies a Matrix3d.
 namespace Teigha.Geometry
 {

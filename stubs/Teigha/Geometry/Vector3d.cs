@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: a direction or displacement in space.
+// ZENTANOR.TsptInterfaceWrap: a direction or displacement in space.
 namespace Teigha.Geometry
 {
     public struct Vector3d

@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: the run-time class of a drawing object, which the callers
+// ZENTANOR.TsptInterfaceWrap: the run-time class of a drawing object, which the callers
 // switch on by name (AcDbLine, AcDbText, ...; the subclass names of the DXF format).
 namespace Teigha.Runtime
 {

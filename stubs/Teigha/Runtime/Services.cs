@@ -1,5 +1,5 @@
 // Replacement of the Teigha drawing library, written from the callers in
-// 007_ZENTANORTsptInterfaceWrap: the library's run-time services, which its callers open around
+// ZENTANOR.TsptInterfaceWrap: the library's run-time services, which its callers open around
 // every use of a drawing database. This replacement needs no start-up, so it holds nothing.
 using System;
 
