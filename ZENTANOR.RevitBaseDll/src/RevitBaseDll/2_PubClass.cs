@@ -46,9 +46,9 @@ namespace ZENTANOR.RevitBaseDll
     /// </summary>
     public class FamilySymbolCompare : IComparer<FamilySymbol>
     {
-        public int Compare(FamilySymbol obj1, FamilySymbol obj2)
+        public int Compare(FamilySymbol symbol1, FamilySymbol symbol2)
         {
-            return obj1.CompareTo(obj2);
+            return symbol1.CompareTo(symbol2);
         }
     }
 
@@ -74,22 +74,22 @@ namespace ZENTANOR.RevitBaseDll
         /// <summary>
         /// Layer count is the primary key; width only breaks ties between equal counts.
         /// </summary>
-        public int Compare(WallType obj1, WallType obj2)
+        public int Compare(WallType wallType1, WallType wallType2)
         {
-            if (obj1.GetLayerCount() == obj2.GetLayerCount())
+            if (wallType1.GetLayerCount() == wallType2.GetLayerCount())
             {
-                if (obj1.Width.IsEqual(obj2.Width))
+                if (wallType1.Width.IsEqual(wallType2.Width))
                 {
                     return 0;
                 }
-                if (obj1.Width > obj2.Width)
+                if (wallType1.Width > wallType2.Width)
                 {
                     return 1;
                 }
                 return -1;
             }
 
-            if (obj1.GetLayerCount() > obj2.GetLayerCount())
+            if (wallType1.GetLayerCount() > wallType2.GetLayerCount())
                 return 1;
             return -1;
         }
@@ -104,22 +104,22 @@ namespace ZENTANOR.RevitBaseDll
         /// Layer count is the primary key; GetFloorThick only breaks ties, using the same tolerance
         /// as IsEqual.
         /// </summary>
-        public int Compare(FloorType obj1, FloorType obj2)
+        public int Compare(FloorType floorType1, FloorType floorType2)
         {
-            if (obj1.GetLayerCount() == obj2.GetLayerCount())
+            if (floorType1.GetLayerCount() == floorType2.GetLayerCount())
             {
-                if (obj1.GetFloorThick().IsEqual(obj2.GetFloorThick()))
+                if (floorType1.GetFloorThick().IsEqual(floorType2.GetFloorThick()))
                 {
                     return 0;
                 }
-                if (obj1.GetFloorThick() > obj2.GetFloorThick())
+                if (floorType1.GetFloorThick() > floorType2.GetFloorThick())
                 {
                     return 1;
                 }
                 return -1;
             }
 
-            if (obj1.GetLayerCount() > obj2.GetLayerCount())
+            if (floorType1.GetLayerCount() > floorType2.GetLayerCount())
                 return 1;
             return -1;
         }

@@ -87,12 +87,12 @@ namespace ZENTANOR.RevitBaseDll
         /// </summary>
         public static object GetTagItem(this ComboBox drpList)
         {
-            object obj = null;
+            object tag = null;
             if (drpList.SelectedItem is KeyValueEntity)
             {
-                obj = ((KeyValueEntity)drpList.SelectedItem).Tag;
+                tag = ((KeyValueEntity)drpList.SelectedItem).Tag;
             }
-            return obj;
+            return tag;
         }
         public static T GetTagItemT<T>(this ComboBox drpList) where T : class
         {
@@ -352,16 +352,16 @@ namespace ZENTANOR.RevitBaseDll
         {
             for (int i = 0; i < drpList.Items.Count; i++)
             {
-                object obj = drpList.Items[i];
-                if (obj is KeyValueEntity)
+                object entry = drpList.Items[i];
+                if (entry is KeyValueEntity)
                 {
-                    if (((KeyValueEntity)obj).Key == strKey)
+                    if (((KeyValueEntity)entry).Key == strKey)
                     {
                         drpList.SelectedIndex = i;
                         return true;
                     }
                 }
-                else if (obj.ToString() == strKey)
+                else if (entry.ToString() == strKey)
                 {
                     drpList.SelectedIndex = i;
                     return true;
@@ -376,16 +376,16 @@ namespace ZENTANOR.RevitBaseDll
         {
             for (int i = 0; i < drpList.Items.Count; i++)
             {
-                object obj = drpList.Items[i];
-                if (obj is KeyValueEntity)
+                object entry = drpList.Items[i];
+                if (entry is KeyValueEntity)
                 {
-                    if (((KeyValueEntity)obj).Value == strValue)
+                    if (((KeyValueEntity)entry).Value == strValue)
                     {
                         drpList.SelectedIndex = i;
                         return true;
                     }
                 }
-                else if (obj.ToString() == strValue)
+                else if (entry.ToString() == strValue)
                 {
                     drpList.SelectedIndex = i;
                     return true;

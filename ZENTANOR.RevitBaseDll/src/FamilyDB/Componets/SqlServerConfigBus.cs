@@ -81,13 +81,13 @@ namespace ZENTANOR.FamilyDB.Componets
                     string sql = "update Pub_GuidKey_Tb set Key_Code = Key_Code + 1 where Key_Type = {0} and Key_Year = {1}";
                     // The counter row is per key type and year; when no row was updated, this is
                     // the first key of the year and the counter starts at 1.
-                    int num = m_DataAccess.ExecuteSql(sql, new object[] { strKey, Year });
-                    if (num <= 0)
+                    int updatedRows = m_DataAccess.ExecuteSql(sql, new object[] { strKey, Year });
+                    if (updatedRows <= 0)
                     {
                         sql = "insert into Pub_GuidKey_Tb(Key_Type,Key_Year,Key_Code,YearNo) values ({0},{1},1,{2})";
                         // YearNo keeps the last two digits of the year, for example 2 digits out
                         // of a four-digit year string.
-                        num = m_DataAccess.ExecuteSql(sql, new object[] { strKey, Year, Year.ToString().Substring(2) });
+                        updatedRows = m_DataAccess.ExecuteSql(sql, new object[] { strKey, Year, Year.ToString().Substring(2) });
                     }
                     sql = "select Key_Code, YearNo from Pub_GuidKey_Tb where Key_Type = {0} and Key_Year = {1}";
                     DataTable dt = m_DataAccess.GetDataTable(sql, new object[] { strKey, Year });

@@ -138,29 +138,29 @@ namespace ZENTANOR.FamilyDB.Componets
         {
             // Shallow copy: strings are immutable so sharing them is harmless, but Tag is shared
             // by reference, so a mutable object in Tag is seen by both the original and the clone.
-            UserDataEntity obj = new UserDataEntity();
-            obj.CnName = this.CnName;
-            obj.Dept_ID = this.Dept_ID;
-            obj.DeptName = this.DeptName;
-            obj.EnableDate = this.EnableDate;
-            obj.IsEnable = this.IsEnable;
-            obj.IsOnline = this.IsOnline;
-            obj.OperDate = this.OperDate;
-            obj.OperUsrID = this.OperUsrID;
-            obj.Remark = this.Remark;
-            obj.RoleNames = this.RoleNames;
-            obj.Sex = this.Sex;
-            obj.Spec_ID = this.Spec_ID;
-            obj.SpecName = this.SpecName;
+            UserDataEntity clone = new UserDataEntity();
+            clone.CnName = this.CnName;
+            clone.Dept_ID = this.Dept_ID;
+            clone.DeptName = this.DeptName;
+            clone.EnableDate = this.EnableDate;
+            clone.IsEnable = this.IsEnable;
+            clone.IsOnline = this.IsOnline;
+            clone.OperDate = this.OperDate;
+            clone.OperUsrID = this.OperUsrID;
+            clone.Remark = this.Remark;
+            clone.RoleNames = this.RoleNames;
+            clone.Sex = this.Sex;
+            clone.Spec_ID = this.Spec_ID;
+            clone.SpecName = this.SpecName;
             // Tag is copied as the same reference, not duplicated; changes made through one
             // record's Tag show in the other.
-            obj.Tag = this.Tag;
-            obj.Usr_ID = this.Usr_ID;
-            obj.UsrName = this.UsrName;
-            obj.UsrPassword = this.UsrPassword;
-            obj.WorkPath = this.WorkPath;
-            obj.WorkServer = this.WorkServer;
-            return obj;
+            clone.Tag = this.Tag;
+            clone.Usr_ID = this.Usr_ID;
+            clone.UsrName = this.UsrName;
+            clone.UsrPassword = this.UsrPassword;
+            clone.WorkPath = this.WorkPath;
+            clone.WorkServer = this.WorkServer;
+            return clone;
         }
 
         #endregion

@@ -102,7 +102,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
                 //找到所有Dcp元素
                 all = ElementDataStorage.GetElementData<string, string>(doc.ProjectInformation, DataEnum.DCPNodes);
                 DcpElement ele;
-                List<DcpElement> temp2;
+                List<DcpElement> nodeElements;
                 if (all != null)
                 {
                     NodeIdDcpElementMap = new Dictionary<int, List<DcpElement>>();
@@ -119,20 +119,20 @@ namespace ZENTANOR.RevitBaseDll.BIMData
                             ele.NodeIds = GetElementNodeIds(temp[1]);
                             // The element is registered under every node it touches. This lets one
                             // node id give back all elements meeting at it.
-                            foreach (var item2 in ele.NodeIds)
+                            foreach (var nodeId in ele.NodeIds)
                             {
-                                temp2 = null;
-                                if (NodeIdDcpElementMap.ContainsKey(item2))
+                                nodeElements = null;
+                                if (NodeIdDcpElementMap.ContainsKey(nodeId))
                                 {
-                                    temp2 = NodeIdDcpElementMap[item2];
-                                    temp2.Add(ele);
-                                    NodeIdDcpElementMap[item2] = temp2;
+                                    nodeElements = NodeIdDcpElementMap[nodeId];
+                                    nodeElements.Add(ele);
+                                    NodeIdDcpElementMap[nodeId] = nodeElements;
                                 }
                                 else
                                 {
-                                    temp2 = new List<DcpElement>();
-                                    temp2.Add(ele);
-                                    NodeIdDcpElementMap.Add(item2, temp2);
+                                    nodeElements = new List<DcpElement>();
+                                    nodeElements.Add(ele);
+                                    NodeIdDcpElementMap.Add(nodeId, nodeElements);
                                 }
                             }
                             AllDcpElement.Add(ele);

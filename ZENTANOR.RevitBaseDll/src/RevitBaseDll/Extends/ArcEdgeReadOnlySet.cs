@@ -20,16 +20,16 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         public bool ContainsUnsigned(ArcEdge arcEdge)
         {
-            int num = this.IndexOfUnsigned(arcEdge);
-            return num > -1;
+            int index = this.IndexOfUnsigned(arcEdge);
+            return index > -1;
         }
 
         public ArcEdge FindUnsigned(ArcEdge arcEdge)
         {
-            int num = this.IndexOfUnsigned(arcEdge);
-            if (num > -1)
+            int index = this.IndexOfUnsigned(arcEdge);
+            if (index > -1)
             {
-                return base[num];
+                return base[index];
             }
             return null;
         }
@@ -40,18 +40,18 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         public int IndexOfUnsigned(ArcEdge arcEdge)
         {
-            int num = Math.Abs(arcEdge.Index);
+            int absIndex = Math.Abs(arcEdge.Index);
             for (int i = 0; i < this.Count; i++)
             {
                 ArcEdge edge = base[i];
-                if (num == 0 || edge.Index == 0)
+                if (absIndex == 0 || edge.Index == 0)
                 {
                     if (edge.EqualsUnsigned(arcEdge))
                     {
                         return i;
                     }
                 }
-                else if (Math.Abs(edge.Index) == num)
+                else if (Math.Abs(edge.Index) == absIndex)
                 {
                     return i;
                 }

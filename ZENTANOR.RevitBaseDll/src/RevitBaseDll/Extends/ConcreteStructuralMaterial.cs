@@ -50,14 +50,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
                         }
                     }
                     var match = ConcreteCompoundStructure.RegexConcrete.Match(strFlexname);
-                    string str1 = "";
+                    string concrete = "";
                     if (match.Success)
                     {
-                        str1 = match.Result("${concrete}");
+                        concrete = match.Result("${concrete}");
                     }
-                    if (str1 != null && str1 != string.Empty)
+                    if (concrete != null && concrete != string.Empty)
                     {
-                        re = str1.Substring(1).ToInt();
+                        re = concrete.Substring(1).ToInt();
                     }
                 }
                 return re;

@@ -633,16 +633,16 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static bool IsLinked(this Curve curve, IList<Curve> listCurve)
         {
-            bool flag = false;
+            bool linked = false;
             foreach (Curve c in listCurve)
             {
                 if (curve.IsLinked(c))
                 {
-                    flag = true;
+                    linked = true;
                     break;
                 }
             }
-            return flag;
+            return linked;
         }
 
         /// <summary>

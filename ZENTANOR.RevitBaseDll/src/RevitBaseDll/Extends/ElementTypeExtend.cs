@@ -28,24 +28,24 @@ namespace ZENTANOR.RevitBaseDll.Extends
         // Xx是否存在构件类型
         public static bool ExistElementType(this Document doc, BuiltInCategory cat)
         {
-            bool flag = false;
+            bool exists = false;
             var category = doc.GetCategory(cat);
             if (category != null)
             {
                 var eleTypes = doc.GetElements<ElementType>(cat);
                 if (eleTypes.Count > 0)
                 {
-                    flag = true;
+                    exists = true;
                 }
             }
 
-            return flag;
+            return exists;
         }
 
         // Xx是否存在构件类型
         public static bool ExistElementType(this Document doc, BuiltInCategory cat, BuiltInParameter para)
         {
-            bool flag = false;
+            bool exists = false;
             var category = doc.GetCategory(cat);
             if (category != null)
             {
@@ -57,13 +57,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     var etpid = et.GetParameterElementId(para);
                     if (etpid != ElementId.InvalidElementId)
                     {
-                        flag = true;
+                        exists = true;
                         break;
                     }
                 }
             }
 
-            return flag;
+            return exists;
         }
 
         /// <summary>

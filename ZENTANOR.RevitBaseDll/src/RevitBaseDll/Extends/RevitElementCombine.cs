@@ -383,14 +383,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
         private Curve[] GetCanClosedCurves(Curve[] listCurve,bool isBreak)
         {
             XPointInfoArray infos = new XPointInfoArray();
-            foreach (var item1 in listCurve)
+            foreach (var curve1 in listCurve)
             {
-                foreach (var item2 in listCurve)
+                foreach (var curve2 in listCurve)
                 {
                     // The curve is not tested against itself.
-                    if (!item1.IsEqual(item2))
+                    if (!curve1.IsEqual(curve2))
                     {
-                        var info = XPointInfo.Create(item1, item2);
+                        var info = XPointInfo.Create(curve1, curve2);
                         foreach (var vi in info)
                         {
                             if (vi.IsIntersect)
@@ -413,10 +413,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     if (plist0.Length >= 2)
                     {
                         var lc = item.GetBreakCurves(plist0, false);
-                        foreach (var item1 in lc)
+                        foreach (var piece in lc)
                         {
-                            if (!item1.ExsitsInlist(retBreaks))
-                                retBreaks.Add(item1);
+                            if (!piece.ExsitsInlist(retBreaks))
+                                retBreaks.Add(piece);
                         }
                     }
                 }
@@ -426,13 +426,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
             // points refer to the pieces before the break.
             infos.Clear();
 
-            foreach (var item1 in listCurve)
+            foreach (var curve1 in listCurve)
             {
-                foreach (var item2 in listCurve)
+                foreach (var curve2 in listCurve)
                 {
-                    if (!item1.IsEqual(item2))
+                    if (!curve1.IsEqual(curve2))
                     {
-                        var info = XPointInfo.Create(item1, item2);
+                        var info = XPointInfo.Create(curve1, curve2);
                         foreach (var vi in info)
                         {
                             if (vi.IsIntersect)

@@ -139,13 +139,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
                             // Several views can match one caption, e.g. "Level 1" and "Level 10"
                             // both occur in "Level 10 - P"; the longest name is taken as the most
                             // specific match, and on equal lengths the first one wins.
-                            int num = 0;
+                            int maxNameLength = 0;
                             for (int j = 0; j < list.Count; j++)
                             {
-                                if (list[j].Name.Length > num)
+                                if (list[j].Name.Length > maxNameLength)
                                 {
                                     designArchView = list[j];
-                                    num = list[j].Name.Length;
+                                    maxNameLength = list[j].Name.Length;
                                 }
                             }
                         }

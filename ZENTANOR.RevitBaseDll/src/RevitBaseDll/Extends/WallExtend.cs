@@ -516,21 +516,21 @@ namespace ZENTANOR.RevitBaseDll.Extends
                             // plane.
                             Curve line = subitem.AsCurve().GetTransformedEx(tran).NewZ(dZ);
                             CurveRelation cr = curve.Relation(line);
-                            var list2 = cr.IntersectPoint;
+                            var intersectPoints = cr.IntersectPoint;
                             // When an edge overlaps the curve there is no single intersection
                             // point, so the edge ends that lie on the curve are used instead.
-                            if (list2.Count == 0 && cr.IsGemination) // 重合
+                            if (intersectPoints.Count == 0 && cr.IsGemination) // 重合
                             {
                                 if (curve.IsOnCurve(line.StartPoint()))
                                 {
-                                    list2.Add(line.StartPoint());
+                                    intersectPoints.Add(line.StartPoint());
                                 }
                                 if (curve.IsOnCurve(line.EndPoint()))
                                 {
-                                    list2.Add(line.EndPoint());
+                                    intersectPoints.Add(line.EndPoint());
                                 }
                             }
-                            pts.AddRange(list2);
+                            pts.AddRange(intersectPoints);
                         }
                     }
                 }
@@ -628,13 +628,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 newWall.SetTopOffset(wall.GetTopOffset());
                 walls.Add(newWall);
             }
-            var list2 = wall.GetWindowAndDoorData();
+            var windowAndDoors = wall.GetWindowAndDoorData();
             // The door and window data is read before the source wall is deleted, because
             // deleting the host removes its inserts along with it.
             app.Doc.DeleteVer(wall);
-            if (list2.Count > 0)
+            if (windowAndDoors.Count > 0)
             {
-                foreach (var item in list2)
+                foreach (var item in windowAndDoors)
                 {
                     // Each insert is rehosted on the first new wall whose location curve
                     // contains its point at that wall's Z. An insert that falls inside a

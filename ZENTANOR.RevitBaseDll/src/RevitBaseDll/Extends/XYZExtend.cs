@@ -750,17 +750,17 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             var vector1 = firstVec.Normalize();
             var vector2 = secondVec.Normalize();
-            var flag = vector1.DotProduct(vector2);
+            var dot = vector1.DotProduct(vector2);
             // The dot product of unit vectors is 1 only for the same direction, within tolerance.
-            return flag.IsEqual(1);
+            return dot.IsEqual(1);
         }
         /// <summary> 检查两个向量是否相反方向 </summary>
         public static bool IsOppositeDirection(this XYZ firstVec, XYZ secondVec)
         {
             var vector1 = firstVec.Normalize();
             var vector2 = secondVec.Normalize();
-            var flag = vector1.DotProduct(vector2);
-            return flag.IsEqual(-1);
+            var dot = vector1.DotProduct(vector2);
+            return dot.IsEqual(-1);
         }
 
         /// <summary> 三位向量转换为线 </summary>

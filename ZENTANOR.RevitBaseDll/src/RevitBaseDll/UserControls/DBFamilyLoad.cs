@@ -111,7 +111,7 @@ namespace ZENTANOR.RevitBaseDll.UserControls
                 {
                     return string.Empty;
                 }
-                bool flag = false;
+                bool paramsChanged = false;
                 string newTypeName = string.Empty;
                 List<DbFamilyTypeParamV> newTypeParams = new List<DbFamilyTypeParamV>();
                 foreach (DataGridViewRow item in dgPara.Rows)
@@ -157,7 +157,7 @@ namespace ZENTANOR.RevitBaseDll.UserControls
                     {
                         paraValueNew.StorageValue = paraValueNew.Definition.ConvertToAPI(paraValue);
                         paraValueNew.StorageValueString = paraValue;
-                        flag = true;
+                        paramsChanged = true;
                     }
                     newTypeParams.Add(paraValueNew);
                     // The candidate type name joins every non-empty value with "x". For example,
@@ -179,7 +179,7 @@ namespace ZENTANOR.RevitBaseDll.UserControls
                     // A new or matching type is only sought when a value was edited or the current
                     // type has a blank name. Otherwise the current type name is returned
                     // unchanged.
-                    if (flag || string.IsNullOrEmpty(curFamilyType.FamilyTypeName.Trim()))
+                    if (paramsChanged || string.IsNullOrEmpty(curFamilyType.FamilyTypeName.Trim()))
                     {
                         tagFlag = true;
                         // Each existing type of the family is tested in turn. A type matches only

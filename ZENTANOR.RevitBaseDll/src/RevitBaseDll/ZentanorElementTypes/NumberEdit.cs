@@ -478,13 +478,13 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
             // Appends the lowest free "_n" suffix. Example: with "A" and "A_1" listed, "A" becomes
             // "A_2". Only names in the drop-down are checked.
             int i = 1;
-            string num = strTypeName + "_";
-            while (this.drpNumber.Items.Contains(num + i.ToString()))
+            string name = strTypeName + "_";
+            while (this.drpNumber.Items.Contains(name + i.ToString()))
             {
                 i++;
             }
-            num += i.ToString();
-            return num;
+            name += i.ToString();
+            return name;
         }
 
         /// <summary>
@@ -503,16 +503,16 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
                 {
                     try
                     {
-                        string str2 = this.tbRegular.Text;
+                        string rule = this.tbRegular.Text;
                         // The rule is "format,name1,name2,...": the first part is a string.Format
                         // pattern and each later part is a parameter's display name. Example:
                         // "H{0}x{1},Height,Width" with Height 200 and Width 100 gives "H200x100",
                         // then the uniqueness suffix if taken.
-                        string[] strArray = str2.Split(',');
+                        string[] strArray = rule.Split(',');
                         int nLen = strArray.GetCount();
                         if (nLen > 1)
                         {
-                            string str4 = strArray[0];
+                            string format = strArray[0];
                             string[] args = new string[nLen - 1];
                             for (int i = 1; i < strArray.GetCount(); i++)
                             {
@@ -524,7 +524,7 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
                                     args[i - 1] = this.dgvSectionPara.Rows[rowIndex].Cells["Value"].Value.ToString();
                                 }
                             }
-                            str = GetUniquelyNumber(string.Format(str4, args));
+                            str = GetUniquelyNumber(string.Format(format, args));
                         }
                     }
                     catch
