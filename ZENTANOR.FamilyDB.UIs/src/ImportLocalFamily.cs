@@ -103,10 +103,10 @@ namespace ZENTANOR.FamilyDB.UIs
             DbServerData serverUsed = null;
             foreach (DataRow row in ((SqlServerConfigBus) sqlDataBase.dataBus).GetFamilySavePaths().Rows)
             {
-                DbServerData data2 = ((SqlServerConfigBus) sqlDataBase.dataBus).CreateServerInfoData2(row);
-                if (data2.XType == "2")
+                DbServerData server = ((SqlServerConfigBus) sqlDataBase.dataBus).CreateServerInfoData2(row);
+                if (server.XType == "2")
                 {
-                    serverUsed = data2;
+                    serverUsed = server;
                     break;
                 }
             }
@@ -163,84 +163,84 @@ namespace ZENTANOR.FamilyDB.UIs
                 sqlDataBase.AddClassData(XDataTypes.Local, data);
                 this.AddMessage(data.ClassName);
                 List<DbFamilyData> familys = dataBase.GetFamilys(classID);
-                foreach (DbFamilyData data2 in familys)
+                foreach (DbFamilyData family in familys)
                 {
                     // The old family ID is needed for the local lookups of files, parameter defs
                     // and types.
-                    string family_ID = data2.Family_ID;
+                    string family_ID = family.Family_ID;
                     string key = sqlDataBase.dataBus.GetNewKey();
-                    data2.Family_ID = key;
-                    data2.Class_ID = newKey;
-                    sqlDataBase.AddFamilyData(XDataTypes.Local, data2);
-                    this.AddMessage(data2.FamilyName);
+                    family.Family_ID = key;
+                    family.Class_ID = newKey;
+                    sqlDataBase.AddFamilyData(XDataTypes.Local, family);
+                    this.AddMessage(family.FamilyName);
                     List<DbFamilyFileData> familyFiles = dataBase.GetFamilyFiles(family_ID);
-                    foreach (DbFamilyFileData data3 in familyFiles)
+                    foreach (DbFamilyFileData familyFile in familyFiles)
                     {
-                        data3.Family_ID = key;
-                        data3.Server_ID = serverUsed.Server_ID;
+                        familyFile.Family_ID = key;
+                        familyFile.Server_ID = serverUsed.Server_ID;
                         // Each file gets a new GUID name but keeps its extension. Previews append
                         // their own extension to it, so "g.rfa" with a ".png" preview becomes
                         // "g.rfa.png".
-                        string str7 = PubMethod.CreateGuidKey() + Path.GetExtension(data3.Alias);
-                        dataService.UploadFileHelper(data3.FullAlias, Path.Combine(serverUsed.SavePath, str7), false);
-                        if (!string.IsNullOrEmpty(data3.Picture2d))
+                        string newAlias = PubMethod.CreateGuidKey() + Path.GetExtension(familyFile.Alias);
+                        dataService.UploadFileHelper(familyFile.FullAlias, Path.Combine(serverUsed.SavePath, newAlias), false);
+                        if (!string.IsNullOrEmpty(familyFile.Picture2d))
                         {
-                            string path = str7 + Path.GetExtension(data3.Picture2d);
-                            dataService.UploadFileHelper(data3.FullPicture2d, Path.Combine(serverUsed.SavePath, path), false);
-                            data3.Picture2d = path;
+                            string path = newAlias + Path.GetExtension(familyFile.Picture2d);
+                            dataService.UploadFileHelper(familyFile.FullPicture2d, Path.Combine(serverUsed.SavePath, path), false);
+                            familyFile.Picture2d = path;
                         }
-                        if (!string.IsNullOrEmpty(data3.Picture3d))
+                        if (!string.IsNullOrEmpty(familyFile.Picture3d))
                         {
-                            string str9 = str7 + Path.GetExtension(data3.Picture3d);
-                            dataService.UploadFileHelper(data3.FullPicture3d, Path.Combine(serverUsed.SavePath, str9), false);
-                            data3.Picture3d = str9;
+                            string picture3dPath = newAlias + Path.GetExtension(familyFile.Picture3d);
+                            dataService.UploadFileHelper(familyFile.FullPicture3d, Path.Combine(serverUsed.SavePath, picture3dPath), false);
+                            familyFile.Picture3d = picture3dPath;
                         }
-                        if (!string.IsNullOrEmpty(data3.PictureSm))
+                        if (!string.IsNullOrEmpty(familyFile.PictureSm))
                         {
-                            string str10 = str7 + Path.GetExtension(data3.PictureSm);
-                            dataService.UploadFileHelper(data3.FullPictureSm, Path.Combine(serverUsed.SavePath, str10), false);
-                            data3.PictureSm = str10;
+                            string pictureSmPath = newAlias + Path.GetExtension(familyFile.PictureSm);
+                            dataService.UploadFileHelper(familyFile.FullPictureSm, Path.Combine(serverUsed.SavePath, pictureSmPath), false);
+                            familyFile.PictureSm = pictureSmPath;
                         }
-                        data3.Alias = str7;
-                        data3.SavePath = serverUsed.SavePath;
-                        sqlDataBase.AddFamilyFileData(XDataTypes.Local, data3);
-                        this.AddMessage(data3.FileName);
+                        familyFile.Alias = newAlias;
+                        familyFile.SavePath = serverUsed.SavePath;
+                        sqlDataBase.AddFamilyFileData(XDataTypes.Local, familyFile);
+                        this.AddMessage(familyFile.FileName);
                     }
                     List<DbFamilyParamDefData> familyParamDefs = dataBase.GetFamilyParamDefs(family_ID);
                     // The defs are fetched a second time on purpose. familyParamDefs gets new IDs
-                    // in the loop below, while list5 keeps the old local IDs so that type values
+                    // in the loop below, while oldParamDefs keeps the old local IDs so that type values
                     // can still be matched.
-                    List<DbFamilyParamDefData> list5 = dataBase.GetFamilyParamDefs(family_ID);
-                    foreach (DbFamilyParamDefData data4 in familyParamDefs)
+                    List<DbFamilyParamDefData> oldParamDefs = dataBase.GetFamilyParamDefs(family_ID);
+                    foreach (DbFamilyParamDefData paramDef in familyParamDefs)
                     {
                         string str11 = sqlDataBase.dataBus.GetNewKey();
-                        data4.ParamDef_ID = str11;
-                        data4.Family_ID = key;
-                        sqlDataBase.AddFamilyParamDefData(XDataTypes.Local, data4);
-                        this.AddMessage(data4.DefName);
+                        paramDef.ParamDef_ID = str11;
+                        paramDef.Family_ID = key;
+                        sqlDataBase.AddFamilyParamDefData(XDataTypes.Local, paramDef);
+                        this.AddMessage(paramDef.DefName);
                     }
                     List<DbFamilyTypeData> familyTypies = dataBase.GetFamilyTypies(family_ID);
-                    foreach (DbFamilyTypeData data5 in familyTypies)
+                    foreach (DbFamilyTypeData familyType in familyTypies)
                     {
                         // The old type ID is kept because the local parameter values are looked up
                         // by it after the new key replaces it.
-                        string family_ID_Old = data5.FamilyType_ID;
-                        string str13 = sqlDataBase.dataBus.GetNewKey();
-                        data5.FamilyType_ID = str13;
-                        data5.Family_ID = key;
-                        sqlDataBase.AddFamilyTypeData(XDataTypes.Local, data5);
-                        this.AddMessage(data5.FamilyTypeName);
-                        List<DbFamilyTypeParamVData> dbFTypeParamValues = dataBase.GetDbFTypeParamValues(family_ID_Old);
-                        foreach (DbFamilyTypeParamVData data6 in dbFTypeParamValues)
+                        string familyType_ID_Old = familyType.FamilyType_ID;
+                        string newTypeKey = sqlDataBase.dataBus.GetNewKey();
+                        familyType.FamilyType_ID = newTypeKey;
+                        familyType.Family_ID = key;
+                        sqlDataBase.AddFamilyTypeData(XDataTypes.Local, familyType);
+                        this.AddMessage(familyType.FamilyTypeName);
+                        List<DbFamilyTypeParamVData> dbFTypeParamValues = dataBase.GetDbFTypeParamValues(familyType_ID_Old);
+                        foreach (DbFamilyTypeParamVData paramValue in dbFTypeParamValues)
                         {
                             // The value's ParamDef_ID is the old local ID. It is resolved through
-                            // list5, and then mapped to the new def by DefName.
-                            DbFamilyParamDefData dbFamilyParamDef_Old = list5.Find(p => (p.ParamDef_ID == data6.ParamDef_ID));
-                            DbFamilyParamDefData data7 = familyParamDefs.Find(p => (p.DefName == dbFamilyParamDef_Old.DefName));
-                            data6.ParamDef_ID = data7.ParamDef_ID;
-                            data6.FamilyType_ID = str13;
-                            sqlDataBase.AddFamilyTypeParamValueData(XDataTypes.Local, data6);
-                            this.AddMessage(data7.DefName + " Value");
+                            // oldParamDefs, and then mapped to the new def by DefName.
+                            DbFamilyParamDefData dbFamilyParamDef_Old = oldParamDefs.Find(p => (p.ParamDef_ID == paramValue.ParamDef_ID));
+                            DbFamilyParamDefData newParamDef = familyParamDefs.Find(p => (p.DefName == dbFamilyParamDef_Old.DefName));
+                            paramValue.ParamDef_ID = newParamDef.ParamDef_ID;
+                            paramValue.FamilyType_ID = newTypeKey;
+                            sqlDataBase.AddFamilyTypeParamValueData(XDataTypes.Local, paramValue);
+                            this.AddMessage(newParamDef.DefName + " Value");
                         }
                     }
                 }

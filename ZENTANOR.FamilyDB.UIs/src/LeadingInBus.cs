@@ -214,14 +214,14 @@ namespace ZENTANOR.FamilyDB.UIs
             // Drops the first segment of the class path, up to the first backslash. For example,
             // "Root\A\B" becomes "A\B". With no backslash the path becomes empty, and files go
             // directly under the server save path.
-            int num = classPath.IndexOf("\\");
-            if (num < 0)
+            int slashIndex = classPath.IndexOf("\\");
+            if (slashIndex < 0)
             {
                 classPath = string.Empty;
             }
             else
             {
-                classPath = classPath.Substring(num + 1);
+                classPath = classPath.Substring(slashIndex + 1);
             }
             if (!File.Exists(filePath))
             {
