@@ -254,8 +254,7 @@ namespace ZENTANOR.FamilyDB.Componets
             // that editing a record does not count as a clash.
             string sqlStr = "SELECT count(1) FROM Pub_Server_Tb WHERE IP = {0} AND Server_ID <> {1} ";
             object[] prams = new object[] { strName, strID };
-            object obj = m_DataAccess.GetSingleValue(sqlStr, prams);
-            return Convert.ToInt32(obj) > 0;
+            return Convert.ToInt32(m_DataAccess.GetSingleValue(sqlStr, prams)) > 0;
         }
 
         /// <summary>
@@ -277,8 +276,7 @@ namespace ZENTANOR.FamilyDB.Componets
         {
             string sqlStr = "DELETE FROM Pub_Server_Tb WHERE Server_ID = {0} ";
             object[] prams = new object[] { strServer_ID };
-            int result = m_DataAccess.ExecuteSql(sqlStr, prams);
-            return result;
+            return m_DataAccess.ExecuteSql(sqlStr, prams);
         }
 
         /// <summary>
@@ -294,8 +292,7 @@ namespace ZENTANOR.FamilyDB.Componets
             }
             string sqlStr = "SELECT count(1) FROM Pub_Server_Tb a WHERE a.Server_ID = {0} ";
             object[] prams = new object[] { data.Server_ID };
-            object obj = m_DataAccess.GetSingleValue(sqlStr, prams);
-            if (Convert.ToInt32(obj) > 0)
+            if (Convert.ToInt32(m_DataAccess.GetSingleValue(sqlStr, prams)) > 0)
             {
                 return this.UpdateServerData(data);
             }
@@ -327,8 +324,7 @@ namespace ZENTANOR.FamilyDB.Componets
                     data.OperDate
                 };
 
-            int result = m_DataAccess.ExecuteSql(sqlStr, prams);
-            return result;
+            return m_DataAccess.ExecuteSql(sqlStr, prams);
         }
 
         /// <summary>
@@ -349,8 +345,7 @@ namespace ZENTANOR.FamilyDB.Componets
                     data.Usr_ID,
                     data.OperDate
                 };
-            int result = m_DataAccess.ExecuteSql(sqlStr, prams);
-            return result;
+            return m_DataAccess.ExecuteSql(sqlStr, prams);
         }
 
 

@@ -20,8 +20,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             profile.Append(lineX);
             profile.Append(lineY);
             
-            var result= createApp.NewPlane(profile);
-            return result;
+            return createApp.NewPlane(profile);
         }
         
     }

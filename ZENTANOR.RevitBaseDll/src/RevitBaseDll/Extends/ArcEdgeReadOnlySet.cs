@@ -20,8 +20,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         public bool ContainsUnsigned(ArcEdge arcEdge)
         {
-            int index = this.IndexOfUnsigned(arcEdge);
-            return index > -1;
+            return this.IndexOfUnsigned(arcEdge) > -1;
         }
 
         public ArcEdge FindUnsigned(ArcEdge arcEdge)

@@ -122,8 +122,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public static bool ExsitsInlist(this XYZ pt, IList<XYZ> listPoints)
         {
             if(listPoints == null || listPoints.Count <= 0) { return false; }
-            var bol = listPoints.Contains(pt, new XYZEqualComparer());
-            return bol;
+            return listPoints.Contains(pt, new XYZEqualComparer());
         }
 
         /// <summary> 检测点是否存在于点集合中 </summary>

@@ -332,8 +332,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                 {
                     if (queueCancels.Count > 0)
                     {
-                        var res = queueCancels.Dequeue();
-                        return res;
+                        return queueCancels.Dequeue();
                     }
                     else
                     {
