@@ -213,8 +213,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     List<DbFamilyParamDefData> oldParamDefs = dataBase.GetFamilyParamDefs(family_ID);
                     foreach (DbFamilyParamDefData paramDef in familyParamDefs)
                     {
-                        string str11 = sqlDataBase.dataBus.GetNewKey();
-                        paramDef.ParamDef_ID = str11;
+                        paramDef.ParamDef_ID = sqlDataBase.dataBus.GetNewKey();
                         paramDef.Family_ID = key;
                         sqlDataBase.AddFamilyParamDefData(XDataTypes.Local, paramDef);
                         this.AddMessage(paramDef.DefName);
