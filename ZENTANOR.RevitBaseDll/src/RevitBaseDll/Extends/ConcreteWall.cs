@@ -23,7 +23,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
       {
         m_wall = wall;
         // The structure is read from the wall's type, so it is shared by every wall of that type.
-        CCS = new ConcreteCompoundStructure(m_wall.WallType.GetCompoundStructure(), ((Element)wall).Document);
+        CCS = new ConcreteCompoundStructure(m_wall.WallType.GetCompoundStructure(), wall.Document);
       }
       else
       {

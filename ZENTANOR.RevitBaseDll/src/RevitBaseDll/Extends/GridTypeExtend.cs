@@ -539,7 +539,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 var lengthList = new List<double> { length1, length2 };
                 // The end-segment pattern is looked up by name with these segment lengths. If none
                 // is returned, the type keeps its current end pattern.
-                var patternEle = ((Element)gridType).Document.GetLinePatternByName("Tsz轴线末段填充图案", lengthList);
+                var patternEle = gridType.Document.GetLinePatternByName("Tsz轴线末段填充图案", lengthList);
                 if (patternEle != null)
                 {
                     gridType.SetParameter((BuiltInParameter)(-1006710), patternEle.Id);
@@ -552,7 +552,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 lengthList = new List<double> { length1, length2, length2, length2 };
                 // The middle pattern uses one dash followed by three short segments. It is
                 // assigned only when the lookup returns an element.
-                patternEle = ((Element)gridType).Document.GetLinePatternByName("Tsz轴线中段填充图案", lengthList);
+                patternEle = gridType.Document.GetLinePatternByName("Tsz轴线中段填充图案", lengthList);
                 if (patternEle != null)
                 {
                     gridType.SetParameter((BuiltInParameter)(-1006707), patternEle.Id);

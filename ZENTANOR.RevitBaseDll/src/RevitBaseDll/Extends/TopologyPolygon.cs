@@ -171,10 +171,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
             if (n < 3)
                 return 0;
 
-            double sum = (double)polygon[0].Y * ((double)polygon[n - 1].X - (double)polygon[1].X);
+            double sum = polygon[0].Y * (polygon[n - 1].X - polygon[1].X);
             for (int i = 1; i < n; i++)
             {
-                sum = sum + (double)polygon[i].Y * ((double)polygon[i - 1].X - (double)polygon[(i + 1) % n].X);
+                sum = sum + polygon[i].Y * (polygon[i - 1].X - polygon[(i + 1) % n].X);
             }
             return Math.Abs(sum / 2);
         }

@@ -128,7 +128,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                 {
                     // Only the level name is stored as the item, so the confirm handler maps
                     // ticked entries back to levels by name.
-                    chklbPlan.Items.Add((object)level.Name, false);
+                    chklbPlan.Items.Add(level.Name, false);
                 }
             }
         }
