@@ -71,8 +71,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig.Business
 @"SELECT count(1) FROM Pub_Server_Tb WHERE IP = {0} AND Server_ID <> {1} ";
 
             object[] objs = new object[] { strName, strID };
-            object temp = m_DataAccess.GetSingleValue(strSQL, objs);
-            return Convert.ToInt32(temp) > 0;
+            return Convert.ToInt32(m_DataAccess.GetSingleValue(strSQL, objs)) > 0;
         }
 
         /// <summary>
@@ -84,8 +83,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig.Business
 @"SELECT count(1) FROM Pub_Server_Tb WHERE XType = {0} ";
 
             object[] objs = new object[] { strXType };
-            object temp = m_DataAccess.GetSingleValue(strSQL, objs);
-            return Convert.ToInt32(temp) > 0;
+            return Convert.ToInt32(m_DataAccess.GetSingleValue(strSQL, objs)) > 0;
         }
 
         public DataTable GetServerInfo(string strServer_ID)
@@ -120,9 +118,8 @@ namespace ZENTANOR.FamilyDB.ServerConfig.Business
 @"SELECT count(1) FROM Pub_Server_Tb a WHERE a.Server_ID = {0} ";
 
             object[] objs = new object[] { data.Server_ID };
-            object temp = m_DataAccess.GetSingleValue(strSQL, objs);
             // One matching row means update, zero means insert.
-            if (Convert.ToInt32(temp) > 0)
+            if (Convert.ToInt32(m_DataAccess.GetSingleValue(strSQL, objs)) > 0)
             {
                 return UpdateServerInfo(data);
             }

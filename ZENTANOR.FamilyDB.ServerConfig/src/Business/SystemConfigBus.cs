@@ -31,8 +31,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig.Business
 @"SELECT count(1) FROM Pub_SystemConfig_Tb WHERE ConfigName = {0} ";
 
             object[] objs = new object[] { strName };
-            object temp = m_DataAccess.GetSingleValue(strSQL, objs);
-            return Convert.ToInt32(temp) > 0;
+            return Convert.ToInt32(m_DataAccess.GetSingleValue(strSQL, objs)) > 0;
         }
 
         /// <summary>
@@ -45,8 +44,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig.Business
 @"SELECT count(1) FROM Pub_SystemConfig_Tb WHERE ConfigName = {0} AND Config_ID <> {1} ";
 
             object[] objs = new object[] { strName, strID };
-            object temp = m_DataAccess.GetSingleValue(strSQL, objs);
-            return Convert.ToInt32(temp) > 0;
+            return Convert.ToInt32(m_DataAccess.GetSingleValue(strSQL, objs)) > 0;
         }
 
         public DataTable GetSystemConfigInfo(string strConfig_ID)
@@ -102,10 +100,9 @@ namespace ZENTANOR.FamilyDB.ServerConfig.Business
 @"SELECT count(1) FROM Pub_SystemConfig_Tb a WHERE a.Config_ID = {0} ";
 
             object[] objs = new object[] { data.Config_ID };
-            object temp = m_DataAccess.GetSingleValue(strSQL, objs);
             // A count above zero means the ID already exists and the row is updated; otherwise it
             // is inserted. This lets one call serve both the add and the edit paths.
-            if (Convert.ToInt32(temp) > 0)
+            if (Convert.ToInt32(m_DataAccess.GetSingleValue(strSQL, objs)) > 0)
             {
                 return UpdateSystemConfigInfo(data);
             }
