@@ -75,8 +75,7 @@ namespace ZENTANOR.RevitBaseDll
                                 {
                                     // Skips crossings already recorded so two beams meeting at one
                                     // point give a single split height.
-                                    bool flag = XYZExtend.ExsitsInlist(InterSection,ListForColumn);
-                                    if (!flag)
+                                    if (!XYZExtend.ExsitsInlist(InterSection,ListForColumn))
                                     {
                                         ListForColumn.Add(InterSection);
                                     }
