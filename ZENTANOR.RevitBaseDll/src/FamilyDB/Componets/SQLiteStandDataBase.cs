@@ -79,19 +79,19 @@ namespace ZENTANOR.FamilyDB.Componets
         {
             // Appends to dbFamily.Parameters without clearing it, so loading twice duplicates the
             // entries.
-            List<DbFamilyParamDefData> l1 = GetFamilyParamDefs(dbFamily.Family_ID);
-            if (l1 != null && l1.Count > 0)
+            List<DbFamilyParamDefData> paramDefs = GetFamilyParamDefs(dbFamily.Family_ID);
+            if (paramDefs != null && paramDefs.Count > 0)
             {
-                foreach (DbFamilyParamDefData data in l1)
+                foreach (DbFamilyParamDefData data in paramDefs)
                 {
                     data.FamilyInfo = dbFamily;
                     dbFamily.Parameters.Add(data);
                 }
             }
-            List<DbFamilyTypeData> l2 = GetFamilyTypies(dbFamily.Family_ID);
-            if (l2 != null && l2.Count > 0)
+            List<DbFamilyTypeData> familyTypes = GetFamilyTypies(dbFamily.Family_ID);
+            if (familyTypes != null && familyTypes.Count > 0)
             {
-                foreach (DbFamilyTypeData data in l2)
+                foreach (DbFamilyTypeData data in familyTypes)
                 {
                     data.FamilyInfo = dbFamily;
 

@@ -357,10 +357,10 @@ namespace ZENTANOR.RevitBaseDll.BIMData
             if (nodes != null && nodes.Count > 0)
             {
                 // An element is included when any one of its nodes is among the nearby nodes.
-                var temp = elements.FindAll(p => p.NodeIds.Exists(d => nodes.Exists(q => q.Id.Equals(d))));
-                if (temp != null && temp.Count > 0)
+                var nearElements = elements.FindAll(p => p.NodeIds.Exists(d => nodes.Exists(q => q.Id.Equals(d))));
+                if (nearElements != null && nearElements.Count > 0)
                 {
-                    foreach (var item in temp)
+                    foreach (var item in nearElements)
                     {
                         hnadles.Add(item.Id);
                     }

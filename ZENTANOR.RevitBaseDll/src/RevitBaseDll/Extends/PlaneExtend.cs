@@ -32,8 +32,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             // Signed distance is n·p − n·o. It is positive on the side the normal points to and
             // negative on the other side.
-            double num = plane.Normal.DotProduct(plane.Origin);
-            return (plane.Normal.DotProduct(point) - num);
+            double originDot = plane.Normal.DotProduct(plane.Origin);
+            return (plane.Normal.DotProduct(point) - originDot);
         }
 
         /// <summary>

@@ -452,18 +452,18 @@ namespace ZENTANOR.RevitBaseDll.Extends
             switch (flag)
             {
                 case 7:
-                    bool b7 = false;
+                    bool accepted = false;
                     if (elem is Wall)
                     {
-                        b7 = (elem as Wall).GetIsStructural();
+                        accepted = (elem as Wall).GetIsStructural();
                     }
                     else
                     {
                         // Any element that is not a wall is judged by category here, so under flag
                         // 7 an element with a null category would throw.
-                        b7 = elem.Category.IsEqual(BuiltInCategory.OST_StructuralColumns);
+                        accepted = elem.Category.IsEqual(BuiltInCategory.OST_StructuralColumns);
                     }
-                    return b7;
+                    return accepted;
                 case 5:
                     if (elem is Wall)
                     {

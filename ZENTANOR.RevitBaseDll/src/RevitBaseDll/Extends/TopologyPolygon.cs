@@ -569,19 +569,19 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
                 for (int i = 0; i < tempArcs.Count; i++)
                 {
-                    var temp = tempArcs[i];
+                    var candidate = tempArcs[i];
                     //找到下一条边，转换方向
-                    if (temp.Start.Vertex.IsEqual(lastVertex,XYZOptions.Z))
+                    if (candidate.Start.Vertex.IsEqual(lastVertex,XYZOptions.Z))
                     {
-                        nextArc = temp;
+                        nextArc = candidate;
                         tempArcs.RemoveAt(i);
                         break;
                     }
-                    else if (temp.End.Vertex.IsEqual(lastVertex, XYZOptions.Z))
+                    else if (candidate.End.Vertex.IsEqual(lastVertex, XYZOptions.Z))
                     {
                         // An edge that meets the chain at its end is reversed so that every edge
                         // in the result runs start to end.
-                        nextArc = temp.Reverse();
+                        nextArc = candidate.Reverse();
                         tempArcs.RemoveAt(i);
                         break;
                     }

@@ -241,16 +241,16 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                         boundBox.Min = ouline.MinimumPoint;
                         // The section box of the new 3D view is the outline between the two
                         // levels, with zero offset on both ends.
-                        View3D v3 = wrapper.Doc.GetPartThreeDView(boundBox, "", true);
-                        v3.DisplayStyle = DisplayStyle.Wireframe;
+                        View3D view3D = wrapper.Doc.GetPartThreeDView(boundBox, "", true);
+                        view3D.DisplayStyle = DisplayStyle.Wireframe;
 
                         // Commit comes before switching the active view, since a view created
                         // inside the transaction can only be activated once the transaction is
                         // closed.
                         transaction.Commit();
-                        if(v3 != null)
+                        if(view3D != null)
                         {
-                            wrapper.UIDoc.ActiveView = v3;
+                            wrapper.UIDoc.ActiveView = view3D;
                         }
                     }
                     catch(Exception ex)

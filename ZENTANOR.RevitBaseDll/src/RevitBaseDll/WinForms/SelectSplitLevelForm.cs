@@ -143,9 +143,9 @@ namespace ZENTANOR.RevitBaseDll.WinForms
             if (this.AllLevelList != null && this.AllLevelList.Count > 0)
             {
                 levels = this.AllLevelList;
-                foreach (object obj in chklbPlan.CheckedItems)
+                foreach (object checkedItem in chklbPlan.CheckedItems)
                 {
-                    string name = obj.ToString();
+                    string name = checkedItem.ToString();
                     // When several levels share a name, Find returns the first one, so each ticked
                     // entry removes only that level.
                     Level level = this.AllLevelList.Find(p => p.Name.Equals(name));

@@ -359,11 +359,11 @@ namespace ZENTANOR.RevitBaseDll.WinForms
         // 更新dataList数据
         private void UpdateDataList()
         {
-            var temp = GetKeyData();
+            var editedKeys = GetKeyData();
             // Every entry whose Id matches an edited command is replaced by the rebuilt one.
             // Replaced entries are appended, so the order of dataList changes after each edit.
-            dataList.RemoveAll(p => temp.Exists(d => d.Id.Equals(p.Id)));
-            dataList.AddRange(temp);
+            dataList.RemoveAll(p => editedKeys.Exists(d => d.Id.Equals(p.Id)));
+            dataList.AddRange(editedKeys);
         }
         //更改单元格数据值
         private void dgvShow_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
