@@ -438,7 +438,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     // Types and their parameters are always read as RVT through
                     // CurrentFamilySaveType, whatever the selected family's own XDataType is.
                     List<DbFamilyTypeData> dbFamilyTypes = objSqlDataBase.GetFamilyTypeDatas(CurrentFamilySaveType, dbFamily.Family_ID);
-                    List<DataBindRow> rows2 = new List<DataBindRow>();
+                    List<DataBindRow> typeRows = new List<DataBindRow>();
                     //gdvSymbols 表格行数据
                     foreach (var famType in dbFamilyTypes)
                     {
@@ -452,9 +452,9 @@ namespace ZENTANOR.FamilyDB.UIs
                             // order built in InitGridViewFamilyTypeInfos.
                             famProps.Add(row["StorageValueString"]);
                         }
-                        rows2.Add(new DataBindRow(famProps.ToArray(), famType));
+                        typeRows.Add(new DataBindRow(famProps.ToArray(), famType));
                     }
-                    e.DataBindRows.AddRange(rows2);
+                    e.DataBindRows.AddRange(typeRows);
                     break;
                 default:
                     break;

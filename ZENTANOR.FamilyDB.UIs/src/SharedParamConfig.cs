@@ -473,7 +473,7 @@ namespace ZENTANOR.FamilyDB.UIs
             // the enum value as Tag and its integer as Key, so LoadParamDetails can select a type
             // by key.
             string[] names = Enum.GetNames(typeof(global::ZENTANOR.RevitBaseDll.GuiChengTypes));
-            string[] names2 = Enum.GetNames(typeof(global::Autodesk.Revit.DB.ParameterType));
+            string[] parameterTypeNames = Enum.GetNames(typeof(global::Autodesk.Revit.DB.ParameterType));
             this.drpListGuiCheng.Items.Clear();//添加规程
             for (int i = 0; i < names.Length; i++)
             {
@@ -489,10 +489,10 @@ namespace ZENTANOR.FamilyDB.UIs
                 }
             }
             this.drpDefParameterType.Items.Clear();//添加参数类型
-            for (int i = 0; i < names2.Length; i++)
+            for (int i = 0; i < parameterTypeNames.Length; i++)
             {
-                string name2 = names2[i];
-                global::Autodesk.Revit.DB.ParameterType pt = (global::Autodesk.Revit.DB.ParameterType)Enum.Parse(typeof(Autodesk.Revit.DB.ParameterType), name2);
+                string parameterTypeName = parameterTypeNames[i];
+                global::Autodesk.Revit.DB.ParameterType pt = (global::Autodesk.Revit.DB.ParameterType)Enum.Parse(typeof(Autodesk.Revit.DB.ParameterType), parameterTypeName);
                 if (CnTexts.Default.Exists(pt))
                 {
                     KeyValueEntity ent = new KeyValueEntity();
