@@ -140,19 +140,19 @@ namespace ZENTANOR.RevitBaseDll.BIMData
                     }
                 }
                 DcpIdElementMap = new Dictionary<int, Element>();
-                foreach (var ele2 in AllElement)
+                foreach (var element in AllElement)
                 {
-                    int id = GetDcpElementId(ele2).ToInt();
+                    int id = GetDcpElementId(element).ToInt();
                     // Dictionary.Add throws on a repeated DCP id, which ends initialisation
                     // through the catch below.
-                    DcpIdElementMap.Add(id, ele2);
+                    DcpIdElementMap.Add(id, element);
                 }
                 DcpIdDcpElementMap = new Dictionary<int, DcpElement>();
-                foreach (var ele3 in AllDcpElement )
+                foreach (var dcpElement in AllDcpElement )
                 {
                     // Same as above: a repeated element id in the stored data makes initialisation
                     // return false.
-                    DcpIdDcpElementMap.Add(ele3.Id, ele3);
+                    DcpIdDcpElementMap.Add(dcpElement.Id, dcpElement);
                 }
 
             }

@@ -212,10 +212,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
                 // Either orientation matches here, so an edge equals its own reverse, provided the
                 // curves pass IsEqual2.
-                var result1 = this.Start.Equals(other.Start) && this.End.Equals(other.End) && this.Curve.IsEqual2(other.Curve);
-                var result2 = this.Start.Equals(other.End) && this.End.Equals(other.Start) && this.Curve.IsEqual2(other.Curve);
+                var sameDirection = this.Start.Equals(other.Start) && this.End.Equals(other.End) && this.Curve.IsEqual2(other.Curve);
+                var reversed = this.Start.Equals(other.End) && this.End.Equals(other.Start) && this.Curve.IsEqual2(other.Curve);
 
-                return result1 || result2;
+                return sameDirection || reversed;
             }
             else
             {

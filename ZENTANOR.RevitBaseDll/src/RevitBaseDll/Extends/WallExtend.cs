@@ -691,9 +691,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 {
                     var t1 = item.GetTransform();
                     var list = item.GetOriginalEdges();
-                    foreach (var item1 in list)
+                    foreach (var edge in list)
                     {
-                        var scLine = item1.AsCurve() as Line;
+                        var scLine = edge.AsCurve() as Line;
                         if (scLine != null)
                         {
                             XYZ pt1 = t1.OfPoint(scLine.StartPoint());
