@@ -42,8 +42,7 @@ namespace ZENTANOR.FamilyDB.Componets
             // than null when nothing matches.
             string sqlText = @"SELECT count(1) FROM Base_Specialty_Tb WHERE SpecName = {0} ";
             object[] parameters = { strName };
-            object result = ((SqlDataAccess)m_DataAccess).GetSingleValue(sqlText, parameters);
-            return (Convert.ToInt32(result) > 0);
+            return (Convert.ToInt32(((SqlDataAccess)m_DataAccess).GetSingleValue(sqlText, parameters)) > 0);
         }
 
         /// <summary>
@@ -58,8 +57,7 @@ namespace ZENTANOR.FamilyDB.Componets
             // unchanged name does not count as a duplicate.
             string sqlText = @"SELECT count(1) FROM Base_Specialty_Tb WHERE SpecName = {0} AND Spec_ID <> {1} ";
             object[] parameters = { strName, strID };
-            object result = ((SqlDataAccess)m_DataAccess).GetSingleValue(sqlText, parameters);
-            return (Convert.ToInt32(result) > 0);
+            return (Convert.ToInt32(((SqlDataAccess)m_DataAccess).GetSingleValue(sqlText, parameters)) > 0);
         }
 
         /// <summary>
@@ -130,9 +128,7 @@ namespace ZENTANOR.FamilyDB.Componets
             // concurrent saves with the same new key can both choose insert.
             string sqlText = @"SELECT count(1) FROM Base_Specialty_Tb a WHERE a.Spec_ID = {0} ";
             object[] parameters = { data.Spec_ID };
-            object result = ((SqlDataAccess)m_DataAccess).GetSingleValue(sqlText, parameters);
-
-            if (Convert.ToInt32(result) > 0)
+            if (Convert.ToInt32(((SqlDataAccess)m_DataAccess).GetSingleValue(sqlText, parameters)) > 0)
             {
                 return this.UpdateSpecialtyInfo(data);
             }
