@@ -213,8 +213,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 // Returns the first type with the thickness parameter and a single layer. Callers
                 // rely on that one layer when they set its width.
-                var o = type.GetParameterObject(BuiltInParameter.ROOF_ATTR_THICKNESS_PARAM);
-                if (o != null && type.GetCompoundStructure().LayerCount == 1)
+                var thicknessParam = type.GetParameterObject(BuiltInParameter.ROOF_ATTR_THICKNESS_PARAM);
+                if (thicknessParam != null && type.GetCompoundStructure().LayerCount == 1)
                     return type;
             }
             return null;

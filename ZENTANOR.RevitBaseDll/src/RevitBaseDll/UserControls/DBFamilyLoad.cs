@@ -649,10 +649,10 @@ namespace ZENTANOR.RevitBaseDll.UserControls
                             cell.Items.Clear();
                             // The range values become the drop-down choices. AutoComplete lets the
                             // user type values outside the list as well.
-                            var strArray = item.Definition.RangValue;
-                            if (strArray != null && strArray.Length > 0)
+                            var rangeValues = item.Definition.RangValue;
+                            if (rangeValues != null && rangeValues.Length > 0)
                             {
-                                cell.Items.AddRange(strArray);
+                                cell.Items.AddRange(rangeValues);
                             }
                             cell.Value = item.StorageValueString2;
                             cell.AutoComplete = true;
@@ -784,10 +784,10 @@ namespace ZENTANOR.RevitBaseDll.UserControls
         {
             try
             {
-                var strArray = value as string[];
-                this.SelectClass(strArray[0]);
-                this.SelectFamily(strArray[1]);
-                this.SelectType(strArray[2]);
+                var names = value as string[];
+                this.SelectClass(names[0]);
+                this.SelectFamily(names[1]);
+                this.SelectType(names[2]);
                 return true;
             }
             catch

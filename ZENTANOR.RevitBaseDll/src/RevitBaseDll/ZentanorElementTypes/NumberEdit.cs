@@ -494,10 +494,10 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
         {
             get
             {
-                string str = "";
+                string number = "";
                 if ("" == this.tbRegular.Text.Trim())
                 {
-                    str = GetUniquelyNumber(this.drpNumber.Text);
+                    number = GetUniquelyNumber(this.drpNumber.Text);
                 }
                 else
                 {
@@ -508,15 +508,15 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
                         // pattern and each later part is a parameter's display name. Example:
                         // "H{0}x{1},Height,Width" with Height 200 and Width 100 gives "H200x100",
                         // then the uniqueness suffix if taken.
-                        string[] strArray = rule.Split(',');
-                        int nLen = strArray.GetCount();
+                        string[] parts = rule.Split(',');
+                        int nLen = parts.GetCount();
                         if (nLen > 1)
                         {
-                            string format = strArray[0];
+                            string format = parts[0];
                             string[] args = new string[nLen - 1];
-                            for (int i = 1; i < strArray.GetCount(); i++)
+                            for (int i = 1; i < parts.GetCount(); i++)
                             {
-                                int rowIndex = this.dgvSectionPara.IndexOfRow("NameShowUse", strArray[i]);
+                                int rowIndex = this.dgvSectionPara.IndexOfRow("NameShowUse", parts[i]);
                                 // A name with no matching row leaves its argument null, which
                                 // string.Format writes as empty text.
                                 if (rowIndex > -1)
@@ -524,17 +524,17 @@ namespace ZENTANOR.RevitBaseDll.ZentanorElementTypes
                                     args[i - 1] = this.dgvSectionPara.Rows[rowIndex].Cells["Value"].Value.ToString();
                                 }
                             }
-                            str = GetUniquelyNumber(string.Format(format, args));
+                            number = GetUniquelyNumber(string.Format(format, args));
                         }
                     }
                     catch
                     {
                         // Any failure here, such as a placeholder index past the supplied names,
                         // falls back to a unique copy of the current name.
-                        str = GetUniquelyNumber(this.drpNumber.Text);
+                        number = GetUniquelyNumber(this.drpNumber.Text);
                     }
                 }
-                return str;
+                return number;
             }
             set
             {
