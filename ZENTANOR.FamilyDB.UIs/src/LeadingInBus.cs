@@ -269,8 +269,7 @@ namespace ZENTANOR.FamilyDB.UIs
                     // keep their default value.
                     if (pro.PropertyType.IsEnum)
                     {
-                        var str = pro.PropertyType.ToString();
-                        switch (str)
+                        switch (pro.PropertyType.ToString())
                         {
                             case "Autodesk.Revit.DB.BuiltInCategory":
                                 // Enum values are stored as integers. The cast does not check that
@@ -431,8 +430,7 @@ namespace ZENTANOR.FamilyDB.UIs
                         {
                             if (pro.PropertyType.IsEnum)
                             {
-                                var str = pro.PropertyType.ToString();
-                                switch (str)
+                                switch (pro.PropertyType.ToString())
                                 {
                                     case "Autodesk.Revit.DB.BuiltInCategory":
                                         BuiltInCategory FamilyParamDef_BuiltInCategory = (BuiltInCategory)Convert.ToInt32(attr.Value);
@@ -532,8 +530,7 @@ namespace ZENTANOR.FamilyDB.UIs
                         {
                             if (pro.PropertyType.IsEnum)
                             {
-                                var str = pro.PropertyType.ToString();
-                                switch (str)
+                                switch (pro.PropertyType.ToString())
                                 {
                                     case "Autodesk.Revit.DB.StorageType":
                                         StorageType FamilyParamDef_StorageType = (StorageType)Convert.ToInt32(attr.Value);
