@@ -1221,7 +1221,7 @@ namespace ZENTANOR.T3ptToRevit
                 if (tf != null)
                 {
                     ZENTANOR_ZentanorDCP_Db_Warpper.TDbDcpPMesh tdbM = new ZENTANOR_ZentanorDCP_Db_Warpper.TDbDcpPMesh();
-                    int num = 0;
+                    int nextKey = 0;
                     // Faces taken from inside family instance geometry keep the element's
                     // transform as a 4x4 matrix with lengths converted from API units; other faces
                     // get the identity matrix because their points are already in model
@@ -1264,31 +1264,31 @@ namespace ZENTANOR.T3ptToRevit
                         List<long> indexs = new List<long>();
                         foreach (var p in pts)
                         {
-                            indexs.Add(num);
-                            tdbM.m_arVertex3f.Add(num, ConvertToPoint(p, tf, isJubu));
-                            num++;
+                            indexs.Add(nextKey);
+                            tdbM.m_arVertex3f.Add(nextKey, ConvertToPoint(p, tf, isJubu));
+                            nextKey++;
                         }
-                        tdbM.m_arEdgeLines.Add(num, indexs);
-                        num++;
+                        tdbM.m_arEdgeLines.Add(nextKey, indexs);
+                        nextKey++;
                     }
 
                     //m_arFace面
                     foreach (Face face in list)
                     {
                         // Each triangle takes four keys: three for its vertices and the fourth for
-                        // the face entry. For example, with num at 10, vertices are 10, 11 and 12,
-                        // the face key is 13, and num moves on to 14. Vertices are never shared
+                        // the face entry. For example, with nextKey at 10, vertices are 10, 11 and 12,
+                        // the face key is 13, and nextKey moves on to 14. Vertices are never shared
                         // between triangles.
                         Mesh mesh = face.Triangulate();
                         for (int i = 0; i < mesh.NumTriangles; i++)
                         {
-                            List<long> nodes = new List<long> { num, num + 1, num + 2 };
+                            List<long> nodes = new List<long> { nextKey, nextKey + 1, nextKey + 2 };
                             MeshTriangle meshTri = mesh.get_Triangle(i);
-                            tdbM.m_arVertex3f.Add(num, ConvertToPoint(meshTri.get_Vertex(0), tf, isJubu));
-                            tdbM.m_arVertex3f.Add(num + 1, ConvertToPoint(meshTri.get_Vertex(1), tf, isJubu));
-                            tdbM.m_arVertex3f.Add(num + 2, ConvertToPoint(meshTri.get_Vertex(2), tf, isJubu));
-                            tdbM.m_arFace.Add(num+3, nodes);
-                            num = num + 4;
+                            tdbM.m_arVertex3f.Add(nextKey, ConvertToPoint(meshTri.get_Vertex(0), tf, isJubu));
+                            tdbM.m_arVertex3f.Add(nextKey + 1, ConvertToPoint(meshTri.get_Vertex(1), tf, isJubu));
+                            tdbM.m_arVertex3f.Add(nextKey + 2, ConvertToPoint(meshTri.get_Vertex(2), tf, isJubu));
+                            tdbM.m_arFace.Add(nextKey+3, nodes);
+                            nextKey = nextKey + 4;
                         }
                     }
                     // A second call for the same element with family instance faces yields a

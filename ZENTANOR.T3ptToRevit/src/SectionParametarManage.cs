@@ -55,26 +55,26 @@ namespace ZENTANOR.T3ptToRevit
                 XmlNodeList list = XmlDoc.FirstChild.SelectNodes(sectionInfo.TypeId.ToString());
                 if (null != list)
                 {
-                    // Flag starts true so that a node without attributes is taken as the default
+                    // isMatch starts true so that a node without attributes is taken as the default
                     // match. Once any node carrying attributes is seen, only a node whose "type"
                     // attribute equals the entity's TypeId (case-insensitive) can be taken.
-                    bool flag = true;
+                    bool isMatch = true;
                     foreach (XmlNode node in list)
                     {
                         //判断节点是否有属性值
                         if (node.Attributes.Count > 0)
                         {
-                            // A node with attributes clears the flag even when an earlier
+                            // A node with attributes clears isMatch even when an earlier
                             // attribute-less node set it, so an attributed node only counts when
                             // its own "type" matches.
-                            flag = false;
+                            isMatch = false;
                             XmlAttribute attr = node.Attributes["type"];
                             if (null != attr && attr.Value.ToUpper().Equals(entity.TypeId.ToString().ToUpper()))
                             {
-                                flag = true;
+                                isMatch = true;
                             }
                         }
-                        if (flag)
+                        if (isMatch)
                         {
                             //根据类型获取参数
                             var g = node.ChildNodes;

@@ -826,12 +826,12 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
 
 
                     List<Curve> listSlabCurve = new List<Curve>();
-                    foreach (Curve item1 in listCurve)
+                    foreach (Curve curve in listCurve)
                     {
                         // Flattening every edge to the same Z keeps the boundary planar, which a
                         // slab outline needs. With no edges, zMin stays at double.MaxValue but the
                         // curve list stays empty.
-                        listSlabCurve.Add(item1.NewZ(zMin));
+                        listSlabCurve.Add(curve.NewZ(zMin));
                     }
 
                     entity.Curves = listSlabCurve;

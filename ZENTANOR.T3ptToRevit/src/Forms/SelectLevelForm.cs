@@ -137,9 +137,9 @@ namespace ZENTANOR.T3ptToRevit.Forms
                 
                 if (AllLevelList != null && AllLevelList.Count > 0)
                 {
-                    foreach (object obj in chklbPlan.CheckedItems)
+                    foreach (object checkedItem in chklbPlan.CheckedItems)
                     {
-                        string strName = obj.ToString();
+                        string strName = checkedItem.ToString();
 
                         // Find returns null when no level has that name, and the next line would
                         // then throw; names come from AllLevelList itself, so every checked item

@@ -203,11 +203,11 @@ namespace ZENTANOR.T3ptToRevit.Forms
 
         private void lstBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            object obj = lstBox.SelectedItem;
-            if (obj != null)
+            object selectedItem = lstBox.SelectedItem;
+            if (selectedItem != null)
             {
                 // The list items come from the values keys, so this lookup always finds a match.
-                string str = values[obj.ToString()];
+                string str = values[selectedItem.ToString()];
                 txtSize.Text = str;
             }
         }
@@ -260,8 +260,8 @@ namespace ZENTANOR.T3ptToRevit.Forms
             var checkbox = sender as CheckBox;
             if (checkbox != null)
             {
-                int num = chklbJointType.Items.Count;
-                for (int i = 0; i < num; i++)
+                int itemCount = chklbJointType.Items.Count;
+                for (int i = 0; i < itemCount; i++)
                 {
                     chklbJointType.SetItemChecked(i, checkbox.Checked);
                 }

@@ -124,7 +124,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             for (int i = rowNum; i < dgvView.Rows.Count; i++)
             {
                 string strRowData = "";
-                int n = 0; int num1 = i;
+                int n = 0; int firstRowIndex = i;
                 // The key joins every column except column 0 (the sequence number), so two rows
                 // match only when all other cells are equal as text.
                 for (int j = 1; j < dgvView.Cols.Count; j++)
@@ -142,7 +142,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                     // this loop runs once and breaks.
                     foreach (var a in heshList.Keys)
                     {
-                        num1 = a;
+                        firstRowIndex = a;
                         n = ++heshList[a];
                         types[strRowData] = heshList;
                         break;
@@ -161,7 +161,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 }
                 // The callback receives the running count and the index of the surviving row, so
                 // it is called again each time a duplicate is folded in.
-                setCount(n, num1);
+                setCount(n, firstRowIndex);
             }
         }
         /// <summary>
@@ -177,7 +177,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 string strRowData = "";
                 // The cast throws if the last cell is null or not a boxed double, so every data
                 // row must have a double in the last column before this runs.
-                double n = (double)dgvView.Rows[i][dgvView.Cols.Count - 1]; int num1 = i;
+                double n = (double)dgvView.Rows[i][dgvView.Cols.Count - 1]; int firstRowIndex = i;
                 for (int j = 1; j < dgvView.Cols.Count - 1; j++)
                 {
                     strRowData += dgvView.Rows[i][j].ToString() + ",";
@@ -188,7 +188,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
                     foreach (var a in heshList.Keys)
                     {
-                        num1 = a;
+                        firstRowIndex = a;
                         // The stored sum is updated in place so a third duplicate adds to the
                         // running total rather than to the first row's original value.
                         n = n + heshList[a];
@@ -207,7 +207,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                     types.Add(strRowData, heshList);
                     dgvView.Rows[i][0] = types.Count;
                 }
-                setCount(n, num1);
+                setCount(n, firstRowIndex);
             }
         }
         #endregion

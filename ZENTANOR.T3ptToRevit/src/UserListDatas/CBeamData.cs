@@ -197,7 +197,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             tran.Start();
             try
             {
-                int num = 0;
+                int concreteBeamCount = 0;
                 for (int i = 0; i < eleList.Count; i++)
                 {
                     String mterialName = null;
@@ -217,7 +217,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         {
                             // Numbers are given only to concrete family instances, in list order,
                             // so they run 1..n without gaps.
-                            finstance.SetParameter("编号", (num + 1).ToString());
+                            finstance.SetParameter("编号", (concreteBeamCount + 1).ToString());
                             finstance.SetParameter("材料", "混凝土");
                             finstance.SetParameter("位置", (finstance.GetParameterElement(NRevit.DB.BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM) as Level).Elevation);
                             if (finstance.GetConcreteGrade() != null)
@@ -236,7 +236,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                             // Reads back the area that was just written, so this line must stay
                             // after the area is set.
                             finstance.SetParameter("混凝土体积(m³)", finstance.GetParameterDouble("混凝土面积(m²)") * SectionM2i.ConvertToAPI(DisplayUnitType.DUT_METERS));
-                            num++;
+                            concreteBeamCount++;
                         }
 
                     }

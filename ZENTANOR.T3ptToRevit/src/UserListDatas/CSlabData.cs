@@ -55,7 +55,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
         protected override void FullData(List<Element> listElement)
         {
-            bool flag = false;
+            bool hasFinishLayer = false;
             // Grid row i + 2 holds element i, so the first two grid rows stay free for the header.
             for (int i = 0; i < listElement.Count; i++)
             {
@@ -74,12 +74,12 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 List<CompoundStructureLayer> listCSLayer = cpdsrGefloor.GetLayers().ToList();
                 foreach (CompoundStructureLayer cslayer in listCSLayer)
                 {
-                    // flag is reset per layer and left true only when a Finish1 layer breaks the
+                    // hasFinishLayer is reset per layer and left true only when a Finish1 layer breaks the
                     // loop, so it records whether this floor has a finish layer.
-                    flag = false;
+                    hasFinishLayer = false;
                     if (cslayer.Function == MaterialFunctionAssignment.Finish1)
                     {
-                        flag = true;
+                        hasFinishLayer = true;
                         cslFloor = cslayer;
                         break;
                     }
@@ -110,7 +110,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 // rescales the volume in column 9.
                 dgvView.Rows[i + 2][8] = 1;
                 dgvView.Rows[i + 2][9] = Math.Round(floor.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 4);
-                if (flag != false)
+                if (hasFinishLayer != false)
                 {
                     dgvView.Rows[i + 2][10] = (wrapper.Doc.GetElement(cslFloor.MaterialId) as Material)?.Name ?? "";          //装饰面层材质
                     dgvView.Rows[i + 2][11] = Math.Round(cslFloor.Width.ConvertFromAPI().MmToM(), 4);                  //装饰面层厚度
@@ -298,7 +298,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         public void ModifyWallData()
         {
             PrepareSharedParameters();
-            bool flag = false;
+            bool hasFinishLayer = false;
             // Uses the same precast filter as GetData, so "编号" here follows the same order as the
             // grid rows.
             List<Element> list = wrapper.Doc.FilterElements(BuiltInCategory.OST_Floors).ToList();
@@ -322,11 +322,11 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         List<CompoundStructureLayer> listCSLayer = cpdsrGefloor.GetLayers().ToList();
                         foreach (CompoundStructureLayer cslayer in listCSLayer)
                         {
-                            flag = false;
+                            hasFinishLayer = false;
                             if (cslayer.Function == MaterialFunctionAssignment.Finish1)
                             {
 
-                                flag = true;
+                                hasFinishLayer = true;
                                 cslFloor = cslayer;
                                 break;
                             }
@@ -353,7 +353,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         double holeVol = (holeIndex >= 0 && holeIndex < holeVolList.Count) ? holeVolList[holeIndex] : 0d;
                         e.SetParameterValue("增加体积(m³)", Math.Round(holeVol, 4).ToString());
                         e.SetParameterValue("体积(m³)", e.GetParameterString(BuiltInParameter.HOST_VOLUME_COMPUTED));
-                        if (flag != false)
+                        if (hasFinishLayer != false)
                         {
                             e.SetParameter("材料", (wrapper.Doc.GetElement(cslFloor.MaterialId) as Material)?.Name ?? "");
                             e.SetParameterValue("面层厚度", cslFloor.Width.ConvertFromAPI().ToString());

@@ -245,9 +245,9 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         /// 获取楼层号
         /// </summary>
         /// <param name="level"></param>
-        /// <param name="num"></param>
+        /// <param name="levelIndex"></param>
         /// <returns></returns>
-        private int GetFloorNum(Level level, int num)
+        private int GetFloorNum(Level level, int levelIndex)
         {
             int floorNum = 0;
             // Without this schema on the project the floor number stays 0 for every level.
@@ -259,7 +259,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 IList<string> levelData = entity.Get<IList<string>>(field);
                 // Each LevelData entry is split on '?' and its second field is the floor number,
                 // so an entry with no '?' or an index past the list end throws.
-                floorNum = levelData[num].Split('?')[1].ToInt();
+                floorNum = levelData[levelIndex].Split('?')[1].ToInt();
             }
             return floorNum;
         }

@@ -21,7 +21,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
         protected override List<Element> GetData(string numStr)
         {
-            int num = 0;
+            int levelIndex = 0;
             List<Element> listElement = new List<Element>();
             // Only walls, floors, structural columns and structural framing are collected; beams
             // whose name contains "平台梁" are dropped next.
@@ -38,9 +38,9 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             trans.Start();
             foreach (var le in levelList)
             {
-                // num indexes the stored level list, so it must advance in step with the levels
+                // levelIndex indexes the stored level list, so it must advance in step with the levels
                 // that list describes.
-                int floorNum = GetFloorNum(le, num);
+                int floorNum = GetFloorNum(le, levelIndex);
                 foreach (Element ele in elelist)
                 {
                     switch (ele.Category.Id.IntegerValue)
@@ -83,7 +83,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 }
                 // A level named "室外地坪" takes the floor number at the current index but does not
                 // advance it, so the next level reads the same entry.
-                if (le.Name != "室外地坪") { num++; }
+                if (le.Name != "室外地坪") { levelIndex++; }
             }
             trans.Commit();
             return listElement;
@@ -171,7 +171,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         /// Reads the floor number from the project information entity; returns 0 when the schema is
         /// not registered.
         /// </summary>
-        private int GetFloorNum(Level level, int num)
+        private int GetFloorNum(Level level, int levelIndex)
         {
             int floorNum = 0;
             //获取绘图区域的Entity信息DefinePaperInfo
@@ -186,7 +186,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 IList<string> strlist = entity.Get<IList<string>>(fd);
                 // Each entry holds text separated by '?', and the floor number is the part after
                 // the first '?'; an index past the list end throws.
-                floorNum = strlist[num].Split('?')[1].ToInt();
+                floorNum = strlist[levelIndex].Split('?')[1].ToInt();
             }
             return floorNum;
         }

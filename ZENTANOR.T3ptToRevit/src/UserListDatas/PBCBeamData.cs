@@ -227,10 +227,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         public void ModifyWallData()  // 设置参数数值
         {
             this.PrepareSharedParameters();
-            List<Element> val1 = this.wrapper.Doc.FilterElements(BuiltInCategory.OST_StructuralFraming).ToList();
+            List<Element> framingList = this.wrapper.Doc.FilterElements(BuiltInCategory.OST_StructuralFraming).ToList();
             // Keeps only framing whose material set is empty. Framing with any material is never
             // written to.
-            val1.RemoveAll(p => !p.GetMaterials().IsEmpty);
+            framingList.RemoveAll(p => !p.GetMaterials().IsEmpty);
             Transaction tr = new Transaction(this.wrapper.Doc, "ModifyWallData");
             tr.Start();
             try
@@ -238,72 +238,72 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 // count advances only for family instances, so numbering stays consecutive over
                 // the instances written.
                 int count = 0;
-                for (int i = 0; i < val1.Count; i++)
+                for (int i = 0; i < framingList.Count; i++)
                 {
                     string seleteCategoryName = null;
-                    Element pickElement = val1[i];
+                    Element pickElement = framingList[i];
                     double length = pickElement.GetParameterString(BuiltInParameter.INSTANCE_LENGTH_PARAM).ToDouble().MmToM();  // 梁长
-                    if (val1[i] as FamilyInstance != null)  //判断是否为族实例
+                    if (framingList[i] as FamilyInstance != null)  //判断是否为族实例
                     {
-                        ( val1[i] as FamilyInstance).SetParameter("编号", (count + 1).ToString()); // 编号
-                        (val1[i] as FamilyInstance).SetParameter("位置", ((val1[i]as FamilyInstance).GetParameterElement(BuiltInParameter.FAMILY_LEVEL_PARAM) as Level).Elevation); // 位置
+                        ( framingList[i] as FamilyInstance).SetParameter("编号", (count + 1).ToString()); // 编号
+                        (framingList[i] as FamilyInstance).SetParameter("位置", ((framingList[i]as FamilyInstance).GetParameterElement(BuiltInParameter.FAMILY_LEVEL_PARAM) as Level).Elevation); // 位置
                         // seleteCategoryName is always null here, so "砼钢" is written, the value
                         // the schedule filter matches.
                         if (seleteCategoryName != null)
                         {
-                            (val1[i] as FamilyInstance).SetParameter("材料", seleteCategoryName);
+                            (framingList[i] as FamilyInstance).SetParameter("材料", seleteCategoryName);
                         }
                         else
                         {
-                            (val1[i]as FamilyInstance).SetParameter("材料", "砼钢");// 材料
+                            (framingList[i]as FamilyInstance).SetParameter("材料", "砼钢");// 材料
                         }
 
-                        if ((val1[i]as FamilyInstance).GetConcreteGrade() != null)
+                        if ((framingList[i]as FamilyInstance).GetConcreteGrade() != null)
                         {
-                            (val1[i] as FamilyInstance).SetParameter("强度", (val1[i] as FamilyInstance).GetConcreteGrade());// 强度
+                            (framingList[i] as FamilyInstance).SetParameter("强度", (framingList[i] as FamilyInstance).GetConcreteGrade());// 强度
                         }
                         else
                         {
-                            (val1[i] as FamilyInstance).SetParameter("强度", "");
+                            (framingList[i] as FamilyInstance).SetParameter("强度", "");
                         }
-                        if ((val1[i] as FamilyInstance).Symbol.Family.Name == "矩形砼内工形钢")
+                        if ((framingList[i] as FamilyInstance).Symbol.Family.Name == "矩形砼内工形钢")
                         {
-                            double D = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS));
-                            double U = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS)); //矩形砼内工形钢参数类型U（工字钢高）
-                            double T = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS)); // 矩形砼内工形钢参数类型T（工字钢宽）
-                            double F = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS)); //矩形砼内工形钢参数类型F（工字钢腹板厚）
+                            double D = ((framingList[i] as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double U = ((framingList[i] as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS)); //矩形砼内工形钢参数类型U（工字钢高）
+                            double T = ((framingList[i] as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS)); // 矩形砼内工形钢参数类型T（工字钢宽）
+                            double F = ((framingList[i] as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS)); //矩形砼内工形钢参数类型F（工字钢腹板厚）
 
                             var steelStre = (D * F * 2 + T * U - 2 * F * U);  // 型钢面积
                             var concreteArea = pickElement.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / length - steelStre;
-                            (val1[i] as FamilyInstance).SetParameter("混凝土类型", "矩形");// 混凝土类型
-                            (val1[i] as FamilyInstance).SetParameterValue("混凝土面积(m²)", concreteArea.ToString());//混凝土面积
-                            (val1[i] as FamilyInstance).SetParameter("型钢类型", "工字钢");  // 型钢类型
-                            (val1[i] as FamilyInstance).SetParameterValue("型钢面积(m²)", steelStre.ToString());  // 型钢面积
+                            (framingList[i] as FamilyInstance).SetParameter("混凝土类型", "矩形");// 混凝土类型
+                            (framingList[i] as FamilyInstance).SetParameterValue("混凝土面积(m²)", concreteArea.ToString());//混凝土面积
+                            (framingList[i] as FamilyInstance).SetParameter("型钢类型", "工字钢");  // 型钢类型
+                            (framingList[i] as FamilyInstance).SetParameterValue("型钢面积(m²)", steelStre.ToString());  // 型钢面积
                         }
-                        else if ((val1[i] as FamilyInstance).Symbol.Family.Name == "矩形砼内箱形钢")
+                        else if ((framingList[i] as FamilyInstance).Symbol.Family.Name == "矩形砼内箱形钢")
                         {
-                            double Dn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS));
-                            double Un = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS));
-                            double Tn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS));
-                            double Fn = ((val1[i] as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double Dn = ((framingList[i] as FamilyInstance).Symbol.GetParameterDouble("D").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double Un = ((framingList[i] as FamilyInstance).Symbol.GetParameterDouble("U").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double Tn = ((framingList[i] as FamilyInstance).Symbol.GetParameterDouble("T").ConvertFromAPI(DisplayUnitType.DUT_METERS));
+                            double Fn = ((framingList[i] as FamilyInstance).Symbol.GetParameterDouble("F").ConvertFromAPI(DisplayUnitType.DUT_METERS));
                             var steelStre = (Un * Dn + Fn * Tn - 2 * Dn * Fn)*2;  // 型钢面积
                             var concreteArea = pickElement.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS) / length - steelStre;
-                            (val1[i] as FamilyInstance).SetParameter("混凝土类型", "矩形");// 混凝土类型
-                            (val1[i] as FamilyInstance).SetParameterValue("混凝土面积(m²)", concreteArea.ToString());//混凝土面积
-                            (val1[i] as FamilyInstance).SetParameter("型钢类型", "内箱形钢");  // 型钢类型
-                            (val1[i] as FamilyInstance).SetParameterValue("型钢面积(m²)", steelStre.ToString());  // 型钢面积
+                            (framingList[i] as FamilyInstance).SetParameter("混凝土类型", "矩形");// 混凝土类型
+                            (framingList[i] as FamilyInstance).SetParameterValue("混凝土面积(m²)", concreteArea.ToString());//混凝土面积
+                            (framingList[i] as FamilyInstance).SetParameter("型钢类型", "内箱形钢");  // 型钢类型
+                            (framingList[i] as FamilyInstance).SetParameterValue("型钢面积(m²)", steelStre.ToString());  // 型钢面积
                         }
                         else
                         {
-                            (val1[i] as FamilyInstance).SetParameter("混凝土类型","");// 混凝土类型
-                            (val1[i] as FamilyInstance).SetParameter("混凝土面积(m²)", 0d);//混凝土面积
-                            (val1[i] as FamilyInstance).SetParameter("型钢类型", "");  // 型钢类型
-                            (val1[i] as FamilyInstance).SetParameter("型钢面积(m²)", 0d);  // 型钢面积
+                            (framingList[i] as FamilyInstance).SetParameter("混凝土类型","");// 混凝土类型
+                            (framingList[i] as FamilyInstance).SetParameter("混凝土面积(m²)", 0d);//混凝土面积
+                            (framingList[i] as FamilyInstance).SetParameter("型钢类型", "");  // 型钢类型
+                            (framingList[i] as FamilyInstance).SetParameter("型钢面积(m²)", 0d);  // 型钢面积
                         }
                         double beamLength = pickElement.GetParameterDouble(BuiltInParameter.INSTANCE_LENGTH_PARAM);
-                        (val1[i] as FamilyInstance).SetParameter("梁长", beamLength); // 梁长
-                        (val1[i] as FamilyInstance).SetParameter("混凝土体积(m³)", (val1[i] as FamilyInstance).GetParameterDouble("混凝土面积(m²)") * beamLength); // 混凝土体积（m³）
-                        (val1[i] as FamilyInstance).SetParameter("型钢体积(m³)", (val1[i] as FamilyInstance).GetParameterDouble("型钢面积(m²)") * beamLength); // 型钢体积（m³）
+                        (framingList[i] as FamilyInstance).SetParameter("梁长", beamLength); // 梁长
+                        (framingList[i] as FamilyInstance).SetParameter("混凝土体积(m³)", (framingList[i] as FamilyInstance).GetParameterDouble("混凝土面积(m²)") * beamLength); // 混凝土体积（m³）
+                        (framingList[i] as FamilyInstance).SetParameter("型钢体积(m³)", (framingList[i] as FamilyInstance).GetParameterDouble("型钢面积(m²)") * beamLength); // 型钢体积（m³）
                         // Volume parameters read back the area just set in this same open
                         // transaction, so the area must be written before them.
                         count++;

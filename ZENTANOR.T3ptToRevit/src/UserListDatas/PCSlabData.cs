@@ -49,9 +49,9 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         /// <param name="listElement"></param>
         protected override void FullData(List<Element> listElement)
         {
-            // The flag is declared outside the element loop but is reassigned for each floor's
+            // hasFinishLayer is declared outside the element loop but is reassigned for each floor's
             // layers. A floor with no layers keeps the previous floor's value.
-            bool flag = false;
+            bool hasFinishLayer = false;
             for (int i = 0; i < listElement.Count; i++)//楼板元素的循环
             {
 
@@ -75,12 +75,12 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 List<CompoundStructureLayer> layerList = cs.GetLayers().ToList();
                 foreach (CompoundStructureLayer item in layerList)
                 {
-                    // The flag is reset for every layer, and the loop breaks on the first Finish1
-                    // layer. After the loop, the flag is true only when that layer exists.
-                    flag = false;
+                    // hasFinishLayer is reset for every layer, and the loop breaks on the first Finish1
+                    // layer. After the loop, it is true only when that layer exists.
+                    hasFinishLayer = false;
                     if (item.Function == MaterialFunctionAssignment.Finish1)
                     {
-                        flag = true;
+                        hasFinishLayer = true;
                         tiejinLayer = item;
                         break;
                     }
@@ -113,7 +113,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 // group count in the summary table.
                 dgvView.Rows[i + 2][6] = 1;
                 dgvView.Rows[i + 2][7] = Math.Round(elem.GetParameterDouble(BuiltInParameter.HOST_VOLUME_COMPUTED).ConvertFromAPI(DisplayUnitType.DUT_CUBIC_METERS), 4);
-                if (flag)
+                if (hasFinishLayer)
                 {
                     dgvView.Rows[i + 2][8] = (wrapper.Doc.GetElement(tiejinLayer.MaterialId) as Material)?.Name ?? "";
                     dgvView.Rows[i + 2][9] = Math.Round(tiejinLayer.Width.ConvertFromAPI().MmToM(), 4);
@@ -306,7 +306,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         public void ModifyWallData()
         {
             PrepareSharedParameters();
-            bool flag = false;//是否有面层
+            bool hasFinishLayer = false;//是否有面层
             List<Element> listElement = wrapper.Doc.FilterElements(BuiltInCategory.OST_Floors, false).ToList();
             listElement.RemoveAll(p => !p.Name.Contains("预制"));
             //创建一个transAction事务对象
@@ -330,10 +330,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         List<CompoundStructureLayer> cslist = cs.GetLayers().ToList();
                         foreach (CompoundStructureLayer item in cslist)
                         {
-                            flag = false;
+                            hasFinishLayer = false;
                             if (item.Function == MaterialFunctionAssignment.Finish1)
                             {
-                                flag = true;
+                                hasFinishLayer = true;
                                 metalLayer = item;
                                 break;
                             }
@@ -347,10 +347,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         elem.SetParameter("位置", (elem.GetParameterElement(BuiltInParameter.LEVEL_PARAM) as Level).Elevation + elem.GetParameterDouble(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM));//标高
                         elem.SetParameter("板类型", "预制砼板");
 
-                        string str = elem.GetConcreteGrade();
-                        if (str.Length > 0)
+                        string concreteGrade = elem.GetConcreteGrade();
+                        if (concreteGrade.Length > 0)
                         {
-                            elem.SetParameter("强度", str.ToString());
+                            elem.SetParameter("强度", concreteGrade.ToString());
                         }
                         else
                         {
@@ -362,7 +362,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                         elem.SetParameterValue("板厚", elem.GetParameterString(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM));
                         elem.SetParameterValue("体积(m³)", elem.GetParameterString(BuiltInParameter.HOST_VOLUME_COMPUTED));
                         #region 有面层时填写面层数据，否则置空
-                        if (flag)
+                        if (hasFinishLayer)
                         {
                             elem.SetParameter("材料", (wrapper.Doc.GetElement(metalLayer.MaterialId) as Material)?.Name ?? "");
                             elem.SetParameterValue("面层厚度", metalLayer.Width.ConvertFromAPI().ToString());

@@ -823,8 +823,8 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
             }
             CurveArray curArr = new CurveArray();
             entity.Curves.ForEach(curve => { curArr.Append(curve); });
-            CurveArrArray array = new CurveArrArray();
-            array.Append(curArr);
+            CurveArrArray profile = new CurveArrArray();
+            profile.Append(curArr);
             Autodesk.Revit.DB.XYZ normal = Autodesk.Revit.DB.XYZ.BasisZ;
             var trans = new Autodesk.Revit.DB.Transaction(tempDoc, "CreateGenericModel");
             trans.Start();
@@ -832,7 +832,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
             {
                 var p = wrapper.AppCreater.NewPlane(normal, Autodesk.Revit.DB.XYZ.Zero);
                 var plane = Autodesk.Revit.DB.SketchPlane.Create(tempDoc, p);
-                tempDoc.FamilyCreate.NewExtrusion(true, array, plane, Math.Abs(entity.Height));
+                tempDoc.FamilyCreate.NewExtrusion(true, profile, plane, Math.Abs(entity.Height));
                 trans.Commit();
             }
             catch

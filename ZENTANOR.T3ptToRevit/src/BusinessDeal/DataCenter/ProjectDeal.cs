@@ -363,11 +363,11 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                 int intCount = strTemp.Length / 3; // 获取某排序中的轴线数量
                 for (int i = 0; i < intCount; i++)
                 {
-                    int num = strTemp[i * 3].ToInt();
+                    int columnNo = strTemp[i * 3].ToInt();
                     int dx = strTemp[i * 3 + 1].ToInt();
                     int dy = strTemp[i * 3 + 2].ToInt();
                     ZentanorXYZ item = new ZentanorXYZ(dx, dy);
-                    dzTmp.Add(num, item);
+                    dzTmp.Add(columnNo, item);
                 }
             }
             isSuccess = GetItemData(listText, ref intIndex, "---- 梁关联号 ----");
@@ -384,11 +384,11 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                 int intCount = strTemp.Length / 3; // 获取某排序中的轴线数量
                 for (int i = 0; i < intCount; i++)
                 {
-                    int num = strTemp[i * 3].ToInt();
+                    int beamNo = strTemp[i * 3].ToInt();
                     int dx = strTemp[i * 3 + 1].ToInt();
                     int dy = strTemp[i * 3 + 2].ToInt();
                     ZentanorXYZ item = new ZentanorXYZ(dx, dy);
-                    dlTmp.Add(num, item);
+                    dlTmp.Add(beamNo, item);
                 }
             }
             #endregion
@@ -407,9 +407,9 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                 int intCount = strArray.Length / 2; // 获取某排序中的轴线数量
                 for (int i = 0; i < intCount; i++)
                 {
-                    int num = strArray[i * 2].ToInt();
+                    int nodeNo = strArray[i * 2].ToInt();
                     double dPx = (strArray[i * 2 + 1].ToDouble()) * 1000;
-                    dicPxz.Add(num, dPx);
+                    dicPxz.Add(nodeNo, dPx);
                 }
             }
             #endregion
@@ -477,12 +477,12 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                 int intCount = strArray.Length / 4; // 获取某排序中的轴线数量
                 for (int i = 0; i < intCount; i++)
                 {
-                    int num = strArray[i * 4].ToInt();
+                    int columnNo = strArray[i * 4].ToInt();
                     int dsx, dsy;
                     dsx = strArray[i * 4 + 1].ToInt();
                     dsy = strArray[i * 4 + 3].ToInt();
                     ZentanorXYZ item = new ZentanorXYZ(dsx, dsy);
-                    dzAngle.Add(num, item);
+                    dzAngle.Add(columnNo, item);
                 }
             }
             #endregion
@@ -507,12 +507,12 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
                 int intCount = strArray.Length / 4; // 获取某排序中的轴线数量
                 for (int i = 0; i < intCount; i++)
                 {
-                    int num = strArray[i * 4].ToInt();
+                    int beamNo = strArray[i * 4].ToInt();
                     int dsx, dsy;
                     dsx = strArray[i * 4 + 1].ToInt();
                     dsy = strArray[i * 4 + 3].ToInt();
                     ZentanorXYZ item = new ZentanorXYZ(dsx, dsy);
-                    dlAngle.Add(num, item);
+                    dlAngle.Add(beamNo, item);
                 }
             }
             #endregion
@@ -524,15 +524,15 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
             // KeyNotFoundException.
             foreach (var item in dlTmp)
             {
-                int num;
+                int beamNo;
                 int dsy1, dsy2, nsectionNum;
-                num = item.Key;
+                beamNo = item.Key;
                 // The node numbers were stored as the x and y of a ZentanorXYZ, and here they are
                 // read back through ToString and ToInt. This only works while those values stay
                 // whole numbers.
                 dsy1 = item.Value.x.ToString().ToInt();
                 dsy2 = item.Value.y.ToString().ToInt();
-                nsectionNum = dlAngle[num].x.ToString().ToInt();
+                nsectionNum = dlAngle[beamNo].x.ToString().ToInt();
                 FrameData modelItem = new FrameData();
                 modelItem.Flag = 0;
                 modelItem.StartPt = dicNodes[dsy1].XYZToString();
@@ -545,13 +545,13 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.DataCenter
             }
             foreach (var item in dzTmp)
             {
-                int num;
+                int columnNo;
                 int dsy1, dsy2, nsectionNum;
-                num = item.Key;
+                columnNo = item.Key;
                 dsy1 = item.Value.x.ToString().ToInt();
                 dsy2 = item.Value.y.ToString().ToInt();
-                nsectionNum = dzAngle[num].x.ToString().ToInt();
-                int nAngle = dzAngle[num].y.ToString().ToInt();
+                nsectionNum = dzAngle[columnNo].x.ToString().ToInt();
+                int nAngle = dzAngle[columnNo].y.ToString().ToInt();
                 FrameData modelItem = new FrameData();
                 modelItem.Flag = 1;
                 // The column eccentricity is added to y, and y holds the report's X value

@@ -302,7 +302,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
             XYZ viewUp = drawView.UpDirection;
 
             XYZ p1 = lastLine.EndPoint();
-            TextAlignFlags flag = TextAlignFlags.TEF_ALIGN_LEFT;
+            TextAlignFlags alignment = TextAlignFlags.TEF_ALIGN_LEFT;
 
             XYZ vectorX = new Transform(Transform.Identity)
             {
@@ -316,15 +316,15 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
             // positive X gives right, and a vertical leader gives centre.
             if (vectorX.X < 0)
             {
-                flag = TextAlignFlags.TEF_ALIGN_LEFT;
+                alignment = TextAlignFlags.TEF_ALIGN_LEFT;
             }
             else if (vectorX.X > 0)
             {
-                flag = TextAlignFlags.TEF_ALIGN_RIGHT;
+                alignment = TextAlignFlags.TEF_ALIGN_RIGHT;
             }
             else
             {
-                flag = TextAlignFlags.TEF_ALIGN_CENTER;
+                alignment = TextAlignFlags.TEF_ALIGN_CENTER;
             }
          
 
@@ -368,7 +368,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 // on it.
                 XYZ center = p1 + viewUp * height / 3;
 
-                CreateTextNote(center, DoubleExtend.ConvertToAPI(width), flag, text, rotateAngle, drawView, textNoteType);
+                CreateTextNote(center, DoubleExtend.ConvertToAPI(width), alignment, text, rotateAngle, drawView, textNoteType);
             }
             else
             {
@@ -382,7 +382,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 // The bottom text is anchored at the leader end, which is the shortened end when
                 // top text exists.
                 XYZ center = p1;
-                CreateTextNote(center, DoubleExtend.ConvertToAPI(width), flag, strbottom, rotateAngle, drawView, textNoteType);
+                CreateTextNote(center, DoubleExtend.ConvertToAPI(width), alignment, strbottom, rotateAngle, drawView, textNoteType);
             }
         }
 
@@ -552,10 +552,10 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
             var textType = wrapper.Doc.GetTextNodeType(fontType, fontSize, item.mWidthFactor);
             double width = Util.GetTextWidth(item.mText, fontType, fontSize, item.mWidthFactor);
 
-            TextAlignFlags flag = GetAlignFlag(item);
+            TextAlignFlags alignment = GetAlignFlag(item);
             if (isTable)
             {
-                flag = TextAlignFlags.TEF_ALIGN_CENTER;
+                alignment = TextAlignFlags.TEF_ALIGN_CENTER;
             }
             // The anchor is moved one font height along the view's up direction, up for baseline
             // or bottom alignment and down for top alignment.
@@ -571,28 +571,28 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
             }
             string text = item.mText;
             double angle = item.mAngle;
-            TextNote note = CreateTextNote(center, width, flag, text, angle, drawView, textType);
+            TextNote note = CreateTextNote(center, width, alignment, text, angle, drawView, textType);
             return note;
         }
 
         private static TextAlignFlags GetAlignFlag(TDbText item)
         {
-            var flag = TextAlignFlags.TEF_ALIGN_CENTER;
+            var alignment = TextAlignFlags.TEF_ALIGN_CENTER;
             switch ((ETextHorzMode)item.mTextHorzMode)
             {
                 case ETextHorzMode.HorzLeft:
-                    flag = TextAlignFlags.TEF_ALIGN_LEFT;
+                    alignment = TextAlignFlags.TEF_ALIGN_LEFT;
                     break;
                 case ETextHorzMode.HorzRight:
-                    flag = TextAlignFlags.TEF_ALIGN_RIGHT;
+                    alignment = TextAlignFlags.TEF_ALIGN_RIGHT;
                     break;
                 case ETextHorzMode.HorzAligned:
-                    flag = TextAlignFlags.TEF_ALIGN_BOTTOM;
+                    alignment = TextAlignFlags.TEF_ALIGN_BOTTOM;
                     break;
                 case ETextHorzMode.HorzMiddle:
                     break;
             }
-            return flag;
+            return alignment;
         }
 
         private TextNote CreateTextNote(XYZ point, double width, TextAlignFlags align, string text, double angle, View drawView, TextNoteType type)

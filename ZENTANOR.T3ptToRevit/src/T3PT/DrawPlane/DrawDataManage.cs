@@ -268,27 +268,27 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                     SortedDictionary<int, int> dic = new SortedDictionary<int, int>();
                     dic.Add(item, item);
                     SortedDictionary<int, int> outDic = RClrOfcep_UPI_Menu.Draw_2DFigure_JointNodeDetail(dic);
-                    JointData obj = new JointData();
-                    obj.Handle = item;
-                    obj.GroupId = groupId;
-                    obj.ViewTypeName = RClrOcDataBase.getDataClassShowName(item);
+                    JointData jointData = new JointData();
+                    jointData.Handle = item;
+                    jointData.GroupId = groupId;
+                    jointData.ViewTypeName = RClrOcDataBase.getDataClassShowName(item);
                     // Falls back to a fixed title when the data class has no display name, so
                     // ViewName is never built from an empty string.
-                    obj.ViewTypeName = !string.IsNullOrEmpty(obj.ViewTypeName) ? obj.ViewTypeName : "节点详图";
-                    obj.ViewName = obj.ViewTypeName + " 分组ID:" + obj.GroupId;
+                    jointData.ViewTypeName = !string.IsNullOrEmpty(jointData.ViewTypeName) ? jointData.ViewTypeName : "节点详图";
+                    jointData.ViewName = jointData.ViewTypeName + " 分组ID:" + jointData.GroupId;
                     if (!RClrOfcep_UPI.isCompositeointNodeId(groupId))
                     {
-                        obj.ViewName = "*" + obj.ViewName;
+                        jointData.ViewName = "*" + jointData.ViewName;
                     }
-                    obj.ArcList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbArc, EDataStr.CFigureArc, outDic);
-                    obj.LineList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbLine, EDataStr.CFigureLine3, outDic);
-                    obj.PolyLineList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbPolyLine, EDataStr.CFigurePolyLine2, outDic);
-                    obj.PolyLine3List = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbPolyLine, EDataStr.CFigurePolyLine3, outDic);
-                    obj.DimList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbAlignedDimension, EDataStr.CFigureAlignedDimension, outDic);
-                    obj.LeaderList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbLeader, EDataStr.CFigureLeader, outDic);
-                    obj.TextList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbText, EDataStr.CFigureText, outDic);
-                    obj.WeldTableList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbWeldTable2D, EDataStr.CFigureWeldTable2D, outDic);
-                    result.Add(obj);
+                    jointData.ArcList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbArc, EDataStr.CFigureArc, outDic);
+                    jointData.LineList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbLine, EDataStr.CFigureLine3, outDic);
+                    jointData.PolyLineList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbPolyLine, EDataStr.CFigurePolyLine2, outDic);
+                    jointData.PolyLine3List = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbPolyLine, EDataStr.CFigurePolyLine3, outDic);
+                    jointData.DimList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbAlignedDimension, EDataStr.CFigureAlignedDimension, outDic);
+                    jointData.LeaderList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbLeader, EDataStr.CFigureLeader, outDic);
+                    jointData.TextList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbText, EDataStr.CFigureText, outDic);
+                    jointData.WeldTableList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbWeldTable2D, EDataStr.CFigureWeldTable2D, outDic);
+                    result.Add(jointData);
                 }
             }
             return result;
@@ -472,16 +472,16 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
         /// </summary>
         public JointData GetDrawTable(SortedDictionary<int, int> values)
         {
-            JointData obj = new JointData();
-            obj.ArcList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbArc, EDataStr.CFigureArc, values);
-            obj.LineList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbLine, EDataStr.CFigureLine3, values);
-            obj.PolyLineList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbPolyLine, EDataStr.CFigurePolyLine2, values);
-            obj.PolyLine3List = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbPolyLine, EDataStr.CFigurePolyLine3, values);
-            obj.DimList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbAlignedDimension, EDataStr.CFigureAlignedDimension, values);
-            obj.LeaderList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbLeader, EDataStr.CFigureLeader, values);
-            obj.TextList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbText, EDataStr.CFigureText, values);
-            obj.WeldTableList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbWeldTable2D, EDataStr.CFigureWeldTable2D, values);
-            return obj;
+            JointData jointData = new JointData();
+            jointData.ArcList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbArc, EDataStr.CFigureArc, values);
+            jointData.LineList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbLine, EDataStr.CFigureLine3, values);
+            jointData.PolyLineList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbPolyLine, EDataStr.CFigurePolyLine2, values);
+            jointData.PolyLine3List = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbPolyLine, EDataStr.CFigurePolyLine3, values);
+            jointData.DimList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbAlignedDimension, EDataStr.CFigureAlignedDimension, values);
+            jointData.LeaderList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbLeader, EDataStr.CFigureLeader, values);
+            jointData.TextList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbText, EDataStr.CFigureText, values);
+            jointData.WeldTableList = GetGeometry(RClrOcDbFigureObjectServer.getData_TDbWeldTable2D, EDataStr.CFigureWeldTable2D, values);
+            return jointData;
         }
         #endregion
 

@@ -933,11 +933,11 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
                 if (value != 0)
                 {
                     // 索引的类型Id为-2000150
-                    List<FamilyInstance> array = wrapper.Doc.GetElements<FamilyInstance>(BuiltInCategory.OST_GenericAnnotation);
+                    List<FamilyInstance> indexMarkers = wrapper.Doc.GetElements<FamilyInstance>(BuiltInCategory.OST_GenericAnnotation);
                     // A marker is matched to the current drafting view by its ViewScale value
                     // equalling the view's BelongSystem value. Only the first matching marker is
                     // selected and shown.
-                    FamilyInstance selIndex = array.Find(p => ElementDataStorage.GetElementData<int>(p, DataEnum.ViewScale) == value);
+                    FamilyInstance selIndex = indexMarkers.Find(p => ElementDataStorage.GetElementData<int>(p, DataEnum.ViewScale) == value);
                     if (selIndex != null)
                     {
                         wrapper.Selection.Elements.Add(selIndex);

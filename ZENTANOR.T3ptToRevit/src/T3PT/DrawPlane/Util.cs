@@ -888,10 +888,10 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
         private static void SetBeamLinkParm(this Document doc, List<Element> list)
         {
             string typeName = "弯矩框架";
-            var list2 = doc.GetElements<StructuralConnectionType>();
-            if (list2 != null && list2.Count > 0)
+            var connectionTypes = doc.GetElements<StructuralConnectionType>();
+            if (connectionTypes != null && connectionTypes.Count > 0)
             {
-                var t0 = list2.Find(p => p.Name.Equals(typeName));
+                var t0 = connectionTypes.Find(p => p.Name.Equals(typeName));
                 if (t0 != null)
                 {
                     var frames = list

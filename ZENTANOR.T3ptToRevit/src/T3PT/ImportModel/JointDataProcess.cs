@@ -64,7 +64,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
         /// <returns>反馈失败</returns>
         public bool CreateJointElement(JointData data, bool isShow = true)
         {
-            bool flag = true;
+            bool isSuccess = true;
             if (data.AllJointNode != null && data.AllJointNode.Count > 0)
             {
                 ProgressStart(data, isShow);
@@ -130,7 +130,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                         // in Create.
                         if (m_Cancel)
                         {
-                            flag = false;
+                            isSuccess = false;
                         }
                         // The progress form is closed before rethrowing, so it does not stay open
                         // after a failure.
@@ -140,7 +140,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                 }
                 m_ProgressForm.CloseForm();
             }
-            return flag;
+            return isSuccess;
         }
 
         /// <summary>

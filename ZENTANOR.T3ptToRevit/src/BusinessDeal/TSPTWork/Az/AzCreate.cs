@@ -278,10 +278,10 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork.Az
             XYZ vertex2 = vertexs[Mod(index + 1, size)];
             XYZ vertex3 = vertexs[index];
             info.Center = (vertex1 + vertex2) / 2d;  //设置族类型中心，插入点
-            // flag negates every index offset below, which reverses the walking direction around
+            // A direction of -1 negates every index offset below, which reverses the walk around
             // the outline.
-            int flag = (vertex2 - vertex3).AngleTo(vertex1 - vertex3) < Math.PI ? 1 : -1;
-            if (flag < 0)//index旁边的点夹角不小于180度时交换，顺时针变逆时针
+            int direction = (vertex2 - vertex3).AngleTo(vertex1 - vertex3) < Math.PI ? 1 : -1;
+            if (direction < 0)//index旁边的点夹角不小于180度时交换，顺时针变逆时针
             {
                 Geometry2d.Swap<XYZ>(ref vertex1, ref vertex2);
             }
@@ -292,12 +292,12 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork.Az
             paras.Add("深度", (vertex3.DistanceTo(vertex1)).Round());
             // The parameter names must match the AzRL family. A name that does not exist is
             // skipped silently when the parameter is set.
-            paras.Add("AzTopLeft", (vertex1.DistanceTo(vertexs[Mod(index - 2 * flag, size)])).Round());
-            paras.Add("AzTopRight", (vertexs[Mod(index - 5 * flag, size)].DistanceTo(vertexs[Mod(index - 6 * flag, size)])).Round());
-            paras.Add("LcTop", (vertexs[Mod(index - 2 * flag, size)].DistanceTo(vertexs[Mod(index - 3 * flag, size)])).Round());
-            paras.Add("AzRightTop", (vertexs[Mod(index + 5 * flag, size)].DistanceTo(vertexs[Mod(index + 6 * flag, size)])).Round());
-            paras.Add("AzRightTopBottom", (vertex2.DistanceTo(vertexs[Mod(index + 2 * flag, size)])).Round());
-            paras.Add("LcRight", (vertexs[Mod(index + 2 * flag, size)].DistanceTo(vertexs[Mod(index + 3 * flag, size)])).Round());
+            paras.Add("AzTopLeft", (vertex1.DistanceTo(vertexs[Mod(index - 2 * direction, size)])).Round());
+            paras.Add("AzTopRight", (vertexs[Mod(index - 5 * direction, size)].DistanceTo(vertexs[Mod(index - 6 * direction, size)])).Round());
+            paras.Add("LcTop", (vertexs[Mod(index - 2 * direction, size)].DistanceTo(vertexs[Mod(index - 3 * direction, size)])).Round());
+            paras.Add("AzRightTop", (vertexs[Mod(index + 5 * direction, size)].DistanceTo(vertexs[Mod(index + 6 * direction, size)])).Round());
+            paras.Add("AzRightTopBottom", (vertex2.DistanceTo(vertexs[Mod(index + 2 * direction, size)])).Round());
+            paras.Add("LcRight", (vertexs[Mod(index + 2 * direction, size)].DistanceTo(vertexs[Mod(index + 3 * direction, size)])).Round());
             m_FamilySymbolL12 = GetFamilySymbol("AzRL", paras, m_FamilySymbolL12);
             info.FamilySymbol = m_FamilySymbolL12;
             return info;
