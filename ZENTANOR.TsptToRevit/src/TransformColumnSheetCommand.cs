@@ -209,22 +209,22 @@ namespace ZENTANOR.TsptToRevit
                     removeIds.Add(column.Id);
                     tag.ChangeTypeId(newfamilySymbol.Id);
                     column.SetLabelType(1);
-                    TddText text1 = new TddText();
-                    text1.TextString = columnInfo.BMidRebar;
-                    TddText text2 = new TddText();
-                    text2.TextString = columnInfo.HMidRebar;
-                    if (text1 != null)
+                    TddText bText = new TddText();
+                    bText.TextString = columnInfo.BMidRebar;
+                    TddText hText = new TddText();
+                    hText.TextString = columnInfo.HMidRebar;
+                    if (bText != null)
                     {
-                        IndependentTag tag1 = CreateYwTag(text1, column);
-                        IndependentTag tag2 = CreateYwTag(text2, column);
+                        IndependentTag tag1 = CreateYwTag(bText, column);
+                        IndependentTag tag2 = CreateYwTag(hText, column);
                         // Radians are converted to degrees and folded into one quadrant. For
                         // example, a B text at 120° gives 30, and an H text at 300° gives 30.
-                        double rota1 = text1.Rotation * 180 / Math.PI;
+                        double rota1 = bText.Rotation * 180 / Math.PI;
                         if (rota1.IsThanEq(90) && rota1.IsLess(180))
                         {
                             rota1 -= 90;
                         }
-                        double rota2 = text2.Rotation * 180 / Math.PI;
+                        double rota2 = hText.Rotation * 180 / Math.PI;
                         if (rota2.IsThan(270) && rota2.IsLess(360))
                         {
                             rota2 -= 270;

@@ -315,17 +315,17 @@ namespace ZENTANOR.TsptToRevit.Beam
             {
                 j++;
                 File.AppendAllText(beamNoteGroupFile, "第"+j+"组:"+Environment.NewLine);
-                foreach (var item1 in item.Value)
+                foreach (var entity in item.Value)
                 {
-                    switch (item1.RXClassName)
+                    switch (entity.RXClassName)
                     {
                         case "AcDbLine":
-                            TddLine line = item1 as TddLine;
-                            File.AppendAllText(beamNoteGroupFile,item1.Handle +"    "+item1.RXClassName+"  "+item1.Layer+"  "+line.StartPoint+Environment.NewLine);
+                            TddLine line = entity as TddLine;
+                            File.AppendAllText(beamNoteGroupFile,entity.Handle +"    "+entity.RXClassName+"  "+entity.Layer+"  "+line.StartPoint+Environment.NewLine);
                             break;
                         case "AcDbText":
-                            TddText text = item1 as TddText;
-                            File.AppendAllText(beamNoteGroupFile, item1.Handle + "    " + item1.RXClassName + "  " + item1.Layer +"  "+text.TextString+"  "+text.Position+ Environment.NewLine);
+                            TddText text = entity as TddText;
+                            File.AppendAllText(beamNoteGroupFile, entity.Handle + "    " + entity.RXClassName + "  " + entity.Layer +"  "+text.TextString+"  "+text.Position+ Environment.NewLine);
                             break;
                         default:
                             break;
@@ -740,8 +740,8 @@ namespace ZENTANOR.TsptToRevit.Beam
                 {
                     if (item.TextString.StartsWith("("))
                     {
-                        string item1 = item.TextString.Trim(new char[] { '(', ')' });
-                        offSetList.Add(double.Parse(item1) * 1000d);
+                        string offsetText = item.TextString.Trim(new char[] { '(', ')' });
+                        offSetList.Add(double.Parse(offsetText) * 1000d);
                     }
                 }
                 List<BeamPair> tempBeamGroupList = new List<BeamPair>(beamGroupList.ToArray());

@@ -66,21 +66,21 @@ namespace ZENTANOR.TsptToRevit.Beam
             var beamCode = instance.GetParameterString("梁编号");
             var commonBeamNo= beamCode+instance.GetParameterString("梁序号");
             var result = beamList.FindAll(p => p.GetBeamNo()== commonBeamNo);
-            List<FamilyInstance> result2=new List<FamilyInstance>();
+            List<FamilyInstance> joinedBeams=new List<FamilyInstance>();
             // A beam number containing "&" marks joined beams; those are matched by their full
             // joined number, others by code plus serial number.
             if (beamNo.Contains("&"))
             {
-                result2=beamList.FindAll(p => p.GetBeamNo() == beamNo);
+                joinedBeams=beamList.FindAll(p => p.GetBeamNo() == beamNo);
             }
             var idList = new List<int>();
 
 
             // Joined beams take priority; the plain-number matches are used only when no joined
             // beam was found.
-            if (result2.Count>0)
+            if (joinedBeams.Count>0)
             {
-                result2.ForEach(p => idList.Add(p.Id.IntegerValue));
+                joinedBeams.ForEach(p => idList.Add(p.Id.IntegerValue));
             }
             else
             {
@@ -112,7 +112,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 {
                     if (beamNo.Contains("&"))
                     {
-                        var results = result2.GroupBy(p => p.GetBeamStrideNo(),
+                        var results = joinedBeams.GroupBy(p => p.GetBeamStrideNo(),
                             (strideNo, beams) => new
                             {
                                 StrideNo = strideNo,
@@ -142,7 +142,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                         {
                             // The beam flagged with edit mark 1 carries the summary tag; without
                             // one, the picked beam is used.
-                            var mainBeam = result2.Find(p => ElementDataStorage.GetElementData<int>(p, DataEnum.编辑标志) == 1);
+                            var mainBeam = joinedBeams.Find(p => ElementDataStorage.GetElementData<int>(p, DataEnum.编辑标志) == 1);
                             if (mainBeam == null)
                             {
                                 mainBeam = instance;
@@ -153,7 +153,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                             var newBeamNo = beamCode + beamSerialNo;
                             // Both the stored annotation text and the serial parameter are
                             // written, so the two stay in step for every joined beam.
-                            result2.ForEach(p =>
+                            joinedBeams.ForEach(p =>
                             {
                                 ElementDataStorage.SetElementData<string>(p, DataEnum.梁原位标注内容, newBeamNo);
                                 p.SetParameter("梁序号", beamSerialNo.ToString());
@@ -169,12 +169,12 @@ namespace ZENTANOR.TsptToRevit.Beam
                                 StrideNo = strideNo,
                                 Beams = beams
                             });
-                        foreach (var result13 in results)
+                        foreach (var strideGroup in results)
                         {
                             var isDblUp = false;
                             // Beams are sorted along the span so the first one gets the left
                             // support tag and the last one the right.
-                            var beams = beamNoteHelper.SortBeams(result13.Beams.ToList());
+                            var beams = beamNoteHelper.SortBeams(strideGroup.Beams.ToList());
                             var dict = beamNoteHelper.GetDownNoteDict(ref isDblUp, beams);
                             // A support tag is added only when the span has a value for that side
                             // and no tag of that name exists among the tags found.

@@ -130,24 +130,24 @@ namespace ZENTANOR.TsptToRevit.Beam
 				{
 					idList.Add(p.Id.IntegerValue);
 				});
-				List<IndependentTag> list2 = new List<IndependentTag>();
-				foreach (IndependentTag independentTag2 in elements)
+				List<IndependentTag> tagsToDelete = new List<IndependentTag>();
+				foreach (IndependentTag independentTag in elements)
 				{
 					// Tags whose host id cannot be read are skipped, so one bad tag does not abort
 					// the whole operation.
 					try
 					{
-						int item = independentTag2.TaggedElementId.HostElementId.IntegerValue;
-						if (idList.Contains(item))
+						int hostId = independentTag.TaggedElementId.HostElementId.IntegerValue;
+						if (idList.Contains(hostId))
 						{
-							list2.Add(independentTag2);
+							tagsToDelete.Add(independentTag);
 						}
 					}
 					catch
 					{
 					}
 				}
-				list2.ForEach(delegate(IndependentTag tag)
+				tagsToDelete.ForEach(delegate(IndependentTag tag)
 				{
 					wrapper.Doc.DeleteVer(tag);
 				});

@@ -209,8 +209,8 @@ namespace ZENTANOR.TsptToRevit.Column
 					// A part without a glyph falls into an empty-key group with count 0 instead of
 					// being parsed.
 					int count = int.Parse(strs[0]);
-					double num = double.Parse(strs[1]);
-					return new ca<string, int>(rChar+num,count);
+					double diameter = double.Parse(strs[1]);
+					return new ca<string, int>(rChar+diameter,count);
 				}
 				return new ca<string, int>("",0);
 			}).GroupBy(t=>t.key).Select(t=>new ca<string, int>(t.Key,t.Sum(v=>v.count)))

@@ -57,15 +57,15 @@ namespace ZENTANOR.TsptToRevit.Column
             this.fi = fi;
             Id = fi.Id.ToString();
 
-            string str1 = fi.GetParameterString("柱编号");
-            string str2 = fi.GetParameterString("柱序号");
-            if (string.IsNullOrEmpty(str1) || string.IsNullOrEmpty(str2))
+            string columnCode = fi.GetParameterString("柱编号");
+            string columnSerial = fi.GetParameterString("柱序号");
+            if (string.IsNullOrEmpty(columnCode) || string.IsNullOrEmpty(columnSerial))
             {
                 No = "";    
             }                
             else
             {
-                No = str1 + str2;
+                No = columnCode + columnSerial;
             }                
             // The cover is fixed at 30 mm and is not read from the instance.
             Thick = 30;

@@ -194,11 +194,11 @@ namespace ZENTANOR.TsptToRevit.Column
         /// </summary>
         private void CreateText(string str, double width, double height,XYZ origin,ViewDrafting sheet ,bool isDeal = true)
         {
-            byte[] array = Encoding.Default.GetBytes(str);
+            byte[] bytes = Encoding.Default.GetBytes(str);
             // At scale 100 a character is 3.5*100/1.7, about 206 units, and each byte adds 0.7 of
             // that.
             double charW = 3.5 * m_Scale / 1.7;
-            double needW = charW * 0.7 * array.GetCount();
+            double needW = charW * 0.7 * bytes.GetCount();
             double x = ((width - needW)/2).ConvertToAPI();
             // With isDeal the origin is moved down two thirds of the space left below a
             // character's height; merged-cell text passes false because its Y is already centred.

@@ -272,24 +272,24 @@ namespace ZENTANOR.TsptToRevit.Slab
         {
             FamilySymbol symbol = null;
 
-            string str1 = System.IO.Path.Combine(AppBaseInfo.AppRunPath, @"ZentanorFamily\板筋\板正筋(圆钩).rfa");
-            string str2 = System.IO.Path.Combine(AppBaseInfo.AppRunPath, @"ZentanorFamily\板筋\板正筋(斜钩).rfa");
-            string str3 = System.IO.Path.Combine(AppBaseInfo.AppRunPath, @"ZentanorFamily\板筋\板负筋.rfa");
+            string roundHookPath = System.IO.Path.Combine(AppBaseInfo.AppRunPath, @"ZentanorFamily\板筋\板正筋(圆钩).rfa");
+            string slantHookPath = System.IO.Path.Combine(AppBaseInfo.AppRunPath, @"ZentanorFamily\板筋\板正筋(斜钩).rfa");
+            string negativeBarPath = System.IO.Path.Combine(AppBaseInfo.AppRunPath, @"ZentanorFamily\板筋\板负筋.rfa");
 
             if (isPositive)
             {
                 if (this.cmbLevel.Text == "HPB300")
                 {
-                    symbol = this.wrapper.Doc.GetFamilySymbol(str1, BuiltInCategory.OST_DetailComponents);
+                    symbol = this.wrapper.Doc.GetFamilySymbol(roundHookPath, BuiltInCategory.OST_DetailComponents);
                 }
                 else
                 {
-                    symbol = this.wrapper.Doc.GetFamilySymbol(str2, BuiltInCategory.OST_DetailComponents);
+                    symbol = this.wrapper.Doc.GetFamilySymbol(slantHookPath, BuiltInCategory.OST_DetailComponents);
                 }
             }
             else
             {
-                symbol = this.wrapper.Doc.GetFamilySymbol(str3, BuiltInCategory.OST_DetailComponents);
+                symbol = this.wrapper.Doc.GetFamilySymbol(negativeBarPath, BuiltInCategory.OST_DetailComponents);
             }
             
             return symbol;
@@ -312,9 +312,9 @@ namespace ZENTANOR.TsptToRevit.Slab
                 this.ncmbNum.SelectedItem = ncmbNum.Text;
             }
 
-            string[] str1 = { "任意正筋", "任意负筋" };
+            string[] steelTypes = { "任意正筋", "任意负筋" };
             this.cmbSteelType.Items.Clear();
-            this.cmbSteelType.Items.AddRange(str1);
+            this.cmbSteelType.Items.AddRange(steelTypes);
             // The constructor flag sets the bar type only when no saved text exists. Selecting it
             // fires the handler, which brings isPositive in line with the list.
             if (this.cmbSteelType.Text == "" && isPositive == true)
@@ -330,9 +330,9 @@ namespace ZENTANOR.TsptToRevit.Slab
                 this.cmbSteelType.SelectedItem = cmbSteelType.Text;
             }
 
-            string[] str2 = { "HPB300", "HRB335", "HRB400", "HRB500", "HRBF335", "HRBF400", "HRBF500", "RRB400", "冷拉钢筋" };
+            string[] steelGrades = { "HPB300", "HRB335", "HRB400", "HRB500", "HRBF335", "HRBF400", "HRBF500", "RRB400", "冷拉钢筋" };
             this.cmbLevel.Items.Clear();
-            this.cmbLevel.Items.AddRange(str2);
+            this.cmbLevel.Items.AddRange(steelGrades);
             if (this.cmbLevel.Text == "")
             {
                 this.cmbLevel.SelectedIndex = 0;
@@ -343,17 +343,17 @@ namespace ZENTANOR.TsptToRevit.Slab
                 this.cmbLevel.SelectedItem = cmbLevel.Text;
             }
 
-            string[] str3 = { "6", "8", "10", "12", "14", "16", "18", "20", "22", "25", "30","32" };
+            string[] diameters = { "6", "8", "10", "12", "14", "16", "18", "20", "22", "25", "30","32" };
             this.ncmbDia.Items.Clear();
-            this.ncmbDia.Items.AddRange(str3);
+            this.ncmbDia.Items.AddRange(diameters);
             if (this.ncmbDia.Text == "")
             {
                 this.ncmbDia.SelectedIndex = 0;
             }
 
-            string[] str4 = { "100", "110", "120", "130", "140", "150", "160", "170", "180", "190", "200", "210", "220", "230", "240", "250", "300" };
+            string[] spacings = { "100", "110", "120", "130", "140", "150", "160", "170", "180", "190", "200", "210", "220", "230", "240", "250", "300" };
             this.ncmbSpace.Items.Clear();
-            this.ncmbSpace.Items.AddRange(str4);
+            this.ncmbSpace.Items.AddRange(spacings);
             if (this.ncmbSpace.Text == "")
             {
                 this.ncmbSpace.SelectedIndex = 0;

@@ -96,12 +96,12 @@ namespace ZENTANOR.TsptToRevit.Wall
                         // The wall code is the text before the first '-'. The serial number, layer
                         // count and thickness are the first, second and third numbers
                         // GetNumberItem finds, and any that are missing are left unset.
-                        string[] str1 = label.QRowText1.TextString.Split('-');
-                        if (str1.Length > 0) { inst.SetParameter("墙身代号", str1[0]); }
-                        string[] str2 = label.QRowText1.TextString.GetNumberItem();
-                        if (str2.Length > 0) { inst.SetParameter("墙身序号", str2[0]); }
-                        if (str2.Length > 1) { inst.SetParameter("墙身分布筋排数", str2[1]); }
-                        if (str2.Length > 2) { inst.SetParameter("墙身厚", str2[2]); }
+                        string[] codeParts = label.QRowText1.TextString.Split('-');
+                        if (codeParts.Length > 0) { inst.SetParameter("墙身代号", codeParts[0]); }
+                        string[] numbers = label.QRowText1.TextString.GetNumberItem();
+                        if (numbers.Length > 0) { inst.SetParameter("墙身序号", numbers[0]); }
+                        if (numbers.Length > 1) { inst.SetParameter("墙身分布筋排数", numbers[1]); }
+                        if (numbers.Length > 2) { inst.SetParameter("墙身厚", numbers[2]); }
                         handles.Add(label.QRowText1);
                     }
                     // The tie bar parameter is always cleared, because no text row supplies it.
