@@ -315,8 +315,7 @@ namespace ZENTANOR.T3ptToRevit
                 var openList = floor.GetOpening();
                 // The outline curves are gathered with the openings passed in, then each curve is
                 // stored with a bulge only when it is an arc.
-                CurveArray array = floor.GetCurves(openList);
-                foreach (Curve item in array)
+                foreach (Curve item in floor.GetCurves(openList))
                 {
                     CurveData cdata = new CurveData();
                     cdata.StartPt = item.StartPoint().ConvertFromAPI();
@@ -863,8 +862,7 @@ namespace ZENTANOR.T3ptToRevit
             mTDbPMemb.mIdSect = RClrOfcep_Db_Post.AddSect(tdbS);
 
             Zentanor.T3ptEntityData.Db.clrMetaOprationReturn Revalue = new Zentanor.T3ptEntityData.Db.clrMetaOprationReturn();
-            int tbId = RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPBrace(tdbB, mTDbPMemb, Revalue);
-            return tbId;
+            return RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPBrace(tdbB, mTDbPMemb, Revalue);
         }
 
         int AddColumn(EntityData item)
@@ -887,8 +885,7 @@ namespace ZENTANOR.T3ptToRevit
             tdbS.mData.Size = item.Section.SectionSteel;
             mTDbPMemb.mIdSect = RClrOfcep_Db_Post.AddSect(tdbS);
             Zentanor.T3ptEntityData.Db.clrMetaOprationReturn Revalue = new Zentanor.T3ptEntityData.Db.clrMetaOprationReturn();
-            int tbId = RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPColumn(tdbC, mTDbPMemb,Revalue);
-            return tbId;
+            return RClrZENTANOR_ZentanorDCP_Db_Warpper.AddDcpPColumn(tdbC, mTDbPMemb,Revalue);
         }
 
         int AddWall(EntityData data)
@@ -1330,8 +1327,7 @@ namespace ZENTANOR.T3ptToRevit
             if (pt != null)
             {
                 pt = pt.ConvertFromAPI();
-                Zentanor.T3ptEntityData.Ge.TDbPoint p = new Zentanor.T3ptEntityData.Ge.TDbPoint(pt.X, pt.Y, pt.Z, 0);
-                return p;
+                return new Zentanor.T3ptEntityData.Ge.TDbPoint(pt.X, pt.Y, pt.Z, 0);
             }
             return new Zentanor.T3ptEntityData.Ge.TDbPoint();
         }

@@ -226,8 +226,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
         {
             // Only rows of the requested LinkType are returned, and they come back in DataOrder;
             // LinkType 2 is what the wall reader asks for when it collects openings.
-            DataRow[] result = ProjectDeal.DtWallJLQMember.Select("DefId = '" + (strJLQId == null ? null : strJLQId.Replace("'", "''")) + "' and LinkType = " + intType, "DataOrder");
-            return result;
+            return ProjectDeal.DtWallJLQMember.Select("DefId = '" + (strJLQId == null ? null : strJLQId.Replace("'", "''")) + "' and LinkType = " + intType, "DataOrder");
         }
 
 

@@ -507,8 +507,7 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
 
        private List<EntityData> GetFloorEntity()
        {
-           List<EntityData> floorList = new List<EntityData>();
-           return floorList;
+           return new List<EntityData>();
        }
 
        /// <summary>

@@ -207,8 +207,7 @@ namespace ZENTANOR.T3ptToRevit.Forms
             if (selectedItem != null)
             {
                 // The list items come from the values keys, so this lookup always finds a match.
-                string str = values[selectedItem.ToString()];
-                txtSize.Text = str;
+                txtSize.Text = values[selectedItem.ToString()];
             }
         }
 

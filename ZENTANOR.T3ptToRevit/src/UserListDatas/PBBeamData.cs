@@ -34,8 +34,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         }
         protected override List<Element> GetData()
         {
-            var listElement = wrapper.Doc.FilterElements(BuiltInCategory.OST_StructuralFraming, false).ToList().FindAll(p => p.GetElementData<int>(DataEnum.梁类型) == 3);
-            return listElement;
+            return wrapper.Doc.FilterElements(BuiltInCategory.OST_StructuralFraming, false).ToList().FindAll(p => p.GetElementData<int>(DataEnum.梁类型) == 3);
 
         }
 

@@ -40,8 +40,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         protected override List<Element> GetData()
         {
             // Only Stairs elements have the statistics that are listed; a legacy stair is left out.
-            List<Element> listWall = wrapper.Doc.FilterElements(BuiltInCategory.OST_Stairs, false).ToList().FindAll(p => p is Stairs);
-            return listWall;
+            return wrapper.Doc.FilterElements(BuiltInCategory.OST_Stairs, false).ToList().FindAll(p => p is Stairs);
         }
 
         /// <summary>

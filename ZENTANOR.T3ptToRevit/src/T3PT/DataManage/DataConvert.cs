@@ -459,8 +459,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DataManage
                 item.Point = new ZentanorXYZ(tempNode.X, tempNode.Y, tempNode.Z);
             }
             // The same list is passed as both AllJointNodeData and AllJointNode.
-            JointData jd = new JointData() { TypeId = CommonClass.EntityType.JOINT, AllJointNodeData = jointNodeList, AllJoint = jbs, AllJointNode = jointNodeList };
-            return jd;
+            return new JointData() { TypeId = CommonClass.EntityType.JOINT, AllJointNodeData = jointNodeList, AllJoint = jbs, AllJointNode = jointNodeList };
         }
 
         /// <summary>

@@ -571,8 +571,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
             }
             string text = item.mText;
             double angle = item.mAngle;
-            TextNote note = CreateTextNote(center, width, alignment, text, angle, drawView, textType);
-            return note;
+            return CreateTextNote(center, width, alignment, text, angle, drawView, textType);
         }
 
         private static TextAlignFlags GetAlignFlag(TDbText item)

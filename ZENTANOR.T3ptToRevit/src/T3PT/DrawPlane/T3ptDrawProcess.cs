@@ -523,8 +523,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
         /// </summary>
         private List<DetailCurve> DrawArc(List<TDbArc> data, View drawView)
         {
-            List<DetailCurve> result = DrawGeometry<TDbArc>(Create.DrawArc, data, drawView);
-            return result;
+            return DrawGeometry<TDbArc>(Create.DrawArc, data, drawView);
         }
 
         /// <summary> 
@@ -532,8 +531,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
         /// </summary>
         private List<DetailCurve> DrawCircle(List<TDbCircle> data, View drawView)
         {
-            List<DetailCurve> result = DrawGeometry<TDbCircle>(Create.DrawCircle, data, drawView);
-            return result;
+            return DrawGeometry<TDbCircle>(Create.DrawCircle, data, drawView);
         }
 
         /// <summary>
@@ -541,8 +539,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DrawPlane
         /// </summary>
         private List<DetailCurve> DrawLine(List<TDbLine> data, View drawView)
         {
-            List<DetailCurve> result = DrawGeometry<TDbLine>(Create.DrawLine, data, drawView);
-            return result;
+            return DrawGeometry<TDbLine>(Create.DrawLine, data, drawView);
         }
 
         /// <summary>

@@ -1098,8 +1098,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                 double d;
                 Level level = m_AllLevels.GetLevel(curve.StartPoint().Z, out d);
                 
-                FamilyInstance fi = wrapper.DocCreater.NewFamilyInstance(curve, fSB, level, StructuralType.NonStructural);
-                return fi;
+                return wrapper.DocCreater.NewFamilyInstance(curve, fSB, level, StructuralType.NonStructural);
             }
             return null;
         }
@@ -1132,8 +1131,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
             tf.BasisY = y;
             tf.BasisZ = z;
             // The returned point is in model coordinates: the node point plus the rotated offset.
-            XYZ point1 = point + tf.OfPoint(offsetPoint);
-            return point1;
+            return point + tf.OfPoint(offsetPoint);
         }
 
         /// <summary>
@@ -1151,8 +1149,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
             double x1 = -Math.Sin(headingAngle) * Math.Cos(bankAngle) + Math.Cos(headingAngle) * Math.Sin(pitchAngle) * Math.Sin(bankAngle);
             double y1 = Math.Sin(bankAngle) * Math.Sin(headingAngle) + Math.Cos(headingAngle) * Math.Sin(pitchAngle) * Math.Cos(bankAngle);
             double z1 = Math.Cos(headingAngle) * Math.Cos(pitchAngle);
-            XYZ vector = new XYZ(x1, y1, z1);
-            return vector;
+            return new XYZ(x1, y1, z1);
         }
 
         /// <summary>
