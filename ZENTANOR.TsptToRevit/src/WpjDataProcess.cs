@@ -12,20 +12,17 @@ namespace ZENTANOR.TsptToRevit {
         }
 
         public List<TddEntity> GetBeamPjData() {
-            List<TddEntity> tepSet = dwgWrapp.GetTddEntityLayer("21000");
-            return tepSet;
+            return dwgWrapp.GetTddEntityLayer("21000");
         }
         public List<TddEntity> GetColumnPjData() {
             List<string> layerSet = new List<string>();
             layerSet.Add("22000");
             layerSet.Add("28000");
             // Column data is gathered from both layers 22000 and 28000 into one list.
-            List<TddEntity> tepSet = dwgWrapp.GetTddEntityLayer(layerSet);
-            return tepSet;
+            return dwgWrapp.GetTddEntityLayer(layerSet);
         }
         public List<TddEntity> GetWallPjData() {
-            List<TddEntity> tepSet = dwgWrapp.GetTddEntityLayer("24000");
-            return tepSet;
+            return dwgWrapp.GetTddEntityLayer("24000");
         }
         /// <summary>
         /// Creates beam, then column, then wall detail elements, each category with its own

@@ -156,8 +156,7 @@ namespace ZENTANOR.TsptToRevit.Beam
         public FamilyInstance GetBeamByCurve2(Curve curve)
         {
             List<FamilyInstance> items = GetParallelBeamByCurve(curve);
-            FamilyInstance returns = FilterBeamByFootPointOnCurve(curve, items);
-            return returns;
+            return FilterBeamByFootPointOnCurve(curve, items);
         }
 
         private List<FamilyInstance> GetParallelBeamByCurve(Curve curve)
@@ -214,8 +213,7 @@ namespace ZENTANOR.TsptToRevit.Beam
         {
             LocationCurve lc = item.Location as LocationCurve;
             // Beams without a LocationCurve never count as parallel.
-            bool returns = lc != null && lc.Curve.IsParallel(cu);
-            return returns;
+            return lc != null && lc.Curve.IsParallel(cu);
         }
     }
 }

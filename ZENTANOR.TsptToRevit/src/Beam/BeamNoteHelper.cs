@@ -121,8 +121,7 @@ namespace ZENTANOR.TsptToRevit.Beam
         {
             DcpDataWrap.InitDcpData();
             var floorNo = DcpDataWrap.GetStructFloorNo(level);
-            var famList = DcpDataWrap.GetFamilyInstance(StructuralType.Beam, floorNo);
-            return famList;
+            return DcpDataWrap.GetFamilyInstance(StructuralType.Beam, floorNo);
         }
         /// <summary>
         /// 创建左侧的梁标注

@@ -139,8 +139,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 ? secondCurve : secondCurve.Reverse();
             Line firstEndLine = PubMethodR.CreateBound(firstCurve.EndPoint(), secondBack.StartPoint());
             Line firstStartLine = PubMethodR.CreateBound(secondBack.EndPoint(), firstCurve.StartPoint());
-            List<Curve> curves = new List<Curve>{firstCurve,firstEndLine,secondBack,firstStartLine};
-            return curves;
+            return new List<Curve>{firstCurve,firstEndLine,secondBack,firstStartLine};
         }
     }
 }

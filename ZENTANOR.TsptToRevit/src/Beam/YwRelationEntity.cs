@@ -188,8 +188,7 @@ namespace ZENTANOR.TsptToRevit.Beam
             XYZ position = XYZExtend.MiddlePoint(this.Position, this.AlignPosition);
             List<XYZ> xyzList = GetSortXYZ(curvePair);
             RelationOptionEnum option = GetUpDownRelation(curve, position);
-            RelationOptionEnum temp = GetRelation(curve, xyzList,option);
-            return temp;
+            return GetRelation(curve, xyzList,option);
         }
 
 

@@ -187,8 +187,7 @@ namespace ZENTANOR.TsptToRevit.Column
             double hMidArea = 2 * count * Math.Round(Math.PI * Math.Pow(douRebarRadus / 2, 2));
 
             double sectornArea = B.ConvertFromAPI() * H.ConvertFromAPI();
-            double total = Math.Round((cornerArea + bMidArea + hMidArea) / sectornArea, 5);
-            return total;
+            return Math.Round((cornerArea + bMidArea + hMidArea) / sectornArea, 5);
         }
 
         /// <summary>
@@ -221,8 +220,7 @@ namespace ZENTANOR.TsptToRevit.Column
                 double thick =  Thick * 2 + hSpace * 2;
                 // The single bar area is rounded to 0.1 mm². For example, a 10 mm bar gives 78.5.
                 double onceBoopBar = Math.Round(Math.PI * Math.Pow(hSpace / 2d, 2), 1);
-                double douHoopRate = Math.Round((maxCh * onceBoopBar * (maxB - thick) + minCh * onceBoopBar * (minB - thick)) / ( (minB - thick) * (maxB - thick) * continuous), 5);
-                return douHoopRate;
+                return Math.Round((maxCh * onceBoopBar * (maxB - thick) + minCh * onceBoopBar * (minB - thick)) / ( (minB - thick) * (maxB - thick) * continuous), 5);
             }
             return 0;
         }

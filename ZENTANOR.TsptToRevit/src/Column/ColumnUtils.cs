@@ -53,8 +53,7 @@ namespace ZENTANOR.TsptToRevit.Column
         {
             start -= view.ViewDirection * 1.0.ConvertToAPI();
             Line line = vector.VectorToLine(start, 0.01, false);
-            DetailCurve detail = wrapper.DocCreater.NewDetailCurve(view, line);
-            return detail;
+            return wrapper.DocCreater.NewDetailCurve(view, line);
         }
     }
 }
