@@ -194,8 +194,7 @@ namespace ZENTANOR.PribeVo
         {
             // The layer and the flag are fixed at 1 here. Only the floor number comes from the
             // caller.
-            System.Data.DataRow[] drs = ProjectDeal.DtBeam.Select("StandardFloor = " + intStandardFloor + " and IsAdd = 1 and IsWkl = 1");
-            return drs;
+            return ProjectDeal.DtBeam.Select("StandardFloor = " + intStandardFloor + " and IsAdd = 1 and IsWkl = 1");
         }
 
         /// <summary>
@@ -249,8 +248,7 @@ namespace ZENTANOR.PribeVo
         {
             // An empty filter matches every row. Only the sort string, for example "StandardFloor
             // ASC", shapes the result.
-            System.Data.DataRow[] drs = ProjectDeal.DtBeamGeneral.Select("", strSort);
-            return drs;
+            return ProjectDeal.DtBeamGeneral.Select("", strSort);
         }
 
         /// <summary>
@@ -259,8 +257,7 @@ namespace ZENTANOR.PribeVo
         /// <returns></returns>
         public static System.Data.DataRow[] GetBeamGeneral()
         {
-            System.Data.DataRow[] drs = ProjectDeal.DtBeamGeneral.Select();
-            return drs;
+            return ProjectDeal.DtBeamGeneral.Select();
         }
 
         /// <summary>
@@ -296,8 +293,7 @@ namespace ZENTANOR.PribeVo
         {
             string strFind = "IsAdd = {0} and DefId = '{1}' and RebarDia = {2} and PerLength = {3} and RebarShape = '{4}'";
             strFind = string.Format(strFind, intIsAdd, EscapeFilter(strDefId), dRebarDia, dPerLength, EscapeFilter(strRebarShape));
-            System.Data.DataRow[] drs = ProjectDeal.DtBeamProject.Select(strFind);
-            return drs;
+            return ProjectDeal.DtBeamProject.Select(strFind);
         }
 
         /// <summary>
@@ -333,8 +329,7 @@ namespace ZENTANOR.PribeVo
         /// <returns></returns>
         public static System.Data.DataRow[] GetBeamProject(string strSerialNo, int intStandardFloor, int intIsAdd)
         {
-            System.Data.DataRow[] drs = ProjectDeal.DtBeamProject.Select(string.Format("SerialNo='{0}' and StandardFloor={1} and IsAdd={2}", EscapeFilter(strSerialNo), intStandardFloor, intIsAdd));
-            return drs;
+            return ProjectDeal.DtBeamProject.Select(string.Format("SerialNo='{0}' and StandardFloor={1} and IsAdd={2}", EscapeFilter(strSerialNo), intStandardFloor, intIsAdd));
         }
 
         /// <summary>
@@ -351,8 +346,7 @@ namespace ZENTANOR.PribeVo
             // The order is the count of definitions already held for this beam and layer plus one,
             // so three existing rows give 4. It is not unique: after a definition is removed, the
             // next call can return an order that is already in use.
-            int val = dr.Length + 1;
-            return val;
+            return dr.Length + 1;
         }
 
         /// <summary>
@@ -363,8 +357,7 @@ namespace ZENTANOR.PribeVo
         /// <returns></returns>
         public static System.Data.DataRow[] GetProjRebar(string strBeamId, int intIsAdd)
         {
-            System.Data.DataRow[] drs = ProjectDeal.DtBeamProject.Select("DefId = '" + EscapeFilter(strBeamId) + "' and IsAdd = " + intIsAdd);
-            return drs;
+            return ProjectDeal.DtBeamProject.Select("DefId = '" + EscapeFilter(strBeamId) + "' and IsAdd = " + intIsAdd);
         }
 
         /// <summary>
@@ -380,8 +373,7 @@ namespace ZENTANOR.PribeVo
                 return null;
             }
 
-            System.Data.DataRow[] drs = ProjectDeal.DtBeamProject.Select();
-            return drs;
+            return ProjectDeal.DtBeamProject.Select();
         }
         #endregion
     }

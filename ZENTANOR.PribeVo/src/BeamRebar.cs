@@ -1361,8 +1361,7 @@ namespace ZENTANOR.PribeVo
             int intHoopCount = CommonBusData.GetHoopRebarNn(intLimbCount, Math.Max(intUpRebarCount, intDownRebarCount), Math.Min(intUpRebarCount, intDownRebarCount));
             // The inner stirrup width spans (legs-1) spacings plus one bar and two stirrup
             // diameters.
-            double dHoopRebarLb = dShowProt * (intHoopCount - 1) + dRebarDia + 2 * objRebar.RebarDia;
-            return dHoopRebarLb;
+            return dShowProt * (intHoopCount - 1) + dRebarDia + 2 * objRebar.RebarDia;
         }
 
         /// <summary>
@@ -2965,8 +2964,7 @@ namespace ZENTANOR.PribeVo
             double dRightSeatVertical = double.Parse(drBeam["T3"].ToString());
             double dStridelen = double.Parse(drBeam["Span"].ToString());
             // Clear span = span - T2 - T3. For example 6000 - 250 - 250 = 5500.
-            double dRebarlong = dStridelen - dLeftSeatVertical - dRightSeatVertical;
-            return dRebarlong;
+            return dStridelen - dLeftSeatVertical - dRightSeatVertical;
         }
         /// <summary>
         ///######检查支座是否有通长筋没有，则没有通长筋的支座支座配置相同的通长筋

@@ -249,8 +249,7 @@ namespace ZENTANOR.PribeVo
         {
             // Every argument goes into the filter as text; floor and clear height are unquoted, so
             // they must already read as numbers.
-            DataRow[] drs = ProjectDeal.DtColumnProject.Select("DefId = '" + strColumnId + "' and StructFloor = " + strStructFloor + " and ClearHigh = " + ClearHigh + " and PositionType = '" + strPositionType + "' and UpAZNo = '" + strUpAZNo + "'");
-            return drs;
+            return ProjectDeal.DtColumnProject.Select("DefId = '" + strColumnId + "' and StructFloor = " + strStructFloor + " and ClearHigh = " + ClearHigh + " and PositionType = '" + strPositionType + "' and UpAZNo = '" + strUpAZNo + "'");
         }
         /// <summary>
         /// 取某层的柱抽换筋
@@ -259,8 +258,7 @@ namespace ZENTANOR.PribeVo
         /// <returns></returns>
         public static DataRow[] GetColumnProjects(string strStructFloor)
         {
-            DataRow[] drs = ProjectDeal.DtColumnProject.Select("StructFloor = " + strStructFloor);
-            return drs;
+            return ProjectDeal.DtColumnProject.Select("StructFloor = " + strStructFloor);
         }
         public static DataRow[] GetColumnProjects()
         {
@@ -268,8 +266,7 @@ namespace ZENTANOR.PribeVo
             // assume their table exists.
             if (ProjectDeal.DtColumnProject == null)
                 return null;
-            DataRow[] drs = ProjectDeal.DtColumnProject.Select();
-            return drs;
+            return ProjectDeal.DtColumnProject.Select();
         }
         /// <summary>
         /// 取某层柱钢筋构件
@@ -279,8 +276,7 @@ namespace ZENTANOR.PribeVo
         public static DataRow[] GetColumns(int intStructFloor)
         {
             // Rows come back sorted by DataOrder, the order given when each was added.
-            DataRow[] drs = ProjectDeal.DtColumn.Select("StructFloor = " + intStructFloor, "DataOrder");
-            return drs;
+            return ProjectDeal.DtColumn.Select("StructFloor = " + intStructFloor, "DataOrder");
         }
 
         public static string GetConcreteGrate(int intStructFloor)

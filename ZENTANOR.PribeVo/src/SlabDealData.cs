@@ -41,8 +41,7 @@ namespace ZENTANOR.PribeVo
         {
             // FloorRange is compared as text here, while StructFloor is compared as a number in
             // the settings and project queries.
-            DataRow[] drValue = ProjectDeal.DtSlab.Select("FloorRange = '" + intStructFloor + "'", "DataOrder");
-            return drValue;
+            return ProjectDeal.DtSlab.Select("FloorRange = '" + intStructFloor + "'", "DataOrder");
         }
 
         /// <summary>
@@ -69,8 +68,7 @@ namespace ZENTANOR.PribeVo
         /// <returns></returns>
         public static DataRow[] GetSlabRebar()
         {
-            DataRow[] drValue = ProjectDeal.DtSlabRebar.Select("", "SerialNo");
-            return drValue;
+            return ProjectDeal.DtSlabRebar.Select("", "SerialNo");
         }
 
         /// <summary>
@@ -80,8 +78,7 @@ namespace ZENTANOR.PribeVo
         /// <returns></returns>
         public static DataRow[] GetSlabRebar(int intStructFloor)
         {
-            DataRow[] drValue = ProjectDeal.DtSlabRebar.Select("FloorRange = '" + intStructFloor + "'", "SerialNo");
-            return drValue;
+            return ProjectDeal.DtSlabRebar.Select("FloorRange = '" + intStructFloor + "'", "SerialNo");
         }
 
         /// <summary>
@@ -127,8 +124,7 @@ namespace ZENTANOR.PribeVo
             strSlabNo = strSlabNo.Trim();
             strSlabNo = strSlabNo.TrimStart('(');
             strSlabNo = strSlabNo.TrimEnd(')');
-            DataRow[] drValue = ProjectDeal.DtSlabBorder.Select("DefId = '" + strSlabNo + "' and FloorRange = '" + intStructFloor + "'", "No");
-            return drValue;
+            return ProjectDeal.DtSlabBorder.Select("DefId = '" + strSlabNo + "' and FloorRange = '" + intStructFloor + "'", "No");
         }
 
         /// <summary>
@@ -143,8 +139,7 @@ namespace ZENTANOR.PribeVo
             {
                 return null;
             }
-            DataRow[] drValue = ProjectDeal.DtSlabProject.Select("", "StructFloor");
-            return drValue;
+            return ProjectDeal.DtSlabProject.Select("", "StructFloor");
         }
 
 
@@ -152,8 +147,7 @@ namespace ZENTANOR.PribeVo
         {
             // strStructFloor is inserted into the filter unquoted, so it has to be numeric text,
             // or the filter expression fails.
-            DataRow[] drValue = ProjectDeal.DtSlabProject.Select("StructFloor = " + strStructFloor, "RebarOrder");
-            return drValue;
+            return ProjectDeal.DtSlabProject.Select("StructFloor = " + strStructFloor, "RebarOrder");
         }
 
         /// <summary>
@@ -178,8 +172,7 @@ namespace ZENTANOR.PribeVo
         /// <returns></returns>
         public static DataRow[] GetSlabRebarProjects(string intRebarIndex, int intFloorNo)
         {
-            DataRow[] drs = ProjectDeal.DtSlabProject.Select("DefId='" + intRebarIndex + "' and StructFloor = " + intFloorNo);
-            return drs;
+            return ProjectDeal.DtSlabProject.Select("DefId='" + intRebarIndex + "' and StructFloor = " + intFloorNo);
         }
 
         /// <summary>

@@ -469,8 +469,7 @@ namespace ZENTANOR.PribeVo
         /// <returns></returns>
         public static DataRow[] GetWallProjects(string strDefId)
         {
-            DataRow[] rtnRow = ProjectDeal.DtWallProject.Select("DefId='"+ strDefId +"'");
-            return rtnRow;
+            return ProjectDeal.DtWallProject.Select("DefId='"+ strDefId +"'");
         }
 
         /// <summary>
@@ -564,8 +563,7 @@ namespace ZENTANOR.PribeVo
             {
                 // The direct cast requires ConcreteVolume to be a double column holding a non-null
                 // value; DBNull or another numeric type throws InvalidCastException.
-                double dMsges = (double)drFinds[0]["ConcreteVolume"];
-                return dMsges;
+                return (double)drFinds[0]["ConcreteVolume"];
             }
             // Zero is returned when no row matches, so a missing member is indistinguishable from
             // a zero volume.
