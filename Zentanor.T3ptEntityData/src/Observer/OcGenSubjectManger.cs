@@ -93,8 +93,7 @@ namespace Zentanor.T3ptEntityData.Observer
         /// <returns></returns>
         public bool IsConnect()
         {
-            bool bRes = IsConnect(OcGenEventManger.Instance());
-            return bRes;
+            return IsConnect(OcGenEventManger.Instance());
         }
         /// <summary>
         /// 析构函数

@@ -112,9 +112,7 @@ namespace Zentanor.T3ptEntityData.Observer
         {
             // Asks the given manager, so this is true only for the manager the observer was added
             // to.
-            bool flag = m_pThis != null && pSubject.Exist(m_pThis);
-
-            return flag;
+            return m_pThis != null && pSubject.Exist(m_pThis);
         }
     }
 
