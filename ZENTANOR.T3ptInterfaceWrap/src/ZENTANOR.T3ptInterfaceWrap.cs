@@ -200,8 +200,7 @@ namespace ZENTANOR.T3ptInterfaceWrap
         public static string getDataClassShowName(int idInput)
         {
             string show = null;
-            string class_show = getDataClassAndShowName(idInput,out show);
-            return class_show;
+            return getDataClassAndShowName(idInput,out show);
 
             
         }
