@@ -66,8 +66,7 @@ namespace ZENTANOR.TsptInterfaceWrap
             Matrix3d moveot = Matrix3d.Displacement(vec);
             Matrix3d rotateot = Matrix3d.Rotation(dAngle, Vector3d.ZAxis, orgPt);
 
-            Matrix3d result = moveot * rotateot;
-            return result;
+            return moveot * rotateot;
         }
     }
 }
