@@ -475,7 +475,7 @@ namespace ZENTANOR.TsptToRevit.Slab
                         TextNote textNote = this.rvtWrapp.DocCreater.NewTextNote(viewPlan, TddEntityConvert.ToXYZ(text.Position)
                            .AddX(0.3)
                            .AddY(-0.5)
-                           .AddZ(viewPlan.GenLevel.Elevation), viewPlan.RightDirection, viewPlan.UpDirection, ((double)text.WidthFactor).ConvertToAPI() * 15, TextAlignFlags.TEF_ALIGN_MIDDLE, text.TextString);
+                           .AddZ(viewPlan.GenLevel.Elevation), viewPlan.RightDirection, viewPlan.UpDirection, text.WidthFactor.ConvertToAPI() * 15, TextAlignFlags.TEF_ALIGN_MIDDLE, text.TextString);
 
                         rvtWrapp.Doc.RotateElement(textNote, TddEntityConvert.ToXYZ(text.Position)
                             .AddX(0.3)
