@@ -95,15 +95,15 @@ namespace ZENTANOR.TsptToRevit.Beam
 					List<FamilyInstance> list = beamNoteHelper.SortBeams(current.Beams.ToList<FamilyInstance>());
 					if (!string.IsNullOrEmpty(downNoteDict[leftParam]))
 					{
-						FamilyInstance familyInstance = list.First<FamilyInstance>();
-						familyInstance.SetParameter(leftParam, downNoteDict[leftParam]);
-						beamNoteHelper.CreateLeftTag(familyInstance);
+						FamilyInstance firstBeam = list.First<FamilyInstance>();
+						firstBeam.SetParameter(leftParam, downNoteDict[leftParam]);
+						beamNoteHelper.CreateLeftTag(firstBeam);
 					}
 					if (!string.IsNullOrEmpty(downNoteDict[righParam]))
 					{
-						FamilyInstance familyInstance2 = list.Last<FamilyInstance>();
-						familyInstance2.SetParameter(righParam, downNoteDict[righParam]);
-						beamNoteHelper.CreateRightTag(familyInstance2);
+						FamilyInstance lastBeam = list.Last<FamilyInstance>();
+						lastBeam.SetParameter(righParam, downNoteDict[righParam]);
+						beamNoteHelper.CreateRightTag(lastBeam);
 					}
 					if (IsSingle)
 					{
@@ -155,14 +155,14 @@ namespace ZENTANOR.TsptToRevit.Beam
 				string familyTypeName = "梁单行集中标注右上";
 				FamilySymbol familySymbol = wrapper.Doc.GetFamilySymbol(BuiltInCategory.OST_StructuralFramingTags, "梁集中标注", familyTypeName);
 				Curve locationCurve = oriBeam.GetLocationCurve();
-				XYZ p2 = locationCurve.StartPoint();
-				XYZ p3 = locationCurve.EndPoint();
-				XYZ point = p2.MiddlePoint(p3);
+				XYZ curveStart = locationCurve.StartPoint();
+				XYZ curveEnd = locationCurve.EndPoint();
+				XYZ point = curveStart.MiddlePoint(curveEnd);
 				// The tag is anchored at the curve end and then its head is moved to the span
 				// midpoint.
-				IndependentTag independentTag3 = wrapper.Doc.Create.NewTag(wrapper.Doc.ActiveView, oriBeam, false, TagMode.TM_ADDBY_CATEGORY, TagOrientation.Horizontal, p3);
-				independentTag3.TagHeadPosition = point;
-				independentTag3.ChangeTypeId(familySymbol.Id);
+				IndependentTag noteTag = wrapper.Doc.Create.NewTag(wrapper.Doc.ActiveView, oriBeam, false, TagMode.TM_ADDBY_CATEGORY, TagOrientation.Horizontal, curveEnd);
+				noteTag.TagHeadPosition = point;
+				noteTag.ChangeTypeId(familySymbol.Id);
 				// Each set stores the other set's number, which keeps the link readable from
 				// either side.
 				sameNoSimpleBeams.ForEach(delegate(FamilyInstance p)

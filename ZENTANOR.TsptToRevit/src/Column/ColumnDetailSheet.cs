@@ -95,7 +95,7 @@ namespace ZENTANOR.TsptToRevit.Column
 				int col = autoSet.Col;
 				int row = autoSet.Row;
 				
-				List<string> data2 = new List<string>(){"编号","标高","纵筋","箍筋"};
+				List<string> headers = new List<string>(){"编号","标高","纵筋","箍筋"};
 
 				// i counts rows from the top down, so row-1-i is 0 for the highest row and the
 				// list fills top to bottom, left to right.
@@ -140,7 +140,7 @@ namespace ZENTANOR.TsptToRevit.Column
 					}
 					// The label cell for each row is drawn even when that row has no columns in
 					// it.
-					GetValue(view,origin.AddX(-w).AddY(boxHeight * i),w,data2);
+					GetValue(view,origin.AddX(-w).AddY(boxHeight * i),w,headers);
 					CreateText("截面",w,boxHeight-4*l,origin.AddX(-w).AddY(boxHeight*(i+1)).ConvertToAPI(),view,false);
 				}
 				
