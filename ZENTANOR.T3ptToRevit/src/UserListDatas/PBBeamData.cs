@@ -104,10 +104,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             theCellStyle.FontHorizontalAlignment = HorizontalAlignmentStyle.Center;
             theCellStyle.SetCellStyleOverrideOptions(theCellOverrideStyle);
 
-            TableSectionData tableSectionData2 = viewSchedule.GetTableData().GetSectionData(1);
-            for (int i = 0; i < tableSectionData2.NumberOfColumns; i++)
+            TableSectionData bodySection = viewSchedule.GetTableData().GetSectionData(1);
+            for (int i = 0; i < bodySection.NumberOfColumns; i++)
             {
-                tableSectionData2.SetCellStyle(0, i, theCellStyle);
+                bodySection.SetCellStyle(0, i, theCellStyle);
             }
            
 

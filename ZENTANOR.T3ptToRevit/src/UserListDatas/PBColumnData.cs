@@ -124,10 +124,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             theCellStyle.SetCellStyleOverrideOptions(theCellOverrideStyle);
 
             // Section 1 is the body; row 0 there holds the column headers, which are centred here.
-            TableSectionData tableSectionData2 = viewSchedule.GetTableData().GetSectionData(1);
-            for (int i = 0; i < tableSectionData2.NumberOfColumns; i++)
+            TableSectionData bodySection = viewSchedule.GetTableData().GetSectionData(1);
+            for (int i = 0; i < bodySection.NumberOfColumns; i++)
             {
-                tableSectionData2.SetCellStyle(0, i, theCellStyle);
+                bodySection.SetCellStyle(0, i, theCellStyle);
             }
 
             // Header groups are applied only where Revit allows them, so a changed field order

@@ -214,13 +214,13 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork {
             foreach (var wall in wallEntityList) {
                 if (isCancel) return;
                 form.UpdateProgressBar();
-                WallType wallType2 = wrapper.Doc.GetWallType(wall.Width);
-                Wall wall2 = wrapper.Doc.CreateWallVer(wall.LocationCurve, wallType2, levelList[wall.FloorNo - 1], wall.Height, 0.0, true, true);    
-                wall2.SetBaseOffset(wall.BaseOffset);
-                wall2.SetTopLevel(levelList[wall.FloorNo]);
-                wall2.SetTopOffset(wall.TopOffset);
+                WallType wallType = wrapper.Doc.GetWallType(wall.Width);
+                Wall newWall = wrapper.Doc.CreateWallVer(wall.LocationCurve, wallType, levelList[wall.FloorNo - 1], wall.Height, 0.0, true, true);    
+                newWall.SetBaseOffset(wall.BaseOffset);
+                newWall.SetTopLevel(levelList[wall.FloorNo]);
+                newWall.SetTopOffset(wall.TopOffset);
                 var noteList = wallNoteEntityList.FindAll(p => p.ID == wall.ID && p.HostType == wall.TypeId).ToList();
-                SetData(wall2, noteList);
+                SetData(newWall, noteList);
             }
         }
 

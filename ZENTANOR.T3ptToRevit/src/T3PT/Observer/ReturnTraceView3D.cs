@@ -57,7 +57,7 @@ namespace ZENTANOR.T3ptToRevit.T3PT.Observer
                                     // The previous selection is cleared, so only the requested
                                     // elements end up selected.
                                     wrapper.Selection.Elements.Clear();
-                                    ElementSet elementSet1 = new ElementSet();
+                                    ElementSet elementsToShow = new ElementSet();
                                     using( Transaction trans = new Transaction( wrapper.Doc, "ZENTANORReturnTraceView3D" ) )
                                     {
                                         try
@@ -93,14 +93,14 @@ namespace ZENTANOR.T3ptToRevit.T3PT.Observer
                                                     foreach (FamilyInstance ele in elements)
                                                     {
                                                         wrapper.Selection.Elements.Add(ele);
-                                                        elementSet1.Insert(ele);
+                                                        elementsToShow.Insert(ele);
                                                     }
                                                 }
                                             }
 
                                             // Shows all the gathered elements together, inside the
                                             // open transaction and before the commit.
-                                            wrapper.UIApp.ActiveUIDocument.ShowElements(elementSet1);
+                                            wrapper.UIApp.ActiveUIDocument.ShowElements(elementsToShow);
 
                                             trans.Commit();
                                         }
