@@ -1163,8 +1163,8 @@ namespace ZENTANOR.TsptToRevit.Column
             //创建样板线
             if( rvtWrapp.ActiveView.SketchPlane == null )
             {
-                Plane plane1 = ExternalDataWrapper.Current.AppCreater.NewPlane( rvtWrapp.ActiveView.ViewDirection, rvtWrapp.ActiveView.Origin );
-                SketchPlane sketch = ExternalDataWrapper.Current.DocCreater.NewSketchPlaneVer( plane1 );
+                Plane plane = ExternalDataWrapper.Current.AppCreater.NewPlane( rvtWrapp.ActiveView.ViewDirection, rvtWrapp.ActiveView.Origin );
+                SketchPlane sketch = ExternalDataWrapper.Current.DocCreater.NewSketchPlaneVer( plane );
                 rvtWrapp.ActiveView.SketchPlane = sketch;
             }
 

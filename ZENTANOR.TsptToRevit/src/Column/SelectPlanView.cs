@@ -214,9 +214,9 @@ namespace ZENTANOR.TsptToRevit.Column
             // Starting from the view's current overrides for the category keeps the settings not
             // set below.
             OverrideGraphicSettings ogs = new OverrideGraphicSettings(view.GetCategoryOverrides(categoryId));
-            Color color1 = new Color(192, 192, 192);
-            ogs.SetProjectionFillColor(color1);
-            ogs.SetCutFillColor(color1);
+            Color grey = new Color(192, 192, 192);
+            ogs.SetProjectionFillColor(grey);
+            ogs.SetCutFillColor(grey);
             // The 实体填充 drafting pattern must exist in the document; otherwise pattern is null and
             // reading its Id throws.
             FillPatternElement pattern =
