@@ -268,32 +268,32 @@ namespace ZENTANOR.DotNetDll
         private ExpressTypeInfo[] SplitExpress(string express)
         {
             System.Collections.Generic.List<ExpressTypeInfo> ExpArray = new System.Collections.Generic.List<ExpressTypeInfo>();
-            string str1 = string.Empty;
-            string str2 = string.Empty;
+            string symbol = string.Empty;
+            string operand = string.Empty;
             for (int i = 0; i < express.Length; i++)
             {
-                str1 = express.Substring(i, 1);
-                if (str1 == " ") { continue; }
+                symbol = express.Substring(i, 1);
+                if (symbol == " ") { continue; }
                 // Spaces are skipped, so "A B" joins into the single token "AB".
-                if (m_OperateSymbol.IndexOf(str1) > -1)//判断是否操作符
+                if (m_OperateSymbol.IndexOf(symbol) > -1)//判断是否操作符
                 {
-                    if (str2.Length > 0)
+                    if (operand.Length > 0)
                     {
                         ExpressTypeInfo exp0 = new ExpressTypeInfo();
-                        exp0.ExpressType = GetExpressType(str2);
-                        exp0.Express = str2;
+                        exp0.ExpressType = GetExpressType(operand);
+                        exp0.Express = operand;
                         ExpArray.Add(exp0);
-                        str2 = string.Empty;
+                        operand = string.Empty;
                     }
                     //加入表达式有序数组，记录该值的顺序
                     ExpressTypeInfo exp = new ExpressTypeInfo();
                     exp.ExpressType = ExpressTypes.OpereateFun;
-                    exp.Express = str1;
+                    exp.Express = symbol;
                     ExpArray.Add(exp);
                 }
                 else
                 {
-                    str2 = str2 + str1;
+                    operand = operand + symbol;
                 }
             }
             return ExpArray.ToArray();

@@ -95,7 +95,7 @@ namespace ZENTANOR.DotNetDll
         /// <returns>注册表子键的值</returns>
         public static string GetKeyValue(RegistryKeyOption basic, string strKey)
         {
-            string temp = string.Empty;
+            string keyValue = string.Empty;
             try
             {
                 RegistryKey theKey = RegistryHelper.GetBasioRegistryKey(basic);
@@ -106,11 +106,11 @@ namespace ZENTANOR.DotNetDll
                     theKey = theKey.OpenSubKey(strKey.Substring(0, strKey.LastIndexOf('\\')));
                     // A missing subkey or value throws here, and the catch below turns that into
                     // an empty string, so a missing value and an empty value look the same.
-                    temp = theKey.GetValue(strKey.Substring(strKey.LastIndexOf('\\') + 1)).ToString();
+                    keyValue = theKey.GetValue(strKey.Substring(strKey.LastIndexOf('\\') + 1)).ToString();
                 }
             }
             catch { }
-            return temp;
+            return keyValue;
         }
         /// <summary>
         /// 静态方法向注册表中写入数据

@@ -50,9 +50,9 @@ namespace ZENTANOR.DotNetDll
                 return false;
             }
 
-            string[] strArray = strValue.Split('.');
+            string[] parts = strValue.Split('.');
 
-            if (strArray.Length == 4)
+            if (parts.Length == 4)
             {
                 blnReturn = true;
             }
@@ -78,17 +78,17 @@ namespace ZENTANOR.DotNetDll
             }
             else //ipaddress
             {
-                string[] strArray = strValue.Split('.');
-                if (strArray.Length != 4)    //split.length
+                string[] octets = strValue.Split('.');
+                if (octets.Length != 4)    //split.length
                 {
                     return blnReturn;
                 }
-                bool blnItemNumberic = CheckNumber(strArray[0], 1, 255);
+                bool blnItemNumberic = CheckNumber(octets[0], 1, 255);
                 if (blnItemNumberic)  //0.number is not valid
                 {
                     for (int i = 1; i < 4; i++)  //default 0 is valid
                     {
-                        blnItemNumberic = CheckNumber(strArray[i], 0, 255);
+                        blnItemNumberic = CheckNumber(octets[i], 0, 255);
                         if (blnItemNumberic == false)
                         {
                             return blnReturn;
@@ -395,8 +395,8 @@ namespace ZENTANOR.DotNetDll
                 return false;
             }
 
-            string[] strArray = strValue.Split('-');
-            if (strArray.Length != 3)
+            string[] dateParts = strValue.Split('-');
+            if (dateParts.Length != 3)
             {
                 return false;
             }

@@ -18,13 +18,13 @@ namespace ZENTANOR.DotNetDll
             }
             // Pairs are built only up to the shorter array, so extra values or texts are dropped;
             // for example 3 values and 2 texts give 2 pairs.
-            int num = values.Length;
+            int pairCount = values.Length;
             if (values.Length != texts.Length)
             {
-                num = Math.Min(values.Length, texts.Length);
+                pairCount = Math.Min(values.Length, texts.Length);
             }
             List<ValueTextPair<TValue, TText>> list = new List<ValueTextPair<TValue, TText>>();
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < pairCount; i++)
             {
                 list.Add(new ValueTextPair<TValue, TText>(values[i], texts[i]));
             }

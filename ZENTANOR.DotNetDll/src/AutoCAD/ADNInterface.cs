@@ -39,11 +39,11 @@ namespace ZENTANOR.DotNetDll.AutoCAD
             // Each subkey name is a release string such as "R17.2"; it is kept only if
             // GetAcadLocation returns a non-empty path for it.
             string[] allSubKeys = RegistryHelper.GetAllSubKeys(RegistryKeyOption.HKEY_LOCAL_MACHINE, @"SOFTWARE\Autodesk\AutoCAD");
-            foreach (string str2 in allSubKeys)
+            foreach (string release in allSubKeys)
             {
-                if (ResWinMethod.GetAcadLocation(str2).Length > 0)
+                if (ResWinMethod.GetAcadLocation(release).Length > 0)
                 {
-                    list.Add(str2);
+                    list.Add(release);
                 }
             }
             return list;
@@ -57,63 +57,63 @@ namespace ZENTANOR.DotNetDll.AutoCAD
         /// </summary>
         public string GetAutoCADPath(string strVersion)
         {
-            string str = string.Empty;
+            string acadPath = string.Empty;
             string str2 = strVersion;
             switch (str2)
             {
                 case "14":
-                    str = ResWinMethod.GetAcadLocation("R14.0");
+                    acadPath = ResWinMethod.GetAcadLocation("R14.0");
                     break;
 
                 case "15":
-                    str = ResWinMethod.GetAcadLocation("R15.0");
+                    acadPath = ResWinMethod.GetAcadLocation("R15.0");
                     break;
 
                 case "18":
-                    str = ResWinMethod.GetAcadLocation("R16.2");
-                    if (str.Length == 0)
+                    acadPath = ResWinMethod.GetAcadLocation("R16.2");
+                    if (acadPath.Length == 0)
                     {
-                        str = ResWinMethod.GetAcadLocation("R16.1");
+                        acadPath = ResWinMethod.GetAcadLocation("R16.1");
                     }
-                    if (str.Length == 0)
+                    if (acadPath.Length == 0)
                     {
-                        str = ResWinMethod.GetAcadLocation("R16.0");
+                        acadPath = ResWinMethod.GetAcadLocation("R16.0");
                     }
                     break;
 
                 case "21":
-                    str = ResWinMethod.GetAcadLocation("R17.2");
-                    if (str.Length == 0)
+                    acadPath = ResWinMethod.GetAcadLocation("R17.2");
+                    if (acadPath.Length == 0)
                     {
-                        str = ResWinMethod.GetAcadLocation("R17.1");
+                        acadPath = ResWinMethod.GetAcadLocation("R17.1");
                     }
-                    if (str.Length == 0)
+                    if (acadPath.Length == 0)
                     {
-                        str = ResWinMethod.GetAcadLocation("R17.0");
+                        acadPath = ResWinMethod.GetAcadLocation("R17.0");
                     }
                     break;
 
                 case "24":
-                    str = ResWinMethod.GetAcadLocation("R18.2");
-                    if (str.Length == 0)
+                    acadPath = ResWinMethod.GetAcadLocation("R18.2");
+                    if (acadPath.Length == 0)
                     {
-                        str = ResWinMethod.GetAcadLocation("R18.1");
+                        acadPath = ResWinMethod.GetAcadLocation("R18.1");
                     }
-                    if (str.Length == 0)
+                    if (acadPath.Length == 0)
                     {
-                        str = ResWinMethod.GetAcadLocation("R18.0");
+                        acadPath = ResWinMethod.GetAcadLocation("R18.0");
                     }
                     break;
 
                 case "28":
-                    str = ResWinMethod.GetAcadLocation("R19.0");
+                    acadPath = ResWinMethod.GetAcadLocation("R19.0");
                     break;
 
                 default:
-                    str = ResWinMethod.GetAcadLocation(strVersion);
+                    acadPath = ResWinMethod.GetAcadLocation(strVersion);
                     break;
             }
-            return str;
+            return acadPath;
         }
 
         /// <summary>
@@ -131,17 +131,17 @@ namespace ZENTANOR.DotNetDll.AutoCAD
 
         public bool GetAutoCADVisible(Type typeCAD, object objCAD)
         {
-            bool flag = true;
+            bool visible = true;
             try
             {
-                flag = (bool)typeCAD.InvokeMember("Visible", BindingFlags.GetProperty, null, objCAD, null);
+                visible = (bool)typeCAD.InvokeMember("Visible", BindingFlags.GetProperty, null, objCAD, null);
             }
             catch (Exception exception)
             {
                 PubMethod.WriteOpearte(exception.ToString());
                 throw exception;
             }
-            return flag;
+            return visible;
         }
 
         public void ShowAutoCAD(Type typeCAD, object objCAD, bool blnVisible)
@@ -163,17 +163,17 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                 PubMethod.WriteOpearte("检查到本机没有安装AutoCAD！");
                 throw new Exception();
             }
-            foreach (string str in localCADVers)
+            foreach (string release in localCADVers)
             {
-                if (!blnR16 || ((str.CompareTo("R18.0") <= 0) && (str.CompareTo("R14.0") > 0)))
+                if (!blnR16 || ((release.CompareTo("R18.0") <= 0) && (release.CompareTo("R14.0") > 0)))
                 {
                     if (strTopCADVer.Length == 0)
                     {
-                        strTopCADVer = str;
+                        strTopCADVer = release;
                     }
-                    else if (str.CompareTo(strTopCADVer) > 0)
+                    else if (release.CompareTo(strTopCADVer) > 0)
                     {
-                        strTopCADVer = str;
+                        strTopCADVer = release;
                     }
                 }
             }
@@ -234,7 +234,7 @@ namespace ZENTANOR.DotNetDll.AutoCAD
             {
                 objCAD = null;
             }
-            int num = 0;
+            int attempt = 0;
             if (objCAD == null)
             {
                 string strAcad = this.GetAutoCADPath(strVersion);
@@ -265,15 +265,15 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                         catch
                         {
                         }
-                        num++;
-                        if (num == 20)
+                        attempt++;
+                        if (attempt == 20)
                         {
                             break;
                         }
                     }
                 }
             }
-            num = 0;
+            attempt = 0;
             if (objCAD == null)
             {
                 // A successful CreateInstance sets objCAD, so the continue ends the loop. After 20
@@ -295,8 +295,8 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                         objCAD = null;
                     }
                     Thread.Sleep(0x3e8);
-                    num++;
-                    if (num == 20)
+                    attempt++;
+                    if (attempt == 20)
                     {
                         throw new Exception();
                     }
@@ -311,7 +311,7 @@ namespace ZENTANOR.DotNetDll.AutoCAD
         /// </summary>
         private bool CheckCad()
         {
-            bool flag = true;
+            bool succeeded = true;
             try
             {
                 Process[] processesByName = Process.GetProcessesByName("acad");
@@ -320,12 +320,12 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                     this.CloseAcad();
                 }
                 this.KillCad();
-                return flag;
+                return succeeded;
             }
             catch
             {
-                flag = false;
-                return flag;
+                succeeded = false;
+                return succeeded;
             }
         }
 
@@ -340,14 +340,14 @@ namespace ZENTANOR.DotNetDll.AutoCAD
             {
                 try
                 {
-                    int num = 1;
+                    int round = 1;
                     while (true)
                     {
-                        foreach (string str in slTimeMsg)
+                        foreach (string entry in slTimeMsg)
                         {
-                            string[] strArray = str.Split(new char[] { '-' });
-                            int nWaite = StringExt.ToInt(strArray[0]);
-                            string msg = strArray[1];
+                            string[] fields = entry.Split(new char[] { '-' });
+                            int nWaite = StringExt.ToInt(fields[0]);
+                            string msg = fields[1];
                             // Stop before the next entry once SendCadCommand or the user has set
                             // the flag.
                             if (this.m_Cancel)
@@ -377,11 +377,11 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                                 break;
                             }
                         }
-                        if (this.m_Cancel || (num == (slTimeMsg.Count * 0x1388)))
+                        if (this.m_Cancel || (round == (slTimeMsg.Count * 0x1388)))
                         {
                             break;
                         }
-                        num++;
+                        round++;
                     }
                 }
                 catch (Exception exception)
@@ -458,16 +458,16 @@ namespace ZENTANOR.DotNetDll.AutoCAD
             typeCAD = null;
             objCAD = null;
             strCADProgID = string.Empty;
-            bool flag = false;
+            bool started = false;
             try
             {
-                flag = this.GetAutoCAD(ref strVersion, true, out typeCAD, out objCAD, out strCADProgID, strArg);
+                started = this.GetAutoCAD(ref strVersion, true, out typeCAD, out objCAD, out strCADProgID, strArg);
             }
             catch (Exception exception)
             {
                 throw exception;
             }
-            return flag;
+            return started;
         }
 
         /// <summary>
@@ -547,9 +547,9 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                 {
                     byte[] buffer = new byte[6];
                     stream.Read(buffer, 0, buffer.Length);
-                    string str = new UTF8Encoding(true).GetString(buffer);
+                    string header = new UTF8Encoding(true).GetString(buffer);
                     stream.Close();
-                    return int.Parse(str.Substring(4, 2));
+                    return int.Parse(header.Substring(4, 2));
                 }
             }
             catch (Exception exception)
@@ -569,85 +569,85 @@ namespace ZENTANOR.DotNetDll.AutoCAD
         /// </summary>
         public string GetAutoCADVersion(int intDwgVersion)
         {
-            string str = string.Empty;
-            string str2 = string.Empty;
+            string release = string.Empty;
+            string acadPath = string.Empty;
             int num = intDwgVersion;
             switch (num)
             {
                 case 14:
-                    str2 = ResWinMethod.GetAcadLocation("R14.0");
-                    if (str2.Length <= 0)
+                    acadPath = ResWinMethod.GetAcadLocation("R14.0");
+                    if (acadPath.Length <= 0)
                     {
                         break;
                     }
-                    str = "R14.0";
+                    release = "R14.0";
                     break;
 
                 case 15:
-                    str2 = ResWinMethod.GetAcadLocation("R15.0");
-                    if (str2.Length > 0)
+                    acadPath = ResWinMethod.GetAcadLocation("R15.0");
+                    if (acadPath.Length > 0)
                     {
-                        str = "R15.0";
+                        release = "R15.0";
                     }
                     break;
 
                 case 18:
-                    str2 = ResWinMethod.GetAcadLocation("R16.2");
-                    if (str2.Length > 0)
+                    acadPath = ResWinMethod.GetAcadLocation("R16.2");
+                    if (acadPath.Length > 0)
                     {
-                        str = "R16.2";
+                        release = "R16.2";
                     }
-                    if (str2.Length == 0)
+                    if (acadPath.Length == 0)
                     {
-                        str2 = ResWinMethod.GetAcadLocation("R16.1");
-                        if (str2.Length > 0)
+                        acadPath = ResWinMethod.GetAcadLocation("R16.1");
+                        if (acadPath.Length > 0)
                         {
-                            str = "R16.1";
+                            release = "R16.1";
                         }
                     }
-                    if (str2.Length == 0)
+                    if (acadPath.Length == 0)
                     {
-                        str2 = ResWinMethod.GetAcadLocation("R16.0");
-                        if (str2.Length > 0)
+                        acadPath = ResWinMethod.GetAcadLocation("R16.0");
+                        if (acadPath.Length > 0)
                         {
-                            str = "R16.0";
+                            release = "R16.0";
                         }
                     }
                     break;
 
                 case 0x15:
-                    str2 = ResWinMethod.GetAcadLocation("R17.2");
-                    if (str2.Length > 0)
+                    acadPath = ResWinMethod.GetAcadLocation("R17.2");
+                    if (acadPath.Length > 0)
                     {
-                        str = "R17.2";
+                        release = "R17.2";
                     }
-                    if (str2.Length == 0)
+                    if (acadPath.Length == 0)
                     {
-                        str2 = ResWinMethod.GetAcadLocation("R17.1");
-                        if (str2.Length > 0)
+                        acadPath = ResWinMethod.GetAcadLocation("R17.1");
+                        if (acadPath.Length > 0)
                         {
-                            str = "R17.1";
+                            release = "R17.1";
                         }
                     }
-                    if (str2.Length == 0)
+                    if (acadPath.Length == 0)
                     {
-                        str2 = ResWinMethod.GetAcadLocation("R17.0");
-                        if (str2.Length > 0)
+                        acadPath = ResWinMethod.GetAcadLocation("R17.0");
+                        if (acadPath.Length > 0)
                         {
-                            str = "R17.0";
+                            release = "R17.0";
                         }
                     }
                     break;
 
                 case 0x18:
-                    str2 = ResWinMethod.GetAcadLocation("R18.0");
-                    if (str2.Length > 0)
+                    acadPath = ResWinMethod.GetAcadLocation("R18.0");
+                    if (acadPath.Length > 0)
                     {
-                        str = "R18.0";
+                        release = "R18.0";
                     }
                     break;
             }
-            return str;
+            return release;
         }
 
         public void OpenDwgFile(string strDwgFileName)
@@ -699,16 +699,16 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                 // The first NextValue of a rate counter always returns 0 and only sets the
                 // baseline, so it is discarded.
                 this.m_PC.NextValue();
-                int num = 0;
+                int idleSamples = 0;
                 for (int i = 0; i < 10; i++)
                 {
                     Thread.Sleep(500);
                     if (this.m_PC.NextValue().ToString() == "0")
                     {
-                        num++;
+                        idleSamples++;
                     }
                 }
-                if (num > 8)
+                if (idleSamples > 8)
                 {
                     PubMethod.WriteOpearte("Kill CAD " + DateTime.Now);
                     PubMethod.KillProcess("acad");
@@ -722,12 +722,12 @@ namespace ZENTANOR.DotNetDll.AutoCAD
         private bool KillCad()
         {
             // The second argument is passed as-is to PubMethod.KillProcess.
-            bool flag = PubMethod.KillProcess("acad", 0x32000000L);
-            if (flag)
+            bool killed = PubMethod.KillProcess("acad", 0x32000000L);
+            if (killed)
             {
                 Thread.Sleep(0x3e8);
             }
-            return flag;
+            return killed;
         }
 
         /// <summary>
@@ -736,10 +736,10 @@ namespace ZENTANOR.DotNetDll.AutoCAD
         /// </summary>
         public void WaiteCadExit()
         {
-            int num = 1;
+            int second = 1;
             while (true)
             {
-                if (num == 20)
+                if (second == 20)
                 {
                     break;
                 }
@@ -749,12 +749,12 @@ namespace ZENTANOR.DotNetDll.AutoCAD
                     break;
                 }
                 Thread.Sleep(0x3e8);
-                if (num == 10)
+                if (second == 10)
                 {
                     PubMethod.KillProcess("acad");
                     Thread.Sleep(0x7d0);
                 }
-                num++;
+                second++;
             }
             Thread.Sleep(0xbb8);
         }

@@ -574,10 +574,10 @@ namespace ZENTANOR.DotNetDll.DataAccess
         {
             string strSQL = "SELECT Alias FROM System_File_Tb WHERE ObjectID = {0} AND SerialNo = {1} ";
             object[] args = new object[] { strObjectID, strSerialNo };
-            object obj = this.m_DataAccess.GetSingleValue(strSQL, args);
+            object alias = this.m_DataAccess.GetSingleValue(strSQL, args);
             // A missing row and a NULL Alias both return an empty string.
-            if ((obj == null) || (obj == DBNull.Value)) return string.Empty;
-            return obj.ToString();
+            if ((alias == null) || (alias == DBNull.Value)) return string.Empty;
+            return alias.ToString();
         }
         #endregion
         #endregion

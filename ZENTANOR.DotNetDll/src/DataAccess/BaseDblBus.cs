@@ -139,8 +139,8 @@ namespace ZENTANOR.DotNetDll.DataAccess
             string strSQL = "Pub_GuidKey_Sp";
             // The stored procedure receives the fixed argument "ABC". A null result from the
             // procedure throws on ToString.
-            object obj = this.m_DataAccess.GetSingleValueByProc(strSQL, "ABC");
-            return obj.ToString().Trim();
+            object key = this.m_DataAccess.GetSingleValueByProc(strSQL, "ABC");
+            return key.ToString().Trim();
         }
 
         /// <summary>
@@ -150,8 +150,8 @@ namespace ZENTANOR.DotNetDll.DataAccess
         public virtual string GetNewKey(string strKey)
         {
             string strSQL = "Pub_GuidKey_Sp";
-            object obj = this.m_DataAccess.GetSingleValueByProc(strSQL, strKey);
-            return obj.ToString().Trim();
+            object key = this.m_DataAccess.GetSingleValueByProc(strSQL, strKey);
+            return key.ToString().Trim();
         }
 
         /// <summary>
@@ -511,11 +511,11 @@ namespace ZENTANOR.DotNetDll.DataAccess
 
             object[] sqlParameters = { data.Logging_ID };
 
-            object obj = this.m_DataAccess.GetSingleValue(strSQL, sqlParameters);
+            object matchCount = this.m_DataAccess.GetSingleValue(strSQL, sqlParameters);
 
             // The existence check and the write are two separate statements, so the row can change
             // between them unless the caller holds a transaction.
-            if (Convert.ToInt32(obj) > 0)
+            if (Convert.ToInt32(matchCount) > 0)
             {
                 return this.UpdateSystemLogging(data);
             }
@@ -666,15 +666,15 @@ namespace ZENTANOR.DotNetDll.DataAccess
 
             object[] sqlParameters = { strObjectID, strSerialNo };
 
-            object obj = this.m_DataAccess.GetSingleValue(strSQL, sqlParameters);
+            object alias = this.m_DataAccess.GetSingleValue(strSQL, sqlParameters);
 
             // A missing row or a NULL Alias both give an empty string.
-            if (obj == null || obj == DBNull.Value)
+            if (alias == null || alias == DBNull.Value)
             {
                 return string.Empty;
             }
 
-            return obj.ToString();
+            return alias.ToString();
         }
         #endregion
 
@@ -738,9 +738,9 @@ namespace ZENTANOR.DotNetDll.DataAccess
 
             object[] sqlParameters = { strName };
 
-            object obj = this.m_DataAccess.GetSingleValue(strSQL, sqlParameters);
+            object matchCount = this.m_DataAccess.GetSingleValue(strSQL, sqlParameters);
 
-            return Convert.ToInt32(obj) > 0;
+            return Convert.ToInt32(matchCount) > 0;
         }
 
         /// <summary>
@@ -757,9 +757,9 @@ namespace ZENTANOR.DotNetDll.DataAccess
 
             object[] sqlParameters = { strName, strID };
 
-            object obj = this.m_DataAccess.GetSingleValue(strSQL, sqlParameters);
+            object matchCount = this.m_DataAccess.GetSingleValue(strSQL, sqlParameters);
 
-            return Convert.ToInt32(obj) > 0;
+            return Convert.ToInt32(matchCount) > 0;
         }
         #endregion
 

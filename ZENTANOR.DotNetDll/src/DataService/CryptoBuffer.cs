@@ -27,9 +27,9 @@ namespace ZENTANOR.DotNetDll.DataService
             }
             for (int j = 0; j < (length / 2); j++)
             {
-                byte num4 = destinationArray[(length - 1) - j];
+                byte swap = destinationArray[(length - 1) - j];
                 destinationArray[(length - 1) - j] = destinationArray[j];
-                destinationArray[j] = num4;
+                destinationArray[j] = swap;
             }
             return destinationArray;
         }
@@ -46,9 +46,9 @@ namespace ZENTANOR.DotNetDll.DataService
             byte[] destinationArray = new byte[length];
             for (int i = 0; i < (length / 2); i++)
             {
-                byte num2 = byteValue[(length - 1) - i];
+                byte swap = byteValue[(length - 1) - i];
                 byteValue[(length - 1) - i] = byteValue[i];
-                byteValue[i] = num2;
+                byteValue[i] = swap;
             }
             for (int j = 0; j < (length / 2); j++)
             {

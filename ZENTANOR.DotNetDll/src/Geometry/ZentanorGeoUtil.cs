@@ -135,10 +135,10 @@ namespace ZENTANOR.DotNetDll.Geometry
         /// </summary>
         public static ZentanorXYZ CrossMatrix(ZentanorXYZ p1, ZentanorXYZ p2)
         {
-            double num2 = (p2.z * p1.y) - (p2.y * p1.z);
-            double num3 = (p2.x * p1.z) - (p2.z * p1.x);
-            double num4 = (p2.y * p1.x) - (p2.x * p1.y);
-            return new ZentanorXYZ(num2, num3, num4);
+            double crossX = (p2.z * p1.y) - (p2.y * p1.z);
+            double crossY = (p2.x * p1.z) - (p2.z * p1.x);
+            double crossZ = (p2.y * p1.x) - (p2.x * p1.y);
+            return new ZentanorXYZ(crossX, crossY, crossZ);
         }
 
         /// <summary>
@@ -215,39 +215,39 @@ namespace ZENTANOR.DotNetDll.Geometry
             {
                 return 6.2831853071796;
             }
-            double num = inangle;
-            num %= 6.2831853071796;
-            if (num > 6.2831853071796 + eq)
+            double angle = inangle;
+            angle %= 6.2831853071796;
+            if (angle > 6.2831853071796 + eq)
             {
-                num -= 6.2831853071796;
+                angle -= 6.2831853071796;
             }
             // The % operator keeps the sign of the input, so negative remainders are shifted up by
             // one turn here.
-            if (num + eq < 0.0)
+            if (angle + eq < 0.0)
             {
-                num += 6.2831853071796;
+                angle += 6.2831853071796;
             }
-            if (AreEqual(num, 0.0, eq))
+            if (AreEqual(angle, 0.0, eq))
             {
                 return 0.0;
             }
-            if (AreEqual(num, 1.5707963267948, eq))
+            if (AreEqual(angle, 1.5707963267948, eq))
             {
                 return 1.5707963267948;
             }
-            if (AreEqual(num, 3.1415926535898, eq))
+            if (AreEqual(angle, 3.1415926535898, eq))
             {
                 return 3.1415926535898;
             }
-            if (AreEqual(num, 4.7123889803844, eq))
+            if (AreEqual(angle, 4.7123889803844, eq))
             {
                 return 4.7123889803844;
             }
-            if (AreEqual(num, 6.2831853071796, eq))
+            if (AreEqual(angle, 6.2831853071796, eq))
             {
                 return 6.2831853071796;
             }
-            return num;
+            return angle;
         }
 
         public static ZentanorXYZ XYZ3DTo2D(ZentanorXYZ xyz)

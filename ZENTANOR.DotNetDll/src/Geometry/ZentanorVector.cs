@@ -210,52 +210,52 @@ namespace ZENTANOR.DotNetDll.Geometry
         /// </returns>
         public ZentanorVector Normalize()
         {
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
+            double unitX = 0.0;
+            double unitY = 0.0;
+            double unitZ = 0.0;
             // A length within 1e-8 of zero has no direction, so this returns (0, 0, 1) rather than
             // dividing by zero and producing NaN components.
             double denominator = (double)System.Math.Sqrt((double)(((this.x * this.x) + (this.y * this.y)) + (this.z * this.z)));
             if (ZentanorGeoUtil.AreEqual(denominator, 0.0, 1.0E-08))
             {
-                num = 0.0;
-                num2 = 0.0;
-                num3 = 1.0;
+                unitX = 0.0;
+                unitY = 0.0;
+                unitZ = 1.0;
             }
             else
             {
                 // For (3, 4, 0) the length is 5, giving (0.6, 0.8, 0).
-                num = this.x / denominator;
-                num2 = this.y / denominator;
-                num3 = this.z / denominator;
+                unitX = this.x / denominator;
+                unitY = this.y / denominator;
+                unitZ = this.z / denominator;
                 // Components within 1e-8 of 0 or +1 are snapped to exactly 0 or 1, so a normalized
                 // axis compares exactly equal to BasisX, BasisY or BasisZ.
-                if (ZentanorGeoUtil.AreEqual(num, 0.0, 1.0E-08))
+                if (ZentanorGeoUtil.AreEqual(unitX, 0.0, 1.0E-08))
                 {
-                    num = 0.0;
+                    unitX = 0.0;
                 }
-                if (ZentanorGeoUtil.AreEqual(num, 1.0, 1.0E-08))
+                if (ZentanorGeoUtil.AreEqual(unitX, 1.0, 1.0E-08))
                 {
-                    num = 1.0;
+                    unitX = 1.0;
                 }
-                if (ZentanorGeoUtil.AreEqual(num2, 0.0, 1.0E-08))
+                if (ZentanorGeoUtil.AreEqual(unitY, 0.0, 1.0E-08))
                 {
-                    num2 = 0.0;
+                    unitY = 0.0;
                 }
-                if (ZentanorGeoUtil.AreEqual(num2, 1.0, 1.0E-08))
+                if (ZentanorGeoUtil.AreEqual(unitY, 1.0, 1.0E-08))
                 {
-                    num2 = 1.0;
+                    unitY = 1.0;
                 }
-                if (ZentanorGeoUtil.AreEqual(num3, 0.0, 1.0E-08))
+                if (ZentanorGeoUtil.AreEqual(unitZ, 0.0, 1.0E-08))
                 {
-                    num3 = 0.0;
+                    unitZ = 0.0;
                 }
-                if (ZentanorGeoUtil.AreEqual(num3, 1.0, 1.0E-08))
+                if (ZentanorGeoUtil.AreEqual(unitZ, 1.0, 1.0E-08))
                 {
-                    num3 = 1.0;
+                    unitZ = 1.0;
                 }
             }
-            return new ZentanorVector(num, num2, num3);
+            return new ZentanorVector(unitX, unitY, unitZ);
         }
         #endregion ==================== Normalize ====================
 
@@ -334,17 +334,17 @@ namespace ZENTANOR.DotNetDll.Geometry
         /// </summary>
         public virtual double DistanceSquared(ZentanorVector other)
         {
-            double num = other.x - this.x;
-            double num2 = other.y - this.y;
-            double num3 = other.z - this.z;
-            return ((num * num) + (num2 * num2) + (num3 * num3));
+            double dx = other.x - this.x;
+            double dy = other.y - this.y;
+            double dz = other.z - this.z;
+            return ((dx * dx) + (dy * dy) + (dz * dz));
         }
         public static double DistanceSquared(ZentanorVector fromThis, ZentanorVector toThis)
         {
-            double num = toThis.x - fromThis.x;
-            double num2 = toThis.y - fromThis.y;
-            double num3 = toThis.z - fromThis.z;
-            return ((num * num) + (num2 * num2) + (num3 * num3));
+            double dx = toThis.x - fromThis.x;
+            double dy = toThis.y - fromThis.y;
+            double dz = toThis.z - fromThis.z;
+            return ((dx * dx) + (dy * dy) + (dz * dz));
         }
       
 
