@@ -23,11 +23,11 @@ namespace ZENTANOR.BaseInfo.DataModel
         /// </summary>
         public static BaseTypeExtData CreateTypeExtData(DataRow dr)
         {
-            BaseTypeExtData obj = new BaseTypeExtData();
-            obj.TypeExt_ID = dr["TypeExt_ID"].ToString();
-            obj.Type_ID = dr["Type_ID"].ToString();
-            obj.TypeExtName = dr["TypeExtName"].ToString();
-            return obj;
+            BaseTypeExtData typeExtData = new BaseTypeExtData();
+            typeExtData.TypeExt_ID = dr["TypeExt_ID"].ToString();
+            typeExtData.Type_ID = dr["Type_ID"].ToString();
+            typeExtData.TypeExtName = dr["TypeExtName"].ToString();
+            return typeExtData;
         }
     }
 }
