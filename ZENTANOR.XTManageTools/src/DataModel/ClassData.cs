@@ -90,47 +90,47 @@ namespace ZENTANOR.XTManageTools.DataModel
         /// </summary>
         public static ClassData CreateClassData(System.Data.DataRow dr)
         {
-            ClassData obj = new ClassData();
+            ClassData classData = new ClassData();
 
-             obj.Class_ID = dr["Class_ID"].ToString();
-             obj.SuperID = dr["SuperID"].ToString();
-             obj.LevelID = dr["LevelID"].ToString();
-             obj.FirstClassID = dr["FirstClassID"].ToString();
-             obj.ClassName = dr["ClassName"].ToString();
+             classData.Class_ID = dr["Class_ID"].ToString();
+             classData.SuperID = dr["SuperID"].ToString();
+             classData.LevelID = dr["LevelID"].ToString();
+             classData.FirstClassID = dr["FirstClassID"].ToString();
+             classData.ClassName = dr["ClassName"].ToString();
              // DBNull becomes 0 rather than null, so a record built here never has a null count or
              // flag, unlike one loaded through ActiveRecord. Convert.ToInt32 throws on text that
              // is not a number and on values beyond the Int32 range.
-             obj.FileCount = dr["FileCount"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["FileCount"]);
-             obj.ChildFlag = dr["ChildFlag"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["ChildFlag"]);
-             obj.Version = dr["Version"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["Version"]);
-             obj.BasicType = dr["BasicType"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["BasicType"]);
-             obj.IsArch = dr["IsArch"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["IsArch"]);
-             obj.CheckOutUsrID = dr["CheckOutUsrID"].ToString();
+             classData.FileCount = dr["FileCount"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["FileCount"]);
+             classData.ChildFlag = dr["ChildFlag"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["ChildFlag"]);
+             classData.Version = dr["Version"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["Version"]);
+             classData.BasicType = dr["BasicType"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["BasicType"]);
+             classData.IsArch = dr["IsArch"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["IsArch"]);
+             classData.CheckOutUsrID = dr["CheckOutUsrID"].ToString();
              // A DBNull date gives empty text, so the property is left null. Any other value goes
              // through Convert.ToDateTime, which throws if it cannot be read as a date.
              if(dr["CheckOutDate"].ToString().Length > 0)
-                 obj.CheckOutDate = Convert.ToDateTime(dr["CheckOutDate"]);
-             obj.Proj_ID = dr["Proj_ID"].ToString();
-             obj.DataOrder = dr["DataOrder"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["DataOrder"]);
-             obj.ProjCode = dr["ProjCode"].ToString();
-             obj.Picture_ID = dr["Picture_ID"].ToString();
-             obj.Type_ID = dr["Type_ID"].ToString();
-             obj.TypeName = dr["TypeName"].ToString();
-             obj.OperUsrID = dr["OperUsrID"].ToString();
+                 classData.CheckOutDate = Convert.ToDateTime(dr["CheckOutDate"]);
+             classData.Proj_ID = dr["Proj_ID"].ToString();
+             classData.DataOrder = dr["DataOrder"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["DataOrder"]);
+             classData.ProjCode = dr["ProjCode"].ToString();
+             classData.Picture_ID = dr["Picture_ID"].ToString();
+             classData.Type_ID = dr["Type_ID"].ToString();
+             classData.TypeName = dr["TypeName"].ToString();
+             classData.OperUsrID = dr["OperUsrID"].ToString();
              if(dr["OperDate"].ToString().Length > 0)
-                 obj.OperDate = Convert.ToDateTime(dr["OperDate"]);
-             obj.IsDelete = dr["IsDelete"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["IsDelete"]);
-             obj.DeleteUsrID = dr["DeleteUsrID"].ToString();
-             obj.IsPass = dr["IsPass"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["IsPass"]);
-             obj.PassUsrID = dr["PassUsrID"].ToString();
-             obj.IsInRes = dr["IsInRes"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["IsInRes"]);
-             obj.Remark = dr["Remark"].ToString();
-             obj.ClassPath = dr["ClassPath"].ToString();
-             obj.Package_ID = dr["Package_ID"].ToString();
-             obj.TNode_ID = dr["TNode_ID"].ToString();
-             obj.Spec_ID = dr["Spec_ID"].ToString();
-             obj.Phase_ID = dr["Phase_ID"].ToString();
-             return obj;
+                 classData.OperDate = Convert.ToDateTime(dr["OperDate"]);
+             classData.IsDelete = dr["IsDelete"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["IsDelete"]);
+             classData.DeleteUsrID = dr["DeleteUsrID"].ToString();
+             classData.IsPass = dr["IsPass"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["IsPass"]);
+             classData.PassUsrID = dr["PassUsrID"].ToString();
+             classData.IsInRes = dr["IsInRes"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["IsInRes"]);
+             classData.Remark = dr["Remark"].ToString();
+             classData.ClassPath = dr["ClassPath"].ToString();
+             classData.Package_ID = dr["Package_ID"].ToString();
+             classData.TNode_ID = dr["TNode_ID"].ToString();
+             classData.Spec_ID = dr["Spec_ID"].ToString();
+             classData.Phase_ID = dr["Phase_ID"].ToString();
+             return classData;
         }
 
         /// <summary>
