@@ -58,8 +58,7 @@ namespace ZENTANOR.DotNetDll.AutoCAD
         public string GetAutoCADPath(string strVersion)
         {
             string acadPath = string.Empty;
-            string str2 = strVersion;
-            switch (str2)
+            switch (strVersion)
             {
                 case "14":
                     acadPath = ResWinMethod.GetAcadLocation("R14.0");
@@ -189,8 +188,7 @@ namespace ZENTANOR.DotNetDll.AutoCAD
             objCAD = null;
             typeCAD = null;
             strCadProgId = string.Empty;
-            string str4 = strVersion;
-            switch (str4)
+            switch (strVersion)
             {
                 case "R15.0":
                     strCadProgId = "AutoCAD.Application.15";
@@ -495,8 +493,7 @@ namespace ZENTANOR.DotNetDll.AutoCAD
         {
             try
             {
-                bool flag = true;
-                return flag;
+                return true;
             }
             catch (Exception exception)
             {
@@ -571,8 +568,7 @@ namespace ZENTANOR.DotNetDll.AutoCAD
         {
             string release = string.Empty;
             string acadPath = string.Empty;
-            int num = intDwgVersion;
-            switch (num)
+            switch (intDwgVersion)
             {
                 case 14:
                     acadPath = ResWinMethod.GetAcadLocation("R14.0");

@@ -69,8 +69,7 @@ namespace ZENTANOR.DotNetDll.DataService
         /// <returns>加密后的值</returns>
         public static byte Encrypt(byte value)
         {
-            byte returnValue = (byte)ByteEncryptMaps[value];
-            return returnValue;
+            return ByteEncryptMaps[value];
         }
 
         /// <summary>
@@ -80,8 +79,7 @@ namespace ZENTANOR.DotNetDll.DataService
         /// <returns>解密后的值</returns>
         public static byte Decrypt(byte value)
         {
-            byte returnValue = (byte)ByteDecryptMaps[value];
-            return returnValue;
+            return ByteDecryptMaps[value];
         }
 
         /// <summary>
@@ -123,8 +121,7 @@ namespace ZENTANOR.DotNetDll.DataService
             for (int i = 0; i < returnArray.Length; i++)
             {
                 byte value = array[offset + i];
-                byte byteValue = (byte)ByteEncryptMaps[value];
-                returnArray[i] = byteValue;
+                returnArray[i] = ByteEncryptMaps[value];
             }
 
             return returnArray;
@@ -169,8 +166,7 @@ namespace ZENTANOR.DotNetDll.DataService
             for (int i = 0; i < returnArray.Length; i++)
             {
                 byte value = array[offset + i];
-                byte byteValue = (byte)ByteDecryptMaps[value];
-                returnArray[i] = byteValue;
+                returnArray[i] = ByteDecryptMaps[value];
             }
 
             return returnArray;
@@ -213,8 +209,7 @@ namespace ZENTANOR.DotNetDll.DataService
             for (int i = offset; i < limitValue; i++)
             {
                 byte value = array[i];
-                byte byteValue = (byte)ByteEncryptMaps[value];
-                array[i] = byteValue;
+                array[i] = ByteEncryptMaps[value];
             }
         }
 
@@ -255,8 +250,7 @@ namespace ZENTANOR.DotNetDll.DataService
             for (int i = offset; i < limitValue; i++)
             {
                 byte value = array[i];
-                byte byteValue = (byte)ByteDecryptMaps[value];
-                array[i] = byteValue;
+                array[i] = ByteDecryptMaps[value];
             }
         }
 

@@ -215,7 +215,7 @@ namespace ZENTANOR.DotNetDll.Geometry
             double unitZ = 0.0;
             // A length within 1e-8 of zero has no direction, so this returns (0, 0, 1) rather than
             // dividing by zero and producing NaN components.
-            double denominator = (double)System.Math.Sqrt((double)(((this.x * this.x) + (this.y * this.y)) + (this.z * this.z)));
+            double denominator = System.Math.Sqrt(((this.x * this.x) + (this.y * this.y)) + (this.z * this.z));
             if (ZentanorGeoUtil.AreEqual(denominator, 0.0, 1.0E-08))
             {
                 unitX = 0.0;
