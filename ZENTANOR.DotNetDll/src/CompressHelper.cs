@@ -55,7 +55,7 @@ namespace ZENTANOR.DotNetDll
             {
                 using (System.IO.MemoryStream sb = new System.IO.MemoryStream())
                 {
-                    byte[] bytes = new byte[1048576];
+                    byte[] bytes = new byte[BUFFERSIZE];
                     int len = inf.Read(bytes, 0, bytes.Length);
                     while (len > 0)
                     {
@@ -131,7 +131,7 @@ namespace ZENTANOR.DotNetDll
             using (InflaterInputStream inf = new InflaterInputStream(stream))
             {
                 MemoryStream oStream = new MemoryStream();
-                byte[] bytes = new byte[1048576];
+                byte[] bytes = new byte[BUFFERSIZE];
                 int len = inf.Read(bytes, 0, bytes.Length);
                 while (len > 0)
                 {
@@ -173,7 +173,7 @@ namespace ZENTANOR.DotNetDll
             {
                 using (System.IO.MemoryStream sb = new System.IO.MemoryStream())
                 {
-                    byte[] bytes = new byte[1048576];
+                    byte[] bytes = new byte[BUFFERSIZE];
                     int len = inf.Read(bytes, 0, bytes.Length);
                     while (len > 0)
                     {
