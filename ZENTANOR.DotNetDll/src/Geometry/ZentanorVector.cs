@@ -138,9 +138,9 @@ namespace ZENTANOR.DotNetDll.Geometry
             return a.Equals(b);
         }
         /// <returns>true if given 3D Vector are not equal else false</returns>
-        public static bool operator !=(ZentanorVector obj1, ZentanorVector obj2)
+        public static bool operator !=(ZentanorVector a, ZentanorVector b)
         {
-            return !(obj1 == obj2);
+            return !(a == b);
         }
         /// <returns>3D ZentanorVector after multiplication</returns>
         public static ZentanorVector operator *(double value, ZentanorVector p)
