@@ -163,9 +163,9 @@ namespace CustomControl
 		/// <summary>
 		/// Raises ItemCheck, so the field updates as for a click.
 		/// </summary>
-		public void SetItemChecked(int index,bool flag)
+		public void SetItemChecked(int index,bool value)
 		{
-			this.chkListBox.SetItemChecked(index,flag);
+			this.chkListBox.SetItemChecked(index,value);
 		}		  
 		
 		public int SelectIndex
