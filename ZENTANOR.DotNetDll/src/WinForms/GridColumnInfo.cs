@@ -171,28 +171,28 @@ namespace ZENTANOR.DotNetDll.WinForms
     /// </summary>
     public class EnumeratorOnDataTable : System.Collections.IEnumerator, System.Collections.ICollection, System.Collections.IEnumerable
     {
-        private System.Data.DataTable array;
+        private System.Data.DataTable table;
         private int startIndex;
         private int index;
         private int indexBounds;
         /// <summary>
-        /// Throws NullReferenceException if array is null, because Rows is read before the chaining
+        /// Throws NullReferenceException if table is null, because Rows is read before the chaining
         /// call.
         /// </summary>
-        public EnumeratorOnDataTable(System.Data.DataTable array)
-            : this(array, 0, array.Rows.Count)
+        public EnumeratorOnDataTable(System.Data.DataTable table)
+            : this(table, 0, table.Rows.Count)
         {
         }
-        public EnumeratorOnDataTable(System.Data.DataTable array, int startIndex, int count)
+        public EnumeratorOnDataTable(System.Data.DataTable table, int startIndex, int count)
         {
-            this.array = array;
+            this.table = table;
             this.startIndex = startIndex;
             this.index = -1;
             // The bound is clipped to the row count; example: startIndex 8 and count 5 on 10 rows
             // give rows 8 and 9.
             this.indexBounds = startIndex + count;
-            if (this.indexBounds > array.Rows.Count)
-                this.indexBounds = array.Rows.Count;
+            if (this.indexBounds > table.Rows.Count)
+                this.indexBounds = table.Rows.Count;
         }
 
         #region IEnumerator 成员
@@ -203,7 +203,7 @@ namespace ZENTANOR.DotNetDll.WinForms
             {
                 if (this.index < 0) throw new InvalidOperationException();
                 // index counts from startIndex, so the first Current is row startIndex.
-                return this.array.Rows[this.startIndex + this.index];
+                return this.table.Rows[this.startIndex + this.index];
             }
         }
 
@@ -214,11 +214,11 @@ namespace ZENTANOR.DotNetDll.WinForms
 
         #region ICollection 成员
 
-        public void CopyTo(System.Array array, int index) { this.array.Rows.CopyTo(array, index); }
+        public void CopyTo(System.Array array, int index) { this.table.Rows.CopyTo(array, index); }
         /// <summary>
         /// Count and CopyTo cover the whole table, not the range being enumerated.
         /// </summary>
-        public int Count { get { return this.array.Rows.Count; } }
+        public int Count { get { return this.table.Rows.Count; } }
         public bool IsSynchronized { get { return false; } }
         public object SyncRoot { get { return this; } }
 
