@@ -14,12 +14,12 @@ namespace ZENTANOR.DotNetDll.DataService
 
         public override int Read(byte[] array, int offset, int count)
         {
-            int number = base.Read(array, offset, count);
-            if (number > 0)
+            int bytesRead = base.Read(array, offset, count);
+            if (bytesRead > 0)
             {
-                CryptoBuffer.DecryptRef(array, offset, number);
+                CryptoBuffer.DecryptRef(array, offset, bytesRead);
             }
-            return number;
+            return bytesRead;
         }
 
         public override void Write(byte[] array, int offset, int count)
