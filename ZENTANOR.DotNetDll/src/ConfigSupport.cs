@@ -38,8 +38,7 @@ namespace ZENTANOR.DotNetDll
                 // getter in this assembly. So the file sits next to this library's location.
                 string strDir = System.Reflection.Assembly.GetCallingAssembly().Location;
                 string strDirectory = Path.GetDirectoryName(strDir);
-                string strName = Path.Combine(strDirectory, "ZENTANORRevitConfig.dll");
-                return strName;
+                return Path.Combine(strDirectory, "ZENTANORRevitConfig.dll");
             }
         }
     }

@@ -803,8 +803,7 @@ namespace ZENTANOR.DotNetDll
         /// <returns></returns>
         public static string StringFormat(string OriginString)
         {
-            string newString = OriginString.Replace("'", "''");
-            return newString;
+            return OriginString.Replace("'", "''");
         }
         #endregion
     }
