@@ -12,14 +12,12 @@ namespace ZENTANOR.XTCenter.Business
         /// </summary>
         public static IEnumerable<ClassPermPackData> GetPackListByProj_ID(string proj_ID)
         {
-            var results = ClassPermPackData.FindAll(Restrictions.Eq(ClassPermPackData.Properties.ProjID, proj_ID));            
-            return results;
+            return ClassPermPackData.FindAll(Restrictions.Eq(ClassPermPackData.Properties.ProjID, proj_ID));
         }
 
         public static ClassPermPackData GetPackByID(string packID)
         {
-            var result = ClassPermPackData.FindOne(Restrictions.Eq(ClassPermPackData.Properties.PackID, packID));
-            return result;
+            return ClassPermPackData.FindOne(Restrictions.Eq(ClassPermPackData.Properties.PackID, packID));
         }
 
         /// <summary>

@@ -229,8 +229,7 @@ namespace ZENTANOR.XTCenter.Business
         /// <returns></returns>
         public static ProjectData GetProjectDataByClassId(string strClassID)
         {
-            ProjectData pjData = ProjectData.FindOne(Expression.Eq(ProjectData.Properties.ClassID, strClassID));
-            return pjData;
+            return ProjectData.FindOne(Expression.Eq(ProjectData.Properties.ClassID, strClassID));
         }
 
         /// <summary>
@@ -240,8 +239,7 @@ namespace ZENTANOR.XTCenter.Business
         /// <returns></returns>
         public static ProjectData GetProjectInfoByProjID(string strProjID)
         {
-            ProjectData pjData = ProjectData.FindOne(Expression.Eq(ProjectData.Properties.ProjID, strProjID));
-            return pjData;
+            return ProjectData.FindOne(Expression.Eq(ProjectData.Properties.ProjID, strProjID));
         }
 
         /// <summary>

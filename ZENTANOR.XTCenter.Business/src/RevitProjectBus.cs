@@ -32,8 +32,7 @@ namespace ZENTANOR.XTCenter.Business
 
             processStart.FileName = revitLocation;
             Process process = new Process() { StartInfo = processStart };
-            bool isSueecss=process.Start();
-            return isSueecss;
+            return process.Start();
         }
 
         /// <summary>
