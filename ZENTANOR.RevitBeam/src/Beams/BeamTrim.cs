@@ -689,11 +689,11 @@ namespace ZENTANOR.RevitBeam.Beams
                 XYZ start = curve.StartPoint();
                 XYZ end = curve.EndPoint();
 
-                double num1 = System.Math.Abs(start.X - end.X);
-                double num2 = System.Math.Abs(start.Y - end.Y);
+                double dx = System.Math.Abs(start.X - end.X);
+                double dy = System.Math.Abs(start.Y - end.Y);
                 // The tolerance 0.000009 marks a line as aligned with X or Y when its delta in
                 // either direction is that small.
-                if (num1 == 0 || num2 == 0 || num1 <= 0.000009 || num2 <= 0.000009)
+                if (dx == 0 || dy == 0 || dx <= 0.000009 || dy <= 0.000009)
                 {
                     bRet = true;
                 }

@@ -80,9 +80,9 @@ namespace ZENTANOR.RevitBeam.STS
             // ends the loop.
             while (setup != null && setup.OwnerForm.ShowDialog() == DialogResult.OK)
             {
-                Result result2 = new STSBeamCreation(wrapper, setup).Create();
+                Result result = new STSBeamCreation(wrapper, setup).Create();
                 // If creation is cancelled, the command ends without showing the setup again.
-                if (result2 == Result.Cancelled)
+                if (result == Result.Cancelled)
                 {
                     return Result.Succeeded;
                 }

@@ -168,8 +168,8 @@ namespace ZENTANOR.RevitBeam.STS
                     var parameters = this.setup.Parameters;
                     var level = this.wrapper.Doc.ActiveView.GenLevel;
                     MessageShowBase showBase = new MessageShow();
-                    var list = new List<Curve>();
-                    var flag = false;
+                    var beamLines = new List<Curve>();
+                    var symbolRead = false;
                     foreach (var line3 in lines)
                     {
                         // The line is moved to the active view's level elevation before the
@@ -188,7 +188,7 @@ namespace ZENTANOR.RevitBeam.STS
                             // offset parameters. They are added once to the shared parameter set,
                             // so every beam in this run gets the same values, taken from the start
                             // column of that line.
-                            if (!flag)
+                            if (!symbolRead)
                             {
                                 FamilySymbol symbol = start_columu.GetFamilySymbol();
                                 if (symbol != null)
@@ -219,12 +219,12 @@ namespace ZENTANOR.RevitBeam.STS
                                                     // The beam section height comes from "截面高度H" when
                                                     // the setup has it, otherwise from "截面高度H1", so both
                                                     // section families yield a height.
-                                                    var num2 = parameters.ExistsParam("截面高度H") ? parameters.GetValueT<double>("截面高度H").FromAPI() : parameters.GetValueT<double>("截面高度H1").FromAPI();
+                                                    var beamHeight = parameters.ExistsParam("截面高度H") ? parameters.GetValueT<double>("截面高度H").FromAPI() : parameters.GetValueT<double>("截面高度H1").FromAPI();
                                                     // Height offset is the upper column depth less tf
                                                     // plus 2d, multiplied by the slope, minus the beam
                                                     // section height. Example: h2=400, tf=12, d=20,
                                                     // slope 0.1, H=300 gives 42.8 − 300 = −257.2.
-                                                    num = (symbol.GetParameterDouble("上柱截面高度h2").FromAPI() - symbol.GetParameterDouble("柱翼缘厚度tf").FromAPI() + 2.0 * num) * parameters.GetValueT<double>("斜梁坡度") - num2;
+                                                    num = (symbol.GetParameterDouble("上柱截面高度h2").FromAPI() - symbol.GetParameterDouble("柱翼缘厚度tf").FromAPI() + 2.0 * num) * parameters.GetValueT<double>("斜梁坡度") - beamHeight;
                                                     parameters.Add(new NamedParam("起点标高偏移", num.ToAPI()));
                                                     parameters.Add(new NamedParam("终点标高偏移", num.ToAPI()));
                                                     break;
@@ -243,8 +243,8 @@ namespace ZENTANOR.RevitBeam.STS
                                                     parameters.Add(new NamedParam("起点延伸", num.ToAPI()));
                                                     parameters.Add(new NamedParam("终点延伸", num.ToAPI()));
                                                     num = parameter2.AsDouble().FromAPI();
-                                                    var num2 = (parameters.ExistsParam("截面高度H") ? parameters.GetValueT<double>("截面高度H").FromAPI() : parameters.GetValueT<double>("截面高度H1").FromAPI());
-                                                    num = (symbol.GetParameterDouble("柱截面高度H").FromAPI() - symbol.GetParameterDouble("柱翼缘厚度tf").FromAPI() + 2.0 * num) * parameters.GetValueT<double>("斜梁坡度") - num2;
+                                                    var beamHeight = (parameters.ExistsParam("截面高度H") ? parameters.GetValueT<double>("截面高度H").FromAPI() : parameters.GetValueT<double>("截面高度H1").FromAPI());
+                                                    num = (symbol.GetParameterDouble("柱截面高度H").FromAPI() - symbol.GetParameterDouble("柱翼缘厚度tf").FromAPI() + 2.0 * num) * parameters.GetValueT<double>("斜梁坡度") - beamHeight;
                                                     parameters.Add(new NamedParam("起点标高偏移", num.ToAPI()));
                                                     parameters.Add(new NamedParam("终点标高偏移", num.ToAPI()));
                                                     break;
@@ -261,10 +261,10 @@ namespace ZENTANOR.RevitBeam.STS
                                                     parameters.Add(new NamedParam("起点延伸", (-num).ToAPI()));
                                                     parameters.Add(new NamedParam("终点延伸", (-num).ToAPI()));
                                                     num = parameter2.AsDouble().FromAPI();
-                                                    var num2 = (parameters.ExistsParam("截面高度H") ? parameters.GetValueT<double>("截面高度H").FromAPI() : parameters.GetValueT<double>("截面高度H1").FromAPI());
+                                                    var beamHeight = (parameters.ExistsParam("截面高度H") ? parameters.GetValueT<double>("截面高度H").FromAPI() : parameters.GetValueT<double>("截面高度H1").FromAPI());
                                                     // Offset uses section 2 height H2 plus d, times the
                                                     // slope, minus the beam height.
-                                                    num = (symbol.GetParameterDouble("截面2高度H2").FromAPI() + num) * parameters.GetValueT<double>("斜梁坡度") - num2;
+                                                    num = (symbol.GetParameterDouble("截面2高度H2").FromAPI() + num) * parameters.GetValueT<double>("斜梁坡度") - beamHeight;
                                                     parameters.Add(new NamedParam("起点标高偏移", num.ToAPI()));
                                                     parameters.Add(new NamedParam("终点标高偏移", num.ToAPI()));
                                                     break;
@@ -277,24 +277,24 @@ namespace ZENTANOR.RevitBeam.STS
                                                     // this case does not need "节点端板厚度d".
                                                     parameters.Add(new NamedParam("起点延伸", 0.0.ToAPI()));
                                                     parameters.Add(new NamedParam("终点延伸", 0.0.ToAPI()));
-                                                    var num2 = (parameters.ExistsParam("截面高度H") ? parameters.GetValueT<double>("截面高度H").FromAPI() : parameters.GetValueT<double>("截面高度H1").FromAPI());
-                                                    var num = (symbol.GetParameterDouble("截面顶高度H2").FromAPI() - symbol.GetParameterDouble("翼缘厚度tf").FromAPI()) * parameters.GetValueT<double>("斜梁坡度") - num2;
+                                                    var beamHeight = (parameters.ExistsParam("截面高度H") ? parameters.GetValueT<double>("截面高度H").FromAPI() : parameters.GetValueT<double>("截面高度H1").FromAPI());
+                                                    var num = (symbol.GetParameterDouble("截面顶高度H2").FromAPI() - symbol.GetParameterDouble("翼缘厚度tf").FromAPI()) * parameters.GetValueT<double>("斜梁坡度") - beamHeight;
                                                     parameters.Add(new NamedParam("起点标高偏移", num.ToAPI()));
                                                     parameters.Add(new NamedParam("终点标高偏移", num.ToAPI()));
                                                     break;
                                                 }
                                             default:
-                                                flag = true;
+                                                symbolRead = true;
                                                 break;
                                         }
                                     }
-                                    // The flag is set once a symbol has been read, whether or not
+                                    // symbolRead is set once a symbol has been read, whether or not
                                     // "TS柱类型" was found or matched a known type. After that no
                                     // later line is examined for parameters.
-                                    flag = true;
+                                    symbolRead = true;
                                 }
                             }
-                            list.Add(newZ);
+                            beamLines.Add(newZ);
                         }
                         else
                         {
@@ -303,17 +303,17 @@ namespace ZENTANOR.RevitBeam.STS
                     }
                     // No pair of end columns gave a readable symbol, so the whole transaction is
                     // rolled back by the inner catch and the error is shown.
-                    if (!flag)
+                    if (!symbolRead)
                     {
                         throw new Exception("所选择的柱不是TS柱类型");
                     }
                     // The symbol is obtained after all lines are checked, so that its type
                     // parameters are set once before any instance is placed.
-                    var symbol2 = this.Symbol;
-                    ConfigSymbolParams(symbol2, parameters);
-                    foreach (var curve in list)
+                    var beamSymbol = this.Symbol;
+                    ConfigSymbolParams(beamSymbol, parameters);
+                    foreach (var curve in beamLines)
                     {
-                        var beam = this.wrapper.DocCreater.NewFamilyInstance(curve, symbol2, level, StructuralType.Beam);
+                        var beam = this.wrapper.DocCreater.NewFamilyInstance(curve, beamSymbol, level, StructuralType.Beam);
                         // Every created beam is tagged as a decking beam with create type 0. Later
                         // code that reads this element data depends on these values.
                         ZentanorBeam.SetBeamXData(beam, BeamTypeEnum.DeckingBeam);

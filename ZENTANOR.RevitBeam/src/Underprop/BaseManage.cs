@@ -98,12 +98,12 @@ namespace ZENTANOR.RevitBeam.Underprop
                     continue;
                 }
                 XYZ xYZ = curve.NewZ().VerticalPoint(refPoint.NewZ());
-                double num = refPoint.FindDistance2(xYZ);
+                double distance = refPoint.FindDistance2(xYZ);
                 // Grids are keyed by their distance to the point, so a second grid at exactly the
                 // same distance is dropped. The two nearest that remain are the ones used below.
-                if (!dictionary.ContainsKey(num))
+                if (!dictionary.ContainsKey(distance))
                 {
-                    dictionary.Add(num, grid);
+                    dictionary.Add(distance, grid);
                 }
             }
             List<double> list = Enumerable.ToList(dictionary.Keys);
@@ -116,19 +116,19 @@ namespace ZENTANOR.RevitBeam.Underprop
                 Line line2 = value2.Curve as Line;
                 if (line != null && line2 != null)
                 {
-                    List<Element> list2 = new List<Element>();
+                    List<Element> gridColumns = new List<Element>();
                     foreach (Element item in listElements)
                     {
                         if (item.Location is LocationPoint locationPoint && (locationPoint.Point.IsOnLine(line) || locationPoint.Point.IsOnLine(line2)))
                         {
-                            list2.Add(item);
+                            gridColumns.Add(item);
                         }
                     }
                     // Columns are narrowed to those on the two nearest grids only when at least
                     // one lies on them. Otherwise every candidate column is returned.
-                    if (list2.Count > 0)
+                    if (gridColumns.Count > 0)
                     {
-                        listElements = list2;
+                        listElements = gridColumns;
                     }
                 }
             }
@@ -183,10 +183,10 @@ namespace ZENTANOR.RevitBeam.Underprop
                     {
                         continue;
                     }
-                    double num = point.Point.FindDistance2(locationPoint.Point);
+                    double distance = point.Point.FindDistance2(locationPoint.Point);
                     // An NT belongs to the column when its point matches the column point, or lies
                     // within 0.5 of it in the 2D distance.
-                    if (!point.Point.IsEqual2(locationPoint.Point) && !(num <= 0.5))
+                    if (!point.Point.IsEqual2(locationPoint.Point) && !(distance <= 0.5))
                     {
                         continue;
                     }
@@ -195,22 +195,22 @@ namespace ZENTANOR.RevitBeam.Underprop
                     // base case the loop keeps going, so the last match wins.
                     if (isTop)
                     {
-                        double num2 = elem.GetFamilyInstance().GetTopOffset();
+                        double topElevation = elem.GetFamilyInstance().GetTopOffset();
                         Element topLevel = elem.GetFamilyInstance().GetTopLevel();
                         if (topLevel != null && topLevel is Level level)
                         {
-                            num2 += level.Elevation;
+                            topElevation += level.Elevation;
                         }
-                        result = PubMethodR.CreateBound(point.Point.NewZ(num2), point.Point.NewZ(locationPoint.Point.Z));
+                        result = PubMethodR.CreateBound(point.Point.NewZ(topElevation), point.Point.NewZ(locationPoint.Point.Z));
                         break;
                     }
-                    double num3 = elem.GetFamilyInstance().GetBaseOffset();
+                    double baseElevation = elem.GetFamilyInstance().GetBaseOffset();
                     Element baseLevel = elem.GetFamilyInstance().GetBaseLevel();
                     if (baseLevel != null && baseLevel is Level level2)
                     {
-                        num3 += level2.Elevation;
+                        baseElevation += level2.Elevation;
                     }
-                    result = PubMethodR.CreateBound(point.Point.NewZ(num3), point.Point.NewZ(locationPoint.Point.Z));
+                    result = PubMethodR.CreateBound(point.Point.NewZ(baseElevation), point.Point.NewZ(locationPoint.Point.Z));
                 }
             }
             return result;
@@ -287,10 +287,10 @@ namespace ZENTANOR.RevitBeam.Underprop
                     continue;
                 }
                 XYZ xYZ = locationCurve.Curve.VerticalPoint(point);
-                double num = xYZ.FindDistance2(point);
-                if (!dictionary.ContainsKey(num))
+                double distance = xYZ.FindDistance2(point);
+                if (!dictionary.ContainsKey(distance))
                 {
-                    dictionary.Add(num, item);
+                    dictionary.Add(distance, item);
                 }
             }
             // With fewer than two distinct distances, the filtered list is returned unchanged, so
@@ -299,11 +299,11 @@ namespace ZENTANOR.RevitBeam.Underprop
             {
                 List<double> list = Enumerable.ToList(dictionary.Keys);
                 list.Sort();
-                Element item2 = dictionary[list[0]];
-                Element item3 = dictionary[list[1]];
+                Element nearestBeam = dictionary[list[0]];
+                Element secondBeam = dictionary[list[1]];
                 listElements.Clear();
-                listElements.Add(item2);
-                listElements.Add(item3);
+                listElements.Add(nearestBeam);
+                listElements.Add(secondBeam);
             }
             return listElements;
         }
@@ -328,32 +328,32 @@ namespace ZENTANOR.RevitBeam.Underprop
                     getStartAndPoint(leftBeam2, out XYZ leftStart2, out XYZ leftEnd2, out XYZ leftCenter2);
                     if (leftStart2 != null && leftEnd2 != null && leftCenter2 != null)
                     {
-                        List<XYZ> list2 = new List<XYZ>
+                        List<XYZ> firstPoints = new List<XYZ>
                         {
                             leftStart,
                             leftCenter,
                             leftEnd
                         };
-                        // Each beam's start, centre and end are sorted by the E option, so index 1
+                        // Each beam's start, centre and end are sorted by Y, so index 1
                         // is the middle of the three points and indexes 0 and 2 are the outer
                         // ones.
-                        list2.Sort(new XYZComparerOption(XYZOptions.Y));
-                        List<XYZ> list3 = new List<XYZ>
+                        firstPoints.Sort(new XYZComparerOption(XYZOptions.Y));
+                        List<XYZ> secondPoints = new List<XYZ>
                         {
                             leftStart2,
                             leftCenter2,
                             leftEnd2
                         };
-                        list3.Sort(new XYZComparerOption(XYZOptions.Y));
-                        leftOne = PubMethodR.CreateBound(list2[1], list3[1]);
+                        secondPoints.Sort(new XYZComparerOption(XYZOptions.Y));
+                        leftOne = PubMethodR.CreateBound(firstPoints[1], secondPoints[1]);
                         // The right and left segments join the opposite ends of the two beams
-                        // after the E-order sort, so they run corner to corner across the bay
+                        // after the sort by Y, so they run corner to corner across the bay
                         // rather than along each beam.
-                        rightOne = PubMethodR.CreateBound(list3[2], list2[2]);
+                        rightOne = PubMethodR.CreateBound(secondPoints[2], firstPoints[2]);
                         // leftTwo is built from the same two middle points as leftOne, so the two
                         // come out as matching segments between the beam centres.
-                        leftTwo = PubMethodR.CreateBound(list2[1], list3[1]);
-                        rightTwo = PubMethodR.CreateBound(list3[0], list2[0]);
+                        leftTwo = PubMethodR.CreateBound(firstPoints[1], secondPoints[1]);
+                        rightTwo = PubMethodR.CreateBound(secondPoints[0], firstPoints[0]);
                     }
                 }
             }
@@ -387,7 +387,7 @@ namespace ZENTANOR.RevitBeam.Underprop
                         num = instance.Symbol.GetParameterDouble("翼缘高度H");
                     }
                 }
-                double num2 = curve.Length / 2.0;
+                double halfLength = curve.Length / 2.0;
                 leftCenter = curve.MiddlePoint();
                 leftStart = curve.StartPoint();
                 leftEnd = curve.EndPoint();
@@ -395,29 +395,29 @@ namespace ZENTANOR.RevitBeam.Underprop
                 // half the length, e.g. a slope of 0.1 on a beam 20 long gives tan(0.1)*10 ≈
                 // 1.003.
                 double parameterDouble = instance.Symbol.GetParameterDouble("斜梁倾角");
-                double num3 = Math.Tan(parameterDouble) * num2;
+                double rise = Math.Tan(parameterDouble) * halfLength;
                 // Justification codes 0 and 3 lower both ends by the half-span rise and leave the
                 // centre unchanged. Code 3 has already had the Z offset added to the whole curve
                 // above.
                 if (justification == 0 || justification == 3)
                 {
-                    leftStart = leftStart.NewZ(leftStart.Z - num3);
-                    leftEnd = leftEnd.NewZ(leftEnd.Z - num3);
+                    leftStart = leftStart.NewZ(leftStart.Z - rise);
+                    leftEnd = leftEnd.NewZ(leftEnd.Z - rise);
                 }
                 else if (justification == 1)
                 {
                     // The ends are raised by (height - rise)/2 and the centre by (height +
                     // rise)/2. With height 2 and rise 1, the ends go up 0.5 and the centre 1.5.
-                    double num4 = (num + num3) / 2.0 - num3;
-                    leftStart = leftStart.AddZ(num4);
-                    leftEnd = leftEnd.AddZ(num4);
-                    leftCenter = leftCenter.AddZ((num + num3) / 2.0);
+                    double endRise = (num + rise) / 2.0 - rise;
+                    leftStart = leftStart.AddZ(endRise);
+                    leftEnd = leftEnd.AddZ(endRise);
+                    leftCenter = leftCenter.AddZ((num + rise) / 2.0);
                 }
                 else if (justification == 2)
                 {
                     // Code 2 raises the ends by the full section height and the centre by the
                     // height plus the rise. Any other code leaves the points on the located curve.
-                    leftCenter = leftCenter.AddZ(num3 + num);
+                    leftCenter = leftCenter.AddZ(rise + num);
                     leftStart = leftStart.AddZ(num);
                     leftEnd = leftEnd.AddZ(num);
                 }
@@ -509,19 +509,19 @@ namespace ZENTANOR.RevitBeam.Underprop
             {
                 xYZ = leftDown.Subtract(leftTop).Normalize();
             }
-            double num = form.B;
-            double num2 = form.A;
+            double topOffset = form.B;
+            double bottomOffset = form.A;
             // When the top point lies lower than the bottom, A and B swap, so B is always applied
             // at the upper edge.
             if (!leftTop.IsEqual2(leftDown) && leftTop.Z < leftDown.Z)
             {
-                num2 = form.B;
-                num = form.A;
+                bottomOffset = form.B;
+                topOffset = form.A;
             }
-            leftTop += xYZ * num;
-            rightTop += xYZ * num;
-            rightDown -= xYZ * num2;
-            leftDown -= xYZ * num2;
+            leftTop += xYZ * topOffset;
+            rightTop += xYZ * topOffset;
+            rightDown -= xYZ * bottomOffset;
+            leftDown -= xYZ * bottomOffset;
             // C is applied inward along the top edge, which shrinks the width by 2*C. ColumnWidth
             // and ColumnHeight are measured after all the offsets.
             xYZ = rightTop.NewZ().Subtract(leftTop.NewZ()).Normalize();
@@ -535,12 +535,12 @@ namespace ZENTANOR.RevitBeam.Underprop
 
         private void SortCurvePoint(Curve one, Curve two, out XYZ leftStart, out XYZ rightStart, out XYZ leftEnd, out XYZ rightEnd)
         {
-            bool flag = false;
+            bool isPlane = false;
             if (form is PlaneUnderpropForm)
             {
-                flag = true;
+                isPlane = true;
             }
-            if (flag)
+            if (isPlane)
             {
                 // For plane bracing, the curve with the greater start Y gives the start pair. On
                 // each curve, "left" is the end with the larger X.
@@ -660,7 +660,7 @@ namespace ZENTANOR.RevitBeam.Underprop
             foreach (XYZ key in keys)
             {
                 List<XYZ> sameX = keys.FindAll((XYZ p) => p.X.IsEqual(key.X));
-                // On a line with more than two columns, only the two extreme ones in E order are
+                // On a line with more than two columns, only the two extreme ones in Y order are
                 // kept.
                 if (sameX.Count > 2)
                 {
@@ -726,10 +726,10 @@ namespace ZENTANOR.RevitBeam.Underprop
             Dictionary<double, XYZ> dictionary = new Dictionary<double, XYZ>();
             foreach (XYZ x in xList)
             {
-                double num = point.FindDistance2(x);
-                if (!dictionary.ContainsKey(num))
+                double distance = point.FindDistance2(x);
+                if (!dictionary.ContainsKey(distance))
                 {
-                    dictionary.Add(num, x);
+                    dictionary.Add(distance, x);
                 }
             }
 
@@ -743,35 +743,35 @@ namespace ZENTANOR.RevitBeam.Underprop
 
         protected void MoveCurve(ref Curve one, ref Curve two, XYZ leftDown, XYZ rightDown, XYZ leftTop, XYZ rightTop)
         {
-            bool flag = leftTop.IsEqual2(leftDown);
+            bool isVertical = leftTop.IsEqual2(leftDown);
             XYZ xYZ = rightDown.Subtract(leftTop).Normalize();
-            double num = form.D;
-            double num2 = form.E;
+            double startOffset = form.D;
+            double endOffset = form.E;
             // When the bay is not vertical in plan and the top is higher, D and E swap ends on the
             // first diagonal. The second diagonal picks its own order below.
-            if (!flag && leftTop.Z > rightDown.Z)
+            if (!isVertical && leftTop.Z > rightDown.Z)
             {
-                num = form.E;
-                num2 = form.D;
+                startOffset = form.E;
+                endOffset = form.D;
             }
-            leftTop += xYZ * num;
-            rightDown -= xYZ * num2;
+            leftTop += xYZ * startOffset;
+            rightDown -= xYZ * endOffset;
             xYZ = leftDown.Subtract(rightTop).Normalize();
-            if (!flag)
+            if (!isVertical)
             {
                 if (rightTop.Z < leftDown.Z)
                 {
-                    num = form.D;
-                    num2 = form.E;
+                    startOffset = form.D;
+                    endOffset = form.E;
                 }
                 else
                 {
-                    num = form.E;
-                    num2 = form.D;
+                    startOffset = form.E;
+                    endOffset = form.D;
                 }
             }
-            rightTop += xYZ * num;
-            leftDown -= xYZ * num2;
+            rightTop += xYZ * startOffset;
+            leftDown -= xYZ * endOffset;
             // The diagonals are rebuilt between the offset corners, and the caller's curves are
             // replaced through ref.
             one = PubMethodR.CreateBound(leftTop, rightDown);
