@@ -49,8 +49,7 @@ namespace ZENTANOR.RevitBeam.STS
                 return Result.Succeeded;
             }
             ISTSBeamSetup setup = null;
-            BeamTypes types = beamType;
-            if (types == BeamTypes.Single)
+            if (beamType == BeamTypes.Single)
             {
                 setup = new STSBeamSetup(wrapper);
             }
@@ -71,8 +70,7 @@ namespace ZENTANOR.RevitBeam.STS
             ExternalDataWrapper wrapper = new ExternalDataWrapper(commandData);
             IntPtr mainWindowHandle = RevitProcess.GetMainWindowHandle();
             ISTSBeamSetup setup = null;
-            BeamTypes types = beamType;
-            if (types == BeamTypes.Single)
+            if (beamType == BeamTypes.Single)
             {
                 setup = new STSBeamSetup(wrapper);
             }

@@ -187,10 +187,10 @@ namespace ZENTANOR.RevitBeam.Underprop
             // Trims both ends by length: s moves toward e, then e moves toward the new s. Example:
             // a 10-unit line with length 2 becomes the middle 6 units. If length is half the curve
             // length or more, the ends meet or cross.
-            XYZ direction = ((XYZ)(e - s)).Normalize();
+            XYZ direction = (e - s).Normalize();
             s += direction * length;
 
-            direction = ((XYZ)(s - e)).Normalize();
+            direction = (s - e).Normalize();
             e += direction * length;
 
             // Both ends drop by height along world -Z, so the shortened line stays parallel to the

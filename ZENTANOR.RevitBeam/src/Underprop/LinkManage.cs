@@ -75,7 +75,7 @@ namespace ZENTANOR.RevitBeam.Underprop
                 {
                     case LinkType.Top:
                         height = form1.LJBHeight;
-                        width = (double)form1.TopWidth;
+                        width = form1.TopWidth;
                         symName = DoubleExt.Round(width.ConvertFromAPI()) + "x" + DoubleExt.Round(height.ConvertFromAPI()) + "x" + symbolName + "x" + DoubleExt.Round(zcForm.D.ConvertFromAPI()) + "x" + DoubleExt.Round(form1.LJBWidth.ConvertFromAPI());
                         FamilySymbol symbol = GetTopColumnLJBSymbol(symName, height, width, linkType, false);
                         if (symbol != null)
