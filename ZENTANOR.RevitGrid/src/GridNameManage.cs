@@ -38,7 +38,7 @@ namespace ZENTANOR.RevitGrid
 
             List<Grid> grids = doc.GetGrids(null, false);
 
-            bool flag = false;
+            bool isDuplicate = false;
             GridTypeExtend.ChangeGridType(newGrid, firstGrid.GridType);
             while (true)
             {
@@ -49,7 +49,7 @@ namespace ZENTANOR.RevitGrid
                     frm.btnOk.Visible = true;
                     frm.btnCancel.Visible = true;
 
-                    if (flag)
+                    if (isDuplicate)
                     {
                         frm.Text = "轴号-重复,请重新输入!";
                     }
@@ -64,7 +64,7 @@ namespace ZENTANOR.RevitGrid
                                 var sameNames = grids.FindAll(p => p.Name.Equals(frm.GridName) && !p.Id.IntegerValue.Equals(newGrid.Id.IntegerValue));
                                 if (sameNames != null && sameNames.Count > 0)
                                 {
-                                    flag = true;
+                                    isDuplicate = true;
                                     // The using block disposes this form before the next pass
                                     // builds a new one with the duplicate warning in its caption.
                                     continue;

@@ -623,9 +623,9 @@ namespace ZENTANOR.RevitGrid.Forms
                 // an empty number. With prefix "A", "A12" becomes "12", but "A" stays "A".
                 if (!delPre.Equals(txt))
                 {
-                    int num = txt.IndexOf(delPre);
+                    int prefixIndex = txt.IndexOf(delPre);
 
-                    if (num != -1 && num == 0)
+                    if (prefixIndex != -1 && prefixIndex == 0)
                     {
                         txt = txt.Substring(delPre.Length);
                     }
@@ -638,14 +638,14 @@ namespace ZENTANOR.RevitGrid.Forms
 
                 if (!delBack.Equals(txt))
                 {
-                    int num = txt.IndexOf(delBack);
+                    int suffixIndex = txt.IndexOf(delBack);
 
                     // The suffix is removed only when its first occurrence is at the end. With
                     // suffix "a", "1a2a" matches at index 1 and not at the end, so it is left
                     // unchanged.
-                    if (num != -1 && num + delBack.Length == txt.Length)
+                    if (suffixIndex != -1 && suffixIndex + delBack.Length == txt.Length)
                     {
-                        txt = txt.Substring(0, num);
+                        txt = txt.Substring(0, suffixIndex);
                     }
                 }
             }

@@ -73,8 +73,8 @@ namespace ZENTANOR.RevitGrid.Manages
                 config.Add(key, objlst); ;
             }
 
-            bool flag = true;
-            while (flag)
+            bool repeat = true;
+            while (repeat)
             {
                 frmGrid.ShowDialog();
                 objlst = frmGrid.RepeaterData;
@@ -218,7 +218,7 @@ namespace ZENTANOR.RevitGrid.Manages
 
                         if (iInsertType == -1)
                         {
-                            flag = false;
+                            repeat = false;
                         }
                         
                         var opts = GridTypeExtend.GetOption();

@@ -39,16 +39,16 @@ namespace ZENTANOR.RevitGrid.Manages
       try
       {
         transaction.Start();
-        bool flag = false;
+        bool isCut = false;
         if (form.IsRectangle)
         {
-          flag = this.GridCut();
+          isCut = this.GridCut();
         }
         else
         {
-          flag = this.PolygonCutGrid(form.IsBlock);
+          isCut = this.PolygonCutGrid(form.IsBlock);
         }
-        if (!flag)
+        if (!isCut)
         {
           transaction.RollBack();
           return Autodesk.Revit.UI.Result.Cancelled;
@@ -109,8 +109,8 @@ namespace ZENTANOR.RevitGrid.Manages
           // Grids lying wholly inside the polygon are queued for deletion and are not rebuilt. The
           // containment test splits each grid into pieces of at most 1000 units and requires every
           // piece to lie inside.
-          List<Grid> list = grids.FindAll((Grid p) => this.CurveInPolygon(p.Curve, listRtn, 1000.0));
-          list.ForEach(delegate(Grid p)
+          List<Grid> insideGrids = grids.FindAll((Grid p) => this.CurveInPolygon(p.Curve, listRtn, 1000.0));
+          insideGrids.ForEach(delegate(Grid p)
           {
             set.Insert(p);
           });
@@ -121,8 +121,8 @@ namespace ZENTANOR.RevitGrid.Manages
               Curve c = enumerator.Current;
               // A grid crossed by several boundary edges collects all of its crossing points
               // before it is split, so it is cut once, at every crossing.
-              List<Grid> list2 = grids.FindAll((Grid p) => p.Curve.IsIntersection(c));
-              foreach (Grid grid in list2)
+              List<Grid> crossedGrids = grids.FindAll((Grid p) => p.Curve.IsIntersection(c));
+              foreach (Grid grid in crossedGrids)
               {
                 XYZ intersection = grid.Curve.GetIntersection(c);
                 if (dictionary.ContainsKey(grid))
@@ -165,8 +165,8 @@ namespace ZENTANOR.RevitGrid.Manages
           // pass to the new segments.
           foreach (Grid grid3 in dictionary2.Keys)
           {
-            List<Curve> list3 = dictionary2[grid3];
-            this.CreateGrid(grid3, list3, dimension);
+            List<Curve> gridPieces = dictionary2[grid3];
+            this.CreateGrid(grid3, gridPieces, dimension);
             set.Insert(grid3);
           }
           // Replacement grids and their dimensions are created before the originals are deleted,
@@ -193,17 +193,17 @@ namespace ZENTANOR.RevitGrid.Manages
 
     private bool CurveInPolygon(Curve curve, List<Curve> listProfile, double dSectLen)
     {
-      bool flag = true;
+      bool inside = true;
       List<Curve> lines = curve.ToLines(dSectLen);
       foreach (Line line in lines)
       {
-        flag = line.LineInPolygon(listProfile);
-        if (!flag)
+        inside = line.LineInPolygon(listProfile);
+        if (!inside)
         {
-          return flag;
+          return inside;
         }
       }
-      return flag;
+      return inside;
     }
 
     private bool GridCut()
@@ -222,7 +222,7 @@ namespace ZENTANOR.RevitGrid.Manages
       XYZ xyz = new XYZ(min.X, max.Y, max.Z);
       XYZ xyz2 = new XYZ(max.X, min.Y, xyz.Z);
       ElementSet set = new ElementSet();
-      List<Curve> list = new List<Curve>();
+      List<Curve> segments = new List<Curve>();
       Dictionary<Dimension, ReferenceArray> dimension = this.GetDimension();
       // A box with zero width or zero height is skipped. The method still returns true, so the
       // transaction commits with no change.
@@ -233,7 +233,7 @@ namespace ZENTANOR.RevitGrid.Manages
         foreach (Grid grid in grids)
         {
           Curve curve = grid.Curve;
-          List<XYZ> list2 = new List<XYZ>();
+          List<XYZ> crossings = new List<XYZ>();
           for (int i = 0; i < this.boxCurve.Count; i++)
           {
             Curve curve2 = this.boxCurve[i];
@@ -242,11 +242,11 @@ namespace ZENTANOR.RevitGrid.Manages
             curve.GetIntersection(curve2, out xyz3, out xyz4);
             if (xyz3 != null)
             {
-              list2.Add(xyz3);
+              crossings.Add(xyz3);
             }
             if (xyz4 != null)
             {
-              list2.Add(xyz4);
+              crossings.Add(xyz4);
             }
           }
           XYZ xyz5 = null;
@@ -256,38 +256,38 @@ namespace ZENTANOR.RevitGrid.Manages
           // With two or more crossings, only the first two points are used. They split a straight
           // grid into two outer pieces, each running from a grid end to the nearer crossing, and
           // the span between the crossings is discarded.
-          if (list2.Count > 1)
+          if (crossings.Count > 1)
           {
             // Horizontal grids are ordered by X, vertical grids by Y, and sloped grids by X.
             if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) == 0)
             {
-              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.X);
+              GetMaxAndMinPointByCurve(curve, crossings, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.X);
             }
             else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) == 0)
             {
-              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.Y);
+              GetMaxAndMinPointByCurve(curve, crossings, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.Y);
             }
             else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) != 0 && curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) != 0)
             {
-              GetMaxAndMinPointByCurve(curve, list2, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.X);
+              GetMaxAndMinPointByCurve(curve, crossings, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.X);
             }
             if (!curve.IsArc())
             {
               Line line = PubMethodR.CreateBound(xyz5, xyz6);
               Line line2 = PubMethodR.CreateBound(xyz7, xyz8);
-              list.Clear();
-              list.Add(line);
-              list.Add(line2);
-              this.CreateGrid(grid, list, dimension);
+              segments.Clear();
+              segments.Add(line);
+              segments.Add(line2);
+              this.CreateGrid(grid, segments, dimension);
               set.Insert(grid);
             }
             else
             {
-              this.roundCut(curve, grid, list2, dimension);
+              this.roundCut(curve, grid, crossings, dimension);
               set.Insert(grid);
             }
           }
-          else if (list2.Count == 1)
+          else if (crossings.Count == 1)
           {
             xyz5 = curve.StartPoint();
             xyz7 = curve.EndPoint();
@@ -299,15 +299,15 @@ namespace ZENTANOR.RevitGrid.Manages
                 if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
                   && ((xyz5.Y >= this.box.Min.Y && xyz5.Y <= this.box.Max.Y) || (xyz5.Y <= this.box.Min.Y && xyz5.Y >= this.box.Max.Y)))
                 {
-                  curve3 = PubMethodR.CreateBound(xyz7, list2[0]);
+                  curve3 = PubMethodR.CreateBound(xyz7, crossings[0]);
                 }
                 else
                 {
-                  curve3 = PubMethodR.CreateBound(xyz5, list2[0]);
+                  curve3 = PubMethodR.CreateBound(xyz5, crossings[0]);
                 }
-                list.Clear();
-                list.Add(curve3);
-                this.CreateGrid(grid, list, dimension);
+                segments.Clear();
+                segments.Add(curve3);
+                this.CreateGrid(grid, segments, dimension);
               }
               else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) == 0)
               {
@@ -315,15 +315,15 @@ namespace ZENTANOR.RevitGrid.Manages
                 if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
                   && ((xyz5.Y >= this.box.Min.Y && xyz5.Y <= this.box.Max.Y) || (xyz5.Y <= this.box.Min.Y && xyz5.Y >= this.box.Max.Y)))
                 {
-                  curve4 = PubMethodR.CreateBound(xyz7, list2[0]);
+                  curve4 = PubMethodR.CreateBound(xyz7, crossings[0]);
                 }
                 else
                 {
-                  curve4 = PubMethodR.CreateBound(xyz5, list2[0]);
+                  curve4 = PubMethodR.CreateBound(xyz5, crossings[0]);
                 }
-                list.Clear();
-                list.Add(curve4);
-                this.CreateGrid(grid, list, dimension);
+                segments.Clear();
+                segments.Add(curve4);
+                this.CreateGrid(grid, segments, dimension);
               }
               else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) != 0 && curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) != 0)
               {
@@ -331,21 +331,21 @@ namespace ZENTANOR.RevitGrid.Manages
                 if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
                   && ((xyz5.Y >= this.box.Min.Y && xyz5.Y <= this.box.Max.Y) || (xyz5.Y <= this.box.Min.Y && xyz5.Y >= this.box.Max.Y)))
                 {
-                  curve5 = PubMethodR.CreateBound(xyz7, list2[0]);
+                  curve5 = PubMethodR.CreateBound(xyz7, crossings[0]);
                 }
                 else
                 {
-                  curve5 = PubMethodR.CreateBound(xyz5, list2[0]);
+                  curve5 = PubMethodR.CreateBound(xyz5, crossings[0]);
                 }
-                list.Clear();
-                list.Add(curve5);
-                this.CreateGrid(grid, list, dimension);
+                segments.Clear();
+                segments.Add(curve5);
+                this.CreateGrid(grid, segments, dimension);
               }
               set.Insert(grid);
             }
             else
             {
-              this.roundCut(curve, grid, list2, dimension);
+              this.roundCut(curve, grid, crossings, dimension);
               set.Insert(grid);
             }
           }
@@ -426,12 +426,12 @@ namespace ZENTANOR.RevitGrid.Manages
     /// which original end it keeps. It then renames the grids and dimensions the first new grid
     /// only.
     /// </summary>
-    private void CreateGrid(Grid grid, List<Curve> list, Dictionary<Dimension, ReferenceArray> dimdic)
+    private void CreateGrid(Grid grid, List<Curve> curves, Dictionary<Dimension, ReferenceArray> dimdic)
     {
-      List<Grid> list2 = new List<Grid>();
+      List<Grid> newGrids = new List<Grid>();
       base.Wrapper.Doc.FilterElements<GridType>(null);
       GridTitleType gridTitleType = grid.GetGridTitleType();
-      foreach (Curve curve in list)
+      foreach (Curve curve in curves)
       {
         Grid grid2 = null;
         if (curve.IsArc())
@@ -484,7 +484,7 @@ namespace ZENTANOR.RevitGrid.Manages
         }
         // A single replacement takes the original name. The original gets a "-HHmmss" suffix
         // first, so the two names never clash while both exist.
-        if (list.Count == 1)
+        if (curves.Count == 1)
         {
           string name = grid.Name;
           grid.Name = name + DateTime.Now.ToString("-HHmmss");
@@ -494,22 +494,22 @@ namespace ZENTANOR.RevitGrid.Manages
         {
           // With several segments, the base name is the text before the first '-', made unique by
           // GetGridName. For example, "A-3" becomes "A", or "A-1" if "A" is taken.
-          string text = grid.Name;
-          int num = text.IndexOf("-");
-          if (num != -1)
+          string baseName = grid.Name;
+          int dashIndex = baseName.IndexOf("-");
+          if (dashIndex != -1)
           {
-            text = text.Substring(0, num);
+            baseName = baseName.Substring(0, dashIndex);
           }
-          text = this.GetGridName(text);
-          grid.Name = text + DateTime.Now.ToString("-HHmmss");
-          grid2.Name = text;
+          baseName = this.GetGridName(baseName);
+          grid.Name = baseName + DateTime.Now.ToString("-HHmmss");
+          grid2.Name = baseName;
         }
         grid2.ExtendToAllLevels();
-        list2.Add(grid2);
+        newGrids.Add(grid2);
       }
       // Only the first new segment takes over the original's dimension references. This fails if
       // the list is empty.
-      this.CreateDimension(grid, list2[0], dimdic);
+      this.CreateDimension(grid, newGrids[0], dimdic);
     }
 
     /// <summary>
@@ -518,12 +518,12 @@ namespace ZENTANOR.RevitGrid.Manages
     /// </summary>
     private string GetGridName(string oldName)
     {
-      int num = 1;
+      int suffix = 1;
       List<Grid> grids = base.Wrapper.Doc.GetGrids(null, false);
       string tempName = oldName;
       while (grids.Exists((Grid p) => p.Name.Equals(tempName)))
       {
-        tempName = oldName + "-" + (num++);
+        tempName = oldName + "-" + (suffix++);
       }
       oldName = tempName;
       return oldName;
@@ -588,75 +588,75 @@ namespace ZENTANOR.RevitGrid.Manages
           crossList.Add(grid.EndPoint());
         }
       }
-      List<Curve> list = new List<Curve>();
+      List<Curve> subArcs = new List<Curve>();
       crossList.Sort(new CurveXYZComparer(grid.GetArc()));
       // The lookup matches the endpoint objects added above, so both ends are found only when both
       // were added.
-      int num = crossList.IndexOf(xyz);
-      int num2 = crossList.IndexOf(xyz2);
-      if (num != -1 && num2 != -1)
+      int startIndex = crossList.IndexOf(xyz);
+      int endIndex = crossList.IndexOf(xyz2);
+      if (startIndex != -1 && endIndex != -1)
       {
         // Rotates the list so that it begins at the earlier grid end, so that consecutive pairs
         // follow the arc.
-        int num3 = (num < num2) ? num : num2;
-        List<XYZ> list2 = new List<XYZ>();
-        for (int i = num3; i < crossList.Count; i++)
+        int firstIndex = (startIndex < endIndex) ? startIndex : endIndex;
+        List<XYZ> rotated = new List<XYZ>();
+        for (int i = firstIndex; i < crossList.Count; i++)
         {
-          list2.Add(crossList[i]);
+          rotated.Add(crossList[i]);
         }
-        for (int j = 0; j < num3; j++)
+        for (int j = 0; j < firstIndex; j++)
         {
-          list2.Add(crossList[j]);
+          rotated.Add(crossList[j]);
         }
-        crossList = list2;
+        crossList = rotated;
       }
-      bool flag = false;
+      bool gapSkipped = false;
       for (int k = 0; k < crossList.Count; k++)
       {
-        XYZ item2 = null;
-        XYZ xyz3 = null;
+        XYZ arcStart = null;
+        XYZ arcEnd = null;
         // The pair that wraps from the last point back to the first is used only for a closed arc,
         // where start equals end, or after a span between the two grid ends was skipped.
         if (k + 1 >= crossList.Count)
         {
-          if (!xyz.IsEqual(xyz2) && !flag)
+          if (!xyz.IsEqual(xyz2) && !gapSkipped)
           {
             break;
           }
-          item2 = crossList[k];
-          xyz3 = crossList[0];
+          arcStart = crossList[k];
+          arcEnd = crossList[0];
         }
         else
         {
-          item2 = crossList[k];
-          xyz3 = crossList[k + 1];
+          arcStart = crossList[k];
+          arcEnd = crossList[k + 1];
           // A pair made of the two grid ends is skipped so that no sub-arc is built across the
           // gap.
-          if ((item2.IsEqual(xyz) || item2.IsEqual(xyz2)) && (xyz3.IsEqual(xyz) || xyz3.IsEqual(xyz2)))
+          if ((arcStart.IsEqual(xyz) || arcStart.IsEqual(xyz2)) && (arcEnd.IsEqual(xyz) || arcEnd.IsEqual(xyz2)))
           {
-            flag = true;
+            gapSkipped = true;
             continue;
           }
         }
-        Arc item3 = this.CreateArc(grid, item2, xyz3);
-        list.Add(item3);
+        Arc subArc = this.CreateArc(grid, arcStart, arcEnd);
+        subArcs.Add(subArc);
       }
       int l = 0;
-      while (l < list.Count)
+      while (l < subArcs.Count)
       {
-        Arc arc = list[l] as Arc;
+        Arc arc = subArcs[l] as Arc;
         // A sub-arc whose start, end and midpoint all lie in the box is treated as inside and
         // dropped.
         if (this.box.Contains(arc.StartPoint()) && this.box.Contains(arc.EndPoint()) && this.box.Contains(arc.MiddlePoint()))
         {
-          list.RemoveAt(l);
+          subArcs.RemoveAt(l);
         }
         else
         {
           l++;
         }
       }
-      this.CreateGrid(item, list, dimdic);
+      this.CreateGrid(item, subArcs, dimdic);
     }
 
     /// <summary>

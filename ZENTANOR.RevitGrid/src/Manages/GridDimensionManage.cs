@@ -36,11 +36,11 @@ namespace ZENTANOR.RevitGrid.Manages
                 {
                     var dimType = DocumentExtend.GetDimensionType(Wrapper.Doc);
                     //去除临时轴网
-                    List<Grid> list1 = grids.ToList();
+                    List<Grid> dimensionGrids = grids.ToList();
                     // Temporary grids and steel connection-line grids are never marked or
                     // dimensioned.
-                    list1.RemoveAll(p => p.GetElementData<bool>(DataEnum.是否临时轴网) || p.GetElementData<bool>(DataEnum.是否轴网钢结构连接线));
-                    grids = list1;
+                    dimensionGrids.RemoveAll(p => p.GetElementData<bool>(DataEnum.是否临时轴网) || p.GetElementData<bool>(DataEnum.是否轴网钢结构连接线));
+                    grids = dimensionGrids;
 
 
                     if (refGrid.Curve.IsCyclic)
@@ -94,7 +94,7 @@ namespace ZENTANOR.RevitGrid.Manages
                         return true;
                     }
 
-                    var lines = list1.FindAll(p => p.Curve.IsLine());
+                    var lines = dimensionGrids.FindAll(p => p.Curve.IsLine());
                     if (lines.Count > 0)
                     {
                         var groups = GetGridGroup(grids);
@@ -114,8 +114,8 @@ namespace ZENTANOR.RevitGrid.Manages
                     }
 
                     // Grids that ChangeGridList replaced were deleted from the document but are
-                    // still in list1; IsValidObject drops them before the Curve is read.
-                    var listArc1 = list1.FindAll(p => p.IsValidObject && p.Curve.IsArc());
+                    // still in dimensionGrids; IsValidObject drops them before the Curve is read.
+                    var listArc1 = dimensionGrids.FindAll(p => p.IsValidObject && p.Curve.IsArc());
                     if (listArc1.Count>1)
                     {
 
