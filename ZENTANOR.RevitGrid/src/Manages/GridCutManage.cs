@@ -525,8 +525,7 @@ namespace ZENTANOR.RevitGrid.Manages
       {
         tempName = oldName + "-" + (suffix++);
       }
-      oldName = tempName;
-      return oldName;
+      return tempName;
     }
 
     /// <summary>
@@ -638,8 +637,7 @@ namespace ZENTANOR.RevitGrid.Manages
             continue;
           }
         }
-        Arc subArc = this.CreateArc(grid, arcStart, arcEnd);
-        subArcs.Add(subArc);
+        subArcs.Add(this.CreateArc(grid, arcStart, arcEnd));
       }
       int l = 0;
       while (l < subArcs.Count)
