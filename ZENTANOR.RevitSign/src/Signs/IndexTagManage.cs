@@ -58,7 +58,7 @@ namespace ZENTANOR.RevitSign.Signs
                     case IndexTagType.LineIndex:
                     case IndexTagType.CutIndex:
                     {
-                        List<DetailCurve> list = new List<DetailCurve>();
+                        List<DetailCurve> detailCurves = new List<DetailCurve>();
                         transaction.Start();
                         XYZ start = null;
                         CurveArray array = new CurveArray();
@@ -77,7 +77,7 @@ namespace ZENTANOR.RevitSign.Signs
                             }
                             start = arc1.Center;
                             array.Append(arc1);
-                            list.AddRange(array.DrawDetailLines());
+                            detailCurves.AddRange(array.DrawDetailLines());
                             this.wrapper.Doc.Regenerate();
                         }
                        
@@ -101,7 +101,7 @@ namespace ZENTANOR.RevitSign.Signs
                         }
                         array.Clear();
                         array.Append(lineOne);
-                        list.AddRange(array.DrawDetailLines());
+                        detailCurves.AddRange(array.DrawDetailLines());
                         this.wrapper.Doc.Regenerate();
                         Line lineTwo = null;
                         if (this.form.IsAddPoint)
@@ -120,7 +120,7 @@ namespace ZENTANOR.RevitSign.Signs
                             }
                             array.Clear();
                             array.Append(lineTwo);
-                            list.AddRange(array.DrawDetailLines());
+                            detailCurves.AddRange(array.DrawDetailLines());
                             this.wrapper.Doc.Regenerate();
                         }
                         XYZ point = lineOne.EndPoint();
@@ -164,7 +164,7 @@ namespace ZENTANOR.RevitSign.Signs
                         }
                         array.Clear();
                         array.Append(lineTwo2);
-                        list.AddRange(array.DrawDetailLines());
+                        detailCurves.AddRange(array.DrawDetailLines());
                         this.wrapper.Doc.Regenerate();
                         XYZ vector5 = point.NewZ().Subtract(end.NewZ()).Normalize();
                         // isRight is true unless the shoulder runs from the tag back toward the
@@ -183,18 +183,18 @@ namespace ZENTANOR.RevitSign.Signs
                             lastDetailCurve = lineOne.StartPoint().GetCorssLine();
                             // 500 mm is the cut mark length and 150 mm its offset from the first
                             // leader, both converted to internal units.
-                            double num2 = 500.0.ConvertToAPI();
-                            double num3 = 150.0.ConvertToAPI();
+                            double markLength = 500.0.ConvertToAPI();
+                            double markOffset = 150.0.ConvertToAPI();
                             XYZ cutVec = this.wrapper.UIApp.PickPointT("请确定剖视方向");
-                            List<XYZ> item = new List<XYZ>();
-                            item.Add(lineOne.StartPoint());
+                            List<XYZ> cutPoints = new List<XYZ>();
+                            cutPoints.Add(lineOne.StartPoint());
                             if (cutVec == null)
                             {
                                 // Escaping the direction pick falls back to the tag point as the
                                 // side the cut marks face.
                                 cutVec = end;
                             }
-                            DrawCutLine(elemSet,array, lineOne, num2, num3, cutVec, item);
+                            DrawCutLine(elemSet,array, lineOne, markLength, markOffset, cutVec, cutPoints);
                             if (this.form.IsMoreCut)
                             {
                                 while (true)
@@ -207,14 +207,14 @@ namespace ZENTANOR.RevitSign.Signs
                                     // Further cut points are projected onto the first leader, and
                                     // a point equal to the last placed one is ignored.
                                     point7 = lineOne.GetProjectPt(point7, false);
-                                    if (!item.Exists(delegate (XYZ p)
+                                    if (!cutPoints.Exists(delegate (XYZ p)
                                     {
                                         return p.IsEqual2(point7);
                                     }))
                                     {
-                                        item.Clear();
-                                        item.Add(point7);
-                                        DrawCutLine(elemSet, array, lineOne, num2, num3, cutVec, item);
+                                        cutPoints.Clear();
+                                        cutPoints.Add(point7);
+                                        DrawCutLine(elemSet, array, lineOne, markLength, markOffset, cutVec, cutPoints);
                                     }
                                 }
                             }
@@ -224,7 +224,7 @@ namespace ZENTANOR.RevitSign.Signs
                             this.wrapper.Doc.Deletes(lastDetailCurve.ToList<Element>());
                             lastDetailCurve.Clear();
                         }
-                        foreach (DetailCurve curve in list)
+                        foreach (DetailCurve curve in detailCurves)
                         {
                             elemSet.Insert(curve);
                         }
@@ -255,7 +255,7 @@ namespace ZENTANOR.RevitSign.Signs
         {
             XYZ xyz = lineOne.VerticalPoint(cutVec);
             XYZ linVec = cutVec.Subtract(xyz).Normalize();
-            XYZ item = lineOne.EndPoint().Subtract(lineOne.StartPoint()).Normalize();
+            XYZ lineDir = lineOne.EndPoint().Subtract(lineOne.StartPoint()).Normalize();
             List<XYZ> start = moreCuts.FindAll(delegate (XYZ p)
             {
                 return p.IsEqual2(lineOne.StartPoint());
@@ -267,15 +267,15 @@ namespace ZENTANOR.RevitSign.Signs
             // A cut at either end of lineOne is shifted inward by half a mark length so the mark
             // does not overhang the line end; the end uses a negative length to move back along
             // the line.
-            TrimStartAndEnd(moreCuts, length, item, start);
-            TrimStartAndEnd(moreCuts, -length, item, end);
+            TrimStartAndEnd(moreCuts, length, lineDir, start);
+            TrimStartAndEnd(moreCuts, -length, lineDir, end);
             ca.Clear();
             foreach (XYZ xyz5  in moreCuts)
             {
-                XYZ item2 = xyz5 + (XYZ)(linVec * lineLength);
-                XYZ xyz7 = item2 + (XYZ)(item * length / 2);
-                XYZ xyz8 = item2 - (XYZ)(item * length / 2);
-                Line line1 = PubMethodR.CreateBound(xyz7, xyz8);
+                XYZ markCenter = xyz5 + (XYZ)(linVec * lineLength);
+                XYZ markStart = markCenter + (XYZ)(lineDir * length / 2);
+                XYZ markEnd = markCenter - (XYZ)(lineDir * length / 2);
+                Line line1 = PubMethodR.CreateBound(markStart, markEnd);
                 ca.Append((Curve)line1);
             }
             List<DetailCurve> cs = ca.DrawDetailLines();
@@ -294,21 +294,21 @@ namespace ZENTANOR.RevitSign.Signs
         /// </summary>
         private double getMaxTextWidth()
         {
-            double num = 0.0;
+            double width = 0.0;
             Font font = new Font(this.form.FontType, Convert.ToSingle(this.form.FontSize), GraphicsUnit.Millimeter);
             double maxWidth = ComMethod.GetMaxWidth(font, this.form.TopText);
-            num = UnitConverter.InchToMM(maxWidth).ConvertToAPI();
-            double num3 = ComMethod.GetMaxWidth(font, this.form.DownText);
-            double num4 = UnitConverter.InchToMM(num3).ConvertToAPI();
-            if (num > num4)
+            width = UnitConverter.InchToMM(maxWidth).ConvertToAPI();
+            double downMaxWidth = ComMethod.GetMaxWidth(font, this.form.DownText);
+            double downWidth = UnitConverter.InchToMM(downMaxWidth).ConvertToAPI();
+            if (width > downWidth)
             {
-                num = (num + 1.0) + (num / ((double)this.form.TopText.Length));
+                width = (width + 1.0) + (width / ((double)this.form.TopText.Length));
             }
             else
             {
-                num = (num4 + 1.0) + (num4 / ((double)this.form.DownText.Length));
+                width = (downWidth + 1.0) + (downWidth / ((double)this.form.DownText.Length));
             }
-            return num;
+            return width;
         }
 
         private static void TrimStartAndEnd(List<XYZ> moreCuts, double length, XYZ linVec, List<XYZ> startList)
@@ -326,7 +326,7 @@ namespace ZENTANOR.RevitSign.Signs
 
         private void CreateDetailTag(ElementSet set, XYZ point, bool isRight)
         {
-            FamilyInstance item = this.createDetailTag(point, isRight);
+            FamilyInstance tag = this.createDetailTag(point, isRight);
             List<Element> collection = this.createText(point, isRight);
             if (collection.Count > 0)
             {
@@ -335,9 +335,9 @@ namespace ZENTANOR.RevitSign.Signs
                     set.Insert(p);
                 });
             }
-            if (item != null)
+            if (tag != null)
             {
-                set.Insert(item);
+                set.Insert(tag);
             }
         }
 
@@ -355,45 +355,45 @@ namespace ZENTANOR.RevitSign.Signs
             List<Element> elements = new List<Element>();
             string fontType = this.form.FontType;
             TextNoteType smallTextType = this.wrapper.Doc.GetTextNodeType(fontType, this.form.FontSize, 0.7);
-            double width2 = 0.0;
+            double maxWidth = 0.0;
             double width;
             XYZ location = this.getTextLocation(detailPoint, true, out width, isRight);
             if (location != null)
             {
-                TextNote item = this.wrapper.DocCreater.NewTextNote(this.wrapper.Doc.ActiveView, location, rightDir, upDir,
+                TextNote textNote = this.wrapper.DocCreater.NewTextNote(this.wrapper.Doc.ActiveView, location, rightDir, upDir,
                     width, textFlag, this.form.TopText);
-                item.TextNoteType = smallTextType;
-                if (item != null)
+                textNote.TextNoteType = smallTextType;
+                if (textNote != null)
                 {
-                    elements.Add(item);
+                    elements.Add(textNote);
                 }
-                // width2 tracks the wider of the two labels so the underline under them spans
+                // maxWidth tracks the wider of the two labels so the underline under them spans
                 // both.
-                width2 = item.Width;
+                maxWidth = textNote.Width;
             }
-            XYZ xyz5 = this.getTextLocation(detailPoint, false, out width, isRight);
-            if (xyz5 != null)
+            XYZ downLocation = this.getTextLocation(detailPoint, false, out width, isRight);
+            if (downLocation != null)
             {
-                TextNote item = this.wrapper.DocCreater.NewTextNote(this.wrapper.Doc.ActiveView, xyz5, rightDir, upDir,
+                TextNote textNote = this.wrapper.DocCreater.NewTextNote(this.wrapper.Doc.ActiveView, downLocation, rightDir, upDir,
                     width, textFlag, this.form.DownText);
-                item.TextNoteType = smallTextType;
-                if (item != null)
+                textNote.TextNoteType = smallTextType;
+                if (textNote != null)
                 {
-                    elements.Add(item);
+                    elements.Add(textNote);
                 }
-                width2 = (item.Width > width2) ? item.Width : width2;
+                maxWidth = (textNote.Width > maxWidth) ? textNote.Width : maxWidth;
             }
-            if (width2 != 0.0)
+            if (maxWidth != 0.0)
             {
                 // The underline is drawn only for bare tags or with the extension option; it runs
                 // away from the tag, starting past the circle diameter on the right side.
                 if ((this.form.IndexTagType == IndexTagType.NoneLineIndex) || this.form.IsExLine)
                 {
-                    XYZ end = detailPoint - (rightDir * width2);
+                    XYZ end = detailPoint - (rightDir * maxWidth);
                     XYZ start = detailPoint;
                     if ((this.form.IsExLine && isRight) || (!this.form.IsExLine && !isRight))
                     {
-                        end = detailPoint + (rightDir * (width2 + (r * 2.0)));
+                        end = detailPoint + (rightDir * (maxWidth + (r * 2.0)));
                         start = detailPoint + (rightDir * this.r * 2.0);
                     }
                     Line curve = PubMethodR.CreateBound(start, end);

@@ -87,19 +87,19 @@ namespace ZENTANOR.RevitSign.Signs
                     }
                     double HeightWidth = dataEntity.HeightWidth ?? 1;
 
-                    List<TextNote> list = new List<TextNote>();
+                    List<TextNote> textNotes = new List<TextNote>();
 
                     double mapHeight = dataEntity.FontHeightT ?? 10;
                     byte[] bytes = Encoding.Default.GetBytes(dataEntity.GraphicsName);
                     double textWidth = mapHeight * HeightWidth * wrapper.Doc.ActiveView.Scale
                                      * bytes.GetCount() / 1.7;
                     double l3 = textWidth.ConvertToAPI();
-                    list.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, p, vecRightView,
+                    textNotes.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, p, vecRightView,
                         vecUpView, 0.01, TextAlignFlags.TEF_ALIGN_LEFT, dataEntity.GraphicsName));
-                    TextNoteApplyStyle(list[list.Count - 1], dataEntity.FontType,
+                    TextNoteApplyStyle(textNotes[textNotes.Count - 1], dataEntity.FontType,
                         mapHeight, HeightWidth, false);
-                    list[list.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
-                    list[list.Count - 1].Width = l3;
+                    textNotes[textNotes.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
+                    textNotes[textNotes.Count - 1].Width = l3;
 
                     double textHeight = dataEntity.FontHeightM ?? 10;
                     byte[] bytes1 = Encoding.Default.GetBytes(dataEntity.MapLength);
@@ -125,12 +125,12 @@ namespace ZENTANOR.RevitSign.Signs
                                     * wrapper.Doc.ActiveView.Scale).ConvertToAPI() + 1);
                             }
                         }
-                        list.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, vec, vecRightView, vecUpView,
+                        textNotes.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, vec, vecRightView, vecUpView,
                             0.01, TextAlignFlags.TEF_ALIGN_LEFT, dataEntity.MapLength));
-                        TextNoteApplyStyle(list[list.Count - 1], dataEntity.FontType, textHeight,
+                        TextNoteApplyStyle(textNotes[textNotes.Count - 1], dataEntity.FontType, textHeight,
                             HeightWidth, false);
-                        list[list.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
-                        list[list.Count - 1].Width = l1;
+                        textNotes[textNotes.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
+                        textNotes[textNotes.Count - 1].Width = l1;
                     }
 
                     // The taller of the title and map heights sets both the vertical offset of the
@@ -152,12 +152,12 @@ namespace ZENTANOR.RevitSign.Signs
                         XYZ vec = p + (((textRemarkHeight - maxHeight) * wrapper.Doc.ActiveView.Scale).ConvertToAPI()
                             * vecUpView)
                             + ((l3 + (dataEntity.IsBehind ? 0 : l1) + (dataEntity.CheckedMap ? 1.8 : 0.9)) * vecRightView);
-                        list.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, vec, vecRightView, vecUpView, l2, TextAlignFlags.TEF_ALIGN_LEFT, dataEntity.Remark));
-                        TextNoteApplyStyle(list[list.Count - 1], dataEntity.FontType, textRemarkHeight, HeightWidth, false);
-                        list[list.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
-                        list[list.Count - 1].Width = l2;
+                        textNotes.Add(wrapper.DocCreater.NewTextNote(wrapper.Doc.ActiveView, vec, vecRightView, vecUpView, l2, TextAlignFlags.TEF_ALIGN_LEFT, dataEntity.Remark));
+                        TextNoteApplyStyle(textNotes[textNotes.Count - 1], dataEntity.FontType, textRemarkHeight, HeightWidth, false);
+                        textNotes[textNotes.Count - 1].TextNoteType.SetParameter(BuiltInParameter.TEXT_ALIGN_VERT, 0d);
+                        textNotes[textNotes.Count - 1].Width = l2;
                     }
-                    list.ForEach(p1 => { groupSet.Insert(p1); });
+                    textNotes.ForEach(p1 => { groupSet.Insert(p1); });
 
                     if (dataEntity.CheckedSingleUnderLine)
                     {
