@@ -50,9 +50,8 @@ namespace ZENTANOR.RevitSign.SectionTag
 
             foreach (var num in numList)
             {
-                double n = (double)num;
-                cboLength.Items.Add(n);
-                cboSpace.Items.Add(n);
+                cboLength.Items.Add(num);
+                cboSpace.Items.Add(num);
             }
 
             cboLength.Text = "200";

@@ -150,7 +150,7 @@ namespace ZENTANOR.RevitSign.Signs
                         // drawable line and a defined direction.
                         if (point.IsEqual(end))
                         {
-                            end += (XYZ) (vector1 * 2.5);
+                            end += vector1 * 2.5;
                         }
                         Line lineTwo2 = PubMethodR.CreateBound(point, end);
                         XYZ vector4 = end.Subtract(point).Normalize();
@@ -272,11 +272,11 @@ namespace ZENTANOR.RevitSign.Signs
             ca.Clear();
             foreach (XYZ xyz5  in moreCuts)
             {
-                XYZ markCenter = xyz5 + (XYZ)(linVec * lineLength);
-                XYZ markStart = markCenter + (XYZ)(lineDir * length / 2);
-                XYZ markEnd = markCenter - (XYZ)(lineDir * length / 2);
+                XYZ markCenter = xyz5 + linVec * lineLength;
+                XYZ markStart = markCenter + lineDir * length / 2;
+                XYZ markEnd = markCenter - lineDir * length / 2;
                 Line line1 = PubMethodR.CreateBound(markStart, markEnd);
-                ca.Append((Curve)line1);
+                ca.Append(line1);
             }
             List<DetailCurve> cs = ca.DrawDetailLines();
             foreach (DetailCurve curve in cs)
@@ -302,11 +302,11 @@ namespace ZENTANOR.RevitSign.Signs
             double downWidth = UnitConverter.InchToMM(downMaxWidth).ConvertToAPI();
             if (width > downWidth)
             {
-                width = (width + 1.0) + (width / ((double)this.form.TopText.Length));
+                width = (width + 1.0) + (width / this.form.TopText.Length);
             }
             else
             {
-                width = (downWidth + 1.0) + (downWidth / ((double)this.form.DownText.Length));
+                width = (downWidth + 1.0) + (downWidth / this.form.DownText.Length);
             }
             return width;
         }
@@ -315,7 +315,7 @@ namespace ZENTANOR.RevitSign.Signs
         {
             foreach (XYZ item in  startList)
             {
-                XYZ onePoint = item + (XYZ)(linVec * (length / 2.0));
+                XYZ onePoint = item + linVec * (length / 2.0);
                 if (!moreCuts.Exists(delegate (XYZ p) { return p.IsEqual2(onePoint); }))
                 {
                     moreCuts.Add(onePoint);
