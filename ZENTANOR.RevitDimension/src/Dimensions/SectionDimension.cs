@@ -97,14 +97,14 @@ namespace ZENTANOR.RevitDimension.Dimensions
 
 		private void HideGrid(List<Grid> grids)
 		{
-			List<ElementId> list = new List<ElementId>();
+			List<ElementId> gridIds = new List<ElementId>();
 			foreach (Grid grid in grids)
 			{
-				list.Add(grid.Id);
+				gridIds.Add(grid.Id);
 			}
-			if (list.Count > 0)
+			if (gridIds.Count > 0)
 			{
-				wrapper.ActiveView.HideElements(list);
+				wrapper.ActiveView.HideElements(gridIds);
 			}
 		}
 
@@ -128,8 +128,8 @@ namespace ZENTANOR.RevitDimension.Dimensions
 		private Line GetMinLine(Reference pickOne, Line one, Line two)
 		{
 			Line result = null;
-			XYZ xYZ = one.StartPoint();
-			XYZ xYZ2 = two.StartPoint();
+			XYZ oneStart = one.StartPoint();
+			XYZ twoStart = two.StartPoint();
 			if (wrapper.ActiveView.SketchPlane is null)
 			{
 				MessageShow.Show("请设置工作平面!");
@@ -138,61 +138,61 @@ namespace ZENTANOR.RevitDimension.Dimensions
 			Plane plane = wrapper.ActiveView.SketchPlane.GetPlane();
 			if (!(plane is null))
 			{
-				xYZ = plane.Project(xYZ);
-				xYZ2 = plane.Project(xYZ2);
+				oneStart = plane.Project(oneStart);
+				twoStart = plane.Project(twoStart);
 			}
-			if (!(xYZ is null) && !(xYZ2 is null))
+			if (!(oneStart is null) && !(twoStart is null))
 			{
-				XYZ xYZ3 = GetMinZPoint();
-				xYZ3 = ((xYZ3 is null) ? pickOne.GlobalPoint : xYZ3);
-				result = PubMethodR.CreateBound(xYZ, xYZ2);
-				result = result.OffsetPoint(xYZ3);
+				XYZ minPoint = GetMinZPoint();
+				minPoint = ((minPoint is null) ? pickOne.GlobalPoint : minPoint);
+				result = PubMethodR.CreateBound(oneStart, twoStart);
+				result = result.OffsetPoint(minPoint);
 			}
 			return result;
 		}
 
 		private List<Grid> GetReferenceArray(List<Grid> grids, Grid gridOne, Grid gridTwo, ReferenceArray sumDimension, double z)
 		{
-			List<Grid> list = new List<Grid>();
-			XYZ xYZ = gridOne.Curve.StartPoint();
+			List<Grid> keptGrids = new List<Grid>();
+			XYZ oneStart = gridOne.Curve.StartPoint();
 			// A grid is kept only when the direction from it to its perpendicular foot on the end
 			// grid matches the start grid's direction, which keeps grids on the start grid's side
 			// of the end grid; grids on the end grid itself give a zero vector and are skipped.
-			XYZ xYZ2 = gridTwo.Curve.VerticalPoint(xYZ);
-			if (xYZ2 is null)
+			XYZ oneFoot = gridTwo.Curve.VerticalPoint(oneStart);
+			if (oneFoot is null)
 			{
-				return list;
+				return keptGrids;
 			}
-			XYZ xYZ3 = xYZ2.Subtract(xYZ).Normalize();
-			if (xYZ3.IsEqual(XYZ.Zero))
+			XYZ sideDir = oneFoot.Subtract(oneStart).Normalize();
+			if (sideDir.IsEqual(XYZ.Zero))
 			{
-				return list;
+				return keptGrids;
 			}
 			sumDimension.Append(new Reference(gridTwo));
 			foreach (Grid grid in grids)
 			{
-				XYZ xYZ4 = grid.Curve.StartPoint();
-				XYZ xYZ5 = gridTwo.Curve.VerticalPoint(xYZ4);
-				if (xYZ5 is null)
+				XYZ gridStart = grid.Curve.StartPoint();
+				XYZ gridFoot = gridTwo.Curve.VerticalPoint(gridStart);
+				if (gridFoot is null)
 				{
 					continue;
 				}
-				XYZ xYZ6 = xYZ5.Subtract(xYZ4).Normalize();
-				if (!xYZ6.IsEqual(XYZ.Zero) && xYZ6.IsEqual(xYZ3))
+				XYZ gridDir = gridFoot.Subtract(gridStart).Normalize();
+				if (!gridDir.IsEqual(XYZ.Zero) && gridDir.IsEqual(sideDir))
 				{
 					Plane plane = wrapper.ActiveView.SketchPlane.GetPlane();
 					if (!(plane is null))
 					{
-						XYZ xYZ7 = plane.Project(xYZ4);
-						if (!(xYZ7 is null))
+						XYZ projected = plane.Project(gridStart);
+						if (!(projected is null))
 						{
-							AddReference(sumDimension, xYZ7);
-							list.Add(grid);
+							AddReference(sumDimension, projected);
+							keptGrids.Add(grid);
 						}
 					}
 				}
 			}
-			return list;
+			return keptGrids;
 		}
 
 		/// <summary>
@@ -234,11 +234,11 @@ namespace ZENTANOR.RevitDimension.Dimensions
 					Reference reference2 = wrapper.UIApp.PickReference("点取标注终止标高线:", SelectionFilters.Level);
 					if (!(reference2 is null))
 					{
-						XYZ xYZ = wrapper.UIApp.PickPointT("请选择第一道尺寸线位置:");
-						if (!(xYZ is null))
+						XYZ firstPoint = wrapper.UIApp.PickPointT("请选择第一道尺寸线位置:");
+						if (!(firstPoint is null))
 						{
-							XYZ xYZ2 = wrapper.UIApp.PickPointT("请选择第二道尺寸线位置:");
-							if (!(xYZ2 is null))
+							XYZ secondPoint = wrapper.UIApp.PickPointT("请选择第二道尺寸线位置:");
+							if (!(secondPoint is null))
 							{
 								ReferenceArray referenceArray = new ReferenceArray();
 								referenceArray.Append(reference);
@@ -260,15 +260,15 @@ namespace ZENTANOR.RevitDimension.Dimensions
 									}
 									// Dimension lines are vertical; 1000 is added in internal
 									// units and only sets the direction.
-									Line line = PubMethodR.CreateBound(xYZ, xYZ.NewZ(xYZ.Z + 1000.0));
-									Line boundLine = PubMethodR.CreateBound(xYZ2, xYZ2.NewZ(xYZ.Z + 1000.0));
-									XYZ xYZ3 = xYZ2.Subtract(xYZ).Normalize();
+									Line line = PubMethodR.CreateBound(firstPoint, firstPoint.NewZ(firstPoint.Z + 1000.0));
+									Line boundLine = PubMethodR.CreateBound(secondPoint, secondPoint.NewZ(firstPoint.Z + 1000.0));
+									XYZ offsetDir = secondPoint.Subtract(firstPoint).Normalize();
 									// The detail string is moved 800 mm from the first pick toward
 									// the second pick, so only the second pick's direction is
 									// used, not its distance.
-									XYZ xYZ4 = line.StartPoint() + xYZ3 * 800.0.ConvertToAPI();
-									XYZ pt = line.EndPoint() + xYZ3 * 800.0.ConvertToAPI();
-									boundLine = PubMethodR.CreateBound(xYZ4, pt);
+									XYZ detailStart = line.StartPoint() + offsetDir * 800.0.ConvertToAPI();
+									XYZ pt = line.EndPoint() + offsetDir * 800.0.ConvertToAPI();
+									boundLine = PubMethodR.CreateBound(detailStart, pt);
 									Dimension dimension = wrapper.DocCreater.NewDimension(wrapper.Doc.ActiveView, line, referenceArray);
 									Dimension dimension2 = null;
 									// When only the two picked levels fall in the range, the
@@ -303,18 +303,18 @@ namespace ZENTANOR.RevitDimension.Dimensions
 		{
 			if (wrapper.ActiveView.ViewType == ViewType.Elevation || wrapper.ActiveView.ViewType == ViewType.Section)
 			{
-				List<Element> list = wrapper.UIApp.PickElements("点取需要标注的外墙。", SelectionFilters.Wall);
-				if (list != null)
+				List<Element> walls = wrapper.UIApp.PickElements("点取需要标注的外墙。", SelectionFilters.Wall);
+				if (walls != null)
 				{
-					XYZ xYZ = PickLocation();
-					if (!(xYZ is null))
+					XYZ location = PickLocation();
+					if (!(location is null))
 					{
-						List<double> windowAndDoorByWall = GetWindowAndDoorByWall(list);
+						List<double> windowAndDoorByWall = GetWindowAndDoorByWall(walls);
 						if (windowAndDoorByWall.Count > 0)
 						{
 							SetLevelElevationToList(windowAndDoorByWall);
-							ReferenceArray reference = GetReference(list, xYZ, windowAndDoorByWall);
-							Line boundLine = PubMethodR.CreateBound(xYZ, xYZ.NewZ(xYZ.Z + 100.0));
+							ReferenceArray reference = GetReference(walls, location, windowAndDoorByWall);
+							Line boundLine = PubMethodR.CreateBound(location, location.NewZ(location.Z + 100.0));
 							Dimension dimension = wrapper.DocCreater.NewDimension(wrapper.ActiveView, boundLine, reference);
 							DimensionType dimensionType = wrapper.Doc.GetDimensionType();
 							if (!(dimensionType is null))
@@ -335,26 +335,26 @@ namespace ZENTANOR.RevitDimension.Dimensions
 			}
 		}
 
-		private ReferenceArray GetReference(List<Element> list, XYZ location, List<double> zList)
+		private ReferenceArray GetReference(List<Element> walls, XYZ location, List<double> zList)
 		{
 			XYZ pointBySketchPlane = GetPointBySketchPlane();
 			ReferenceArray referenceArray = new ReferenceArray();
-			bool flag = false;
+			bool isX = false;
 			// Compares the pick point's X with the work plane origin's X to choose the axis along
 			// which the fallback reference plane is offset.
 			if (!DoubleExt.IsEqual(pointBySketchPlane.X, location.X))
 			{
-				flag = true;
+				isX = true;
 			}
 			foreach (double z in zList)
 			{
-				Reference wallReference = GetWallReference(z, list);
+				Reference wallReference = GetWallReference(z, walls);
 				if (!(wallReference is null))
 				{
 					referenceArray.Append(wallReference);
 					continue;
 				}
-				Reference modelLineReference = GetModelLineReference(location, pointBySketchPlane, flag, z);
+				Reference modelLineReference = GetModelLineReference(location, pointBySketchPlane, isX, z);
 				if (!(modelLineReference is null))
 				{
 					referenceArray.Append(modelLineReference);
@@ -364,15 +364,15 @@ namespace ZENTANOR.RevitDimension.Dimensions
 		}
 
 		/// <summary>
-		/// Creates a reference plane at height item, 1200 mm from the pick point toward the origin
+		/// Creates a reference plane at height z, 1200 mm from the pick point toward the origin
 		/// on the chosen axis and lying in the work plane on the other axis, for heights that match
 		/// no level or wall edge.
 		/// </summary>
-		private Reference GetModelLineReference(XYZ location, XYZ planePoint, bool isX, double item)
+		private Reference GetModelLineReference(XYZ location, XYZ planePoint, bool isX, double z)
 		{
 			XYZ pointOne = null;
 			XYZ pointTwo = null;
-			XYZ sx = location.NewZ(item);
+			XYZ sx = location.NewZ(z);
 			if (isX)
 			{
 				pointOne = sx;
@@ -425,37 +425,37 @@ namespace ZENTANOR.RevitDimension.Dimensions
 		/// Levels at the height are preferred; otherwise the first horizontal edge of a picked wall
 		/// at that height is used, and null is returned when neither exists.
 		/// </summary>
-		private Reference GetWallReference(double z, List<Element> list)
+		private Reference GetWallReference(double z, List<Element> walls)
 		{
 			Reference result = null;
 			List<Level> levels = wrapper.Doc.GetLevels();
 			if (result is null && levels != null && levels.Count > 0)
 			{
-				foreach (Level item in levels)
+				foreach (Level level in levels)
 				{
-					if (DoubleExt.IsEqual(item.Elevation, z))
+					if (DoubleExt.IsEqual(level.Elevation, z))
 					{
-						return new Reference(item);
+						return new Reference(level);
 					}
 				}
 			}
-			if (list != null && list.Count > 0)
+			if (walls != null && walls.Count > 0)
 			{
-				foreach (Element item2 in list)
+				foreach (Element wall in walls)
 				{
-					if (!(item2 is null))
+					if (!(wall is null))
 					{
-						List<Edge> edges = item2.GetEdges();
+						List<Edge> edges = wall.GetEdges();
 						if (edges != null)
 						{
-							foreach (Edge item3 in edges)
+							foreach (Edge edge in edges)
 							{
-								if (!(item3 is null))
+								if (!(edge is null))
 								{
-									Curve curve = item3.AsCurve();
+									Curve curve = edge.AsCurve();
 									if (!(curve is null) && curve.StartPoint().Z.Equals(curve.EndPoint().Z) && DoubleExt.IsEqual(curve.StartPoint().Z, z))
 									{
-										result = item3.Reference;
+										result = edge.Reference;
 										break;
 									}
 								}
@@ -481,100 +481,100 @@ namespace ZENTANOR.RevitDimension.Dimensions
 			double max = zList.Max();
 			double min = zList.Min();
 			LevelInfos levelInfos = wrapper.Doc.GetLevelInfos();
-			List<Level> list = levelInfos.Levels.ToList();
-			List<Level> list2 = list.FindAll((Level p) => DoubleExt.IsEqual(p.Elevation, max));
-			List<Level> list3 = list.FindAll((Level p) => DoubleExt.IsEqual(p.Elevation, min));
-			if (list2.Count <= 0)
+			List<Level> levels = levelInfos.Levels.ToList();
+			List<Level> maxLevels = levels.FindAll((Level p) => DoubleExt.IsEqual(p.Elevation, max));
+			List<Level> minLevels = levels.FindAll((Level p) => DoubleExt.IsEqual(p.Elevation, min));
+			if (maxLevels.Count <= 0)
 			{
-				list2 = list.FindAll((Level p) => p.Elevation > max);
-				if (list2.Count > 0)
+				maxLevels = levels.FindAll((Level p) => p.Elevation > max);
+				if (maxLevels.Count > 0)
 				{
 					Dictionary<double, Level> dictionary = new Dictionary<double, Level>();
-					foreach (Level item2 in list2)
+					foreach (Level aboveLevel in maxLevels)
 					{
-						if (!dictionary.ContainsKey(item2.Elevation))
+						if (!dictionary.ContainsKey(aboveLevel.Elevation))
 						{
-							dictionary.Add(item2.Elevation, item2);
+							dictionary.Add(aboveLevel.Elevation, aboveLevel);
 						}
 					}
-					List<double> list4 = dictionary.Keys.ToList();
-					list4.Sort();
-					max = dictionary[list4[0]].Elevation;
+					List<double> aboveElevations = dictionary.Keys.ToList();
+					aboveElevations.Sort();
+					max = dictionary[aboveElevations[0]].Elevation;
 				}
 				else
 				{
 					max = levelInfos.TopLevel.Elevation;
 				}
 			}
-			if (list3.Count <= 0)
+			if (minLevels.Count <= 0)
 			{
-				list3 = list.FindAll((Level p) => p.Elevation < min);
-				if (list3.Count > 0)
+				minLevels = levels.FindAll((Level p) => p.Elevation < min);
+				if (minLevels.Count > 0)
 				{
 					Dictionary<double, Level> dictionary2 = new Dictionary<double, Level>();
-					foreach (Level item3 in list3)
+					foreach (Level belowLevel in minLevels)
 					{
-						if (!dictionary2.ContainsKey(item3.Elevation))
+						if (!dictionary2.ContainsKey(belowLevel.Elevation))
 						{
-							dictionary2.Add(item3.Elevation, item3);
+							dictionary2.Add(belowLevel.Elevation, belowLevel);
 						}
 					}
-					List<double> list5 = dictionary2.Keys.ToList();
-					list5.Sort();
-					min = dictionary2[list5[list5.Count - 1]].Elevation;
+					List<double> belowElevations = dictionary2.Keys.ToList();
+					belowElevations.Sort();
+					min = dictionary2[belowElevations[belowElevations.Count - 1]].Elevation;
 				}
 				else
 				{
 					min = levelInfos.BaseLevel.Elevation;
 				}
 			}
-			foreach (Level item4 in list)
+			foreach (Level level in levels)
 			{
-				if (!item4.IsHidden(wrapper.ActiveView) && ((min < item4.Elevation && item4.Elevation < max) || DoubleExt.IsEqual(min, item4.Elevation) || DoubleExt.IsEqual(max, item4.Elevation)) && !zList.Exists((double p) => DoubleExt.IsEqual(p, item4.Elevation)))
+				if (!level.IsHidden(wrapper.ActiveView) && ((min < level.Elevation && level.Elevation < max) || DoubleExt.IsEqual(min, level.Elevation) || DoubleExt.IsEqual(max, level.Elevation)) && !zList.Exists((double p) => DoubleExt.IsEqual(p, level.Elevation)))
 				{
-					zList.Add(item4.Elevation);
+					zList.Add(level.Elevation);
 				}
 			}
 		}
 
-		private List<double> GetWindowAndDoorByWall(List<Element> list)
+		private List<double> GetWindowAndDoorByWall(List<Element> walls)
 		{
-			List<double> list2 = new List<double>();
-			if (list != null)
+			List<double> heights = new List<double>();
+			if (walls != null)
 			{
-				List<FamilyInstance> list3 = wrapper.Doc.FilterElements<FamilyInstance>();
-				list3.RemoveAll((FamilyInstance p) => !p.IsDoor() && !p.IsWindow());
-				List<Wall> list4 = new List<Wall>();
-				foreach (Element item in list)
+				List<FamilyInstance> openings = wrapper.Doc.FilterElements<FamilyInstance>();
+				openings.RemoveAll((FamilyInstance p) => !p.IsDoor() && !p.IsWindow());
+				List<Wall> stackedWalls = new List<Wall>();
+				foreach (Element wall in walls)
 				{
 					// Stacked walls are matched by the category's displayed name, so this test
 					// depends on the program's language setting.
-					if (!(item is null) && item.Category.Name.Equals("叠层墙"))
+					if (!(wall is null) && wall.Category.Name.Equals("叠层墙"))
 					{
-						list4.Add(item as Wall);
+						stackedWalls.Add(wall as Wall);
 					}
 				}
-				List<FamilyInstance> list5 = new List<FamilyInstance>();
-				if (list4.Count > 0)
+				List<FamilyInstance> stackedOpenings = new List<FamilyInstance>();
+				if (stackedWalls.Count > 0)
 				{
-					foreach (FamilyInstance item2 in list3)
+					foreach (FamilyInstance opening in openings)
 					{
-						Element host = item2.Host;
+						Element host = opening.Host;
 						if (!(host is null) && host.Location is LocationCurve locationCurve)
 						{
-							XYZ xYZ = locationCurve.Curve.StartPoint();
+							XYZ hostStart = locationCurve.Curve.StartPoint();
 							_ = locationCurve.Curve.EndPoint();
-							foreach (Wall item3 in list4)
+							foreach (Wall stackedWall in stackedWalls)
 							{
-								LocationCurve locationCurve2 = item3.Location as LocationCurve;
-								XYZ xYZ2 = locationCurve2.Curve.StartPoint();
+								LocationCurve locationCurve2 = stackedWall.Location as LocationCurve;
+								XYZ stackedStart = locationCurve2.Curve.StartPoint();
 								_ = locationCurve2.Curve.EndPoint();
 								// A door or window counts as belonging to a stacked wall when its
 								// host's start point is within 100 mm of the stacked wall's start
 								// point on every axis.
-								if (Math.Abs(xYZ.X.ConvertFromAPI() - xYZ2.X.ConvertFromAPI()) <= 100.0 && Math.Abs(xYZ.Y.ConvertFromAPI() - xYZ2.Y.ConvertFromAPI()) <= 100.0 && Math.Abs(xYZ.Z.ConvertFromAPI() - xYZ2.Z.ConvertFromAPI()) <= 100.0)
+								if (Math.Abs(hostStart.X.ConvertFromAPI() - stackedStart.X.ConvertFromAPI()) <= 100.0 && Math.Abs(hostStart.Y.ConvertFromAPI() - stackedStart.Y.ConvertFromAPI()) <= 100.0 && Math.Abs(hostStart.Z.ConvertFromAPI() - stackedStart.Z.ConvertFromAPI()) <= 100.0)
 								{
-									list5.Add(item2);
+									stackedOpenings.Add(opening);
 								}
 							}
 						}
@@ -582,29 +582,29 @@ namespace ZENTANOR.RevitDimension.Dimensions
 				}
 				// Instances hosted by walls other than the picked ones are dropped; unhosted
 				// instances are kept.
-				list3.RemoveAll((FamilyInstance p) => !(p.Host is null) && !list.Exists((Element x) => p.Host.Id.ToString().Equals(x.Id.ToString())));
-				list3.AddRange(list5);
-				foreach (FamilyInstance item4 in list3)
+				openings.RemoveAll((FamilyInstance p) => !(p.Host is null) && !walls.Exists((Element x) => p.Host.Id.ToString().Equals(x.Id.ToString())));
+				openings.AddRange(stackedOpenings);
+				foreach (FamilyInstance opening in openings)
 				{
-					if (!(item4.Location is LocationPoint locationPoint))
+					if (!(opening.Location is LocationPoint locationPoint))
 					{
 						continue;
 					}
-					if (!list2.Exists((double p) => DoubleExt.IsEqual(p, locationPoint.Point.Z)))
+					if (!heights.Exists((double p) => DoubleExt.IsEqual(p, locationPoint.Point.Z)))
 					{
-						list2.Add(locationPoint.Point.Z);
+						heights.Add(locationPoint.Point.Z);
 					}
 					// Each instance adds its sill height and its sill plus the type's height, with
 					// near-equal values kept once.
-					Parameter parameter = item4.Symbol.GetParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM);
-					double width = parameter.AsDouble();
-					if (!list2.Exists((double p) => DoubleExt.IsEqual(p, locationPoint.Point.Z + width)))
+					Parameter parameter = opening.Symbol.GetParameter(BuiltInParameter.FAMILY_HEIGHT_PARAM);
+					double height = parameter.AsDouble();
+					if (!heights.Exists((double p) => DoubleExt.IsEqual(p, locationPoint.Point.Z + height)))
 					{
-						list2.Add(locationPoint.Point.Z + width);
+						heights.Add(locationPoint.Point.Z + height);
 					}
 				}
 			}
-			return list2;
+			return heights;
 		}
 
 		/// <summary>
@@ -615,25 +615,25 @@ namespace ZENTANOR.RevitDimension.Dimensions
 		private ReferencePlane CreateReferencePlane(XYZ bubbleEnd, XYZ freeEnd)
 		{
 			SketchPlane sp = wrapper.ActiveView.SketchPlane;
-			List<Grid> list = wrapper.Doc.GetGrids();
-			List<Grid> list2 = list.FindAll((Grid p) => p.Name.Equals(sp.Name));
-			if (list2 != null && list2.Count > 0)
+			List<Grid> grids = wrapper.Doc.GetGrids();
+			List<Grid> planeGrids = grids.FindAll((Grid p) => p.Name.Equals(sp.Name));
+			if (planeGrids != null && planeGrids.Count > 0)
 			{
-				Curve curve = list2[0].Curve;
+				Curve curve = planeGrids[0].Curve;
 				if (curve.IsLine())
 				{
 					Line l = curve as Line;
 					Line l2 = PubMethodR.CreateBound(new XYZ(0.0, 0.0, 0.0), new XYZ(100.0, 0.0, 0.0));
-					XYZ xYZ = null;
+					XYZ cutVec = null;
 					if (l.IsParallel(l2))
 					{
-						xYZ = new XYZ(0.0, 1.0, 0.0);
+						cutVec = new XYZ(0.0, 1.0, 0.0);
 					}
 					else
 					{
-						xYZ = new XYZ(1.0, 0.0, 0.0);
+						cutVec = new XYZ(1.0, 0.0, 0.0);
 					}
-					ReferencePlane result = wrapper.DocCreater.NewReferencePlane(bubbleEnd, freeEnd, xYZ, wrapper.Doc.ActiveView);
+					ReferencePlane result = wrapper.DocCreater.NewReferencePlane(bubbleEnd, freeEnd, cutVec, wrapper.Doc.ActiveView);
 					wrapper.Doc.Regenerate();
 					return result;
 				}
@@ -670,10 +670,10 @@ namespace ZENTANOR.RevitDimension.Dimensions
 					{
 						xYZ = curve.StartPoint();
 						xYZ2 = curve.EndPoint();
-						XYZ xYZ3 = ((xYZ.Z <= xYZ2.Z) ? xYZ : xYZ2);
-						if (result is null || result.Z > xYZ3.Z)
+						XYZ lowerEnd = ((xYZ.Z <= xYZ2.Z) ? xYZ : xYZ2);
+						if (result is null || result.Z > lowerEnd.Z)
 						{
-							result = xYZ3;
+							result = lowerEnd;
 						}
 					}
 				}
