@@ -86,7 +86,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
             List<Grid> lstGrids = wrapper.Doc.GetGrids(wrapper.ActiveView, true);
             // Only grids returned by GetGroupGrid for this wall line are considered for the
             // grid-based dimension.
-            List<Grid> groupGrids = ((Curve)lcLine).GetGroupGrid(lstGrids);
+            List<Grid> groupGrids = lcLine.GetGroupGrid(lstGrids);
             //过滤同方向的轴线；
             List<Grid> relativelyGrid = groupGrids.FindAll(p => ((Line)p.Curve).IsParallel(lcLine, false));
 
@@ -245,7 +245,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
                             // A 100-unit probe runs from the opening toward the dimension side; a
                             // point already kept on that probe means the new opening would project
                             // onto the same spot, so it is skipped.
-                            var line = (Line)PubMethodR.CreateBound(referenPoint, referenPoint + vector * 100);
+                            var line = PubMethodR.CreateBound(referenPoint, referenPoint + vector * 100);
                             var isSelect = true;
                             foreach (var xyz in dic.Values)
                             {
@@ -308,7 +308,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
 
             var p3 = firstP + vector * (length - 2300.0.ConvertToAPI());
             var p4 = secondP + vector * (length - 2300.0.ConvertToAPI());
-            dimLine = (Line)PubMethodR.CreateBound(p3, p4);
+            dimLine = PubMethodR.CreateBound(p3, p4);
             return dimLine;
         }
 
@@ -317,8 +317,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
             ReferenceArray ary = new ReferenceArray();
             foreach (double refKey in dickeys)
             {
-                var key = (double)refKey;
-                var cp = dic[key];
+                var cp = dic[refKey];
 
                 var p = line.VerticalPoint(cp);
                 var h = cp.FindDistance2(p);

@@ -29,9 +29,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
 		{
 			if (wrapper.ActiveView.ViewType == ViewType.Elevation || wrapper.ActiveView.ViewType == ViewType.Section)
 			{
-				List<Grid> list = new List<Grid>();
 				List<Grid> grids = wrapper.Doc.GetGrids();
-				list.AddRange(grids);
 				Reference reference = wrapper.UIApp.PickReference("点取标注起始轴线<退出>：", SelectionFilters.Grid);
 				if (!(reference is null))
 				{
@@ -217,10 +215,8 @@ namespace ZENTANOR.RevitDimension.Dimensions
 
 		private XYZ GetPointBySketchPlane()
 		{
-			XYZ result = null;
 			Plane plane = wrapper.ActiveView.SketchPlane.GetPlane();
-			result = plane.Origin;
-			return result;
+			return plane.Origin;
 		}
 
 		public void LevelDimension()
