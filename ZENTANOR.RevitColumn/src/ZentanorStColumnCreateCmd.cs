@@ -24,9 +24,9 @@ namespace ZENTANOR.RevitColumn
                 return Result.Cancelled;
             }
             //转化到楼层平面视图
-            bool flag = wrapper.Doc.GoToPlanView();
+            bool inPlanView = wrapper.Doc.GoToPlanView();
             // Columns are placed from a plan view; if switching fails, the command is cancelled.
-            if (!flag)
+            if (!inPlanView)
             {
                 return Result.Cancelled;
             }

@@ -94,10 +94,10 @@ namespace ZENTANOR.RevitColumn.Columns
         {
             base.wrapper.UIApp.ActiveUIDocument.Selection.Elements.Clear();
             this.dataGrid.Rows.Clear();
-            List<Element> list = this.AllElementList[this.number];
+            List<Element> groupElements = this.AllElementList[this.number];
             // This shows the number of overlap groups, not the members of the current one.
             this.labCount.Text = this.AllElementList.Count.ToString();
-            using (List<Element>.Enumerator enumerator = list.GetEnumerator())
+            using (List<Element>.Enumerator enumerator = groupElements.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
@@ -151,7 +151,7 @@ namespace ZENTANOR.RevitColumn.Columns
             elements.Clear();
             // Selecting the group's members and calling ShowElements makes the view show the
             // current group.
-            list.ForEach(p => { elements.Add(p); });
+            groupElements.ForEach(p => { elements.Add(p); });
             base.wrapper.UIApp.ActiveUIDocument.ShowElements(elements);
         }
 
@@ -279,12 +279,12 @@ namespace ZENTANOR.RevitColumn.Columns
             {
                 // EditedFormattedValue is read because, during CellContentClick, the checkbox's
                 // new state has not yet been committed to Value.
-                bool flag = Convert.ToBoolean(this.dataGrid.Rows[e.RowIndex].Cells[0].EditedFormattedValue);
+                bool isShow = Convert.ToBoolean(this.dataGrid.Rows[e.RowIndex].Cells[0].EditedFormattedValue);
                 Element element = this.AllElementList[this.number][e.RowIndex];
                 // Unchecking hides the column and checking shows it again, mirroring the add and
                 // remove on deleteList below.
-                HideOrDisplayElement.HideOrShowElement(element, flag);
-                if (!flag)
+                HideOrDisplayElement.HideOrShowElement(element, isShow);
+                if (!isShow)
                 {
                     if (!this.deleteList.Exists(p => p.Id.IntegerValue == element.Id.IntegerValue))
                     {
