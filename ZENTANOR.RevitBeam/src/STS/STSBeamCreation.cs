@@ -55,8 +55,7 @@ namespace ZENTANOR.RevitBeam.STS
                 // Each read asks the service for the symbol under a newly generated unique name,
                 // so repeated reads can give different symbols. Create reads it only once per run.
                 string name = PubMethod.CreateUniqueName() + "_ZENTANOR";
-                var res = this.symbolService.GetFamilySymbol(name);
-                return res;
+                return this.symbolService.GetFamilySymbol(name);
             }
         }
 

@@ -83,8 +83,7 @@ namespace ZENTANOR.RevitBeam.Underprop
             ExecuteCommand(() =>
             {
                 TieBarManage m = new TieBarManage(wrapper, this);
-                var result = m.Create();
-                return result;
+                return m.Create();
             });
         }
 
