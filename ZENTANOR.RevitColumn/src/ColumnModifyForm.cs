@@ -82,8 +82,7 @@ namespace ZENTANOR.RevitColumn
         /// </summary>
         public string GetTypeParams(out Dictionary<string, object> dicPara)
         {
-            string fileName = this.dbFamilyLoad1.GetTypeParams(out dicPara);
-            return fileName;
+            return this.dbFamilyLoad1.GetTypeParams(out dicPara);
         }
         public bool IsStruct { get; set; }
 

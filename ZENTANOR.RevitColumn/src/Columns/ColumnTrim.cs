@@ -131,8 +131,7 @@ namespace ZENTANOR.RevitColumn.Columns
             PointD pointD1 = new PointD(end.X, end.Y);
             LineSeg lineSeg = new LineSeg(pointD, pointD1);
             PointD pointD2 = new PointD(GlobalPoint.X, GlobalPoint.Y);
-            bool tt = lineSeg.Online(pointD2);
-            return tt;
+            return lineSeg.Online(pointD2);
         }
 
         /// <summary>

@@ -40,8 +40,7 @@ namespace ZENTANOR.RevitColumn.STS
             get
             {
                 string typeName = PubMethod.CreateUniqueName() + "_ZENTANOR";
-                var result = symbolService.GetFamilySymbol(typeName);
-                return result;
+                return symbolService.GetFamilySymbol(typeName);
             }
         }
 

@@ -43,8 +43,7 @@ namespace ZENTANOR.RevitColumn.STS
                 // Each read builds a fresh unique name ending in "_ZENTANOR" and asks the service
                 // for a symbol under that name, so the property is read only once per run.
                 string symbolName = PubMethod.CreateUniqueName() + "_ZENTANOR";
-                FamilySymbol result = symbolService.GetFamilySymbol(symbolName);
-                return result;
+                return symbolService.GetFamilySymbol(symbolName);
             }
         }
 
