@@ -99,8 +99,7 @@ namespace ZENTANOR.RevitGrid
             PickReferLine(out startPt, out endPt);
             if (startPt != null && endPt != null)
             {
-                var result = startPt.FindDistance2(endPt);
-                return result;
+                return startPt.FindDistance2(endPt);
             }
             else
             {

@@ -563,8 +563,7 @@ namespace ZENTANOR.RevitGrid.Manages
 
             var gridId = MultiSegmentGrid.Create(Wrapper.Doc, item.Id, clp, Wrapper.ActiveView.SketchPlane.Id);
 
-            var msg = Wrapper.Doc.GetElement(gridId) as MultiSegmentGrid;
-            return msg;
+            return Wrapper.Doc.GetElement(gridId) as MultiSegmentGrid;
         }
 
         /// <summary>
