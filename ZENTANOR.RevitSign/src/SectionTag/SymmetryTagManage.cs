@@ -89,8 +89,7 @@ namespace ZENTANOR.RevitSign.SectionTag
         private FamilySymbol GetSymbol()
         {
             string path = Path.Combine(AppBaseInfo.AppRunPath, @"ZentanorFamily\标高符号\对称符号.rfa");
-            FamilySymbol sym = wrapper.Doc.GetFamilySymbol(path, BuiltInCategory.OST_DetailComponents);
-            return sym;
+            return wrapper.Doc.GetFamilySymbol(path, BuiltInCategory.OST_DetailComponents);
         }
     }
 }
