@@ -691,8 +691,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
         {
             get
             {
-                DimensionType dimensionType = wrapper.Doc.GetDimensionType();
-                return dimensionType;
+                return wrapper.Doc.GetDimensionType();
             }
         }
 

@@ -639,8 +639,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
             Line newDrawLine = onePoint.CreateBound(newPoint);
             // The line is drawn on the active view's sketch plane, so its Z is set to the point's
             // height first.
-            ModelCurve mc = wrapper.DocCreater.NewModelCurve(newDrawLine, wrapper.ActiveView.SketchPlane);
-            return mc;
+            return wrapper.DocCreater.NewModelCurve(newDrawLine, wrapper.ActiveView.SketchPlane);
         }
         /// <summary>
         /// 获取墙的外端点的点

@@ -405,8 +405,7 @@ namespace ZENTANOR.RevitDimension.Dimensions
             // lookup probes from the opening point towards the chosen side; both points are set to
             // the level elevation.
             var refPoint = item + vector * ModelCurveLength;
-            var reference = base.GetReference(item.NewZ(elevation), refPoint.NewZ(elevation), vector, walls);
-            return reference;
+            return base.GetReference(item.NewZ(elevation), refPoint.NewZ(elevation), vector, walls);
         }
     }
 }
