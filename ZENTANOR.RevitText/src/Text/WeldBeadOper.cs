@@ -241,8 +241,7 @@ namespace ZENTANOR.RevitText.Text
             // and used, so later calls find it by name.
             if (familySymbol.Name != symbolname)
             {
-                FamilySymbol nowFamilySymbol = familySymbol.DuplicateT<FamilySymbol>(symbolname);
-                return nowFamilySymbol;
+                return familySymbol.DuplicateT<FamilySymbol>(symbolname);
             }
 
             return familySymbol;
