@@ -1629,8 +1629,7 @@ namespace ZENTANOR.FrameSection
             // Every opening family, whatever its shape, is loaded under the generic model
             // category.
             BuiltInCategory bic = BuiltInCategory.OST_GenericModel;
-            FamilySymbol fs = doc.GetFamilySymbol(strFamilyFile, bic, strTypeName, ToAPI(param));
-            return fs;
+            return doc.GetFamilySymbol(strFamilyFile, bic, strTypeName, ToAPI(param));
         }
     }
 }
