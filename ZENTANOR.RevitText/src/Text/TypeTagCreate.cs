@@ -300,7 +300,7 @@ namespace ZENTANOR.RevitText.Text
         /// <returns></returns>
         private bool IsNotHadTag(List<Element> fiTags, Element host)
         {
-            bool flag = true;
+            bool hasNoTag = true;
             for (int i = 0; i < fiTags.Count; i++)
             {
                 FamilyInstance fi = fiTags[i] as FamilyInstance;
@@ -310,14 +310,14 @@ namespace ZENTANOR.RevitText.Text
                 // treated as belonging to the element it tags.
                 if (hostId.IntegerValue == host.Id.IntegerValue)
                 {
-                    flag = false;
+                    hasNoTag = false;
                     // A matched tag is removed from the list, so one existing tag suppresses a new
                     // tag for only one element and later scans get shorter.
                     fiTags.RemoveAt(i);
                     break;
                 }
             }
-            return flag;
+            return hasNoTag;
         }
     }
 }

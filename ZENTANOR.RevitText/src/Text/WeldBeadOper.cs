@@ -123,8 +123,8 @@ namespace ZENTANOR.RevitText.Text
                         // the symbol lies to the right of the line end, and that selects the "_R"
                         // family.
                         XYZ vector = ptLeft.NewZ().Subtract(ptRight.NewZ()).Normalize();
-                        bool flag = !vector.IsEqual(direction);
-                        CreateDetailTag(elementSet, ptLeft, flag, length);
+                        bool isRight = !vector.IsEqual(direction);
+                        CreateDetailTag(elementSet, ptLeft, isRight, length);
 
                         foreach (DetailCurve detailLine in lineList)
                         {
