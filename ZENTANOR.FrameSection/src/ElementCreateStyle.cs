@@ -112,16 +112,16 @@ namespace ZENTANOR.FrameSection
                         break;
                     //直线
                     case CreateStyles.StraightLine:
-                        List<XYZ> list;
+                        List<XYZ> linePoints;
                         Line pickLine;
                         while (true)
                         {
-                            list = new List<XYZ>();
-                            pickLine = wrapper.UIApp.PickLine(ref list);
+                            linePoints = new List<XYZ>();
+                            pickLine = wrapper.UIApp.PickLine(ref linePoints);
                             // Two equal points cannot form a line, so the user is told and asked
                             // to pick again. Any other result, including a cancelled pick, leaves
                             // the loop and is checked below.
-                            if (list.Count == 2 && list[0].CompareTo(list[1], XYXSequenceOptions.LeftBottomRightTop) == 0)
+                            if (linePoints.Count == 2 && linePoints[0].CompareTo(linePoints[1], XYXSequenceOptions.LeftBottomRightTop) == 0)
                             {
                                 TaskDialog.Show("revit", "选取直线的两点相同，不能创建墙！");
                             }
@@ -153,15 +153,15 @@ namespace ZENTANOR.FrameSection
 
                     //弧线
                     case CreateStyles.Arc:
-                        List<XYZ> list1;
+                        List<XYZ> arcPoints;
                         Arc pickArc;
                         while (true)
                         {
-                            list1 = new List<XYZ>();
-                            pickArc = wrapper.UIApp.PickArc(ref list1);
+                            arcPoints = new List<XYZ>();
+                            pickArc = wrapper.UIApp.PickArc(ref arcPoints);
                             // Three collinear points define no arc, so the user is asked to draw
                             // again.
-                            if (list1.Count ==3 && list1[0].IsInLine(list1[1],list1[2],false))
+                            if (arcPoints.Count ==3 && arcPoints[0].IsInLine(arcPoints[1],arcPoints[2],false))
                             {
                                 TaskDialog.Show("revit", "弧线3点在同一直线上面，不能创建，请重新画弧");
                             }
@@ -429,9 +429,8 @@ namespace ZENTANOR.FrameSection
             }
             //选择的区域内部的点的集合！！！
             allInfos = allInfos.GetFixboxXPointInfoArray(pickedObject);
-            foreach (Curve item in allInfos.RefenceCurves)
+            foreach (Curve curve in allInfos.RefenceCurves)
             {
-                Curve curve = item;
                 XYZ[] points = allInfos.GetPoints(curve);
                 // A grid with fewer than two intersections inside the box yields no segment.
                 // Consecutive sorted points give one segment each, so k points give k - 1
