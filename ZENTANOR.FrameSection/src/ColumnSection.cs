@@ -35,7 +35,7 @@ namespace ZENTANOR.FrameSection
                 case SectionEnum.SectPolygon:
                     // A side count equal to 6 gives a hexagon. Any other count, 5 or 7 included,
                     // gives an octagon.
-                    if (DoubleExt.IsEqual((double)listPara[1], (double)6))
+                    if (DoubleExt.IsEqual(listPara[1], (double)6))
                     { sect = SectionEnum.SectHexagon; }
                     else { sect = SectionEnum.SectOctagon; }
                     break;
