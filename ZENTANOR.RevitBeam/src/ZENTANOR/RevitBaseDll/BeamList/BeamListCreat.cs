@@ -237,7 +237,7 @@ namespace ZENTANOR.RevitBaseDll.BeamList
 
             for (int i = 0; i < listElement.Count; i++)
             {
-                string str1 = null;
+                string materialName = null;
                 Element element = listElement[i];
 
                 // The segment length parameter is read as millimetres and held in metres; every
@@ -252,11 +252,11 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                     {
                         if (material.Name.Contains("混凝土"))
                         {
-                            str1 = "混凝土";
+                            materialName = "混凝土";
                         }
                         else
                         {
-                            str1 = material.Name;
+                            materialName = material.Name;
                         }
                     }
                 }
@@ -265,9 +265,9 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                 // The cast assumes every beam has a reference level; a beam without one throws at
                 // .Name.
                 dgvView.Rows[i + 2][1] = ((Level)(element.GetParameterElement(BuiltInParameter.FAMILY_LEVEL_PARAM) as Level)).Name;
-                if (str1 != null)
+                if (materialName != null)
                 {
-                    dgvView.Rows[i + 2][2] = str1;
+                    dgvView.Rows[i + 2][2] = materialName;
                 }
                 else
                 {
@@ -283,7 +283,7 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                 {
                     dgvView.Rows[i + 2][3] = element.GetConcreteGrade();
                 }
-                if (str1 == "混凝土")
+                if (materialName == "混凝土")
                 {
                     // Concrete-only beams show their family name minus its last character as the
                     // section type; a family name with no characters would throw here.
@@ -294,7 +294,7 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                     dgvView.Rows[i + 2][6] = "";
                     dgvView.Rows[i + 2][7] = 0;
                 }
-                else if (str1 != null && str1 != "混凝土")
+                else if (materialName != null && materialName != "混凝土")
                 {
                     dgvView.Rows[i + 2][4] = "";
                     dgvView.Rows[i + 2][5] = 0;
@@ -633,7 +633,7 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                 // number.
                 for (int i = 0; i < listElement.Count; i++)
                 {
-                    string str1 = null;
+                    string materialName = null;
                     Element element = listElement[i];
                     length = element.GetParameterString(BuiltInParameter.STRUCTURAL_SEGMENT_LENGTH).ToDouble().MmToM();
 
@@ -643,11 +643,11 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                         {
                             if (material.Name.Contains("混凝土"))
                             {
-                                str1 = "混凝土";
+                                materialName = "混凝土";
                             }
                             else
                             {
-                                str1 = material.Name;
+                                materialName = material.Name;
                             }
                         }
                     }
@@ -660,16 +660,16 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                         // from 1.
                         famInst.SetParameter("编号", (i + 1).ToString());
                         famInst.SetParameter("位置", ((Level)(famInst.GetParameterElement(BuiltInParameter.FAMILY_LEVEL_PARAM) as Level)).Name);
-                        if (str1 != null)
+                        if (materialName != null)
                         {
-                            famInst.SetParameter("材料", str1);
+                            famInst.SetParameter("材料", materialName);
                         }
                         else
                         {
                             famInst.SetParameter("材料", "砼钢");
                         }
                         famInst.SetParameter("强度", famInst.GetConcreteGrade());
-                        if (str1 == "混凝土")
+                        if (materialName == "混凝土")
                         {
                             famInst.SetParameter("混凝土类型", famInst.Symbol.Family.Name.Substring(0, famInst.Symbol.Family.Name.Length - 1));
                             famInst.SetParameterValue("混凝土面积(m²)",
@@ -677,7 +677,7 @@ namespace ZENTANOR.RevitBaseDll.BeamList
                             famInst.SetParameter("型钢类型", "");
                             famInst.SetParameter("型钢面积(m²)", 0d);
                         }
-                        else if (str1 != null && str1 != "混凝土")
+                        else if (materialName != null && materialName != "混凝土")
                         {
                             famInst.SetParameter("混凝土类型", "");
                             famInst.SetParameter("混凝土面积(m²)", 0d);
