@@ -97,8 +97,8 @@ namespace ZENTANOR.RevitBeam.Underprop
                 {
                     continue;
                 }
-                XYZ xYZ = curve.NewZ().VerticalPoint(refPoint.NewZ());
-                double distance = refPoint.FindDistance2(xYZ);
+                XYZ foot = curve.NewZ().VerticalPoint(refPoint.NewZ());
+                double distance = refPoint.FindDistance2(foot);
                 // Grids are keyed by their distance to the point, so a second grid at exactly the
                 // same distance is dropped. The two nearest that remain are the ones used below.
                 if (!dictionary.ContainsKey(distance))
@@ -286,8 +286,8 @@ namespace ZENTANOR.RevitBeam.Underprop
                 {
                     continue;
                 }
-                XYZ xYZ = locationCurve.Curve.VerticalPoint(point);
-                double distance = xYZ.FindDistance2(point);
+                XYZ foot = locationCurve.Curve.VerticalPoint(point);
+                double distance = foot.FindDistance2(point);
                 if (!dictionary.ContainsKey(distance))
                 {
                     dictionary.Add(distance, item);
@@ -431,20 +431,20 @@ namespace ZENTANOR.RevitBeam.Underprop
         /// </summary>
         protected Curve ChangeCurve(Curve curve, bool isJust)
         {
-            XYZ xYZ = curve.StartPoint();
-            XYZ xYZ2 = curve.EndPoint();
-            if (xYZ.Y.IsEqual(xYZ2.Y))
+            XYZ start = curve.StartPoint();
+            XYZ end = curve.EndPoint();
+            if (start.Y.IsEqual(end.Y))
             {
-                if ((xYZ.X > xYZ2.X && isJust) || (xYZ.X < xYZ2.X && !isJust))
+                if ((start.X > end.X && isJust) || (start.X < end.X && !isJust))
                 {
                     // Lines along X are rebuilt with NewLineBoundVer, while lines along Y are
                     // rebuilt with CreateBound.
-                    curve = wrapper.AppCreater.NewLineBoundVer(xYZ2, xYZ);
+                    curve = wrapper.AppCreater.NewLineBoundVer(end, start);
                 }
             }
-            else if (xYZ.X.IsEqual(xYZ2.X) && ((xYZ.Y > xYZ2.Y && isJust) || (xYZ.Y < xYZ2.Y && !isJust)))
+            else if (start.X.IsEqual(end.X) && ((start.Y > end.Y && isJust) || (start.Y < end.Y && !isJust)))
             {
-                curve = PubMethodR.CreateBound(xYZ2, xYZ);
+                curve = PubMethodR.CreateBound(end, start);
             }
             return curve;
         }
@@ -502,12 +502,12 @@ namespace ZENTANOR.RevitBeam.Underprop
             // The two curves give the top pair as leftTop and rightTop and the bottom pair as
             // leftDown and rightDown.
             SortCurvePoint(one, two, out leftTop, out rightTop, out leftDown, out rightDown);
-            XYZ xYZ = leftDown.NewZ().Subtract(leftTop.NewZ()).Normalize();
+            XYZ direction = leftDown.NewZ().Subtract(leftTop.NewZ()).Normalize();
             // When the top and bottom coincide in plan (a vertical bay), the offset direction uses
             // the full 3D vector instead of the flattened one.
             if (leftDown.IsEqual2(leftTop))
             {
-                xYZ = leftDown.Subtract(leftTop).Normalize();
+                direction = leftDown.Subtract(leftTop).Normalize();
             }
             double topOffset = form.B;
             double bottomOffset = form.A;
@@ -518,17 +518,17 @@ namespace ZENTANOR.RevitBeam.Underprop
                 bottomOffset = form.B;
                 topOffset = form.A;
             }
-            leftTop += xYZ * topOffset;
-            rightTop += xYZ * topOffset;
-            rightDown -= xYZ * bottomOffset;
-            leftDown -= xYZ * bottomOffset;
+            leftTop += direction * topOffset;
+            rightTop += direction * topOffset;
+            rightDown -= direction * bottomOffset;
+            leftDown -= direction * bottomOffset;
             // C is applied inward along the top edge, which shrinks the width by 2*C. ColumnWidth
             // and ColumnHeight are measured after all the offsets.
-            xYZ = rightTop.NewZ().Subtract(leftTop.NewZ()).Normalize();
-            leftTop += xYZ * form.C;
-            leftDown += xYZ * form.C;
-            rightTop -= xYZ * form.C;
-            rightDown -= xYZ * form.C;
+            direction = rightTop.NewZ().Subtract(leftTop.NewZ()).Normalize();
+            leftTop += direction * form.C;
+            leftDown += direction * form.C;
+            rightTop -= direction * form.C;
+            rightDown -= direction * form.C;
             form.ColumnWidth = leftTop.FindDistance(rightTop);
             form.ColumnHeight = leftTop.FindDistance(leftDown);
         }
@@ -744,7 +744,7 @@ namespace ZENTANOR.RevitBeam.Underprop
         protected void MoveCurve(ref Curve one, ref Curve two, XYZ leftDown, XYZ rightDown, XYZ leftTop, XYZ rightTop)
         {
             bool isVertical = leftTop.IsEqual2(leftDown);
-            XYZ xYZ = rightDown.Subtract(leftTop).Normalize();
+            XYZ direction = rightDown.Subtract(leftTop).Normalize();
             double startOffset = form.D;
             double endOffset = form.E;
             // When the bay is not vertical in plan and the top is higher, D and E swap ends on the
@@ -754,9 +754,9 @@ namespace ZENTANOR.RevitBeam.Underprop
                 startOffset = form.E;
                 endOffset = form.D;
             }
-            leftTop += xYZ * startOffset;
-            rightDown -= xYZ * endOffset;
-            xYZ = leftDown.Subtract(rightTop).Normalize();
+            leftTop += direction * startOffset;
+            rightDown -= direction * endOffset;
+            direction = leftDown.Subtract(rightTop).Normalize();
             if (!isVertical)
             {
                 if (rightTop.Z < leftDown.Z)
@@ -770,8 +770,8 @@ namespace ZENTANOR.RevitBeam.Underprop
                     endOffset = form.D;
                 }
             }
-            rightTop += xYZ * startOffset;
-            leftDown -= xYZ * endOffset;
+            rightTop += direction * startOffset;
+            leftDown -= direction * endOffset;
             // The diagonals are rebuilt between the offset corners, and the caller's curves are
             // replaced through ref.
             one = PubMethodR.CreateBound(leftTop, rightDown);
