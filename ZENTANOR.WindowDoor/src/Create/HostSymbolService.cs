@@ -47,18 +47,18 @@ namespace ZENTANOR.WindowDoor.Create
 			{
 				string appRunPath = AppBaseInfo.AppRunPath;
 				string comParePath = Path.Combine(appRunPath, "ZentanorFamily\\门窗");
-				string text = Path.Combine(comParePath, this.FamilyName + ".rfa");
+				string directPath = Path.Combine(comParePath, this.FamilyName + ".rfa");
 				string result;
-				if (File.Exists(text))
+				if (File.Exists(directPath))
 				{
-					result = text;
+					result = directPath;
 				}
 				else
 				{
-					string[] array = Directory.GetFiles(comParePath, this.FamilyName + ".rfa", SearchOption.AllDirectories);
-					if (array.Length > 0)
+					string[] foundFiles = Directory.GetFiles(comParePath, this.FamilyName + ".rfa", SearchOption.AllDirectories);
+					if (foundFiles.Length > 0)
 					{
-						result = array[0];
+						result = foundFiles[0];
 					}
 					else
 					{
@@ -338,7 +338,7 @@ namespace ZENTANOR.WindowDoor.Create
 				string result;
 				if (this._hostTelementType == TelementTypes.Door)
 				{
-					List<string[]> list = new List<string[]>
+					List<string[]> doorNameLists = new List<string[]>
 					{
 						this.doorPingKaiS,
 						this.doorPingKaiD,
@@ -354,16 +354,16 @@ namespace ZENTANOR.WindowDoor.Create
 						this.doorZiMu
 					};
 					string mFixName = MCFixNames.GetMFixName(this.doorType);
-					string[] array = list[(int)this.doorType];
+					string[] doorNames = doorNameLists[(int)this.doorType];
 					// A suffix that is not a number makes Convert.ToInt32 throw, and one beyond
 					// the array length throws out of range.
-					string value = this.flagName.Substring(mFixName.Length);
-					int num = Convert.ToInt32(value) - 1;
-					result = array[num];
+					string numberText = this.flagName.Substring(mFixName.Length);
+					int nameIndex = Convert.ToInt32(numberText) - 1;
+					result = doorNames[nameIndex];
 				}
 				else
 				{
-					List<string[]> list2 = new List<string[]>
+					List<string[]> windowNameLists = new List<string[]>
 					{
 						this.windowGuDing,
 						this.windowPingKaiS,
@@ -376,10 +376,10 @@ namespace ZENTANOR.WindowDoor.Create
 						this.windowTuChuang
 					};
 					string wFixName = MCFixNames.GetWFixName(this.windowType);
-					string[] array2 = list2[(int)this.windowType];
-					string value2 = this.flagName.Substring(wFixName.Length);
-					int num2 = Convert.ToInt32(value2) - 1;
-					result = array2[num2];
+					string[] windowNames = windowNameLists[(int)this.windowType];
+					string numberText = this.flagName.Substring(wFixName.Length);
+					int nameIndex = Convert.ToInt32(numberText) - 1;
+					result = windowNames[nameIndex];
 				}
 				return result;
 			}
