@@ -994,7 +994,7 @@ namespace ZENTANOR.RacToRst
        tw.WriteEndElement();
 
        //梁信息
-       int num = 1;
+       int serialNumber = 1;
        List<FamilyInstance> listInst = wrapper.Doc.GetBeam();
        tw.WriteStartElement("梁信息");
        tw.WriteElementString("梁数量", listInst.Count.ToString());
@@ -1009,30 +1009,30 @@ namespace ZENTANOR.RacToRst
          end = end.ConvertFromAPI().Round();
          Element elementType = fi.GetElementType();
          //梁宽
-         double width2 = elementType.GetParameterDouble("B").ConvertFromAPI().Round();
+         double width = elementType.GetParameterDouble("B").ConvertFromAPI().Round();
          //梁高
-         double height2 = elementType.GetParameterDouble("H").ConvertFromAPI().Round();
-         if (width2.Equals(0) && height2.Equals(0))
+         double height = elementType.GetParameterDouble("H").ConvertFromAPI().Round();
+         if (width.Equals(0) && height.Equals(0))
          {
            //梁宽
-           width2 = elementType.GetParameterDouble("b").ConvertFromAPI().Round();
+           width = elementType.GetParameterDouble("b").ConvertFromAPI().Round();
            //梁高
-           height2 = elementType.GetParameterDouble("h").ConvertFromAPI().Round();
+           height = elementType.GetParameterDouble("h").ConvertFromAPI().Round();
          }
-         string strNum = num.ToString();
+         string strNum = serialNumber.ToString();
          string strStartPoint = start.ToString("");
          string strEndPoint = end.ToString("");
          string strBulge = bulge.ToString();
          // Section type "1" is written when the height is non-zero and "2" when only a width
          // exists. Width and height are read from "B" and "H" first, and "b" and "h" are used only
          // when both are zero.
-         string strHeightWidthRatio = height2 != 0 ? "1" : "2";
-         string strWidth = width2.ToString();
-         string strHeight = height2.ToString();
+         string strHeightWidthRatio = height != 0 ? "1" : "2";
+         string strWidth = width.ToString();
+         string strHeight = height.ToString();
          string strFamilyName="";
          string strTypeName="";
          ElementExtend.GetElementInfo(fi, out strFamilyName, out strTypeName);
-         tw.WriteStartElement("梁" + num);
+         tw.WriteStartElement("梁" + serialNumber);
          tw.WriteElementString("序号", strNum);
          tw.WriteElementString("Rac_ID","");
          tw.WriteElementString("Rst_ID", (fi.Id.IntegerValue).ToString());
@@ -1045,12 +1045,12 @@ namespace ZENTANOR.RacToRst
          tw.WriteElementString("截面参数1", strWidth);
          tw.WriteElementString("截面参数2", strHeight);
          tw.WriteEndElement();
-         num++;
+         serialNumber++;
        }
        tw.WriteEndElement();
 
        //柱信息
-       num = 1;
+       serialNumber = 1;
        List<FamilyInstance> lstColumnPoint = wrapper.Doc.GetStructColumnPoint();
        tw.WriteStartElement("结构柱信息");
        tw.WriteElementString("结构柱数量", lstColumnPoint.Count.ToString());
@@ -1063,27 +1063,27 @@ namespace ZENTANOR.RacToRst
          double length = column.GetElementHeight(out zDouble);
          Element elementType = column.GetElementType();
          //柱宽
-         double width2 = elementType.GetParameterDouble("B").ConvertFromAPI().Round();
+         double width = elementType.GetParameterDouble("B").ConvertFromAPI().Round();
          //柱高
-         double height2 = elementType.GetParameterDouble("H").ConvertFromAPI().Round();
-         if (width2.Equals(0) && height2.Equals(0))
+         double height = elementType.GetParameterDouble("H").ConvertFromAPI().Round();
+         if (width.Equals(0) && height.Equals(0))
          {
            //柱宽
-           width2 = elementType.GetParameterDouble("b").ConvertFromAPI().Round();
+           width = elementType.GetParameterDouble("b").ConvertFromAPI().Round();
            //柱高
-           height2 = elementType.GetParameterDouble("h").ConvertFromAPI().Round();
+           height = elementType.GetParameterDouble("h").ConvertFromAPI().Round();
          }
-         string strNum = num.ToString();
+         string strNum = serialNumber.ToString();
          string strPoint = point.NewZ(zDouble).ToString("");
          string strOrientation = orientation.ToString();
          string strLength = length.ToString();
-         string strHeightWidthRatio = height2 != 0 ? "1" : "2";
-         string strWidth = width2.ToString();
-         string strHeight = height2.ToString();
+         string strHeightWidthRatio = height != 0 ? "1" : "2";
+         string strWidth = width.ToString();
+         string strHeight = height.ToString();
          string strFamilyName = "";
          string strTypeName = "";
          ElementExtend.GetElementInfo(column, out strFamilyName, out strTypeName);
-         tw.WriteStartElement("柱" + num);
+         tw.WriteStartElement("柱" + serialNumber);
          tw.WriteElementString("序号", strNum);
          tw.WriteElementString("Rac_ID", "");
          tw.WriteElementString("Rst_ID", (column.Id.IntegerValue).ToString());
@@ -1096,14 +1096,14 @@ namespace ZENTANOR.RacToRst
          tw.WriteElementString("截面参数1", strWidth);
          tw.WriteElementString("截面参数2", strHeight);
          tw.WriteEndElement();
-         num++;
+         serialNumber++;
        }
        tw.WriteEndElement();
 
        //墙信息
        List<Opening> listOpening = wrapper.Doc.GetOpening();
        List<FamilyInstance> listWallOpening=wrapper.Doc.GetWallOpening();
-       num = 1;
+       serialNumber = 1;
        List<Wall> listWall = wrapper.Doc.GetWall();
        List<string> wallIdStrList = new List<string>();
        tw.WriteStartElement("剪力墙信息");
@@ -1134,7 +1134,7 @@ namespace ZENTANOR.RacToRst
            height = Math.Abs((levelTop.Elevation + heightOffsetTop).ConvertFromAPI() - start.Z).Round();
          }
          double thickness = wall.GetWallStructThick().ConvertFromAPI().Round();
-         string strNum = num.ToString();
+         string strNum = serialNumber.ToString();
          string strStartPoint = start.ToString("");
          string strEndPoint = end.ToString("");
          string strBulge = bulge.ToString();
@@ -1193,8 +1193,8 @@ namespace ZENTANOR.RacToRst
              if (op.Symbol.Family.Name.Equals("矩形洞口"))
              {
                double length = op.Symbol.GetParameterDouble("长度L");
-               double length1 = op.Symbol.GetParameterDouble("宽度B");
-               double length2 = op.Symbol.GetParameterDouble("洞深h");
+               double width = op.Symbol.GetParameterDouble("宽度B");
+               double depth = op.Symbol.GetParameterDouble("洞深h");
                XYZ vec = curve.StartPoint().Subtract(curve.EndPoint()).Normalize();
                // The corners are spread along the wall by half the length L and vertically by half
                // the width B. For example, centre (0,0,1000), L 800, B 600 and a wall running
@@ -1202,22 +1202,22 @@ namespace ZENTANOR.RacToRst
                start = pt.Point + vec * length / 2;
                end = pt.Point - vec * length / 2;
                vec = new XYZ(0, 0, 1);
-               start = start+(vec * length1 / 2);
-               end = end-(vec * length1 / 2);
-               tw.WriteElementString("深度", length2.ConvertFromAPI().Round().ToString());
+               start = start+(vec * width / 2);
+               end = end-(vec * width / 2);
+               tw.WriteElementString("深度", depth.ConvertFromAPI().Round().ToString());
              }
              else if (op.Symbol.Family.Name.Equals("圆形洞口"))
              {
-               double length = op.Symbol.GetParameterDouble("洞口直径D");
-               double length1 = op.Symbol.GetParameterDouble("洞口深度h");
-               XYZ vec1 = pt.Point;
+               double diameter = op.Symbol.GetParameterDouble("洞口直径D");
+               double depth = op.Symbol.GetParameterDouble("洞口深度h");
+               XYZ center = pt.Point;
                XYZ vec = curve.StartPoint().Subtract(curve.EndPoint()).Normalize(); 
                // A circular opening is written as the two ends of its diameter along the wall,
                // through its centre.
-               start = vec1 + vec * length / 2;
-               end = vec1 - vec * length / 2;
-               tw.WriteElementString("直径", length.ConvertFromAPI().Round().ToString());
-               tw.WriteElementString("深度", length1.ConvertFromAPI().Round().ToString());
+               start = center + vec * diameter / 2;
+               end = center - vec * diameter / 2;
+               tw.WriteElementString("直径", diameter.ConvertFromAPI().Round().ToString());
+               tw.WriteElementString("深度", depth.ConvertFromAPI().Round().ToString());
              }
              start = start.ConvertFromAPI().Round();
              end = end.ConvertFromAPI().Round();
@@ -1234,20 +1234,20 @@ namespace ZENTANOR.RacToRst
            tw.WriteEndElement();
          }
          tw.WriteEndElement();
-         num++;
+         serialNumber++;
        }
        tw.WriteEndElement();
 
 
        //板信息
-      num = 1;
+      serialNumber = 1;
       List<Floor> listFloor = wrapper.Doc.GetFloor();
        tw.WriteStartElement("板信息");
        tw.WriteElementString("板数量", listFloor.Count.ToString());
        foreach (Floor floor in listFloor)
        {
          double thickness = floor.GetFloorStructThick().ConvertFromAPI().Round();
-         string strNum = num.ToString();
+         string strNum = serialNumber.ToString();
          string strThickness = thickness.ToString("");
          string strFamilyName = "";
          string strTypeName = "";
@@ -1281,7 +1281,7 @@ namespace ZENTANOR.RacToRst
            tw.WriteEndElement();
          }
          tw.WriteEndElement();
-         num++;
+         serialNumber++;
        }
        tw.WriteEndElement();
        //删除的对象
@@ -1430,7 +1430,7 @@ namespace ZENTANOR.RacToRst
        WriteColumnXml(StColumnParamList, "结构柱", tw, columns, BuiltInCategory.OST_StructuralColumns);
 
        //梁信息
-       int num = 1;
+       int serialNumber = 1;
        tw.WriteStartElement("结构梁信息");
        // Beams are picked from the instance list by category and by whether their symbol id is a
        // key of StBeamParamList. Types not chosen in that dictionary are left out.
@@ -1448,14 +1448,14 @@ namespace ZENTANOR.RacToRst
            curve.GetCurveData(out start, out end, out bulge);
            start = start.ConvertFromAPI().Round();
            end = end.ConvertFromAPI().Round();
-           string strNum = num.ToString();
+           string strNum = serialNumber.ToString();
            string strStartPoint = start.ToString("");
            string strEndPoint = end.ToString("");
            string strBulge = bulge.ToString();
            string strFamilyName="";
            string strTypeName="";
            ElementExtend.GetElementInfo(fi, out strFamilyName, out strTypeName);
-           tw.WriteStartElement("梁" + num);
+           tw.WriteStartElement("梁" + serialNumber);
            tw.WriteElementString("序号", strNum);
            tw.WriteElementString("Rac_ID", (fi.Id.IntegerValue).ToString());
            tw.WriteElementString("Rst_ID", "");
@@ -1478,14 +1478,14 @@ namespace ZENTANOR.RacToRst
              }
            }
            tw.WriteEndElement();
-           num++;
+           serialNumber++;
          }
        }
        tw.WriteEndElement();
 
        //墙信息
        List<Opening> listOpening = wrapper.Doc.GetOpening();
-       num = 1;
+       serialNumber = 1;
        tw.WriteStartElement("墙信息");
        List<Wall> listWall = wrapper.Doc.GetWall();
        // Walls are kept only when their type id is a key in WallParamList. Since dictionary keys
@@ -1526,7 +1526,7 @@ namespace ZENTANOR.RacToRst
              double heightOffsetTop = wall.GetTopOffset();
              height = Math.Abs((levelTop.Elevation + heightOffsetTop).ConvertFromAPI() - start.Z).Round();
            }
-           string strNum = num.ToString();
+           string strNum = serialNumber.ToString();
            string strStartPoint = start.ToString("");
            string strEndPoint = end.ToString("");
            string strBulge = bulge.ToString();
@@ -1589,13 +1589,13 @@ namespace ZENTANOR.RacToRst
              tw.WriteEndElement();
            }
            tw.WriteEndElement();
-           num++;
+           serialNumber++;
          }
        }
        tw.WriteEndElement();
 
        //楼板
-       num = 1;
+       serialNumber = 1;
        tw.WriteStartElement("板信息");
        List<Floor> listFloor = wrapper.Doc.GetFloor();
        List<Element> listOpeningEle = new List<Element>();
@@ -1617,7 +1617,7 @@ namespace ZENTANOR.RacToRst
        {
          foreach (Floor floor in floors)
          {
-           string strNum = num.ToString();
+           string strNum = serialNumber.ToString();
            string strFamilyName = "";
            string strTypeName = "";
            ElementExtend.GetElementInfo(floor, out strFamilyName, out strTypeName);
@@ -1659,13 +1659,13 @@ namespace ZENTANOR.RacToRst
              tw.WriteEndElement();
            }
            tw.WriteEndElement();
-           num++;
+           serialNumber++;
          }
        }
        tw.WriteEndElement();
 
        //屋顶
-       num = 1;
+       serialNumber = 1;
        tw.WriteStartElement("屋顶信息");
        List<RoofBase> listRoof = wrapper.Doc.GetRoof();
        List<RoofBase> roofs = new List<RoofBase>();
@@ -1685,7 +1685,7 @@ namespace ZENTANOR.RacToRst
        {
          foreach (RoofBase roof in roofs)
          {
-           string strNum = num.ToString();
+           string strNum = serialNumber.ToString();
            string strFamilyName = "";
            string strTypeName = "";
            Autodesk.Revit.DB.Element ele = roof as Autodesk.Revit.DB.Element;
@@ -1728,7 +1728,7 @@ namespace ZENTANOR.RacToRst
              tw.WriteEndElement();
            }
            tw.WriteEndElement();
-           num++;
+           serialNumber++;
          }
        }
        tw.WriteEndElement();
@@ -1739,7 +1739,7 @@ namespace ZENTANOR.RacToRst
        List<FamilyInstance> doorAndwindows = new List<FamilyInstance>();
        doorAndwindows.AddRange(doors);
        doorAndwindows.AddRange(windows);
-       num = 1;
+       serialNumber = 1;
        tw.WriteStartElement("门窗信息");
        tw.WriteElementString("门窗数量", doorAndwindows.Count.ToString());
        foreach (Autodesk.Revit.DB.FamilyInstance fi in doorAndwindows)
@@ -1767,7 +1767,7 @@ namespace ZENTANOR.RacToRst
                XYZ end = pt + ptDir * (length / 2);
                end = end.AddZ(height);
                int insertID = fi.Id.IntegerValue;
-               tw.WriteStartElement("门窗" + num.ToString());
+               tw.WriteStartElement("门窗" + serialNumber.ToString());
                tw.WriteElementString("DefId", insertID.ToString());
                tw.WriteElementString("Name", fi.Name);
                tw.WriteElementString("HostId", hostWallTmp.Id.IntegerValue.ToString());
@@ -1775,7 +1775,7 @@ namespace ZENTANOR.RacToRst
                tw.WriteElementString("Point1", start.ConvertFromAPI().Round().ToString(""));
                tw.WriteElementString("Point2", end.ConvertFromAPI().Round().ToString(""));
                tw.WriteEndElement();
-               num++;
+               serialNumber++;
              }
            }
          }
@@ -1809,7 +1809,7 @@ namespace ZENTANOR.RacToRst
 
     private void WriteColumnXml(Dictionary<ElementId, Dictionary<string, string>> ColumnParamList, string type, XmlTextWriter tw, List<FamilyInstance> listInst, BuiltInCategory category)
     {
-       int num = 1;
+       int serialNumber = 1;
        tw.WriteStartElement(type + "信息");
        List<FamilyInstance> columns = GetFamilyInstance(ColumnParamList, listInst, category);
        tw.WriteElementString(type + "数量", columns.Count.ToString());
@@ -1821,7 +1821,7 @@ namespace ZENTANOR.RacToRst
            XYZ point = fi.Location.GetPoint(out orientation).ConvertFromAPI().Round();
            double zDouble = 0;
            double length = fi.GetElementHeight(out zDouble);
-           string strNum = num.ToString();
+           string strNum = serialNumber.ToString();
            string strPoint = point.NewZ(zDouble).ToString("");
            // Unlike SaveRstDataXml, the angle is converted with ToAngle here. CreateColumn turns
            // it back with ToRadian.
@@ -1830,7 +1830,7 @@ namespace ZENTANOR.RacToRst
            string strFamilyName = "";
            string strTypeName = "";
            ElementExtend.GetElementInfo(fi, out strFamilyName, out strTypeName);
-           tw.WriteStartElement("柱" + num);
+           tw.WriteStartElement("柱" + serialNumber);
            tw.WriteElementString("序号", strNum);
            tw.WriteElementString("Rac_ID", (fi.Id.IntegerValue).ToString());
            tw.WriteElementString("Rst_ID", "");
@@ -1851,7 +1851,7 @@ namespace ZENTANOR.RacToRst
              }
            }
            tw.WriteEndElement();
-           num++;
+           serialNumber++;
          }
        }
        tw.WriteEndElement();
@@ -2241,7 +2241,7 @@ namespace ZENTANOR.RacToRst
                 ret.Add(levelStRData);
                 break;
               case "轴网信息":
-                List<BaseRacData> data1 = new List<BaseRacData>();
+                List<BaseRacData> gridDatas = new List<BaseRacData>();
                 foreach (System.Xml.XmlNode GridNode in node.ChildNodes)
                 {
                   if (!GridNode.Name.Equals("轴网数量"))
@@ -2267,16 +2267,16 @@ namespace ZENTANOR.RacToRst
                           break;
                       }
                     }
-                    data1.Add(gridData);
+                    gridDatas.Add(gridData);
                   }
                 }
                 RacData gridRData = new RacData();
-                gridRData.Datas = data1;
+                gridRData.Datas = gridDatas;
                 gridRData.Type = RacDataType.Grid;
                 ret.Add(gridRData);
                 break;
               case "结构梁信息":
-                List<BaseRacData> data2 = new List<BaseRacData>();
+                List<BaseRacData> beamDatas = new List<BaseRacData>();
                 foreach (System.Xml.XmlNode beamNode in node.ChildNodes)
                 {
                   if (!beamNode.Name.Equals("结构梁数量"))
@@ -2307,16 +2307,16 @@ namespace ZENTANOR.RacToRst
                       }
                     }
                     beamData.Parameters = pars;
-                    data2.Add(beamData);
+                    beamDatas.Add(beamData);
                   }
                 }
                 RacData beamRData = new RacData();
-                beamRData.Datas = data2;
+                beamRData.Datas = beamDatas;
                 beamRData.Type = RacDataType.Beam;
                 ret.Add(beamRData);
                 break;
               case "建筑柱信息":
-                List<BaseRacData> data3 = new List<BaseRacData>();
+                List<BaseRacData> arcColumnDatas = new List<BaseRacData>();
                 foreach (System.Xml.XmlNode archColumNode in node.ChildNodes)
                 {
                   if (!archColumNode.Name.Equals("建筑柱数量"))
@@ -2344,16 +2344,16 @@ namespace ZENTANOR.RacToRst
                       }
                     }
                     columnData.Parameters = pars;
-                    data3.Add(columnData);
+                    arcColumnDatas.Add(columnData);
                   }
                 }
                 RacData archRData = new RacData();
-                archRData.Datas = data3;
+                archRData.Datas = arcColumnDatas;
                 archRData.Type = RacDataType.ArcColumn;
                 ret.Add(archRData);
                 break;
               case "结构柱信息":
-                List<BaseRacData> data4 = new List<BaseRacData>();
+                List<BaseRacData> stColumnDatas = new List<BaseRacData>();
                 foreach (System.Xml.XmlNode stColumNode in node.ChildNodes)
                 {
                   if (!stColumNode.Name.Equals("结构柱数量"))
@@ -2381,16 +2381,16 @@ namespace ZENTANOR.RacToRst
                       }
                     }
                     columnData.Parameters = pars;
-                    data4.Add(columnData);
+                    stColumnDatas.Add(columnData);
                   }
                 }
                 RacData stRData = new RacData();
-                stRData.Datas = data4;
+                stRData.Datas = stColumnDatas;
                 stRData.Type = RacDataType.StColumn;
                 ret.Add(stRData);
                 break;
               case "墙信息":
-                List<BaseRacData> data5 = new List<BaseRacData>();
+                List<BaseRacData> wallDatas = new List<BaseRacData>();
                 foreach (System.Xml.XmlNode wallNode in node.ChildNodes)
                 {
                   if (!wallNode.Name.Equals("墙数量"))
@@ -2449,16 +2449,16 @@ namespace ZENTANOR.RacToRst
                       }
                     }
                     wallData.OpeningPoints = openingPoints;
-                    data5.Add(wallData);
+                    wallDatas.Add(wallData);
                   }
                 }
                 RacData wallRData = new RacData();
-                wallRData.Datas = data5;
+                wallRData.Datas = wallDatas;
                 wallRData.Type = RacDataType.Wall;
                 ret.Add(wallRData);
                 break;
               case "板信息":
-                List<BaseRacData> data6 = new List<BaseRacData>();
+                List<BaseRacData> floorDatas = new List<BaseRacData>();
                 foreach (System.Xml.XmlNode flNode in node.ChildNodes)
                 {
                   if (!flNode.Name.Equals("板数量"))
@@ -2518,16 +2518,16 @@ namespace ZENTANOR.RacToRst
                     }
                     floorData.FloorCurves = floors;
                     floorData.OpeningCurves = openings;
-                    data6.Add(floorData);
+                    floorDatas.Add(floorData);
                   }
                 }
                 RacData floorRData = new RacData();
-                floorRData.Datas = data6;
+                floorRData.Datas = floorDatas;
                 floorRData.Type = RacDataType.Floor;
                 ret.Add(floorRData);
                 break;
               case "屋顶信息":
-                List<BaseRacData> data7 = new List<BaseRacData>();
+                List<BaseRacData> roofDatas = new List<BaseRacData>();
                 foreach (System.Xml.XmlNode flNode in node.ChildNodes)
                 {
                   if (!flNode.Name.Equals("屋顶数量"))
@@ -2584,18 +2584,18 @@ namespace ZENTANOR.RacToRst
                     }
                     floorData.FloorCurves = floors;
                     floorData.OpeningCurves = openings;
-                    data7.Add(floorData);
+                    roofDatas.Add(floorData);
                   }
                 }
                 RacData roofRData = new RacData();
-                roofRData.Datas = data7;
+                roofRData.Datas = roofDatas;
                 // Roofs are stored as floor data and typed as Floor, so they are rebuilt as
                 // floors.
                 roofRData.Type = RacDataType.Floor;
                 ret.Add(roofRData);
                 break;
               case "门窗信息":
-                List<BaseRacData> data8 = new List<BaseRacData>();
+                List<BaseRacData> wadDatas = new List<BaseRacData>();
                 foreach (System.Xml.XmlNode WindowAndDoor in node.ChildNodes)
                 {
                   if (!WindowAndDoor.Name.Equals("结构柱数量"))
@@ -2623,11 +2623,11 @@ namespace ZENTANOR.RacToRst
                           break;
                       }
                     }
-                    data8.Add(wadData);
+                    wadDatas.Add(wadData);
                   }
                 }
                 RacData wadRData = new RacData();
-                wadRData.Datas = data8;
+                wadRData.Datas = wadDatas;
                 wadRData.Type = RacDataType.WindowAndDoor;
                 ret.Add(wadRData);
                 break;
