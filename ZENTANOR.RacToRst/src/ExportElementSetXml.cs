@@ -485,26 +485,26 @@ namespace ZENTANOR.RacToRst
 
         private void btndelete_Click(object sender, EventArgs e)
         {
-            Dictionary<ElementId, Dictionary<string, string>> dictionary = null;
+            Dictionary<ElementId, Dictionary<string, string>> paramList = null;
             switch (_type)
             {
                 case "建筑柱类型":
-                    dictionary = ArcColumnParamList;
+                    paramList = ArcColumnParamList;
                     break;
                 case "结构柱类型":
-                    dictionary = StColumnParamList;
+                    paramList = StColumnParamList;
                     break;
                 case "梁类型":
-                    dictionary = StBeamParamList;
+                    paramList = StBeamParamList;
                     break;
                 case "墙类型":
-                    dictionary = WallParamList;
+                    paramList = WallParamList;
                     break;
                 case "板类型":
-                    dictionary = FloorParamList;
+                    paramList = FloorParamList;
                     break;
                 case "屋顶类型":
-                    dictionary = RoofParamList;
+                    paramList = RoofParamList;
                     break;
             }
             // Undoing at family level removes the mapping and every recorded type of that family;
@@ -519,18 +519,18 @@ namespace ZENTANOR.RacToRst
                     foreach (TreeNode item in treeMenu.SelectedNode.Nodes)
                     {
                         ElementId key = item.Tag as ElementId;
-                        // If no category has been selected yet, dictionary is still null here.
-                        if (dictionary.ContainsKey(key))
+                        // If no category has been selected yet, paramList is still null here.
+                        if (paramList.ContainsKey(key))
                         {
-                            dictionary.Remove(key);
+                            paramList.Remove(key);
                         }
                     }
                     break;
                 case 2:
-                    ElementId key2 = treeMenu.SelectedNode.Tag as ElementId;
-                    if (dictionary.ContainsKey(key2))
+                    ElementId typeId = treeMenu.SelectedNode.Tag as ElementId;
+                    if (paramList.ContainsKey(typeId))
                     {
-                        dictionary.Remove(key2);
+                        paramList.Remove(typeId);
                     }
                     break;
             }
@@ -547,17 +547,17 @@ namespace ZENTANOR.RacToRst
             {                
                 // Unchecked types are removed from every list before export; the check state of
                 // roots and families is not consulted, only that of level-2 nodes.
-                foreach (TreeNode item in treeMenu.Nodes)
+                foreach (TreeNode categoryNode in treeMenu.Nodes)
                 {
-                    if (item.Nodes.Count>0)
+                    if (categoryNode.Nodes.Count>0)
                     {
-                        foreach (TreeNode item2 in item.Nodes)
+                        foreach (TreeNode familyNode in categoryNode.Nodes)
                         {
-                            foreach (TreeNode item3 in item2.Nodes)
+                            foreach (TreeNode typeNode in familyNode.Nodes)
                             {
-                                if(item3.Checked==false)
+                                if(typeNode.Checked==false)
                                 {
-                                    ElementId key = item3.Tag as ElementId;
+                                    ElementId key = typeNode.Tag as ElementId;
                                     // ElementIds are unique across categories, so removing the key
                                     // from all six lists only affects the one that holds it.
                                     ArcColumnParamList.Remove(key);
@@ -768,8 +768,8 @@ namespace ZENTANOR.RacToRst
             {
                 // A sorted dictionary keeps the parameter rows in name order, so the dropdown
                 // choices built from this grid appear in that order too.
-                SortedDictionary<string, double> dictionary = familySymbol.GetGeometryParameters();
-                foreach (var item in dictionary)
+                SortedDictionary<string, double> geometryParameters = familySymbol.GetGeometryParameters();
+                foreach (var item in geometryParameters)
                 {
                     dt.Rows.Add(new object[] {
                 item.Key,
@@ -1030,11 +1030,11 @@ namespace ZENTANOR.RacToRst
                 // A level-1 Tag holds the mapping from section parameter name to the family's
                 // parameter name, written by RecordStructureColumn, RecordWall or the load-time
                 // passes.
-                var dictionary = node.Tag as Dictionary<string, string>;
+                var familyMapping = node.Tag as Dictionary<string, string>;
 
-                if (dictionary.ContainsKey(zentanorParamName))
+                if (familyMapping.ContainsKey(zentanorParamName))
                 {
-                   result = dictionary[zentanorParamName];
+                   result = familyMapping[zentanorParamName];
                 }
             }
             // A type's value is resolved only when its family has a mapping; otherwise the result
@@ -1042,38 +1042,38 @@ namespace ZENTANOR.RacToRst
             if (node.Level == 2 && node.Parent.Tag != null)
             {
                 var elementId = node.Tag as ElementId;
-                Dictionary<ElementId, Dictionary<string, string>> list=null;
+                Dictionary<ElementId, Dictionary<string, string>> paramList=null;
                 switch (type)
                 {
                     case "建筑柱类型":
-                        list = ArcColumnParamList;
+                        paramList = ArcColumnParamList;
                         break;
                     case "结构柱类型":
-                        list = StColumnParamList;
+                        paramList = StColumnParamList;
                         break;
                     case "梁类型":
-                        list = StBeamParamList;
+                        paramList = StBeamParamList;
                         break;
                     case "墙类型":
-                        list = WallParamList;
+                        paramList = WallParamList;
                         break;
                     case "板类型":
-                        list = FloorParamList;
+                        paramList = FloorParamList;
                         break;
                     case "屋顶类型":
-                        list = RoofParamList;
+                        paramList = RoofParamList;
                         break;
                 }
                 // A value the user recorded for this exact type takes priority over the one
                 // derived from the family mapping.
-                if (list.ContainsKey(elementId))
+                if (paramList.ContainsKey(elementId))
                 {
-                    var dictionary = list[elementId];
-                    foreach (string key in dictionary.Keys)
+                    var typeParams = paramList[elementId];
+                    foreach (string key in typeParams.Keys)
                     {
                         if (zentanorParamName == key)
                         {
-                            result = dictionary[zentanorParamName];
+                            result = typeParams[zentanorParamName];
                             break;
                         }
                     }
@@ -1083,10 +1083,10 @@ namespace ZENTANOR.RacToRst
                 if (result == string.Empty)
                 {
                     string zentanorParamValue = string.Empty;
-                    var dictionary = node.Parent.Tag as Dictionary<string, string>;
-                    if (dictionary.ContainsKey(zentanorParamName))
+                    var familyMapping = node.Parent.Tag as Dictionary<string, string>;
+                    if (familyMapping.ContainsKey(zentanorParamName))
                     {
-                        zentanorParamValue = dictionary[zentanorParamName];
+                        zentanorParamValue = familyMapping[zentanorParamName];
                         var element = wrapper.Doc.GetElement(elementId);
                         FamilySymbol familySymbol = null;
                         WallType wallType = null;
@@ -1192,7 +1192,7 @@ namespace ZENTANOR.RacToRst
         /// </summary>
         private Dictionary<string, string> GetGridParams()
         {
-            var dictionary = new Dictionary<string, string>();
+            var gridParams = new Dictionary<string, string>();
             for (int i = 0; i < dgvZentanorParams.Rows.Count; i++)
             {
                 var zentanorParamName = Convert.ToString(dgvZentanorParams.Rows[i].Cells["ZentanorParamName"].Value);
@@ -1203,9 +1203,9 @@ namespace ZENTANOR.RacToRst
                     return null;
                 }
                 // A repeated parameter name in the grid makes this Add throw.
-                dictionary.Add(zentanorParamName,Convert.ToString(zentanorParamValue));
+                gridParams.Add(zentanorParamName,Convert.ToString(zentanorParamValue));
             }
-            return dictionary;
+            return gridParams;
         }
         /// <summary>
         /// 记录结构柱
@@ -1249,10 +1249,10 @@ namespace ZENTANOR.RacToRst
                     {
                         // At level 2 every row, including component kind and section shape, is
                         // stored for the type.
-                        var dictionary = GetGridParams();
-                        if (dictionary == null)
+                        var gridParams = GetGridParams();
+                        if (gridParams == null)
                             return;
-                        if (dictionary.Count > 0)
+                        if (gridParams.Count > 0)
                         {
                             var elementId = treeMenu.SelectedNode.Tag as ElementId;
                             switch (_type)
@@ -1260,36 +1260,36 @@ namespace ZENTANOR.RacToRst
                                 case "建筑柱类型":
                                     if (!ArcColumnParamList.ContainsKey(elementId))
                                     {
-                                        ArcColumnParamList.Add(elementId, dictionary);
+                                        ArcColumnParamList.Add(elementId, gridParams);
                                     }
                                     else
                                     {
                                         // Recording again replaces the earlier mapping of this
                                         // type as a whole, not row by row.
                                         ArcColumnParamList.Remove(elementId);
-                                        ArcColumnParamList.Add(elementId, dictionary);
+                                        ArcColumnParamList.Add(elementId, gridParams);
                                     }
                                     break;
                                 case "结构柱类型":
                                     if (!StColumnParamList.ContainsKey(elementId))
                                     {
-                                        StColumnParamList.Add(elementId, dictionary);
+                                        StColumnParamList.Add(elementId, gridParams);
                                     }
                                     else
                                     {
                                         StColumnParamList.Remove(elementId);
-                                        StColumnParamList.Add(elementId, dictionary);
+                                        StColumnParamList.Add(elementId, gridParams);
                                     }
                                     break;
                                 case "梁类型":
                                     if (!StBeamParamList.ContainsKey(elementId))
                                     {
-                                        StBeamParamList.Add(elementId, dictionary);
+                                        StBeamParamList.Add(elementId, gridParams);
                                     }
                                     else
                                     {
                                         StBeamParamList.Remove(elementId);
-                                        StBeamParamList.Add(elementId, dictionary);
+                                        StBeamParamList.Add(elementId, gridParams);
                                     }
                                     break;
                             }
@@ -1329,10 +1329,10 @@ namespace ZENTANOR.RacToRst
                 case 2:
                     if (treeMenu.SelectedNode.Parent.Tag != null)
                     {
-                        var dictionary = GetGridParams();
-                        if (dictionary == null)
+                        var gridParams = GetGridParams();
+                        if (gridParams == null)
                             return;
-                        if (dictionary.Count > 0)
+                        if (gridParams.Count > 0)
                         {
                             var elementId = treeMenu.SelectedNode.Tag as ElementId;
                             switch (_type)
@@ -1340,34 +1340,34 @@ namespace ZENTANOR.RacToRst
                                 case "墙类型":
                                     if (!WallParamList.ContainsKey(elementId))
                                     {
-                                        WallParamList.Add(elementId, dictionary);
+                                        WallParamList.Add(elementId, gridParams);
                                     }
                                     else
                                     {
                                         WallParamList.Remove(elementId);
-                                        WallParamList.Add(elementId, dictionary);
+                                        WallParamList.Add(elementId, gridParams);
                                     }
                                     break;
                                 case "板类型":
                                     if (!FloorParamList.ContainsKey(elementId))
                                     {
-                                        FloorParamList.Add(elementId, dictionary);
+                                        FloorParamList.Add(elementId, gridParams);
                                     }
                                     else
                                     {
                                         FloorParamList.Remove(elementId);
-                                        FloorParamList.Add(elementId, dictionary);
+                                        FloorParamList.Add(elementId, gridParams);
                                     }
                                     break;
                                 case "屋顶类型":
                                     if (!RoofParamList.ContainsKey(elementId))
                                     {
-                                        RoofParamList.Add(elementId, dictionary);
+                                        RoofParamList.Add(elementId, gridParams);
                                     }
                                     else
                                     {
                                         RoofParamList.Remove(elementId);
-                                        RoofParamList.Add(elementId, dictionary);
+                                        RoofParamList.Add(elementId, gridParams);
                                     }
                                     break;
                             }
@@ -1395,11 +1395,11 @@ namespace ZENTANOR.RacToRst
                         var familySymbol = element as FamilySymbol;
                         if (familySymbol != null)
                         {
-                            var dictionary = familySymbol.GetGeometryParameters();
-                            if (dictionary.Count > 0)
+                            var geometryParameters = familySymbol.GetGeometryParameters();
+                            if (geometryParameters.Count > 0)
                             {
                                 var paramDictionary = new Dictionary<string, string>();
-                                foreach (var parameter in dictionary)
+                                foreach (var parameter in geometryParameters)
                                 {
                                     // The width match accepts "b", "B" or "宽度"; if the family has
                                     // more than one of these names, the later one in name order
@@ -1427,46 +1427,46 @@ namespace ZENTANOR.RacToRst
                                     {
                                         var elementId = node3.Tag as ElementId;
                                         var element2 = wrapper.Doc.GetElement(elementId);
-                                        var dictionary2 = new Dictionary<string, string>();
+                                        var typeParams = new Dictionary<string, string>();
                                         // Each level-2 node is looked up in the type's dictionary
                                         // first; it is still empty at load time, so the value
                                         // comes from the parent's mapping through the symbol
                                         // parameter.
-                                        dictionary2.Add("矩形宽度B(mm)", GetParamValue("矩形宽度B(mm)", node3,type));
-                                        dictionary2.Add("矩形高度H(mm)", GetParamValue("矩形高度H(mm)", node3, type));
+                                        typeParams.Add("矩形宽度B(mm)", GetParamValue("矩形宽度B(mm)", node3,type));
+                                        typeParams.Add("矩形高度H(mm)", GetParamValue("矩形高度H(mm)", node3, type));
                                         switch (type)
                                         {
                                             case "建筑柱类型":
                                                 if (!ArcColumnParamList.ContainsKey(elementId))
                                                 {
-                                                    ArcColumnParamList.Add(elementId, dictionary2);
+                                                    ArcColumnParamList.Add(elementId, typeParams);
                                                 }
                                                 else
                                                 {
                                                     ArcColumnParamList.Remove(elementId);
-                                                    ArcColumnParamList.Add(elementId, dictionary2);
+                                                    ArcColumnParamList.Add(elementId, typeParams);
                                                 }
                                                 break;
                                             case "结构柱类型":
                                                 if (!StColumnParamList.ContainsKey(elementId))
                                                 {
-                                                    StColumnParamList.Add(elementId, dictionary2);
+                                                    StColumnParamList.Add(elementId, typeParams);
                                                 }
                                                 else
                                                 {
                                                     StColumnParamList.Remove(elementId);
-                                                    StColumnParamList.Add(elementId, dictionary2);
+                                                    StColumnParamList.Add(elementId, typeParams);
                                                 }
                                                 break;
                                             case "梁类型":
                                                 if (!StBeamParamList.ContainsKey(elementId))
                                                 {
-                                                    StBeamParamList.Add(elementId, dictionary2);
+                                                    StBeamParamList.Add(elementId, typeParams);
                                                 }
                                                 else
                                                 {
                                                     StBeamParamList.Remove(elementId);
-                                                    StBeamParamList.Add(elementId, dictionary2);
+                                                    StBeamParamList.Add(elementId, typeParams);
                                                 }
                                                 break;
                                         }
@@ -1510,17 +1510,17 @@ namespace ZENTANOR.RacToRst
                         node2.ForeColor = System.Drawing.Color.Green;
                         foreach (TreeNode node3 in node2.Nodes)
                         {
-                            var dictionary = new Dictionary<string, string>();
-                            dictionary.Add("墙宽", GetParamValue("墙宽", node3, type));
+                            var typeParams = new Dictionary<string, string>();
+                            typeParams.Add("墙宽", GetParamValue("墙宽", node3, type));
                             var elementId = node3.Tag as ElementId;
                             if (!WallParamList.ContainsKey(elementId))
                             {
-                                WallParamList.Add(elementId, dictionary);
+                                WallParamList.Add(elementId, typeParams);
                             }
                             else
                             {
                                 WallParamList.Remove(elementId);
-                                WallParamList.Add(elementId, dictionary);
+                                WallParamList.Add(elementId, typeParams);
                             }
                         }
                     }
@@ -1540,23 +1540,23 @@ namespace ZENTANOR.RacToRst
                         node2.ForeColor = System.Drawing.Color.Green;
                         foreach (TreeNode node3 in node2.Nodes)
                         {
-                            var dictionary = new Dictionary<string, string>();
-                            dictionary.Add("板厚", GetParamValue("板厚", node3, type));
+                            var typeParams = new Dictionary<string, string>();
+                            typeParams.Add("板厚", GetParamValue("板厚", node3, type));
                             if (type == "板类型")
                             {
-                                dictionary.Add("偏移", GetParamValue("偏移", node3, type));
+                                typeParams.Add("偏移", GetParamValue("偏移", node3, type));
                             }
                             var elementId = node3.Tag as ElementId;
                             // Floor types go into FloorParamList and roof types into RoofParamList.
-                            var list = type == "板类型" ? FloorParamList : RoofParamList;
-                            if (!list.ContainsKey(elementId))
+                            var paramList = type == "板类型" ? FloorParamList : RoofParamList;
+                            if (!paramList.ContainsKey(elementId))
                             {
-                                list.Add(elementId, dictionary);
+                                paramList.Add(elementId, typeParams);
                             }
                             else
                             {
-                                list.Remove(elementId);
-                                list.Add(elementId, dictionary);
+                                paramList.Remove(elementId);
+                                paramList.Add(elementId, typeParams);
                             }
                         }
                     }
