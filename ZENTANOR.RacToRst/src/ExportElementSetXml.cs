@@ -778,13 +778,11 @@ namespace ZENTANOR.RacToRst
             }
             if (wallType != null)
             {
-                double num = wallType.GetWallStructThickMm();
-                dt.Rows.Add(new object[] { "墙宽", num.ToString() });
+                dt.Rows.Add(new object[] { "墙宽", wallType.GetWallStructThickMm().ToString() });
             }
             if (floorType != null)
             {                
-                double num2 = floorType.GetFloorStructThickMm();
-                dt.Rows.Add(new object[] { "板厚", num2.ToString() });
+                dt.Rows.Add(new object[] { "板厚", floorType.GetFloorStructThickMm().ToString() });
 
                 // The offset is the structural thickness minus the total thickness, so it is zero
                 // or negative when the structure lies within the floor; for example 120 − 150 =
@@ -795,8 +793,7 @@ namespace ZENTANOR.RacToRst
             }
             if (roofType != null)
             {
-                double num3 = roofType.GetRoofStructThickMm();
-                dt.Rows.Add(new object[] { "板厚", num3.ToString() });
+                dt.Rows.Add(new object[] { "板厚", roofType.GetRoofStructThickMm().ToString() });
             }
             // The grid is cleared even when the element has the wrong type and no rows are built.
             dgvArcParams.Rows.Clear();
@@ -1426,7 +1423,6 @@ namespace ZENTANOR.RacToRst
                                     foreach (TreeNode node3 in node2.Nodes)
                                     {
                                         var elementId = node3.Tag as ElementId;
-                                        var element2 = wrapper.Doc.GetElement(elementId);
                                         var typeParams = new Dictionary<string, string>();
                                         // Each level-2 node is looked up in the type's dictionary
                                         // first; it is still empty at load time, so the value

@@ -1260,8 +1260,7 @@ namespace ZENTANOR.RacToRst
          tw.WriteElementString("类型名", strTypeName);
          tw.WriteElementString("板厚", strThickness);
          List<Opening> listOpeningTmp = floor.GetOpening(listOpening);
-         CurveArray curvesTmp = floor.GetCurves(listOpeningTmp);
-         WriteXmlData(tw, "板", curvesTmp);
+         WriteXmlData(tw, "板", floor.GetCurves(listOpeningTmp));
          if (listOpeningTmp.Count > 0)
          {
            tw.WriteStartElement("板洞口");
@@ -1274,8 +1273,7 @@ namespace ZENTANOR.RacToRst
              tw.WriteElementString("序号", strNum);
              tw.WriteElementString("Rac_ID", "");
              tw.WriteElementString("Rst_ID", (op.Id.IntegerValue).ToString());
-             CurveArray curvesTmp2 = op.BoundaryCurves;
-             WriteXmlData(tw, "板洞口", curvesTmp2);
+             WriteXmlData(tw, "板洞口", op.BoundaryCurves);
              tw.WriteEndElement();
            }
            tw.WriteEndElement();
@@ -1638,8 +1636,7 @@ namespace ZENTANOR.RacToRst
              }
            }
            List<Opening> listOpeningTmp = floor.GetOpening(listOpening);
-           CurveArray curvesTmp = floor.GetCurves(listOpeningTmp);
-           WriteXmlData(tw, "板", curvesTmp);
+           WriteXmlData(tw, "板", floor.GetCurves(listOpeningTmp));
            if (listOpeningTmp.Count > 0)
            {
              tw.WriteStartElement("板洞口");
@@ -1652,8 +1649,7 @@ namespace ZENTANOR.RacToRst
                tw.WriteElementString("序号", strNum);
                tw.WriteElementString("Rac_ID", "");
                tw.WriteElementString("Rst_ID", (op.Id.IntegerValue).ToString());
-               CurveArray curvesTmp2 = op.BoundaryCurves;
-               WriteXmlData(tw, "板洞口", curvesTmp2);
+               WriteXmlData(tw, "板洞口", op.BoundaryCurves);
                tw.WriteEndElement();
              }
              tw.WriteEndElement();
@@ -1707,8 +1703,7 @@ namespace ZENTANOR.RacToRst
              }
            }
            List<Opening> listOpeningTmp = ele.GetOpening(listOpening);
-           CurveArray curvesTmp = ele.GetCurves(listOpeningTmp);
-           WriteXmlData(tw, "屋顶", curvesTmp);
+           WriteXmlData(tw, "屋顶", ele.GetCurves(listOpeningTmp));
            if (listOpeningTmp.Count > 0)
            {
              tw.WriteStartElement("屋顶洞口");
@@ -1721,8 +1716,7 @@ namespace ZENTANOR.RacToRst
                tw.WriteElementString("序号", strNum);
                tw.WriteElementString("Rac_ID", (op.Id.IntegerValue).ToString());
                tw.WriteElementString("Rst_ID", "");
-               CurveArray curvesTmp2 = op.BoundaryCurves;
-               WriteXmlData(tw, "屋顶洞口", curvesTmp2);
+               WriteXmlData(tw, "屋顶洞口", op.BoundaryCurves);
                tw.WriteEndElement();
              }
              tw.WriteEndElement();
