@@ -218,7 +218,7 @@ namespace ZENTANOR.RacToRst
         private Dictionary<ElementId, List<Autodesk.Revit.DB.CurveArray>> CreateElements(List<BaseInputData> data, RstToRacForm form, ref List<Autodesk.Revit.DB.FamilyInstance> newColumnList)
         {
             Dictionary<ElementId, List<Autodesk.Revit.DB.CurveArray>> opening = new Dictionary<ElementId, List<Autodesk.Revit.DB.CurveArray>>();
-            List<Autodesk.Revit.DB.FamilyInstance> list = null;
+            List<Autodesk.Revit.DB.FamilyInstance> existingColumns = null;
             Autodesk.Revit.DB.ElementSet allElement = null;
             // With replace on, existing structural columns are gathered for deletion. Deletion
             // waits until all new elements are created, so overlap tests in CreateColumn still see
@@ -229,17 +229,17 @@ namespace ZENTANOR.RacToRst
                 List<BaseInputData> tempData = data.FindAll(p => p.Type == DataType.Column);
                 if (tempData != null && tempData.Count > 0)
                 {
-                    list = wrapper.Doc.GetElements<Autodesk.Revit.DB.FamilyInstance>().ToList();
+                    existingColumns = wrapper.Doc.GetElements<Autodesk.Revit.DB.FamilyInstance>().ToList();
                     //非结构类型的柱子不参与删除
-                    list.RemoveAll(p => p.StructuralType != StructuralType.Column);
+                    existingColumns.RemoveAll(p => p.StructuralType != StructuralType.Column);
                     allElement = new Autodesk.Revit.DB.ElementSet();
                     //把结构柱单独放在一个取出
-                    var strct = list.FindAll(p => p.Category.Name.Equals("结构柱"));
+                    var strct = existingColumns.FindAll(p => p.Category.Name.Equals("结构柱"));
                     if (strct != null)
                     {
                         foreach (var item in strct)
                         {
-                            list.Remove(item);
+                            existingColumns.Remove(item);
                             allElement.Insert(item);
                         }
                     }
@@ -279,7 +279,7 @@ namespace ZENTANOR.RacToRst
                                 var columndata = child as ColumnData;
                                 if (columndata != null)
                                 {
-                                    var oldElement = CreateColumn(columndata, list, ref newColumnList);
+                                    var oldElement = CreateColumn(columndata, existingColumns, ref newColumnList);
                                     // allElement is null when replace is off, so an overlapped
                                     // column is then kept. If CreateColumn finds no overlap it
                                     // returns null and that value is still inserted here.
@@ -609,10 +609,10 @@ namespace ZENTANOR.RacToRst
                 doc.Load(fileName);
                 // Only a root element named ZENTANORStructData is read. Any other root yields an
                 // empty list.
-                XmlNodeList list = doc.SelectNodes("ZENTANORStructData");
-                if (list.Count > 0)
+                XmlNodeList rootNodes = doc.SelectNodes("ZENTANORStructData");
+                if (rootNodes.Count > 0)
                 {
-                    XmlNode docNode = list[0];
+                    XmlNode docNode = rootNodes[0];
                     foreach (XmlNode node in docNode.ChildNodes)
                     {
                         switch (node.Name)
@@ -914,11 +914,11 @@ namespace ZENTANOR.RacToRst
                 getWs = wrapper.Doc.GetElements<Wall>(item);
                 if (getWs.Count > 0)
                 {
-                    foreach (var item1 in getWs)
+                    foreach (var wall in getWs)
                     {
-                        if (!reList.Contains(item1, new WallEqualComparer()))
+                        if (!reList.Contains(wall, new WallEqualComparer()))
                         {
-                            reList.Add(item1);
+                            reList.Add(wall);
                         }
                     }
                 }
