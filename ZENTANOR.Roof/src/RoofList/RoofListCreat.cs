@@ -126,8 +126,8 @@ namespace ZENTANOR.Roof.RoofList
             string n = null;
             string m = null;
             List<string> listCountN = new List<string>();
-            int num = 0;
-            int num1 = 1;
+            int matchCount = 0;
+            int rowNumber = 1;
             int d = 0;
 
             //去掉A列进行查找检索是否存在相同的值
@@ -172,7 +172,7 @@ namespace ZENTANOR.Roof.RoofList
             //去掉A列之后进行新增A列按照顺序显示
             for (int i = 1; i < dgvView.Rows.Count; i++)
             {
-                dgvView.Rows[i][0] = num1;
+                dgvView.Rows[i][0] = rowNumber;
                 for (int j = 1; j < dgvView.Cols.Count; j++)
                 {
                     // This key is built before columns 4 and 5 of the row are rewritten, so it
@@ -186,16 +186,16 @@ namespace ZENTANOR.Roof.RoofList
                     // listCountN gains one key per row, so entry i-1 belongs to grid row i.
                     if (item == listCountN[i - 1])
                     {
-                        num++;
-                        dgvView.Rows[i][4] = num;
+                        matchCount++;
+                        dgvView.Rows[i][4] = matchCount;
                         // The total is count times unit volume, rounded to 3 places. For example,
                         // 3 roofs of 12.5 give 37.5.
-                        dgvView.Rows[i][5] = Math.Round(num * dgvView.Rows[i][3].ToString().ToDouble(), 3);
+                        dgvView.Rows[i][5] = Math.Round(matchCount * dgvView.Rows[i][3].ToString().ToDouble(), 3);
 
                     }
                 }
-                num = 0;
-                num1++;
+                matchCount = 0;
+                rowNumber++;
             }
         }
 

@@ -29,7 +29,7 @@ namespace ZENTANOR.Roof.TiaoYanList
         /// These are the first four headers and are used as shared parameter and schedule field
         /// names. Count and total exist only in the grid.
         /// </summary>
-        string[] array = { "编号", "位置", "名称", "体积(m³)" };
+        string[] fieldNames = { "编号", "位置", "名称", "体积(m³)" };
         public TiaoYanListCreat()
         {
             InitializeComponent();
@@ -173,9 +173,9 @@ namespace ZENTANOR.Roof.TiaoYanList
             {
                 ModifyWallData();
 
-                Execute("檐沟工程量统计明细表", BuiltInCategory.OST_Cornices, array);
+                Execute("檐沟工程量统计明细表", BuiltInCategory.OST_Cornices, fieldNames);
                 
-                Execute("檐口工程量统计明细表", BuiltInCategory.OST_Gutter, array);
+                Execute("檐口工程量统计明细表", BuiltInCategory.OST_Gutter, fieldNames);
                 
             }
 
@@ -339,39 +339,39 @@ namespace ZENTANOR.Roof.TiaoYanList
         }
 
         #region Add Schedule
-        public Result Execute(string s,BuiltInCategory category,string[] array)
+        public Result Execute(string s,BuiltInCategory category,string[] fieldNames)
         {
             Transaction trans = new Transaction(wrapper.Doc, "ModifyWallData");
-            // The fields are created in the order of array, so field 2 is "名称" and field 3 is
-            // "体积(m³)". Reordering array changes which field gets filtered and totalled.
-            ViewSchedule s1 =wrapper.Doc.CreateViewSchedule(s, category, array, null);
+            // The fields are created in the order of fieldNames, so field 2 is "名称" and field 3 is
+            // "体积(m³)". Reordering fieldNames changes which field gets filtered and totalled.
+            ViewSchedule schedule =wrapper.Doc.CreateViewSchedule(s, category, fieldNames, null);
             if ((int)category == (int)BuiltInCategory.OST_Cornices)
             {
-                ScheduleFieldId fieldId = s1.Definition.GetFieldId(2);
+                ScheduleFieldId fieldId = schedule.Definition.GetFieldId(2);
                 // Cornice rows are kept only when their name contains "檐沟", which is the name
                 // ModifyWallData writes for every cornice.
                 ScheduleFilter filter = new ScheduleFilter(fieldId, ScheduleFilterType.Contains, "檐沟");
                 trans.Start();
-                s1.Definition.InsertFilter(filter, 0);
+                schedule.Definition.InsertFilter(filter, 0);
                 trans.Commit();
             }
            
            
-            if (s1 != null)
+            if (schedule != null)
             {
-                wrapper.UIDoc.ActiveView = s1;
+                wrapper.UIDoc.ActiveView = schedule;
             }
             
 
             
             trans.Start();
            
-                s1.Definition.ShowGrandTotal = true;
-                s1.Definition.ShowGrandTotalCount = true;
-                s1.Definition.ShowGrandTotalTitle = true;
+                schedule.Definition.ShowGrandTotal = true;
+                schedule.Definition.ShowGrandTotalCount = true;
+                schedule.Definition.ShowGrandTotalTitle = true;
                 // Only the volume field is totalled. Count and total volume are not written to
                 // elements, so the schedule gets them from its grand total rows.
-                s1.Definition.GetField(3).HasTotals = true;
+                schedule.Definition.GetField(3).HasTotals = true;
             trans.Commit();
            
             return Result.Succeeded;
@@ -399,7 +399,7 @@ namespace ZENTANOR.Roof.TiaoYanList
             }
             // The shared parameters must be bound to these categories before ModifyWallData writes
             // values into them.
-            PrepareSharedParameters(category, array);
+            PrepareSharedParameters(category, fieldNames);
             if (listGutter.Count > 0)
             {
                 Transaction trans = new Transaction(wrapper.Doc, "ModifyWallData");
@@ -411,13 +411,13 @@ namespace ZENTANOR.Roof.TiaoYanList
                     for (int i = 1; i <= listGutter.Count; i++)
                     {
                         Gutter gutter = listGutter[i - 1] as Gutter;
-                        FamilySymbol ft2 = listGutter[i - 1].GetElementType().GetParameterElement(gutterProfileParameter) as FamilySymbol;
+                        FamilySymbol profile = listGutter[i - 1].GetElementType().GetParameterElement(gutterProfileParameter) as FamilySymbol;
                         gutter.SetParameter("编号", i.ToString());
                         gutter.SetParameter("位置", ElementDataStorage.GetElementData<string>(gutter, DataEnum.位置));
-                        gutter.SetParameter("名称", ft2.Family.Name);
+                        gutter.SetParameter("名称", profile.Family.Name);
                         // This uses the same volume formula as the grid, so the schedule and the
                         // exported table agree for each element.
-                        gutter.SetParameterValue("体积(m³)",Math.Round((ft2.GetParameterString("h").ToDouble() * ft2.GetParameterString("l").ToDouble() + ft2.GetParameterString("b").ToDouble() * ft2.GetParameterString("l").ToDouble() * Math.Cos(ft2.GetParameterDouble("a")) / 2) / 1000000 * gutter.GetParameterString(BuiltInParameter.CURVE_ELEM_LENGTH).ToDouble() / 1000, 3).ToString());
+                        gutter.SetParameterValue("体积(m³)",Math.Round((profile.GetParameterString("h").ToDouble() * profile.GetParameterString("l").ToDouble() + profile.GetParameterString("b").ToDouble() * profile.GetParameterString("l").ToDouble() * Math.Cos(profile.GetParameterDouble("a")) / 2) / 1000000 * gutter.GetParameterString(BuiltInParameter.CURVE_ELEM_LENGTH).ToDouble() / 1000, 3).ToString());
 
 
 
@@ -439,13 +439,13 @@ namespace ZENTANOR.Roof.TiaoYanList
                     for (int i = 1; i <= listCornices.Count; i++)
                     {
                         WallSweep cornices = listCornices[i - 1] as WallSweep;
-                        FamilySymbol ft2 = listCornices[i - 1].GetElementType().GetParameterElement(corniceProfileParameter) as FamilySymbol;
+                        FamilySymbol profile = listCornices[i - 1].GetElementType().GetParameterElement(corniceProfileParameter) as FamilySymbol;
                         cornices.SetParameter("编号", i.ToString());
                         cornices.SetParameter("位置", listCornices[i - 1].GetLevel().Name);
                         cornices.SetParameter("名称", "檐沟");
                         // This uses the same cornice volume formula as FullData. Keep the two in
                         // step when either one changes.
-                        cornices.SetParameterValue("体积(m³)", Math.Round(((ft2.GetParameterString("a").ToDouble() * ft2.GetParameterString("h").ToDouble() - (ft2.GetParameterString("a").ToDouble() * ft2.GetParameterString("d").ToDouble())) + ft2.GetParameterString("b").ToDouble() * ft2.GetParameterString("d").ToDouble()) / 1000000 * listCornices[i - 1].GetParameterString(BuiltInParameter.CURVE_ELEM_LENGTH).ToDouble() / 1000, 3).ToString());
+                        cornices.SetParameterValue("体积(m³)", Math.Round(((profile.GetParameterString("a").ToDouble() * profile.GetParameterString("h").ToDouble() - (profile.GetParameterString("a").ToDouble() * profile.GetParameterString("d").ToDouble())) + profile.GetParameterString("b").ToDouble() * profile.GetParameterString("d").ToDouble()) / 1000000 * listCornices[i - 1].GetParameterString(BuiltInParameter.CURVE_ELEM_LENGTH).ToDouble() / 1000, 3).ToString());
 
 
 
@@ -460,13 +460,13 @@ namespace ZENTANOR.Roof.TiaoYanList
 
 
         }
-        private void PrepareSharedParameters(List<BuiltInCategory> category, string[] array)
+        private void PrepareSharedParameters(List<BuiltInCategory> category, string[] fieldNames)
         {
             Transaction trans = new Transaction(wrapper.Doc, "Create Schedule");
             trans.Start();
             try
             {
-                foreach (string s in array)
+                foreach (string s in fieldNames)
                 {
                     // Volume is bound with the Volume type so the schedule can total it. Every
                     // other field is bound as Text.
