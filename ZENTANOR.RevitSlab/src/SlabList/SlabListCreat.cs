@@ -338,22 +338,22 @@ namespace ZENTANOR.RevitSlab.SlabList
             // the unique running number.
             List<string> lstBase = new List<string>();
             List<int> lstCol = new List<int>();
-            string str = null;
+            string rowKey = null;
             string strSum = null;
             List<string> lstSum = new List<string>();
             int count = 0;
-            int num = 1;
+            int rowNumber = 1;
             int t = 0;
             //去除重复行
             for (int i = 2; i < dgvView.Rows.Count; i++)
             {
                 for (int j = 1; j < dgvView.Cols.Count; j++)
                 {
-                    str += dgvView.Rows[i][j].ToString().Trim() + ",";
+                    rowKey += dgvView.Rows[i][j].ToString().Trim() + ",";
 
                 }
-                lstBase.Add(str);
-                str = null;
+                lstBase.Add(rowKey);
+                rowKey = null;
             }
             // Only the later copies (index j) are marked. The first occurrence of each signature
             // survives, and a row already marked is not added twice.
@@ -382,7 +382,7 @@ namespace ZENTANOR.RevitSlab.SlabList
             }
             for (int i = 2; i < dgvView.Rows.Count; i++)
             {
-                dgvView.Rows[i][0] = num;
+                dgvView.Rows[i][0] = rowNumber;
                 for (int j = 1; j < dgvView.Cols.Count; j++)
                 {
                     // This signature is built without Trim, unlike the one in lstBase. A match
@@ -405,7 +405,7 @@ namespace ZENTANOR.RevitSlab.SlabList
                     }
                 }
                 count = 0;
-                num++;
+                rowNumber++;
             }
         }
 

@@ -242,10 +242,10 @@ namespace ZENTANOR.RevitSlab.VerandahList
 
         private static void dgMain_AfterResizeColumn(object sender, RowColEventArgs e)
         {
-            C1FlexGrid obj = (C1FlexGrid)sender;
-            if (obj != null)
+            C1FlexGrid grid = (C1FlexGrid)sender;
+            if (grid != null)
             {
-                obj.AutoSizeRows();
+                grid.AutoSizeRows();
             }
         }
 
@@ -286,7 +286,7 @@ namespace ZENTANOR.RevitSlab.VerandahList
             string strForSample = null;
             List<string> datagridEleRow = new List<string>();
             int vers = 0;
-            int num = 1;
+            int rowNumber = 1;
             int iChoose = 0;
             for (int i = 2; i < dgvView.Rows.Count; i++)
             {
@@ -328,7 +328,7 @@ namespace ZENTANOR.RevitSlab.VerandahList
             for (int i = 2; i < dgvView.Rows.Count; i++)//行
             {
                 // Rows are renumbered from 1 with no gaps after removal.
-                dgvView.Rows[i][0] = (object)num;
+                dgvView.Rows[i][0] = (object)rowNumber;
                 for (int j = 1; j < dgvView.Cols.Count; j++)
                 {
                     // The signature is taken before columns 8 and 9 are overwritten, so it still
@@ -350,7 +350,7 @@ namespace ZENTANOR.RevitSlab.VerandahList
                     }
                 }
                 vers = 0;
-                num = num + 1;
+                rowNumber = rowNumber + 1;
             }
             #endregion
             #endregion
