@@ -319,7 +319,7 @@ namespace ZENTANOR.RevitBaseDll.StairiesList
             string lineValue = null;
             List<string> listLine = new List<string>();
             int listNum = 0;
-            int num = 1;
+            int rowNumber = 1;
             int i = 0;
             // Each row's signature joins columns 1 to 12, skipping only the number in column 0.
             // All counts are still 1 at this point, so columns 11-12 do not split identical
@@ -364,7 +364,7 @@ namespace ZENTANOR.RevitBaseDll.StairiesList
             // signatures taken before removal.
             for (int c = 2; c < this.dgvView.Rows.Count; c++)
             {
-                this.dgvView.Rows[c][0] = num;
+                this.dgvView.Rows[c][0] = rowNumber;
                 for (int d = 1; d < this.dgvView.Cols.Count; d++)
                 {
                     // Implicit string concatenation gives the same text as the ToString calls
@@ -386,7 +386,7 @@ namespace ZENTANOR.RevitBaseDll.StairiesList
                     }
                 }
                 listNum = 0;
-                num++;
+                rowNumber++;
             }
         }
 
