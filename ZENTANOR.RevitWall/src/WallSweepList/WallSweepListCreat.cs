@@ -179,12 +179,12 @@ namespace ZENTANOR.RevitWall.WallSweepList
                 // The length parameter is read as a string in mm and converted to metres.
                 double length = item.GetParameterString(BuiltInParameter.CURVE_ELEM_LENGTH).ToDouble().MmToM();
 
-                FamilySymbol gg = item.GetElementType().GetParameterElement(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM) as FamilySymbol;
+                FamilySymbol profile = item.GetElementType().GetParameterElement(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM) as FamilySymbol;
                 // The length and the profile dimensions are all converted from mm to m, so the
                 // result is in m³. For example, a 散水高度 1 of 40 mm and a 散水宽度 of 800 mm, thickened
                 // to 散水高度 2 of 60 mm over W1 of 120 mm, along a 10 000 mm sweep give
                 // (0.04 × 0.8 + 0.02 × 0.12) × 10 = 0.344 m³.
-                double G1 = ((gg.GetParameterString("散水高度 1").ToDouble()).MmToM() * gg.GetParameterString("散水宽度").ToDouble().MmToM() + (gg.GetParameterString("散水高度 2").ToDouble().MmToM() - gg.GetParameterString("散水高度 1").ToDouble().MmToM()) * gg.GetParameterString("W1").ToDouble().MmToM()) * length;
+                double G1 = ((profile.GetParameterString("散水高度 1").ToDouble()).MmToM() * profile.GetParameterString("散水宽度").ToDouble().MmToM() + (profile.GetParameterString("散水高度 2").ToDouble().MmToM() - profile.GetParameterString("散水高度 1").ToDouble().MmToM()) * profile.GetParameterString("W1").ToDouble().MmToM()) * length;
 
                 tempList.Add(G1);
             }
@@ -228,15 +228,15 @@ namespace ZENTANOR.RevitWall.WallSweepList
 
         }
 
-        string[] array = new string[] { "编号", "名称", "体积(m³)" };
+        string[] fieldNames = new string[] { "编号", "名称", "体积(m³)" };
 
-        public Result Execute(string s, BuiltInCategory category, string[] array)
+        public Result Execute(string s, BuiltInCategory category, string[] fieldNames)
         {
 
-            ViewSchedule schdule = wrapper.Doc.CreateViewSchedule(s, category, array, null);
+            ViewSchedule schdule = wrapper.Doc.CreateViewSchedule(s, category, fieldNames, null);
             List<SchedulableField> schedulableFields = schdule.Definition.GetSchedulableFields().ToList();
 
-            // Field index 1 is the second column passed in array, 名称. The filter keeps rows whose
+            // Field index 1 is the second column passed in fieldNames, 名称. The filter keeps rows whose
             // 名称 contains 散水, which is the value ModifyWallData writes.
             ScheduleFieldId fieldId = schdule.Definition.GetFieldId(1);
 
@@ -331,7 +331,7 @@ namespace ZENTANOR.RevitWall.WallSweepList
             // The shared parameters must be bound and filled before the schedule is created. The
             // schedule's filter on 名称 only matches elements once 名称 has been set to 散水 here.
             this.ModifyWallData();
-            this.Execute("散水工程量统计明细表", BuiltInCategory.OST_Cornices, this.array);
+            this.Execute("散水工程量统计明细表", BuiltInCategory.OST_Cornices, this.fieldNames);
             // The form closes only after the schedule view has been made active.
             this.Close();
         }
@@ -420,13 +420,13 @@ namespace ZENTANOR.RevitWall.WallSweepList
 
                         double Length = this.WallSweepList[i - 1].GetParameterString(BuiltInParameter.CURVE_ELEM_LENGTH).ToDouble().MmToM();
 
-                        FamilySymbol gg = this.WallSweepList[i - 1].GetElementType().GetParameterElement(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM) as FamilySymbol;
+                        FamilySymbol profile = this.WallSweepList[i - 1].GetElementType().GetParameterElement(BuiltInParameter.WALL_SWEEP_PROFILE_PARAM) as FamilySymbol;
 
                         // These parameter names must match the ones bound in
-                        // PrepareSharedParameters and the schedule columns in array.
+                        // PrepareSharedParameters and the schedule columns in fieldNames.
                         wall.SetParameter("编号", i.ToString());
                         wall.SetParameter("名称", "散水");
-                        wall.SetParameterValue("体积(m³)", (((gg.GetParameterString("散水高度 1").ToDouble()).MmToM() * gg.GetParameterString("散水宽度").ToDouble().MmToM() + (gg.GetParameterString("散水高度 2").ToDouble().MmToM() - gg.GetParameterString("散水高度 1").ToDouble().MmToM()) * gg.GetParameterString("W1").ToDouble().MmToM()) * Length).ToString());
+                        wall.SetParameterValue("体积(m³)", (((profile.GetParameterString("散水高度 1").ToDouble()).MmToM() * profile.GetParameterString("散水宽度").ToDouble().MmToM() + (profile.GetParameterString("散水高度 2").ToDouble().MmToM() - profile.GetParameterString("散水高度 1").ToDouble().MmToM()) * profile.GetParameterString("W1").ToDouble().MmToM()) * Length).ToString());
                     }
                     trans.Commit();
                 }
@@ -441,8 +441,8 @@ namespace ZENTANOR.RevitWall.WallSweepList
         private void PrepareSharedParameters()
         {
 
-            List<BuiltInCategory> categories0 = new List<BuiltInCategory>();
-            categories0.AddRange(new BuiltInCategory[] { BuiltInCategory.OST_Cornices });
+            List<BuiltInCategory> categories = new List<BuiltInCategory>();
+            categories.AddRange(new BuiltInCategory[] { BuiltInCategory.OST_Cornices });
 
             using (Transaction trans = new Transaction(wrapper.Doc, "Create Schedule"))
             {
@@ -451,17 +451,17 @@ namespace ZENTANOR.RevitWall.WallSweepList
                 {
                     // 体积(m³) is bound as a Volume parameter and every other name as Text, all on
                     // the cornice category only.
-                    foreach (string item in array)
+                    foreach (string item in fieldNames)
                     {
                         if (item == "体积(m³)")
                         {
-                            ExtendForSharedParameter.BindSharedParameter(ExternalDataWrapper.Current.UIApp, item, categories0,
+                            ExtendForSharedParameter.BindSharedParameter(ExternalDataWrapper.Current.UIApp, item, categories,
                               ParameterType.Volume, "ZentanorSharedParameters.txt", "ZentanorParameters", false, true);
 
                         }
                         else
                         {
-                            ExtendForSharedParameter.BindSharedParameter(ExternalDataWrapper.Current.UIApp, item, categories0,
+                            ExtendForSharedParameter.BindSharedParameter(ExternalDataWrapper.Current.UIApp, item, categories,
                                           ParameterType.Text, "ZentanorSharedParameters.txt", "ZentanorParameters", false, true);
                         }
                     }
