@@ -168,22 +168,22 @@ namespace ZENTANOR.RevitSlab.VerandahList
                 Element elem = listElement[i];
                 Floor floor = elem as Floor;
                 dgvView.Rows.Add();
-                dgvView.Rows[i + 2][0] = (object)(i + 1);
-                dgvView.Rows[i + 2][1] = (object)(elem.GetLevel().Name);
+                dgvView.Rows[i + 2][0] = i + 1;
+                dgvView.Rows[i + 2][1] = elem.GetLevel().Name;
                 // The BeamBalcony flag picks the type text. It is part of the row signature, so
                 // beam and plate balconies are never merged together.
-                dgvView.Rows[i + 2][2] = (object)(ElementDataStorage.GetElementData<bool>(floor, DataEnum.BeamBalcony) ? "梁式阳台" : "板式阳台");
-                dgvView.Rows[i + 2][3] = (object)(ElementDataStorage.GetElementData<string>(floor, DataEnum.ElementVolumeForReinforcement).ToDouble());
-                dgvView.Rows[i + 2][4] = (object)(ElementDataStorage.GetElementData<string>(floor, DataEnum.PlateVolumeForReinforcement).ToDouble());//拦板体积
-                dgvView.Rows[i + 2][5] = (object)(ElementDataStorage.GetElementData<string>(floor, DataEnum.BeamVolumeForReinforcement).ToDouble());//阳台梁体积
-                dgvView.Rows[i + 2][6] = (object)(ElementDataStorage.GetElementData<string>(floor, DataEnum.CornerVolumeForReinforcement).ToDouble());//阳台挑梁体积    
+                dgvView.Rows[i + 2][2] = ElementDataStorage.GetElementData<bool>(floor, DataEnum.BeamBalcony) ? "梁式阳台" : "板式阳台";
+                dgvView.Rows[i + 2][3] = ElementDataStorage.GetElementData<string>(floor, DataEnum.ElementVolumeForReinforcement).ToDouble();
+                dgvView.Rows[i + 2][4] = ElementDataStorage.GetElementData<string>(floor, DataEnum.PlateVolumeForReinforcement).ToDouble();//拦板体积
+                dgvView.Rows[i + 2][5] = ElementDataStorage.GetElementData<string>(floor, DataEnum.BeamVolumeForReinforcement).ToDouble();//阳台梁体积
+                dgvView.Rows[i + 2][6] = ElementDataStorage.GetElementData<string>(floor, DataEnum.CornerVolumeForReinforcement).ToDouble();//阳台挑梁体积    
                 // Column 7 is the sum of the four part volumes in columns 3-6. For example, 0.5 +
                 // 0.2 + 0.1 + 0.05 gives 0.85.
-                dgvView.Rows[i + 2][7] = (object)(ElementDataStorage.GetElementData<string>(floor, DataEnum.ElementVolumeForReinforcement).ToDouble() + ElementDataStorage.GetElementData<string>(floor, DataEnum.PlateVolumeForReinforcement).ToDouble() + ElementDataStorage.GetElementData<string>(floor, DataEnum.CornerVolumeForReinforcement).ToDouble() + ElementDataStorage.GetElementData<string>(floor, DataEnum.BeamVolumeForReinforcement).ToDouble());//总体积
+                dgvView.Rows[i + 2][7] = ElementDataStorage.GetElementData<string>(floor, DataEnum.ElementVolumeForReinforcement).ToDouble() + ElementDataStorage.GetElementData<string>(floor, DataEnum.PlateVolumeForReinforcement).ToDouble() + ElementDataStorage.GetElementData<string>(floor, DataEnum.CornerVolumeForReinforcement).ToDouble() + ElementDataStorage.GetElementData<string>(floor, DataEnum.BeamVolumeForReinforcement).ToDouble();//总体积
                 // Each row starts as a single balcony, so its total in column 9 equals its volume
                 // in column 7 until GetCount recounts it.
-                dgvView.Rows[i + 2][8] = (object)(1);
-                dgvView.Rows[i + 2][9] = (object)dgvView.Rows[i + 2][7];//总体积
+                dgvView.Rows[i + 2][8] = 1;
+                dgvView.Rows[i + 2][9] = dgvView.Rows[i + 2][7];//总体积
                 #endregion
             }
             #endregion
@@ -328,7 +328,7 @@ namespace ZENTANOR.RevitSlab.VerandahList
             for (int i = 2; i < dgvView.Rows.Count; i++)//行
             {
                 // Rows are renumbered from 1 with no gaps after removal.
-                dgvView.Rows[i][0] = (object)rowNumber;
+                dgvView.Rows[i][0] = rowNumber;
                 for (int j = 1; j < dgvView.Cols.Count; j++)
                 {
                     // The signature is taken before columns 8 and 9 are overwritten, so it still
@@ -342,11 +342,11 @@ namespace ZENTANOR.RevitSlab.VerandahList
                     if (strArray == datagridEleRow[i - 2])
                     {
                         vers += 1;
-                        dgvView.Rows[i][8] = (object)(vers);
+                        dgvView.Rows[i][8] = vers;
                         // Count is the number of original rows with the same signature. The total
                         // is count × column 7, rounded to 3 decimals. For example, 3 copies of 0.5
                         // give a count of 3 and a total of 1.5.
-                        dgvView.Rows[i][9] = (object)((Math.Round(vers * (((object)(dgvView.Rows[i][7])).ToString()).ToDouble(), 3)));
+                        dgvView.Rows[i][9] = Math.Round(vers * dgvView.Rows[i][7].ToString().ToDouble(), 3);
                     }
                 }
                 vers = 0;
