@@ -160,7 +160,7 @@ namespace ZENTANOR.RacToRst {
             projdata.ListDtObj = listDtObj;
             // Boxed here. Load unboxes it with a cast to bool, so it must stay a bool rather than
             // a string or an int.
-            projdata.OtherObj = (object)m_ChangeAColumn;
+            projdata.OtherObj = m_ChangeAColumn;
 
             DotNetDll.SerializerHelper.SaveProjData(strProjFile, projdata);
         }
