@@ -141,7 +141,7 @@ namespace ZENTANOR.StStairies {
                         //如果族实例存在
                         if (null != fInstance) {
                             //移动构件的垂直位置=>垂直向上的偏移值
-                            ElementTransformUtils.MoveElement(wrapper.Doc, fInstance.Id, new XYZ(0, 0, ((double)(this.BaseOffset)).ConvertToAPI()));
+                            ElementTransformUtils.MoveElement(wrapper.Doc, fInstance.Id, new XYZ(0, 0, this.BaseOffset.ConvertToAPI()));
                         }
                     }
 
