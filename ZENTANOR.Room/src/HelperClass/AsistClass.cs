@@ -51,7 +51,7 @@ namespace ZENTANOR.Room.HelperClass
                     {
                         // Each cell is set through a separate Interop call, so time grows with
                         // rows times columns.
-                        worksheet.Cells[r + 2, c + 1] = (object)table.Rows[r][c];
+                        worksheet.Cells[r + 2, c + 1] = table.Rows[r][c];
                     }
                 }
                 worksheet.SaveAs(fileName, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
