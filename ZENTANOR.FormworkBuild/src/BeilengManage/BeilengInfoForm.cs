@@ -1109,7 +1109,7 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
             double val;
             foreach (double v in value)
             {
-                val = (double)v;
+                val = v;
                 sum -= val;
                 text += " - " + val;
             }
