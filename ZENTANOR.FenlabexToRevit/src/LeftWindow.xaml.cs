@@ -543,17 +543,17 @@ namespace ZENTANOR.FenlabexToRevit
                 if (dicStandInfo == null)
                     continue;
 
-                int num = 0;
+                int childIndex = 0;
                 foreach (var key in dicStandInfo.Keys)
                 {
                     var beamRow = ProjectDeal.DtBeam.Rows.OfType<DataRow>().FirstOrDefault(r => r["StandardFloor"].ToString() == node + "" && r["SerialNo"].ToString() == key + "");
-                    PropertyNodeItem node1 = new PropertyNodeItem(key, num + "", m_path)
+                    PropertyNodeItem node1 = new PropertyNodeItem(key, childIndex + "", m_path)
                     {
                         HideInfo = (object)beamRow ?? node
                     };
                     child.Children.Add(node1);
                     node1.Children.Add(new PropertyNodeItem("工程表", "", m_propertyImagePath) { HideInfo = (object)beamRow ?? node });
-                    num++;
+                    childIndex++;
                 }
             }
 
@@ -608,15 +608,15 @@ namespace ZENTANOR.FenlabexToRevit
                 var dicStandInfo = beamStandardInfo.GetStandardInfo(node, floors);
                 if (dicStandInfo == null)
                     continue;
-                int num = 0;
+                int childIndex = 0;
                 foreach (var key in dicStandInfo.Keys)
                 {
                     // Slab nodes are named "LB" plus the slab key. ShowSlabData later parses the
                     // number back out of this name.
-                    PropertyNodeItem node1 = new PropertyNodeItem("LB" + key, num + "", m_path);
+                    PropertyNodeItem node1 = new PropertyNodeItem("LB" + key, childIndex + "", m_path);
                     child.Children.Add(node1);
                     node1.Children.Add(new PropertyNodeItem("工程表", m_propertyImagePath, ""));
-                    num++;
+                    childIndex++;
                 }
             }
 
@@ -747,12 +747,12 @@ namespace ZENTANOR.FenlabexToRevit
                         var keys = node.Tag.ToString().Split(';');
                         if (keys.Length > 1)
                         {
-                            var dr1 = from dr in ProjectDeal.DtColumnProject.Rows.OfType<DataRow>()
+                            var drs = from dr in ProjectDeal.DtColumnProject.Rows.OfType<DataRow>()
                                       where dr["StructFloor"].ToString() == keys[0] && dr["SerialNo"].ToString() == keys[1]
                                       select dr;
-                            var list1 = dr1.ToList();
+                            var list = drs.ToList();
                             var dt = ProjectDeal.DtColumnProject.Clone();
-                            list1.ForEach(dr => dt.Rows.Add(dr.ItemArray));
+                            list.ForEach(dr => dt.Rows.Add(dr.ItemArray));
                             m_showDatAction(dt, ShowName.ShowColumnOfRebar);
                         }
                     }
@@ -987,13 +987,13 @@ namespace ZENTANOR.FenlabexToRevit
                 if (dicStandInfo == null)
                     continue;
 
-                int num = 0;
+                int childIndex = 0;
                 foreach (var key in dicStandInfo.Keys)
                 {
-                    PropertyNodeItem node1 = new PropertyNodeItem(key, num + "", m_path);
+                    PropertyNodeItem node1 = new PropertyNodeItem(key, childIndex + "", m_path);
                     child.Children.Add(node1);
                     node1.Children.Add(new PropertyNodeItem("工程表", "", "") { Icon = m_propertyImagePath });
-                    num++;
+                    childIndex++;
                 }
             }
 
@@ -1098,13 +1098,13 @@ namespace ZENTANOR.FenlabexToRevit
                 var dicStandInfo = beamStandardInfo.GetStandardInfo(l.FloorNo, floors);
                 if (dicStandInfo == null)
                     continue;
-                int num = 0;
+                int childIndex = 0;
                 foreach (var key in dicStandInfo.Keys)
                 {
-                    PropertyNodeItem node1 = new PropertyNodeItem("LB" + key, num + "", m_path);
+                    PropertyNodeItem node1 = new PropertyNodeItem("LB" + key, childIndex + "", m_path);
                     child.Children.Add(node1);
                     node1.Children.Add(new PropertyNodeItem("工程表", m_propertyImagePath, ""));
-                    num++;
+                    childIndex++;
                 }
             }
 

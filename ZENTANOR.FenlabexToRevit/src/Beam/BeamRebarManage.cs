@@ -485,16 +485,16 @@ namespace ZENTANOR.FenlabexToRevit.Beam
 
             Dictionary<string, List<RebarData>> dic = groupKuaData(data);//获取梁的Kua分组数据
 
-            foreach (var item in dic.Keys)
+            foreach (var kuaName in dic.Keys)
             {
                 CDataKua ckua = new CDataKua();
-                ckua.Name = item;
-                Dictionary<string, List<RebarData>> dic2 = groupByRebarData2(dic[item]);//将查出来的梁按照Kua分组的梁列表利用编号进行编号的分组      
-                foreach (var item2 in dic2.Keys)
+                ckua.Name = kuaName;
+                Dictionary<string, List<RebarData>> rebarsByDivision = groupByRebarData2(dic[kuaName]);//将查出来的梁按照Kua分组的梁列表利用编号进行编号的分组      
+                foreach (var division in rebarsByDivision.Keys)
                 {
                     CDataRebar crebar = new CDataRebar();
-                    crebar.RebarDivision = item2;
-                    crebar.Datas = dic2[item2];
+                    crebar.RebarDivision = division;
+                    crebar.Datas = rebarsByDivision[division];
                     ckua.Rebars.Add(crebar);
                 }
                 ckuas.Add(ckua);

@@ -111,8 +111,8 @@ namespace ZENTANOR.FenlabexToRevit.Column
                                     try
                                     {
                                         m_hostObject = familyInstance;
-                                        var flag = CreateColumnRebarByCurve();
-                                        if (!flag)
+                                        var created = CreateColumnRebarByCurve();
+                                        if (!created)
                                         {
                                             count++;
                                         }
@@ -589,18 +589,18 @@ namespace ZENTANOR.FenlabexToRevit.Column
         private void CreateHookRebar(XYZ origin,XYZ xVec,XYZ yVec, HookInfo info,List<RebarData> gj)
         {
             var rebarInfo = new RebarInfo(gj[0]);
-            var item10 = gj.Where(t => t.HoopLimbCount == 2).ToList();
-            var item11 = gj.Where(t => t.HoopLimbCount == 1).ToList();
+            var closedTieRows = gj.Where(t => t.HoopLimbCount == 2).ToList();
+            var singleTieRows = gj.Where(t => t.HoopLimbCount == 1).ToList();
             int quantity = 0;
             var height = yVec.GetLength();
             double width = 0;
             double spacing;
-            if (item10.Count > 0)
+            if (closedTieRows.Count > 0)
             {
                 // Four-limb rows give (TotalLimbCount-2)/2 closed ties, since the outer hoop
                 // already supplies two limbs. Example: 6 limbs give 2 ties.
-                quantity = (item10[0].TotalLimbCount - 2) / 2;
-                width = item10[0].HorizontalLength.ConvertToAPI();
+                quantity = (closedTieRows[0].TotalLimbCount - 2) / 2;
+                width = closedTieRows[0].HorizontalLength.ConvertToAPI();
                 // A tie narrower than 0.1 feet in API units is refused, and no special ties are
                 // drawn for this face.
                 if (width.IsLess(0.1))
@@ -612,12 +612,12 @@ namespace ZENTANOR.FenlabexToRevit.Column
                 // The free height is split evenly between the closed ties and the single-limb
                 // ties, with one gap more than the number of ties.
                 spacing = (height - quantity * width) /
-                          (quantity + item11.Count() + 1);
+                          (quantity + singleTieRows.Count() + 1);
                 
             }
-            else if (item11.Count > 0)
+            else if (singleTieRows.Count > 0)
             {
-                spacing = height / (item11.Count() + 1);
+                spacing = height / (singleTieRows.Count() + 1);
             }
             else
             {
@@ -639,7 +639,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
                 noi++;
             }
             //2肢
-            if (item11.Count > 0)
+            if (singleTieRows.Count > 0)
             {
                 moveVec = yVec;
                 // The single-limb tie comes after the closed ties. It is pulled back by two bar
@@ -660,15 +660,15 @@ namespace ZENTANOR.FenlabexToRevit.Column
         /// </summary>
         private void ChangeSpeRebar(ColumnInfo columnInfo, string strBorH, List<Rebar> rebar)
         {
-            var item1 = strBorH == "B"
+            var sideBars = strBorH == "B"
                 ? columnInfo.BMidRebarInfo.OrderByDescending(t => t.Length).ToList()
                 : columnInfo.HMidRebarInfo.OrderByDescending(t => t.Length).ToList();
             var comparer = new Comparer();
-            var item2 = item1.Distinct(comparer);
+            var distinctLengths = sideBars.Distinct(comparer);
             // Nothing is adjusted unless the side bars have at least two distinct lengths.
-            if (item2.Count() < 2) return;
-            var item3 = item1[0];
-            var iCount1 = item1[0].Count;
+            if (distinctLengths.Count() < 2) return;
+            var longest = sideBars[0];
+            var iCount1 = sideBars[0].Count;
             var moved = new HashSet<int>();
             for (int i = 0; i < iCount1; i++)
             {
@@ -690,17 +690,17 @@ namespace ZENTANOR.FenlabexToRevit.Column
                     irowIndex = rebar.Count() / 2 + i * 2 < rebar.Count() ? rebar.Count() / 2 + i * 2 : rebar.Count() - 1;
                 }
 
-                rebar[iState].SetParameter("A", item1[0].Length);
-                rebar[irowIndex].SetParameter("A", item1[0].Length);
+                rebar[iState].SetParameter("A", sideBars[0].Length);
+                rebar[irowIndex].SetParameter("A", sideBars[0].Length);
                 var connerRebarInfo = columnInfo.ConnerRebarInfo.Min(t => t.Length);
                 // For DownMore bars, the bar is raised by the difference between the longest
                 // side-bar length and the shortest corner length, so its top lines up again.
-                if (item3.SpecilColumn==SpecilColumn.DownMore)
+                if (longest.SpecilColumn==SpecilColumn.DownMore)
                 {
                     if (moved.Add(iState))
-                        ElementTransformUtils.MoveElement(m_doc, rebar[iState].Id, new XYZ(0, 0, 1) * (item3.Length - connerRebarInfo));
+                        ElementTransformUtils.MoveElement(m_doc, rebar[iState].Id, new XYZ(0, 0, 1) * (longest.Length - connerRebarInfo));
                     if (moved.Add(irowIndex))
-                        ElementTransformUtils.MoveElement(m_doc, rebar[irowIndex].Id, new XYZ(0, 0, 1) * (item3.Length - connerRebarInfo));
+                        ElementTransformUtils.MoveElement(m_doc, rebar[irowIndex].Id, new XYZ(0, 0, 1) * (longest.Length - connerRebarInfo));
                 }
             }
         }

@@ -134,12 +134,12 @@ namespace ZENTANOR.FenlabexToRevit.Slab
 
         void CreateDetailCurve(List<SlabCurveData> datas)
         {
-            CurveArray array = new CurveArray();
+            CurveArray curves = new CurveArray();
             foreach (var item in datas)
             {
-                array.Append(item.CreateCurve);
+                curves.Append(item.CreateCurve);
             }
-            array.DrawDetailLines();
+            curves.DrawDetailLines();
         }
         /// <summary>
         /// 获取新的曲线集合
@@ -209,7 +209,7 @@ namespace ZENTANOR.FenlabexToRevit.Slab
         List<Curve> OrderByCurves(List<SlabCurveData> datas)
         {
             List<Curve> resultCurves = new List<Curve>();
-            double num = 1000;
+            double extension = 1000;
             //延长 花筋线，计算交点
             foreach (var curve in datas)
             {
@@ -217,20 +217,20 @@ namespace ZENTANOR.FenlabexToRevit.Slab
                 // If the offset edges already cross two or more neighbours, they are used as they
                 // are. Otherwise both curves are extended by 1000 so that they meet.
                 if (temp.Count > 1)
-                    num = 0;
+                    extension = 0;
                 else
-                    num = 1000;
+                    extension = 1000;
 
-                Curve curveUnBound = curve.NewCurve.ExtendLength(num);
+                Curve curveUnBound = curve.NewCurve.ExtendLength(extension);
                 List<XYZ> pts = new List<XYZ>();
                 foreach (var item in datas)
                 {
                     if (curve.ID.Equals(item.ID))
                         continue;
                     //延长
-                    Curve curveUnBound1 = item.NewCurve.ExtendLength(num);
+                    Curve otherUnBound = item.NewCurve.ExtendLength(extension);
                     //获得交点
-                    List<XYZ> points = curveUnBound1.GetIntersections(curveUnBound);
+                    List<XYZ> points = otherUnBound.GetIntersections(curveUnBound);
                     if (points != null)
                         pts.AddRange(points);
 
