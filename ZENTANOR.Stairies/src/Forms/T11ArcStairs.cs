@@ -329,29 +329,29 @@ namespace ZENTANOR.Stairies.Forms
         }
         protected bool ComputeStairsSpanSlope()
         {
-            var num = this.RisersNumberTotal;
-            if (num <= 0) { return false; }
+            var riserCount = this.RisersNumberTotal;
+            if (riserCount <= 0) { return false; }
             var btml = BaseLevel;
             var topMl = TopLevelR;
             if (btml == null || topMl == null) { return false; }
             var space = topMl.Elevation.FromAPI() - btml.Elevation.FromAPI();
             // Riser height is computed again here because this method also runs on its own when
             // the tread depth changes.
-            var ht = Math.Round(space / num, 0);
-            txtRiserHeight.Text = ht.ToString();
+            var riserHeight = Math.Round(space / riserCount, 0);
+            txtRiserHeight.Text = riserHeight.ToString();
 
-            var span1 = 0.0;
+            var stairSpan = 0.0;
             // With 梯梁1 the run has one tread fewer than risers: 18 risers at 260 give 17 × 260 =
             // 4420, otherwise 18 × 260 = 4680.
             if (this.StairBeamOption == StairBeamOptions.梯梁1)
             {
-                span1 = (num - 1) * this.TreadDepth;
+                stairSpan = (riserCount - 1) * this.TreadDepth;
             }
             else
             {
-                span1 = num * this.TreadDepth;
+                stairSpan = riserCount * this.TreadDepth;
             }
-            this.txtStairsSpan.Text = span1.ToString();
+            this.txtStairsSpan.Text = stairSpan.ToString();
             //计算角度
             var angle = Math.Atan(this.RiserHeight / this.TreadDepth);
             this.txtStairsSlope.Text = Math.Round(angle.ToAngle(), 1).ToString();

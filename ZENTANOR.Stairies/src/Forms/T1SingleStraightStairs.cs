@@ -538,9 +538,9 @@ namespace ZENTANOR.Stairies.Forms
                 this.drpRisersNumber.SelectedIndex = 0;
             }
 
-            int num = this.RisersNumberTotal;
+            int riserCount = this.RisersNumberTotal;
             // Zero means no riser configuration was selected, e.g. the rule array was empty.
-            if (num == 0)
+            if (riserCount == 0)
             {
                 MessageShowBase.Infomation("踏步数数据异常，请检查！");
                 return false;
@@ -558,9 +558,9 @@ namespace ZENTANOR.Stairies.Forms
         protected bool ComputeStairsSpanSlope()
         {
             //踏步及级数相关参数
-            int num = this.RisersNumberTotal;
+            int riserCount = this.RisersNumberTotal;
             // Guards the division by the riser count below.
-            if (num <= 0)
+            if (riserCount <= 0)
             {
                 return false;
             }
@@ -575,7 +575,7 @@ namespace ZENTANOR.Stairies.Forms
             var height1 = levelTop.Elevation.FromAPI() - levelBase.Elevation.FromAPI();
 
             //计算level下来的踏步高度，根据级数、踏步数 系统计算，只给用户显示
-            var levelsRiserHeight = Math.Round(height1 / num, 0);
+            var levelsRiserHeight = Math.Round(height1 / riserCount, 0);
 
             //给用户显示踏步高度及踏步宽度信息
             this.txtRiserHeight.Text = levelsRiserHeight.ToString();
@@ -586,11 +586,11 @@ namespace ZENTANOR.Stairies.Forms
             // fewer: 17 risers at 260 give 16 × 260 = 4160 instead of 4420.
             if (this.StairBeamOption == StairBeamOptions.YesPlatformBeam) //有平台梁时需要-1
             {
-                stairSpan = (num - 1) * this.TreadDepth;
+                stairSpan = (riserCount - 1) * this.TreadDepth;
             }
             else
             {
-                stairSpan = num * this.TreadDepth;
+                stairSpan = riserCount * this.TreadDepth;
             }
 
             this.txtStairsSpan.Text = stairSpan.ToString();

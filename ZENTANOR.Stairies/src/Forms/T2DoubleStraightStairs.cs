@@ -311,18 +311,18 @@ namespace ZENTANOR.Stairies.Forms
             {
                 drpRisersNumber.SelectedIndex = 0;
             }
-            int num = this.RisersNumberTotal;
+            int riserNum = this.RisersNumberTotal;
             // RisersNumberTotal is 0 when the list is empty or nothing is selected. It is checked
             // here before it is used as a divisor.
-            if (num == 0)
+            if (riserNum == 0)
             {
                 MessageShowBase.Infomation("踏步数数据异常，请检查！");
                 return false;
             }
             // The riser height is rounded to a whole unit. For a 3000 floor height and 20 risers,
             // it is 150.
-            double data = Math.Round(floorHeight / num, 0);
-            this.txtRiserHeight.Text = data.ToString();
+            double riserHeight = Math.Round(floorHeight / riserNum, 0);
+            this.txtRiserHeight.Text = riserHeight.ToString();
             ComputeStairsSpanSlope();
             return true;
         }
