@@ -1105,16 +1105,16 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
         /// </summary>
         public void Refurbish(Control col, double sum, List<double> value)
         {
-            string text = sum.ToString();
+            string expression = sum.ToString();
             double val;
             foreach (double v in value)
             {
                 val = v;
                 sum -= val;
-                text += " - " + val;
+                expression += " - " + val;
             }
-            text = sum.ToString();
-            col.Text = text;
+            expression = sum.ToString();
+            col.Text = expression;
         }
 
         private void btnCheck_Click(object sender, EventArgs e)

@@ -157,9 +157,9 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
         {
             // A disabled stiffener group means no stiffener spacings at all.
             if (!grpShu.Enabled) return new List<double>();
-            string str = txtEqualSpace.Text;
-            if (rdoNotEqual.Checked) str = txtNotEqualSpace.Text;
-            List<double> spaces = BeilengCommon.GetTxtSpace(str);
+            string spaceText = txtEqualSpace.Text;
+            if (rdoNotEqual.Checked) spaceText = txtNotEqualSpace.Text;
+            List<double> spaces = BeilengCommon.GetTxtSpace(spaceText);
             // Only an equal spacing given as exactly one value is expanded; in every other case
             // the parsed list is written back into the not-equal box, even when the equal option
             // is checked with several values.
@@ -262,14 +262,14 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
         /// </summary>
         public void Refurbish(Control col, double sum, List<double> value)
         {
-            string str = sum.ToString();
+            string expression = sum.ToString();
             foreach (double dou in value)
             {
                 sum = sum - dou;
-                str = str + " - " + dou;
+                expression = expression + " - " + dou;
             }
-            str = sum.ToString();
-            col.Text = str;
+            expression = sum.ToString();
+            col.Text = expression;
         }
         private void cboHoleCount1_TextChanged(object sender, EventArgs e)
         {
@@ -378,16 +378,16 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                         }
                     }
                     InitialShuSpace();
-                    int num = ElementDataStorage.GetElementData<int>(m_Element, DataEnum.角背楞边1孔数);
+                    int holeCount = ElementDataStorage.GetElementData<int>(m_Element, DataEnum.角背楞边1孔数);
                     // A missing stored count becomes 0, which disables that side's spacing boxes
                     // through the count TextChanged handler.
-                    cboHoleCount1.Text = num.ToString();
+                    cboHoleCount1.Text = holeCount.ToString();
                     vales = ElementDataStorage.GetElementData<IList<string>>(m_Element, DataEnum.角背楞边1穿墙孔横间距);
                     if (vales != null) txtHoleSpace1.Text = BeilengCommon.SpaceToString(vales);
                     vales = ElementDataStorage.GetElementData<IList<string>>(m_Element, DataEnum.角背楞边1穿墙孔纵间距);
                     if (vales != null) txtHeightSpace1.Text = BeilengCommon.SpaceToString(vales);
-                    num = ElementDataStorage.GetElementData<int>(m_Element, DataEnum.角背楞边2孔数);
-                    cboHoleCount2.Text = num.ToString();
+                    holeCount = ElementDataStorage.GetElementData<int>(m_Element, DataEnum.角背楞边2孔数);
+                    cboHoleCount2.Text = holeCount.ToString();
                     vales = ElementDataStorage.GetElementData<IList<string>>(m_Element, DataEnum.角背楞边2穿墙孔横间距);
                     if (vales != null) txtHoleSpace2.Text = BeilengCommon.SpaceToString(vales);
                     vales = ElementDataStorage.GetElementData<IList<string>>(m_Element, DataEnum.角背楞边2穿墙孔纵间距);
@@ -476,8 +476,8 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                 }
             }
 
-            int num = ElementDataStorage.GetElementData<int>(fi, DataEnum.角背楞边1孔数);
-            if (!HoleCount1.Equals(num)) return true;
+            int holeCount = ElementDataStorage.GetElementData<int>(fi, DataEnum.角背楞边1孔数);
+            if (!HoleCount1.Equals(holeCount)) return true;
             vales = ElementDataStorage.GetElementData<IList<string>>(fi, DataEnum.角背楞边1穿墙孔横间距);
             if (vales != null)
             {
@@ -488,8 +488,8 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
             {
                 if (!txtHeightSpace1.Text.Equals(BeilengCommon.SpaceToString(vales))) return true;
             }
-            num = ElementDataStorage.GetElementData<int>(fi, DataEnum.角背楞边2孔数);
-            if (!HoleCount2.Equals(num)) return true;
+            holeCount = ElementDataStorage.GetElementData<int>(fi, DataEnum.角背楞边2孔数);
+            if (!HoleCount2.Equals(holeCount)) return true;
             vales = ElementDataStorage.GetElementData<IList<string>>(fi, DataEnum.角背楞边2穿墙孔横间距);
             if (vales != null)
             {

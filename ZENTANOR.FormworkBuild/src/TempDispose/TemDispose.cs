@@ -244,18 +244,18 @@ namespace ZENTANOR.FormworkBuild.TempDispose
             }
             else ditBoard = Convert.ToDouble(this.txtMaxWidth.Text);
             // cNum counts whole 300 modules in the layout span. For example, a span of 4200 with a
-            // largest board of 3000 gives cNum 14 and num3 10. Those give one whole board and 4
-            // modules left, so the scheme is "3000*1+1200*1". num2 9 gives "2700*1+1500*1" and num1 8 gives
+            // largest board of 3000 gives cNum 14 and widestModules 10. Those give one whole board and 4
+            // modules left, so the scheme is "3000*1+1200*1". nextModules 9 gives "2700*1+1500*1" and thirdModules 8 gives
             // "2400*1+1800*1".
             int cNum = (int)disposeSpace / 300;
             // The three candidate board widths are the largest whole-module width and the next two
             // smaller ones. A width that comes out as zero or less when the largest board is
             // under 900 gives no scheme.
-            int num3 = (int)Math.Floor(ditBoard / 300);
-            int num2 = num3 - 1;
-            int num1 = num2 - 1;
-            object[] data = new[] { num3, num2, num1 }.Where(num => num > 0)
-                .Select(num => (object)GetString(num, cNum / num, cNum % num)).ToArray();
+            int widestModules = (int)Math.Floor(ditBoard / 300);
+            int nextModules = widestModules - 1;
+            int thirdModules = nextModules - 1;
+            object[] data = new[] { widestModules, nextModules, thirdModules }.Where(modules => modules > 0)
+                .Select(modules => (object)GetString(modules, cNum / modules, cNum % modules)).ToArray();
             return data;
         }
 
