@@ -254,9 +254,8 @@ namespace ZENTANOR.FormworkBuild.TempDispose
             int widestModules = (int)Math.Floor(ditBoard / 300);
             int nextModules = widestModules - 1;
             int thirdModules = nextModules - 1;
-            object[] data = new[] { widestModules, nextModules, thirdModules }.Where(modules => modules > 0)
+            return new[] { widestModules, nextModules, thirdModules }.Where(modules => modules > 0)
                 .Select(modules => (object)GetString(modules, cNum / modules, cNum % modules)).ToArray();
-            return data;
         }
 
         /// <summary>
