@@ -23,13 +23,13 @@ namespace ZENTANOR.Room.Forms
         /// True limits the sheet to the active view's level. False covers the whole building. Case
         /// 2 ignores it.
         /// </summary>
-        private bool flag;
+        private bool showLevel;
 
-        public ProjectSummarySheetForm(int value, bool flag)
+        public ProjectSummarySheetForm(int value, bool showLevel)
         {
             InitializeComponent();
             this.value = value;
-            this.flag = flag;
+            this.showLevel = showLevel;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -43,14 +43,14 @@ namespace ZENTANOR.Room.Forms
             {
                 case 0:
                     // A per-level sheet needs the active view to have a generating level.
-                    title = flag ? this.wrapper.Doc.ActiveView.GenLevel.Name + "室内装修工程量表" : "全楼室内工程量汇总表";
+                    title = showLevel ? this.wrapper.Doc.ActiveView.GenLevel.Name + "室内装修工程量表" : "全楼室内工程量汇总表";
                     IndoorDecorationClass indoorDecoration = new IndoorDecorationClass(wrapper);
-                    indoorDecoration.CreateProjectSummarySheet(this.decorationGrid, flag);
+                    indoorDecoration.CreateProjectSummarySheet(this.decorationGrid, showLevel);
                     break;
                 case 1:
-                    title = flag ? this.wrapper.Doc.ActiveView.GenLevel.Name + "外墙装修工程量汇总表" : "全楼外墙装修工程量汇总表";
+                    title = showLevel ? this.wrapper.Doc.ActiveView.GenLevel.Name + "外墙装修工程量汇总表" : "全楼外墙装修工程量汇总表";
                     ExteriorWallDecorationClass exteriorWallDecoration = new ExteriorWallDecorationClass(wrapper);
-                    exteriorWallDecoration.CreatProjectSheet(this.decorationGrid, flag);
+                    exteriorWallDecoration.CreatProjectSheet(this.decorationGrid, showLevel);
                     break;
                 case 2:
                     title = "室外装修构件工程量汇总表";
@@ -86,7 +86,7 @@ namespace ZENTANOR.Room.Forms
         {
             saveFileDialog1.Title = "导出" + this.Text;
             // Per-level sheets get the level name placed before the window title.
-            saveFileDialog1.FileName = flag ? this.wrapper.Doc.ActiveView.GenLevel.Name + this.Text : this.Text;
+            saveFileDialog1.FileName = showLevel ? this.wrapper.Doc.ActiveView.GenLevel.Name + this.Text : this.Text;
             saveFileDialog1.Filter = "Excel 97-2003工作簿|*.xls";
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {

@@ -140,8 +140,8 @@ namespace ZENTANOR.Room.Forms
                 this.cmbAreaFlag.SelectedItem = "使用";                
             }
             string category = this.cmbArcCategory.SelectedItem.ToString();
-            string flag = this.cmbAreaFlag.SelectedItem.ToString();
-            string type = category.Trim() + flag.Trim();
+            string areaFlag = this.cmbAreaFlag.SelectedItem.ToString();
+            string type = category.Trim() + areaFlag.Trim();
             // Residential uses the unit list; office and commercial switch to the zone list below.
             string[] userArray = userList1.ToArray();
             switch (type)
@@ -256,8 +256,8 @@ namespace ZENTANOR.Room.Forms
         private void AddRoomName()
         {
             string category = this.cmbArcCategory.SelectedItem.ToString();
-            string flag = this.cmbAreaFlag.SelectedItem.ToString();
-            string type = category + flag;
+            string areaFlag = this.cmbAreaFlag.SelectedItem.ToString();
+            string type = category + areaFlag;
             switch(type)
             {
                 case "住宅使用":

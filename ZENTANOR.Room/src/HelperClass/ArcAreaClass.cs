@@ -281,7 +281,7 @@ namespace ZENTANOR.Room.HelperClass
             return outRoomList.Sum(r => r.Area);
         }
 
-        private void SetAreaParam(Area area, List<Room> tempList, double sumArea = 0, bool flag = false)
+        private void SetAreaParam(Area area, List<Room> tempList, double sumArea = 0, bool isUnitScheme = false)
         {
             // A sumArea of zero means the area's own area is the base.
             var areaValue = sumArea == 0 ? area.Area : sumArea;
@@ -300,9 +300,9 @@ namespace ZENTANOR.Room.HelperClass
             commonArea = tempList.FindAll(p => p.GetParameterString("面积区分") == "公用").Sum(r => r.GetParameterDouble("有效面积"));
             // For example, 100 − 6 balcony − 2 canopy − 5 low-ceiling + 3 extra = 90.
             arcArea = areaValue - balconyArea - awningArea - otherArea + extraArea;
-            // The unit scheme (flag true) leaves shared area inside the structural figure. With 90
+            // The unit scheme (isUnitScheme true) leaves shared area inside the structural figure. With 90
             // building, 60 use, 10 auxiliary and 8 shared, it gives 20, against 12 otherwise.
-            struArea = flag ? arcArea - useArea - asisArea : arcArea - useArea - asisArea - commonArea;
+            struArea = isUnitScheme ? arcArea - useArea - asisArea : arcArea - useArea - asisArea - commonArea;
             // unitArea is set only in ExecuteCellAreaSheet. Until that has run it is zero, so
             // apportioned area is zero.
             apportArea = arcArea * unitArea;//分摊面积
