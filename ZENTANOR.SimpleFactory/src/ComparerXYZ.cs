@@ -7,20 +7,20 @@ namespace ZENTANOR.SimpleFactory
     {
         public int Compare(XYZ x, XYZ y)
         {
-            var flag = 0;
+            var order = 0;
 
             // X values are compared exactly with no tolerance, so points a rounding error apart in
             // X are ordered by X rather than by Y.
             if (x.X == y.X)
             {
-                if (x.Y > y.Y) flag = 1;
-                else if (x.Y < y.Y) flag = -1;
+                if (x.Y > y.Y) order = 1;
+                else if (x.Y < y.Y) order = -1;
             }
-            else if (x.X > y.X) flag = 1;
-            else if (x.X < y.X) flag = -1;
+            else if (x.X > y.X) order = 1;
+            else if (x.X < y.X) order = -1;
 
             // Z is never read, so points differing only in Z compare as equal (0).
-            return flag;
+            return order;
         }
     }
 }

@@ -214,7 +214,7 @@ namespace ZENTANOR.SimpleFactory {
             }
             //3.生成天沟
             if (checkBox1.Checked && roof != null) {
-                ReferenceArray array = new ReferenceArray();
+                ReferenceArray gutterEdges = new ReferenceArray();
                 List<Edge> edges = roof.GetEdges();
                 List<double> zValues = new List<double>();
                 List<Edge> horEdges = new List<Edge>();
@@ -224,12 +224,12 @@ namespace ZENTANOR.SimpleFactory {
                 // accept, so the try/catch keeps just the horizontal edges that can carry a
                 // gutter. The probe is then deleted and the whole transaction is rolled back, so
                 // nothing from this step stays in the model.
-                Gutter gutter1 = wrapper.DocCreater.NewGutter(null, new ReferenceArray());
+                Gutter probeGutter = wrapper.DocCreater.NewGutter(null, new ReferenceArray());
                 foreach (Edge edge in edges) {
                         bool bHoriz = edge.AsCurve().IsHorizontal3D();
                         if (bHoriz) {
                             try {
-                                gutter1.AddSegment(edge.Reference);
+                                probeGutter.AddSegment(edge.Reference);
                                 horEdges.Add(edge);
                                 zValues.Add(edge.AsCurve().StartPoint().Z);
                             } catch {
@@ -237,7 +237,7 @@ namespace ZENTANOR.SimpleFactory {
                             }
                         }
                 }
-                wrapper.Doc.DeleteVer(gutter1);
+                wrapper.Doc.DeleteVer(probeGutter);
                 tsx.RollBack();
                 zValues.Sort();
                 // If no edge was accepted, the array stays empty. NewGutter is still called with
@@ -246,7 +246,7 @@ namespace ZENTANOR.SimpleFactory {
                     double zmin = zValues[0];
                     foreach (Edge horEdge in horEdges) {
                         if (horEdge.AsCurve().StartPoint().Z.IsEqual(zmin)) {
-                            array.Append(horEdge.Reference);
+                            gutterEdges.Append(horEdge.Reference);
                         }
                     }
                 }
@@ -254,7 +254,7 @@ namespace ZENTANOR.SimpleFactory {
                 ts = new Transaction(wrapper.Doc, Guid.NewGuid().ToString());
                 try {
                     ts.Start();
-                    wrapper.DocCreater.NewGutter(gutterType, array);
+                    wrapper.DocCreater.NewGutter(gutterType, gutterEdges);
                     ts.Commit();
                 }catch{
                     ts.RollBack();
