@@ -110,7 +110,7 @@ namespace ZENTANOR.RAWall.Forms
 
             double[] dist = new double[] { 500.0, 1000, 1200, 1500, 2000 };
 
-            double[] num = new double[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20 };
+            double[] divisionCounts = new double[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20 };
 
             object[] ynLabel = new object[] { "Yes", "No" };
 
@@ -118,14 +118,14 @@ namespace ZENTANOR.RAWall.Forms
             // The trailing 3 selects the fourth list entry as the default: 1500 for spacing and 4
             // for count. The getters fall back to the same 1500 and 4.
             vertEditItems.Add(new MEListNumberItem(Labels.SPACING_LENGTH_HORIZ, dist, 3));
-            vertEditItems.Add(new MEListNumberItem(Labels.SPACING_NUM_DIVISIONS_HORIZ, num, 3));
+            vertEditItems.Add(new MEListNumberItem(Labels.SPACING_NUM_DIVISIONS_HORIZ, divisionCounts, 3));
             // The adjust-border value is read back as a plain string and compared with "Yes". The
             // labels here and in AdjustBorderH/AdjustBorderV must match.
             vertEditItems.Add(new MEListItem(Labels.CURTAINGRID_ADJUST_BORDER_HORIZ, ynLabel, true, 1));
 
             horizEditItems.Add(new MEListItem(Labels.SPACING_LAYOUT_VERT, ComboBoxExtend.CreateKeyValueItems(vals, label1), true, 0));
             horizEditItems.Add(new MEListNumberItem(Labels.SPACING_LENGTH_VERT, dist, 3));
-            horizEditItems.Add(new MEListNumberItem(Labels.SPACING_NUM_DIVISIONS_VERT, num, 3));
+            horizEditItems.Add(new MEListNumberItem(Labels.SPACING_NUM_DIVISIONS_VERT, divisionCounts, 3));
             horizEditItems.Add(new MEListItem(Labels.CURTAINGRID_ADJUST_BORDER_VERT, ynLabel, true, 1));
 
             List<MullionType> mullionTypes = this.wrapper.Doc.FilterElements<MullionType>(null);
@@ -1067,20 +1067,20 @@ namespace ZENTANOR.RAWall.Forms
                     this.txtTopOffSet.Text = "0";
                 }
 
-                bool flag = false;
-                foreach (Level lvl1 in levelInfos.Levels)
+                bool foundHigherLevel = false;
+                foreach (Level otherLevel in levelInfos.Levels)
                 {
-                    if (System.Math.Round(lvl1.Elevation, 2) > System.Math.Round(lvl.Elevation, 2))
+                    if (System.Math.Round(otherLevel.Elevation, 2) > System.Math.Round(lvl.Elevation, 2))
                     {
-                        if (!flag)
+                        if (!foundHigherLevel)
                         {
                             // The list is cleared only when the first higher level is found. If no
                             // level is higher, the old list is kept until the block below.
                             this.drpTopLevels.Items.Clear();
-                            flag = true;
+                            foundHigherLevel = true;
                         }
 
-                        this.drpTopLevels.Items.Add(ComboBoxExtend.CreateKeyValueItem(lvl1));
+                        this.drpTopLevels.Items.Add(ComboBoxExtend.CreateKeyValueItem(otherLevel));
                     }
                 }
 
@@ -1091,7 +1091,7 @@ namespace ZENTANOR.RAWall.Forms
 
                 // No higher level exists, so the top becomes the base level itself with a 4000
                 // offset. This gives the wall a height.
-                if (!flag)
+                if (!foundHigherLevel)
                 {
                     this.drpTopLevels.Items.Clear();
                     this.drpTopLevels.Items.Add(ComboBoxExtend.CreateKeyValueItem(lvl));
