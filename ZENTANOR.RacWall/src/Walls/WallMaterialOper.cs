@@ -589,15 +589,15 @@ namespace ZENTANOR.RacWall.Walls
 
             if (value != "")
             {
-                string[] array = value.Split('|');
+                string[] xracFields = value.Split('|');
                 // The XRac data is used only when it splits into exactly three '|' fields.
                 // Otherwise the name falls back to the wall name plus the suffix.
-                if (array.Length == 3)
+                if (xracFields.Length == 3)
                 {
                     // The type name is built as XRac field 0, field 1, width and suffix. A longer
                     // existing name that starts with this prefix is reused. This lets "…-F1" be
                     // found when "…-F" is built, as the original note describes.
-                    typeName = array[0] +" - "+ array[1] + " - " + width + " - " + mtype;
+                    typeName = xracFields[0] +" - "+ xracFields[1] + " - " + width + " - " + mtype;
 
                     //避免喜静里三种墙体墙名有包含的关系
                     //新风廊-喜静条式-200-F与新风廊-喜静条式-200-F1。把F算的在F1里。
@@ -611,11 +611,11 @@ namespace ZENTANOR.RacWall.Walls
                     int number = 0;
                     foreach (WallType wt in wallTypes)
                     {
-                        if (wt.Name.Contains(array[0])&&wt.Name.Contains(array[1])&&wt.Name.Contains(mtype))
+                        if (wt.Name.Contains(xracFields[0])&&wt.Name.Contains(xracFields[1])&&wt.Name.Contains(mtype))
                             number++;
                     }
                     number++;
-                    typeName = array[0] + " - " + array[1] + " - " + width + " - " + mtype + number.ToString();
+                    typeName = xracFields[0] + " - " + xracFields[1] + " - " + width + " - " + mtype + number.ToString();
                     wallType = wall.WallType.DuplicateT(typeName);
                 }
             }
