@@ -368,11 +368,11 @@ namespace ZENTANOR.Roof.LightBars
             this.cbProfile.DataBindT<Family>(lstFamilys);
             // The choice order is the saved selection first, then the family named 采光带, then the
             // first family. An empty list would make SelectedIndex = 0 throw.
-            bool flag = this.LoadFormData("cbProfile");
-            if (!flag)
+            bool selected = this.LoadFormData("cbProfile");
+            if (!selected)
             {
-                flag = this.cbProfile.SelectItemByValue("采光带");
-                if (!flag)
+                selected = this.cbProfile.SelectItemByValue("采光带");
+                if (!selected)
                     this.cbProfile.SelectedIndex = 0;
             }
         }
@@ -413,8 +413,8 @@ namespace ZENTANOR.Roof.LightBars
             }
             // A saved selection for cbType takes priority, and the first type is the fallback, so
             // the grid is always filled from some symbol.
-            bool flag = this.LoadFormData("cbType");
-            if (!flag)
+            bool selected = this.LoadFormData("cbType");
+            if (!selected)
                 this.cbType.SelectedIndex = 0;
         }
 
