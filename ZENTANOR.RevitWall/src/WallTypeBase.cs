@@ -412,12 +412,12 @@ namespace ZENTANOR.RevitWall
                         // that name.
                         if (addWallType && wt.Name.Equals(wallTypeName))
                         {
-                            int num=1;
-                            wallTypeName = wt.Name + " " + num;
+                            int suffix=1;
+                            wallTypeName = wt.Name + " " + suffix;
                             while (wrapper.Doc.FindWallType(wallTypeName) != null)
                             {
-                                num++;
-                                wallTypeName = wt.Name + " " + num;
+                                suffix++;
+                                wallTypeName = wt.Name + " " + suffix;
                             }
                           
                         }

@@ -30,9 +30,9 @@ namespace ZENTANOR.RevitWall
         }
         private void frmSect_DoDealElement(ElementSelectEventArgs e)
         {
-            List<Element> list1 = e.SelectElement;
+            List<Element> selected = e.SelectElement;
             // An empty or null pick does nothing and leaves the selection form visible.
-            if (list1 != null && list1.Count > 0)
+            if (selected != null && selected.Count > 0)
             {
                 // The selection form is hidden while the modal editor runs so the two windows do
                 // not compete.
@@ -41,7 +41,7 @@ namespace ZENTANOR.RevitWall
                 {
                     Openings.OpeningEdit openingEdit = new Openings.OpeningEdit();
                     // Every picked element is passed on as a FamilyInstance.
-                    openingEdit.SetElementList(list1.ToList<FamilyInstance>());
+                    openingEdit.SetElementList(selected.ToList<FamilyInstance>());
                     openingEdit.StartPosition = FormStartPosition.Manual;
                     // Places the editor in the top-right corner of the primary screen's working
                     // area, 5 pixels in from the right and top edges.

@@ -122,8 +122,8 @@ namespace ZENTANOR.RevitWall.Openings
             if (cboDoor.Items.Count > 0)
                 cboDoor.SelectedIndex = 0;
             // Sill heights in millimetres; negative values place the opening below the level.
-            int[] array = { -100, -50, 0, 50, 100, 150, 200, 300, 500, 600, 800, 1000 };
-            cboHeight.DataSource = array;
+            int[] sillHeights = { -100, -50, 0, 50, 100, 150, 200, 300, 500, 600, 800, 1000 };
+            cboHeight.DataSource = sillHeights;
             cboHeight.Text = "0";
         }
 

@@ -22,8 +22,8 @@ namespace ZENTANOR.RevitWall.WallModify
         {
             while (true)
             {
-                var list = wrapper.UIApp.WindowSelectElement("框选取消融合的墙", SelectionFilters.Wall);
-                if (list == null)
+                var walls = wrapper.UIApp.WindowSelectElement("框选取消融合的墙", SelectionFilters.Wall);
+                if (walls == null)
                 {
                     return Autodesk.Revit.UI.Result.Succeeded;
                 }
@@ -33,21 +33,21 @@ namespace ZENTANOR.RevitWall.WallModify
                 trans.Start();
                 try
                 {
-                    foreach (var element in list)
+                    foreach (var element in walls)
                     {
                         var ids = JoinGeometryUtils.GetJoinedElements(element.Document, element);
                         foreach (var id in ids)
                         {
-                            var obj = wrapper.Doc.GetElement(id);
+                            var joined = wrapper.Doc.GetElement(id);
                             // Only structural and architectural columns are unjoined. Joins with
                             // other categories are kept.
-                            if (obj.Category.Id.IntegerValue == (int)BuiltInCategory.OST_StructuralColumns || obj.Category.Id.IntegerValue == (int)BuiltInCategory.OST_Columns)
+                            if (joined.Category.Id.IntegerValue == (int)BuiltInCategory.OST_StructuralColumns || joined.Category.Id.IntegerValue == (int)BuiltInCategory.OST_Columns)
                             {
                                 // The join is checked again before unjoining. This guards against
                                 // ids that are not joined at this point.
-                                if (JoinGeometryUtils.AreElementsJoined(element.Document, element, obj))
+                                if (JoinGeometryUtils.AreElementsJoined(element.Document, element, joined))
                                 {
-                                    JoinGeometryUtils.UnjoinGeometry(element.Document, element, obj);
+                                    JoinGeometryUtils.UnjoinGeometry(element.Document, element, joined);
                                 }
                             }
                         }
