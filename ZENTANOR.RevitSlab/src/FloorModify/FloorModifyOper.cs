@@ -50,21 +50,21 @@ namespace ZENTANOR.RevitSlab.FloorModify
         /// <summary>
         /// 修改板，修改板类型或修改板参数
         /// </summary>
-        public Result ModifyFloor(Element element, int i,Boolean flag=false)
+        public Result ModifyFloor(Element element, int i,Boolean pickedOnly=false)
         {
             // Must run before the form opens, since the form reads level, offset and thickness
             // from this object.
             GetFloorData(element);
             Floor floor = element as Floor;
-            List<Element> list = wrapper.Doc.FilterElements(typeof(Floor));
+            List<Element> floors = wrapper.Doc.FilterElements(typeof(Floor));
             // Keeps only floors sharing the picked floor's name, so one edit changes every floor
             // of that type.
-            list.RemoveAll(p => p.Name != floor.Name);
-            // With flag set, only the picked floor is changed.
-            if (flag == true)
+            floors.RemoveAll(p => p.Name != floor.Name);
+            // With pickedOnly set, only the picked floor is changed.
+            if (pickedOnly == true)
             {
-                list.Clear();
-                list.Add(floor);
+                floors.Clear();
+                floors.Add(floor);
             }
             // This check follows GetFloorData and the name filter, both of which already
             // dereference the floor.
@@ -81,7 +81,7 @@ namespace ZENTANOR.RevitSlab.FloorModify
                     case 0:// 修改弧形板
                         break;
                     case 1:// 修改结构板
-                        ModifyStruFloor(list);
+                        ModifyStruFloor(floors);
                         break;
                     default:
                         break;

@@ -43,13 +43,13 @@ namespace ZENTANOR.RevitSlab.Floors
             {
                 // A floor that joins more than one group merges those groups into the first one;
                 // only floors that join no group start a new one.
-                bool flag = false;
+                bool joinedGroup = false;
                 List<Floor> target = null;
                 foreach (List<Floor> item in listFloors)
                 {
                     if (item.Count > 0 && floor.CanCombine(item))
                     {
-                        flag = true;
+                        joinedGroup = true;
                         if (target == null)
                         {
                             target = item;
@@ -62,7 +62,7 @@ namespace ZENTANOR.RevitSlab.Floors
                         }
                     }
                 }
-                if (!flag)
+                if (!joinedGroup)
                 {
                     List<Floor> floorList = new List<Floor>();
                     floorList.Add(floor);

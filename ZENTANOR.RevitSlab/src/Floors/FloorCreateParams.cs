@@ -189,14 +189,14 @@ namespace ZENTANOR.RevitSlab.Floors
                     if (frmCreate.IsInnerLine && filter1 != null)
                     {
                         List<CurveArray> backList = new List<CurveArray>();
-                        foreach (CurveArray array in listClosedLoops)
+                        foreach (CurveArray loop in listClosedLoops)
                         {
-                            backList.Add(array);
+                            backList.Add(loop);
                         }
                         listClosedLoops.Clear();
-                        foreach (CurveArray array in backList)
+                        foreach (CurveArray loop in backList)
                         {
-                            CurveArray newArray = ClosedArea.GetInterCurves(wrapper, array.ToList(), filter1, level.Elevation);
+                            CurveArray newArray = ClosedArea.GetInterCurves(wrapper, loop.ToList(), filter1, level.Elevation);
                             if (newArray != null)
                             {
                                 listClosedLoops.Add(newArray);

@@ -224,11 +224,11 @@ namespace ZENTANOR.RevitSlab.Verandah
             }
             Bitmap bitmap = ResourceVerandah.tBeam;
             this.picPlanView.Image = bitmap;
-            string str2 = "ZENTANOR.RevitSlab.Verandah." + this.VerandahBeamStyle.ToString();
+            string className = "ZENTANOR.RevitSlab.Verandah." + this.VerandahBeamStyle.ToString();
             // The style enum name must match a class name in the assembly holding VerandahSetup;
             // CreateInstance returns null for an unknown name, and the cast gives null for a type
             // that is not an IVerandahBeam, leaving the grid's previous rows in place.
-            this.m_VerandahBeam = Assembly.GetAssembly(typeof(VerandahSetup)).CreateInstance(str2) as IVerandahBeam;
+            this.m_VerandahBeam = Assembly.GetAssembly(typeof(VerandahSetup)).CreateInstance(className) as IVerandahBeam;
             DataTable sectionPara = (this.m_VerandahBeam == null) ? null : this.m_VerandahBeam.GetSectionPara();
             if ((sectionPara != null) && (sectionPara.Rows.Count > 0))
             {

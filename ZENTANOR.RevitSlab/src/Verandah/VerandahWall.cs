@@ -104,8 +104,8 @@ namespace ZENTANOR.RevitSlab.Verandah
             // The class is found by name, so each style value needs a class with the same name in
             // this namespace that implements IVerandahWall. If none is found, m_VerandahSub is
             // null and the grid keeps its previous rows.
-            string str = "ZENTANOR.RevitSlab.Verandah." + VerandahWallStyle.ToString();
-            m_VerandahSub = Assembly.GetAssembly(typeof(VerandahSetup)).CreateInstance(str) as IVerandahWall;
+            string className = "ZENTANOR.RevitSlab.Verandah." + VerandahWallStyle.ToString();
+            m_VerandahSub = Assembly.GetAssembly(typeof(VerandahSetup)).CreateInstance(className) as IVerandahWall;
             DataTable dt = (m_VerandahSub == null) ? null : m_VerandahSub.GetSectionPara();
             if (dt != null && dt.Rows.Count > 0)
             {
