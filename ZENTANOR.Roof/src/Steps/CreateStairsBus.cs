@@ -50,10 +50,10 @@ namespace ZENTANOR.Roof.Steps
                 {
                     setup = new Stairs1(m_parenthWnd, false);
                 }
-                bool flag = true;
+                bool repeat = true;
                 // The dialog reopens after each placement until the user cancels, and cancelling
                 // ends the command as Succeeded.
-                while (flag)
+                while (repeat)
                 {
                     DialogResult result = setup.ShowDialog();
                     if (result == DialogResult.Cancel) { break; }

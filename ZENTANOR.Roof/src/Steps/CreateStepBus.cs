@@ -41,7 +41,7 @@ namespace ZENTANOR.Roof.Steps
                     return Result.Cancelled;
                 }
                 IntPtr intPtr=RevitProcess.GetMainWindowHandle();
-                Dictionary<string, object> dictionary=null;
+                Dictionary<string, object> typeParams=null;
                 double wallHeight=0;
                 double slope=0;
                 Step1 frmSetup;
@@ -54,10 +54,10 @@ namespace ZENTANOR.Roof.Steps
                     frmSetup=new Step1(intPtr, false);
                 }
 
-                bool flag=true;
-                // flag is never cleared, so only Cancel, a failed wall pick or an exception ends
+                bool repeat=true;
+                // repeat is never cleared, so only Cancel, a failed wall pick or an exception ends
                 // the loop.
-                while (flag)
+                while (repeat)
                 {
                     if (frmSetup.ShowDialog()==DialogResult.Cancel)
                     {
@@ -87,10 +87,10 @@ namespace ZENTANOR.Roof.Steps
                         }
 
                         //获取项目数据
-                        frmSetup.GetTypeParams(out dictionary);
+                        frmSetup.GetTypeParams(out typeParams);
                         //查找类型相关的族参数
                         NamedParamSet namedParamSet=new NamedParamSet();
-                        foreach (KeyValuePair<string, object> keyValuePair in dictionary)
+                        foreach (KeyValuePair<string, object> keyValuePair in typeParams)
                         {
                             // Every dialog value must parse as a number; a non-numeric entry
                             // throws and is reported by the outer catch.
@@ -162,17 +162,17 @@ namespace ZENTANOR.Roof.Steps
 
         private FamilySymbol GetNewProfileSymbol(double height, Step1 setup)
         {
-            Dictionary<string, object> dictionary=null;
+            Dictionary<string, object> typeParams=null;
             //获取当前主体轮廓族类型下的参数字典（这些参数值是用户修改过的，如果用户没修改，那么参数值等于族类型下各参数的值）
-            setup.GetTypeParams(out dictionary);
+            setup.GetTypeParams(out typeParams);
             string typeName=setup.typeName;
             if (typeName.Contains("基于墙"))
             {
                 // Throws if the dialog already returned a BH key.
-                dictionary.Add("BH", height);
+                typeParams.Add("BH", height);
             }
             //从族模板基础上获取【新的族的类型】
-            FamilySymbol newWallProfileSymbol=familySymbol.Family.GetFamilySymbol(dictionary);
+            FamilySymbol newWallProfileSymbol=familySymbol.Family.GetFamilySymbol(typeParams);
             return newWallProfileSymbol;
         }
 
