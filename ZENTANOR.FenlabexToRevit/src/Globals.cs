@@ -297,8 +297,7 @@ namespace ZENTANOR.FenlabexToRevit
                 {
                     BinaryFormatter deserializer = new BinaryFormatter();
                     deserializer.Binder = new Binder();
-                    SaveRebarData srd = deserializer.Deserialize(stream) as SaveRebarData;
-                    return srd;
+                    return deserializer.Deserialize(stream) as SaveRebarData;
                 }
 
             }

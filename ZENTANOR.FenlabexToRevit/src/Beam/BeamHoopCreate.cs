@@ -675,8 +675,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             double hoopDia = BeamRebarBase.GetHoopRebarDia(rData.DefId);
             // The first row sits one full gap above the bottom cover, stirrup and half a bar,
             // matching the equal split from GetConstructionBarVerSpace.
-            double originHeight = rData.ProtectThick + hoopDia + rData.RebarDia / 2 + rebarSpace;
-            return originHeight;
+            return rData.ProtectThick + hoopDia + rData.RebarDia / 2 + rebarSpace;
         }
 
         private double GetConstructionBarVerSpace(RebarData constructionBar, double beamHeight)
@@ -686,8 +685,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
             // Clear height split into (waist bars / 2 + 1) equal gaps, one row of waist bars per
             // side. Example: height 600, cover 25, stirrup 8, top bar 20 and 4 waist bars give
             // (600 - 50 - 8 - 20) / 3 = 174.
-            double space = (beamHeight - constructionBar.ProtectThick * 2 - hoopRebarDia - throughBarDia) / (constructionBar.RebarCount / 2 + 1);
-            return space;
+            return (beamHeight - constructionBar.ProtectThick * 2 - hoopRebarDia - throughBarDia) / (constructionBar.RebarCount / 2 + 1);
         }
 
         protected void frmPF_DoFreshParenForm(OperateEventArgs e)

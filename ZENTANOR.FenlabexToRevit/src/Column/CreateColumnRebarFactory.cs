@@ -284,8 +284,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
             CreateHook(columnInfo, hookRebarInfo, hookInfo);
             var hookDia = hookInfo.RebarBarType.BarDiameter;
             CreateRectangleColumn(columnInfo, hookDia, columnRebars);
-            var lindRebar = columnRebars.OrderBy(r => r.Key).ToList();
-            return lindRebar;
+            return columnRebars.OrderBy(r => r.Key).ToList();
         }
 
         /// <summary>

@@ -116,8 +116,7 @@ namespace ZENTANOR.FenlabexToRevit.Column
             pList.Add(new XYZ(point1.X, point4.Y, point1.Z));
             // The corners are rotated about the column location by the column's rotation, so the
             // rectangle follows the orientation of the instance.
-            var list = pList.Select(t => t.PointRotate(angle, xyz)).ToList();
-            return list;
+            return pList.Select(t => t.PointRotate(angle, xyz)).ToList();
         }
 
         /// <summary>
