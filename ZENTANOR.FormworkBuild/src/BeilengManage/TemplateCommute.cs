@@ -180,8 +180,7 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
             var newLine = line.ExtendStart(1000).ToLine();
             if (isExtendEnd)
                 newLine = line.ExtendEnd(1000).ToLine();
-            var crosspt = newLine.GetIntersection(otherLine);
-            return crosspt;
+            return newLine.GetIntersection(otherLine);
         }
 
         /// <summary>
