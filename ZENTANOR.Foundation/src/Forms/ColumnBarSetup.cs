@@ -134,8 +134,7 @@ namespace ZENTANOR.Foundation.Forms
                         break;
                 }
                 // An unmatched type leaves the family name empty.
-                ColBarFamilyFileService service = new ColBarFamilyFileService(str);
-                return service;
+                return new ColBarFamilyFileService(str);
             }
         }
 

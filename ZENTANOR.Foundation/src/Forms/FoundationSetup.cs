@@ -69,8 +69,7 @@ namespace ZENTANOR.Foundation.Forms
                 // Every derived form must implement IFoundationSetup, or this cast throws at run
                 // time.
                 FoundationCreate cmd = new FoundationCreate(wrapper, (IFoundationSetup)this);
-                var rlt=cmd.Execute();
-                return rlt;
+                return cmd.Execute();
             });
         }
     }
