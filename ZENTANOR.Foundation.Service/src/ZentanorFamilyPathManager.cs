@@ -18,8 +18,7 @@ namespace ZENTANOR.Foundation.Service
                 // Every family service builds its search path from this folder, so moving the
                 // install folder changes all lookups.
                 string strBasePath = AppBaseInfo.AppRunPath;
-                string strFullPath = Path.Combine(strBasePath, "ZentanorFamily");
-                return strFullPath;  
+                return Path.Combine(strBasePath, "ZentanorFamily");
             }
         }
     }
