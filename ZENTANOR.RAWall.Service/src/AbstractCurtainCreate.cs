@@ -64,8 +64,7 @@ namespace ZENTANOR.RAWall.Service
             // The location curve is moved to the top level's elevation before the wall is built,
             // whatever Z the picked curve had.
             data.LCurve = curve.NewZ(Config.TopLevelR.Elevation);
-            Wall wall = data.NewWall();
-            return wall;
+            return data.NewWall();
         }
 
         private bool PredicateHandle(Element element)
