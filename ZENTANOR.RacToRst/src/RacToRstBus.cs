@@ -828,8 +828,7 @@ namespace ZENTANOR.RacToRst
       XYZ end = row["EndPoint"].ToString().ToXYZ(1.0, false);
       double bulege = row["Bulge"].ToString().ToDouble();
       XYZPair pair = new XYZPair(start, end);
-      Curve curve = pair.NewCurve(bulege);
-      return curve;
+      return pair.NewCurve(bulege);
     }
 
     private CurveArray GetCurves(string strDefId)
