@@ -452,8 +452,7 @@ namespace ZENTANOR.RevitWall
         {
             get
             {
-                double val = txtWallHeight.Text.ToDouble();
-                return val;
+                return txtWallHeight.Text.ToDouble();
             }
         }
 

@@ -344,8 +344,7 @@ namespace ZENTANOR.RevitWall.Walls
             // The sweep angles are copied from the old wall. Only the centre and the radius come
             // from the reference.
             arc.GetArcAngle(out radian, out angle);
-            Arc newArc = PubMethodR.NewArc(referArc.Center, referArc.Radius - d, radian, angle, XYZ.BasisX, XYZ.BasisY);
-            return newArc;
+            return PubMethodR.NewArc(referArc.Center, referArc.Radius - d, radian, angle, XYZ.BasisX, XYZ.BasisY);
         }
 
         /// <summary>
