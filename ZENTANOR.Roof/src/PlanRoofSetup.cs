@@ -140,8 +140,7 @@ namespace ZENTANOR.Roof
                 }
                 // The flags are OR-ed, so several boundary sources can be combined; for example,
                 // wall plus grid gives Wall | Grid.
-                RoofCreateTypes createType = createFrame | createBeam | createGrid | createPlan;
-                return createType; 
+                return createFrame | createBeam | createGrid | createPlan;
             }
         }
 

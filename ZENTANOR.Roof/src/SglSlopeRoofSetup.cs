@@ -231,8 +231,7 @@ namespace ZENTANOR.Roof
                 // Each flag is None when unticked, so OR-ing them yields only the ticked sources,
                 // e.g. wall plus grid gives Wall | Grid; the grid box starts ticked in the
                 // designer.
-                RoofCreateTypes createType = wallType | beamType | gridType | planType;
-                return createType;
+                return wallType | beamType | gridType | planType;
             }
         }
         #endregion

@@ -172,8 +172,7 @@ namespace ZENTANOR.Roof.Steps
                 typeParams.Add("BH", height);
             }
             //从族模板基础上获取【新的族的类型】
-            FamilySymbol newWallProfileSymbol=familySymbol.Family.GetFamilySymbol(typeParams);
-            return newWallProfileSymbol;
+            return familySymbol.Family.GetFamilySymbol(typeParams);
         }
 
     }
