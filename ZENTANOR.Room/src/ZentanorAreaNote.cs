@@ -25,8 +25,7 @@ namespace ZENTANOR.Room
             if (!wrapper.Doc.GoToPlanView()) { return Result.Cancelled; }
 
             RoomAndAreaNote noteClass = new RoomAndAreaNote(wrapper);
-            var r = noteClass.Execute(1);
-            return r;
+            return noteClass.Execute(1);
         }
     }
 }

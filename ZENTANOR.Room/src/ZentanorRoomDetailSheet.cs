@@ -33,8 +33,7 @@ namespace ZENTANOR.Room
 
             var roomSheet = new RoomDetailSheetClass(wrapper);
             // The result of the schedule class becomes the command result unchanged.
-            var re = roomSheet.Execute();
-            return re;
+            return roomSheet.Execute();
         }
     }
  

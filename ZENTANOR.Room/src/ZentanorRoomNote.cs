@@ -25,8 +25,7 @@ namespace ZENTANOR.Room
 
             RoomAndAreaNote noteClass = new RoomAndAreaNote(wrapper);
             // The note class's result is returned as is.
-            var r = noteClass.Execute(0);
-            return r;
+            return noteClass.Execute(0);
         }
     }
 }

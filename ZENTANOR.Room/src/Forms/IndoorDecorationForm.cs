@@ -101,8 +101,7 @@ namespace ZENTANOR.Room.Forms
             {
                 // Names are split on commas and spaces, and empty parts are dropped. "A, B" gives
                 // ["A","B"], and a name containing a space comes back as separate parts.
-                string[] names = cmbName.Text.Split(new char[] {',',' '}, StringSplitOptions.RemoveEmptyEntries);
-                return names;
+                return cmbName.Text.Split(new char[] {',',' '}, StringSplitOptions.RemoveEmptyEntries);
             }
         }
         #region 图集
