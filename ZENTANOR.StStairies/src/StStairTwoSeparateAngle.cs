@@ -51,15 +51,13 @@ namespace ZENTANOR.StStairies {
         public double TDltSideWidth {
             get {
                 //边梯宽度
-                double result = this.GetTextValue(cboTDltSideWidth, 200, 20);
-                return result;
+                return this.GetTextValue(cboTDltSideWidth, 200, 20);
             }
         }
         public double TDltMiddleWidth {
             get {
                 //中梯宽度
-                double result = this.GetTextValue(cboTDltMiddleWidth, 200, 20);
-                return result;
+                return this.GetTextValue(cboTDltMiddleWidth, 200, 20);
             }
         }
 
