@@ -107,8 +107,7 @@ namespace ZENTANOR.Stairies.Forms
                 // The cast assumes the derived form implements IStairsSetup; a subclass that does
                 // not will throw InvalidCastException here when the command runs.
                 var create = new AllStairsCreate((IStairsSetup)this, wrapper);
-                var result = create.Execute();
-                return result;
+                return create.Execute();
             });
         }
 
@@ -121,8 +120,7 @@ namespace ZENTANOR.Stairies.Forms
             ExecuteCommand(() =>
             {
                 var create = new AllStairsCreate((IStairsSetup)this, wrapper);
-                var result = create.Execute();
-                return result;
+                return create.Execute();
             });
         }
         #endregion

@@ -866,8 +866,7 @@ namespace ZENTANOR.Stairies.Forms
             get
             {
                 // The returned set is always empty.
-                var parameters = new NamedParamSet();
-                return parameters;
+                return new NamedParamSet();
             }
         }
 

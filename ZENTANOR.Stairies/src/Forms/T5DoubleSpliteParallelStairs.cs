@@ -833,8 +833,7 @@ namespace ZENTANOR.Stairies.Forms
             get
             {
                 // The parameter set is always returned empty.
-                NamedParamSet nps = new NamedParamSet();
-                return nps;
+                return new NamedParamSet();
             }
         }
 

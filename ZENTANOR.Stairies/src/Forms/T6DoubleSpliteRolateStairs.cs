@@ -870,8 +870,7 @@ namespace ZENTANOR.Stairies.Forms
         {
             get
             {
-                var set = new NamedParamSet();
-                return set;
+                return new NamedParamSet();
             }
         }
         #endregion
