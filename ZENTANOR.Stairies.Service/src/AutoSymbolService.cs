@@ -27,8 +27,7 @@ namespace ZENTANOR.Stairies.Service
                 // ZentanorFamily\自动扶梯.
                 strFolder = Path.Combine(strFolder, "ZentanorFamily\\自动扶梯");
 
-                string strFilePath = Path.Combine(strFolder, strFileName + ".rfa");
-                return strFilePath;
+                return Path.Combine(strFolder, strFileName + ".rfa");
             }
         }
 

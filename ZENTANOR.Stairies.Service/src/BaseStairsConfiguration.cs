@@ -271,8 +271,7 @@ namespace ZENTANOR.Stairies.Service
         {
             var service = new RectangleBeamTypeService();
             // A unique suffix is added on every call, so no two beams ask for the same type name.
-            var sym = service.GetFamilySymbol("平台梁_" + ZENTANOR.DotNetDll.PubMethod.CreateUniqueName());
-            return sym;
+            return service.GetFamilySymbol("平台梁_" + ZENTANOR.DotNetDll.PubMethod.CreateUniqueName());
         }
 
         /// <summary>

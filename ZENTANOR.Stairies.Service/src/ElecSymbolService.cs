@@ -38,8 +38,7 @@ namespace ZENTANOR.Stairies.Service
                 // Lift families are loaded from ZentanorFamily\电梯 under the add-in's run folder.
                 strFolder = Path.Combine(strFolder, "ZentanorFamily\\电梯");
 
-                string strFilePath = Path.Combine(strFolder, strFileName + ".rfa");
-                return strFilePath;
+                return Path.Combine(strFolder, strFileName + ".rfa");
             }
         }
 
@@ -52,8 +51,7 @@ namespace ZENTANOR.Stairies.Service
                 // FamilyName uses the same lookup as FamilyFileName, so the file name and the
                 // family name always match.
                 int index = (int)elecStairsType;
-                string strFileName = stairsTypes[index - 1];
-                return strFileName;
+                return stairsTypes[index - 1];
             }
         }
 

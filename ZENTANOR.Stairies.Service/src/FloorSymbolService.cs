@@ -25,8 +25,7 @@ namespace ZENTANOR.Stairies.Service
                 // Both slab stair variants share the ZentanorFamily\板式楼梯 folder.
                 strFolder = Path.Combine(strFolder, "ZentanorFamily\\板式楼梯");
 
-                string strFilePath = Path.Combine(strFolder, strFileName + ".rfa");
-                return strFilePath;
+                return Path.Combine(strFolder, strFileName + ".rfa");
             }
         }
 

@@ -44,8 +44,7 @@ namespace ZENTANOR.Stairies.Service
             // A null curve is passed through as null instead of throwing.
             if (input != null)
             {
-                Autodesk.Revit.DB.Curve curve = input.GetTransformedEx(trf);
-                return curve;
+                return input.GetTransformedEx(trf);
             }
 
             return null;

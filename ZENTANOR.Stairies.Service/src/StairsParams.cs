@@ -56,8 +56,7 @@ namespace ZENTANOR.Stairies.Service
         {
             get
             {
-                double dd = m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_BASE_OFFSET);
-                return dd;
+                return m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_BASE_OFFSET);
             }
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_BASE_OFFSET, value); }
         }
@@ -77,8 +76,7 @@ namespace ZENTANOR.Stairies.Service
         {
             get
             {
-                double dd = m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_TOP_OFFSET);
-                return dd;
+                return m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_TOP_OFFSET);
             }
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_TOP_OFFSET, value); }
         }
@@ -91,8 +89,7 @@ namespace ZENTANOR.Stairies.Service
             {
                 // This is read and written as a double, unlike BaseLevel and TopLevelR, which use
                 // ElementId.
-                double dd = m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_MULTISTORY_TOP_LEVEL_PARAM);
-                return dd;
+                return m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_MULTISTORY_TOP_LEVEL_PARAM);
             }
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_MULTISTORY_TOP_LEVEL_PARAM, value); }
         }
@@ -103,8 +100,7 @@ namespace ZENTANOR.Stairies.Service
         {
             get
             {
-                double dd = m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_ACTUAL_TREAD_DEPTH);
-                return dd;
+                return m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_ACTUAL_TREAD_DEPTH);
             }
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_ACTUAL_TREAD_DEPTH, value); }
         }
@@ -115,8 +111,7 @@ namespace ZENTANOR.Stairies.Service
         {
             get
             {
-                double dd = m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_ACTUAL_RISER_HEIGHT);
-                return dd;
+                return m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_ACTUAL_RISER_HEIGHT);
             }
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_ACTUAL_RISER_HEIGHT, value); }
         }
@@ -127,8 +122,7 @@ namespace ZENTANOR.Stairies.Service
         {
             get
             {
-                int dd = m_Stairs.GetParameterInteger(BuiltInParameter.STAIRS_ACTUAL_NUM_RISERS);
-                return dd;
+                return m_Stairs.GetParameterInteger(BuiltInParameter.STAIRS_ACTUAL_NUM_RISERS);
             }
             // Revit may recalculate the actual riser values from the stair's geometry, so a value
             // written here is not guaranteed to stay.
@@ -141,8 +135,7 @@ namespace ZENTANOR.Stairies.Service
         {
             get
             {
-                double dd = m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_STAIRS_HEIGHT);
-                return dd;
+                return m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_STAIRS_HEIGHT);
             }
             // Height, offsets and depths are in Revit internal units, which are feet.
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_STAIRS_HEIGHT, value); }
@@ -154,8 +147,7 @@ namespace ZENTANOR.Stairies.Service
         {
             get
             {
-                int dd = m_Stairs.GetParameterInteger(BuiltInParameter.STAIRS_DESIRED_NUMBER_OF_RISERS);
-                return dd;
+                return m_Stairs.GetParameterInteger(BuiltInParameter.STAIRS_DESIRED_NUMBER_OF_RISERS);
             }
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_DESIRED_NUMBER_OF_RISERS, value); }
         }
@@ -166,8 +158,7 @@ namespace ZENTANOR.Stairies.Service
         {
             get
             {
-                int dd = m_Stairs.GetParameterInteger(BuiltInParameter.STAIRS_TRISER_NUMBER_BASE_INDEX);
-                return dd;
+                return m_Stairs.GetParameterInteger(BuiltInParameter.STAIRS_TRISER_NUMBER_BASE_INDEX);
             }
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_TRISER_NUMBER_BASE_INDEX, value); }
         }

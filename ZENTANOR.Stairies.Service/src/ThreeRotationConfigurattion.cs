@@ -244,8 +244,7 @@ namespace ZENTANOR.Stairies.Service
         public override IStairsLanding GenerateLanding(Line riser1Line, Line riser2Line, XYZ runDirection, double landingElevation, double? landingLength)
         {
             // A missing landing length is passed on as 0.
-            StairsRectangleStraightLanding result = new StairsRectangleStraightLanding(riser1Line, riser2Line, runDirection, landingElevation, this.LandingWidth, landingLength.HasValue ? landingLength.Value : 0);
-            return result;
+            return new StairsRectangleStraightLanding(riser1Line, riser2Line, runDirection, landingElevation, this.LandingWidth, landingLength.HasValue ? landingLength.Value : 0);
         }
     }
 }

@@ -36,8 +36,7 @@ namespace ZENTANOR.Stairies.Service
         {
             // OfPoint applies both rotation and translation, so the input is treated as a
             // position.
-            var newPoint = m_transform.OfPoint(point);
-            return newPoint;
+            return m_transform.OfPoint(point);
         }
 
         /// <summary>
