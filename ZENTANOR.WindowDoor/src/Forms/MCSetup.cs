@@ -1054,8 +1054,7 @@ namespace ZENTANOR.WindowDoor.Forms
                     var selectItem = this.drpHostTypes.SelectedItem as DotNetDll.KeyValueEntity;
                     if (selectItem != null)
                     {
-                        StandardDoorTypes type = (StandardDoorTypes)selectItem.Tag;
-                        return type;
+                        return (StandardDoorTypes)selectItem.Tag;
                     }
                 }
                 return (StandardDoorTypes)(-1);
@@ -1084,8 +1083,7 @@ namespace ZENTANOR.WindowDoor.Forms
                     var selectItem = this.drpHostTypes.SelectedItem as DotNetDll.KeyValueEntity;
                     if (selectItem != null)
                     {
-                        StandardWindowTypes type = (StandardWindowTypes)selectItem.Tag;
-                        return type;
+                        return (StandardWindowTypes)selectItem.Tag;
                     }
                 }
                 return (StandardWindowTypes)(-1);
