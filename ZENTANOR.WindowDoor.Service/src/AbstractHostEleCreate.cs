@@ -143,8 +143,7 @@ namespace ZENTANOR.WindowDoor.Service
             if (lev == null)
                 lev = host.GetLevel();
 
-            var ins = Wrapper.DocCreater.NewFamilyInstance(point, type, host, lev, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
-            return ins;
+            return Wrapper.DocCreater.NewFamilyInstance(point, type, host, lev, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
         }
 
         /// <summary>
