@@ -793,7 +793,7 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
 
             doc.Application.SharedParametersFilename = sharedFileName;
 
-            string str;
+            string columnName;
             WDSField field;
 
             string strParamNameMarked;
@@ -888,13 +888,13 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
                                             // MCScheduleRes.Parameters and columnNames are used as
                                             // parallel arrays. The index of a parameter gives its
                                             // column name.
-                                            str = MCScheduleRes.GetString(columnNames[list.ToList().IndexOf(para)]);
-                                            if (string.IsNullOrEmpty(str))
+                                            columnName = MCScheduleRes.GetString(columnNames[list.ToList().IndexOf(para)]);
+                                            if (string.IsNullOrEmpty(columnName))
                                             {
-                                                str = para;
+                                                columnName = para;
                                             }
 
-                                            field = schema.GetFieldByName(str);
+                                            field = schema.GetFieldByName(columnName);
                                             if (field != null)
                                             {
                                                 // The bound parameter id is what CreateSchedule
