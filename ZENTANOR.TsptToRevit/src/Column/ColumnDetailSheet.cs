@@ -210,10 +210,10 @@ namespace ZENTANOR.TsptToRevit.Column
 					// being parsed.
 					int count = int.Parse(strs[0]);
 					double diameter = double.Parse(strs[1]);
-					return new ca<string, int>(rChar+diameter,count);
+					return new KeyCount<string, int>(rChar+diameter,count);
 				}
-				return new ca<string, int>("",0);
-			}).GroupBy(t=>t.key).Select(t=>new ca<string, int>(t.Key,t.Sum(v=>v.count)))
+				return new KeyCount<string, int>("",0);
+			}).GroupBy(t=>t.key).Select(t=>new KeyCount<string, int>(t.Key,t.Sum(v=>v.count)))
 				.Aggregate("",(test,s)=>test+"+"+(s.count*2)+s.key).Remove(0,1);
 			return resultRebar;
 		}
