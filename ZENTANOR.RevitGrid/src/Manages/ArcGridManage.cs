@@ -520,10 +520,10 @@ namespace ZENTANOR.RevitGrid.Manages
                 var cp = normalP.CrossProduct(XYZ.BasisZ);
 
                 var cp2 = ptInsert.NewZ().Subtract(leftP).Normalize();
-                var flag = cp.IsEqual(cp2) ? -1d : 1d;
+                var sideSign = cp.IsEqual(cp2) ? -1d : 1d;
                 // Negating every bay turns the fan toward the side of the line where the point was
                 // picked.
-                if (flag < 0 || (lineAngle.IsEqual(0) && starAngle > 180))
+                if (sideSign < 0 || (lineAngle.IsEqual(0) && starAngle > 180))
                 {
                     for (int i = 0; i < angleList.Count; i++)
                     {

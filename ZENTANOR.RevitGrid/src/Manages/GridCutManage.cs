@@ -103,8 +103,8 @@ namespace ZENTANOR.RevitGrid.Manages
           }
           Dictionary<Dimension, ReferenceArray> dimension = this.GetDimension();
           ElementSet set = new ElementSet();
-          Dictionary<Grid, List<XYZ>> dictionary = new Dictionary<Grid, List<XYZ>>();
-          Dictionary<Grid, List<Curve>> dictionary2 = new Dictionary<Grid, List<Curve>>();
+          Dictionary<Grid, List<XYZ>> crossingsByGrid = new Dictionary<Grid, List<XYZ>>();
+          Dictionary<Grid, List<Curve>> piecesByGrid = new Dictionary<Grid, List<Curve>>();
           List<Grid> grids = base.Wrapper.Doc.GetGrids(null, false);
           // Grids lying wholly inside the polygon are queued for deletion and are not rebuilt. The
           // containment test splits each grid into pieces of at most 1000 units and requires every
@@ -114,24 +114,24 @@ namespace ZENTANOR.RevitGrid.Manages
           {
             set.Insert(p);
           });
-          using (IEnumerator<Curve> enumerator = listRtn.GetEnumerator())
+          using (IEnumerator<Curve> edgeEnumerator = listRtn.GetEnumerator())
           {
-            while (enumerator.MoveNext())
+            while (edgeEnumerator.MoveNext())
             {
-              Curve c = enumerator.Current;
+              Curve c = edgeEnumerator.Current;
               // A grid crossed by several boundary edges collects all of its crossing points
               // before it is split, so it is cut once, at every crossing.
               List<Grid> crossedGrids = grids.FindAll((Grid p) => p.Curve.IsIntersection(c));
               foreach (Grid grid in crossedGrids)
               {
                 XYZ intersection = grid.Curve.GetIntersection(c);
-                if (dictionary.ContainsKey(grid))
+                if (crossingsByGrid.ContainsKey(grid))
                 {
-                  dictionary[grid].Add(intersection);
+                  crossingsByGrid[grid].Add(intersection);
                 }
                 else
                 {
-                  dictionary.Add(grid, new List<XYZ>
+                  crossingsByGrid.Add(grid, new List<XYZ>
                   {
                     intersection
                   });
@@ -139,35 +139,35 @@ namespace ZENTANOR.RevitGrid.Manages
               }
             }
           }
-          foreach (Grid grid2 in dictionary.Keys)
+          foreach (Grid cutGrid in crossingsByGrid.Keys)
           {
-            List<Curve> breakCurves = grid2.Curve.GetBreakCurves(dictionary[grid2].ToArray());
+            List<Curve> breakCurves = cutGrid.Curve.GetBreakCurves(crossingsByGrid[cutGrid].ToArray());
             // Pieces lying inside the polygon are dropped. If no piece is left, the grid is only
             // deleted.
             breakCurves.RemoveAll((Curve p) => this.CurveInPolygon(p, listRtn, 1000.0));
             if (breakCurves.Count > 0)
             {
-              if (dictionary2.ContainsKey(grid2))
+              if (piecesByGrid.ContainsKey(cutGrid))
               {
-                dictionary2[grid2].AddRange(breakCurves);
+                piecesByGrid[cutGrid].AddRange(breakCurves);
               }
               else
               {
-                dictionary2.Add(grid2, breakCurves);
+                piecesByGrid.Add(cutGrid, breakCurves);
               }
             }
             else
             {
-              set.Insert(grid2);
+              set.Insert(cutGrid);
             }
           }
           // Every grid that is rebuilt is also queued for deletion, so its name and dimensions
           // pass to the new segments.
-          foreach (Grid grid3 in dictionary2.Keys)
+          foreach (Grid rebuiltGrid in piecesByGrid.Keys)
           {
-            List<Curve> gridPieces = dictionary2[grid3];
-            this.CreateGrid(grid3, gridPieces, dimension);
-            set.Insert(grid3);
+            List<Curve> gridPieces = piecesByGrid[rebuiltGrid];
+            this.CreateGrid(rebuiltGrid, gridPieces, dimension);
+            set.Insert(rebuiltGrid);
           }
           // Replacement grids and their dimensions are created before the originals are deleted,
           // all inside the caller's transaction.
@@ -219,8 +219,8 @@ namespace ZENTANOR.RevitGrid.Manages
       XYZ min = this.box.Min;
       // Builds the other two corners so that the four box edges can be made. For example, Min
       // (0,0) and Max (10,5) give the corners (0,5) and (10,0).
-      XYZ xyz = new XYZ(min.X, max.Y, max.Z);
-      XYZ xyz2 = new XYZ(max.X, min.Y, xyz.Z);
+      XYZ leftTop = new XYZ(min.X, max.Y, max.Z);
+      XYZ rightBottom = new XYZ(max.X, min.Y, leftTop.Z);
       ElementSet set = new ElementSet();
       List<Curve> segments = new List<Curve>();
       Dictionary<Dimension, ReferenceArray> dimension = this.GetDimension();
@@ -228,7 +228,7 @@ namespace ZENTANOR.RevitGrid.Manages
       // transaction commits with no change.
       if (max.X != min.X && max.Y != min.Y)
       {
-        this.boxCurve = this.GetBoxCurve(max, min, xyz, xyz2);
+        this.boxCurve = this.GetBoxCurve(max, min, leftTop, rightBottom);
         List<Grid> grids = base.Wrapper.Doc.GetGrids(null, false);
         foreach (Grid grid in grids)
         {
@@ -236,23 +236,23 @@ namespace ZENTANOR.RevitGrid.Manages
           List<XYZ> crossings = new List<XYZ>();
           for (int i = 0; i < this.boxCurve.Count; i++)
           {
-            Curve curve2 = this.boxCurve[i];
-            XYZ xyz3;
-            XYZ xyz4;
-            curve.GetIntersection(curve2, out xyz3, out xyz4);
-            if (xyz3 != null)
+            Curve boxEdge = this.boxCurve[i];
+            XYZ firstCrossing;
+            XYZ secondCrossing;
+            curve.GetIntersection(boxEdge, out firstCrossing, out secondCrossing);
+            if (firstCrossing != null)
             {
-              crossings.Add(xyz3);
+              crossings.Add(firstCrossing);
             }
-            if (xyz4 != null)
+            if (secondCrossing != null)
             {
-              crossings.Add(xyz4);
+              crossings.Add(secondCrossing);
             }
           }
-          XYZ xyz5 = null;
-          XYZ xyz6 = null;
-          XYZ xyz7 = null;
-          XYZ xyz8 = null;
+          XYZ gridEnd = null;
+          XYZ bound = null;
+          XYZ otherGridEnd = null;
+          XYZ otherBound = null;
           // With two or more crossings, only the first two points are used. They split a straight
           // grid into two outer pieces, each running from a grid end to the nearer crossing, and
           // the span between the crossings is discarded.
@@ -261,20 +261,20 @@ namespace ZENTANOR.RevitGrid.Manages
             // Horizontal grids are ordered by X, vertical grids by Y, and sloped grids by X.
             if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) == 0)
             {
-              GetMaxAndMinPointByCurve(curve, crossings, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.X);
+              GetMaxAndMinPointByCurve(curve, crossings, ref gridEnd, ref bound, ref otherGridEnd, ref otherBound, XYZOptions.X);
             }
             else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) == 0)
             {
-              GetMaxAndMinPointByCurve(curve, crossings, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.Y);
+              GetMaxAndMinPointByCurve(curve, crossings, ref gridEnd, ref bound, ref otherGridEnd, ref otherBound, XYZOptions.Y);
             }
             else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) != 0 && curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) != 0)
             {
-              GetMaxAndMinPointByCurve(curve, crossings, ref xyz5, ref xyz6, ref xyz7, ref xyz8, XYZOptions.X);
+              GetMaxAndMinPointByCurve(curve, crossings, ref gridEnd, ref bound, ref otherGridEnd, ref otherBound, XYZOptions.X);
             }
             if (!curve.IsArc())
             {
-              Line line = PubMethodR.CreateBound(xyz5, xyz6);
-              Line line2 = PubMethodR.CreateBound(xyz7, xyz8);
+              Line line = PubMethodR.CreateBound(gridEnd, bound);
+              Line line2 = PubMethodR.CreateBound(otherGridEnd, otherBound);
               segments.Clear();
               segments.Add(line);
               segments.Add(line2);
@@ -289,56 +289,56 @@ namespace ZENTANOR.RevitGrid.Manages
           }
           else if (crossings.Count == 1)
           {
-            xyz5 = curve.StartPoint();
-            xyz7 = curve.EndPoint();
+            gridEnd = curve.StartPoint();
+            otherGridEnd = curve.EndPoint();
             if (!curve.IsArc())
             {
               if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) == 0)
               {
-                Curve curve3 = null;
-                if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
-                  && ((xyz5.Y >= this.box.Min.Y && xyz5.Y <= this.box.Max.Y) || (xyz5.Y <= this.box.Min.Y && xyz5.Y >= this.box.Max.Y)))
+                Curve keptPiece = null;
+                if (((gridEnd.X >= this.box.Min.X && gridEnd.X <= this.box.Max.X) || (gridEnd.X <= this.box.Min.X && gridEnd.X >= this.box.Max.X))
+                  && ((gridEnd.Y >= this.box.Min.Y && gridEnd.Y <= this.box.Max.Y) || (gridEnd.Y <= this.box.Min.Y && gridEnd.Y >= this.box.Max.Y)))
                 {
-                  curve3 = PubMethodR.CreateBound(xyz7, crossings[0]);
+                  keptPiece = PubMethodR.CreateBound(otherGridEnd, crossings[0]);
                 }
                 else
                 {
-                  curve3 = PubMethodR.CreateBound(xyz5, crossings[0]);
+                  keptPiece = PubMethodR.CreateBound(gridEnd, crossings[0]);
                 }
                 segments.Clear();
-                segments.Add(curve3);
+                segments.Add(keptPiece);
                 this.CreateGrid(grid, segments, dimension);
               }
               else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) == 0)
               {
-                Curve curve4 = null;
-                if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
-                  && ((xyz5.Y >= this.box.Min.Y && xyz5.Y <= this.box.Max.Y) || (xyz5.Y <= this.box.Min.Y && xyz5.Y >= this.box.Max.Y)))
+                Curve keptPiece = null;
+                if (((gridEnd.X >= this.box.Min.X && gridEnd.X <= this.box.Max.X) || (gridEnd.X <= this.box.Min.X && gridEnd.X >= this.box.Max.X))
+                  && ((gridEnd.Y >= this.box.Min.Y && gridEnd.Y <= this.box.Max.Y) || (gridEnd.Y <= this.box.Min.Y && gridEnd.Y >= this.box.Max.Y)))
                 {
-                  curve4 = PubMethodR.CreateBound(xyz7, crossings[0]);
+                  keptPiece = PubMethodR.CreateBound(otherGridEnd, crossings[0]);
                 }
                 else
                 {
-                  curve4 = PubMethodR.CreateBound(xyz5, crossings[0]);
+                  keptPiece = PubMethodR.CreateBound(gridEnd, crossings[0]);
                 }
                 segments.Clear();
-                segments.Add(curve4);
+                segments.Add(keptPiece);
                 this.CreateGrid(grid, segments, dimension);
               }
               else if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) != 0 && curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.X) != 0)
               {
-                Curve curve5 = null;
-                if (((xyz5.X >= this.box.Min.X && xyz5.X <= this.box.Max.X) || (xyz5.X <= this.box.Min.X && xyz5.X >= this.box.Max.X))
-                  && ((xyz5.Y >= this.box.Min.Y && xyz5.Y <= this.box.Max.Y) || (xyz5.Y <= this.box.Min.Y && xyz5.Y >= this.box.Max.Y)))
+                Curve keptPiece = null;
+                if (((gridEnd.X >= this.box.Min.X && gridEnd.X <= this.box.Max.X) || (gridEnd.X <= this.box.Min.X && gridEnd.X >= this.box.Max.X))
+                  && ((gridEnd.Y >= this.box.Min.Y && gridEnd.Y <= this.box.Max.Y) || (gridEnd.Y <= this.box.Min.Y && gridEnd.Y >= this.box.Max.Y)))
                 {
-                  curve5 = PubMethodR.CreateBound(xyz7, crossings[0]);
+                  keptPiece = PubMethodR.CreateBound(otherGridEnd, crossings[0]);
                 }
                 else
                 {
-                  curve5 = PubMethodR.CreateBound(xyz5, crossings[0]);
+                  keptPiece = PubMethodR.CreateBound(gridEnd, crossings[0]);
                 }
                 segments.Clear();
-                segments.Add(curve5);
+                segments.Add(keptPiece);
                 this.CreateGrid(grid, segments, dimension);
               }
               set.Insert(grid);
@@ -355,36 +355,36 @@ namespace ZENTANOR.RevitGrid.Manages
             // axes and is not rebuilt. A grid that lies outside the box is left untouched.
             if (curve.StartPoint().CompareTo(curve.EndPoint(), XYZOptions.Y) == 0)
             {
-              GetCurveMaxAndMinPoint(curve, ref xyz5, ref xyz7, XYZOptions.X);
+              GetCurveMaxAndMinPoint(curve, ref gridEnd, ref otherGridEnd, XYZOptions.X);
               if (this.box.Max.CompareTo(this.box.Min, XYZOptions.X) >= 0)
               {
-                xyz6 = this.box.Max;
-                xyz8 = this.box.Min;
+                bound = this.box.Max;
+                otherBound = this.box.Min;
               }
               else
               {
-                xyz6 = this.box.Min;
-                xyz8 = this.box.Max;
+                bound = this.box.Min;
+                otherBound = this.box.Max;
               }
-              if (xyz5.Y <= xyz6.Y && xyz7.Y >= xyz8.Y && ((xyz5.X >= xyz8.X && xyz5.X <= xyz6.X) || (xyz5.X <= xyz8.X && xyz5.X >= xyz6.X)))
+              if (gridEnd.Y <= bound.Y && otherGridEnd.Y >= otherBound.Y && ((gridEnd.X >= otherBound.X && gridEnd.X <= bound.X) || (gridEnd.X <= otherBound.X && gridEnd.X >= bound.X)))
               {
                 set.Insert(grid);
               }
             }
             else
             {
-              GetCurveMaxAndMinPoint(curve, ref xyz5, ref xyz7, XYZOptions.Y);
+              GetCurveMaxAndMinPoint(curve, ref gridEnd, ref otherGridEnd, XYZOptions.Y);
               if (this.box.Max.CompareTo(this.box.Min, XYZOptions.Y) >= 0)
               {
-                xyz6 = this.box.Max;
-                xyz8 = this.box.Min;
+                bound = this.box.Max;
+                otherBound = this.box.Min;
               }
               else
               {
-                xyz6 = this.box.Min;
-                xyz8 = this.box.Max;
+                bound = this.box.Min;
+                otherBound = this.box.Max;
               }
-              if (xyz5.X <= xyz6.X && xyz7.X >= xyz8.X && ((xyz5.Y >= xyz8.Y && xyz5.Y <= xyz6.Y) || (xyz5.Y <= xyz8.Y && xyz5.Y >= xyz6.Y)))
+              if (gridEnd.X <= bound.X && otherGridEnd.X >= otherBound.X && ((gridEnd.Y >= otherBound.Y && gridEnd.Y <= bound.Y) || (gridEnd.Y <= otherBound.Y && gridEnd.Y >= bound.Y)))
               {
                 set.Insert(grid);
               }
@@ -574,9 +574,9 @@ namespace ZENTANOR.RevitGrid.Manages
     /// </summary>
     private void roundCut(Curve grid, Grid item, List<XYZ> crossList, Dictionary<Dimension, ReferenceArray> dimdic)
     {
-      XYZ xyz = grid.StartPoint();
-      XYZ xyz2 = grid.EndPoint();
-      if (!xyz.IsEqual(xyz2))
+      XYZ gridStart = grid.StartPoint();
+      XYZ gridEnd = grid.EndPoint();
+      if (!gridStart.IsEqual(gridEnd))
       {
         if (!this.box.Contains(grid.StartPoint()))
         {
@@ -591,8 +591,8 @@ namespace ZENTANOR.RevitGrid.Manages
       crossList.Sort(new CurveXYZComparer(grid.GetArc()));
       // The lookup matches the endpoint objects added above, so both ends are found only when both
       // were added.
-      int startIndex = crossList.IndexOf(xyz);
-      int endIndex = crossList.IndexOf(xyz2);
+      int startIndex = crossList.IndexOf(gridStart);
+      int endIndex = crossList.IndexOf(gridEnd);
       if (startIndex != -1 && endIndex != -1)
       {
         // Rotates the list so that it begins at the earlier grid end, so that consecutive pairs
@@ -618,7 +618,7 @@ namespace ZENTANOR.RevitGrid.Manages
         // where start equals end, or after a span between the two grid ends was skipped.
         if (k + 1 >= crossList.Count)
         {
-          if (!xyz.IsEqual(xyz2) && !gapSkipped)
+          if (!gridStart.IsEqual(gridEnd) && !gapSkipped)
           {
             break;
           }
@@ -631,7 +631,7 @@ namespace ZENTANOR.RevitGrid.Manages
           arcEnd = crossList[k + 1];
           // A pair made of the two grid ends is skipped so that no sub-arc is built across the
           // gap.
-          if ((arcStart.IsEqual(xyz) || arcStart.IsEqual(xyz2)) && (arcEnd.IsEqual(xyz) || arcEnd.IsEqual(xyz2)))
+          if ((arcStart.IsEqual(gridStart) || arcStart.IsEqual(gridEnd)) && (arcEnd.IsEqual(gridStart) || arcEnd.IsEqual(gridEnd)))
           {
             gapSkipped = true;
             continue;
@@ -713,24 +713,24 @@ namespace ZENTANOR.RevitGrid.Manages
         if (cutGridCurve != null)
         {
           cutGridCurve = cutGridCurve.NewZ();
-          XYZ xyz = base.Wrapper.UIApp.PickPointT("在剪裁侧任点一点：");
-          if (xyz != null)
+          XYZ sidePoint = base.Wrapper.UIApp.PickPointT("在剪裁侧任点一点：");
+          if (sidePoint != null)
           {
-            bool flag = false;
+            bool anySelected = false;
             while (true)
             {
-              List<Element> element = this.GetElement(form.IsSingle);
-              if (element == null)
+              List<Element> selection = this.GetElement(form.IsSingle);
+              if (selection == null)
               {
                 break;
               }
-              flag=true;
-              this.NewCutGrid(cutGridCurve, element, xyz);
+              anySelected=true;
+              this.NewCutGrid(cutGridCurve, selection, sidePoint);
             }
             // The transaction commits only when at least one selection was processed. Otherwise
             // the finally block rolls it back and the guide curves drawn during picking disappear
             // with it.
-            if (flag)
+            if (anySelected)
             {
               // The guide curves drawn during picking are removed before commit so they are not
               // left in the model.
@@ -799,16 +799,16 @@ namespace ZENTANOR.RevitGrid.Manages
     {
       Curve result = null;
       dcList = null;
-      XYZ xyz = base.Wrapper.UIApp.PickPointT("点取剪裁边界线起点<结束>：");
-      if (xyz != null)
+      XYZ startPoint = base.Wrapper.UIApp.PickPointT("点取剪裁边界线起点<结束>：");
+      if (startPoint != null)
       {
-        dcList = xyz.GetCorssLine();
-        XYZ xyz2 = base.Wrapper.UIApp.PickPointT("点取剪裁边界线终点：");
-        if (xyz2 != null)
+        dcList = startPoint.GetCorssLine();
+        XYZ endPoint = base.Wrapper.UIApp.PickPointT("点取剪裁边界线终点：");
+        if (endPoint != null)
         {
-          dcList.AddRange(xyz2.GetCorssLine());
-          dcList.AddRange(xyz.NewTraceLine(xyz2));
-          result = PubMethodR.CreateBound(xyz, xyz2);
+          dcList.AddRange(endPoint.GetCorssLine());
+          dcList.AddRange(startPoint.NewTraceLine(endPoint));
+          result = PubMethodR.CreateBound(startPoint, endPoint);
         }
       }
       return result;
@@ -820,8 +820,8 @@ namespace ZENTANOR.RevitGrid.Manages
       {
         // The unit vector from the foot of the perpendicular on the boundary towards the picked
         // point marks the side to cut away.
-        XYZ xyz = refCurve.VerticalPoint(point.NewZ());
-        XYZ xyz2 = point.NewZ().Subtract(xyz).Normalize();
+        XYZ foot = refCurve.VerticalPoint(point.NewZ());
+        XYZ cutSide = point.NewZ().Subtract(foot).Normalize();
         ElementSet set = new ElementSet();
         Dictionary<Dimension, ReferenceArray> dimension = this.GetDimension();
         foreach (Element element in elemList)
@@ -833,38 +833,38 @@ namespace ZENTANOR.RevitGrid.Manages
             // A grid that does not meet the boundary is left untouched.
             if (intersection != null)
             {
-              XYZ xyz3 = grid.Curve.StartPoint();
-              XYZ xyz4 = grid.Curve.EndPoint();
-              xyz = refCurve.VerticalPoint(xyz3);
-              XYZ xyz5 = xyz3.Subtract(xyz).Normalize();
+              XYZ newStart = grid.Curve.StartPoint();
+              XYZ newEnd = grid.Curve.EndPoint();
+              foot = refCurve.VerticalPoint(newStart);
+              XYZ startSide = newStart.Subtract(foot).Normalize();
               // If the grid start lies on the picked side, the start is moved to the crossing;
               // otherwise the end is moved. Either way, the part on the picked side is removed.
-              if (xyz5.IsEqual(xyz2))
+              if (startSide.IsEqual(cutSide))
               {
-                xyz3 = intersection;
+                newStart = intersection;
               }
               else
               {
-                xyz4 = intersection;
+                newEnd = intersection;
               }
               List<Curve> list = new List<Curve>();
               // A grid cut to zero length produces no new grid and is not deleted.
-              if (!xyz3.IsEqual(xyz4))
+              if (!newStart.IsEqual(newEnd))
               {
                 if (grid.Curve.IsLine())
                 {
-                  Line item = PubMethodR.CreateBound(xyz3, xyz4);
-                  if (item != null)
+                  Line line = PubMethodR.CreateBound(newStart, newEnd);
+                  if (line != null)
                   {
-                    list.Add(item);
+                    list.Add(line);
                   }
                 }
                 else
                 {
-                  Arc item2 = this.CreateArc(grid.Curve, xyz3, xyz4);
-                  if (item2 != null)
+                  Arc arc = this.CreateArc(grid.Curve, newStart, newEnd);
+                  if (arc != null)
                   {
-                    list.Add(item2);
+                    list.Add(arc);
                   }
                 }
                 this.CreateGrid(grid, list, dimension);
