@@ -701,9 +701,7 @@ namespace ZENTANOR.RevitGrid.Manages
             {
                 // This is a substring test, so an excluded entry that appears anywhere inside the
                 // name counts as a match.
-                int num = name.IndexOf(s);
-
-                if (num != -1)
+                if (name.IndexOf(s) != -1)
                 {
                     result = true;
                     break;
