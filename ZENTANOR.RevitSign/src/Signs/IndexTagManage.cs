@@ -270,9 +270,9 @@ namespace ZENTANOR.RevitSign.Signs
             TrimStartAndEnd(moreCuts, length, lineDir, start);
             TrimStartAndEnd(moreCuts, -length, lineDir, end);
             ca.Clear();
-            foreach (XYZ xyz5  in moreCuts)
+            foreach (XYZ cutPoint in moreCuts)
             {
-                XYZ markCenter = xyz5 + linVec * lineLength;
+                XYZ markCenter = cutPoint + linVec * lineLength;
                 XYZ markStart = markCenter + lineDir * length / 2;
                 XYZ markEnd = markCenter - lineDir * length / 2;
                 Line line1 = PubMethodR.CreateBound(markStart, markEnd);
@@ -411,45 +411,45 @@ namespace ZENTANOR.RevitSign.Signs
         /// </summary>
         private XYZ getTextLocation(XYZ tagPoint, bool isTop, out double width, bool isRight)
         {
-            XYZ zero = null;
+            XYZ location = null;
             width = 0.0;
             string fontType = this.form.FontType;
-            string str2 = this.form.TopText;
+            string labelText = this.form.TopText;
             if (!isTop)
             {
-                str2 = this.form.DownText;
+                labelText = this.form.DownText;
             }
             Font font = new Font(fontType, Convert.ToSingle(this.form.FontSize), GraphicsUnit.Millimeter);
             Font smallFont = new Font(fontType, Convert.ToSingle((this.form.FontSize * 0.7)), GraphicsUnit.Millimeter);
-            if (!string.IsNullOrEmpty(str2))
+            if (!string.IsNullOrEmpty(labelText))
             {
                 XYZ rightDir = this.wrapper.ActiveView.RightDirection;
                 XYZ upDir = this.wrapper.ActiveView.UpDirection;
-                double height = ComMethod.GetMaxHeight(font, str2);
+                double height = ComMethod.GetMaxHeight(font, labelText);
                 height = UnitConverter.InchToMM(height).ConvertToAPI();
-                width = ComMethod.GetMaxWidth(smallFont, str2);
+                width = ComMethod.GetMaxWidth(smallFont, labelText);
                 width = UnitConverter.PointToMM(width).ConvertToAPI();
-                double num4 = -1.0;
+                double side = -1.0;
                 // With the extension line the text clears the circle diameter plus 1 unit; without
                 // it it sits 1 unit from the tag point.
-                double num2 = (this.r * 2.0) + 1.0;
+                double offset = (this.r * 2.0) + 1.0;
                 if (!this.form.IsExLine)
                 {
-                    num2 = 1.0;
+                    offset = 1.0;
                 }
                 if ((this.form.IsExLine && isRight) || (!this.form.IsExLine && !isRight))
                 {
-                    num4 = 1.0;
+                    side = 1.0;
                 }
-                zero = tagPoint + (rightDir * num4 * num2);
+                location = tagPoint + (rightDir * side * offset);
                 if (isTop)
                 {
                     // The top label is raised one and a half text heights so it sits above the
                     // bottom one.
-                    zero += (height + (height / 2.0)) * upDir;
+                    location += (height + (height / 2.0)) * upDir;
                 }
             }
-            return zero;
+            return location;
         }
 
         private FamilyInstance createDetailTag(XYZ point, bool isRight)
@@ -503,11 +503,11 @@ namespace ZENTANOR.RevitSign.Signs
                 typeName = typeName + "-左";
             }
             string path = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily\\标高符号\\");
-            string str2 = path + typeName + ".rfa";
+            string familyPath = path + typeName + ".rfa";
             eSymbol = this.wrapper.Doc.GetFamilySymbol(BuiltInCategory.OST_GenericAnnotation, typeName, typeName);
             if (eSymbol == null)
             {
-                eSymbol = this.wrapper.Doc.LoadFamilySymbolExt(str2, typeName);
+                eSymbol = this.wrapper.Doc.LoadFamilySymbolExt(familyPath, typeName);
             }
             return eSymbol;
         }

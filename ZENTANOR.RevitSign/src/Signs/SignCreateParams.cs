@@ -1450,7 +1450,7 @@ namespace ZENTANOR.RevitSign.Signs
         {
             List<Element> list = new List<Element>();
             Font font = new Font(form.FontType, (float)form.FontSize, GraphicsUnit.Millimeter);
-            TextAlignFlags flag = TextAlignFlags.TEF_ALIGN_RIGHT;
+            TextAlignFlags align = TextAlignFlags.TEF_ALIGN_RIGHT;
             // value is the running offset along baseY, starting at 0.5 above the anchor for Top
             // marks.
             double value = 0.5;
@@ -1465,14 +1465,14 @@ namespace ZENTANOR.RevitSign.Signs
                     // When not centred, the text anchors at the curve end; if the curve runs
                     // toward +baseX it is left-aligned, and in any other direction it is centred.
                     point = curve.EndPoint();
-                    XYZ vec4 = curve.StartPoint().Subtract(curve.EndPoint()).Normalize();
-                    if (vec4.IsEqual(this.baseX))
+                    XYZ reverseDir = curve.StartPoint().Subtract(curve.EndPoint()).Normalize();
+                    if (reverseDir.IsEqual(this.baseX))
                     {
-                        flag = TextAlignFlags.TEF_ALIGN_LEFT;
+                        align = TextAlignFlags.TEF_ALIGN_LEFT;
                     }
                     else
                     {
-                        flag = TextAlignFlags.TEF_ALIGN_CENTER;
+                        align = TextAlignFlags.TEF_ALIGN_CENTER;
                     }
                 }
             }
@@ -1480,13 +1480,13 @@ namespace ZENTANOR.RevitSign.Signs
             {
                 // With no curve, the dot and solid marks place text at a corner chosen by
                 // FontLocation, one unit away; 下右 also drops by half a line height.
-                flag = TextAlignFlags.TEF_ALIGN_LEFT;
+                align = TextAlignFlags.TEF_ALIGN_LEFT;
                 float maxHeight = ComMethod.GetMaxHeight(font, "示例字");
                 double l1 = UnitConverter.InchToMM(maxHeight).ConvertToAPI();
                 switch (form.FontLocation)
                 {
                     case FrameSection.LevelTagLocation.Up:
-                        flag = TextAlignFlags.TEF_ALIGN_RIGHT;
+                        align = TextAlignFlags.TEF_ALIGN_RIGHT;
                         point += this.baseY * 1;
                         break;
                     case FrameSection.LevelTagLocation.RightUp:
@@ -1528,7 +1528,7 @@ namespace ZENTANOR.RevitSign.Signs
                     value += l1;
                 }
                 TextNote text = wrapper.DocCreater.NewTextNote(this.wrapper.ActiveView, textPoint,
-                         this.baseX, this.baseY, width2, flag, content);
+                         this.baseX, this.baseY, width2, align, content);
                 text.TextNoteType = type;
                 list.Add(text);
             }
