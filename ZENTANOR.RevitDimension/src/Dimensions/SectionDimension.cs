@@ -485,17 +485,17 @@ namespace ZENTANOR.RevitDimension.Dimensions
 				maxLevels = levels.FindAll((Level p) => p.Elevation > max);
 				if (maxLevels.Count > 0)
 				{
-					Dictionary<double, Level> dictionary = new Dictionary<double, Level>();
+					Dictionary<double, Level> aboveByElevation = new Dictionary<double, Level>();
 					foreach (Level aboveLevel in maxLevels)
 					{
-						if (!dictionary.ContainsKey(aboveLevel.Elevation))
+						if (!aboveByElevation.ContainsKey(aboveLevel.Elevation))
 						{
-							dictionary.Add(aboveLevel.Elevation, aboveLevel);
+							aboveByElevation.Add(aboveLevel.Elevation, aboveLevel);
 						}
 					}
-					List<double> aboveElevations = dictionary.Keys.ToList();
+					List<double> aboveElevations = aboveByElevation.Keys.ToList();
 					aboveElevations.Sort();
-					max = dictionary[aboveElevations[0]].Elevation;
+					max = aboveByElevation[aboveElevations[0]].Elevation;
 				}
 				else
 				{
@@ -507,17 +507,17 @@ namespace ZENTANOR.RevitDimension.Dimensions
 				minLevels = levels.FindAll((Level p) => p.Elevation < min);
 				if (minLevels.Count > 0)
 				{
-					Dictionary<double, Level> dictionary2 = new Dictionary<double, Level>();
+					Dictionary<double, Level> belowByElevation = new Dictionary<double, Level>();
 					foreach (Level belowLevel in minLevels)
 					{
-						if (!dictionary2.ContainsKey(belowLevel.Elevation))
+						if (!belowByElevation.ContainsKey(belowLevel.Elevation))
 						{
-							dictionary2.Add(belowLevel.Elevation, belowLevel);
+							belowByElevation.Add(belowLevel.Elevation, belowLevel);
 						}
 					}
-					List<double> belowElevations = dictionary2.Keys.ToList();
+					List<double> belowElevations = belowByElevation.Keys.ToList();
 					belowElevations.Sort();
-					min = dictionary2[belowElevations[belowElevations.Count - 1]].Elevation;
+					min = belowByElevation[belowElevations[belowElevations.Count - 1]].Elevation;
 				}
 				else
 				{
@@ -650,8 +650,8 @@ namespace ZENTANOR.RevitDimension.Dimensions
 			{
 				try
 				{
-					XYZ xYZ = null;
-					XYZ xYZ2 = null;
+					XYZ startPoint = null;
+					XYZ endPoint = null;
 					if (!(item.Location is LocationCurve) && !(item is Grid))
 					{
 						if (item.Location is LocationPoint locationPoint && !(locationPoint.Point is null) && (result is null || result.Z > locationPoint.Point.Z))
@@ -664,9 +664,9 @@ namespace ZENTANOR.RevitDimension.Dimensions
 					curve = ((!(item is Grid)) ? ((item.Location as LocationCurve).Curve ?? null) : ((item as Grid).Curve ?? null));
 					if (!(curve is null))
 					{
-						xYZ = curve.StartPoint();
-						xYZ2 = curve.EndPoint();
-						XYZ lowerEnd = ((xYZ.Z <= xYZ2.Z) ? xYZ : xYZ2);
+						startPoint = curve.StartPoint();
+						endPoint = curve.EndPoint();
+						XYZ lowerEnd = ((startPoint.Z <= endPoint.Z) ? startPoint : endPoint);
 						if (result is null || result.Z > lowerEnd.Z)
 						{
 							result = lowerEnd;
