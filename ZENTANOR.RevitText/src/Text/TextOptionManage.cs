@@ -64,8 +64,8 @@ namespace ZENTANOR.RevitText.Text
                             foreach (XmlAttribute xc in collection)
                             {
                                 //遍历节点属性值
-                                int num = 0;
-                                if (int.TryParse(xc.Value, out num) && num == 0)
+                                int parsed = 0;
+                                if (int.TryParse(xc.Value, out parsed) && parsed == 0)
                                 {
                                     val = false;
                                     break;
