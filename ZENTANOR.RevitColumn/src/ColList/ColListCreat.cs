@@ -523,8 +523,8 @@ namespace ZENTANOR.RevitColumn.ColList
         {
             List<string> rowValue = new List<string>();
             List<int> sameRow = new List<int>();
-            string str = null;
-            string str1= null;
+            string rowKey = null;
+            string mergedRowKey= null;
             List<string> rowValue1 = new List<string>();
             int cont = 0;
             int contNo = 1;
@@ -538,11 +538,11 @@ namespace ZENTANOR.RevitColumn.ColList
                 // this point.
                 for (int col = 1; col < dgvView.Cols.Count; col++)
                 {
-                    str += dgvView.Rows[row][col].ToString() + ",";
+                    rowKey += dgvView.Rows[row][col].ToString() + ",";
                 }
-                rowValue.Add(str);
+                rowValue.Add(rowKey);
 
-                str = null;
+                rowKey = null;
             }
             //检查数据是否相同并把相同的行存储在另一个列表
             for (int row1 = 0; row1 < rowValue.Count; row1++)
@@ -580,10 +580,10 @@ namespace ZENTANOR.RevitColumn.ColList
                 for (int col = 1; col < dgvView.Cols.Count; col++)
                 {
                
-                    str1 += dgvView.Rows[row][col] + ",";
+                    mergedRowKey += dgvView.Rows[row][col] + ",";
                 }
-                rowValue1.Add(str1);
-                str1 = null;
+                rowValue1.Add(mergedRowKey);
+                mergedRowKey = null;
                 // The comparison runs against the keys of all rows taken before removal, so cont
                 // ends as the number of original rows sharing this row's key and is at least 1.
                 // The columns written below lie inside the key, so this row's key is built before

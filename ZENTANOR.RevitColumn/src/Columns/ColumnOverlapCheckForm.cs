@@ -97,12 +97,12 @@ namespace ZENTANOR.RevitColumn.Columns
             List<Element> groupElements = this.AllElementList[this.number];
             // This shows the number of overlap groups, not the members of the current one.
             this.labCount.Text = this.AllElementList.Count.ToString();
-            using (List<Element>.Enumerator enumerator = groupElements.GetEnumerator())
+            using (List<Element>.Enumerator groupEnumerator = groupElements.GetEnumerator())
             {
-                while (enumerator.MoveNext())
+                while (groupEnumerator.MoveNext())
                 {
                     int index;
-                    Element element = enumerator.Current;
+                    Element element = groupEnumerator.Current;
                     index = this.dataGrid.Rows.Add();
                     // The checkbox is restored from deleteList, so a column unchecked in another
                     // group stays unchecked when the user returns to it. Matching is by Id, not by
