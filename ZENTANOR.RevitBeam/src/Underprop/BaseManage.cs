@@ -83,7 +83,7 @@ namespace ZENTANOR.RevitBeam.Underprop
             // Grids whose ends share a Y are removed, so only grids that are not horizontal in
             // plan are considered.
             grids.RemoveAll((Grid p) => p.Curve.StartPoint().Y.IsEqual(p.Curve.EndPoint().Y));
-            Dictionary<double, Grid> dictionary = new Dictionary<double, Grid>();
+            Dictionary<double, Grid> gridByDistance = new Dictionary<double, Grid>();
             foreach (Grid grid in grids)
             {
                 Curve curve = grid.Curve;
@@ -101,19 +101,19 @@ namespace ZENTANOR.RevitBeam.Underprop
                 double distance = refPoint.FindDistance2(foot);
                 // Grids are keyed by their distance to the point, so a second grid at exactly the
                 // same distance is dropped. The two nearest that remain are the ones used below.
-                if (!dictionary.ContainsKey(distance))
+                if (!gridByDistance.ContainsKey(distance))
                 {
-                    dictionary.Add(distance, grid);
+                    gridByDistance.Add(distance, grid);
                 }
             }
-            List<double> list = Enumerable.ToList(dictionary.Keys);
+            List<double> list = Enumerable.ToList(gridByDistance.Keys);
             list.Sort();
             if (list.Count >= 2)
             {
-                Grid value = dictionary[list[0]];
-                Grid value2 = dictionary[list[1]];
-                Line line = value.Curve as Line;
-                Line line2 = value2.Curve as Line;
+                Grid nearestGrid = gridByDistance[list[0]];
+                Grid secondGrid = gridByDistance[list[1]];
+                Line line = nearestGrid.Curve as Line;
+                Line line2 = secondGrid.Curve as Line;
                 if (line != null && line2 != null)
                 {
                     List<Element> gridColumns = new List<Element>();
@@ -271,7 +271,7 @@ namespace ZENTANOR.RevitBeam.Underprop
             List<Element> listElements = wrapper.Doc.FilterElements(new ElementStructuralTypeFilter(StructuralType.Beam));
             // Only beams tagged ZL or CL are candidates.
             listElements.RemoveAll((Element p) => p.GetBeamXData() != BeamTypeEnum.ZL && p.GetBeamXData() != BeamTypeEnum.CL);
-            Dictionary<double, Element> dictionary = new Dictionary<double, Element>();
+            Dictionary<double, Element> beamByDistance = new Dictionary<double, Element>();
             foreach (Element item in listElements)
             {
                 if (!(item.Location is LocationCurve locationCurve))
@@ -288,19 +288,19 @@ namespace ZENTANOR.RevitBeam.Underprop
                 }
                 XYZ foot = locationCurve.Curve.VerticalPoint(point);
                 double distance = foot.FindDistance2(point);
-                if (!dictionary.ContainsKey(distance))
+                if (!beamByDistance.ContainsKey(distance))
                 {
-                    dictionary.Add(distance, item);
+                    beamByDistance.Add(distance, item);
                 }
             }
             // With fewer than two distinct distances, the filtered list is returned unchanged, so
             // callers may get zero, one or many beams here.
-            if (dictionary.Count >= 2)
+            if (beamByDistance.Count >= 2)
             {
-                List<double> list = Enumerable.ToList(dictionary.Keys);
+                List<double> list = Enumerable.ToList(beamByDistance.Keys);
                 list.Sort();
-                Element nearestBeam = dictionary[list[0]];
-                Element secondBeam = dictionary[list[1]];
+                Element nearestBeam = beamByDistance[list[0]];
+                Element secondBeam = beamByDistance[list[1]];
                 listElements.Clear();
                 listElements.Add(nearestBeam);
                 listElements.Add(secondBeam);
@@ -613,11 +613,11 @@ namespace ZENTANOR.RevitBeam.Underprop
         /// </summary>
         private static List<XYZ> TrimList(List<XYZ> xList, List<XYZ> yList, bool isY)
         {
-            using (List<XYZ>.Enumerator enumerator = xList.GetEnumerator())
+            using (List<XYZ>.Enumerator pointEnumerator = xList.GetEnumerator())
             {
-                while (enumerator.MoveNext())
+                while (pointEnumerator.MoveNext())
                 {
-                    XYZ item = enumerator.Current;
+                    XYZ item = pointEnumerator.Current;
                     List<XYZ> list = xList.FindAll((XYZ p) => p.Y.IsEqual(item.Y));
                     if (!isY)
                     {
@@ -635,14 +635,14 @@ namespace ZENTANOR.RevitBeam.Underprop
 
         private Dictionary<XYZ, Element> GetColumnPoint(XYZ refPoint, out XYZ point)
         {
-            Dictionary<XYZ, Element> dictionary = new Dictionary<XYZ, Element>();
+            Dictionary<XYZ, Element> columnByPoint = new Dictionary<XYZ, Element>();
             point = null;
             List<Element> allColumn = GetAllColumn(refPoint);
             foreach (Element item in allColumn)
             {
                 // Columns at a location already recorded are skipped, so stacked columns count
                 // once.
-                if (!(item.Location is LocationPoint locationPoint) || Enumerable.ToList(dictionary.Keys).Exists((XYZ p) => p.IsEqual(locationPoint.Point)))
+                if (!(item.Location is LocationPoint locationPoint) || Enumerable.ToList(columnByPoint.Keys).Exists((XYZ p) => p.IsEqual(locationPoint.Point)))
                 {
                     continue;
                 }
@@ -654,9 +654,9 @@ namespace ZENTANOR.RevitBeam.Underprop
                 {
                     point = locationPoint.Point;
                 }
-                dictionary.Add(locationPoint.Point, item);
+                columnByPoint.Add(locationPoint.Point, item);
             }
-            List<XYZ> keys = Enumerable.ToList(dictionary.Keys);
+            List<XYZ> keys = Enumerable.ToList(columnByPoint.Keys);
             foreach (XYZ key in keys)
             {
                 List<XYZ> sameX = keys.FindAll((XYZ p) => p.X.IsEqual(key.X));
@@ -667,11 +667,11 @@ namespace ZENTANOR.RevitBeam.Underprop
                     sameX.Sort(new XYZComparerOption(XYZOptions.Y));
                     for (int i = 1; i < sameX.Count - 1; i++)
                     {
-                        dictionary.Remove(sameX[i]);
+                        columnByPoint.Remove(sameX[i]);
                     }
                 }
             }
-            return dictionary;
+            return columnByPoint;
         }
 
         private void GetColumnGroup(XYZ point, out Dictionary<XYZ, Element> points, out List<XYZ> xList, out List<XYZ> yList)
@@ -723,21 +723,21 @@ namespace ZENTANOR.RevitBeam.Underprop
                 top2 = xList[1];
                 return;
             }
-            Dictionary<double, XYZ> dictionary = new Dictionary<double, XYZ>();
+            Dictionary<double, XYZ> pointByDistance = new Dictionary<double, XYZ>();
             foreach (XYZ x in xList)
             {
                 double distance = point.FindDistance2(x);
-                if (!dictionary.ContainsKey(distance))
+                if (!pointByDistance.ContainsKey(distance))
                 {
-                    dictionary.Add(distance, x);
+                    pointByDistance.Add(distance, x);
                 }
             }
 
             {
-                List<double> list = Enumerable.ToList(dictionary.Keys);
+                List<double> list = Enumerable.ToList(pointByDistance.Keys);
                 list.Sort();
-                top1 = dictionary[list[0]];
-                top2 = dictionary[list[1]];
+                top1 = pointByDistance[list[0]];
+                top2 = pointByDistance[list[1]];
             }
         }
 
@@ -925,37 +925,37 @@ namespace ZENTANOR.RevitBeam.Underprop
 
         protected void CreateColumnLJB(Level level, bool isMove, XYZ leftDown, XYZ rightDown, XYZ leftTop, XYZ rightTop)
         {
-            FamilySymbol linkSymbol = GetLinkSymbol(LinkType.Top);
-            FamilySymbol linkSymbol2 = GetLinkSymbol(LinkType.Down);
+            FamilySymbol topSymbol = GetLinkSymbol(LinkType.Top);
+            FamilySymbol downSymbol = GetLinkSymbol(LinkType.Down);
             XYZ facade = new XYZ(0.0, 1.0, 0.0);
             // When isMove is set, the plates are shifted along +Y by the thickness of their own
             // type.
-            XYZ location = leftTop + facade * linkSymbol.GetParameterDouble("厚度");
+            XYZ location = leftTop + facade * topSymbol.GetParameterDouble("厚度");
             if (!isMove)
             {
                 location = leftTop;
             }
-            FamilyInstance familyInstance = wrapper.DocCreater.NewFamilyInstance(location, linkSymbol, level, StructuralType.NonStructural);
-            location = leftDown + facade * linkSymbol2.GetParameterDouble("厚度");
+            FamilyInstance topPlate = wrapper.DocCreater.NewFamilyInstance(location, topSymbol, level, StructuralType.NonStructural);
+            location = leftDown + facade * downSymbol.GetParameterDouble("厚度");
             if (!isMove)
             {
                 location = leftDown;
             }
-            FamilyInstance familyInstance2 = wrapper.DocCreater.NewFamilyInstance(location, linkSymbol2, level, StructuralType.NonStructural);
+            FamilyInstance downPlate = wrapper.DocCreater.NewFamilyInstance(location, downSymbol, level, StructuralType.NonStructural);
             double value = leftTop.Z - level.Elevation;
             // The host offset is measured from the given level, so the plates sit at the corner
             // elevations.
-            familyInstance.SetParameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM, value);
+            topPlate.SetParameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM, value);
             value = leftDown.Z - level.Elevation;
-            familyInstance2.SetParameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM, value);
+            downPlate.SetParameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM, value);
             Line line = PubMethodR.CreateBound(leftTop, rightTop);
             Line line2 = PubMethodR.CreateBound(leftDown, rightDown);
             // Each plate is mirrored across the YZ plane through the middle of its edge, which
             // moves it from the left corner to the mirrored position along that edge.
             Plane mirrorPlane = new Plane(new XYZ(1.0, 0.0, 0.0), line.MiddlePoint());
-            ElementTransformUtils.MirrorElement(wrapper.Doc, familyInstance.Id, mirrorPlane);
+            ElementTransformUtils.MirrorElement(wrapper.Doc, topPlate.Id, mirrorPlane);
             mirrorPlane = new Plane(new XYZ(1.0, 0.0, 0.0), line2.MiddlePoint());
-            ElementTransformUtils.MirrorElement(wrapper.Doc, familyInstance2.Id, mirrorPlane);
+            ElementTransformUtils.MirrorElement(wrapper.Doc, downPlate.Id, mirrorPlane);
         }
     }
 }

@@ -115,22 +115,22 @@ namespace ZENTANOR.RevitBeam.Underprop
             L1.Sort(new XYZComparer());
             L2.Sort(new XYZComparer());
             List<XYZ> lstNewPoint = new List<XYZ>();
-            Element element1 = wrapper.UIApp.PickElement("请选择第一根梁：",
+            Element firstBeam = wrapper.UIApp.PickElement("请选择第一根梁：",
                              SelectionFilters.Beam,
                              ObjectType.Element);
-            if (element1 == null)
+            if (firstBeam == null)
             {
                 return Result.Cancelled;
             }
-            Element element2 = wrapper.UIApp.PickElement("请选择第二根梁：",
+            Element secondBeam = wrapper.UIApp.PickElement("请选择第二根梁：",
                              SelectionFilters.Beam,
                              ObjectType.Element);
-            if (element2 == null)
+            if (secondBeam == null)
             {
                 return Result.Cancelled;
             }
-            var p1 = (element1 as FamilyInstance).GetLocationCurve().StartPoint();
-            var p2 = (element2 as FamilyInstance).GetLocationCurve().StartPoint();
+            var p1 = (firstBeam as FamilyInstance).GetLocationCurve().StartPoint();
+            var p2 = (secondBeam as FamilyInstance).GetLocationCurve().StartPoint();
             // Beams with equal start X give an empty X range, which would produce no bars.
             if (p1.X.IsEqual(p2.X))
             {

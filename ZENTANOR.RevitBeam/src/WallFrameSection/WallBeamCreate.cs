@@ -182,7 +182,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
         {
             // The result holds exactly one entry: the key is the list of distinct X values and the
             // value is the list of distinct Y values, so callers read both through First().
-            Dictionary<List<double>, List<double>> dictionary = new Dictionary<List<double>, List<double>>();
+            Dictionary<List<double>, List<double>> coordinates = new Dictionary<List<double>, List<double>>();
             List<double> xList = new List<double>();
             List<double> yList = new List<double>();
 
@@ -204,8 +204,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                     yList.Add(beamPoint.Y);
                 }
             }
-            dictionary.Add(xList, yList);
-            return dictionary;
+            coordinates.Add(xList, yList);
+            return coordinates;
         }
         /// <summary>
         /// 返回柱边线上的柱
@@ -219,14 +219,14 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
             List<FamilyInstance> leftList = new List<FamilyInstance>();//左边柱族列表
             List<FamilyInstance> rightList = new List<FamilyInstance>();//右边柱列表
 
-            Dictionary<List<double>, List<double>> dictionary = this.GetColumnCoor(OrigList);
+            Dictionary<List<double>, List<double>> coordinates = this.GetColumnCoor(OrigList);
 
             // Every list taken from GetColumnCoor is non-empty when the input list is non-empty;
             // an empty column list makes Max throw here.
-            double maxX = dictionary.Keys.First().Max();//X轴上的最大值
-            double minX = dictionary.Keys.First().Min();//X轴上的最小值
-            double maxY = dictionary.Values.First().Max();
-            double minY = dictionary.Values.First().Min();
+            double maxX = coordinates.Keys.First().Max();//X轴上的最大值
+            double minX = coordinates.Keys.First().Min();//X轴上的最小值
+            double maxY = coordinates.Values.First().Max();
+            double minY = coordinates.Values.First().Min();
 
             foreach (FamilyInstance p in OrigList)
             {
@@ -305,12 +305,12 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 }
                 #endregion
 
-                Dictionary<List<double>, List<double>> dictionary = this.GetColumnCoor(orgList);
+                Dictionary<List<double>, List<double>> coordinates = this.GetColumnCoor(orgList);
 
-                double maxX = dictionary.Keys.First().Max();//X轴上的最大值
-                double maxY = dictionary.Values.First().Max();
-                double minX = dictionary.Keys.First().Min();//X轴上的最小值
-                double minY = dictionary.Values.First().Min();
+                double maxX = coordinates.Keys.First().Max();//X轴上的最大值
+                double maxY = coordinates.Values.First().Max();
+                double minX = coordinates.Keys.First().Min();//X轴上的最小值
+                double minY = coordinates.Values.First().Min();
 
                 #region 选择之所以给出这样的的排列方式，是因为开始点与终止点的方向为XYZ轴的正方向
                 // The end flag depends only on where p1 lies on the edge: -1 when p1 is at the
@@ -729,7 +729,7 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
         {
             List<double> xList = new List<double>();
             List<double> yList = new List<double>();
-            Dictionary<List<double>, List<double>> dictionary = new Dictionary<List<double>, List<double>>();
+            Dictionary<List<double>, List<double>> coordinates = new Dictionary<List<double>, List<double>>();
             // Edge points come from the family's original geometry and are moved into model
             // coordinates with the instance transform.
             Transform move = instance.GetTransform();
@@ -747,8 +747,8 @@ namespace ZENTANOR.RevitBeam.WallFrameSection
                 yList.Add(sp.Y);
             }
 
-            dictionary.Add(xList, yList);
-            return dictionary;
+            coordinates.Add(xList, yList);
+            return coordinates;
         }
 
         #endregion
