@@ -113,30 +113,30 @@ namespace ZENTANOR.RevitBeam.Underprop
             // The slope of the first line sets the plate angle on both lines.
             double angle = one.StartPoint().GetSlopeAngle(one.EndPoint()).ToRadian();
 
-            FamilySymbol symbol2 = upSymbol;
-            FamilySymbol symbol4 = downSymbol;
+            FamilySymbol startSymbol = upSymbol;
+            FamilySymbol endSymbol = downSymbol;
             // The start end takes the Top plate unless it is higher than the end.
             if (one.StartPoint().Z > one.EndPoint().Z)
             {
-                symbol2 = downSymbol;
-                symbol4 = upSymbol;
+                startSymbol = downSymbol;
+                endSymbol = upSymbol;
             }
-            CreateLJB(list, one.StartPoint(), one.EndPoint(), symbol2, angle);
-            CreateLJB(list, one.EndPoint(), one.StartPoint(), symbol4, angle);
+            CreateLJB(list, one.StartPoint(), one.EndPoint(), startSymbol, angle);
+            CreateLJB(list, one.EndPoint(), one.StartPoint(), endSymbol, angle);
 
             // Here equal Z gives the start a Down plate, unlike the first line.
             if (two.StartPoint().Z < two.EndPoint().Z)
             {
-                symbol2 = upSymbol;
-                symbol4 = downSymbol;
+                startSymbol = upSymbol;
+                endSymbol = downSymbol;
             }
             else
             {
-                symbol2 = downSymbol;
-                symbol4 = upSymbol;
+                startSymbol = downSymbol;
+                endSymbol = upSymbol;
             }
-            CreateLJB(list, two.StartPoint(), two.EndPoint(), symbol2, angle);
-            CreateLJB(list, two.EndPoint(), two.StartPoint(), symbol4, angle);
+            CreateLJB(list, two.StartPoint(), two.EndPoint(), startSymbol, angle);
+            CreateLJB(list, two.EndPoint(), two.StartPoint(), endSymbol, angle);
         }
 
         /// <summary>
