@@ -77,31 +77,31 @@ namespace ZENTANOR.RevitBeam.Underprop
                         height = form1.LJBHeight;
                         width = form1.TopWidth;
                         symName = DoubleExt.Round(width.ConvertFromAPI()) + "x" + DoubleExt.Round(height.ConvertFromAPI()) + "x" + symbolName + "x" + DoubleExt.Round(zcForm.D.ConvertFromAPI()) + "x" + DoubleExt.Round(form1.LJBWidth.ConvertFromAPI());
-                        FamilySymbol symbol = GetTopColumnLJBSymbol(symName, height, width, linkType, false);
-                        if (symbol != null)
+                        FamilySymbol topSymbol = GetTopColumnLJBSymbol(symName, height, width, linkType, false);
+                        if (topSymbol != null)
                         {
                             // These values are written onto the type each time it is fetched,
                             // including types that already exist, so they overwrite earlier values
                             // on a shared type.
-                            symbol.SetParameter("连接板高", height);
-                            symbol.SetParameter("连接板宽", form1.LJBWidth);
-                            return symbol;
+                            topSymbol.SetParameter("连接板高", height);
+                            topSymbol.SetParameter("连接板宽", form1.LJBWidth);
+                            return topSymbol;
                         }
                         break;
                     case LinkType.Down:
                         height = form1.DownHeight;
                         width = form1.DownWidth;
                         symName = DoubleExt.Round(width.ConvertFromAPI()) + "x" + DoubleExt.Round(height.ConvertFromAPI()) + "x" + symbolName + "x" + DoubleExt.Round(zcForm.E.ConvertFromAPI());
-                        FamilySymbol symbol2 = GetTopColumnLJBSymbol(symName, height, width, linkType, false);
-                        if (symbol2 != null)
+                        FamilySymbol downSymbol = GetTopColumnLJBSymbol(symName, height, width, linkType, false);
+                        if (downSymbol != null)
                         {
                             // A zero height leaves the height parameter as the type already has
                             // it.
                             if (height != 0)
                             {
-                                symbol2.SetParameter("连接板高", height);
+                                downSymbol.SetParameter("连接板高", height);
                             }
-                            return symbol2;
+                            return downSymbol;
                         }
                         break;
                     case LinkType.Center:
