@@ -132,9 +132,8 @@ namespace ZENTANOR.RevitBeam.Underprop
             {
                 case LinkType.Top:
                     height = form.TopHeight;
-                    var nullable = form.TopWidth;
                     // Throws if TopWidth has no value; a column link needs a top width.
-                    width = nullable.Value;
+                    width = form.TopWidth.Value;
                     symName = DoubleExt.Round(width.ConvertFromAPI()) + "x" + DoubleExt.Round(height.ConvertFromAPI()) + "x" + symbolName + "x" + DoubleExt.Round(zcForm.D.ConvertFromAPI());
                     isTop = true;
                     break;
