@@ -338,10 +338,10 @@ namespace ZENTANOR.RevitBaseDll.Extends {
             // Each point is moved along its own radius, so the centre stays fixed and the radius
             // changes by dValue; a negative value equal to or larger than the radius has no valid
             // arc.
-            var startPoint1 = arc.StartUnitVector() * dValue;
-            var endPoint1 = arc.EndUnitVector() * dValue;
-            var middlePoint1 = arc.MiddleUnitVector() * dValue;
-            return PubMethodR.NewArc(arc.StartPoint() + startPoint1, arc.EndPoint() + endPoint1, arc.MiddlePoint() + middlePoint1);
+            var startOffset = arc.StartUnitVector() * dValue;
+            var endOffset = arc.EndUnitVector() * dValue;
+            var middleOffset = arc.MiddleUnitVector() * dValue;
+            return PubMethodR.NewArc(arc.StartPoint() + startOffset, arc.EndPoint() + endOffset, arc.MiddlePoint() + middleOffset);
         }
 
         /// <summary>

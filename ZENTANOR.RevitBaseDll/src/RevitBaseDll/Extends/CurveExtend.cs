@@ -506,11 +506,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         /// <param name="curve"></param>
         /// <param name="pt"></param>
-        /// <param name="flag">true:表面垂直点算法 false：内部垂直算法</param>
+        /// <param name="useVerticalPoint">true:表面垂直点算法 false：内部垂直算法</param>
         /// <returns></returns>
-        public static XYZ GetProjectPt(this Curve curve, XYZ pt, bool flag = false)
+        public static XYZ GetProjectPt(this Curve curve, XYZ pt, bool useVerticalPoint = false)
         {
-            if (!flag)
+            if (!useVerticalPoint)
             {
                 IntersectionResult intersectionResult = curve.Project(pt);
 

@@ -50,17 +50,17 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static PointD[] Get2dClockWisePoints(this CurveArray curveLoop)
         {
-            PointD[] array = curveLoop.Get2dPoints();
+            PointD[] points2d = curveLoop.Get2dPoints();
             // The curve count is passed as the vertex count, which assumes one distinct vertex per
             // curve; a loop whose point count differs gives a count that does not match the array
             // length.
-            if (Geometry2d.IsConterClock(curveLoop.GetCount(), array))
+            if (Geometry2d.IsConterClock(curveLoop.GetCount(), points2d))
             {
-                List<PointD> points = new List<PointD>(array);
+                List<PointD> points = new List<PointD>(points2d);
                 points.Reverse();
                 return points.ToArray();
             }
-            return array;
+            return points2d;
         }
         /// <summary>
         /// 获取2d逆时针点集
@@ -69,14 +69,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static PointD[] Get2dConterClockWisePoints(this CurveArray curveLoop)
         {
-            PointD[] array = curveLoop.Get2dPoints();
-            if (Geometry2d.IsConterClock(curveLoop.GetCount(), array))
+            PointD[] points2d = curveLoop.Get2dPoints();
+            if (Geometry2d.IsConterClock(curveLoop.GetCount(), points2d))
             {
-                return array;
+                return points2d;
             }
             else
             {
-                List<PointD> points = new List<PointD>(array);
+                List<PointD> points = new List<PointD>(points2d);
                 points.Reverse();
                 return points.ToArray();
             }
@@ -90,10 +90,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             // The simplicity, convexity, area and centre tests all take counter-clockwise points,
             // so orientation is fixed before the Geometry2d call.
-            PointD[] array = curveLoop.Get2dConterClockWisePoints();
+            PointD[] points2d = curveLoop.Get2dConterClockWisePoints();
             int count = curveLoop.GetCount();
 
-            return Geometry2d.IsSimple(count, array);
+            return Geometry2d.IsSimple(count, points2d);
         }
         /// <summary>
         /// 判断是否是凸多边形
@@ -102,10 +102,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static bool IsConvexPolygon(this CurveArray curveLoop)
         {
-            PointD[] array = curveLoop.Get2dConterClockWisePoints();
+            PointD[] points2d = curveLoop.Get2dConterClockWisePoints();
             int count = curveLoop.GetCount();
 
-            return Geometry2d.IsConvex(count, array);
+            return Geometry2d.IsConvex(count, points2d);
         }
         /// <summary>
         /// 获取多边形面积
@@ -114,10 +114,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static double GetPolygonArea(this CurveArray curveLoop)
         {
-            PointD[] array = curveLoop.Get2dConterClockWisePoints();
+            PointD[] points2d = curveLoop.Get2dConterClockWisePoints();
             int count = curveLoop.GetCount();
 
-            return Geometry2d.AreaOfPolygon(count, array);
+            return Geometry2d.AreaOfPolygon(count, points2d);
         }
         /// <summary>
         /// 获取多边形的形心
@@ -173,14 +173,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static PointD[] Get2dClockWisePoints(this CurveLoop curveLoop)
         {
-            PointD[] array = curveLoop.Get2dPoints();
-            if (Geometry2d.IsConterClock(curveLoop.GetCount(), array))
+            PointD[] points2d = curveLoop.Get2dPoints();
+            if (Geometry2d.IsConterClock(curveLoop.GetCount(), points2d))
             {
-                List<PointD> points = new List<PointD>(array);
+                List<PointD> points = new List<PointD>(points2d);
                 points.Reverse();
                 return points.ToArray();
             }
-            return array;
+            return points2d;
         }
         /// <summary>
         /// 获取2d逆时针点集
@@ -189,14 +189,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static PointD[] Get2dConterClockWisePoints(this CurveLoop curveLoop)
         {
-            PointD[] array = curveLoop.Get2dPoints();
-            if (Geometry2d.IsConterClock(curveLoop.GetCount(), array))
+            PointD[] points2d = curveLoop.Get2dPoints();
+            if (Geometry2d.IsConterClock(curveLoop.GetCount(), points2d))
             {
-                return array;
+                return points2d;
             }
             else
             {
-                List<PointD> points = new List<PointD>(array);
+                List<PointD> points = new List<PointD>(points2d);
                 points.Reverse();
                 return points.ToArray();
             }
@@ -208,10 +208,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static bool IsSimplePolygon(this CurveLoop curveLoop)
         {
-            PointD[] array = curveLoop.Get2dConterClockWisePoints();
+            PointD[] points2d = curveLoop.Get2dConterClockWisePoints();
             int count = curveLoop.GetCount();
 
-            return Geometry2d.IsSimple(count, array);
+            return Geometry2d.IsSimple(count, points2d);
         }
         /// <summary>
         /// 判断是否是凸多边形
@@ -220,10 +220,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static bool IsConvexPolygon(this CurveLoop curveLoop)
         {
-            PointD[] array = curveLoop.Get2dConterClockWisePoints();
+            PointD[] points2d = curveLoop.Get2dConterClockWisePoints();
             int count = curveLoop.GetCount();
 
-            return Geometry2d.IsConvex(count, array);
+            return Geometry2d.IsConvex(count, points2d);
         }
         /// <summary>
         /// 获取多边形面积
@@ -232,10 +232,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static double GetPolygonArea(this CurveLoop curveLoop)
         {
-            PointD[] array = curveLoop.Get2dConterClockWisePoints();
+            PointD[] points2d = curveLoop.Get2dConterClockWisePoints();
             int count = curveLoop.GetCount();
 
-            return Geometry2d.AreaOfPolygon(count, array);
+            return Geometry2d.AreaOfPolygon(count, points2d);
         }
         /// <summary>
         /// 获取多边形的形心

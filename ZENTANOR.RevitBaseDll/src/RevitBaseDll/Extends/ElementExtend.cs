@@ -838,7 +838,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <summary>
         /// 获得一个图元的碰撞区域内的所有图元
         /// </summary>
-        public static List<Element> GetIntersectElements(this Element element, BuiltInCategory category, bool flag = false)
+        public static List<Element> GetIntersectElements(this Element element, BuiltInCategory category, bool excludeSelf = false)
         {
             FilteredElementCollector collector = new FilteredElementCollector(element.Document);
             ElementIntersectsElementFilter elementFilter = new ElementIntersectsElementFilter(element);
@@ -849,9 +849,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
             List<Element> listElements = collector.ToList();
 
-            // flag defaults to false, so by default the source element is not removed from the
+            // excludeSelf defaults to false, so by default the source element is not removed from the
             // results.
-            if (flag)
+            if (excludeSelf)
             {
                 listElements.RemoveAll(p => p.IsEqual(element));
             }

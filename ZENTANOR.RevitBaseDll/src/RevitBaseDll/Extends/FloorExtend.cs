@@ -573,9 +573,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
             if (null != face)
             {
-                foreach (EdgeArray array in face.EdgeLoops)
+                foreach (EdgeArray edgeLoop in face.EdgeLoops)
                 {
-                    foreach (Edge edge in array)
+                    foreach (Edge edge in edgeLoop)
                     {
                         Curve curve = edge.AsCurve();
                         foreach (Curve c in curves)

@@ -407,12 +407,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 var cs = infos.RefenceCurves;
                 foreach (var item in cs)
                 {
-                    var plist0 = infos.GetPoints(item);
+                    var crossPoints = infos.GetPoints(item);
                     // Curves with fewer than two crossings are dropped here as well; ExsitsInlist
                     // keeps duplicates from the broken pieces out.
-                    if (plist0.Length >= 2)
+                    if (crossPoints.Length >= 2)
                     {
-                        var lc = item.GetBreakCurves(plist0, false);
+                        var lc = item.GetBreakCurves(crossPoints, false);
                         foreach (var piece in lc)
                         {
                             if (!piece.ExsitsInlist(retBreaks))
@@ -448,8 +448,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var cs1 = infos.RefenceCurves;
             foreach (var item in cs1)
             {
-                var plist0 = infos.GetPoints(item);
-                if (plist0.Length >= 2)
+                var crossPoints = infos.GetPoints(item);
+                if (crossPoints.Length >= 2)
                 {
                     retList.Add(item);                                          //这里把数值线段重新返回.
                 }

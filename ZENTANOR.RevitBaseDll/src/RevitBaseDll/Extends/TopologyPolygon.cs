@@ -296,9 +296,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             get
             {
-                PointD[] array = this.Points2d;
+                PointD[] points2d = this.Points2d;
                 // Orientation is found from start points only, so an arc edge counts as its chord.
-                bool result = Geometry2d.IsConterClock(array.Length, array);
+                bool result = Geometry2d.IsConterClock(points2d.Length, points2d);
 
                 return result;
             }

@@ -111,14 +111,14 @@ namespace ZENTANOR.RevitBaseDll.Extends
                             }
                             else
                             {
-                                int index = item.Text.IndexOf(listNormerView.Name);
-                                int index2 = item.Text.IndexOf(listNormerView.Document.Title);
+                                int nameIndex = item.Text.IndexOf(listNormerView.Name);
+                                int titleIndex = item.Text.IndexOf(listNormerView.Document.Title);
                                 // Otherwise the title must come after the view name and be
                                 // preceded by a space, so a title fused onto other text is not
                                 // accepted.
-                                if (index2 > index)
+                                if (titleIndex > nameIndex)
                                 {
-                                    string txt = item.Text.Substring(index2 - 1, 1);
+                                    string txt = item.Text.Substring(titleIndex - 1, 1);
                                     if (txt == " ")
                                     {
                                         list.Add(listNormerView);

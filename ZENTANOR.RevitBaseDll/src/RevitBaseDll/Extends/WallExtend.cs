@@ -689,15 +689,15 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 if (item.IsStColumn())
                 {
-                    var t1 = item.GetTransform();
+                    var transform = item.GetTransform();
                     var list = item.GetOriginalEdges();
                     foreach (var edge in list)
                     {
                         var scLine = edge.AsCurve() as Line;
                         if (scLine != null)
                         {
-                            XYZ pt1 = t1.OfPoint(scLine.StartPoint());
-                            XYZ pt2 = t1.OfPoint(scLine.EndPoint());
+                            XYZ pt1 = transform.OfPoint(scLine.StartPoint());
+                            XYZ pt2 = transform.OfPoint(scLine.EndPoint());
                             // Vertical edges of the column, which have the same X and Y at both
                             // ends, are skipped. Only the plan outline edges are intersected with
                             // the wall.

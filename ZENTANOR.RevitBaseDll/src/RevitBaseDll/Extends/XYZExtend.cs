@@ -19,7 +19,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             return ppInfo;
         }
 
-        public static bool IsInLine(this XYZ p1, XYZ p2, XYZ p3, bool flag = false)
+        public static bool IsInLine(this XYZ p1, XYZ p2, XYZ p3, bool checkSideSum = false)
         {
             //三点形成三个边，获取最大边
             var eLen1 = p1.DistanceInfoTo(p2);
@@ -34,7 +34,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 if(!line.IsOnCurve(p)) { return false; }
             }
 
-            if(flag) { //共线检测，验证‘大边’长是否是‘小边’的和
+            if(checkSideSum) { //共线检测，验证‘大边’长是否是‘小边’的和
                 // The sum of all three sides minus the longest equals the sum of the two shorter
                 // sides. This equals the longest side only when the middle point lies between the
                 // other two. For example, sides 3, 4 and 7 give 3 + 4 = 7.

@@ -190,10 +190,10 @@ namespace ZENTANOR.RevitBaseDll.UserControls
                             tagFlag = true;
                             foreach (var paraValueNew in newTypeParams)
                             {
-                                var newParaValue2 = newCreateType.TypeParameters.Find(p => p.Equals(paraValueNew));
+                                var existingParaValue = newCreateType.TypeParameters.Find(p => p.Equals(paraValueNew));
                                 // A blank current type name makes every comparison fail. That case
                                 // therefore always falls through to creating a new type.
-                                if (newParaValue2 == null || paraValueNew.StorageValueString2 != newParaValue2.StorageValueString2 || string.IsNullOrEmpty(curFamilyType.FamilyTypeName.Trim()))
+                                if (existingParaValue == null || paraValueNew.StorageValueString2 != existingParaValue.StorageValueString2 || string.IsNullOrEmpty(curFamilyType.FamilyTypeName.Trim()))
                                 {
                                     tagFlag = false;
                                     break;
