@@ -28,8 +28,7 @@ namespace ZENTANOR.RevitBaseDll
             {
                 return ((KeyValueEntity)drpList.SelectedItem).Key;
             }
-            string value = drpList.Text.Trim();
-            return value;
+            return drpList.Text.Trim();
         }
         /// <summary>
         /// 读取combobox值,传入默认值.

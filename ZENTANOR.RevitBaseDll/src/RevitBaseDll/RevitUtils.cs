@@ -26,8 +26,7 @@ namespace ZENTANOR.RevitBaseDll
             byte g = (byte)((intColor - r * 256 * 256) / 256);
             byte b = (byte)(intColor - r * 256 * 256 - g * 256);
 
-            Color color = new Color(b, g, r);
-            return color;
+            return new Color(b, g, r);
         }
 
         /// <summary>

@@ -68,8 +68,7 @@ namespace ZENTANOR.FamilyDB.Componets
         {
             // Copies only the members listed in this initializer. Remark, the operator fields and
             // the audit dates are not carried into the copy.
-            DbFamilyTypeParamVData dbFamilyTypeParamVData = new DbFamilyTypeParamVData { ParamDef_ID = ParamDef_ID, FamilyType_ID = FamilyType_ID, HasValue = HasValue, StorageType = StorageType, StorageValue = StorageValue, StorageValueString = StorageValueString, Definition=Definition };
-            return dbFamilyTypeParamVData;
+            return new DbFamilyTypeParamVData { ParamDef_ID = ParamDef_ID, FamilyType_ID = FamilyType_ID, HasValue = HasValue, StorageType = StorageType, StorageValue = StorageValue, StorageValueString = StorageValueString, Definition=Definition };
 
         }
         #region 属性相关变量

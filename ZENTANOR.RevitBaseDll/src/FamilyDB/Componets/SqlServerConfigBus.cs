@@ -154,8 +154,7 @@ namespace ZENTANOR.FamilyDB.Componets
         public DataTable GetFamilySavePaths()
         {
             string sqlStr = "SELECT a.* FROM Pub_Server_Tb a";
-            DataTable dt = m_DataAccess.GetDataTable(sqlStr);
-            return dt;
+            return m_DataAccess.GetDataTable(sqlStr);
         }
 
         /// <summary>

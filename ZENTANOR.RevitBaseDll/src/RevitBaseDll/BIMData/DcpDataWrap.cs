@@ -403,8 +403,7 @@ namespace ZENTANOR.RevitBaseDll.BIMData
         {
             // Evaluated lazily, so the query reads AllDcpNode when it is enumerated, not when this
             // method is called.
-            var  pts = AllDcpNode.Where(p => p.LevelId.Equals(intFloorId)).Select(p => p.Point);
-            return pts;
+            return AllDcpNode.Where(p => p.LevelId.Equals(intFloorId)).Select(p => p.Point);
         }
 
         public static List<FamilyInstance> GetFamilyInstance(StructuralType type, int intFloorNo = -1)

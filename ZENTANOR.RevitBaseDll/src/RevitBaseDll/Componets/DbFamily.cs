@@ -213,8 +213,7 @@ namespace ZENTANOR.RevitBaseDll.Componets
                 // The bytes are read into memory so the file is not held open. The stream is left
                 // undisposed because GDI+ needs it for as long as the image lives.
                 MemoryStream mem = new MemoryStream(File.ReadAllBytes(filename));
-                Image img = Image.FromStream(mem);
-                return img;
+                return Image.FromStream(mem);
             }
             catch
             {
@@ -235,8 +234,7 @@ namespace ZENTANOR.RevitBaseDll.Componets
             try
             {
                 MemoryStream mem = new MemoryStream(File.ReadAllBytes(filename));
-                Image img = Image.FromStream(mem);
-                return img;
+                return Image.FromStream(mem);
             }
             catch
             {
@@ -256,8 +254,7 @@ namespace ZENTANOR.RevitBaseDll.Componets
             try
             {
                 MemoryStream mem = new MemoryStream(File.ReadAllBytes(filename));
-                Image img = Image.FromStream(mem);
-                return img;
+                return Image.FromStream(mem);
             }
             catch
             {

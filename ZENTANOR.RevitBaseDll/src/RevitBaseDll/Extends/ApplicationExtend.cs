@@ -22,8 +22,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static UIApplication GetUIApplication(this Autodesk.Revit.ApplicationServices.Application app)
         {
-            UIApplication uiApp = new UIApplication(app);
-            return uiApp;
+            return new UIApplication(app);
         }
 
     }

@@ -16,8 +16,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static Color FromSytemColor(this Color color, ColorR c)
         {
-            Color colorRevit = new Color(c.R, c.G, c.B);
-            return colorRevit;
+            return new Color(c.R, c.G, c.B);
         }
     }
 }

@@ -68,8 +68,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 if (queue.Count > 0)
                 {
-                    CommandInfo info = queue.Dequeue();
-                    return info;
+                    return queue.Dequeue();
                 }
                 return null;
             }

@@ -415,9 +415,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public virtual Wall PickWall()
         {
             Element element = wrapper.UIApp.PickElement(typeof(Wall), "光标选取墙。");
-            Wall wallMain = element as Wall;
-
-            return wallMain;
+            return element as Wall;
         }
 
         /// <summary>
@@ -614,9 +612,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public virtual FamilyInstance PickColumn()
         {
             Element element = wrapper.UIApp.PickElement("光标选取柱。", SelectionFilters.StColumn, ObjectType.Element);
-            FamilyInstance column = element as FamilyInstance;
-
-            return column;
+            return element as FamilyInstance;
         }
 
         /// <summary>
@@ -702,8 +698,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public virtual FamilyInstance PickBeam()
         {
             Element element = wrapper.UIApp.PickElement("光标选取梁。", SelectionFilters.BeamLine, ObjectType.Element);
-            FamilyInstance beam = element as FamilyInstance;
-            return beam;
+            return element as FamilyInstance;
         }
 
         /// <summary>
@@ -782,8 +777,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public virtual ReferencePlane PickRefPlane()
         {
             Element element = wrapper.UIApp.PickElement("光标选取参照平面。", SelectionFilters.ReferencePlane, ObjectType.Element);
-            ReferencePlane refPlanMain = element as ReferencePlane;
-            return refPlanMain;
+            return element as ReferencePlane;
         }
 
         /// <summary>

@@ -120,8 +120,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
 		public static Face GetFaceEx(this Edge edge, int index)
         {
-            var tempFace = edge.get_Face(index);
-            return tempFace;
+            return edge.get_Face(index);
         }
 
         /// <summary>

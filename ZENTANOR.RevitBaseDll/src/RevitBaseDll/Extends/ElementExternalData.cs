@@ -418,8 +418,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         protected virtual string CreateSchemaName(string fieldName, Type fieldType)
         {
-            string schemaName = PrefixFlag + (element.Category == null ? "" : element.Category.Name.Replace(" ", "_")) + "_" + fieldName + "_" + fieldType.ToString().Replace(".", "_").Replace("-", "_").Replace("+", "_");
-            return schemaName;
+            return PrefixFlag + (element.Category == null ? "" : element.Category.Name.Replace(" ", "_")) + "_" + fieldName + "_" + fieldType.ToString().Replace(".", "_").Replace("-", "_").Replace("+", "_");
         }
         #endregion
         #endregion

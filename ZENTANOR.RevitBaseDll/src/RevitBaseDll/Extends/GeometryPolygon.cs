@@ -169,8 +169,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             /// </summary>
             public double X(double y)
             {
-                var x = (-C - B * y) / A;
-                return x;
+                return (-C - B * y) / A;
             }
 
             /// <summary>
@@ -178,8 +177,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             /// </summary>
             public double Y(double x)
             {
-                var y = (-C - A * x) / B;
-                return y;
+                return (-C - A * x) / B;
             }
 
         }
@@ -206,8 +204,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var x = (first.X + second.X)/2.0;
             var y = (first.Y + second.Y)/2.0;
             var z = (first.Z + second.Z)/2.0;
-            var newPoint = new XYZ(x, y, z);
-            return newPoint;
+            return new XYZ(x, y, z);
         }
 
 
@@ -216,8 +213,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         public static double Distanct(XYZ p1, XYZ p2)
         {
-            var length = Math.Sqrt(Math.Pow(p1.X - p2.X, 2) + Math.Pow(p1.Y - p2.Y, 2));
-            return length;
+            return Math.Sqrt(Math.Pow(p1.X - p2.X, 2) + Math.Pow(p1.Y - p2.Y, 2));
         }
 
         public static double Distance(double p1X, double p1Y, double p2X, double p2Y)

@@ -22,14 +22,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         public static GridType GetGridType(this Grid grid, GridTitleType tagType, bool isShowName = true)
         {
-            var type = grid.Name.GetGridType(tagType, isShowName);
-            return type;
+            return grid.Name.GetGridType(tagType, isShowName);
         }
 
         public static GridType GetImportGridType(this Grid grid, GridTitleType tagType, bool isShowName = true)
         {
-            var type = grid.Name.GetGridType(tagType, isShowName, true);
-            return type;
+            return grid.Name.GetGridType(tagType, isShowName, true);
         }
 
         public static GridType GetGridType(this string gridName, GridTitleType tagType, bool isShowName = true)
@@ -170,8 +168,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         public static GridType GetGridTypeByName(this string name)
         {
             var types = ExternalDataWrapper.Current.Doc.FilterElements<GridType>(null);
-            var newType = types.Find(p => p.Name.Equals(name));
-            return newType;
+            return types.Find(p => p.Name.Equals(name));
         }
         public static GridType ChangeGridType(this GridType type, int length)
         {
@@ -773,8 +770,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             // An empty string becomes Color.Empty, whose channels are all 0, so the Revit colour
             // is black.
             System.Drawing.Color color = txt.GetColor();
-            var c = new Color(color.R, color.G, color.B);
-            return c;
+            return new Color(color.R, color.G, color.B);
         }
         /// <summary>
         /// 颜色转换

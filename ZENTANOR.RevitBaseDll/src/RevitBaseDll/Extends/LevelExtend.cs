@@ -206,9 +206,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static ViewInfos GetViewInfos(this Document doc)
         {
-            ViewInfos viewInfos = new ViewInfos(doc);
-
-            return viewInfos;
+            return new ViewInfos(doc);
         }
         /// <summary>
         /// 获取LevelInfos
@@ -248,9 +246,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 top = doc.ActiveView.GenLevel;
             }
 
-            LevelInfos levelInfos = new LevelInfos(hashtableLevels.Values.ToArray(), floor1, floor2, top);
-
-            return levelInfos;
+            return new LevelInfos(hashtableLevels.Values.ToArray(), floor1, floor2, top);
         }
         /// <summary>
         /// 获取LevelInfos

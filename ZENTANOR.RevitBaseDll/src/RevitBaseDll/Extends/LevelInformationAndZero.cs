@@ -303,8 +303,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
             // The collector is limited to the merged ids; it is built against the document, not
             // the view.
-            FilteredElementCollector newFilter = new FilteredElementCollector(wrapper.Doc,elements.ToElementIds());                        
-            return newFilter;            
+            return new FilteredElementCollector(wrapper.Doc,elements.ToElementIds());
         }
 
         /// <summary>

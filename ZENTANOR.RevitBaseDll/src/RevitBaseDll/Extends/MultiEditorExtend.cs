@@ -107,8 +107,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             double paramValue = Convert.ToDouble(setValue);
             paramValue = paramValue.ToAPI();
-            NamedParam namParam = new NamedParam(strLable, paramValue);
-            return namParam;
+            return new NamedParam(strLable, paramValue);
         }
 
 

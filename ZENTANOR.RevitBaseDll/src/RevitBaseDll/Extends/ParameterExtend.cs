@@ -61,30 +61,25 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 case StorageType.Double:
                     {
-                        double doubleValue = parameter.AsDouble();
-                        return doubleValue;
+                        return parameter.AsDouble();
                     }
                 case StorageType.ElementId:
                     {
-                        int elementId = parameter.AsElementId().IntegerValue;
-                        return elementId;
+                        return parameter.AsElementId().IntegerValue;
                     }
                 case StorageType.Integer:
                     {
-                        int intValue = parameter.AsInteger();
-                        return intValue;
+                        return parameter.AsInteger();
                     }
                 case StorageType.None:
                     {
                         // A None-typed parameter has no raw value, so the display string is the
                         // only value available.
-                        string noneValue = parameter.AsValueString();
-                        return noneValue;
+                        return parameter.AsValueString();
                     }
                 case StorageType.String:
                     {
-                        string stringValue = parameter.AsString();
-                        return stringValue;
+                        return parameter.AsString();
                     }
                 default:
                     {
@@ -104,8 +99,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             if (parameter.StorageType == StorageType.Double)
             {
-                double doubleValue = parameter.AsDouble();
-                return doubleValue;
+                return parameter.AsDouble();
             }
             return 0;
         }

@@ -75,9 +75,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             XYZ start = (line).IsBound ? CurveExtend.StartPoint(line) : line.Origin;
             XYZ proP = plane.Project(start);
 
-            XYZ interP = proP - plane.Distance(start) * Math.Sign(line.Direction.DotProduct(plane.Normal)) * Math.Tan(angle)*xvec;
-
-            return interP;
+            return proP - plane.Distance(start) * Math.Sign(line.Direction.DotProduct(plane.Normal)) * Math.Tan(angle)*xvec;
         }
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             // Z is dropped so the start point lies at elevation zero.
             XYZ referencePlaneTemp1 = new XYZ(plane.BubbleEnd.X, plane.BubbleEnd.Y, 0);
             // The end point lies one unit along the plane direction from the start.
-            Line line = PubMethodR.CreateBound(referencePlaneTemp1, referencePlaneTemp1 + plane.Direction);
-            return line;
+            return PubMethodR.CreateBound(referencePlaneTemp1, referencePlaneTemp1 + plane.Direction);
         }
     }
 }

@@ -404,8 +404,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             if (isBreak)
             {
                 List<Curve> retBreaks = new List<Curve>();
-                var cs = infos.RefenceCurves;
-                foreach (var item in cs)
+                foreach (var item in infos.RefenceCurves)
                 {
                     var crossPoints = infos.GetPoints(item);
                     // Curves with fewer than two crossings are dropped here as well; ExsitsInlist
@@ -445,8 +444,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
 
             List<Curve> retList = new List<Curve>();
-            var cs1 = infos.RefenceCurves;
-            foreach (var item in cs1)
+            foreach (var item in infos.RefenceCurves)
             {
                 var crossPoints = infos.GetPoints(item);
                 if (crossPoints.Length >= 2)

@@ -57,8 +57,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         public DefinitionGroup GetGroup(string strGroupName)
         {
-            DefinitionGroup group = defineFile.Groups[strGroupName];
-            return group;
+            return defineFile.Groups[strGroupName];
         }
 
         /// <summary>
@@ -71,8 +70,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 return null;
             }
-            Definition parameter = group.Definitions[strParameterName];
-            return parameter;
+            return group.Definitions[strParameterName];
         }
 
         public bool ContainsGroup(string strGroupName)

@@ -298,9 +298,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             {
                 PointD[] points2d = this.Points2d;
                 // Orientation is found from start points only, so an arc edge counts as its chord.
-                bool result = Geometry2d.IsConterClock(points2d.Length, points2d);
-
-                return result;
+                return Geometry2d.IsConterClock(points2d.Length, points2d);
             }
         }
         public bool IsClock

@@ -635,8 +635,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static Reference PickPointReference(this UIApplication app, string strMessage, ISelectionFilter pSelFilter = null)
         {
-            var reference = PickReference(app, strMessage, pSelFilter, ObjectType.PointOnElement);
-            return reference;
+            return PickReference(app, strMessage, pSelFilter, ObjectType.PointOnElement);
         }
 
         /// <summary>
@@ -666,8 +665,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <returns></returns>
         public static Reference PickEdgeReference(this UIApplication app, string strMessage, ISelectionFilter pSelFilter = null)
         {
-            var reference = PickReference(app, strMessage, pSelFilter, ObjectType.Edge);
-            return reference;
+            return PickReference(app, strMessage, pSelFilter, ObjectType.Edge);
         }
 
         /// <summary>

@@ -15,9 +15,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
 			double dMidU = (first.U + second.U) / 2;
 			double dMidV = (first.V + second.V) / 2;
 
-			UV ptMid = new UV(dMidU, dMidV);
-
-			return ptMid;
+			return new UV(dMidU, dMidV);
 		}
     }
 }

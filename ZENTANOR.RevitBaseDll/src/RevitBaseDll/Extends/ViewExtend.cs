@@ -498,15 +498,13 @@ namespace ZENTANOR.RevitBaseDll.Extends
             if (level == null)
                 return null;
             List<ViewPlan> allViews = doc.FilterElements<ViewPlan>(null);
-            List<ViewPlan> views = allViews.FindAll(p => (p.GenLevel != null && p.GenLevel.IsEqual(level)));
-            return views;
+            return allViews.FindAll(p => (p.GenLevel != null && p.GenLevel.IsEqual(level)));
         }
 
         public static List<ViewPlan> GetViewPlans(this Document doc, string strViewName)
         {
             List<ViewPlan> allViews = doc.FilterElements<ViewPlan>(null);
-            List<ViewPlan> views = allViews.FindAll(p => p.ViewName == strViewName);
-            return views;
+            return allViews.FindAll(p => p.ViewName == strViewName);
         }
 
         public static ViewTypeT GetViewTypeT(this View view)

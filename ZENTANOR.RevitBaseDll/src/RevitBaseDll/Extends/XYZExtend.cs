@@ -15,8 +15,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// <summary> 两点间的极大、极小格式化信息 </summary>
         public static PointDistanceInfo DistanceInfoTo(this XYZ p1, XYZ p2)
         {
-            var ppInfo = new PointDistanceInfo(p1, p2);
-            return ppInfo;
+            return new PointDistanceInfo(p1, p2);
         }
 
         public static bool IsInLine(this XYZ p1, XYZ p2, XYZ p3, bool checkSideSum = false)
@@ -342,8 +341,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var newX = x ?? 0;
             var newY = p1.Y;
             var newZ = p1.Z;
-            var newXyz = new XYZ(newX, newY, newZ);
-            return newXyz;
+            return new XYZ(newX, newY, newZ);
         }
         /// <summary> 创建一个X增加指定的长度Y、Z相同的点 </summary>
         public static XYZ AddX(this XYZ p1, double? x)
@@ -351,8 +349,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var newX = x ?? 0;
             var newY = p1.Y;
             var newZ = p1.Z;
-            var newXyz = new XYZ(p1.X + newX, newY, newZ);
-            return newXyz;
+            return new XYZ(p1.X + newX, newY, newZ);
         }
         /// <summary> 创建一个Y为0,X、Z与原始值相同的点 </summary>
         public static XYZ NewY(this XYZ p1)
@@ -365,8 +362,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var newX = p1.X;
             var newY = y ?? 0;
             var newZ = p1.Z;
-            var newXyz = new XYZ(newX, newY, newZ);
-            return newXyz;
+            return new XYZ(newX, newY, newZ);
         }
         /// <summary> 创建一个Y增加指定的长度X、Z相同的点 </summary>
         public static XYZ AddY(this XYZ p1, double? y)
@@ -374,8 +370,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var newX = p1.X;
             var newY = y ?? 0;
             var newZ = p1.Z;
-            var newXyz = new XYZ(newX, p1.Y + newY, newZ);
-            return newXyz;
+            return new XYZ(newX, p1.Y + newY, newZ);
         }
         /// <summary> 创建一个Z为0,X、Y与原始值相同的点 </summary>
         public static XYZ NewZ(this XYZ p1)
@@ -388,8 +383,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var newX = p1.X;
             var newY = p1.Y;
             var newZ = z ?? 0;
-            var newXyz = new XYZ(newX, newY, newZ);
-            return newXyz;
+            return new XYZ(newX, newY, newZ);
         }
 
         /// <summary> 创建一个Z的长度增加的点 </summary>
@@ -398,8 +392,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var newX = p1.X;
             var newY = p1.Y;
             var newZ = z ?? 0;
-            var newXyz = new XYZ(newX, newY, p1.Z + newZ);
-            return newXyz;
+            return new XYZ(newX, newY, p1.Z + newZ);
         }
         /// <summary> 创建一根直线 </summary>
         public static Line NewLine(this XYZ first, XYZ second)
@@ -542,8 +535,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             // length of direction.
             var v = direction.Normalize();
             var v2 = v.Multiply(offset);
-            var lastXYZ = pt.Add(v2);
-            return lastXYZ;
+            return pt.Add(v2);
         }
 
         /// <summary> 取给定俩点中间点 </summary>
@@ -552,8 +544,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             var x = (first.X + second.X) / 2;
             var y = (first.Y + second.Y) / 2;
             var z = (first.Z + second.Z) / 2;
-            var xyz = new XYZ(x, y, z);
-            return xyz;
+            return new XYZ(x, y, z);
         }
 
         /// <summary> 求两个点的距离 </summary>
@@ -696,8 +687,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             //获取变换矩阵
             var trans = PubMethodR.CreateRotation(origin, axis, angle);
             //获取转换之后的坐标点
-            var pt1 = trans.OfPoint(pt);
-            return pt1;
+            return trans.OfPoint(pt);
         }
 
         /// <summary> 旋转相对方向 </summary>
@@ -721,8 +711,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             //获取变换矩阵
             var trans = PubMethodR.CreateRotation(origin, axis, angle);
             //获取转换之后的坐标为向量
-            var vec1 = trans.OfVector(vec);
-            return vec1;
+            return trans.OfVector(vec);
         }
 
         /// <summary> 得到逆向量。 </summary>

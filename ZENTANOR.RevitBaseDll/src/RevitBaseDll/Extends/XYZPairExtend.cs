@@ -117,8 +117,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             // bulges; for b = 1 it gives about 38° instead of 90°.
             double ang = Math.Atan(dBulge * 4) / 2;
             vec = vec.VectorRotate(ang, ptCenter);
-            XYZ ptRet = ptCenter + vec.Normalize() * dRadius;
-            return ptRet;
+            return ptCenter + vec.Normalize() * dRadius;
         }
 
         /// <summary>

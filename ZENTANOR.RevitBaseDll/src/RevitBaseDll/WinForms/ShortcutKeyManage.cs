@@ -37,8 +37,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
         {
             get
             {
-                var tszpath = Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, "Data\\KeyboardShortcuts.xml");
-                return tszpath;
+                return Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, "Data\\KeyboardShortcuts.xml");
             }
         }
 

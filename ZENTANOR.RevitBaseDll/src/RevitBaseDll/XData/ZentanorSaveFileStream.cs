@@ -186,8 +186,7 @@ namespace ZENTANOR.RevitBaseDll.XData
                 if (entity.IsValid())
                 {
                     Field field = schema.GetField("jointData");
-                    var array = entity.Get<IList<string>>(field);
-                    return array.ToList();
+                    return entity.Get<IList<string>>(field).ToList();
                 }
             }
             return null;
