@@ -369,8 +369,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig
                     return null;
                 }
                 if (UID.Length <= 0) UID = "sa";
-                string connectString = string.Format(ServerConfig.FomartConnectString, serverName, dataBase, UID, password);
-                return connectString;
+                return string.Format(ServerConfig.FomartConnectString, serverName, dataBase, UID, password);
             }
         }
 
@@ -399,8 +398,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig
                     return null;
                 }
                 if (UID.Length <= 0) UID = "sa";
-                string connectString = string.Format(ServerConfig.FomartConnectString, serverName, dataBase, UID, password);
-                return connectString;
+                return string.Format(ServerConfig.FomartConnectString, serverName, dataBase, UID, password);
             }
         }
 

@@ -13,8 +13,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig
                 // Resolved against the current working directory, not the executable folder, so
                 // the file is looked up wherever the process was started from.
                 var path = Environment.CurrentDirectory;
-                var configFile = Path.Combine(path, "ZENTANORDataSources.config");
-                return configFile;
+                return Path.Combine(path, "ZENTANORDataSources.config");
             }
         }
         public static string LoggerFileName
@@ -29,8 +28,7 @@ namespace ZENTANOR.FamilyDB.ServerConfig
                 {
                     Directory.CreateDirectory(path);
                 }
-                var configFile = Path.Combine(path, "ZENTANORServerConfigLog.txt");
-                return configFile;
+                return Path.Combine(path, "ZENTANORServerConfigLog.txt");
             }
         }
         public static string CurrentConnectString
