@@ -603,8 +603,7 @@ namespace ZENTANOR.FamilyDB.UIs
                 {
                     // DateTime and number parsing use the current culture, so exported text must
                     // use the same culture format.
-                    DateTime t_Time = Convert.ToDateTime(attribute.Value);
-                    return t_Time;
+                    return Convert.ToDateTime(attribute.Value);
                 }
             }
             else if (familyPro.PropertyType == typeof(int) || familyPro.PropertyType == typeof(int?))
