@@ -31,14 +31,14 @@ namespace ZENTANOR.DotNetDll
                     byte[] buffer = calculator.ComputeHash(fs);
                     calculator.Clear();
                     //将字节数组转换成十六进制的字符串形式
-                    StringBuilder stringBuilder = new StringBuilder();
+                    StringBuilder hex = new StringBuilder();
                     for (int i = 0; i < buffer.Length; i++)
                     {
                         // "x2" gives two lowercase hex digits per byte, so the 16-byte MD5 result
                         // becomes a 32-character string; leading zeros are kept.
-                        stringBuilder.Append(buffer[i].ToString("x2"));
+                        hex.Append(buffer[i].ToString("x2"));
                     }
-                    hashMD5 = stringBuilder.ToString();
+                    hashMD5 = hex.ToString();
                 }//关闭文件流
             }//结束计算
             return hashMD5;
@@ -61,12 +61,12 @@ namespace ZENTANOR.DotNetDll
                 byte[] buffer = calculator.ComputeHash(fs);
                 calculator.Clear();
                 //将字节数组转换成十六进制的字符串形式
-                StringBuilder stringBuilder = new StringBuilder();
+                StringBuilder hex = new StringBuilder();
                 for (int i = 0; i < buffer.Length; i++)
                 {
-                    stringBuilder.Append(buffer[i].ToString("x2"));
+                    hex.Append(buffer[i].ToString("x2"));
                 }
-                hashMD5 = stringBuilder.ToString();
+                hashMD5 = hex.ToString();
             }
             //返回MD5值
             return hashMD5;
@@ -92,12 +92,12 @@ namespace ZENTANOR.DotNetDll
                     byte[] buffer = calculator.ComputeHash(fs);
                     calculator.Clear();
                     //将字节数组转换成十六进制的字符串形式
-                    StringBuilder stringBuilder = new StringBuilder();
+                    StringBuilder hex = new StringBuilder();
                     for (int i = 0; i < buffer.Length; i++)
                     {
-                        stringBuilder.Append(buffer[i].ToString("x2"));
+                        hex.Append(buffer[i].ToString("x2"));
                     }
-                    hashCRC32 = stringBuilder.ToString();
+                    hashCRC32 = hex.ToString();
                 }//关闭文件流
             }//结束计算
             return hashCRC32;
@@ -121,14 +121,14 @@ namespace ZENTANOR.DotNetDll
                     byte[] buffer = calculator.ComputeHash(fs);
                     calculator.Clear();
                     //将字节数组转换成十六进制的字符串形式
-                    StringBuilder stringBuilder = new StringBuilder();
+                    StringBuilder hex = new StringBuilder();
                     for (int i = 0; i < buffer.Length; i++)
                     {
                         // SHA1 yields 20 bytes, so the result is always 40 lowercase hex
                         // characters.
-                        stringBuilder.Append(buffer[i].ToString("x2"));
+                        hex.Append(buffer[i].ToString("x2"));
                     }
-                    hashSHA1 = stringBuilder.ToString();
+                    hashSHA1 = hex.ToString();
                 }//关闭文件流
             }//结束计算
             return hashSHA1;
@@ -165,12 +165,12 @@ namespace ZENTANOR.DotNetDll
                 byte[] buffer = calculator.ComputeHash(fs);
                 calculator.Clear();
                 //将字节数组转换成十六进制的字符串形式
-                StringBuilder stringBuilder = new StringBuilder();
+                StringBuilder hex = new StringBuilder();
                 for (int i = 0; i < buffer.Length; i++)
                 {
-                    stringBuilder.Append(buffer[i].ToString("x2"));
+                    hex.Append(buffer[i].ToString("x2"));
                 }
-                hashString = stringBuilder.ToString();
+                hashString = hex.ToString();
             }
             return hashString;
         }
@@ -188,12 +188,12 @@ namespace ZENTANOR.DotNetDll
                 byte[] buffer = calculator.ComputeHash(fs);
                 calculator.Clear();
                 //将字节数组转换成十六进制的字符串形式
-                StringBuilder stringBuilder = new StringBuilder();
+                StringBuilder hex = new StringBuilder();
                 for (int i = 0; i < buffer.Length; i++)
                 {
-                    stringBuilder.Append(buffer[i].ToString("x2"));
+                    hex.Append(buffer[i].ToString("x2"));
                 }
-                hashString = stringBuilder.ToString();
+                hashString = hex.ToString();
             }
             return hashString;
         }

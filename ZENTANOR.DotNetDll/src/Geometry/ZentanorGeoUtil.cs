@@ -30,8 +30,8 @@ namespace ZENTANOR.DotNetDll.Geometry
             strPtStr = strPtStr.TrimEnd(new char[] { ')' });
             strPtStr = strPtStr.TrimStart(new char[] { '[' });
             strPtStr = strPtStr.TrimEnd(new char[] { ']' });
-            string[] array = strPtStr.Split(new char[] { ',' });
-            return new ZentanorXYZ(double.Parse(array[0]), double.Parse(array[1]), double.Parse(array[2]));
+            string[] coords = strPtStr.Split(new char[] { ',' });
+            return new ZentanorXYZ(double.Parse(coords[0]), double.Parse(coords[1]), double.Parse(coords[2]));
         }
 
         /// <summary>
@@ -44,8 +44,8 @@ namespace ZENTANOR.DotNetDll.Geometry
             strPtStr = strPtStr.TrimEnd(new char[] { ')' });
             strPtStr = strPtStr.TrimStart(new char[] { '[' });
             strPtStr = strPtStr.TrimEnd(new char[] { ']' });
-            string[] array = strPtStr.Split(new char[] { ',' });
-            return new ZentanorXYZ(double.Parse(array[0]), double.Parse(array[1]), dZ);
+            string[] coords = strPtStr.Split(new char[] { ',' });
+            return new ZentanorXYZ(double.Parse(coords[0]), double.Parse(coords[1]), dZ);
         }
 
         /// <summary>
