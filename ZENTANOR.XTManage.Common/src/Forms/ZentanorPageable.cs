@@ -216,10 +216,10 @@ namespace ZENTANOR.XTManage.Common.Forms
 
                 this.DataSource = e.DataSource;
 
-                System.Collections.IEnumerator enumerator = DataBind();
+                System.Collections.IEnumerator pageEnumerator = DataBind();
                 // The page enumerator may be null. DataBinding handlers receive only the current
                 // page's items.
-                DataBindingEventArgs de = new DataBindingEventArgs(new EnumerableImpl(enumerator), e.Tag);
+                DataBindingEventArgs de = new DataBindingEventArgs(new EnumerableImpl(pageEnumerator), e.Tag);
 
                 if (DataBinding != null)
                 {
@@ -546,14 +546,14 @@ namespace ZENTANOR.XTManage.Common.Forms
                 }
 
                 IEnumerator enumerator = this.dataSource.GetEnumerator();
-                int i = 0;
+                int count = 0;
                 while (enumerator.MoveNext())
                 {
-                    i = i + 1;
+                    count = count + 1;
                 }
                 enumerator.Reset();
 
-                return i;
+                return count;
             }
         }
 
