@@ -98,8 +98,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
                         // Keeps only the first cross product of adjacent, non-parallel edges. A
                         // face whose edges are all parallel adds nothing, and that pushes the
                         // count off six.
-                        XYZ xyz = one.ComputeCrossProduct(two);
-                        crosses.Add(xyz);
+                        XYZ cross = one.ComputeCrossProduct(two);
+                        crosses.Add(cross);
                         break;
                     }
                 }

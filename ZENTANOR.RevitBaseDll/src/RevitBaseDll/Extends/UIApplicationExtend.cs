@@ -483,8 +483,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         public static XYZ PickPointT(this UIApplication app, string strMessage, ref List<DetailCurve> listTraceLine)
         {
-            XYZ xyz = app.PickPointT(strMessage);
-            if (xyz == null)
+            XYZ point = app.PickPointT(strMessage);
+            if (point == null)
             {
                 if (listTraceLine.Count > 0)
                 {
@@ -493,9 +493,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
             }
             else
             {
-                listTraceLine.AddRange(xyz.GetCorssLine());
+                listTraceLine.AddRange(point.GetCorssLine());
             }
-            return xyz;
+            return point;
         }
         /// <summary>
         /// 选点方法
