@@ -73,17 +73,17 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
                 // Each end is joined to the arc centre; if that segment crosses the arc, the end
                 // lies outside the circle, because a point inside never reaches it.
-                Line temp1 = ptStar.CreateBound(arc.Center);
-                Line temp2 = ptEnd.CreateBound(arc.Center);
+                Line startToCenter = ptStar.CreateBound(arc.Center);
+                Line endToCenter = ptEnd.CreateBound(arc.Center);
 
                 XYZ findPoint = null;
                 bool isStartIn = false;
                 bool isEndIn = false;
-                if (temp1.GetIntersection(arc, out findPoint))
+                if (startToCenter.GetIntersection(arc, out findPoint))
                 {
                     isStartIn = true;
                 }
-                if (temp2.GetIntersection(arc, out findPoint))
+                if (endToCenter.GetIntersection(arc, out findPoint))
                 {
                     isEndIn = true;
                 }

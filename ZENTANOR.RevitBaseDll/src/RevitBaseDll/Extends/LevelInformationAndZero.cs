@@ -289,11 +289,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
             // owned by a view rather than placed between levels.
             ViewPlan view1 = vs.FindByLevel(level1 ,levelInfos.ViewTypeT);
 
-            ElementCategoryFilter filter1 = new ElementCategoryFilter(BuiltInCategory.OST_RoomTags);
-            ElementCategoryFilter filter2 = new ElementCategoryFilter(BuiltInCategory.OST_WindowTags);
-            ElementCategoryFilter filter3 = new ElementCategoryFilter(BuiltInCategory.OST_DoorTags);
+            ElementCategoryFilter roomTagFilter = new ElementCategoryFilter(BuiltInCategory.OST_RoomTags);
+            ElementCategoryFilter windowTagFilter = new ElementCategoryFilter(BuiltInCategory.OST_WindowTags);
+            ElementCategoryFilter doorTagFilter = new ElementCategoryFilter(BuiltInCategory.OST_DoorTags);
 
-            LogicalOrFilter lofilter = new LogicalOrFilter(new List<ElementFilter>() { filter1, filter2, filter3 });
+            LogicalOrFilter lofilter = new LogicalOrFilter(new List<ElementFilter>() { roomTagFilter, windowTagFilter, doorTagFilter });
 
             List<Element> elesView = DocumentExtend.GetElements(wrapper.Doc, view1, lofilter);
 
@@ -322,11 +322,11 @@ namespace ZENTANOR.RevitBaseDll.Extends
             ViewInfos vs = new ViewInfos(wrapper.Doc);
             ViewPlan view1 = vs.FindByLevel(level1, levelInfos.ViewTypeT);
 
-            ElementCategoryFilter filter1 = new ElementCategoryFilter(BuiltInCategory.OST_RoomTags);
-            ElementCategoryFilter filter2 = new ElementCategoryFilter(BuiltInCategory.OST_WindowTags);
-            ElementCategoryFilter filter3 = new ElementCategoryFilter(BuiltInCategory.OST_DoorTags);
+            ElementCategoryFilter roomTagFilter = new ElementCategoryFilter(BuiltInCategory.OST_RoomTags);
+            ElementCategoryFilter windowTagFilter = new ElementCategoryFilter(BuiltInCategory.OST_WindowTags);
+            ElementCategoryFilter doorTagFilter = new ElementCategoryFilter(BuiltInCategory.OST_DoorTags);
 
-            LogicalOrFilter lofilter = new LogicalOrFilter(new List<ElementFilter>() { filter1, filter2, filter3 });
+            LogicalOrFilter lofilter = new LogicalOrFilter(new List<ElementFilter>() { roomTagFilter, windowTagFilter, doorTagFilter });
 
             List<Element> elesView = DocumentExtend.GetElements(wrapper.Doc, view1, lofilter);
 

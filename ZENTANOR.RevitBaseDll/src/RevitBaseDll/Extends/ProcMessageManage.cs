@@ -46,27 +46,27 @@ namespace ZENTANOR.RevitBaseDll.Extends
         {
             add
             {
-                EventHandler<PipeMessageEventArgs> handler2;
-                EventHandler<PipeMessageEventArgs> messageArrived = __MessageArrived;
+                EventHandler<PipeMessageEventArgs> previous;
+                EventHandler<PipeMessageEventArgs> current = __MessageArrived;
                 do
                 {
-                    handler2 = messageArrived;
-                    EventHandler<PipeMessageEventArgs> handler3 = (EventHandler<PipeMessageEventArgs>)Delegate.Combine(handler2, value);
-                    messageArrived = System.Threading.Interlocked.CompareExchange<EventHandler<PipeMessageEventArgs>>(ref __MessageArrived, handler3, handler2);
+                    previous = current;
+                    EventHandler<PipeMessageEventArgs> updated = (EventHandler<PipeMessageEventArgs>)Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler<PipeMessageEventArgs>>(ref __MessageArrived, updated, previous);
                 }
-                while (messageArrived != handler2);
+                while (current != previous);
             }
             remove
             {
-                EventHandler<PipeMessageEventArgs> handler2;
-                EventHandler<PipeMessageEventArgs> messageArrived = __MessageArrived;
+                EventHandler<PipeMessageEventArgs> previous;
+                EventHandler<PipeMessageEventArgs> current = __MessageArrived;
                 do
                 {
-                    handler2 = messageArrived;
-                    EventHandler<PipeMessageEventArgs> handler3 = (EventHandler<PipeMessageEventArgs>)Delegate.Remove(handler2, value);
-                    messageArrived = System.Threading.Interlocked.CompareExchange<EventHandler<PipeMessageEventArgs>>(ref __MessageArrived, handler3, handler2);
+                    previous = current;
+                    EventHandler<PipeMessageEventArgs> updated = (EventHandler<PipeMessageEventArgs>)Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler<PipeMessageEventArgs>>(ref __MessageArrived, updated, previous);
                 }
-                while (messageArrived != handler2);
+                while (current != previous);
             }
         }
 

@@ -131,9 +131,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
             XYZ pntOld = null;
 
             //清除直线列表
-            List<DetailCurve> delElement1 = new List<DetailCurve>();
+            List<DetailCurve> traceLines = new List<DetailCurve>();
             //清除端点指示线
-            List<DetailCurve> delElement2 = new List<DetailCurve>();
+            List<DetailCurve> crossLines = new List<DetailCurve>();
 
             do
             {
@@ -153,18 +153,18 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 {
                     // Only the crosshair at the latest point is kept; the previous one is deleted
                     // before drawing the new one.
-                    if (delElement2.Count > 0)
+                    if (crossLines.Count > 0)
                     {
-                        doc.Deletes(delElement2.ToList());
-                        delElement2.Clear();
+                        doc.Deletes(crossLines.ToList());
+                        crossLines.Clear();
                     }
-                    delElement2 = pnt.GetCorssLine();
+                    crossLines = pnt.GetCorssLine();
 
                     if (pntOld != null)
                     {
-                        // Trace lines between picked points accumulate in delElement1 and are
+                        // Trace lines between picked points accumulate in traceLines and are
                         // deleted only once the loop ends.
-                        delElement1.AddRange(pntOld.NewTraceLine(pnt));
+                        traceLines.AddRange(pntOld.NewTraceLine(pnt));
                     }
                     listPoints.Add(pnt);
                     pntOld = pnt;
@@ -174,8 +174,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
             // Both guide lists are cleared before the segments are built, so no temporary curve
             // survives whatever the outcome.
-            doc.Deletes(delElement1.ToList());
-            doc.Deletes(delElement2.ToList());
+            doc.Deletes(traceLines.ToList());
+            doc.Deletes(crossLines.ToList());
             if (listPoints.Count > 1)
             {
                 lineLst = new List<Curve>();
