@@ -150,8 +150,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     foreach (Element elementRef in elementsRef)
                     {
                         Grid grid = elementRef as Autodesk.Revit.DB.Grid;
-                        XPointInfoArray xPointInfoArray2 = grid.GetXPointInfos(grids.ToList<Element>());
-                        xPointInfoArray.AddRange(xPointInfoArray2);
+                        xPointInfoArray.AddRange(grid.GetXPointInfos(grids.ToList<Element>()));
                     }
                     break;
                 case CreateStyles.UseArea:
@@ -164,8 +163,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     IList<Grid> grids2 = wrapper.Doc.GetGrids();
                     foreach (Element element in grids2)
                     {
-                        XPointInfoArray xPointInfoArray3 = element.GetXPointInfos(grids2.ToList<Element>());
-                        xPointInfoArray.AddRange(xPointInfoArray3);
+                        xPointInfoArray.AddRange(element.GetXPointInfos(grids2.ToList<Element>()));
                     }
                     // Crossings from every grid are collected and then only those inside the box
                     // are kept. When no crossings fall in the box, the result is an empty array
@@ -959,8 +957,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
             IList<Autodesk.Revit.DB.Grid> grids = wrapper.Doc.GetGrids();
             foreach (Element element in grids)
             {
-                XPointInfoArray xPointInfoArray2 = element.GetXPointInfos(grids.ToList<Element>());
-                xPointInfoArray.AddRange(xPointInfoArray2);
+                xPointInfoArray.AddRange(element.GetXPointInfos(grids.ToList<Element>()));
 
             }
 
