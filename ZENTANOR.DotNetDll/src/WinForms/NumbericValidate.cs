@@ -100,18 +100,18 @@ namespace ZENTANOR.DotNetDll.WinForms
                 // A key typed over a selection replaces the selected text; the same parse and
                 // range checks apply.
                 string text = txtBox.Text;
-                string s1 = text.Substring(0, txtBox.SelectionStart);
+                string textBefore = text.Substring(0, txtBox.SelectionStart);
                 string sKeyChar = e.KeyChar.ToString(); ;
-                string s2 = String.Empty;
-                // Index just past the selection. s2 stays empty when the selection runs to the end
+                string textAfter = String.Empty;
+                // Index just past the selection. textAfter stays empty when the selection runs to the end
                 // of the text.
-                int l = txtBox.SelectionStart + txtBox.SelectionLength;
-                if (l < text.Length)
+                int selectionEnd = txtBox.SelectionStart + txtBox.SelectionLength;
+                if (selectionEnd < text.Length)
                 {
-                    s2 = text.Substring(l);
+                    textAfter = text.Substring(selectionEnd);
                 }
 
-                text = s1 + sKeyChar + s2;
+                text = textBefore + sKeyChar + textAfter;
 
                 double d;
                 if (!(double.TryParse(text, out d) || text == "-"))
