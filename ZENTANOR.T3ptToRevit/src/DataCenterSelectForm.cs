@@ -25,7 +25,7 @@ namespace ZENTANOR.T3ptToRevit
         /// Set to 1 only when the tree holds one node per floor; otherwise the nodes are element
         /// kinds and GetSectionCount filters by kind.
         /// </summary>
-        private int flag;
+        private int treeKind;
 
         private IContainer components;
         private TreeView TreeMenu;
@@ -114,7 +114,7 @@ namespace ZENTANOR.T3ptToRevit
 
         private void LoadTsptMenu(List<int> floorList)
         {
-            flag = 1;
+            treeKind = 1;
             // Sorting in place also reorders the caller's list, which is the local copy made
             // above.
             floorList.Sort(); //楼层 从小到大排列
@@ -187,7 +187,7 @@ namespace ZENTANOR.T3ptToRevit
 
             #region 选择过滤
 
-            if (flag == 1)
+            if (treeKind == 1)
             {
                 // An unchecked floor drops beam-, column-, wall- and slab-like kinds on that
                 // floor; other kinds on it, such as joints, stay.

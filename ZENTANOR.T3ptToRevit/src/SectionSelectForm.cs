@@ -21,7 +21,7 @@ namespace ZENTANOR.T3ptToRevit
         /// 1 means the tree lists floor numbers (several floors); 0 means it lists member kinds
         /// (one floor). GetSectionCount branches on it.
         /// </summary>
-        private int flag;
+        private int treeKind;
 
         public SectionSelectForm(List<EntityData> entityList)
         {
@@ -100,7 +100,7 @@ namespace ZENTANOR.T3ptToRevit
         /// </summary>
         private void LoadTsptMenu(List<int> floorList)
         {
-            this.flag = 1;
+            this.treeKind = 1;
             floorList.RemoveAt(floorList.Count - 1);
             floorList.Sort();
             foreach (int floorNo in floorList)
@@ -148,7 +148,7 @@ namespace ZENTANOR.T3ptToRevit
         private List<EntityData> GetSectionCount()
         {
             List<EntityData> tempList = new List<EntityData>(entityList.ToList());
-            if (this.flag == 1)
+            if (this.treeKind == 1)
             {
                 foreach(TreeNode node in this.TreeMenu.Nodes)
                 {

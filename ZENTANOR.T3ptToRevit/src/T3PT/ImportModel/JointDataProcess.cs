@@ -1292,15 +1292,15 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
         /// <param name="point"></param>
         /// <param name="vector"></param>
         /// <param name="between"></param>
-        /// <param name="num"></param>
+        /// <param name="count"></param>
         /// <returns></returns>
-        private List<XYZ> GetGroupXyz(XYZ point, XYZ vector, double between, int num,bool isLeftRight = true)
+        private List<XYZ> GetGroupXyz(XYZ point, XYZ vector, double between, int count,bool isLeftRight = true)
         {
             List<XYZ> list = new List<XYZ>();
-            if (num > 0)
+            if (count > 0)
             {
                 between = between.ConvertToAPI();
-                if (num.Equals(1)) list.Add(point);
+                if (count.Equals(1)) list.Add(point);
                 else
                 {
                     // With isLeftRight the row runs horizontally, perpendicular to vector (Z ×
@@ -1310,19 +1310,19 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
 
                     XYZ p = null;
                     // The points are laid symmetrically about point. Example with between 100 mm:
-                    // num 4 gives p at +150, so points at +150, +50, -50 and -150. Num 3 gives p
-                    // at +100, so points at +100, 0 and -100. Num 0 or less gives an empty list.
-                    if (num % 2 == 0)
+                    // count 4 gives p at +150, so points at +150, +50, -50 and -150. Count 3 gives p
+                    // at +100, so points at +100, 0 and -100. Count 0 or less gives an empty list.
+                    if (count % 2 == 0)
                     {
-                        p = point + vector * ((num / 2 - 1) * between + between / 2);
+                        p = point + vector * ((count / 2 - 1) * between + between / 2);
                     }
                     else
                     {
-                        p = point + vector * ((num - 1) / 2 * between);
+                        p = point + vector * ((count - 1) / 2 * between);
                     }
                     if (p != null)
                     {
-                        for (int i = 0; i < num; i++)
+                        for (int i = 0; i < count; i++)
                         {
                             XYZ xyz = p - vector * i * between;
                             list.Add(xyz);
@@ -1338,19 +1338,19 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
         /// </summary>
         /// <param name="point"></param>
         /// <param name="r"></param>
-        /// <param name="num"></param>
+        /// <param name="count"></param>
         /// <returns></returns>
-        private List<XYZ> GetGroupXyz(XYZ point, double r, int num,bool isStiffnessrib)
+        private List<XYZ> GetGroupXyz(XYZ point, double r, int count,bool isStiffnessrib)
         {
             List<XYZ> listXYZ = new List<XYZ>();
             // r is in millimetres and is converted here. The circle lies in the XY plane about
             // point.
             XYZ startPoint = point + XYZ.BasisX * r.ConvertToAPI();
             //将gTc开始后的第一个点转动一半角度到指定位置
-            double dAngle = Math.PI * 2 / num;
+            double dAngle = Math.PI * 2 / count;
 
             if (isStiffnessrib) startPoint = startPoint.PointRotate(dAngle / 2, point);
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 double angle = dAngle * i;
                 XYZ pt = startPoint;//基准点

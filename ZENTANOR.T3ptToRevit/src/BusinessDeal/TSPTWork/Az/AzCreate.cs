@@ -361,19 +361,19 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal.TSPTWork.Az
         /// 数组取模
         /// </summary>
         /// <param name="vaule">第一个点较大Index</param>
-        /// <param name="num">数组长度</param>
-        /// <returns>取模结果，换算统一的0~num-1区间</returns>
-        private int Mod(int vaule, int num)
+        /// <param name="length">数组长度</param>
+        /// <returns>取模结果，换算统一的0~length-1区间</returns>
+        private int Mod(int vaule, int length)
         {
-            // Wraps only once, so it is valid for values from -num to 2*num-1. For example,
+            // Wraps only once, so it is valid for values from -length to 2*length-1. For example,
             // Mod(-1,6)=5 and Mod(7,6)=1.
-            if (vaule > num - 1)
+            if (vaule > length - 1)
             {
-                vaule = vaule - num;
+                vaule = vaule - length;
             }
             else if (vaule < 0)
             {
-                vaule = vaule + num;
+                vaule = vaule + length;
             }
             return vaule;
         }
