@@ -212,12 +212,12 @@ namespace ZENTANOR.TsptToRevit.Beam
         private bool IsSameShapeArc(Arc arc1,Arc arc2)
         {
             double radius1 = arc1.Radius; double radius2 = arc2.Radius;
-            var xyz1 = arc1.StartPoint() - arc1.Center;
-            var xyz2 = arc1.EndPoint() - arc1.Center;
-            var angle1 = xyz1.NewZ(0).AngleTo(XYZ.BasisX); var angle2 = xyz2.NewZ(0).AngleTo(XYZ.BasisX);
-            var xyz3 = arc2.StartPoint() - arc2.Center;
-            var xyz4 = arc2.EndPoint() - arc2.Center;
-            var angle3 = xyz3.NewZ(0).AngleTo(XYZ.BasisX); var angle4 = xyz4.NewZ(0).AngleTo(XYZ.BasisX);
+            var startVector1 = arc1.StartPoint() - arc1.Center;
+            var endVector1 = arc1.EndPoint() - arc1.Center;
+            var angle1 = startVector1.NewZ(0).AngleTo(XYZ.BasisX); var angle2 = endVector1.NewZ(0).AngleTo(XYZ.BasisX);
+            var startVector2 = arc2.StartPoint() - arc2.Center;
+            var endVector2 = arc2.EndPoint() - arc2.Center;
+            var angle3 = startVector2.NewZ(0).AngleTo(XYZ.BasisX); var angle4 = endVector2.NewZ(0).AngleTo(XYZ.BasisX);
             // Arcs match only when both end angles, the radius and the length are equal within
             // IsEqual's tolerance; the centres are not compared.
             if(angle1.IsEqual(angle3)&& angle2.IsEqual(angle4)&&
