@@ -60,7 +60,7 @@ namespace ZENTANOR.TsptToRevit.Beam
                 return true;
             List<string> nameList = new List<string>();
             var instance1 = elementList[0] as FamilyInstance;
-            string name1 = (instance1 as FamilyInstance).GetElementData<string>(DataEnum.构件类型代号);
+            string name1 = instance1.GetElementData<string>(DataEnum.构件类型代号);
             string[] nameList2 = null;
 
             foreach (var elem in elementList)
