@@ -77,9 +77,9 @@ namespace ZENTANOR.FormworkBuild.PartManage
                         int copeNum = beilenNum - (shelfCreate.StartBeiLeng - 1) * 2;
                         if (shelfCreate.LayWay == 2)//错排。
                         {
-                            int num2 = copeNum;
+                            int fullCopeNum = copeNum;
                             copeNum = copeNum / 2;
-                            if (num2 % 2 != 0) copeNum++;
+                            if (fullCopeNum % 2 != 0) copeNum++;
                         }
                         // This moves the start 128 inward along copeDirection.
                         location = location - copeDirection * 128d.ConvertToAPI();//模板位置调整到内侧。
