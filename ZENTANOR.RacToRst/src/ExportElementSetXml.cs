@@ -801,18 +801,18 @@ namespace ZENTANOR.RacToRst
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    DataRow dataRow = dt.Rows[i];
+                    DataRow paramRow = dt.Rows[i];
                     dgvArcParams.Rows.Add();
                     DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)dgvArcParams.Rows[i].Cells["ParamName"];
-                    cell.Value = dataRow["ParamName"].ToString();
-                    cell.ToolTipText = dataRow["ParamName"].ToString();
+                    cell.Value = paramRow["ParamName"].ToString();
+                    cell.ToolTipText = paramRow["ParamName"].ToString();
                     // At family level only the parameter names are shown; the values belong to a
                     // single type.
                     if (ReadValue)
                     {
                         DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)dgvArcParams.Rows[i].Cells["ParamValue"];
-                        cell2.Value = dataRow["ParamValue"].ToString();
-                        cell2.ToolTipText = dataRow["ParamValue"].ToString();
+                        cell2.Value = paramRow["ParamValue"].ToString();
+                        cell2.ToolTipText = paramRow["ParamValue"].ToString();
                     }
                 }
             }
@@ -931,15 +931,15 @@ namespace ZENTANOR.RacToRst
                 dgvZentanorParams.Rows.Clear();
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    DataRow dataRow = dt.Rows[i];
+                    DataRow paramRow = dt.Rows[i];
                     this.dgvZentanorParams.Rows.Add();
                     DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)this.dgvZentanorParams.Rows[i].Cells["ZentanorParamName"];
-                    cell.Value = dataRow["ParamName"].ToString();
-                    cell.ToolTipText = dataRow["ParamName"].ToString();
+                    cell.Value = paramRow["ParamName"].ToString();
+                    cell.ToolTipText = paramRow["ParamName"].ToString();
                     DataGridViewComboBoxCellExtend cell2 = (DataGridViewComboBoxCellExtend)this.dgvZentanorParams.Rows[i].Cells["ZentanorParamValue"];
                     cell2.Items.Clear();
-                    cell2.Items.AddRange((object[])dataRow["ParamValue"]);
-                    cell2.Value = dataRow["DefaultValue"].ToString();
+                    cell2.Items.AddRange((object[])paramRow["ParamValue"]);
+                    cell2.Value = paramRow["DefaultValue"].ToString();
                     cell2.AutoComplete = false;
                     cell2.Numeric = true;
                 }
@@ -989,15 +989,15 @@ namespace ZENTANOR.RacToRst
                 this.dgvZentanorParams.Rows.Clear();
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    DataRow dataRow = dt.Rows[i];
+                    DataRow paramRow = dt.Rows[i];
                     this.dgvZentanorParams.Rows.Add();
                     DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)this.dgvZentanorParams.Rows[i].Cells["ZentanorParamName"];
-                    cell.Value = dataRow["ParamName"].ToString();
-                    cell.ToolTipText = dataRow["ParamName"].ToString();
+                    cell.Value = paramRow["ParamName"].ToString();
+                    cell.ToolTipText = paramRow["ParamName"].ToString();
                     DataGridViewComboBoxCellExtend cell2 = (DataGridViewComboBoxCellExtend)dgvZentanorParams.Rows[i].Cells["ZentanorParamValue"];
                     cell2.Items.Clear();
-                    cell2.Items.AddRange((object[])dataRow["ParamValue"]);
-                    cell2.Value = dataRow["DefaultValue"].ToString();
+                    cell2.Items.AddRange((object[])paramRow["ParamValue"]);
+                    cell2.Value = paramRow["DefaultValue"].ToString();
                     cell2.AutoComplete = false;
                     cell2.Numeric = true;
                 }
@@ -1598,9 +1598,9 @@ namespace ZENTANOR.RacToRst
                     btnRecord.Enabled = true;
                     btndelete.Enabled = true;
                     _type = e.Node.Parent.Parent.Text;
-                    var element2 = wrapper.Doc.GetElement((ElementId)e.Node.Tag);
-                    LoadArcParam(_type, element2, true);
-                    SetPreviewImage(_type, element2);
+                    var selectedType = wrapper.Doc.GetElement((ElementId)e.Node.Tag);
+                    LoadArcParam(_type, selectedType, true);
+                    SetPreviewImage(_type, selectedType);
                     LoadZentanorParam(_type);
                     dgvArcParams.Columns[1].Visible = true;
                     break;
