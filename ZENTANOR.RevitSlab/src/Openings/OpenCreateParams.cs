@@ -211,15 +211,15 @@ namespace ZENTANOR.RevitSlab.Openings
                 // measured from; the boundary curves meeting there are flipped where needed so
                 // they all start at that corner.
                 listXYZ.Sort(new XYZComparer());
-                XYZ xyz1 = listXYZ[0];
+                XYZ origin = listXYZ[0];
                 List<Curve> curveSame = new List<Curve>();
                 foreach (Curve item in listCrv)
                 {
-                    if (item.StartPoint().IsEqual(xyz1))
+                    if (item.StartPoint().IsEqual(origin))
                     {
                         curveSame.Add(item);
                     }
-                    if (item.EndPoint().IsEqual(xyz1))
+                    if (item.EndPoint().IsEqual(origin))
                     {
                         curveSame.Add(item.Reverse());
                     }
@@ -228,7 +228,7 @@ namespace ZENTANOR.RevitSlab.Openings
                 // still comes from the edges at the sorted corner.
                 if (frmSetup.chkIsRefPoint.Checked)
                 {
-                    xyz1 = refpoint;
+                    origin = refpoint;
                 }
                 // Of the edges at the corner, the one with the smallest slope or tangent angle
                 // sets the local X axis; with no such edge, global X is used.
@@ -249,11 +249,11 @@ namespace ZENTANOR.RevitSlab.Openings
                     else if (item is Arc)
                     {
                         Arc arc = item as Arc;
-                        double tan = arc.GetTangentAngle(xyz1);
+                        double tan = arc.GetTangentAngle(origin);
                         if (tan < angleMin)
                         {
                             angleMin = tan;
-                            unit = arc.TangentVector(xyz1);
+                            unit = arc.TangentVector(origin);
                         }
                     }
                 }
@@ -261,12 +261,12 @@ namespace ZENTANOR.RevitSlab.Openings
                 {
                     unit = XYZ.BasisX;
                 }
-                XYZ unityT = unit.VectorRotate(Math.PI / 2, xyz1);
+                XYZ unityT = unit.VectorRotate(Math.PI / 2, origin);
                 if (frmSetup.rbRect.Checked)
                 {
                     // x and y move the first corner along the edge and across it; the rectangle
                     // then runs len along the edge and width across it.
-                    XYZ pnt1 = (xyz1 + unit * x + unityT * y).NewZ(xyz1.Z);
+                    XYZ pnt1 = (origin + unit * x + unityT * y).NewZ(origin.Z);
                     XYZ pnt2 = pnt1 + unit * len;
                     XYZ pnt3 = pnt1 + unit * len + unityT * width;
                     XYZ pnt4 = pnt1 + unityT * width;
@@ -282,7 +282,7 @@ namespace ZENTANOR.RevitSlab.Openings
                     double rr = len / 2;
                     // For a circle, x and y place the bounding square's corner, so the centre sits
                     // a further radius along each axis.
-                    XYZ cPnt = (xyz1 + unit * (x + rr) + unityT * (y + rr)).NewZ(xyz1.Z);
+                    XYZ cPnt = (origin + unit * (x + rr) + unityT * (y + rr)).NewZ(origin.Z);
                     fyRef = cPnt;
                     ca.Append(cPnt.NewArc(rr, 0, Math.PI, Autodesk.Revit.DB.XYZ.BasisX, Autodesk.Revit.DB.XYZ.BasisY));
                     ca.Append(cPnt.NewArc(rr, Math.PI, Math.PI * 2, Autodesk.Revit.DB.XYZ.BasisX, Autodesk.Revit.DB.XYZ.BasisY));

@@ -268,14 +268,14 @@ namespace ZENTANOR.RevitSlab.Verandah
         {
             get
             {
-                Dictionary<string, double> dictionary = new Dictionary<string, double>();
+                Dictionary<string, double> sectionParams = new Dictionary<string, double>();
                 for (int i = 0; i < this.dgvSectionPara.Rows.Count; i++)
                 {
                     // Throws on duplicate parameter names or a null cell value; each value is
                     // parsed to a double.
-                    dictionary.Add(this.dgvSectionPara.Rows[i].Cells["ParamName"].Value.ToString(), this.dgvSectionPara.Rows[i].Cells["ParamValue"].Value.ToString().ToDouble());
+                    sectionParams.Add(this.dgvSectionPara.Rows[i].Cells["ParamName"].Value.ToString(), this.dgvSectionPara.Rows[i].Cells["ParamValue"].Value.ToString().ToDouble());
                 }
-                return dictionary;
+                return sectionParams;
             }
         }
 

@@ -53,7 +53,7 @@ namespace ZENTANOR.RevitSlab.Verandah
                 XYZ xyzTemp = line.StartPoint() + 0.5 * (aa - 2 * c) * line.Direction;
                 XYZ xyzU = xyzTemp;
                 XYZ xyzV;
-                XYZ xyz6 = xyzU;
+                XYZ xyzStart = xyzU;
                 {
                     xyzV = xyzU - (aa - 2 * c) * line.Direction;
                     m_Curves.Append(PubMethodR.CreateBound(xyzU, xyzV));
@@ -96,7 +96,7 @@ namespace ZENTANOR.RevitSlab.Verandah
                 }
                 // The last edge closes the loop back from the step at the line's far end to the
                 // start point.
-                m_Curves.Append(PubMethodR.CreateBound(xyzV, xyz6));
+                m_Curves.Append(PubMethodR.CreateBound(xyzV, xyzStart));
             }
             return m_Curves;
         }

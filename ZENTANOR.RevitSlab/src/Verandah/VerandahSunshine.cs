@@ -42,8 +42,8 @@ namespace ZENTANOR.RevitSlab.Verandah
                 return null;
             }
             // The two picks must be perpendicular; otherwise the intersection stays null.
-            XYZ xyz0 = GetVerticalCrossPoint(line, line2);
-            if (xyz0 == null)
+            XYZ xyzCorner = GetVerticalCrossPoint(line, line2);
+            if (xyzCorner == null)
             {
                 MessageShow.Show("请选取垂直相交的两面" + (locationWay == LocationWay.Wall ? "墙" : "梁"));
                 // A failed perpendicular check returns the cleared, empty curve array, while a
@@ -58,13 +58,13 @@ namespace ZENTANOR.RevitSlab.Verandah
             // The corner point moves back by (b - c)/2 along the first line, and xyzU then moves
             // forward by the same amount, so the outline starts at the corner itself. For example,
             // b=2000 and c=1000 shift it by 500 mm and back again.
-            xyz0 = xyz0 - (b - c) / 2 * line.Direction;
+            xyzCorner = xyzCorner - (b - c) / 2 * line.Direction;
             // xyzL is the first line's direction turned a quarter turn clockwise, the side the
             // slab grows toward.
             XYZ xyzL = line.Direction.VectorRotate(-Math.PI / 2);//a的方向
-            XYZ xyzU = xyz0 + 0.5 * (b - c) * line.Direction;
+            XYZ xyzU = xyzCorner + 0.5 * (b - c) * line.Direction;
             XYZ xyzV;
-            XYZ xyz6 = xyzU;
+            XYZ xyzStart = xyzU;
             {
                 // The outline runs as six edges: back by b-c, out by a, along by b, in by d, back
                 // by c, then closed to the start. The along moves cancel (-(b-c)+b-c=0), so the
@@ -93,7 +93,7 @@ namespace ZENTANOR.RevitSlab.Verandah
                 xyzV = xyzU - c * line.Direction;
                 m_Curves.Append(PubMethodR.CreateBound(xyzU, xyzV));
             }
-            m_Curves.Append(PubMethodR.CreateBound(xyzV, xyz6));
+            m_Curves.Append(PubMethodR.CreateBound(xyzV, xyzStart));
 
             return m_Curves;
         }
