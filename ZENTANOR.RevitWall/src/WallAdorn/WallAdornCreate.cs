@@ -21,12 +21,12 @@ namespace ZENTANOR.RevitWall.WallAdorn
         private WallAdornForm setup;
 
         //标记是墙裙，还是勒脚
-        private int i;
-        public WallAdornCreate(ExternalDataWrapper wrapper, WallAdornForm setup, int flag)
+        private int adornType;
+        public WallAdornCreate(ExternalDataWrapper wrapper, WallAdornForm setup, int adornType)
         {
             this.wrapper = wrapper;
             this.setup = setup;
-            i = flag;
+            this.adornType = adornType;
         }
 
         public Result Execute()
@@ -81,7 +81,7 @@ namespace ZENTANOR.RevitWall.WallAdorn
 
             // The flag picks the profile family file and name: 0 gives the "勒脚" family, any other
             // value the "墙裙" family.
-            name = i == 0 ? "勒脚" : "墙裙";
+            name = adornType == 0 ? "勒脚" : "墙裙";
             
             path =  Path.Combine(AppBaseInfo.AppRunPath, @"ZentanorFamily\轮廓\" + name +".rfa");
 
@@ -124,7 +124,7 @@ namespace ZENTANOR.RevitWall.WallAdorn
         {
             foreach (Wall wall in wallList)
             {
-                switch (i)
+                switch (adornType)
                 {
                     case 0:
                         // For the "勒脚" sweep, walls judged -1 are skipped; for the "墙裙" sweep,
@@ -144,7 +144,7 @@ namespace ZENTANOR.RevitWall.WallAdorn
         {
             Wall wall = element as Wall;
             if (wall == null) return Result.Cancelled;
-            if (i==0)
+            if (adornType==0)
             {
                 // The level check only runs for single picks; window selection skips it.
                 if (showMessage && wall.GetLevel().Name != "室外地坪")
