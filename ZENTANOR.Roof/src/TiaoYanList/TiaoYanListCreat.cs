@@ -320,12 +320,12 @@ namespace ZENTANOR.Roof.TiaoYanList
                     }
                     liststr2.Add(strRow2);
                     strRow2 = null;
-                    foreach (string str0 in liststr)
+                    foreach (string originalKey in liststr)
                     {
                         // The count is how many original rows had this key, and the total is count
                         // × unit volume. For example, 3 rows of 0.35 give a count of 3 and a total
                         // of 1.05.
-                        if (str0 == liststr2[i - 1])
+                        if (originalKey == liststr2[i - 1])
                         {
                             i2 = i2 + 1;
                             dgvView.Rows[i][4] = i2;
