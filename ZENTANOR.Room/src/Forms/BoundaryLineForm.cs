@@ -133,12 +133,12 @@ namespace ZENTANOR.Room.Forms
         /// Caller's mode; only 0 and 1 are handled in OnLoad, other values keep the designer
         /// defaults.
         /// </summary>
-        private int i;
-        public BoundaryLineForm(int flag)
+        private int boundaryKind;
+        public BoundaryLineForm(int boundaryKind)
         {
             this.InitializeComponent();
             AutoConfigForm();
-            this.i = flag;
+            this.boundaryKind = boundaryKind;
         }
         /// <summary>
         /// 获取绘制边界形状，直线或圆弧
@@ -166,7 +166,7 @@ namespace ZENTANOR.Room.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            switch (i)
+            switch (boundaryKind)
             {
                 case 0:
                     // Height 75 keeps roughly the shape group (y 3–44); the creation-mode group at
@@ -184,7 +184,7 @@ namespace ZENTANOR.Room.Forms
             this.ExecuteCommand(() =>
             {
                 HelperClass.BoundaryLineCreateClass create = new HelperClass.BoundaryLineCreateClass(this.wrapper, this);
-                return create.Execute(this.i);
+                return create.Execute(this.boundaryKind);
             });
         }
 

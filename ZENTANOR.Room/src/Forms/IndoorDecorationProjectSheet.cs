@@ -156,29 +156,29 @@ namespace ZENTANOR.Room.Forms
             }
             foreach (Autodesk.Revit.DB.Architecture.Room room in this.RoomList)
             {
-                System.Data.DataRow dataRow = dataTable.NewRow();
-                dataRow[0] = room.GetParameterString(BuiltInParameter.ROOM_NUMBER);
-                dataRow[1] = room.GetParameterString(BuiltInParameter.ROOM_NAME);
-                dataRow[2] = room.GetParameterElement(BuiltInParameter.ROOM_LEVEL_ID).Name;
-                dataRow[3] = room.GetParameterElement(BuiltInParameter.ROOM_UPPER_LEVEL).Name;
-                dataRow[4] = room.GetParameterString(BuiltInParameter.ROOM_PERIMETER);
-                dataRow[5] = room.GetParameterString(BuiltInParameter.ROOM_HEIGHT);
-                dataRow[6] = room.GetParameterDouble("门宽度").ConvertFromAPI().ToString("f2");
-                dataRow[7] = room.GetParameterDouble("墙裙高度").ConvertFromAPI().ToString("f2");
-                dataRow[8] = room.GetParameterDouble("楼板厚度").ConvertFromAPI().ToString("f2");
-                dataRow[9] = room.GetParameterDouble("顶棚高度").ConvertFromAPI().ToString("f2");
-                dataRow[10] = room.GetParameterDouble("墙装高度").ConvertFromAPI().ToString("f2");
-                dataRow[11] = room.GetParameterDouble("踢脚线长度").ConvertFromAPI().ToString("f2");
-                dataRow[12] = room.GetParameterDouble("墙毛面积").ConvertFromAPI(unit).ToString("f2");
-                dataRow[13] = room.GetParameterDouble("墙扣门洞").ConvertFromAPI(unit).ToString("f2");
-                dataRow[14] = room.GetParameterDouble("墙扣窗洞").ConvertFromAPI(unit).ToString("f2");
-                dataRow[15] = room.GetParameterDouble("裙扣门洞").ConvertFromAPI(unit).ToString("f2");
-                dataRow[16] = room.GetParameterDouble("裙扣窗洞").ConvertFromAPI(unit).ToString("f2");
-                dataRow[17] = room.GetParameterDouble("墙装面积").ConvertFromAPI(unit).ToString("f2");
-                dataRow[18] = room.GetParameterDouble("裙毛面积").ConvertFromAPI(unit).ToString("f2");
-                dataRow[19] = room.GetParameterDouble("裙装面积").ConvertFromAPI(unit).ToString("f2");
-                dataRow[20] = room.Id.IntegerValue.ToString();
-                dataTable.Rows.Add(dataRow);
+                System.Data.DataRow roomRow = dataTable.NewRow();
+                roomRow[0] = room.GetParameterString(BuiltInParameter.ROOM_NUMBER);
+                roomRow[1] = room.GetParameterString(BuiltInParameter.ROOM_NAME);
+                roomRow[2] = room.GetParameterElement(BuiltInParameter.ROOM_LEVEL_ID).Name;
+                roomRow[3] = room.GetParameterElement(BuiltInParameter.ROOM_UPPER_LEVEL).Name;
+                roomRow[4] = room.GetParameterString(BuiltInParameter.ROOM_PERIMETER);
+                roomRow[5] = room.GetParameterString(BuiltInParameter.ROOM_HEIGHT);
+                roomRow[6] = room.GetParameterDouble("门宽度").ConvertFromAPI().ToString("f2");
+                roomRow[7] = room.GetParameterDouble("墙裙高度").ConvertFromAPI().ToString("f2");
+                roomRow[8] = room.GetParameterDouble("楼板厚度").ConvertFromAPI().ToString("f2");
+                roomRow[9] = room.GetParameterDouble("顶棚高度").ConvertFromAPI().ToString("f2");
+                roomRow[10] = room.GetParameterDouble("墙装高度").ConvertFromAPI().ToString("f2");
+                roomRow[11] = room.GetParameterDouble("踢脚线长度").ConvertFromAPI().ToString("f2");
+                roomRow[12] = room.GetParameterDouble("墙毛面积").ConvertFromAPI(unit).ToString("f2");
+                roomRow[13] = room.GetParameterDouble("墙扣门洞").ConvertFromAPI(unit).ToString("f2");
+                roomRow[14] = room.GetParameterDouble("墙扣窗洞").ConvertFromAPI(unit).ToString("f2");
+                roomRow[15] = room.GetParameterDouble("裙扣门洞").ConvertFromAPI(unit).ToString("f2");
+                roomRow[16] = room.GetParameterDouble("裙扣窗洞").ConvertFromAPI(unit).ToString("f2");
+                roomRow[17] = room.GetParameterDouble("墙装面积").ConvertFromAPI(unit).ToString("f2");
+                roomRow[18] = room.GetParameterDouble("裙毛面积").ConvertFromAPI(unit).ToString("f2");
+                roomRow[19] = room.GetParameterDouble("裙装面积").ConvertFromAPI(unit).ToString("f2");
+                roomRow[20] = room.Id.IntegerValue.ToString();
+                dataTable.Rows.Add(roomRow);
             }
             this.flexGrid.DataSource = dataTable;
             int cols = this.flexGrid.Cols.Count;
@@ -285,8 +285,8 @@ namespace ZENTANOR.Room.Forms
                 return;
             }
             //这里要注意该数据行或数据列有隐藏的表格，需要相应处理
-            System.Data.DataRow dataRow = ((System.Data.DataRowView)this.flexGrid.Rows[e.Row].DataSource).Row;
-            GenericPair<int, int> pair = new GenericPair<int, int>(dataRow.Table.Rows.IndexOf(dataRow), e.Col - 1);
+            System.Data.DataRow changedRow = ((System.Data.DataRowView)this.flexGrid.Rows[e.Row].DataSource).Row;
+            GenericPair<int, int> pair = new GenericPair<int, int>(changedRow.Table.Rows.IndexOf(changedRow), e.Col - 1);
             genericPairList.Add(pair);
         }
     }

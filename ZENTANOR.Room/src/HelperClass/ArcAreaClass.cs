@@ -138,37 +138,37 @@ namespace ZENTANOR.Room.HelperClass
                 // Recomputes the fields over all rooms of the level, with the level total as the
                 // base. The row below reads these values, not the per-area ones.
                 SetAreaParam(null, findExB, sumArea, false);
-                DataRow dataRow = table.NewRow();
-                dataRow[0] = ++orderNo;
-                dataRow[1] = element.levelName;
+                DataRow levelRow = table.NewRow();
+                levelRow[0] = ++orderNo;
+                levelRow[1] = element.levelName;
                 // Values are stored as three-decimal strings, and the total row parses them back.
-                dataRow[2] = sumArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[3] = balconyArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[4] = awningArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[5] = otherArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[6] = useArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[7] = asisArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[8] = commonArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[9] = struArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[10] = arcArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                table.Rows.Add(dataRow);
+                levelRow[2] = sumArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                levelRow[3] = balconyArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                levelRow[4] = awningArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                levelRow[5] = otherArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                levelRow[6] = useArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                levelRow[7] = asisArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                levelRow[8] = commonArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                levelRow[9] = struArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                levelRow[10] = arcArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                table.Rows.Add(levelRow);
             }
             if (table.Rows.Count > 0)
             {
-                DataRow dataRow = table.NewRow();
-                dataRow[1] = "合计";
+                DataRow totalRow = table.NewRow();
+                totalRow[1] = "合计";
                 // Totals add up the rounded row values, so they can differ in the last digit from
                 // a sum of the raw areas.
-                dataRow[2] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[2]));
-                dataRow[3] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[3]));
-                dataRow[4] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[4]));
-                dataRow[5] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[5]));
-                dataRow[6] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[6]));
-                dataRow[7] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[7]));
-                dataRow[8] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[8]));
-                dataRow[9] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[9]));
-                dataRow[10] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[10]));
-                table.Rows.Add(dataRow);
+                totalRow[2] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[2]));
+                totalRow[3] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[3]));
+                totalRow[4] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[4]));
+                totalRow[5] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[5]));
+                totalRow[6] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[6]));
+                totalRow[7] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[7]));
+                totalRow[8] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[8]));
+                totalRow[9] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[9]));
+                totalRow[10] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[10]));
+                table.Rows.Add(totalRow);
             }
             return table;
         }
@@ -216,41 +216,41 @@ namespace ZENTANOR.Room.HelperClass
                 var tempList = rooms.FindAll(room => room.GetParameterString(BuiltInParameter.SPACE_NAME) == item.GetParameterString(BuiltInParameter.ROOM_NAME) && room.Level != null && room.Level.Name == item.Level.Name);
                 SetAreaParam(item, tempList, 0, true);
 
-                DataRow dataRow = table.NewRow();
-                dataRow[0] = item.GetParameterString(BuiltInParameter.ROOM_NUMBER);
-                dataRow[1] = item.GetParameterString(BuiltInParameter.ROOM_NAME);
-                dataRow[2] = item.Level.Name;
-                dataRow[3] = item.Area.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[4] = balconyArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[5] = awningArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[6] = otherArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[7] = useArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[8] = asisArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[9] = struArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[10] = arcArea.ConvertFromAPI(areaUnitType).ToString("0.000");
-                dataRow[11] = apportArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                DataRow areaRow = table.NewRow();
+                areaRow[0] = item.GetParameterString(BuiltInParameter.ROOM_NUMBER);
+                areaRow[1] = item.GetParameterString(BuiltInParameter.ROOM_NAME);
+                areaRow[2] = item.Level.Name;
+                areaRow[3] = item.Area.ConvertFromAPI(areaUnitType).ToString("0.000");
+                areaRow[4] = balconyArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                areaRow[5] = awningArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                areaRow[6] = otherArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                areaRow[7] = useArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                areaRow[8] = asisArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                areaRow[9] = struArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                areaRow[10] = arcArea.ConvertFromAPI(areaUnitType).ToString("0.000");
+                areaRow[11] = apportArea.ConvertFromAPI(areaUnitType).ToString("0.000");
                 // Unit area is building area plus apportioned area, the same sum written to
                 // "单元面积".
-                dataRow[12] = (apportArea + arcArea).ConvertFromAPI(areaUnitType).ToString("0.000");
-                table.Rows.Add(dataRow);
+                areaRow[12] = (apportArea + arcArea).ConvertFromAPI(areaUnitType).ToString("0.000");
+                table.Rows.Add(areaRow);
 
             }
 
             if (table.Rows.Count > 0)
             {
-                DataRow dataRow = table.NewRow();
-                dataRow[1] = "合计";
-                dataRow[3] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[3]));
-                dataRow[4] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[4]));
-                dataRow[5] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[5]));
-                dataRow[6] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[6]));
-                dataRow[7] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[7]));
-                dataRow[8] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[8]));
-                dataRow[9] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[9]));
-                dataRow[10] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[10]));
-                dataRow[11] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[11]));
-                dataRow[12] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[12]));
-                table.Rows.Add(dataRow);
+                DataRow totalRow = table.NewRow();
+                totalRow[1] = "合计";
+                totalRow[3] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[3]));
+                totalRow[4] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[4]));
+                totalRow[5] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[5]));
+                totalRow[6] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[6]));
+                totalRow[7] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[7]));
+                totalRow[8] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[8]));
+                totalRow[9] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[9]));
+                totalRow[10] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[10]));
+                totalRow[11] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[11]));
+                totalRow[12] = ((object[])table.Rows.GetArrary()).Sum(p => Convert.ToDouble(((DataRow)p)[12]));
+                table.Rows.Add(totalRow);
             }
             return table;
         }

@@ -27,7 +27,7 @@ namespace ZENTANOR.Room.HelperClass
         /// <summary>
         /// i selects the line kind: 0 draws room boundary lines, 1 draws area boundary lines.
         /// </summary>
-        public Result Execute(int i)
+        public Result Execute(int boundaryKind)
         {
             Curve curve = null;
             try
@@ -48,7 +48,7 @@ namespace ZENTANOR.Room.HelperClass
                     // The first segment needs two picks; every later pick adds one segment
                     // starting at the previous end point, so the lines form an open chain.
                     curve = p1.CreateBound(p2);
-                    if (!CreateBoundaryLine(i, curve))
+                    if (!CreateBoundaryLine(boundaryKind, curve))
                         return Result.Failed;
                     do
                     {
@@ -58,7 +58,7 @@ namespace ZENTANOR.Room.HelperClass
                         p1 = p2;
                         p2 = p3;
                         curve = p1.CreateBound(p2);
-                    } while (CreateBoundaryLine(i, curve));
+                    } while (CreateBoundaryLine(boundaryKind, curve));
                     // This is reached only when a line could not be created or a pick returned no
                     // point, so ending the chain, for example with Esc, is reported as Failed.
                     return Result.Failed;
@@ -94,7 +94,7 @@ namespace ZENTANOR.Room.HelperClass
 
                     // The result of each creation is ignored, so one failed segment does not stop
                     // the rest and still returns Succeeded.
-                    curveArray.ForEach(cur => { CreateBoundaryLine(i, cur); });
+                    curveArray.ForEach(cur => { CreateBoundaryLine(boundaryKind, cur); });
                     return Result.Succeeded;
                     #endregion
                 }
@@ -114,7 +114,7 @@ namespace ZENTANOR.Room.HelperClass
                     if (p3 == null)
                         return Result.Failed;
                     curve = PubMethodR.NewArc(p1, p2, p3);
-                    if (!CreateBoundaryLine(i, curve))
+                    if (!CreateBoundaryLine(boundaryKind, curve))
                         return Result.Failed;
                     // Each following arc needs three fresh picks; it does not continue from the
                     // previous end.
@@ -130,7 +130,7 @@ namespace ZENTANOR.Room.HelperClass
                         // A null third point is not checked here; it goes to NewArc, and any
                         // exception it raises leads to Failed through the outer catch.
                         curve = PubMethodR.NewArc(p1, p2, p3);
-                    } while (CreateBoundaryLine(i, curve));
+                    } while (CreateBoundaryLine(boundaryKind, curve));
                     return Result.Failed;
                 }
                 #endregion
@@ -164,7 +164,7 @@ namespace ZENTANOR.Room.HelperClass
         /// Each curve is committed in its own transaction, so lines created before a failure stay
         /// in the model.
         /// </summary>
-        private bool CreateBoundaryLine(int i, Curve curve)
+        private bool CreateBoundaryLine(int boundaryKind, Curve curve)
         {
             CurveArray curveArray = new CurveArray();
             curveArray.Append(curve);
@@ -173,7 +173,7 @@ namespace ZENTANOR.Room.HelperClass
             t.Start();
             try
             {
-                switch (i)
+                switch (boundaryKind)
                 {
                     case 0:
                         wrapper.DocCreater.NewRoomBoundaryLines(plane, curveArray, wrapper.Doc.ActiveView);
