@@ -402,7 +402,7 @@ namespace ZENTANOR.Stairies.Forms
             // Slope reads RiserHeight back from the text box, so that text must be set first. For
             // 150 / 260, atan gives 0.5236 rad, which shows as 30.0 degrees. A tread depth of 0
             // gives 90 degrees.
-            var angle = Math.Atan(this.RiserHeight / (double)this.TreadDepth);
+            var angle = Math.Atan(this.RiserHeight / this.TreadDepth);
 
             //用于UI显示
             txtStairsSlope.Text = Math.Round(angle.ToAngle(), 1).ToString();
