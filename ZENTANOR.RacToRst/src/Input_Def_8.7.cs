@@ -50,15 +50,15 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "Level";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("DefId;ID;String");
-            strArray.Add("SerialNo;序号;Int32");
-            strArray.Add("LevelName;名称;String");
-            strArray.Add("Elevation;标高;Double");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("DefId;ID;String");
+            listColumns.Add("SerialNo;序号;Int32");
+            listColumns.Add("LevelName;名称;String");
+            listColumns.Add("Elevation;标高;Double");
 
             // Each entry is "column;caption;type", split on ';' by ComMethod.MakeDataTable; the
             // order of Add calls sets the column order of the table.
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -68,18 +68,18 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "Grid";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("DefId;ID;String");
-            strArray.Add("GridName;名称;String");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("DefId;ID;String");
+            listColumns.Add("GridName;名称;String");
             // Points are stored as String columns, so XYZ values must be serialized and parsed
             // back in one agreed text form.
-            strArray.Add("StartPoint;起点;String");
-            strArray.Add("EndPoint;终点;String");
+            listColumns.Add("StartPoint;起点;String");
+            listColumns.Add("EndPoint;终点;String");
             // Bulge sits beside the end points so a single row can describe a straight or an arc
             // segment; the same trio recurs in beams, walls and curves.
-            strArray.Add("Bulge;凸度;Double");
+            listColumns.Add("Bulge;凸度;Double");
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -88,21 +88,21 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "Beam";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("DefId;ID;String");
-            strArray.Add("Name;名称;String");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("DefId;ID;String");
+            listColumns.Add("Name;名称;String");
             // Level references are stored as the level's DefId string, so the Level table must be
             // filled before these ids can be resolved.
-            strArray.Add("LevelId;参照标高;String");
-            strArray.Add("StartPoint;起点;String");
-            strArray.Add("EndPoint;终点;String");
-            strArray.Add("Bulge;凸度;Double");
-            strArray.Add("Alignment;侧向对正;Int32");
-            strArray.Add("B;B;Double");
-            strArray.Add("H;H;Double");
-            strArray.Add("Material;截面材料;String");
+            listColumns.Add("LevelId;参照标高;String");
+            listColumns.Add("StartPoint;起点;String");
+            listColumns.Add("EndPoint;终点;String");
+            listColumns.Add("Bulge;凸度;Double");
+            listColumns.Add("Alignment;侧向对正;Int32");
+            listColumns.Add("B;B;Double");
+            listColumns.Add("H;H;Double");
+            listColumns.Add("Material;截面材料;String");
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -111,21 +111,21 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "Column";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("DefId;ID;String");
-            strArray.Add("Name;名称;String");
-            strArray.Add("BaseLevelId;底度标高;String");
-            strArray.Add("TopLevelId;顶部标高;String");
-            strArray.Add("BaseOffset;底度偏移;Double");
-            strArray.Add("TopOffset;顶部偏移;Double");
-            strArray.Add("B;B;Double");
-            strArray.Add("H;H;Double");
-            strArray.Add("Rotate;旋转;Double");
-            strArray.Add("DownPoint;下点坐标;String");
-            strArray.Add("UpPoint;上点坐标;String");
-            strArray.Add("Material;截面材料;String");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("DefId;ID;String");
+            listColumns.Add("Name;名称;String");
+            listColumns.Add("BaseLevelId;底度标高;String");
+            listColumns.Add("TopLevelId;顶部标高;String");
+            listColumns.Add("BaseOffset;底度偏移;Double");
+            listColumns.Add("TopOffset;顶部偏移;Double");
+            listColumns.Add("B;B;Double");
+            listColumns.Add("H;H;Double");
+            listColumns.Add("Rotate;旋转;Double");
+            listColumns.Add("DownPoint;下点坐标;String");
+            listColumns.Add("UpPoint;上点坐标;String");
+            listColumns.Add("Material;截面材料;String");
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -134,22 +134,22 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "Wall";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("DefId;ID;String");
-            strArray.Add("Name;名称;String");
-            strArray.Add("BaseLevelId;底部限制条件;String");
-            strArray.Add("TopLevelId;顶部约束;String");
-            strArray.Add("BaseOffset;底度偏移;Double");
-            strArray.Add("TopOffset;顶部偏移;Double");
-            strArray.Add("WallHigh;无连接高度;Double");
-            strArray.Add("WallThick;墙厚;Double");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("DefId;ID;String");
+            listColumns.Add("Name;名称;String");
+            listColumns.Add("BaseLevelId;底部限制条件;String");
+            listColumns.Add("TopLevelId;顶部约束;String");
+            listColumns.Add("BaseOffset;底度偏移;Double");
+            listColumns.Add("TopOffset;顶部偏移;Double");
+            listColumns.Add("WallHigh;无连接高度;Double");
+            listColumns.Add("WallThick;墙厚;Double");
             
-            strArray.Add("StartPoint;起点;String");
-            strArray.Add("EndPoint;终点;String");
-            strArray.Add("Bulge;凸度;Double");
-            strArray.Add("Material;截面材料;String");
+            listColumns.Add("StartPoint;起点;String");
+            listColumns.Add("EndPoint;终点;String");
+            listColumns.Add("Bulge;凸度;Double");
+            listColumns.Add("Material;截面材料;String");
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -158,17 +158,17 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "Slab";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("DefId;ID;String");
-            strArray.Add("Name;名称;String");
-            strArray.Add("LevelId;标高;String");
-            strArray.Add("Offset;自标高的高度偏移;Double");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("DefId;ID;String");
+            listColumns.Add("Name;名称;String");
+            listColumns.Add("LevelId;标高;String");
+            listColumns.Add("Offset;自标高的高度偏移;Double");
             // The caption reads as wall thickness although the column is SlabThick; only the
             // caption text shows this.
-            strArray.Add("SlabThick;墙厚;Double");
-            strArray.Add("Material;截面材料;String");
+            listColumns.Add("SlabThick;墙厚;Double");
+            listColumns.Add("Material;截面材料;String");
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -177,22 +177,22 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "Opening";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("DefId;ID;String");
-            strArray.Add("Name;名称;String");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("DefId;ID;String");
+            listColumns.Add("Name;名称;String");
 
 
             // HostId links an opening to the DefId of its host element, and HostType records which
             // table that host lives in.
-            strArray.Add("HostId;宿主;String");
-            strArray.Add("HostType;宿主类型;Int32");
+            listColumns.Add("HostId;宿主;String");
+            listColumns.Add("HostType;宿主类型;Int32");
 
-            strArray.Add("BaseLevelId;底部限制条件;String");
-            strArray.Add("TopLevelId;顶部约束;String");
-            strArray.Add("BaseOffset;底度偏移;Double");
-            strArray.Add("TopOffset;顶部偏移;Double");
+            listColumns.Add("BaseLevelId;底部限制条件;String");
+            listColumns.Add("TopLevelId;顶部约束;String");
+            listColumns.Add("BaseOffset;底度偏移;Double");
+            listColumns.Add("TopOffset;顶部偏移;Double");
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -205,14 +205,14 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "Curve";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("HostId;宿主;String");
-            strArray.Add("SerialNo;序号;Int32");
-            strArray.Add("StartPoint;起点;String");
-            strArray.Add("EndPoint;终点;String");
-            strArray.Add("Bulge;凸度;Double");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("HostId;宿主;String");
+            listColumns.Add("SerialNo;序号;Int32");
+            listColumns.Add("StartPoint;起点;String");
+            listColumns.Add("EndPoint;终点;String");
+            listColumns.Add("Bulge;凸度;Double");
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -225,12 +225,12 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "XYZ";
 
-            List<string> strArray = new List<string>();
-            strArray.Add("HostId;宿主;String");
-            strArray.Add("SerialNo;序号;Int32");
-            strArray.Add("Point;点;String");
+            List<string> listColumns = new List<string>();
+            listColumns.Add("HostId;宿主;String");
+            listColumns.Add("SerialNo;序号;Int32");
+            listColumns.Add("Point;点;String");
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion
 
@@ -244,19 +244,19 @@ namespace ZENTANOR.RacToRst
         {
             string tableName = "WindowDoor";
 
-            List<string> strArray = new List<string>();
+            List<string> listColumns = new List<string>();
             // Column names here are the Chinese captions themselves, so code reading this table
             // must use these names, not English ones.
-            strArray.Add("名称;名称;String");
-            strArray.Add("类型标记;类型标记;String");
-            strArray.Add("宽度;宽度;Double");
-            strArray.Add("高度;高度;Double");
+            listColumns.Add("名称;名称;String");
+            listColumns.Add("类型标记;类型标记;String");
+            listColumns.Add("宽度;宽度;Double");
+            listColumns.Add("高度;高度;Double");
             // This type token is "int" while every other table uses "Int32"; both must be accepted
             // by MakeDataTable for this table to build as written.
-            strArray.Add("总樘数;总樘数;int");
+            listColumns.Add("总樘数;总樘数;int");
 
 
-            return ComMethod.MakeDataTable(tableName, strArray);
+            return ComMethod.MakeDataTable(tableName, listColumns);
         }
         #endregion   
         #endregion
