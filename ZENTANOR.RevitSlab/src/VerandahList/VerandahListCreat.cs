@@ -337,9 +337,9 @@ namespace ZENTANOR.RevitSlab.VerandahList
                 }
                 datagridEleRow.Add(strForSample);
                 strForSample = null;
-                foreach (string strArray in datagridviewTotal)
+                foreach (string originalSignature in datagridviewTotal)
                 {
-                    if (strArray == datagridEleRow[i - 2])
+                    if (originalSignature == datagridEleRow[i - 2])
                     {
                         vers += 1;
                         dgvView.Rows[i][8] = vers;
