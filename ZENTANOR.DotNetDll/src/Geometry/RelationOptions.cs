@@ -32,7 +32,7 @@ namespace ZENTANOR.DotNetDll.Geometry
         SU = 15,
         S = 16,
         E = 17,
-        // 施工图导入（045）对同一方位的称呼
+        // 施工图导入（ZENTANOR.TsptToRevit）对同一方位的称呼
         X轴正半轴 = EU,
         Y轴正半轴 = NU,
         X轴负半轴 = WU,

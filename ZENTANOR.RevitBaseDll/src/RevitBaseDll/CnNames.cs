@@ -392,7 +392,7 @@ namespace ZENTANOR.RevitBaseDll
         End = 1,
         All = 2,
         None = 3,
-        // 模型导入（041）的轴网：命名轴网只在起点显示轴号，未命名轴网两端显示
+        // 模型导入（ZENTANOR.T3ptToRevit）的轴网：命名轴网只在起点显示轴号，未命名轴网两端显示
         First = Start,
         FirstAndLast = All,
     }

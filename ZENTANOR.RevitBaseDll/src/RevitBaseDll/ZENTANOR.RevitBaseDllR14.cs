@@ -577,7 +577,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         FloorEngineeringPlan,
         FloorPlanTop,
         UnKnow,
-        // 楼层复制（026）的自然层平面与结构层平面: the floor and structural plans GetViewTypeT gives
+        // 楼层复制（ZENTANOR.RevitFloor）的自然层平面与结构层平面: the floor and structural plans GetViewTypeT gives
         NaturalPlan = FloorPlan,
         StructurePlan = StructuralPlan,
     }
@@ -633,9 +633,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// </summary>
         Architecture = Architectural,
         Buildings = Architectural,
-        // 模型导入（041）的结构平面
+        // 模型导入（ZENTANOR.T3ptToRevit）的结构平面
         StructuralPlan = Structural,
-        // 结构与建筑模型互导（017）的结构平面
+        // 结构与建筑模型互导（ZENTANOR.RacToRst）的结构平面
         VIEW_DISC_STRUCTURAL = Structural,
     }
 
@@ -702,9 +702,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
         CurvesWideLines,
         //高空线
         OverheadLines,
-        // 自定义虚线（模型导入 041 的图纸线）
+        // 自定义虚线（模型导入 ZENTANOR.T3ptToRevit 的图纸线）
         CustomDashed,
-        // 施工图导入（045）所用的线样式；Default 为不指定线型
+        // 施工图导入（ZENTANOR.TsptToRevit）所用的线样式；Default 为不指定线型
         Default,
         Fixed,
         传统,
@@ -739,12 +739,12 @@ namespace ZENTANOR.RevitBaseDll.Extends
         /// meaning.
         /// </summary>
         OST_CurvesMediumLines=9,//核心中等线
-        // 标注（030）所用的自定义线样式，按名称查找
+        // 标注（ZENTANOR.RevitSign）所用的自定义线样式，按名称查找
         Width2 = 10,
         Width3 = 11,
         直线 = 12,
         剖面符号 = 13,
-        // 模型导入（041）图纸中的隐藏线，按名称查找
+        // 模型导入（ZENTANOR.T3ptToRevit）图纸中的隐藏线，按名称查找
         HIDDEN_3_0MM = 14
 
     }

@@ -155,7 +155,7 @@ namespace Zentanor.T3ptEntityData.Ge
         EWT_Angle = 2048,//角焊透并连接同厚度钢材焊缝(K1,K2,K3),
         EWT_Plug = 4096,//开孔插销焊缝(PC1,PC2,PC3,PC4,PC5呼,PC6)
 
-        // The weld styles of the 2D weld table (041 draws them): corner, plug and groove welds.
+        // The weld styles of the 2D weld table (ZENTANOR.T3ptToRevit draws them): corner, plug and groove welds.
         CTSZ_WELD_CORNER = EWT_AngleWeld,
         CTSZ_WELD_PLUG = EWT_StuffedWeld,
         CTSZ_WELD_GROOVE = EWT_ButtNoVWeld,

@@ -4,7 +4,7 @@ using Autodesk.Revit.DB;
 namespace ZENTANOR.RevitBaseDll.Extends
 {
     /// <summary>
-    /// 图纸绘制（模型导入 041 等）用到的视图创建与详图线样式
+    /// 图纸绘制（模型导入 ZENTANOR.T3ptToRevit 等）用到的视图创建与详图线样式
     /// </summary>
     public static class DocumentViewCreateExtend
     {
