@@ -1106,12 +1106,10 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
         public void Refurbish(Control col, double sum, List<double> value)
         {
             string expression = sum.ToString();
-            double val;
             foreach (double v in value)
             {
-                val = v;
-                sum -= val;
-                expression += " - " + val;
+                sum -= v;
+                expression += " - " + v;
             }
             expression = sum.ToString();
             col.Text = expression;
