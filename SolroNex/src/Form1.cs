@@ -43,6 +43,7 @@ namespace SolroNex
         private DataTable m_Columns;
         private int m_TableRowIndex = 0; //表格行索引
         private int m_ColumnRowIndex = 0; //列行索引
+        private bool m_SchemaChanged = false; //字段已增删
 
         private DataView m_showTable; //当前打开的表格
 
@@ -314,7 +315,7 @@ namespace SolroNex
         /// </summary>
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (m_ds.HasChanges())
+            if (m_ds.HasChanges() || m_SchemaChanged)
             {
                 m_ds.AcceptChanges();
                 m_ds.WriteXml(m_strRunPath + "\\Tables.xml", XmlWriteMode.WriteSchema);
@@ -436,6 +437,7 @@ namespace SolroNex
                         m_Tables.Columns.Add(strName, typeof(string));
                         break;
                 }
+                m_SchemaChanged = true;
             }
         }
 
@@ -446,6 +448,7 @@ namespace SolroNex
             {
                 // Removing the field drops its values from every row of Tables.
                 m_Tables.Columns.Remove(strName);
+                m_SchemaChanged = true;
             }
             else
             {
@@ -483,6 +486,7 @@ namespace SolroNex
                         m_Columns.Columns.Add(strName, typeof(string));
                         break;
                 }
+                m_SchemaChanged = true;
             }
         }
 
@@ -492,6 +496,7 @@ namespace SolroNex
             if (m_Columns.Columns.IndexOf(strName) > -1)
             {
                 m_Columns.Columns.Remove(strName);
+                m_SchemaChanged = true;
             }
             else
             {

@@ -83,6 +83,20 @@ namespace Zentanor.Tests.SolroNex
         }
 
         [Fact]
+        public void FieldAddedAloneIsSaved()
+        {
+            WriteTables(new string[0]);
+            Form form = Open();
+            Find<TextBox>(form, "txColumnName2").Text = "Unit";
+            Find<Button>(form, "btnInsertColumn2").PerformClick();
+            form.Close();
+
+            DataSet ds = new DataSet();
+            ds.ReadXml(TablesXml, XmlReadMode.ReadSchema);
+            Assert.NotNull(ds.Tables["Columns"].Columns["Unit"]);
+        }
+
+        [Fact]
         public void DeletingTheSelectedRowsDeletesThoseRows()
         {
             WriteTables(new[] { "Beam", "Column", "Wall" }, new[] { "Beam", "b" }, new[] { "Column", "b" }, new[] { "Column", "h" }, new[] { "Wall", "t" });
