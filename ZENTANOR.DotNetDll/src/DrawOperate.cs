@@ -18,8 +18,10 @@ namespace ZENTANOR.DotNetDll
             if(picPreview.Image!=null)
             {
                 // The old image is disposed before it is replaced so its bitmap memory is
-                // released. Any other reference to it becomes unusable.
+                // released, and taken off the box, which keeps no image if Bitmap throws below.
+                // Any other reference to it becomes unusable.
                 picPreview.Image.Dispose();
+                picPreview.Image = null;
             }
             // Bitmap throws ArgumentException when the box has zero width or height, for example
             // when it is minimised.

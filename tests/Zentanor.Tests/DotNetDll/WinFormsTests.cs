@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.WinForms;
@@ -92,6 +93,15 @@ namespace Zentanor.Tests.DotNetDll
             cell.Value = "250";
             Assert.Equal("250", cell.FormattedValue);
             Assert.Equal(200.0, cell.ParseFormattedValue("200", cell.InheritedStyle, null, null));
+        }
+
+        [Fact]
+        public void PictureBoxOfNoWidthStillPaintsAfterGetGI()
+        {
+            var box = new PictureBox { Size = new Size(0, 20), Image = new Bitmap(10, 10) };
+            Assert.Throws<ArgumentException>(() => DrawOperate.GetGI(box, Color.White));
+            box.Size = new Size(20, 20);
+            box.DrawToBitmap(new Bitmap(20, 20), new Rectangle(0, 0, 20, 20));
         }
     }
 }
