@@ -190,14 +190,14 @@ namespace ZENTANOR.DotNetDll.WinForms
                 if (!object.Equals(siPre, siSelected))
                 {
                     // While m_TreeSelect is true, the SelectedNode assignment below re-enters
-                    // OnBeforeSelect and OnAfterSelect, and both return at once. The event is
-                    // raised before m_SelectedItem changes, so handlers still read the previous
-                    // item through SelectedItem.
+                    // OnBeforeSelect and OnAfterSelect, and both return at once. m_SelectedItem
+                    // changes before the event is raised, so handlers read the new item through
+                    // SelectedItem and SelectedPath.
                     m_TreeSelect = true;
-                    //激发外部事件
-                    OnSelectedFolderChanged(new SelectedFolderChangedEventArgs(e.Node));
                     //设置当前项
                     m_SelectedItem = siSelected;
+                    //激发外部事件
+                    OnSelectedFolderChanged(new SelectedFolderChangedEventArgs(e.Node));
                     this.SelectedNode = e.Node;
                     m_SelectedNode = e.Node;
                     m_TreeSelect = false;

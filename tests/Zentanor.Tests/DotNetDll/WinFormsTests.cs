@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
 using ZENTANOR.DotNetDll.WinForms;
+using ZENTANOR.DotNetDll.WinForms.Shell;
 using Xunit;
 
 namespace Zentanor.Tests.DotNetDll
@@ -102,6 +103,18 @@ namespace Zentanor.Tests.DotNetDll
             Assert.Throws<ArgumentException>(() => DrawOperate.GetGI(box, Color.White));
             box.Size = new Size(20, 20);
             box.DrawToBitmap(new Bitmap(20, 20), new Rectangle(0, 0, 20, 20));
+        }
+
+        [Fact]
+        public void BrowserHandlerReadsTheNewSelection()
+        {
+            var browser = new Browser();
+            browser.InitBrowser();
+            ShellItem read = null;
+            browser.SelectedFolderChanged += (s, e) => read = browser.SelectedItem;
+            TreeNode computer = browser.Nodes[0].Nodes[1];
+            browser.SelectedNode = computer;
+            Assert.Same(computer.Tag, read);
         }
     }
 }
