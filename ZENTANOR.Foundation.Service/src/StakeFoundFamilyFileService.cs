@@ -104,9 +104,7 @@ namespace ZENTANOR.Foundation.Service
                         strResult = "桩基-钢管桩-空心";
                         break;
                     case StakeFoundTypes.GuanZhu:
-                        // Two enum members differ only by the "-空心" suffix. Which file is loaded
-                        // depends on this exact text.
-                        strResult = "桩基-预制砼方桩-空心";
+                        strResult = "桩基-灌注桩";
                         break;
                 }
                 return strResult; 

@@ -209,6 +209,28 @@ namespace Zentanor.Tests.Foundation
             Assert.All(piles, p => Assert.Equal("桩基-预制砼方桩", p.Symbol.Family.Name));
         }
 
+        /// <summary>
+        /// The cast-in-place pile, the last kind in the form's list, takes its own family.
+        /// </summary>
+        [Fact]
+        public void StakeFoundPlacesCastInPlacePilesWithTheirFamily()
+        {
+            UIApplication uiapp = HostRun.Open("StakeFoundGuanZhu.rvt");
+            Level level;
+            Document doc = OpenPlan(uiapp, out level);
+            Selection.Answers.Enqueue(new XYZ(5, 5, 0));
+
+            RunPlacement<StakeFoudSetup>(new ZentanorStakeFound(), uiapp, setUp: form =>
+            {
+                ComboBox kinds = HostRun.Find<ComboBox>(form, "drpSupportTypes");
+                kinds.SelectedIndex = 3;
+                // The form saves its choice on close: the first kind is left for the next start.
+                form.FormClosing += (s, e) => kinds.SelectedIndex = 0;
+            });
+
+            Assert.Equal("桩基-灌注桩", PlacedFooting(doc).Symbol.Family.Name);
+        }
+
         [Fact]
         public void FzDaoJiChuBringsTheWallBaseDownToTheFootingTop()
         {
