@@ -277,10 +277,9 @@ namespace ZENTANOR.FrameSection
                     return SectionEnum.CircleSteel;
             }
 
-            // Any unmatched name, including a whitespace-only one, returns HJGSteel (228). That is
-            // the same result as "焊接工字钢", so the return value alone cannot tell an unknown name
-            // from a welded I-section.
-            return SectionEnum.HJGSteel;
+            // Any unmatched name, including a whitespace-only one, returns 0, which is no declared
+            // member, so an unknown name is not taken for a real section type.
+            return (SectionEnum)0;
         }
     }
 }

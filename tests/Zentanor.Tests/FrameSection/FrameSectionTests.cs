@@ -61,5 +61,13 @@ namespace Zentanor.Tests.FrameSection
             Assert.Equal("热轧窄翼缘H型钢柱", symbol.Family.Name);
             Assert.Equal(125 / 304.8, symbol.get_Parameter("h").AsDouble(), 6);
         }
+
+        [Fact]
+        public void UnknownSectionNameIsNoSectionType()
+        {
+            Assert.Equal(SectionEnum.HJGSteel, "焊接工字钢".ToEnum());
+            Assert.False(Enum.IsDefined(typeof(SectionEnum), "焊接工字刚".ToEnum()));
+            Assert.False(Enum.IsDefined(typeof(SectionEnum), "".ToEnum()));
+        }
     }
 }
