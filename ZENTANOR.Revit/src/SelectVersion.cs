@@ -228,7 +228,7 @@ namespace ZENTANOR.Revit
                 switch (fileInfos[0].Name)
                 {
                     case "ZENTANOR.RevitMenuR17.dll":
-                        return RevitVersion.Revit2011;
+                        return RevitVersion.Revit2013;
                     case "ZENTANOR.RevitMenuR16.dll":
                         return RevitVersion.Revit2012;
                     case "ZENTANOR.RevitMenuR15.dll":

@@ -165,5 +165,24 @@ namespace Zentanor.Tests.Revit
                 File.Delete(menu);
             }
         }
+
+        [Fact]
+        public void WithTheR17MenuBesideTheProgramItsOwnVersionIsListed()
+        {
+            WriteProducts("Revit2011", "Revit2012", "Revit2013", "Revit2014");
+            string menu = Path.Combine(Application.StartupPath, "ZENTANOR.RevitMenuR17.dll");
+            File.WriteAllBytes(menu, new byte[0]);
+            try
+            {
+                SelectVersion form = Open();
+                ComboBox products = Find<ComboBox>(form, "cmbRevit");
+                Assert.Equal("Revit2013", ((KeyValueEntity)products.Items.Cast<object>().Single()).Key);
+                form.Close();
+            }
+            finally
+            {
+                File.Delete(menu);
+            }
+        }
     }
 }
