@@ -807,10 +807,10 @@ namespace ZENTANOR.RevitBaseDll.Extends
                 if (hidElements != null && hidElements.Count > 0)
                 {
                     List<AnalyticalModel> fk = hidElements;
-                    // Filters out analytical models that are already hidden in the new view and
+                    // Filters out analytical models that are already hidden in the new view or
                     // cannot be hidden. Everything left in the list is then hidden.
                     if(func==null)
-                        func = p => { return (p.IsHidden(view) && p.CanBeHidden(view) == false); };
+                        func = p => { return (p.IsHidden(view) || p.CanBeHidden(view) == false); };
                     // fk and hidElements refer to the same list, so RemoveAll also shrinks the set
                     // that is hidden below.
                     fk.RemoveAll(func);
