@@ -192,5 +192,54 @@ namespace Zentanor.Tests.RevitInitSetup
                 if (original != null) File.WriteAllText(file, original); else File.Delete(file);
             }
         }
+
+        /// <summary>
+        /// The keys that 自定义快捷键 saves for its own command, which the host's file gives the
+        /// keys ZK and ZL, when the user types the given keys into its rows (null leaves a row).
+        /// </summary>
+        private static string SavedOwnKeys(params string[] typed)
+        {
+            UIApplication uiapp = HostRun.Open("ShortcutKeys.rvt");
+            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "Revit", uiapp.Application.VersionName, "KeyboardShortcuts.xml");
+            string original = File.Exists(file) ? File.ReadAllText(file) : null;
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<Shortcuts><ShortcutItem CommandName=\"自定义快捷键\" CommandId=\"" + typeof(ZentanorShortcutKey).FullName + "\" Shortcuts=\"ZK#ZL\" Paths=\"ZENTANOR 通用&gt;初始设置\" /></Shortcuts>");
+            TaskDialog.Shown.Clear();
+            try
+            {
+                string message;
+                bool answered = false;
+                Result result = HostRun.ExecuteAnswering(new ZentanorShortcutKey(), uiapp, form =>
+                {
+                    if (!(form is ShortcutKeyForm) || answered) return form is ShortcutKeyForm;
+                    answered = true;
+                    DataGridView grid = HostRun.Find<DataGridView>(form, "dgvShow");
+                    int first = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[KeyData.NameStr].Value.Equals("自定义快捷键")).Index;
+                    for (int i = 0; i < typed.Length; i++)
+                    {
+                        if (typed[i] == null) continue;
+                        grid.CurrentCell = grid.Rows[first + i].Cells[KeyData.KeyStr];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = typed[i];
+                        grid.EndEdit();
+                    }
+                    HostRun.Click(form, "btnSure");
+                    return true;
+                }, out message);
+                Assert.Equal(Result.Succeeded, result);
+                return (string)XDocument.Load(file).Root.Elements("ShortcutItem").Single(e => (string)e.Attribute("CommandId") == typeof(ZentanorShortcutKey).FullName).Attribute("Shortcuts");
+            }
+            finally
+            {
+                TaskDialog.Shown.Clear();
+                if (original != null) File.WriteAllText(file, original); else File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ShortcutKeySavesACommandsKeysApartAsItReadsThem()
+        {
+            Assert.Equal("ZA#ZB", SavedOwnKeys("za", "zb"));
+        }
     }
 }

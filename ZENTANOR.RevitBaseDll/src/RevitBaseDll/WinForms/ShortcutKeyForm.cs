@@ -691,10 +691,10 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                         if (find != null)
                         {
                             // A command shown on several rows comes back as a single KeyData whose
-                            // keys are joined with commas. For example, rows "A" and "B" for one
-                            // Id give Shortcuts "A,B". The entry is removed and added again, so it
-                            // moves to the end of the list.
-                            find.Shortcuts = find.Shortcuts + "," + key;
+                            // keys are joined with '#', as Keys reads them. For example, rows "A"
+                            // and "B" for one Id give Shortcuts "A#B". The entry is removed and
+                            // added again, so it moves to the end of the list.
+                            find.Shortcuts = find.Shortcuts + "#" + key;
                             list.RemoveAll(p => p.Id.Equals(id));
                             list.Add(find);
                         }
