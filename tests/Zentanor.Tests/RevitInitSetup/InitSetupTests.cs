@@ -241,5 +241,11 @@ namespace Zentanor.Tests.RevitInitSetup
         {
             Assert.Equal("ZA#ZB", SavedOwnKeys("za", "zb"));
         }
+
+        [Fact]
+        public void ShortcutKeyKeepsTheOtherKeysOfACommandWhenOneOfItsRowsIsEdited()
+        {
+            Assert.Equal("ZK#ZM", SavedOwnKeys(null, "zm"));
+        }
     }
 }

@@ -467,7 +467,7 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                                                     dr[KeyData.KeyStr] = keyNew == null ? "" : keyNew.ToUpper();
                                                     // Imported changes are flagged here because they
                                                     // bypass CellValidating, and GetKeyData only collects
-                                                    // flagged rows.
+                                                    // the commands of flagged rows.
                                                     dr[KeyData.IsEditStr] = 1;
                                                 }
                                             }
@@ -672,9 +672,11 @@ namespace ZENTANOR.RevitBaseDll.WinForms
             DataTable dt = dgvShow.DataSource as DataTable;
             if (dt != null)
             {
-                // Only rows flagged as edited are returned. Rows whose IsEdit column never became
-                // 1 do not reach dataList.
-                var rows = dt.Select(String.Format("{0}={1}", KeyData.IsEditStr, 1));
+                // Only commands with a row flagged as edited are returned, each with all of its
+                // rows, so that it keeps its other keys and its first row's name and path.
+                // Commands whose IsEdit column never became 1 do not reach dataList.
+                var editedIds = dt.Select(String.Format("{0}={1}", KeyData.IsEditStr, 1)).Select(r => r[KeyData.IdStr].ToString()).ToList();
+                var rows = dt.Rows.ToList<DataRow>().FindAll(r => editedIds.Contains(r[KeyData.IdStr].ToString())).ToArray();
                 if (isAll)
                 {
                     // With isAll the rows become every row in the table, so the IsEdit=1 selection
