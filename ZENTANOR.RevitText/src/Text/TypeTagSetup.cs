@@ -68,7 +68,7 @@ namespace ZENTANOR.RevitText.Text
                     // committing, so nothing is saved.
                     if (eles == null || eles.Count < 1) { return Autodesk.Revit.UI.Result.Cancelled; }
                     // Tag families are loaded once per form instance. After a successful load,
-                    // later runs reuse the stored ids.
+                    // later runs reuse the stored ids; a run that rolls back loads them again.
                     if (!IsLoadedFamily)
                     {
                         m_TypeTagID.Column = LoadTypeTagFamily("结构柱类型标记");
@@ -83,6 +83,7 @@ namespace ZENTANOR.RevitText.Text
                 catch 
                 {
                     tran.RollBack();
+                    IsLoadedFamily = false;
                 }
 
 

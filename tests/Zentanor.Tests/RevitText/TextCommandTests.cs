@@ -182,6 +182,33 @@ namespace Zentanor.Tests.RevitText
             Assert.Same(tag, scene.All<IndependentTag>().Single());
         }
 
+        /// <summary>
+        /// A first pick that fails and is undone (the template's column has no B and H) takes the
+        /// tag families it loaded with it; the next pick loads them again and tags the wall with them.
+        /// </summary>
+        [Fact]
+        public void TypeTagCreateLoadsTheTagFamiliesAgainAfterAFailedPick()
+        {
+            PlanScene scene = new PlanScene("TypeTagAgain.rvt");
+            FamilyInstance column = scene.AddColumn(new XYZ(20, 20, 0));
+            Wall wall = scene.AddWall(new XYZ(0, 0, 0), new XYZ(10, 0, 0));
+            Selection.Answers.Enqueue(new List<Element> { column });
+            Selection.Answers.Enqueue(new List<Element> { wall });
+
+            scene.RunForm<TypeTagSetup>(new ZentanorTypeTagCreate(), form =>
+            {
+                HostRun.Find<SelectControl>(form, "selectControl1").SelectStyle = SelectStyle.Multiple;
+                HostRun.Find<CheckBox>(form, "ckWall").Checked = true;
+                HostRun.Find<CheckBox>(form, "ckStColumn").Checked = true;
+            });
+
+            IndependentTag tag = scene.All<IndependentTag>().Single();
+            Assert.Equal(wall.Id, tag.TaggedLocalElementId);
+            Element tagType = scene.Doc.GetElement(tag.GetTypeId());
+            Assert.NotNull(tagType);
+            Assert.Equal("墙类型标记", tagType.Name);
+        }
+
         [Fact]
         public void WeldBeadDrawsTheArrowAndTheWeldSymbolBesideTheLine()
         {
