@@ -681,11 +681,11 @@ namespace ZENTANOR.Roof
             }
             if ((createType & RoofCreateTypes.Beam) == RoofCreateTypes.Beam)
             {
-                pickTarget |= PickTargets.Curtain;
+                pickTarget |= PickTargets.Beam;
             }
             if ((createType & RoofCreateTypes.Curtain) == RoofCreateTypes.Curtain)
             {
-                pickTarget |= PickTargets.Roof;
+                pickTarget |= PickTargets.Curtain;
             }
 
             return pickTarget;

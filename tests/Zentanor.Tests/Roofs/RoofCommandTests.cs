@@ -251,6 +251,30 @@ namespace Zentanor.Tests.Roofs
         }
 
         [Fact]
+        public void PlanRoofCoversTheBoxedBeamsWhenBeamsAreTheSource()
+        {
+            RoofScene scene = new RoofScene("PlanRoofBeams.rvt");
+            FamilySymbol symbol = scene.Doc.FilterElements<FamilySymbol>().Single(s => s.Family.Name == "混凝土 - 矩形梁");
+            using (Transaction t = new Transaction(scene.Doc, "beams"))
+            {
+                t.Start();
+                XYZ[] corners = { new XYZ(0, 0, 0), new XYZ(20, 0, 0), new XYZ(20, 10, 0), new XYZ(0, 10, 0) };
+                for (int i = 0; i < 4; i++) scene.Doc.Create.NewFamilyInstance(Line.CreateBound(corners[i], corners[(i + 1) % 4]), symbol, scene.Level, StructuralType.Beam);
+                t.Commit();
+            }
+
+            // Beams ticked in place of walls.
+            FootPrintRoof roof = Assert.IsType<FootPrintRoof>(scene.RunRoofSetup<PlanRoofSetup>(new ZentanorPlanRoof(), form =>
+            {
+                HostRun.Find<CheckBox>(form, "chkBeam").Checked = true;
+                HostRun.Find<CheckBox>(form, "chkWall").Checked = false;
+            }));
+
+            BoundingBoxXYZ box = roof.get_BoundingBox(null);
+            Assert.True(box.Min.X < 0 && box.Max.X > 20);
+        }
+
+        [Fact]
         public void SingleSlopeRoofSlopesTheEdgeOnOneSideOfTheSlopeLine()
         {
             RoofScene scene = new RoofScene("SglRoof.rvt");
