@@ -13,6 +13,7 @@ using System.Linq;
 using Autodesk.Revit.DB.Events;
 using ZENTANOR.DotNetDll;
 using Autodesk.Revit.DB.Structure;
+using ZENTANOR.EvlaTo;
 
 namespace ZENTANOR.FenlabexToRevit
 {
@@ -379,6 +380,14 @@ namespace ZENTANOR.FenlabexToRevit
     }
     public class Binder : System.Runtime.Serialization.SerializationBinder
     {
+        /// <summary>
+        /// 钢筋数据保存时写入的类型（泛型按其定义），只还原这些类型
+        /// </summary>
+        private static readonly Type[] StoredTypes = { typeof(SaveRebarData), typeof(Dictionary<,>), typeof(KeyValuePair<,>),
+            EqualityComparer<string>.Default.GetType().GetGenericTypeDefinition(), typeof(List<>), typeof(string), typeof(object),
+            typeof(DataSet), typeof(Version), typeof(System.Drawing.Bitmap), typeof(RebarData), typeof(ArcStrideData),
+            typeof(RebarStringData), typeof(ZentanorRebarFunType), typeof(ZentanorRebarPosType) };
+
         public override Type BindToType(string assemblyName, string typeName)
         {
             Assembly thisAssembly = Assembly.GetExecutingAssembly();
@@ -386,13 +395,23 @@ namespace ZENTANOR.FenlabexToRevit
             string dllPath = AppBaseInfo.AppRunPath + "\\DLL\\" + dllName + ".dll";
             bool isThis = thisAssembly.FullName == assemblyName;
             Type type = thisAssembly.GetType(typeName);
-            if (!isThis && File.Exists(dllPath) && type == null)
+            if (!isThis && File.Exists(dllPath) && type == null && StoredTypes.Any(t => t.Assembly.GetName().Name == dllName))
             {
                 Assembly thisAssemblyFromFile = Assembly.LoadFile(dllPath);
                 type = thisAssemblyFromFile.GetType(typeName);
             }
-
+            if (type == null) type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsStored(type))
+                throw new SerializationException("项目中的钢筋数据含有不应保存的类型：" + typeName);
             return type;
+        }
+
+        private static bool IsStored(Type type)
+        {
+            if (type.IsArray) return IsStored(type.GetElementType());
+            Type definition = type.IsGenericType ? type.GetGenericTypeDefinition() : type;
+            return StoredTypes.Any(t => t.FullName == definition.FullName && t.Assembly.GetName().Name == definition.Assembly.GetName().Name)
+                && type.GetGenericArguments().All(IsStored);
         }
     }
 }

@@ -125,6 +125,33 @@ namespace Zentanor.Tests.FenlabexToRevit
         }
 
         /// <summary>
+        /// The counted bars and the table that ColumnProjectCount keeps in the project read back;
+        /// kept data that holds a type the count never stores is refused.
+        /// </summary>
+        [Fact]
+        public void ColumnDataKeptInTheProjectReadsBackOnlyTheStoredTypes()
+        {
+            FamilyInstance column;
+            Document doc = ColumnScene("ColumnKept.rvt", out column).Doc;
+            Globals.SaveDataToProject<RebarData>("ColumnRebarList", ProjectDeal.ColumnRebarList.ToArray(), doc);
+            Globals.SaveDataToProject(ProjectDeal.DtColumnProject, doc);
+            Assert.Equal(7, Globals.GetListFromProject<RebarData[]>("ColumnRebarList", doc).Length);
+            Assert.Equal("KZ-1", Globals.GetDataTableFromProject("ColumnProject", doc).Rows[0]["SerialNo"]);
+
+            SaveRebarData other = new SaveRebarData();
+            other.Dictionary.Add("ColumnRebarList", new System.Collections.ArrayList { "外来数据" });
+            using (var stream = new System.IO.MemoryStream())
+            using (Transaction transaction = new Transaction(doc, "外来数据"))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, other);
+                transaction.Start();
+                ZENTANOR.RevitBaseDll.ElementDataStorage.SetElementData(doc.ProjectInformation, ZENTANOR.RevitBaseDll.DataEnum.SaveDataForReinforcement, stream.ToArray().ToList());
+                transaction.Commit();
+            }
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Globals.Deserialize(doc));
+        }
+
+        /// <summary>
         /// What GetColumnGeneralInfo, GetColumnData and ColumnProjectCount run behind the side
         /// page (a WPF page, so their Execute needs WPF): the floors' settings, a row per column
         /// read from its parameters, and the counted bars, the outer hoop among them at the corners, where the creation looks for it.
