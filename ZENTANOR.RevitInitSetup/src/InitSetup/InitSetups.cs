@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using ZENTANOR.DotNetDll;
@@ -293,7 +296,11 @@ namespace ZENTANOR.RevitInitSetup.InitSetup
 
                 // With no stored data, the panels keep their own defaults.
                 if (string.IsNullOrEmpty(jsondata)) return true;
-                datas = SerializerHelper.DeSerializeObject(jsondata) as Dictionary<string, object>;
+                // Only the dictionaries, strings and string arrays that SaveConfig writes are bound.
+                using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(jsondata)))
+                {
+                    datas = new BinaryFormatter { Binder = new StoredSetupBinder() }.Deserialize(stream) as Dictionary<string, object>;
+                }
                 if (datas == null) return true;
             }
             foreach (UserControl item in pnlContent.Controls)
@@ -396,6 +403,21 @@ namespace ZENTANOR.RevitInitSetup.InitSetup
 
         public class InitConfigInfo
         {
+        }
+
+        /// <summary>
+        /// Binds only the types of the settings stored in a project; any other type is refused.
+        /// </summary>
+        private class StoredSetupBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type != typeof(Dictionary<string, object>) && type != typeof(KeyValuePair<string, object>) && type != EqualityComparer<string>.Default.GetType()
+                    && type != typeof(string) && type != typeof(string[]))
+                    throw new SerializationException("项目中的设置含有不应保存的类型：" + typeName);
+                return type;
+            }
         }
     }
 }

@@ -120,6 +120,38 @@ namespace Zentanor.Tests.RevitInitSetup
         }
 
         [Fact]
+        public void InitSetupRefusesProjectSettingsHoldingATypeItNeverStores()
+        {
+            UIApplication uiapp = OpenPlan("InitSetupOther.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            Guid guid = new Guid("5BC74B22-4893-4E04-BECF-C3A954F1346F");
+            Schema schema = Schema.Lookup(guid);
+            if (schema == null)
+            {
+                SchemaBuilder builder = new SchemaBuilder(guid);
+                builder.SetSchemaName("ZENTANORInitSetupSchema");
+                builder.AddSimpleField("InitSetupParams", typeof(string));
+                schema = builder.Finish();
+            }
+            // A project from elsewhere whose settings hold a list, which no page saves.
+            Entity entity = new Entity(schema);
+            entity.Set<string>(schema.GetField("InitSetupParams"), SerializerHelper.SerializeObject(new Dictionary<string, object>
+                { { typeof(NavIndex).FullName, new Dictionary<string, object>() }, { "其他", new System.Collections.ArrayList { "外来数据" } } }));
+            using (Transaction t = new Transaction(doc, "other"))
+            {
+                t.Start();
+                doc.ProjectInformation.SetEntity(entity);
+                t.Commit();
+            }
+
+            new ZENTANOR.RevitBaseDll.Extends.ExternalDataWrapper(new ExternalCommandData(uiapp));
+            using (InitSetups form = new InitSetups())
+            {
+                Assert.Throws<System.Runtime.Serialization.SerializationException>(() => form.LoadConfig());
+            }
+        }
+
+        [Fact]
         public void LicenceCommandsRefuseWithoutTheLicenceLibrary()
         {
             UIApplication uiapp = HostRun.Open("Licence.rvt");
