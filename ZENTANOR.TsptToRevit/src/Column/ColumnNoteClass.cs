@@ -327,7 +327,7 @@ namespace ZENTANOR.TsptToRevit.Column
             List<TddEntity> lstCol = new List<TddEntity>();
 
             // 被图层排序后，每根柱的图元连续，以截面标注为开始
-            List<string> layers = new List<string>() { "柱集中标注", "柱原位标注", "柱平法箍筋", "柱平法箍筋", "柱截面标注" };
+            List<string> layers = new List<string>() { "柱集中标注", "柱原位标注", "柱平法箍筋", "柱平法纵筋", "柱截面标注" };
             // Entities come back sorted by layer, so one column's annotations sit next to each
             // other. Each group starts either at its section annotation or at a leader line on
             // 柱集中标注.

@@ -120,9 +120,10 @@ namespace Zentanor.Tests.TsptToRevit
 
         /// <summary>
         /// 柱施工图 of floor 1: each column's filled section with a leader from its corner noted KZ1,
-        /// the first one in full (number, size, bars, hoops) with its hoop.
+        /// the first one in full (number, size, bars, hoops) with its hoop, and with mainBars its
+        /// four corner bars, each a small square on 柱平法纵筋.
         /// </summary>
-        private List<string> ColumnDrawing()
+        private List<string> ColumnDrawing(bool mainBars = false)
         {
             List<string> entities = Nodes().ToList();
             foreach (double[] c in Corners)
@@ -137,6 +138,11 @@ namespace Zentanor.Tests.TsptToRevit
                     entities.Add(Text("柱集中标注", "4C25", x + 10, y + 12));
                     entities.Add(Text("柱集中标注", "C8@100/200", x + 10, y + 8));
                     entities.Add(Polyline("柱平法箍筋", x - 2, y - 2, x - 2, y - 1.5, x - 2, y - 1, x + 2, y - 1, x + 2, y - 1.5, x + 2, y - 2));
+                    for (int k = 0; mainBars && k < 4; k++)
+                    {
+                        double bx = k % 2 == 0 ? x - 2.4 : x + 2.2, by = k < 2 ? y - 1.9 : y + 1.7;
+                        entities.Add(Polyline("柱平法纵筋", bx, by, bx + 0.2, by, bx + 0.2, by + 0.2, bx, by + 0.2, bx, by));
+                    }
                 }
             }
             return Import(new ZentanorTsptColumnCmd(), Write(entities.ToArray()));
@@ -353,6 +359,15 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.All(Columns(), c => Assert.Equal("4C25", c.GetParameterString("柱纵筋")));
             List<string> tags = doc.FilterElements<IndependentTag>().Select(t => t.Name).ToList();
             Assert.Equal(new[] { "原位标注", "原位标注", "原位标注", "柱集中标" }, tags.OrderBy(t => t));
+        }
+
+        [Fact]
+        public void ColumnDrawingPlacesTheMainBarsOfTheNotedColumn()
+        {
+            List<string> errors = ColumnDrawing(true);
+
+            Assert.True(errors.Count == 0, string.Join(" | ", errors));
+            Assert.Equal(4, doc.FilterElements<FamilyInstance>().Count(f => f.Symbol.Family.Name == "点钢筋"));
         }
 
         [Fact]
