@@ -608,10 +608,9 @@ namespace ZENTANOR.EvlaTo
         }
         public static void SaveProjData(string strProjFile)
         {
-            // Nothing is written unless some code has set BlnDtChange. The flag is cleared before
-            // the file is written, so if SaveProjData throws, the flag stays false anyway.
+            // Nothing is written unless some code has set BlnDtChange. The flag is cleared once
+            // the file is written, so if SaveProjData throws, the next save writes the changes.
             if (!m_BlnDtChange) return;
-            m_BlnDtChange = false;
 
             // These write the current scales into the parameter table just before it is
             // serialized, so GetProjData can restore them. BeamScale is saved in its converted
@@ -669,6 +668,7 @@ namespace ZENTANOR.EvlaTo
             projData.ListStr = listStr;
 
             SerializerHelper.SaveProjData(strProjFile, projData);
+            m_BlnDtChange = false;
         }
 
         public static void AddSysParameter(string strParaId, string strParaName, string strParaValue)

@@ -68,5 +68,25 @@ namespace Zentanor.Tests.EvlaTo
             ProjectDeal.ClearData();
             ProjectDeal.BeamScale = 100;
         }
+
+        [Fact]
+        public void AChangedProjectThatCouldNotBeWrittenIsWrittenByTheNextSave()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "Podium.zpj");
+            File.Delete(file);
+            ProjectDeal.ClearData();
+            ProjectDeal.ColumnFile = "column.dwg";
+            ProjectDeal.BlnDtChange = true;
+            // A folder that is not there: the first save fails, the user saves again elsewhere.
+            Assert.ThrowsAny<IOException>(() => ProjectDeal.SaveProjData(Path.Combine(Path.GetTempPath(), "NoSuchFolder", "Podium.zpj")));
+            ProjectDeal.SaveProjData(file);
+
+            ProjectDeal.ClearData();
+            Assert.True(File.Exists(file));
+            ProjectDeal.GetProjData(file);
+            File.Delete(file);
+            Assert.Equal("column.dwg", ProjectDeal.ColumnFile);
+            ProjectDeal.ClearData();
+        }
     }
 }
