@@ -51,6 +51,7 @@ namespace ZENTANOR.PribeVo
             foreach (KeyValuePair<string, DataRow> kvp in dtBeam)
             {
                 this.m_ProgressForm.UpdateProgressBar();
+                int intBeamRows = ProjectDeal.DtBeamProject.Rows.Count, intBeamBars = m_BeamRebarList.Count;
                 try
                 {
                     if (kvp.Key.Length == 0)
@@ -1311,7 +1312,14 @@ namespace ZENTANOR.PribeVo
                     }
                     #endregion 梁的其它配筋
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    // A beam whose data cannot be counted is left out whole: the rows and bars it
+                    // already added are taken back, and the beam is named to the user.
+                    while (ProjectDeal.DtBeamProject.Rows.Count > intBeamRows) ProjectDeal.DtBeamProject.Rows.RemoveAt(intBeamRows);
+                    m_BeamRebarList.RemoveRange(intBeamBars, m_BeamRebarList.Count - intBeamBars);
+                    MessageBox.Show("第" + kvp.Value["StandardFloor"] + "标准层梁" + kvp.Value["SerialNo"] + "的配筋数据无法计算，未计入工程量：" + ex.Message);
+                }
 
             }
             this.m_ProgressForm.CloseForm();

@@ -54,5 +54,27 @@ namespace Zentanor.Tests.PribeVo
             Assert.Equal(new[] { "1-1", "2-2", "3-3" }, count.BeamRebarList.Where(r => r.RebarType == "DownRebar")
                 .Select(r => r.StartStrideNo + "-" + r.EndStrideNo));
         }
+
+        [Fact]
+        public void ABeamWhoseNotationCannotBeCountedLeavesNoBarsAndIsNamed()
+        {
+            ProjectDeal.ClearData();
+            BeamCommandTests.ReadBeamData();
+            // Additional stirrups written without their leg count: read after the through,
+            // bottom and stirrup bars are already counted.
+            ProjectDeal.DtBeam.Rows[0]["AddHoopRebar"] = "8C10";
+            var count = new BeamRebar();
+            var shown = new System.Collections.Generic.List<string>();
+            HostRun.Answering(f =>
+            {
+                var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                if (text != null) shown.Add((string)text.GetValue(f));
+                return false;
+            }, count.BeamProjectCount);
+
+            Assert.Empty(count.BeamRebarList);
+            Assert.Equal(0, ProjectDeal.DtBeamProject.Rows.Count);
+            Assert.Contains(shown, text => text.Contains("KL1"));
+        }
     }
 }
