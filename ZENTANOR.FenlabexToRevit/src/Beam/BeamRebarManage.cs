@@ -573,7 +573,8 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                     if (list != null && list.Count > 0)
                     {
                         // The section size comes from the first beam in the group and is written
-                        // back onto the shared RebarData item.
+                        // back onto the shared RebarData item; each bar keeps a copy of it, so the
+                        // bars of every group keep that group's size.
                         FamilyInstance beam = list[0];
                         //获取梁截面尺寸
                         item.Width = beam.Symbol.GetParameterDoubleMm("B");
@@ -604,7 +605,7 @@ namespace ZENTANOR.FenlabexToRevit.Beam
                                 Length = item.HorizontalLength.ConvertToAPI(),
                                 RebarD = item.RebarDia.ConvertToAPI(),
                                 Trans = tf,
-                                m_Data = item,
+                                m_Data = item.Clone(),
                                 Type = cType
                             }; ;
                             allVec.Add(model);

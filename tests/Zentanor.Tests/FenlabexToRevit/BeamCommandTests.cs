@@ -129,5 +129,30 @@ namespace Zentanor.Tests.FenlabexToRevit
             create.CreateBeamDownRebar();
             AssertBeamBars(scene.Doc);
         }
+
+        /// <summary>
+        /// KL1's rows also lay the bars of a second KL1 (KL1&amp;2) of another depth: each beam's
+        /// bottom bars sit at the same height above its own bottom.
+        /// </summary>
+        [Fact]
+        public void BeamRebarManageLaysEachBeamsBarsByItsOwnSection()
+        {
+            var scene = new RebarScene("BeamRebarManageSections.rvt");
+            Level level = scene.AddLevel(1, 0, 3000);
+            FamilyInstance shallow = scene.AddBeam(level, new XYZ(0, 0, 3000), new XYZ(6000, 0, 3000), 250, 500, "KL1", "1");
+            FamilyInstance deep = scene.AddBeam(level, new XYZ(0, 5000, 3000), new XYZ(6000, 5000, 3000), 250, 700, "KL1&2", "1");
+            DcpDataWrap.InitDcpData();
+            ReadBeamData();
+            var count = new BeamRebar();
+            HostRun.Answering(f => false, count.BeamProjectCount);
+            ProjectDeal.BeamRebarList = count.BeamRebarList;
+
+            new BeamRebarManage(ProjectDeal.BeamRebarList).CreateBeamDownRebar();
+
+            List<Rebar> bars = new FilteredElementCollector(scene.Doc).OfClass(typeof(Rebar)).Cast<Rebar>().ToList();
+            Func<FamilyInstance, double> aboveBottom = beam => bars.Where(b => b.Host.Id == beam.Id)
+                .Min(b => ((Line)b.GetCenterlineCurves(false, false, false)[0]).GetEndPoint(0).Z) - (3000.0 - beam.Symbol.GetParameterDoubleMm("H")).ConvertToAPI();
+            Assert.Equal(aboveBottom(shallow), aboveBottom(deep), 6);
+        }
     }
 }
