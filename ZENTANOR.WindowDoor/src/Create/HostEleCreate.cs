@@ -169,12 +169,11 @@ namespace ZENTANOR.WindowDoor.Create
                         }
                         if (instances != null && instances.Length > 0)
                         {
-                            // Labels and tags are applied after commit; the whole set is passed on
-                            // every pass of this loop, so it runs once per instance.
+                            // Labels and tags are applied after commit, each instance once.
                             foreach (FamilyInstance instance in instances)
                             {
-                                ApplyInstanceLable(instances, Config.Lable, true);
-                                ApplyTag(instances, true);
+                                ApplyInstanceLable(new FamilyInstance[] { instance }, Config.Lable, true);
+                                ApplyTag(new FamilyInstance[] { instance }, true);
                             }
                         }
                         // SplitGrid has no case here, so it falls through and reports Succeeded
