@@ -65,8 +65,8 @@ namespace ZENTANOR.WindowDoor.Forms
             }
         }
         /// <summary>
-        /// Rebuilds the grid with default codes for the current category, discarding whatever was
-        /// in the grid.
+        /// Rebuilds the grid for the current category with the codes saved by OK, the default code
+        /// where a type has none saved, discarding whatever was in the grid.
         /// </summary>
         private void LoadTypeDetails()
         {
@@ -103,6 +103,15 @@ namespace ZENTANOR.WindowDoor.Forms
                 domains.Add(new GridEditorRow("双扇立转窗", new object[] { "C" }, false));
                 domains.Add(new GridEditorRow("普通百叶窗", new object[] { "C" }, false));
                 domains.Add(new GridEditorRow("凸窗", new object[] { "TC" }, false));
+            }
+            Dictionary<string, string> saved = GetSerialNumberConfig(CurrectTelementType);
+            if (saved != null)
+            {
+                foreach (GridEditorRow row in domains)
+                {
+                    if (saved.ContainsKey(row.Lable))
+                        row.DefaultValue = saved[row.Lable];
+                }
             }
             gridViewEditor.LoadEditorRows(domains.ToArray());
         }

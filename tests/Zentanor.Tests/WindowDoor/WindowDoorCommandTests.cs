@@ -343,6 +343,29 @@ namespace Zentanor.Tests.WindowDoor
         }
 
         [Fact]
+        public void SerialNumberShowsAndKeepsTheSavedCodesOfTheCategorySwitchedTo()
+        {
+            UIApplication uiapp = HostRun.Open("SerialNumberSwitch.rvt");
+            ConfigSupport.Default[MCSerialNumber.SerialNumberConfigNameC] = new Dictionary<string, string> { { "凸窗", "TC-" } };
+            string shown = null;
+            string message;
+            HostRun.ExecuteAnswering(new ZentanorMCSerialNumber(), uiapp, form =>
+            {
+                if (!(form is MCSerialNumber)) return false;
+                // Whichever category the form opens on, the windows are then switched to.
+                HostRun.Find<ComboBox>(form, "drpTypes").SelectedItem = "门";
+                HostRun.Find<ComboBox>(form, "drpTypes").SelectedItem = "窗";
+                DataGridView grid = HostRun.Find<Control>(form, "gridViewEditor").Controls.OfType<DataGridView>().Single();
+                shown = (string)grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "凸窗").Cells[1].Value;
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            Assert.Equal("TC-", shown);
+            Assert.Equal("TC-", MCSerialNumber.GetSerialNumberConfig(TelementTypes.Window)["凸窗"]);
+        }
+
+        [Fact]
         public void HeaderEditAddsAColumnUnderTheSelectedHeading()
         {
             string folder = Path.Combine(AppBaseInfo.AppRunPath, "ZentanorFamily", "门窗");
