@@ -39,5 +39,19 @@ namespace Zentanor.Tests.WindowDoor
                 taken.Clear();
             }
         }
+
+        [Fact]
+        public void MergedLevelsHoldEverySelectedLevel()
+        {
+            var levels = new LevelsScheduleField("门窗数量", -1);
+            LevelField[] fields = { new LevelField("1F", -1, 1, "0", 0), new LevelField("2F", -1, 2, "3000", 3000), new LevelField("3F", -1, 3, "6000", 6000) };
+            levels.LevelFieldListSelected.AddRange(fields);
+
+            LevelField merged = levels.MergeLevelField(fields.ToList());
+
+            // The merged field takes the place of all three in the selected list.
+            Assert.Equal(fields, merged.SubFields);
+            Assert.Equal(new[] { merged }, levels.LevelFieldListSelected);
+        }
     }
 }

@@ -272,14 +272,14 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
         }
 
         /// <summary>
-        /// The loop starts at 1, so fields[0] is neither added to the merged field nor removed from
-        /// the selected list.
+        /// As the two-field overload, for any number of fields: each is added to the merged field
+        /// and leaves the selected list.
         /// </summary>
         public LevelField MergeLevelField(List<LevelField> fields)
         {
             string name = MCScheduleRes.NewMergedLevelName;
             LevelField newField = new LevelField(name, -1, -1, string.Empty, 0);
-            for (int i = 1; i < fields.Count; i++)
+            for (int i = 0; i < fields.Count; i++)
             {
                 newField.AddLevelField(fields[i]);
                 m_LevelFieldsSelected.Remove(fields[i]);
