@@ -52,6 +52,9 @@ namespace Zentanor.Tests.WindowDoor
             // The merged field takes the place of all three in the selected list.
             Assert.Equal(fields, merged.SubFields);
             Assert.Equal(new[] { merged }, levels.LevelFieldListSelected);
+            // Spread again, it gives all three back.
+            Assert.Equal(fields, levels.SpreadLevelField(merged));
+            Assert.Empty(levels.LevelFieldListSelected);
         }
     }
 }

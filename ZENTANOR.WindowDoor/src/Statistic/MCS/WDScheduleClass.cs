@@ -292,13 +292,12 @@ namespace ZENTANOR.WindowDoor.Statistic.MCS
         }
 
         /// <summary>
-        /// Returns the sub-fields from index 1 onward and removes them and sumfield from the
-        /// selected list; SubFields[0] is not returned.
+        /// Returns every sub-field and removes them and sumfield from the selected list.
         /// </summary>
         public List<LevelField> SpreadLevelField(LevelField sumfield)
         {
             List<LevelField> fields = new List<LevelField>();
-            for (int i = 1; i < sumfield.SubFields.Count; i++)
+            for (int i = 0; i < sumfield.SubFields.Count; i++)
             {
                 fields.Add(sumfield.SubFields[i]);
                 m_LevelFieldsSelected.Remove(sumfield.SubFields[i]);
