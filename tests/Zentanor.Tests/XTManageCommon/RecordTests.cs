@@ -28,6 +28,16 @@ namespace Zentanor.Tests.XTManageCommon
         }
 
         [Fact]
+        public void ClassRecordsAreSavedUnderTheKeysTheyAreGiven()
+        {
+            new ClassDbData { Class_ID = "PUBLIC", ClassName = "公有库", LevelID = "PUBLIC", SuperID = "" }.Create();
+            new ClassDbData { Class_ID = "Rfa_JZ", ClassName = "建筑", LevelID = "PUBLIC-Rfa_JZ", SuperID = "PUBLIC" }.Create();
+
+            Assert.Equal("建筑", ClassDbData.Get("Rfa_JZ").ClassName);
+            Assert.Equal("公有库", ClassDbData.Get(ClassDbData.Get("Rfa_JZ").SuperID).ClassName);
+        }
+
+        [Fact]
         public void FileRecordsAreKeyedByFamilyAndSerialNumber()
         {
             new FamilyFileData { FamilyFileID = new FamilyFileKey { Family_ID = "F1", SerialNo = 1 }, FileName = "a.rfa", FileSize = 5000000000L }.Create();
