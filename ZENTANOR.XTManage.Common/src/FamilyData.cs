@@ -13,9 +13,10 @@ namespace ZENTANOR.XTManage.Common
     public class FamilyData : ZentanorRecordBase<FamilyData>
     {
         /// <summary>
-        /// Native key: the database generates it on insert.
+        /// Assigned key: Family_ID is a varchar that the database does not generate, so set it
+        /// before a new row is saved.
         /// </summary>
-        [PrimaryKeyAttribute(PrimaryKeyType.Native,Column="Family_ID")]
+        [PrimaryKeyAttribute(PrimaryKeyType.Assigned,Column="Family_ID")]
         public string Family_ID { get; set; }
 
         [PropertyAttribute("FamilyName")]

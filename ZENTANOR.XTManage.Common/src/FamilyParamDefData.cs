@@ -12,9 +12,10 @@ namespace ZENTANOR.XTManage.Common
     public class FamilyParamDefData:ZentanorRecordBase<FamilyParamDefData>
     {
         /// <summary>
-        /// Native key: the database generates it on insert.
+        /// Assigned key: ParamDef_ID is a varchar that the database does not generate, so set it
+        /// before a new row is saved.
         /// </summary>
-        [PrimaryKeyAttribute(PrimaryKeyType.Native,Column="ParamDef_ID")]
+        [PrimaryKeyAttribute(PrimaryKeyType.Assigned,Column="ParamDef_ID")]
         public string ParamDef_ID { get; set; }
 
         [PropertyAttribute("Family_ID")]

@@ -13,9 +13,10 @@ namespace ZENTANOR.XTManage.Common
     public class FamilyTypeData:ZentanorRecordBase<FamilyTypeData>
     {
         /// <summary>
-        /// Native key: the database generates it on insert.
+        /// Assigned key: FamilyType_ID is a varchar that the database does not generate, so set it
+        /// before a new row is saved.
         /// </summary>
-        [PrimaryKeyAttribute(PrimaryKeyType.Native,Column="FamilyType_ID")]
+        [PrimaryKeyAttribute(PrimaryKeyType.Assigned,Column="FamilyType_ID")]
         public string FamilyType_ID { get; set; }
 
         [PropertyAttribute("FamilyTypeName")]

@@ -15,9 +15,10 @@ namespace ZENTANOR.XTManage.Common
     public class StdClassData : ZentanorRecordBaseSQLite
     {
         /// <summary>
-        /// Native key: the database generates Class_ID on insert.
+        /// Assigned key: Class_ID is a varchar that the database does not generate, so set it before
+        /// a new row is saved.
         /// </summary>
-        [PrimaryKeyAttribute(PrimaryKeyType.Native, Column = "Class_ID")]
+        [PrimaryKeyAttribute(PrimaryKeyType.Assigned, Column = "Class_ID")]
         public string Class_ID { get; set; }
 
         [PropertyAttribute("ClassName")]

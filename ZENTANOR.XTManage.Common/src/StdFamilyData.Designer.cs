@@ -52,7 +52,7 @@ namespace ZENTANOR.XTManage.Common
 		
 		#region Public Properties
 		
-		[PrimaryKey(PrimaryKeyType.Native, "Family_ID")]
+		[PrimaryKey(PrimaryKeyType.Assigned, "Family_ID")]
 		public string Family_ID
 		{
 			get { return _family_ID; }

@@ -79,7 +79,7 @@ namespace ZENTANOR.XTManage.Common
 		
 		#region Public Properties
 		
-		[PrimaryKey(PrimaryKeyType.Native, "ParamDef_ID")]
+		[PrimaryKey(PrimaryKeyType.Assigned, "ParamDef_ID")]
 		public string ParamDef_ID
 		{
 			get { return _paramDef_ID; }

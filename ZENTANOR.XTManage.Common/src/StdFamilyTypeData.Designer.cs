@@ -35,7 +35,7 @@ namespace ZENTANOR.XTManage.Common
 		
 		#region Public Properties
 		
-		[PrimaryKey(PrimaryKeyType.Native, "FamilyType_ID")]
+		[PrimaryKey(PrimaryKeyType.Assigned, "FamilyType_ID")]
 		public string FamilyType_ID
 		{
 			get { return _familyType_ID; }

@@ -24,7 +24,7 @@ namespace ZENTANOR.XTManage.Common
 		
 		#region Public Properties
 		
-		[PrimaryKey(PrimaryKeyType.Native, "ZentanorCategory")]
+		[PrimaryKey(PrimaryKeyType.Assigned, "ZentanorCategory")]
 		public int ZentanorCategory
 		{
 			get { return _zentanorCategory; }

@@ -13,12 +13,10 @@ namespace Zentanor.Tests.XTManageCommon
         [Fact]
         public void SQLiteClassTreeIsSavedAndReadBackWithItsParent()
         {
-            StdClassData root = new StdClassData { ClassName = "门", SuperID = "" };
-            root.Create();
-            StdClassData child = new StdClassData { ClassName = "单扇门", SuperID = root.Class_ID };
-            child.Create();
+            new StdClassData { Class_ID = "Std_M", ClassName = "门", SuperID = "" }.Create();
+            new StdClassData { Class_ID = "Std_M1", ClassName = "单扇门", SuperID = "Std_M" }.Create();
 
-            StdClassData read = ZentanorRecordBaseSQLite.Find<StdClassData>(child.Class_ID);
+            StdClassData read = ZentanorRecordBaseSQLite.Find<StdClassData>("Std_M1");
             Assert.Equal("单扇门", read.ClassName);
             Assert.Equal("门", read.Parent.ClassName);
             Assert.Equal(2, ZentanorRecordBaseSQLite.FindAll<StdClassData>().Length);
