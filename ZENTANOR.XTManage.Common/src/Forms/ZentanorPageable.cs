@@ -551,7 +551,14 @@ namespace ZENTANOR.XTManage.Common.Forms
                 {
                     count = count + 1;
                 }
-                enumerator.Reset();
+                // A query or iterator cannot be rewound; its next walk gets a new enumerator.
+                try
+                {
+                    enumerator.Reset();
+                }
+                catch (NotSupportedException)
+                {
+                }
 
                 return count;
             }
