@@ -324,15 +324,16 @@ namespace SolroNex
 
         private void dgvTables_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            // Indices at or past Rows.Count, such as the grid's new-row line, are ignored, so the
-            // last real selection stays in force.
-            if (e.RowIndex > -1 && e.RowIndex < m_Tables.Rows.Count)
+            // The index is a row of the grid, which shows the default view (a header click sorts
+            // it). Indices at or past its Count, such as the grid's new-row line, are ignored, so
+            // the last real selection stays in force.
+            if (e.RowIndex > -1 && e.RowIndex < m_Tables.DefaultView.Count)
             {
                 m_TableRowIndex = e.RowIndex;
                 //当前表格名设置
                 try
                 {
-                    m_strCurrentTableName = m_Tables.Rows[e.RowIndex]["TableName"].ToString();
+                    m_strCurrentTableName = m_Tables.DefaultView[e.RowIndex]["TableName"].ToString();
                     // Doubling quotes keeps names with apostrophes valid in the filter. For
                     // example, ab'c becomes 'ab''c'.
                     m_DataView.RowFilter = "TableName = '" + m_strCurrentTableName.Replace("'", "''") + "'";
@@ -375,14 +376,14 @@ namespace SolroNex
 
         private void btnTableDelete_Click(object sender, EventArgs e)
         {
-            if (m_TableRowIndex > -1 && m_TableRowIndex < m_Tables.Rows.Count)
+            if (m_TableRowIndex > -1 && m_TableRowIndex < m_Tables.DefaultView.Count)
             {
                 if (m_Tables.Rows.Count > 0)
                 {
                     // The name is read before Delete, since a row marked deleted no longer gives
                     // its current values.
-                    string strTableName = m_Tables.Rows[m_TableRowIndex]["TableName"].ToString();
-                    m_Tables.Rows[m_TableRowIndex].Delete();
+                    string strTableName = m_Tables.DefaultView[m_TableRowIndex]["TableName"].ToString();
+                    m_Tables.DefaultView[m_TableRowIndex].Delete();
                     //删除表格对应列
                     for (int i = m_Columns.Rows.Count - 1; i > -1; i--)
                     {

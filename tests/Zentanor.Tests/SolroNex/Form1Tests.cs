@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -113,6 +114,26 @@ namespace Zentanor.Tests.SolroNex
             ds.ReadXml(TablesXml, XmlReadMode.ReadSchema);
             Assert.Equal(new[] { "Beam", "Column" }, ds.Tables["Tables"].Rows.Cast<DataRow>().Select(r => r["TableName"].ToString()));
             Assert.Equal(new[] { "Beam b", "Column b" }, ds.Tables["Columns"].Rows.Cast<DataRow>().Select(r => r["TableName"] + " " + r["ColumnName"]));
+        }
+
+        [Fact]
+        public void DeletingTheSelectedTableOfTheSortedListDeletesThatTable()
+        {
+            WriteTables(new[] { "Wall", "Beam", "Column" }, new[] { "Wall", "t" }, new[] { "Beam", "b" }, new[] { "Column", "b" });
+            Form form = Open();
+            // A click on the header sorts the upper grid: Beam, Column, Wall.
+            DataGridView grid = Find<DataGridView>(form, "dgvTables");
+            grid.Sort(grid.Columns[0], ListSortDirection.Ascending);
+            SelectRow(form, "dgvTables", 1);
+            SelectRow(form, "dgvTables", 0);
+            Assert.Equal("TableName = 'Beam'", ((DataView)Find<DataGridView>(form, "dgvTableParam").DataSource).RowFilter);
+            Find<Button>(form, "btnTableDelete").PerformClick();
+            form.Close();
+
+            DataSet ds = new DataSet();
+            ds.ReadXml(TablesXml, XmlReadMode.ReadSchema);
+            Assert.Equal(new[] { "Wall", "Column" }, ds.Tables["Tables"].Rows.Cast<DataRow>().Select(r => r["TableName"].ToString()));
+            Assert.Equal(new[] { "Wall t", "Column b" }, ds.Tables["Columns"].Rows.Cast<DataRow>().Select(r => r["TableName"] + " " + r["ColumnName"]));
         }
 
         [Fact]
