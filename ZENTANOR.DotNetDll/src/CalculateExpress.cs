@@ -35,9 +35,9 @@ namespace ZENTANOR.DotNetDll
         private OperateLevelInfo[] m_Gop = new OperateLevelInfo[22];
         /// <summary>
         /// Single characters that end a token; anything else is appended to the current name or
-        /// number. '^' and 'i' are not listed, so they never split tokens.
+        /// number. 'i' is not listed, so it never splits tokens.
         /// </summary>
-        private string m_OperateSymbol = "~~+-*/=()#";
+        private string m_OperateSymbol = "~~+-*/^=()#";
         /// <summary>
         /// This array is never read; SplitExpress builds its own list.
         /// </summary>
@@ -374,9 +374,9 @@ namespace ZENTANOR.DotNetDll
                 case "+": dResult = dStart + dEnd; break;
                 case "-": dResult = dStart - dEnd; break;
                 case "*": dResult = dStart * dEnd; break;
-                // Division by zero yields 0 rather than infinity, and the '^' operator has no
-                // case, so it also yields 0.
+                // Division by zero yields 0 rather than infinity.
                 case "/": if (dEnd != 0) dResult = dStart / dEnd; break;
+                case "^": dResult = Math.Pow(dStart, dEnd); break;
             }
             return dResult.ToString();
         }
@@ -415,7 +415,7 @@ namespace ZENTANOR.DotNetDll
             if (!expression.EndsWith("#"))
             { expression += "#"; }
             string strMatch1 = "~ ASIN ACOS ATAN ACTG SIN COS TAN CTG  SQRT SQR ABS";
-            string strMatch2 = "~ + - * /";
+            string strMatch2 = "~ + - * / ^";
             int J = 0; int K = 1; int S = 0; string PTemp = "";
             string strop = "";
             ExpressTypes eTemp = ExpressTypes.Number;

@@ -120,5 +120,14 @@ namespace Zentanor.Tests.DotNetDll
             Assert.Equal(0, Geometry2d.Dist(centre, new Geometry2d.PointD(0, 0)), 9);
             Assert.False(Geometry2d.GetCircle(new Geometry2d.PointD(0, 0), new Geometry2d.PointD(1, 1), new Geometry2d.PointD(2, 2), ref centre, ref r));
         }
+
+        [Fact]
+        public void FormulaWithAPowerIsEvaluated()
+        {
+            // A family parameter's formula with its parameter values, as the family forms evaluate it.
+            var values = new System.Collections.Hashtable { { "b", 300 } };
+            Assert.Equal("90000", new ZENTANOR.DotNetDll.CalculateExpress().Execute("b^2", values));
+            Assert.Equal("1000", ZENTANOR.DotNetDll.CalculateExpress.Execute2("2*5^2*(4-2)^2*5"));
+        }
     }
 }
