@@ -483,7 +483,7 @@ namespace ZENTANOR.FrameSection
                         dt.Rows.Add(new object[] { "型号", "YB-I10" });
                         dt.Rows.Add(new object[] { "h(mm)", 100 });
                         dt.Rows.Add(new object[] { "b(mm)", 55 });
-                        dt.Rows.Add(new object[] { "tw(mm)", 45 });
+                        dt.Rows.Add(new object[] { "tw(mm)", 4.5 });
                         dt.Rows.Add(new object[] { "t(mm)", 7.2 });
                         dt.Rows.Add(new object[] { "r(mm)", 7 });
                         dt.Rows.Add(new object[] { "r1(mm)", 2.5 });
@@ -577,7 +577,7 @@ namespace ZENTANOR.FrameSection
                         dt.Rows.Add(new object[] { "h(mm)", 80 });
                         dt.Rows.Add(new object[] { "b(mm)", 40 });
                         dt.Rows.Add(new object[] { "a(mm)", 15 });
-                        dt.Rows.Add(new object[] { "t(mm)", 20 });
+                        dt.Rows.Add(new object[] { "t(mm)", 2 });
                         break;
                     }
                 case SectionEnum.HotRolledJHSteel:

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -60,6 +61,22 @@ namespace Zentanor.Tests.FrameSection
             Assert.Equal("HN125X60", symbol.Name);
             Assert.Equal("热轧窄翼缘H型钢柱", symbol.Family.Name);
             Assert.Equal(125 / 304.8, symbol.get_Parameter("h").AsDouble(), 6);
+        }
+
+        [Fact]
+        public void StandardSteelTableShowsTheSizesOfItsModelInTheCatalogue()
+        {
+            foreach (SectionEnum section in new[] { SectionEnum.HotRolledLGSteel, SectionEnum.LwYappCSteel })
+            {
+                // The first row names the model, the others give its sizes, as the beam form lists them.
+                DataTable table = section.GetSectionTable();
+                Dictionary<string, object> sizes = StandardSteelHelper.GetModelParameter(section.EnumToName(), table.Rows[0]["DefaultValue"].ToString());
+                for (int i = 1; i < table.Rows.Count; i++)
+                {
+                    string name = table.Rows[i]["ParamName"].ToString().Replace("(mm)", "");
+                    Assert.Equal(section + " " + name + " " + sizes[name], section + " " + name + " " + table.Rows[i]["DefaultValue"]);
+                }
+            }
         }
 
         [Fact]
