@@ -83,13 +83,12 @@ namespace ZENTANOR.Stairies.Service
         /// <summary>
         /// 多层顶部标高
         /// </summary>
-        public double MultistoryTopLevel
+        public ElementId MultistoryTopLevel
         {
             get
             {
-                // This is read and written as a double, unlike BaseLevel and TopLevelR, which use
-                // ElementId.
-                return m_Stairs.GetParameterDouble(BuiltInParameter.STAIRS_MULTISTORY_TOP_LEVEL_PARAM);
+                // The level is exchanged as an ElementId, as for BaseLevel and TopLevelR.
+                return m_Stairs.GetParameterElementId(BuiltInParameter.STAIRS_MULTISTORY_TOP_LEVEL_PARAM);
             }
             set { m_Stairs.SetParameter(BuiltInParameter.STAIRS_MULTISTORY_TOP_LEVEL_PARAM, value); }
         }
