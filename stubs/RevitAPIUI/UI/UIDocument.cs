@@ -80,14 +80,18 @@ namespace Autodesk.Revit.UI
             return null;
         }
 
-        /// <summary>The view shown; setting another raises ViewActivating, then ViewActivated.</summary>
+        /// <summary>
+        /// The view shown; setting another raises ViewActivating, then ViewActivated. No view is
+        /// refused, as every caller that may have none checks for it first.
+        /// </summary>
         public View ActiveView
         {
             get { return Document.ActiveView; }
             set
             {
                 View current = Document.ActiveView;
-                if (value == null || value == current) { return; }
+                if (value == null) { throw new ArgumentNullException("value"); }
+                if (value == current) { return; }
                 UIApplication.Session session = UIApplication.SessionOf(Document.Application);
                 var uiApplication = new UIApplication(Document.Application);
                 if (session.ViewActivating != null) { session.ViewActivating(uiApplication, new ViewActivatingEventArgs(Document, current, value)); }
