@@ -225,5 +225,37 @@ namespace Zentanor.Tests.RevitColumn
             FamilyInstance foot = Doc.FilterElements<FamilyInstance>().Single(f => f.Symbol.Family.Name.StartsWith("角柱1"));
             Assert.True(((LocationPoint)foot.Location).Point.IsAlmostEqualTo(new XYZ(5, 5, 0)));
         }
+
+        [Fact]
+        public void STSBaseOnALevelWithNoPlanKeepsTheViewShown()
+        {
+            Level third;
+            using (Transaction t = new Transaction(Doc, "level"))
+            {
+                t.Start();
+                third = Doc.Create.NewLevel(8000 / 304.8);
+                t.Commit();
+            }
+            Autodesk.Revit.DB.View shown = Doc.ActiveView;
+            string message;
+            HostRun.Answering(f =>
+            {
+                if (!(f is SelectZjDetailTypes)) return false;
+                HostRun.Find<ZENTANOR.DotNetDll.WinForms.TableLayoutImages>(f, "tableLayoutImages1").SelectedKey = "J1";
+                f.DialogResult = DialogResult.OK;
+                return true;
+            }, () => Assert.Equal(Result.Succeeded, HostRun.Execute(new ZentanorSTSZJJiaoJie(), uiapp, out message)));
+            STSZJSetup zj = HostRun.Shown<STSZJSetup>();
+            try
+            {
+                // The user picks the level that has no plan of its own.
+                HostRun.Find<ZENTANOR.DotNetDll.WinForms.MultiEditor>(zj, "multiEditor1").GetEditorItem("放置标高").Text = third.Name;
+                Assert.Same(shown, Doc.ActiveView);
+            }
+            finally
+            {
+                HostRun.Close(zj);
+            }
+        }
     }
 }

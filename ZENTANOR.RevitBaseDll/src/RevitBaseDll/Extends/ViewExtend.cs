@@ -393,9 +393,9 @@ namespace ZENTANOR.RevitBaseDll.Extends
                     break;
                 }
             }
-            // If no view is generated from this level, view stays null and null is assigned as the
-            // active view.
-            ExternalDataWrapper.Current.UIDoc.ActiveView = view;
+            // If no view is generated from this level, the active view stays as it is.
+            if (view != null)
+                ExternalDataWrapper.Current.UIDoc.ActiveView = view;
         }
 
         public static View[] GetViews(this Document doc)
