@@ -279,5 +279,11 @@ namespace Zentanor.Tests.RevitInitSetup
         {
             Assert.Equal("ZK#ZM", SavedOwnKeys(null, "zm"));
         }
+
+        [Fact]
+        public void ShortcutKeyRemovesTheKeyWhoseCellIsCleared()
+        {
+            Assert.Equal(new[] { "ZK" }, new KeyData { Shortcuts = SavedOwnKeys(null, "") }.Keys());
+        }
     }
 }

@@ -329,8 +329,8 @@ namespace ZENTANOR.RevitBaseDll.WinForms
             {
                 object tempValue = dt.Rows[e.RowIndex][e.ColumnIndex];
                 var rowId = dt.Rows[e.RowIndex][0].ToString();
-                // Blank input is neither uppercased nor checked for duplicates, and dataList is
-                // not updated for it.
+                // Blank input is neither uppercased nor checked for duplicates; it removes the
+                // row's key from dataList.
                 if (tempValue != null && !String.IsNullOrEmpty(tempValue.ToString().Trim()))
                 {
                     //快捷键自动转成大写
@@ -353,6 +353,11 @@ namespace ZENTANOR.RevitBaseDll.WinForms
                         dt.Rows[e.RowIndex].EndEdit();
                         UpdateDataList();
                     }
+                }
+                else
+                {
+                    dt.Rows[e.RowIndex].EndEdit();
+                    UpdateDataList();
                 }
             }
         }
