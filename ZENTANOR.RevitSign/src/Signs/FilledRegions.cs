@@ -42,8 +42,8 @@ namespace ZENTANOR.RevitSign.Signs
             viewId = view.Id;
             List<FilledRegionType> fillRegTypes = wrapper.Doc.FilterElements<FilledRegionType>();
             if (fillRegTypes == null) return Result.Failed;
-            // The first filled region type is always used and changed in place, so every filled
-            // region of this type in the model takes on the new pattern and colour.
+            // The strip's own type is made from the first filled region type once, below, so the
+            // regions already drawn keep their pattern and colour.
             typeId = fillRegTypes[0].Id;
 
             List<FillPatternElement> fillPatternElements = wrapper.Doc.FilterElements<FillPatternElement>();
@@ -111,9 +111,11 @@ namespace ZENTANOR.RevitSign.Signs
                     loops.Add(loop);
 
                     //设置填充图案为实体填充，颜色为白色
-                    fillRegTypes[0].SetParameter((BuiltInParameter)(-1002115), id1);
+                    FilledRegionType fillType = fillRegTypes.Find(p => p.Name == "白色实体填充") ?? fillRegTypes[0].DuplicateT("白色实体填充");
+                    typeId = fillType.Id;
+                    fillType.SetParameter((BuiltInParameter)(-1002115), id1);
                     // 16777215 is 0xFFFFFF, which is white in Revit's integer colour encoding.
-                    fillRegTypes[0].SetParameter((BuiltInParameter)(-1006304), 16777215);
+                    fillType.SetParameter((BuiltInParameter)(-1006304), 16777215);
 
                     FilledRegion filledRegion = FilledRegion.Create(wrapper.Doc, typeId, viewId, loops);
                     List<ElementId> listlin = FilledRegion.GetValidLineStyleIdsForFilledRegion(wrapper.Doc).ToList();
@@ -180,6 +182,9 @@ namespace ZENTANOR.RevitSign.Signs
             Transaction transaction = new Transaction(wrapper.Doc, new Guid().ToString());
             transaction.Start();
             {
+                // The fill takes a type of its own, made from the first type once, as the strip does.
+                FilledRegionType soilType = fillRegTypes.Find(p => p.Name == "土壤") ?? fillRegTypes[0].DuplicateT("土壤");
+                typeId = soilType.Id;
                 for (int j = 0; j < elements.Count; j++)
                 {
                     List<Curve> lines = new List<Curve>();
@@ -294,7 +299,7 @@ namespace ZENTANOR.RevitSign.Signs
                     loops.Add(loop);
 
                     //设置填充图案为土壤
-                    fillRegTypes[0].SetParameter((BuiltInParameter)(-1002115), id1);
+                    soilType.SetParameter((BuiltInParameter)(-1002115), id1);
                     FilledRegion.Create(wrapper.Doc, typeId, viewId, loops);
                 }
 

@@ -294,11 +294,12 @@ namespace Zentanor.Tests.RevitSign
 
             Assert.Equal(Result.Succeeded, result);
             FilledRegion region = scene.All<FilledRegion>().Single();
-            Assert.Equal(type.Id, region.GetTypeId());
             Assert.Equal(4, region.Boundaries.Single().Count());
-            // The template's black solid fill turned white.
-            Assert.Equal(solid.Id, type.get_Parameter((BuiltInParameter)(-1002115)).AsElementId());
-            Assert.Equal(16777215, type.get_Parameter((BuiltInParameter)(-1006304)).AsInteger());
+            // A white solid fill of its own; the template's type keeps its black.
+            Element strip = scene.Doc.GetElement(region.GetTypeId());
+            Assert.Equal(solid.Id, strip.get_Parameter((BuiltInParameter)(-1002115)).AsElementId());
+            Assert.Equal(16777215, strip.get_Parameter((BuiltInParameter)(-1006304)).AsInteger());
+            Assert.Equal(0, type.get_Parameter((BuiltInParameter)(-1006304)).AsInteger());
         }
 
         [Fact]
@@ -315,6 +316,25 @@ namespace Zentanor.Tests.RevitSign
             FilledRegion region = scene.All<FilledRegion>().Single();
             Assert.Equal(scene.Plan.Id, region.OwnerViewId);
             Assert.Equal(soil.Id, scene.Doc.GetElement(region.GetTypeId()).get_Parameter((BuiltInParameter)(-1002115)).AsElementId());
+        }
+
+        [Fact]
+        public void AreaFillLeavesTheWhiteStripOfFilledRegionsWhite()
+        {
+            PlanScene scene = new PlanScene("AreaFillAfterStrip.rvt");
+            FillPatternElement solid = scene.All<FillPatternElement>().Single(p => p.Name == "实体填充");
+            scene.Doc.AddElement(new FillPatternElement { Name = "土壤" });
+            Selection.Answers.Enqueue(new XYZ(0, 0, 0));
+            Selection.Answers.Enqueue(new XYZ(10, 0, 0));
+            Assert.Equal(Result.Succeeded, scene.Execute(new ZentanorFilledRegions(), f => false));
+            FilledRegion strip = scene.All<FilledRegion>().Single();
+            Wall wall = scene.AddWall(new XYZ(0, 5, 0), new XYZ(10, 5, 0));
+            Selection.Answers.Enqueue(new List<Element> { wall });
+
+            scene.RunForm<ElementSelect>(new ZentanorAreaFill(), form => HostRun.Find<RadioButton>(form, "rdoMutilPick").Checked = true);
+
+            Assert.Equal(2, scene.All<FilledRegion>().Count());
+            Assert.Equal(solid.Id, scene.Doc.GetElement(strip.GetTypeId()).get_Parameter((BuiltInParameter)(-1002115)).AsElementId());
         }
 
         [Fact]
