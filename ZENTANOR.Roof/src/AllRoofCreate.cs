@@ -442,7 +442,7 @@ namespace ZENTANOR.Roof
                                 var trf2 = PubMethodR.CreateTranslation(XYZ.Zero - roofLine1.StartPoint());
                                 var tr1 = trf2.Multiply(trf1);
 
-                                var angle2 = roofLine1.GetSlopeRadian();
+                                var angle2 = roofLine2.GetSlopeRadian();
                                 var trf3 = PubMethodR.CreateRotation(roofLine2.StartPoint(), XYZ.BasisZ, angle2);
                                 var trf4 = PubMethodR.CreateTranslation(XYZ.Zero - roofLine2.StartPoint());
                                 var tr2 = trf4.Multiply(trf3);

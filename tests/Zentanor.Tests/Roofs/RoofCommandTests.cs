@@ -298,6 +298,34 @@ namespace Zentanor.Tests.Roofs
         }
 
         [Fact]
+        public void FourSlopeRoofGivesItsTwoEndsTheirOwnSlopes()
+        {
+            RoofScene scene = new RoofScene("FourRoofEnds.rvt");
+
+            FootPrintRoof roof;
+            try
+            {
+                roof = Assert.IsType<FootPrintRoof>(scene.RunRoofSetup<FourSlopeRoofSetup>(new ZentanorFourSlopeRoof(), form =>
+                {
+                    HostRun.Find<ComboBox>(form, "drpSlope1").Text = "20";
+                    HostRun.Find<ComboBox>(form, "drpSlope2").Text = "40";
+                }));
+            }
+            finally
+            {
+                // The next run opens with the form's own slopes, not these.
+                ConfigSupport.Default.Remove(typeof(FourSlopeRoofSetup).FullName);
+            }
+
+            // The ends run along Y: the one at the low X takes the first slope, the other the second.
+            List<ModelCurve> ends = roof.GetProfiles().Single().Cast<ModelCurve>()
+                .Where(l => Math.Abs(((Line)l.GeometryCurve).Direction.X) < 1e-9)
+                .OrderBy(l => l.GeometryCurve.Evaluate(0.5, true).X).ToList();
+            Assert.Equal(Math.Tan(20 * Math.PI / 180), roof.get_SlopeAngle(ends[0]), 6);
+            Assert.Equal(Math.Tan(40 * Math.PI / 180), roof.get_SlopeAngle(ends[1]), 6);
+        }
+
+        [Fact]
         public void MultiSlopeRoofGivesEveryEdgeTheOneSlope()
         {
             RoofScene scene = new RoofScene("MultRoof.rvt");
