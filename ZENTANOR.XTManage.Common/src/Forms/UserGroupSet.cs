@@ -222,10 +222,11 @@ namespace ZENTANOR.XTManage.Common.Forms
             List<string> listOrder = new List<string>();
             for (int i = 0; i < treeGroupUser.Nodes.Count; i++)
             {
-                // Only names with the prefix plus some suffix count. Substring(5) cuts the
+                // Only names with the prefix plus a suffix of digits count. Substring(5) cuts the
                 // five-character prefix. Padding to ten digits makes string order match numeric
                 // order.
-                if (treeGroupUser.Nodes[i].Text.StartsWith(groupName) && treeGroupUser.Nodes[i].Text.Length > 5)
+                if (treeGroupUser.Nodes[i].Text.StartsWith(groupName) && treeGroupUser.Nodes[i].Text.Length > 5
+                    && treeGroupUser.Nodes[i].Text.Substring(5).All(c => c >= '0' && c <= '9'))
                 {
                     listOrder.Add(treeGroupUser.Nodes[i].Text.Substring(5).PadLeft(10, '0'));
                 }
@@ -240,7 +241,7 @@ namespace ZENTANOR.XTManage.Common.Forms
             listOrder.Sort();
             for (int i = 0; i < int.MaxValue && i < listOrder.Count; i++)
             {
-                int order = Convert.ToInt16(listOrder[i]);
+                long order = Convert.ToInt64(listOrder[i]);
                 if (order != i)
                 {
                     groupName += i.ToString().Trim();

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 using Xunit;
+using Zentanor.Tests.RevitBaseDll;
 using ZENTANOR.Win.UI;
 using ZENTANOR.XTManage.Common.DataModel;
 using ZENTANOR.XTManage.Common.Forms;
@@ -52,6 +53,19 @@ namespace Zentanor.Tests.XTManageCommon
                 UserGroupUsersData[] members = ActiveRecordBase<UserGroupUsersData>.FindAll(Restrictions.Eq(UserGroupUsersData.Properties.Group_ID, "G1"));
                 Assert.Equal(new[] { "U1", "U3" }, members.Select(m => m.Usr_ID).OrderBy(id => id).ToArray());
                 Assert.Equal(2, groups.Nodes[0].Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void AddGroupTakesTheNextNumberPastARenamedGroup()
+        {
+            new UserGroupData { Group_ID = "G2", GroupName = "自定义分组A" }.Create();
+            using (UserGroupSet form = new UserGroupSet())
+            {
+                form.Show();
+                HostRun.Answering(f => false, Field<ZentanorButton>(form, "btnAddGroup").PerformClick);
+
+                Assert.Contains("自定义分组1", ActiveRecordBase<UserGroupData>.FindAll().Select(g => g.GroupName));
             }
         }
 
