@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ZENTANOR.DotNetDll;
@@ -58,6 +59,8 @@ namespace ZENTANOR.FamilyDB.UIs
                 {
                     this.cboState.SelectedIndex = 1;
                 }
+                this.rdoBoy.Checked = user.Sex == "1";
+                this.rdoGirl.Checked = user.Sex == "0";
                 this.currentDeptId = user.Dept_ID;
                 this.cboSpe.SelectItemBykey(user.Spec_ID);
                 this.dtpCreateDate.Value = Convert.ToDateTime(user.OperDate);
@@ -171,6 +174,10 @@ namespace ZENTANOR.FamilyDB.UIs
         private void InitDada()
         {
             cboState.SelectedIndex = 0;
+            foreach (DataRow dr in new SpecialtyBus(objRoleBus.DataAccess).GetSpecialtys().Rows)
+            {
+                cboSpe.Items.Add(new KeyValueEntity(dr["Spec_ID"].ToString().Trim(), dr["SpecName"].ToString().Trim()));
+            }
         }
 
         /// <summary>

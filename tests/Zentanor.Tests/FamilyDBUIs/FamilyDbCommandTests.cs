@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
@@ -122,6 +123,33 @@ namespace Zentanor.Tests.FamilyDBUIs
             Selection.Answers.Enqueue(door);
             Assert.Equal(Result.Failed, HostRun.Execute(new ZentanorFamilyHistory(), uiapp, out message));
             Assert.Equal(strNoServer, message);
+        }
+
+        [Fact]
+        public void UserInfoSavesAUserWithTheSpecialtyAndSexItWasOpenedWith()
+        {
+            // The server's user tables, on a SQLite file in place of the server's database.
+            string strFile = Path.Combine(Path.GetTempPath(), "FamilyDbUsers.db");
+            File.Delete(strFile);
+            RoleBus bus = new RoleBus(ZENTANOR.DataAccess.ProviderTypes.SQLite, "Data Source=" + strFile);
+            bus.DataAccess.ExecuteSql(@"CREATE TABLE Base_Specialty_Tb(Spec_ID TEXT, SpecName TEXT);
+                CREATE TABLE Base_Dept_Tb(Dept_ID TEXT, SuperID TEXT, DeptName TEXT, ShortName TEXT, DataOrder INT, OperUsrID TEXT, OperDate TEXT, Remark TEXT);
+                CREATE TABLE Base_User_Tb(Usr_ID TEXT, Dept_ID TEXT, UsrName TEXT, CnName TEXT, UsrPassword TEXT, Sex TEXT, Spec_ID TEXT,
+                    IsEnable TEXT, WorkPath TEXT, OperUsrID TEXT, OperDate TEXT, Remark TEXT);
+                INSERT INTO Base_Specialty_Tb VALUES('S1', '建筑'); INSERT INTO Base_Specialty_Tb VALUES('S2', '结构');
+                INSERT INTO Base_Dept_Tb(Dept_ID, DeptName) VALUES('D1', '结构所');
+                INSERT INTO Base_User_Tb(Usr_ID, Dept_ID, UsrName, Sex, Spec_ID) VALUES('U1', 'D1', 'zhangs', '1', 'S2');");
+            typeof(ManageObjects).GetField("m_SqlRoleBus", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, bus);
+            UserDataEntity user = new UserDataEntity { Usr_ID = "U1", Dept_ID = "D1", UsrName = "zhangs", UsrPassword = StringOperate.Encrypt("1"),
+                IsEnable = "1", Sex = "1", Spec_ID = "S2", OperDate = "2024-01-01" };
+
+            using (UserInfo form = new UserInfo(user))
+            {
+                HostRun.Answering(f => false, () => { form.Show(); HostRun.Find<Button>(form, "btnSave").PerformClick(); });
+            }
+
+            Assert.Equal(new object[] { "1", "S2" }, bus.DataAccess.GetDataTable("SELECT Sex, Spec_ID FROM Base_User_Tb").Rows[0].ItemArray);
+            bus.Dispose();
         }
 
         [Fact]
