@@ -118,6 +118,14 @@ namespace ZENTANOR.FamilyDB.UIs
 
         private void Preview_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // The preview shows a view of the document, so it is disposed before the document
+            // is closed.
+            PreviewControl hostControl = elementHostWPF.Child as PreviewControl;
+            if (hostControl != null)
+            {
+                hostControl.Dispose();
+            }
+
             var doc = tvwViews.Tag as Document;
             if (doc != null)
             {
@@ -126,12 +134,6 @@ namespace ZENTANOR.FamilyDB.UIs
                 doc.Close(false);
                 doc.Dispose();
                 tvwViews.Tag = null;
-            }
-
-            PreviewControl hostControl = elementHostWPF.Child as PreviewControl;
-            if (hostControl != null)
-            {
-                hostControl.Dispose();
             }
         }
     }
