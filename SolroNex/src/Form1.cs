@@ -369,7 +369,7 @@ namespace SolroNex
             if (m_ColumnRowIndex > -1 && m_ColumnRowIndex < m_Columns.Rows.Count)
             {
                 DataRowView drNew = m_DataView.AddNew();
-                drNew["TableName"] = "";
+                drNew["TableName"] = m_strCurrentTableName;
                 drNew["ColumnName"] = "";
             }
         }

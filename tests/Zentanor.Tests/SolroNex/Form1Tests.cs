@@ -137,6 +137,24 @@ namespace Zentanor.Tests.SolroNex
         }
 
         [Fact]
+        public void InsertedFieldRowBelongsToTheSelectedTable()
+        {
+            WriteTables(new[] { "Beam", "Column" }, new[] { "Beam", "b" }, new[] { "Column", "b" });
+            Form form = Open();
+            SelectRow(form, "dgvTables", 1);
+            Find<Button>(form, "btnColumnInsert").PerformClick();
+            // Entering the new row and leaving it ends its edit; it stays in the lower grid.
+            SelectRow(form, "dgvTableParam", 1);
+            SelectRow(form, "dgvTableParam", 0);
+            Assert.Equal(2, ((DataView)Find<DataGridView>(form, "dgvTableParam").DataSource).Count);
+            form.Close();
+
+            DataSet ds = new DataSet();
+            ds.ReadXml(TablesXml, XmlReadMode.ReadSchema);
+            Assert.Equal(new[] { "Beam b", "Column b", "Column " }, ds.Tables["Columns"].Rows.Cast<DataRow>().Select(r => r["TableName"] + " " + r["ColumnName"]));
+        }
+
+        [Fact]
         public void FieldWithEmptyNameGetsTheTablesDefaultName()
         {
             WriteTables(new[] { "Beam" });
