@@ -177,7 +177,7 @@ namespace Zentanor.T3ptEntityData.Observer
             }
             if (aInsInfo != null)
             {
-                foreach (OcLibSubjectObserver item in aInsInfo.Values)
+                foreach (OcLibSubjectObserver item in new List<OcLibSubjectObserver>(aInsInfo.Values))
                 {
                     OcLibSubjectObserver pInsTemp = item;
                     bool bDoIt = false;
@@ -196,9 +196,9 @@ namespace Zentanor.T3ptEntityData.Observer
 
                     if (bDoIt)
                     {
-                        // Handlers run synchronously in dictionary order. A handler must not
-                        // connect or disconnect on this manager, because changing the dictionary
-                        // being enumerated makes the foreach throw InvalidOperationException.
+                        // Handlers run synchronously in dictionary order, over the observers added
+                        // when the update began, so a handler may connect or disconnect on this
+                        // manager.
                         pInsTemp.OnUpdate(pSender, lHint, wHint);
                     }
                 }

@@ -53,6 +53,27 @@ namespace Zentanor.Tests.T3ptEntityData
             Assert.Equal(new uint[] { 0x7A1002 }, observer.Hints);
         }
 
+        class Leaver : Recorder
+        {
+            public Leaver(uint type) : base(type) { }
+
+            public override uint OnUpdate(object pSender, object lHint, uint wHint)
+            {
+                Disconnect();
+                return base.OnUpdate(pSender, lHint, wHint);
+            }
+        }
+
+        [Fact]
+        public void AnObserverLeavingOnAnUpdateLetsTheOthersHaveIt()
+        {
+            new Leaver(0x7A0006);
+            var other = new Recorder(0x7A0006);
+            OcGenEventManger.Instance().OnUpdate(this, null, 0x7A1003, 0x7A0006);
+            other.Disconnect();
+            Assert.Equal(new uint[] { 0x7A1003 }, other.Hints);
+        }
+
         [Fact]
         public void TheFirstManagerRegisteredForATypeIsKept()
         {
