@@ -133,6 +133,15 @@ namespace Zentanor.Tests.RevitBaseDll
         }
 
         [Fact]
+        public void ASavedTypeAndAnUnsavedTypeCompareAlikeEitherWay()
+        {
+            DbFamilyType saved = new DbFamilyType { FamilyType_ID = "1", FamilyTypeName = "900x2100" };
+            DbFamilyType unsaved = new DbFamilyType { FamilyTypeName = "900x2100" };
+            Assert.Equal(saved.Equals(unsaved), unsaved.Equals(saved));
+            Assert.Contains(new DbFamilyType { FamilyTypeName = "900x2100" }, new HashSet<DbFamilyType> { unsaved });
+        }
+
+        [Fact]
         public void ServerLibrariesNeedALogin()
         {
             LoginUserInfo.LoginServer = null;

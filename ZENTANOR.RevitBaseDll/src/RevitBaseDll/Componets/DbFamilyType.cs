@@ -320,10 +320,9 @@ namespace ZENTANOR.RevitBaseDll.Componets
             {
                 return false;
             }
-            // Without an ID, only names are compared. The result therefore depends on which side
-            // has an ID: an unsaved type can equal a saved one with the same name, while the saved
-            // one compares by ID and does not equal it back.
-            if (string.IsNullOrEmpty(this.FamilyType_ID))
+            // Two types without an ID are compared by name, any other pair by ID, so an unsaved
+            // type never equals a saved one, in either order.
+            if (string.IsNullOrEmpty(this.FamilyType_ID) && string.IsNullOrEmpty(other.FamilyType_ID))
             {
                 return (this.FamilyTypeName == other.FamilyTypeName);
             }
@@ -331,6 +330,15 @@ namespace ZENTANOR.RevitBaseDll.Componets
             {
                 return (this.FamilyType_ID == other.FamilyType_ID);
             }
+        }
+
+        public override int GetHashCode()
+        {
+            if (string.IsNullOrEmpty(this.FamilyType_ID))
+            {
+                return this.FamilyTypeName == null ? 0 : this.FamilyTypeName.GetHashCode();
+            }
+            return this.FamilyType_ID.GetHashCode();
         }
 
         /// <summary>
@@ -357,8 +365,8 @@ namespace ZENTANOR.RevitBaseDll.Componets
         public object Clone()
         {
             DbFamilyType wResult = new DbFamilyType();
-            // The copy gets an empty ID, so Equals compares it by name, and a copy with an
-            // unchanged name equals its source. DisplayName is not copied and stays empty.
+            // The copy gets an empty ID, so it equals only types without an ID and of its name,
+            // and not a saved source. DisplayName is not copied and stays empty.
             wResult.FamilyType_ID = string.Empty;
             wResult.FamilyTypeName = this.FamilyTypeName;
             wResult.IsShow = this.IsShow;
