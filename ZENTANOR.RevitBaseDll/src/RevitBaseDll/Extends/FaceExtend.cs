@@ -259,7 +259,7 @@ namespace ZENTANOR.RevitBaseDll.Extends
         }
 
         /// <summary>
-        /// Returns null for non-planar faces, and IsInFace would then throw. With tf, both the
+        /// Returns null for non-planar faces, so IsInFace answers false for them. With tf, both the
         /// origin and the normal are transformed.
         /// </summary>
         public static Plane GetPlane(this Face face, Transform tf = null)
@@ -281,7 +281,8 @@ namespace ZENTANOR.RevitBaseDll.Extends
 
         public static bool IsInFace(this Face face, XYZ point, Transform tf = null)
         {
-            if (face.GetPlane(tf).Distance(point).IsEqual(0))
+            Plane plane = face.GetPlane(tf);
+            if (plane != null && plane.Distance(point).IsEqual(0))
             {
                 return true;
             }

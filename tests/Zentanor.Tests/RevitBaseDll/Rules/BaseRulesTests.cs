@@ -152,6 +152,13 @@ namespace Zentanor.Tests.RevitBaseDll.Rules
         }
 
         [Fact]
+        public void APointOffACurvedFaceIsNotInIt()
+        {
+            Face face = new CylindricalFace(XYZ.Zero, XYZ.BasisZ, XYZ.BasisX, 1, new EdgeArrayArray());
+            Assert.False(face.IsInFace(new XYZ(5, 0, 0)));
+        }
+
+        [Fact]
         public void CollinearTouchingLinesAreMergedIntoOne()
         {
             CurveArray array = new List<Curve>
