@@ -195,6 +195,42 @@ namespace Zentanor.Tests.T3ptToRevit
             }
         }
 
+        /// <summary>Runs 数据中心 on a structure file written from the lines; forms after the choice are closed.</summary>
+        private static void ImportRit(UIApplication uiapp, string name, params string[] lines)
+        {
+            string file = Path.Combine(Path.GetTempPath(), name + ".rit");
+            File.WriteAllLines(file, lines);
+            try
+            {
+                string message;
+                HostRun.ExecuteAnswering(new ZentanorDataCenter(), uiapp, form =>
+                {
+                    if (AnswerFileDialog(form, file)) return true;
+                    if (form is T3PTSelectForm) { HostRun.Click(form, "btnOK"); return true; }
+                    if (!form.Modal) return false;
+                    form.BeginInvoke((Action)form.Close);
+                    return true;
+                }, out message);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>A file without floors: each floor taken from the column ends is kept in the document and made a level.</summary>
+        [Fact]
+        public void TheDataCenterKeepsEveryFloorTakenFromTheColumnsOfAFileWithoutFloors()
+        {
+            UIApplication uiapp = OpenDocument("NoFloors.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            ImportRit(uiapp, "T3ptNoFloors", "*NODE", "1,0,0,0", "2,0,0,3000", "3,0,0,6000", "*SECTION", "1,HotRolledHWSteel,0,300,300,10,15,0,0,0,0,0,0",
+                "*ELEMENT", "11,COLUMN,0,1,1,2,0,0", "12,COLUMN,0,1,2,3,0,0", "*ELEMENTGROUP", "11,1", "12,2");
+
+            Assert.Equal(3, doc.ProjectInformation.GetElementData<string, string>(ZENTANOR.RevitBaseDll.DataEnum.FLOORDATA).Count);
+            Assert.Equal(new[] { "底层", "1层", "2层" }, doc.FilterElements<Level>().OrderBy(l => l.Elevation).Select(l => l.Name));
+        }
+
         /// <summary>A part of a kind the add-in does not know is left out; the rest of the file is read.</summary>
         [Fact]
         public void TheDataCenterLeavesOutAPartOfAnUnknownKind()

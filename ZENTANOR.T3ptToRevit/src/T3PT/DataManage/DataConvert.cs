@@ -299,8 +299,8 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DataManage
         private static List<FileFloorData> ConvertToFloorData(List<FileElementData> elemData)
         {
             // The floors come out in the order the column ends are first met, not sorted by
-            // height, and with Id left at its default. This affects both the naming and the saved
-            // keys.
+            // height, numbered from 1 in that order as levels. This affects both the naming and
+            // the saved keys.
             List<FileFloorData> floors = new List<FileFloorData>();
             var columns = elemData.FindAll(p => p.TypeId == CommonClass.EntityType.COLUMN);
             foreach (var column in columns)
@@ -314,13 +314,13 @@ namespace ZENTANOR.T3ptToRevit.T3PT.DataManage
                 // duplicate floors.
                 if (floors.Exists(p => p.Height.IsEqual(height)) == false)
                 {
-                    FileFloorData flo1 = new FileFloorData() { Height = height };
+                    FileFloorData flo1 = new FileFloorData() { Id = floors.Count + 1, Height = height, TypeId = CommonClass.EntityType.LEVEL };
                     floors.Add(flo1);
                 }
                 height = endPt.Z;
                 if (floors.Exists(p => p.Height.IsEqual(height)) == false)
                 {
-                    FileFloorData flo2 = new FileFloorData() { Height = height };
+                    FileFloorData flo2 = new FileFloorData() { Id = floors.Count + 1, Height = height, TypeId = CommonClass.EntityType.LEVEL };
                     floors.Add(flo2);
                 }
             }
