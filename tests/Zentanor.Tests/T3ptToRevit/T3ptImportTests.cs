@@ -231,6 +231,21 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Equal(new[] { "底层", "1层", "2层" }, doc.FilterElements<Level>().OrderBy(l => l.Elevation).Select(l => l.Name));
         }
 
+        /// <summary>A beam drawn from right to left is placed from left to right: the offset of its end goes with that end.</summary>
+        [Fact]
+        public void TheDataCenterKeepsTheOffsetOfABeamAtItsOwnEnd()
+        {
+            UIApplication uiapp = OpenDocument("BeamEnds.rvt");
+            ImportRit(uiapp, "T3ptBeamEnds", "*FLOOR", "1,0,F1,3000,0", "2,1,F2,3000,3000", "*NODE", "1,6000,0,3000", "2,0,0,3000",
+                "*SECTION", "1,HotRolledHNSteel,0,400,200,8,13,0,0,0,0,0,0", "*ELEMENT", "5,BEAM,0,1,1,2,0,0",
+                "*ELEMENTGROUP", "5,2", "*ECCENTRICITY", "5,1,0,0,100");
+
+            FamilyInstance beam = uiapp.ActiveUIDocument.Document.FilterElements<FamilyInstance>().Single(f => f.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Beam);
+            Assert.Equal(0, ((LocationCurve)beam.Location).Curve.GetEndPoint(0).X, 6);
+            Assert.Equal("[0,0,0]", beam.GetElementData<string>(ZENTANOR.RevitBaseDll.DataEnum.START_OFFSET_DCP));
+            Assert.Equal("[0,0,100]", beam.GetElementData<string>(ZENTANOR.RevitBaseDll.DataEnum.END_OFFSET_DCP));
+        }
+
         /// <summary>A part of a kind the add-in does not know is left out; the rest of the file is read.</summary>
         [Fact]
         public void TheDataCenterLeavesOutAPartOfAnUnknownKind()

@@ -960,13 +960,21 @@ namespace ZENTANOR.T3ptToRevit.T3PT.ImportModel
                 // Straight beams get their two end points sorted with XYZComparer, so a beam drawn
                 // in either direction comes out with the same start and end. Arcs keep their given
                 // order, because the bulge is measured along that direction and reversing it would
-                // flip the arc.
+                // flip the arc. When the ends swap, each end's data swaps with them.
                 if (entity.Bulge == 0)
                 {
                     List<XYZ> pointList = new List<XYZ>() { start, end };
                     pointList.Sort(new XYZComparer());
                     start = pointList[0];
                     end = pointList[1];
+                    if (!ReferenceEquals(start, entity.StartPt))
+                    {
+                        (entity.StartPt, entity.EndPt) = (start, end);
+                        (entity.StartZOffSet, entity.EndZOffSet) = (entity.EndZOffSet, entity.StartZOffSet);
+                        (entity.StartOffSet, entity.EndOffSet) = (entity.EndOffSet, entity.StartOffSet);
+                        (entity.StartZZ, entity.EndZZ) = (entity.EndZZ, entity.StartZZ);
+                        (entity.StartIsGJ, entity.EndIsGJ) = (entity.EndIsGJ, entity.StartIsGJ);
+                    }
                 }
                 #endregion
 
