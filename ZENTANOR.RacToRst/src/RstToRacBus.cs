@@ -119,9 +119,9 @@ namespace ZENTANOR.RacToRst
                         // the document. Floor openings are cut in a second run of the same
                         // transaction, against floors created here.
                         t.Commit();
-                        // Errors while splitting walls or cutting floor openings are swallowed
-                        // here. The elements created in the first transaction stay committed, and
-                        // the progress form is still closed below.
+                        // Errors while splitting walls or cutting floor openings are passed on to
+                        // the catch below, which rolls back the openings' transaction and reports
+                        // the failure. The elements created in the first transaction stay committed.
                         try
                         {
                             if (newColumnList.Count > 0)
@@ -152,6 +152,7 @@ namespace ZENTANOR.RacToRst
                         }
                         catch
                         {
+                            throw;
                         }
                         m_ProgressForm.CloseForm();
                     }
