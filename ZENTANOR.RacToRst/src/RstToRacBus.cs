@@ -575,10 +575,10 @@ namespace ZENTANOR.RacToRst
                 IList<Autodesk.Revit.DB.Level> listLevels = wrapper.Doc.GetLevels();
                 level = listLevels.GetLevel(curve.StartPoint().Z, out offset);
             }
-            double width = floorData.Width;
+            double width = floorData.Width.ConvertFromAPI();
             Autodesk.Revit.DB.FloorType floorType = wrapper.Doc.GetFloorType(width);
-            // The thickness from the file is already in model units, converted while parsing. The
-            // floor type is matched on that value.
+            // The thickness from the file is in model units, converted while parsing; the floor
+            // type is matched on it in millimetres.
             if (level != null && floorType != null)
             {
                 Autodesk.Revit.DB.Floor floor = wrapper.DocCreater.NewFloor(floorData.FloorCurves, floorType, level, true);

@@ -146,6 +146,28 @@ namespace Zentanor.Tests.RacToRst
         }
 
         [Fact]
+        public void InputRsDataBuildsAFloorOfTheThicknessOfTheStructuralFile()
+        {
+            UIApplication uiapp = HostRun.OpenNew("InputRstFloor.rvt");
+            string file = Path.Combine(folder, "rst.xml");
+            string[] corners = { "0,0,0", "6000,0,0", "6000,6000,0", "0,6000,0" };
+            string edges = string.Concat(corners.Select((p, i) => "<边" + i + "><起点>" + p + "</起点><终点>" + corners[(i + 1) % 4] + "</终点><凸度>0</凸度></边" + i + ">"));
+            File.WriteAllText(file, "<ZENTANORStructData><板信息><板数量>1</板数量><板1><板厚>120</板厚><板边>" + edges + "</板边></板1></板信息></ZENTANORStructData>");
+
+            Run(new ZentanorInputRsData(), uiapp, f =>
+            {
+                if (AnswerFileDialog(f, file)) return true;
+                if (!(f is RstToRacForm)) return false;
+                HostRun.Find<CheckBox>(f, "chkFloor").Checked = true;
+                HostRun.Click(f, "btnOk");
+                return true;
+            });
+
+            Floor floor = uiapp.ActiveUIDocument.Document.FilterElements<Floor>().Single();
+            Assert.Equal(120, floor.GetFloorStructThickMm(), 6);
+        }
+
+        [Fact]
         public void SaveRacDataWritesTheLevelsAndGridsOfTheArchitecturalModel()
         {
             UIApplication uiapp = HostRun.Open("SaveRac.rvt");
