@@ -80,7 +80,7 @@ namespace ZENTANOR.TsptToRevit.Column
 					return key;
 				})
 				.Select(t=>new ColumnInfo(t.FirstOrDefault())).Where(t=>regexNum.Match(t.No).Value!="")
-				.OrderBy(t=>t.LevelNo).ThenBy(t=>Convert.ToInt32(regexNum.Match(t.No).Value ?? ""))
+				.OrderBy(t=>Convert.ToInt32(t.LevelNo)).ThenBy(t=>Convert.ToInt32(regexNum.Match(t.No).Value ?? ""))
 				.ToList();
 			
 			XYZ origin = XYZ.Zero;

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using ZENTANOR.RevitBaseDll.BIMData;
 using ZENTANOR.RevitBaseDll.Extends;
 using Element = Autodesk.Revit.DB.Element;
 
@@ -107,6 +108,9 @@ namespace ZENTANOR.TsptToRevit.Column
             if (leveldn != null && levetop != null)
                 Elevation = Math.Round(levetop.Elevation.ConvertFromAPI() / 1000, 3) +
                           "～" + Math.Round(leveldn.Elevation.ConvertFromAPI() / 1000, 3);
+            DcpLevel level = DcpDataWrap.GetDcpLevel(fi);
+            if (level != null)
+                LevelNo = level.FloorNo + "";
             double rotate;
 
             Location = fi.Location.GetPoint(out rotate);

@@ -90,7 +90,7 @@ namespace ZENTANOR.TsptToRevit.Column
         List<string> ignoreZH = new List<string>();
         // Sorts by the first run of digits in No ("KZ12" gives 12), then by level, so rows of the
         // same column sit together for merging. Throws if No holds no digits.
-        List<ColumnInfo> orderCs = drs.OrderBy(t => Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(t.No, @"\d+").Value)).ThenBy(t => t.LevelNo).ToList();
+        List<ColumnInfo> orderCs = drs.OrderBy(t => Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(t.No, @"\d+").Value)).ThenBy(t => Convert.ToInt32(t.LevelNo)).ToList();
         // j=-1 is the header row; j=k draws data row k, whose top edge is at
         // rows*height-(k+1)*height.
         for (int j = -1; j < rows-1; j++)

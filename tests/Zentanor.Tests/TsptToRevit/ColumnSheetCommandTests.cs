@@ -159,5 +159,31 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Contains("KZ1", texts);
             Assert.Contains("KZ2", texts);
         }
+
+        [Fact]
+        public void ColumnDetailSheetPutsTheLowerFloorOfAColumnNumberFirst()
+        {
+            // KZ1 on floor 2 (3 m to 6 m), then KZ1 on floor 1 (0 to 3 m).
+            TsptScene scene = new TsptScene("ColumnDetailFloors.rvt");
+            Level level3 = scene.AddLevel(3, 6000, 3000);
+            using (Transaction t = new Transaction(scene.Doc, "column"))
+            {
+                t.Start();
+                scene.AddColumn(scene.Level2, level3, XYZ.Zero, 600, 500, "1");
+                t.Commit();
+            }
+            scene.AddColumn(XYZ.Zero, "1");
+
+            string message;
+            HostRun.ExecuteAnswering(new ColumnDetailSheetCommand(), scene.UIApp, form =>
+            {
+                if (!(form is ZENTANOR.TsptToRevit.Column.DetailSheetSet)) return false;
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            List<string> texts = Texts(scene.Doc, scene.UIApp.ActiveUIDocument.ActiveView);
+            Assert.True(texts.IndexOf("3～0") >= 0 && texts.IndexOf("3～0") < texts.IndexOf("6～3"), string.Join(" ", texts));
+        }
     }
 }
