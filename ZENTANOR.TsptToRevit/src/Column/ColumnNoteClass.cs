@@ -562,13 +562,13 @@ namespace ZENTANOR.TsptToRevit.Column
                 columnProxy.ContainsNode = new List<XYZ>();
                 this.GetColumnNode( columnProxy, listNodePt );
 
+                // 分析柱标注
+                this.AnalysisColumnNote( columnProxy );
+
                 // 获取箍筋
                 List<TddPolyline> listHoopPoly = GetColumnHoop( columnProxy, listHoopRebar );
 
                 this.GetAnalysisRebars( columnProxy, listHoopPoly );
-
-                // 分析柱标注
-                this.AnalysisColumnNote( columnProxy );
             }
         }
 

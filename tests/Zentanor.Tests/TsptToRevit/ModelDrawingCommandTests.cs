@@ -362,6 +362,15 @@ namespace Zentanor.Tests.TsptToRevit
         }
 
         [Fact]
+        public void ColumnDrawingCountsTheLegsOfTheHoopAlongTheNotedSides()
+        {
+            ColumnDrawing();
+
+            // The noted column is 600 wide (b) along x; its one tie runs along x, a leg across h.
+            Assert.All(Columns(), c => Assert.Equal("1(0x1)", c.GetParameterString("柱箍筋类型")));
+        }
+
+        [Fact]
         public void ColumnDrawingPlacesTheMainBarsOfTheNotedColumn()
         {
             List<string> errors = ColumnDrawing(true);
