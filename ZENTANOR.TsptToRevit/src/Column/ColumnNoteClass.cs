@@ -900,8 +900,8 @@ namespace ZENTANOR.TsptToRevit.Column
             Regex regex = new Regex( regexStr );
 
             // Text order in the group is fixed: index 0 is the serial, 1 the section size, 2 the
-            // longitudinal or corner bars, and 3 the stirrups. Groups with fewer than four texts
-            // stop at the index access below.
+            // longitudinal or corner bars, and 3 the stirrups. Groups of two or three texts keep
+            // only the serial and the section size.
             List<TddEntity> listText = columnProxy.RefDimEnt.FindAll( p => p.RXClassName == "AcDbText" && p.Layer == "柱集中标注" );
 
             if( listText.Count <= 1 )
@@ -935,6 +935,11 @@ namespace ZENTANOR.TsptToRevit.Column
                 double h = bhStr[1].ToDouble();
                 columnProxy.B = b;
                 columnProxy.H = h;
+            }
+
+            if( listText.Count < 4 )
+            {
+                return;
             }
 
             //箍筋

@@ -120,10 +120,10 @@ namespace Zentanor.Tests.TsptToRevit
 
         /// <summary>
         /// 柱施工图 of floor 1: each column's filled section with a leader from its corner noted KZ1,
-        /// the first one in full (number, size, bars, hoops) with its hoop, and with mainBars its
-        /// four corner bars, each a small square on 柱平法纵筋.
+        /// the first one in full (number, size, bars, and hoops unless noHoops) with its hoop, and with
+        /// mainBars its four corner bars, each a small square on 柱平法纵筋.
         /// </summary>
-        private List<string> ColumnDrawing(bool mainBars = false)
+        private List<string> ColumnDrawing(bool mainBars = false, bool noHoops = false)
         {
             List<string> entities = Nodes().ToList();
             foreach (double[] c in Corners)
@@ -136,7 +136,7 @@ namespace Zentanor.Tests.TsptToRevit
                 {
                     entities.Add(Text("柱集中标注", "600x500", x + 10, y + 16));
                     entities.Add(Text("柱集中标注", "4C25", x + 10, y + 12));
-                    entities.Add(Text("柱集中标注", "C8@100/200", x + 10, y + 8));
+                    if (!noHoops) entities.Add(Text("柱集中标注", "C8@100/200", x + 10, y + 8));
                     entities.Add(Polyline("柱平法箍筋", x - 2, y - 2, x - 2, y - 1.5, x - 2, y - 1, x + 2, y - 1, x + 2, y - 1.5, x + 2, y - 2));
                     for (int k = 0; mainBars && k < 4; k++)
                     {
@@ -368,6 +368,15 @@ namespace Zentanor.Tests.TsptToRevit
 
             // The noted column is 600 wide (b) along x; its one tie runs along x, a leg across h.
             Assert.All(Columns(), c => Assert.Equal("1(0x1)", c.GetParameterString("柱箍筋类型")));
+        }
+
+        [Fact]
+        public void ColumnDrawingNumbersTheColumnsOfANoteWithoutHoops()
+        {
+            List<string> errors = ColumnDrawing(false, true);
+
+            Assert.True(errors.Count == 0, string.Join(" | ", errors));
+            Assert.All(Columns(), c => Assert.Equal("KZ1", c.GetParameterString("柱编号") + c.GetParameterString("柱序号")));
         }
 
         [Fact]
