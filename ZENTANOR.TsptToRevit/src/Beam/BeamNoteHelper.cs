@@ -378,22 +378,22 @@ namespace ZENTANOR.TsptToRevit.Beam
         /// <returns></returns>
         public int GetAppendBeamNo(string beamNo, List<string> beamNoList)
         {
-            var regx1Str = @"\w+";
+            var regx1Str = @"\D+";
             Regex beamNoRegex = new Regex(regx1Str);
             var regx2Str = @"\d+";
             List<int> appendList = new List<int>();
             Regex appendRegex = new Regex(regx2Str);
-            // Returns one more than the largest first digit run among listed numbers that contain
-            // a word character; for "KL1" and "KL3" that gives 4, and 0 when nothing matches.
+            // Returns one more than the largest first digit run among listed numbers with the same
+            // code as beamNo; for "KL1", "KL3" and "L5" that gives 4, and 0 when nothing matches.
             if (beamNoRegex.IsMatch(beamNo))
             {
-                beamNoRegex.Match(beamNo);
+                var common = beamNoRegex.Match(beamNo).Value;
                 foreach (var belong in beamNoList)
                 {
-                    if (beamNoRegex.IsMatch(belong))
+                    if (beamNoRegex.Match(belong).Value == common)
                     {
                         var app = appendRegex.Match(belong);
-                        // An entry with word characters but no digits is skipped.
+                        // An entry of that code but without digits is skipped.
                         if (app.Success)
                             appendList.Add(int.Parse(app.Value));
                     }

@@ -142,6 +142,33 @@ namespace Zentanor.Tests.TsptToRevit
             Assert.Equal("C10@100(2)", second.GetParameterString("单梁箍筋"));
         }
 
+        [Fact]
+        public void BeamAttributeRenumbersASimpleBeamAfterTheSerialsOfItsOwnCode()
+        {
+            // KL1 noted in one line as KL1&1, beside L5 and a KL without serial.
+            TsptScene scene = new TsptScene("BeamNoteModifySimple.rvt");
+            FamilyInstance simple = AddBeam(scene, 0, 6000, 0, "KL", "1");
+            simple.SetBeamNo("KL1&1");
+            simple.SetElementData(DataEnum.PrimaryKey, 1);
+            AddBeam(scene, 0, 6000, 0, "KL", "1");
+            AddBeam(scene, 0, 6000, 5000, "L", "5");
+            AddBeam(scene, 0, 6000, 9000, "KL", "");
+            scene.AddSymbol("梁原位标中", "梁原位标中", BuiltInCategory.OST_StructuralFramingTags);
+            Selection.Answers.Clear();
+            Selection.Answers.Enqueue(simple);
+
+            string message;
+            HostRun.ExecuteAnswering(new TsptBeamAttribute(), scene.UIApp, form =>
+            {
+                if (!(form is ZENTANOR.TsptToRevit.Beam.BeamAttribute.BeamAttributeForm)) return false;
+                HostRun.Find<System.Windows.Forms.TextBox>(form, "txt箍筋").Text = "C10@100(2)";
+                HostRun.Click(form, "btnOK");
+                return true;
+            }, out message);
+
+            Assert.Equal("2", simple.GetParameterString("梁序号"));
+        }
+
             private static List<IndependentTag> TagsOn(TsptScene scene, Element beam)
         {
             return scene.Doc.FilterElements<IndependentTag>().Where(t => t.TaggedLocalElementId == beam.Id).ToList();

@@ -689,19 +689,19 @@ namespace ZENTANOR.TsptToRevit.Beam.BeamAttribute
         /// </summary>
         private int GetAppendBeamNo(string beamNo, List<string> beamNoList)
         {
-            var patternComomon = @"\w+";
+            var patternComomon = @"\D+";
             var regexComomon = new Regex(patternComomon);
             var patternNo = @"\d+";
             List<int> sameNameNos = new List<int>();
             var regexNo = new Regex(patternNo);
             if (regexComomon.IsMatch(beamNo))// 梁编号如框梁ZKL1
             {
-                regexComomon.Match(beamNo);
+                var common = regexComomon.Match(beamNo).Value;
                 foreach (var item in beamNoList)
                 {
-                    if (regexComomon.IsMatch(item))
+                    var match = regexNo.Match(item);
+                    if (regexComomon.Match(item).Value == common && match.Success)
                     {
-                        var match = regexNo.Match(item);
                         sameNameNos.Add(int.Parse(match.Value));
                     }
                 }
