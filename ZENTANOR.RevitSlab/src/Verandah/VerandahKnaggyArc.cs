@@ -46,6 +46,12 @@ namespace ZENTANOR.RevitSlab.Verandah
                 double aa = 2 * c + line.Length;
                 double d = dicPara["d"].ConvertToAPI();
                 double e = dicPara["e"].ConvertToAPI();
+                // With a not larger than d the outline stays empty: nothing is built and the next
+                // pick follows.
+                if (a <= d)
+                {
+                    return m_Curves;
+                }
 
                 XYZ xyzL = line.Direction.VectorRotate(-Math.PI / 2);//a的方向
                 // The start point is the far end of the picked line, since aa - 2c equals the line

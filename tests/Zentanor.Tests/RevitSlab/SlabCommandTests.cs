@@ -522,6 +522,25 @@ namespace Zentanor.Tests.RevitSlab
             Assert.Empty(scene.Floors);
         }
 
+        [Fact]
+        public void SlabVerandahKnaggyArcBuildsNoSlabWhereDIsNotSmallerThanA()
+        {
+            SlabScene scene = new SlabScene("KnaggyArc.rvt");
+            Wall wall = scene.AddRoomWalls(20, 10)[0];
+            Selection.Answers.Enqueue(new Reference(wall, new XYZ(10, 0, 0), null));
+
+            scene.RunPlacement<ZENTANOR.RevitSlab.Verandah.VerandahSetup>(new ZentanorSlabVerandah(), f =>
+            {
+                HostRun.Find<ComboBox>(f, "drpSection").SelectedIndex = (int)ZENTANOR.RevitSlab.Verandah.VerandahStyle.KnaggyArc;
+                DataGridView grid = HostRun.Find<DataGridView>(f, "dgvSectionPara");
+                grid.Rows[0].Cells["ParamValue"].Value = "600";
+                grid.Rows[2].Cells["ParamValue"].Value = "1200";
+            });
+
+            // d 1200 deeper than a 600 would turn the side edges back through the wall: no slab.
+            Assert.Empty(scene.Floors);
+        }
+
         private static bool SameLine(Line line, XYZ a, XYZ b)
         {
             XYZ p = line.GetEndPoint(0).NewZ(0), q = line.GetEndPoint(1).NewZ(0);
