@@ -102,6 +102,7 @@ namespace ZENTANOR.FormworkBuild.BeilengManage
                 //生成角背楞
                 var listChild = this.CreateBeileng(fi, point, tf);
                 BeilengCommon.SetHostValue(listChild, id);
+                BeilengCommon.SetHostValue(this.CreateHole(fi, point, tf), id);
                 result.AddRange(listChild);
                 SetValue(fi);
             }

@@ -447,6 +447,39 @@ namespace Zentanor.Tests.FormworkBuild
         }
 
         [Fact]
+        public void JiaoBeilengPutsTheWallHolesOfEachSideOnTheCornerPanel()
+        {
+            using (FormworkScene scene = new FormworkScene("JiaoBeilengHoles.rvt"))
+            {
+                scene.AddFamily("角背楞", BuiltInCategory.OST_GenericModel);
+                scene.AddFamily("孔", BuiltInCategory.OST_GenericModel);
+                FamilyInstance panel = AddCornerPanel(scene, 1000);
+                // A body for the panel, so that it has the faces the holes go on.
+                Level[] levels = scene.Doc.FilterElements<Level>().OrderBy(l => l.Elevation).ToArray();
+                panel.AddParameter("b", 300.0.ConvertToAPI());
+                panel.AddParameter("h", 300.0.ConvertToAPI());
+                panel.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, levels[0].Id);
+                panel.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, levels[1].Id);
+                scene.RunModeless<CreateBeilengForm>(new ZentanorJiaoBeileng(), f =>
+                {
+                    if (!(f is JiaoBeilengInfoForm)) return false;
+                    HostRun.Find<RadioButton>(f, "rdoEqual").Checked = true;
+                    HostRun.Find<TextBox>(f, "txtEqualSpace").Text = "250";
+                    HostRun.Find<Control>(f, "cboHoleCount1").Text = "1";
+                    HostRun.Find<TextBox>(f, "txtHeightSpace1").Text = "500,500";
+                    HostRun.Find<Control>(f, "cboHoleCount2").Text = "1";
+                    HostRun.Find<TextBox>(f, "txtHeightSpace2").Text = "500,500";
+                    HostRun.Click(f, "btnSure");
+                    return true;
+                }, new Reference(panel));
+
+                // One hole on each side, 500 mm up, with the three ribs.
+                Assert.Equal(3, scene.Instances("角背楞").Length);
+                Assert.Equal(2, scene.Instances("孔").Length);
+            }
+        }
+
+        [Fact]
         public void TemplateExtendLengthensThePickedPanelByTheGivenLength()
         {
             using (FormworkScene scene = new FormworkScene("TemplateExtend.rvt"))
