@@ -227,7 +227,15 @@ namespace ZENTANOR.Roof.RoofList
         {
             // Parameters are written first because the schedule fields are those shared
             // parameters.
-            ModifyWallData();
+            try
+            {
+                ModifyWallData();
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show("修改参数错误:" + er.Message);
+                return;
+            }
             Execute();
             this.Close();
         }
@@ -352,8 +360,8 @@ namespace ZENTANOR.Roof.RoofList
             // rather than the grid's.
             List<RoofBase> wallGroupList = base.wrapper.Doc.FilterElements<RoofBase>();
             Transaction trans = new Transaction(base.wrapper.Doc, "ModifyWallData");
-            // One transaction covers all roofs. Any failure rolls back every write, and the error
-            // is not reported.
+            // One transaction covers all roofs. Any failure rolls back every write and is passed
+            // on to the caller.
             trans.Start();
             try
             {
@@ -385,6 +393,7 @@ namespace ZENTANOR.Roof.RoofList
             catch
             {
                 trans.RollBack();
+                throw;
             }
         }
         private void PrepareSharedParameters()

@@ -376,6 +376,27 @@ namespace Zentanor.Tests.Roofs
                 Assert.Equal(1, grid[2, 4]);
             });
         }
+
+        [Fact]
+        public void RoofListMakesNoScheduleWhenTheRoofParametersCannotBeWritten()
+        {
+            RoofScene scene = new RoofScene("RoofListFailed.rvt");
+            // The roof carries a whole number 编号 of the user's own, which takes no text.
+            scene.AddSlopedRoof(0, 10, 0, 10, 0, 1).AddParameter("编号", 7);
+
+            bool clicked = false;
+            string message;
+            HostRun.ExecuteAnswering(new ZentanorRoofListCreat(), scene.UIApp, f =>
+            {
+                if (!(f is RoofListCreat)) return false;
+                if (clicked) f.Close(); else HostRun.Click(f, "btnSchedule");
+                clicked = true;
+                return true;
+            }, out message);
+
+            Assert.True(clicked);
+            Assert.DoesNotContain(scene.Doc.FilterElements<ViewSchedule>(), v => v.Name == "屋顶工程量统计明细表");
+        }
         [Fact]
         public void TigWindowsListGroupsTheDormerRoofs()
         {
