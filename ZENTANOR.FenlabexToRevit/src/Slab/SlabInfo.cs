@@ -224,7 +224,11 @@ namespace ZENTANOR.FenlabexToRevit.Slab
                     var eleLocs = new List<Curve>();
                     foreach (var key in dic.Keys)
                     {
-                        var c = (DcpDataWrap.GetElement(key).Location as LocationCurve).Curve;
+                        // A support that is no longer in the model is skipped.
+                        var support = DcpDataWrap.GetElement(key);
+                        if (support == null)
+                            continue;
+                        var c = (support.Location as LocationCurve).Curve;
                         eleLocs.Add(c);
                     }
 
@@ -414,7 +418,8 @@ namespace ZENTANOR.FenlabexToRevit.Slab
                 if ((xyzS.IsEqual(startPoint) && xyzE.IsEqual(endPoint)) || (xyzS.IsEqual(endPoint) && xyzE.IsEqual(startPoint)))
                 {
                     var ele = DcpDataWrap.GetElement(item.Key);
-                    result.Add(ele);
+                    if (ele != null)
+                        result.Add(ele);
                 }
             }
             return result;

@@ -239,5 +239,36 @@ namespace Zentanor.Tests.FenlabexToRevit
             Assert.Equal("12;1", bar.GetElementData<string>(DataEnum.在哪个楼层显示));
             Assert.Equal("(LB1)", table.Rows.Cast<DataRow>().Single()["RefBoard"]);
         }
+
+        /// <summary>
+        /// A top bar over the beam on the slab's left edge, where the slab still names the beam
+        /// that one replaced: the gone beam is passed over and the bar is laid along the beam.
+        /// </summary>
+        [Fact]
+        public void SlabDataLaysATopBarAlongItsBeamWhenAnotherSupportIsGone()
+        {
+            var scene = new RebarScene("SlabDataGone.rvt");
+            Level level = scene.AddLevel(1, 0, 3000);
+            Floor floor = scene.OnFloor(scene.AddFloor(level, 0, 0, 6000, 4000), 1);
+            FamilyInstance beam = scene.AddBeam(level, new XYZ(0, 0, 0), new XYZ(0, 4000, 0), 200, 500, "KL1", "1");
+            string edge = new XYZ(0, 0, 0).ConvertToAPI() + ";" + new XYZ(0, 4000, 0).ConvertToAPI();
+            FamilySymbol symbol = scene.Doc.AddElement(new FamilySymbol(scene.Doc.AddElement(new Family { Name = "板负筋" })) { Name = "板负筋" });
+            FamilyInstance bar = scene.Doc.AddElement(new FamilyInstance(symbol, StructuralType.NonStructural) { Name = "板负筋", Location = new LocationCurve(Line.CreateBound(new XYZ(-750, 2000, 0).ConvertToAPI(), new XYZ(750, 2000, 0).ConvertToAPI())) });
+            bar.AddParameter("钢筋编号", "1");
+            bar.AddParameter("等级", "C");
+            bar.AddParameter("直径", "10");
+            bar.AddParameter("间距", "200");
+            bar.SetElementData(DataEnum.在哪个楼层显示, "1");
+            floor.SetElementData(DataEnum.顺序ID, 1);
+            floor.SetElementData<int, string>(DataEnum.板底筋有关联板钢筋, new Dictionary<int, string> { { 999, edge }, { int.Parse(beam.GetDcpElementId()), edge } });
+            DcpDataWrap.InitDcpData();
+
+            DataTable table = ProjTableDef.MakeSlabRebarTb();
+            new SlabInfo(ExternalDataWrapper.Current).GetDataTable(1, floor, new List<Element> { bar }, table, new Dictionary<string, string>());
+
+            DataRow row = table.Rows.Cast<DataRow>().Single();
+            Assert.Equal(4000 - 200 / 2 - 200.0, Convert.ToDouble(row["LayLength"]));
+            Assert.Equal(19.0, Convert.ToDouble(row["LayCount"]));
+        }
     }
 }
