@@ -81,8 +81,8 @@ namespace Autodesk.Revit.UI
         }
 
         /// <summary>
-        /// The view shown; setting another raises ViewActivating, then ViewActivated. No view is
-        /// refused, as every caller that may have none checks for it first.
+        /// The view shown; setting another raises ViewActivating, then ViewActivated. A null view
+        /// is refused, as every caller that may have none checks for it first.
         /// </summary>
         public View ActiveView
         {
