@@ -122,7 +122,9 @@ namespace ZENTANOR.TsptToRevit.Column
                         }
                     }
 
-                    if( column == null )
+                    // A column that an earlier note already filled keeps that note; a later note
+                    // matched to the same column is passed over.
+                    if( column == null || dctColumnRebar.ContainsKey( column ) )
                     {
                         continue;
                     }
@@ -290,8 +292,7 @@ namespace ZENTANOR.TsptToRevit.Column
 
                     // 保存柱箍筋 主筋
                     List<TddEntity> colRebar = columnNote.RefDimEnt.FindAll( p => p.Layer == "柱平法箍筋" || p.Layer == "柱平法纵筋" || p.Layer == "柱截面标注" );
-                    // Each column may appear only once in this map. A second note matched to the
-                    // same column makes Add throw, and the run returns Failed.
+                    // Each column appears only once in this map, with the rebar of its first note.
                     dctColumnRebar.Add( column, colRebar );
                 }
 

@@ -121,9 +121,10 @@ namespace Zentanor.Tests.TsptToRevit
         /// <summary>
         /// 柱施工图 of floor 1: each column's filled section with a leader from its corner noted KZ1,
         /// the first one in full (number, size, bars, and hoops unless noHoops) with its hoop, and with
-        /// mainBars its four corner bars, each a small square on 柱平法纵筋.
+        /// mainBars its four corner bars, each a small square on 柱平法纵筋; with secondNote a note KZ2
+        /// from its opposite corner.
         /// </summary>
-        private List<string> ColumnDrawing(bool mainBars = false, bool noHoops = false)
+        private List<string> ColumnDrawing(bool mainBars = false, bool noHoops = false, bool secondNote = false)
         {
             List<string> entities = Nodes().ToList();
             foreach (double[] c in Corners)
@@ -145,6 +146,7 @@ namespace Zentanor.Tests.TsptToRevit
                     }
                 }
             }
+            if (secondNote) entities.AddRange(new[] { On("LINE", "柱集中标注", 10, -3, 20, -2.5, 11, -10, 21, -10), Text("柱集中标注", "KZ2", -20, -10) });
             return Import(new ZentanorTsptColumnCmd(), Write(entities.ToArray()));
         }
 
@@ -386,6 +388,16 @@ namespace Zentanor.Tests.TsptToRevit
 
             Assert.True(errors.Count == 0, string.Join(" | ", errors));
             Assert.Equal(4, doc.FilterElements<FamilyInstance>().Count(f => f.Symbol.Family.Name == "点钢筋"));
+        }
+
+        [Fact]
+        public void ColumnDrawingKeepsTheFirstNoteOfAColumnThatTwoNotesReach()
+        {
+            List<string> errors = ColumnDrawing(secondNote: true);
+
+            Assert.True(errors.Count == 0, string.Join(" | ", errors));
+            Assert.All(Columns(), c => Assert.Equal("KZ1", c.GetParameterString("柱编号") + c.GetParameterString("柱序号")));
+            Assert.Equal(4, doc.FilterElements<IndependentTag>().Count());
         }
 
         [Fact]
