@@ -51,55 +51,59 @@ namespace ZENTANOR.T3ptToRevit.BusinessDeal
                     try
                     {
                         string id = row["DefId"].ToString().Trim();
-                        // FloorRange must be a single storey number here; a range such as "2-5"
-                        // fails to parse and the slab is skipped by the catch.
-                        int floorId = int.Parse(row["FloorRange"].ToString().Trim());
-                        // Slabs index m_AllLevels by FloorRange directly, while walls and columns
-                        // use floor - 1, so storey 1 here takes the top of the first storey and
-                        // not the base level.
-                        double floorHigh = m_AllLevels[floorId];
-                        //板的厚度
-                        double thickness = StringExt.ToDouble(row["Thick"].ToString());
-                        List<Curve> curves = new List<Curve>();
-
-                        // Border rows are taken in DataOrder so consecutive segments join into the
-                        // outline; quotes are doubled so an id with an apostrophe does not break
-                        // the filter expression.
-                        DataRow[] rows = ProjectDeal.DtSlabBorder.Select("DefId = '" + id.Replace("'", "''") + "'", "DataOrder");
-                        XYZ layerbasept = row["LayerBase"].ToString().Trim().ToXYZ();
-                        XYZ subbasept = row["SubBasePt"].ToString().Trim().ToXYZ();
-                        // Coordinates are stored relative to a sub-base point, so subtracting the
-                        // difference between the layer base and that point gives the point in the
-                        // shared frame. For example, a layer base of (1000,0,0) and a sub-base of
-                        // (0,0,0) shift each point by -1000 in X.
-                        XYZ offSet = layerbasept - subbasept;
-
-                        //遍历返回的数据
-                        foreach (DataRow dr in rows)
+                        // FloorRange is either one storey number or "start-end", as for walls and
+                        // columns, and the slab is placed on each storey of the range.
+                        string[] floors = row["FloorRange"].ToString().Trim().Split('-');
+                        int lastFloor = int.Parse(floors[floors.Length > 1 ? 1 : 0]);
+                        for (int floorId = int.Parse(floors[0]); floorId <= lastFloor; floorId++)
                         {
-                            XYZ start = dr["StartPoint"].ToString().Trim().ToXYZ();
-                            XYZ end = dr["EndPoint"].ToString().Trim().ToXYZ();
+                            // Slabs index m_AllLevels by FloorRange directly, while walls and columns
+                            // use floor - 1, so storey 1 here takes the top of the first storey and
+                            // not the base level.
+                            double floorHigh = m_AllLevels[floorId];
+                            //板的厚度
+                            double thickness = StringExt.ToDouble(row["Thick"].ToString());
+                            List<Curve> curves = new List<Curve>();
 
-                            start = start - offSet;
-                            end = end - offSet;
-                            // Z is replaced after conversion because floorHigh is already in
-                            // modelling units.
-                            start = start.ConvertToAPI().NewZ(floorHigh);
-                            end = end.ConvertToAPI().NewZ(floorHigh);
-                            //外包线的弧度
-                            double bulge = double.Parse(dr["Bulge"].ToString().Trim());
+                            // Border rows are taken in DataOrder so consecutive segments join into the
+                            // outline; quotes are doubled so an id with an apostrophe does not break
+                            // the filter expression.
+                            DataRow[] rows = ProjectDeal.DtSlabBorder.Select("DefId = '" + id.Replace("'", "''") + "'", "DataOrder");
+                            XYZ layerbasept = row["LayerBase"].ToString().Trim().ToXYZ();
+                            XYZ subbasept = row["SubBasePt"].ToString().Trim().ToXYZ();
+                            // Coordinates are stored relative to a sub-base point, so subtracting the
+                            // difference between the layer base and that point gives the point in the
+                            // shared frame. For example, a layer base of (1000,0,0) and a sub-base of
+                            // (0,0,0) shift each point by -1000 in X.
+                            XYZ offSet = layerbasept - subbasept;
 
-                            //新建线
-                            Curve curve = new XYZPair(start, end).NewCurve(bulge);
-                            curves.Add(curve);
+                            //遍历返回的数据
+                            foreach (DataRow dr in rows)
+                            {
+                                XYZ start = dr["StartPoint"].ToString().Trim().ToXYZ();
+                                XYZ end = dr["EndPoint"].ToString().Trim().ToXYZ();
+
+                                start = start - offSet;
+                                end = end - offSet;
+                                // Z is replaced after conversion because floorHigh is already in
+                                // modelling units.
+                                start = start.ConvertToAPI().NewZ(floorHigh);
+                                end = end.ConvertToAPI().NewZ(floorHigh);
+                                //外包线的弧度
+                                double bulge = double.Parse(dr["Bulge"].ToString().Trim());
+
+                                //新建线
+                                Curve curve = new XYZPair(start, end).NewCurve(bulge);
+                                curves.Add(curve);
+                            }
+                            Entity entity = new Entity();
+                            //实体类型为板
+                            entity.TypeId = EntityType.SLAB;
+                            entity.Thick = thickness;
+                            //获得自己新定义的可以结合T3pt数据的类
+                            entity.Curves = curves;
+                            result.Add(entity);
                         }
-                        Entity entity = new Entity();
-                        //实体类型为板
-                        entity.TypeId = EntityType.SLAB;
-                        entity.Thick = thickness;
-                        //获得自己新定义的可以结合T3pt数据的类
-                        entity.Curves = curves;
-                        result.Add(entity);
                     }
                     catch
                     { }
