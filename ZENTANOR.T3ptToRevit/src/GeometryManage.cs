@@ -1289,9 +1289,8 @@ namespace ZENTANOR.T3ptToRevit
                         }
                     }
                     // A second call for the same element with family instance faces yields a
-                    // separate dictionary; AddRange keeps only the first entry per element id, so
-                    // the family instance faces are dropped whenever the element also has direct
-                    // solids.
+                    // separate dictionary; AddRange keeps only the first entry per element id, and
+                    // an element with direct solids has its family faces among those (GetSolids).
                     dic.Add(item.Id, tdbM);
                 }
             }
@@ -1335,8 +1334,9 @@ namespace ZENTANOR.T3ptToRevit
         #region 获取构件信息
         /// <summary>
         /// Returns the solids placed directly on the element, and through rtn the solids inside
-        /// family instance symbol geometry. Solids with no faces are skipped. Returns null when
-        /// geoElement is null, with rtn still set to an empty list.
+        /// family instance symbol geometry; when the element has both, the family solids are
+        /// returned placed with the direct ones and rtn is empty. Solids with no faces are skipped.
+        /// Returns null when geoElement is null, with rtn still set to an empty list.
         /// </summary>
         List<Solid> GetSolids(GeometryElement geoElement, out List<Solid> rtn)
         {
@@ -1373,6 +1373,16 @@ namespace ZENTANOR.T3ptToRevit
                     {
                         ss.Add(solid);
                     }
+                }
+            }
+            // An element gets one mesh, and with solids of its own that mesh has no transform, so
+            // its family solids are then taken placed, in model coordinates, beside them.
+            if (ss.Count > 0 && rtn.Count > 0)
+            {
+                rtn.Clear();
+                foreach (GeometryInstance ginst in geoElement.GetGemoObjectsVer().OfType<GeometryInstance>())
+                {
+                    ss.AddRange(ginst.GetInstanceGeometry().GetGemoObjectsVer().OfType<Solid>().Where(p => p.Faces != null && p.Faces.Size > 0));
                 }
             }
             return ss;

@@ -17,6 +17,9 @@ namespace Autodesk.Revit.DB
         public GeometryElement SymbolGeometry { get; private set; }
         public Transform Transform { get; private set; }
 
+        /// <summary>The symbol geometry placed by the transform, in model coordinates.</summary>
+        public GeometryElement GetInstanceGeometry() { return (GeometryElement)SymbolGeometry.Transformed(Transform); }
+
         internal override IEnumerable<XYZ> GetPoints() { return SymbolGeometry.GetPoints().Select(Transform.OfPoint); }
 
         internal override GeometryObject Transformed(Transform transform)

@@ -130,6 +130,27 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Contains(RClrOcDataBase.GetKeyMap("CDataDcpPMesh").Keys, id => RClrZENTANOR_ZentanorDCP_Db.getData_DcpPMesh(id).mXDataId == beam);
         }
 
+        /// <summary>A part with a body of its own beside a family body placed 10 ft along X: its mesh holds both bodies, each where it stands.</summary>
+        [Fact]
+        public void TestExportMeshWritesTheFamilyBodyOfAPartWithABodyOfItsOwnWhereItStands()
+        {
+            UIApplication uiapp = OpenModel("MixedMesh.rvt");
+            Element part = uiapp.ActiveUIDocument.Document.AddElement(new Element());
+            Zentanor.Tests.RevitBeam.BeamScene.AddFace(part, new XYZ(0, 0, 0), new XYZ(1, 0, 0), new XYZ(1, 1, 0), new XYZ(0, 1, 0));
+            Solid family = new Solid(new Face[] { Zentanor.Tests.RevitBeam.BeamScene.Face(new XYZ(0, 0, 0), new XYZ(1, 0, 0), new XYZ(1, 1, 0), new XYZ(0, 1, 0)) });
+            part.AddGeometry(new GeometryInstance(new GeometryObject[] { family }, Transform.CreateTranslation(new XYZ(10, 0, 0))));
+            string file = Path.Combine(folder, "mixedMesh.Ofcep");
+
+            string message;
+            HostRun.ExecuteAnswering(new ZentanorTestExportMesh(), uiapp, form => T3ptImportTests.AnswerFileDialog(form, file), out message);
+
+            RAxOfcepProxy.LoadFile(file);
+            TDbDcpPMesh mesh = RClrZENTANOR_ZentanorDCP_Db.getData_DcpPMesh(RClrOcDataBase.GetKeyMap("CDataDcpPMesh").Keys.Single());
+            // Two triangles for each square, and the family square ends 11 ft along X.
+            Assert.Equal(4, mesh.m_arFace.Count);
+            Assert.Equal(11.0.ConvertFromAPI(), mesh.m_arVertex3f.Values.Max(p => p.X), 6);
+        }
+
         [Fact]
         public void FileSaveWritesTheEngineProjectToTheChosenFile()
         {
