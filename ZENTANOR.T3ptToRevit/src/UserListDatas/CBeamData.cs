@@ -285,6 +285,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 tran.RollBack();
+                throw;
             }
         }
     

@@ -397,12 +397,13 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
 
 
                 // A failure on any single binding rolls back all of them, and the exception is
-                // swallowed.
+                // passed on.
                 t.Commit();
             }
             catch
             {
                 t.RollBack();
+                throw;
             }
         } 
         #endregion

@@ -416,6 +416,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             {
                 // A failed bind rolls back all bindings together.
                 trans.RollBack();
+                throw;
             }
         }
         #endregion

@@ -367,6 +367,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 tr.RollBack();
+                throw;
             }
         }
     }

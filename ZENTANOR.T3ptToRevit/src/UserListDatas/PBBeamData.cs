@@ -218,6 +218,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 sps27.RollBack();
+                throw;
             }
         }
 

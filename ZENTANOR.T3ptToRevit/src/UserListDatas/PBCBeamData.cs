@@ -319,8 +319,8 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         }
 
         /// <summary>
-        /// Binds every BeamArray name to framing, with a parameter type chosen by name. All errors
-        /// roll back silently.
+        /// Binds every BeamArray name to framing, with a parameter type chosen by name. An error
+        /// rolls back every binding and is passed on.
         /// </summary>
         private void PrepareSharedParameters()
         {
@@ -358,6 +358,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 tr.RollBack();
+                throw;
             }
         }
 

@@ -569,7 +569,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
         /// <summary>
         /// Binds every ColumnArray name as a shared parameter on structural columns. Volume, length
         /// and area names get their matching types, and all other names are bound as text. A
-        /// failure rolls back every binding, and the exception is swallowed.
+        /// failure rolls back every binding, and the exception is passed on.
         /// </summary>
         private void PrepareSharedParameters()
         {
@@ -610,6 +610,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 trans.RollBack();
+                throw;
             }
 
         }

@@ -265,6 +265,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 sps24.RollBack();
+                throw;
             }
         }
 

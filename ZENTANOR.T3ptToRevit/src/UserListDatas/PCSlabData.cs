@@ -436,6 +436,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
                 // If any single binding fails, all bindings made in this transaction are rolled
                 // back.
                 transAction.RollBack();
+                throw;
 
             }
 

@@ -175,6 +175,7 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             catch
             {
                 t.RollBack();
+                throw;
             }
         }
     }

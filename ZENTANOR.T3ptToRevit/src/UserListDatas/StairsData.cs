@@ -266,9 +266,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             }
             catch
             {
-                // A binding failure rolls back all the bindings without reporting it; after that,
-                // ModifyWallData cannot set the parameters.
+                // A binding failure rolls back all the bindings and is passed on, so ModifyWallData
+                // sets no parameters and no schedule is made.
                 createScheduleTransaction.RollBack();
+                throw;
             }
         }
     }

@@ -129,5 +129,27 @@ namespace Zentanor.Tests.T3ptToRevit
             // Based 100 above the 3 m level and 2.8 m high: from 3.1 m up to 5.9 m.
             Assert.Equal(new object[] { "外墙", 3.1, 5.9 }, row.Skip(1).Take(3));
         }
+
+        /// <summary>The slab schedule when the shared parameter file cannot be made: the failure is passed on and no schedule of missing fields is made.</summary>
+        [Fact]
+        public void TheSlabScheduleStopsWhenItsSharedParametersCannotBeBound()
+        {
+            UIApplication uiapp = T3ptCommandTests.OpenDocument("SlabScheduleUnbound.rvt");
+            ExternalDataWrapper wrapper = new ExternalDataWrapper(new ExternalCommandData(uiapp));
+            string shared = Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, "ZentanorSharedParameters.txt");
+            if (File.Exists(shared)) File.Move(shared, shared + ".kept");
+            // A folder where the file should be made, as in an install folder the user may not write to.
+            Directory.CreateDirectory(shared);
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => new ZENTANOR.T3ptToRevit.UserListDatas.CSlabData(wrapper).ScheduleCreat("现浇板"));
+                Assert.Empty(uiapp.ActiveUIDocument.Document.FilterElements<ViewSchedule>());
+            }
+            finally
+            {
+                Directory.Delete(shared);
+                if (File.Exists(shared + ".kept")) File.Move(shared + ".kept", shared);
+            }
+        }
     }
 }
