@@ -313,8 +313,10 @@ namespace ZENTANOR.T3ptToRevit.UserListDatas
             }
             catch
             {
-                // Any exception rolls back every beam's writes. No partial update stays.
+                // Any exception rolls back every beam's writes and is passed on. No partial
+                // update stays.
                 tr.RollBack();
+                throw;
             }
         }
 

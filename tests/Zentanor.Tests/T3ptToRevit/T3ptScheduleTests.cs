@@ -130,6 +130,27 @@ namespace Zentanor.Tests.T3ptToRevit
             Assert.Equal(new object[] { "外墙", 3.1, 5.9 }, row.Skip(1).Take(3));
         }
 
+        /// <summary>The steel and concrete beam schedule when a beam carries a whole number 编号 of the user's own, which takes no text: the failure is passed on and no schedule is made.</summary>
+        [Fact]
+        public void TheSteelConcreteBeamScheduleStopsWhenTheBeamValuesCannotBeWritten()
+        {
+            UIApplication uiapp = T3ptCommandTests.OpenDocument("SteelConcreteBeamFailed.rvt");
+            Document doc = uiapp.ActiveUIDocument.Document;
+            ExternalDataWrapper wrapper = new ExternalDataWrapper(new ExternalCommandData(uiapp));
+            Level level = doc.AddElement(new Level { Name = "1F", Elevation = 0 });
+            Family family = doc.AddElement(new Family { Name = "矩形梁", FamilyCategory = doc.Settings.Categories.get_Item(BuiltInCategory.OST_StructuralFraming) });
+            FamilySymbol symbol = doc.AddElement(new FamilySymbol(family) { Name = "300x600" });
+            using (Transaction t = new Transaction(doc, "beam"))
+            {
+                t.Start();
+                doc.Create.NewFamilyInstance(Line.CreateBound(XYZ.Zero, new XYZ(20, 0, 0)), symbol, level, StructuralType.Beam).AddParameter("编号", 7);
+                t.Commit();
+            }
+
+            Assert.ThrowsAny<Exception>(() => new ZENTANOR.T3ptToRevit.UserListDatas.PBCBeamData(wrapper).ScheduleCreat("型钢混凝土梁"));
+            Assert.Empty(doc.FilterElements<ViewSchedule>());
+        }
+
         /// <summary>The slab schedule when the shared parameter file cannot be made: the failure is passed on and no schedule of missing fields is made.</summary>
         [Fact]
         public void TheSlabScheduleStopsWhenItsSharedParametersCannotBeBound()
