@@ -187,7 +187,9 @@ namespace ZENTANOR.TsptToRevit.Column
                             ColumnDataWrap.SetLabelType( column, 1 );
 
                             //中部筋
-                            if( repreColumn.BText != null )
+                            // A column with one in-place text has no text on its other side and gets
+                            // no in-place tags; its middle bars are in the parameters set above.
+                            if( repreColumn.BText != null && repreColumn.HText != null )
                             {
                                 // 矩形
                                 IndependentTag bTextTag = CreateYwTag( repreColumn.BText, column );
@@ -961,8 +963,8 @@ namespace ZENTANOR.TsptToRevit.Column
             {
                 columnProxy.MainRebarC = textHoop.TextString;
                 this.GetBHYwNote( listTextYw, ref textBYw, ref textHYw );
-                // Both overloads read ywList[0] and ywList[1], so at least two in-place texts are
-                // required here.
+                // With one in-place text, the side it does not run along gets no text and no
+                // middle bars.
                 this.GetBHYwNote( columnProxy, listTextYw, ref middleBar, ref middleHar );
                 columnProxy.MainRebarB = middleBar;
                 columnProxy.MainRebarH = middleHar;
@@ -999,15 +1001,15 @@ namespace ZENTANOR.TsptToRevit.Column
 
             double vecCompare = ( vec.AngleTo( vecb ) );
             // A text running within 30° of the rotated X axis is taken as the B side text, and the
-            // other text as the H side text.
+            // other text, if any, as the H side text.
             if( vecCompare.IsLess( Math.PI / 6 ) )
             {
                 bText = ywList[0];
-                hText = ywList[1];
+                hText = ywList.ElementAtOrDefault( 1 );
             }
             else
             {
-                bText = ywList[1];
+                bText = ywList.ElementAtOrDefault( 1 );
                 hText = ywList[0];
             }
         }
@@ -1033,7 +1035,7 @@ namespace ZENTANOR.TsptToRevit.Column
             }
 
             TddText yw1 = ywList[0];
-            TddText yw2 = ywList[1];
+            TddText yw2 = ywList.ElementAtOrDefault( 1 );
 
             //纵筋1方向与B方向平行
             XYZ yw1Dir = XYZ.BasisX.VectorRotate( yw1.Rotation );
@@ -1041,11 +1043,11 @@ namespace ZENTANOR.TsptToRevit.Column
             if( BLine.Direction.IsParallel( yw1Dir ) )
             {
                 bText = yw1.TextString;
-                hText = yw2.TextString;
+                hText = yw2?.TextString;
             }
             else
             {
-                bText = yw2.TextString;
+                bText = yw2?.TextString;
                 hText = yw1.TextString;
             } 
         }

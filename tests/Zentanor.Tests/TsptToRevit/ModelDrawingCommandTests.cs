@@ -121,10 +121,10 @@ namespace Zentanor.Tests.TsptToRevit
         /// <summary>
         /// 柱施工图 of floor 1: each column's filled section with a leader from its corner noted KZ1,
         /// the first one in full (number, size, bars, and hoops unless noHoops) with its hoop, and with
-        /// mainBars its four corner bars, each a small square on 柱平法纵筋; with secondNote a note KZ2
-        /// from its opposite corner.
+        /// mainBars its four corner bars, each a small square on 柱平法纵筋; with local one in-place
+        /// text of those bars along its b side; with secondNote a note KZ2 from its opposite corner.
         /// </summary>
-        private List<string> ColumnDrawing(bool mainBars = false, bool noHoops = false, bool secondNote = false)
+        private List<string> ColumnDrawing(bool mainBars = false, bool noHoops = false, string local = null, bool secondNote = false)
         {
             List<string> entities = Nodes().ToList();
             foreach (double[] c in Corners)
@@ -138,6 +138,7 @@ namespace Zentanor.Tests.TsptToRevit
                     entities.Add(Text("柱集中标注", "600x500", x + 10, y + 16));
                     entities.Add(Text("柱集中标注", "4C25", x + 10, y + 12));
                     if (!noHoops) entities.Add(Text("柱集中标注", "C8@100/200", x + 10, y + 8));
+                    if (local != null) entities.Add(On("TEXT", "柱原位标注", 10, x - 2, 20, y - 4, 30, 0, 11, x, 21, y - 4, 31, 0, 40, 3, 72, 1, 1, local));
                     entities.Add(Polyline("柱平法箍筋", x - 2, y - 2, x - 2, y - 1.5, x - 2, y - 1, x + 2, y - 1, x + 2, y - 1.5, x + 2, y - 2));
                     for (int k = 0; mainBars && k < 4; k++)
                     {
@@ -388,6 +389,18 @@ namespace Zentanor.Tests.TsptToRevit
 
             Assert.True(errors.Count == 0, string.Join(" | ", errors));
             Assert.Equal(4, doc.FilterElements<FamilyInstance>().Count(f => f.Symbol.Family.Name == "点钢筋"));
+        }
+
+        [Fact]
+        public void ColumnDrawingReadsTheMiddleBarsOfAColumnWithOneInPlaceText()
+        {
+            List<string> errors = ColumnDrawing(local: "3C20");
+
+            Assert.True(errors.Count == 0, string.Join(" | ", errors));
+            Assert.All(Columns(), c => Assert.Equal("4C25", c.GetParameterString("柱角筋")));
+            Assert.All(Columns(), c => Assert.Equal("3C20", c.GetParameterString("截面B边中部筋")));
+            // The h side has no middle bars, as on a column without in-place texts.
+            Assert.All(Columns(), c => Assert.Null(c.GetParameterString("截面H边中部筋")));
         }
 
         [Fact]
