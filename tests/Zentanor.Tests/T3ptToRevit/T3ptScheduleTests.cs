@@ -147,8 +147,19 @@ namespace Zentanor.Tests.T3ptToRevit
                 t.Commit();
             }
 
-            Assert.ThrowsAny<Exception>(() => new ZENTANOR.T3ptToRevit.UserListDatas.PBCBeamData(wrapper).ScheduleCreat("型钢混凝土梁"));
-            Assert.Empty(doc.FilterElements<ViewSchedule>());
+            // This list binds 位置 as a length in the shared parameter file that the beam list binds it in as text: the test's own file goes after it.
+            string shared = Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, "ZentanorSharedParameters.txt");
+            if (File.Exists(shared)) File.Move(shared, shared + ".kept");
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => new ZENTANOR.T3ptToRevit.UserListDatas.PBCBeamData(wrapper).ScheduleCreat("型钢混凝土梁"));
+                Assert.Empty(doc.FilterElements<ViewSchedule>());
+            }
+            finally
+            {
+                File.Delete(shared);
+                if (File.Exists(shared + ".kept")) File.Move(shared + ".kept", shared);
+            }
         }
 
         /// <summary>The slab schedule when the shared parameter file cannot be made: the failure is passed on and no schedule of missing fields is made.</summary>
