@@ -199,30 +199,14 @@ namespace Zentanor.Tests.T3ptToRevit
         {
             UIApplication uiapp = HostRun.OpenNew("ZentanorStoreys.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
-            string file = Path.Combine(Path.GetTempPath(), "T3ptStoreys.zentanor");
             List<System.Data.DataTable> tables = new List<System.Data.DataTable>(new System.Data.DataTable[13]);
             tables[1] = Table("BaseLevel FloorNo FloorName FloorHigh", new[] { "0", "1", "1层", "3000" }, new[] { "0", "2", "2层", "3000" });
             tables[4] = Table("DefId FloorRange WallThick LayerBase SubBasePt StartPoint EndPoint Bulge WallHigh",
                 new[] { "W1", "1-2", "200", "0,0,0", "0,0,0", "0,0,0", "6000,0,0", "0", "3000" });
             tables[5] = Table("DefId LinkType DataOrder");
-            ZENTANOR.DotNetDll.SerializerHelper.SaveProjData(file, new ZENTANOR.DotNetDll.ProjectData { ListDtObj = tables });
-            try
-            {
-                string message;
-                HostRun.ExecuteAnswering(new ZentanorDataCenter(), uiapp, form =>
-                {
-                    if (T3ptImportTests.AnswerFileDialog(form, file)) return true;
-                    if (!(form is DataCenterSelectForm)) return false;
-                    HostRun.Click(form, "btnOK");
-                    return true;
-                }, out message);
+            RunDataCenter(uiapp, "T3ptStoreys.zentanor", tables);
 
-                Assert.Equal(new[] { 0.0, 3000.0 }, doc.FilterElements<Wall>().Select(w => Math.Round(((LocationCurve)w.Location).Curve.StartPoint().Z.ConvertFromAPI())).OrderBy(z => z));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
+            Assert.Equal(new[] { 0.0, 3000.0 }, doc.FilterElements<Wall>().Select(w => Math.Round(((LocationCurve)w.Location).Curve.StartPoint().Z.ConvertFromAPI())).OrderBy(z => z));
         }
 
         /// <summary>数据中心 reads a slab over both storeys of a project file: each storey gets its own floor, on its top.</summary>
@@ -231,12 +215,20 @@ namespace Zentanor.Tests.T3ptToRevit
         {
             UIApplication uiapp = HostRun.OpenNew("ZentanorSlabStoreys.rvt");
             Document doc = uiapp.ActiveUIDocument.Document;
-            string file = Path.Combine(Path.GetTempPath(), "T3ptSlabStoreys.zentanor");
             List<System.Data.DataTable> tables = new List<System.Data.DataTable>(new System.Data.DataTable[13]);
             tables[1] = Table("BaseLevel FloorNo FloorName FloorHigh", new[] { "0", "1", "1层", "3000" }, new[] { "0", "2", "2层", "3000" });
             tables[11] = Table("DefId FloorRange Thick LayerBase SubBasePt", new[] { "S1", "1-2", "120", "0,0,0", "0,0,0" });
             tables[12] = Table("DefId DataOrder StartPoint EndPoint Bulge",
                 new[] { "S1", "1", "0,0,0", "6000,0,0", "0" }, new[] { "S1", "2", "6000,0,0", "0,4000,0", "0" }, new[] { "S1", "3", "0,4000,0", "0,0,0", "0" });
+            RunDataCenter(uiapp, "T3ptSlabStoreys.zentanor", tables);
+
+            Assert.Equal(new[] { 3000.0, 6000.0 }, doc.FilterElements<Floor>().Select(f => Math.Round(f.get_BoundingBox(null).Max.Z.ConvertFromAPI())).OrderBy(z => z));
+        }
+
+        /// <summary>数据中心 on a project file of these tables, under the temporary folder, taking every member it lists.</summary>
+        private static void RunDataCenter(UIApplication uiapp, string name, List<System.Data.DataTable> tables)
+        {
+            string file = Path.Combine(Path.GetTempPath(), name);
             ZENTANOR.DotNetDll.SerializerHelper.SaveProjData(file, new ZENTANOR.DotNetDll.ProjectData { ListDtObj = tables });
             try
             {
@@ -248,8 +240,6 @@ namespace Zentanor.Tests.T3ptToRevit
                     HostRun.Click(form, "btnOK");
                     return true;
                 }, out message);
-
-                Assert.Equal(new[] { 3000.0, 6000.0 }, doc.FilterElements<Floor>().Select(f => Math.Round(f.get_BoundingBox(null).Max.Z.ConvertFromAPI())).OrderBy(z => z));
             }
             finally
             {

@@ -147,19 +147,12 @@ namespace Zentanor.Tests.T3ptToRevit
                 t.Commit();
             }
 
-            // This list binds 位置 as a length in the shared parameter file that the beam list binds it in as text: the test's own file goes after it.
-            string shared = Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, "ZentanorSharedParameters.txt");
-            if (File.Exists(shared)) File.Move(shared, shared + ".kept");
-            try
+            // This list binds 位置 as a length in the shared parameter file that the beam list binds it in as text.
+            WithOwnSharedParameters(shared =>
             {
                 Assert.ThrowsAny<Exception>(() => new ZENTANOR.T3ptToRevit.UserListDatas.PBCBeamData(wrapper).ScheduleCreat("型钢混凝土梁"));
                 Assert.Empty(doc.FilterElements<ViewSchedule>());
-            }
-            finally
-            {
-                File.Delete(shared);
-                if (File.Exists(shared + ".kept")) File.Move(shared + ".kept", shared);
-            }
+            });
         }
 
         /// <summary>The slab schedule when the shared parameter file cannot be made: the failure is passed on and no schedule of missing fields is made.</summary>
@@ -168,18 +161,27 @@ namespace Zentanor.Tests.T3ptToRevit
         {
             UIApplication uiapp = T3ptCommandTests.OpenDocument("SlabScheduleUnbound.rvt");
             ExternalDataWrapper wrapper = new ExternalDataWrapper(new ExternalCommandData(uiapp));
-            string shared = Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, "ZentanorSharedParameters.txt");
-            if (File.Exists(shared)) File.Move(shared, shared + ".kept");
-            // A folder where the file should be made, as in an install folder the user may not write to.
-            Directory.CreateDirectory(shared);
-            try
+            WithOwnSharedParameters(shared =>
             {
+                // A folder where the file should be made, as in an install folder the user may not write to.
+                Directory.CreateDirectory(shared);
                 Assert.ThrowsAny<Exception>(() => new ZENTANOR.T3ptToRevit.UserListDatas.CSlabData(wrapper).ScheduleCreat("现浇板"));
                 Assert.Empty(uiapp.ActiveUIDocument.Document.FilterElements<ViewSchedule>());
+            });
+        }
+
+        /// <summary>Runs run on the path of the shared parameter file that the tests share, with none there: what run leaves there is put away after it, and the file there before put back.</summary>
+        private static void WithOwnSharedParameters(Action<string> run)
+        {
+            string shared = Path.Combine(ZENTANOR.DotNetDll.AppBaseInfo.AppRunPath, "ZentanorSharedParameters.txt");
+            if (File.Exists(shared)) File.Move(shared, shared + ".kept");
+            try
+            {
+                run(shared);
             }
             finally
             {
-                Directory.Delete(shared);
+                if (Directory.Exists(shared)) Directory.Delete(shared); else File.Delete(shared);
                 if (File.Exists(shared + ".kept")) File.Move(shared + ".kept", shared);
             }
         }
